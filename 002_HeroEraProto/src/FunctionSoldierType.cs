@@ -1,0 +1,9 @@
+/// <summary>
+/// ShengJi is 0 and the default.
+/// </summary>
+public enum FunctionSoldierType
+{
+	ShengJi,
+	JinHua,
+	XunLian
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Scene type with no behaviour of its own beyond JL_Scene.
+/// </summary>
+public class MainScene3 : JL_Scene
+{
+    public MainScene3(){ }
+}

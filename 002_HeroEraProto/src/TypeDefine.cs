@@ -1,0 +1,5 @@
+/// <summary>
+/// Empty type that holds no members.
+/// </summary>
+public class TypeDefine {
+}

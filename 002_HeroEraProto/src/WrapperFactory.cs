@@ -1,0 +1,4 @@
+/// <summary>
+/// Factory delegate returning a new JSON wrapper.
+/// </summary>
+public delegate IJsonWrapper WrapperFactory ();
