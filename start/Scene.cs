@@ -12,7 +12,6 @@ namespace Start
     /// and the components its [RequireComponent]s name, its children CameraControl and
     /// UIRoot/2DCamera, and the UIManager object that the windows hang under. Its values are set by
     /// field name before the objects wake, as the engine sets a scene's serialized values.
-    /// The scene's art is not here: its objects answer as placeholders.
     /// </summary>
     public static class Scene
     {
@@ -54,7 +53,6 @@ namespace Start
 
             var main = new GameObject("Main");
             main.SetActive(false);
-            GameObject.MarkPlaceholder(main);
             var cameraControl = Child(main, "CameraControl");
             cameraControl.tag = "MainCamera";
             cameraControl.AddComponent<Camera>();
@@ -76,7 +74,6 @@ namespace Start
         static GameObject Child(GameObject parent, string name)
         {
             var go = new GameObject(name);
-            GameObject.MarkPlaceholder(go);
             go.transform.SetParent(parent.transform, false);
             return go;
         }
