@@ -41,7 +41,7 @@ public class CGlobleConfig : ISingleton<CGlobleConfig> {
     static void LoadConfig(UnityEngine.Object asset, EResult ret)
     {
         // A failed or empty load leaves every default below unchanged.
-        if (asset == null || ret != EResult.EResult_OK)
+        if (asset == null || ret != EResult.EN_RET_SUCCESS)
         {
             return;
         }

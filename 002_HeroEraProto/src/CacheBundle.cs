@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using UnityEngine;
-using Logger;
 
 
 //资源包 包含更新和加载
@@ -367,7 +366,7 @@ public class CacheBundle : MonoBehaviour
         }
         catch (Exception e)
         {
-            Logger.Logger.LogException(e);
+            Logger.LogException(e);
         }
     }
     void GetResourceConfig(VoidCallback cb)
@@ -383,7 +382,7 @@ public class CacheBundle : MonoBehaviour
         {
             if (bundle == null) 
             {
-                Logger.Logger.LogError("LocalSetting is empty !please create LocalSetting!!!");
+                Logger.LogError("LocalSetting is empty !please create LocalSetting!!!");
                 cb();
                 return;
             }
@@ -421,7 +420,7 @@ public class CacheBundle : MonoBehaviour
                 }
                 else
                 {
-                    Logger.Logger.LogError("{0} data corruption.", "LocalResource");
+                    Logger.LogError("{0} data corruption.", "LocalResource");
                 }
                 cb();
             }
@@ -513,7 +512,7 @@ public class CacheBundle : MonoBehaviour
         }
         if (!isSuccessed)
         {
-            Logger.Logger.LogError("Can't load ServerResource");
+            Logger.LogError("Can't load ServerResource");
         }
         else
         {
@@ -528,7 +527,7 @@ public class CacheBundle : MonoBehaviour
             }
             else
             {
-                Logger.Logger.LogError("FAIL TO UNSERIALIZATION SERVER RESOURCE SETTING");
+                Logger.LogError("FAIL TO UNSERIALIZATION SERVER RESOURCE SETTING");
             }
         }
         if (www != null)
@@ -611,7 +610,7 @@ public class CacheBundle : MonoBehaviour
                 }
                 else
                 {
-                    Logger.Logger.LogError("FAIL TO UNSERIALIZATION SERVER RESOURCE SETTING");
+                    Logger.LogError("FAIL TO UNSERIALIZATION SERVER RESOURCE SETTING");
                     if (onLoaded != null)
                         onLoaded(false);
                 }
@@ -746,7 +745,7 @@ public class CacheBundle : MonoBehaviour
                         }
                         if (tempArray.Length != 2)
                         {
-                            Logger.Logger.LogError(string.Format("read library error --- detail: ValArray = '{0}'", valArray[i]));
+                            Logger.LogError(string.Format("read library error --- detail: ValArray = '{0}'", valArray[i]));
                             continue;
                         }
 
@@ -754,7 +753,7 @@ public class CacheBundle : MonoBehaviour
                         bundle.FromString(tempArray[1]);
                         if (m_libraryDic.ContainsKey(tempArray[0]))
                         {
-                            Logger.Logger.LogError("Found repeating key " + tempArray[0]);
+                            Logger.LogError("Found repeating key " + tempArray[0]);
                         }
                         else
                         {
@@ -795,7 +794,7 @@ public class CacheBundle : MonoBehaviour
                 }
                 if (tempArray.Length != 2)
                 {
-                    Logger.Logger.LogError(string.Format("read library error --- detail: ValArray = '{0}'", valArray[i]));
+                    Logger.LogError(string.Format("read library error --- detail: ValArray = '{0}'", valArray[i]));
                     continue;
                 }
                 m_aklocalZip.Add(tempArray[0], tempArray[1]);
@@ -972,7 +971,7 @@ public class CacheBundle : MonoBehaviour
         }
         catch (Exception e)
         {
-            Logger.Logger.LogException(e);
+            Logger.LogException(e);
         }
     }
 
@@ -1286,7 +1285,7 @@ public class CacheBundle : MonoBehaviour
                 {
                     if (!IsInsideCacheDir(CacheDir + theEntry.Name))
                     {
-                        Logger.Logger.LogError(string.Format("Zip entry '{0}' points outside the cache directory, skipped.", theEntry.Name));
+                        Logger.LogError(string.Format("Zip entry '{0}' points outside the cache directory, skipped.", theEntry.Name));
                         continue;
                     }
                     directoryName = Path.GetExtension(fileName);
@@ -1361,7 +1360,7 @@ public class CacheBundle : MonoBehaviour
     static void LogDetail(string msg, params object[] args)
     {
 
-        Logger.Logger.Log(string.Format(msg, args));
+        Logger.Log(string.Format(msg, args));
     }
 
     IEnumerator _DecodeBundle(byte[] data, Action<AssetBundle> onDecode)
@@ -1385,7 +1384,7 @@ public class CacheBundle : MonoBehaviour
         param[1] = acr.assetBundle;
         if (param[1] == null)
         {
-            Logger.Logger.LogError(string.Format("Asset bundle {0} is invalid, Rebuild the AssetBundle to fix this error.", www.url));
+            Logger.LogError(string.Format("Asset bundle {0} is invalid, Rebuild the AssetBundle to fix this error.", www.url));
         }
     }
 

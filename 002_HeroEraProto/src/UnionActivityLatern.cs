@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Timers;
-using Logger;
 using HeroEraProto;
 
 public class UnionActivityLatern : UIWin

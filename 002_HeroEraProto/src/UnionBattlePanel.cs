@@ -1,5 +1,4 @@
 using HeroEraProto;
-using Logger;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -11,6 +11,11 @@ using System.Text;
 
 namespace UnityEngine
 {
+    /// <summary>A data asset: the game's own asset classes derive from it.</summary>
+    public class ScriptableObject : Object
+    {
+    }
+
     public class TextAsset : Object
     {
         byte[] m_Bytes = new byte[0];

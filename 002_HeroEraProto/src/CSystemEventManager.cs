@@ -1,0 +1,176 @@
+using System;
+using System.Collections.Generic;
+
+/// <summary>
+/// The game's event hub: listeners register for an ESystemEventType with a callback of zero to four
+/// arguments; Trigger calls each listener of that event whose callback takes the arguments given.
+/// AddListener/Invoke are the one-object-argument form.
+/// </summary>
+public static class CSystemEventManager
+{
+    public delegate void EventCallBack();
+    public delegate void EventCallBack<T>(T arg1);
+    public delegate void EventCallBack<T, U>(T arg1, U arg2);
+    public delegate void EventCallBack<T, U, V>(T arg1, U arg2, V arg3);
+    public delegate void EventCallBack<T, U, V, W>(T arg1, U arg2, V arg3, W arg4);
+
+    private static Dictionary<ESystemEventType, Delegate> m_Events = new Dictionary<ESystemEventType, Delegate>();
+
+    static void Add(ESystemEventType type, Delegate callback)
+    {
+        if (callback == null)
+        {
+            return;
+        }
+        Delegate old;
+        m_Events.TryGetValue(type, out old);
+        m_Events[type] = Delegate.Combine(old, callback);
+    }
+
+    static void Remove(ESystemEventType type, Delegate callback)
+    {
+        Delegate old;
+        if (callback == null || !m_Events.TryGetValue(type, out old))
+        {
+            return;
+        }
+        Delegate now = Delegate.Remove(old, callback);
+        if (now == null)
+        {
+            m_Events.Remove(type);
+        }
+        else
+        {
+            m_Events[type] = now;
+        }
+    }
+
+    static Delegate[] Listeners(ESystemEventType type)
+    {
+        Delegate d;
+        if (!m_Events.TryGetValue(type, out d) || d == null)
+        {
+            return new Delegate[0];
+        }
+        return d.GetInvocationList();
+    }
+
+    public static void AddEventListener(ESystemEventType type, EventCallBack callback) { Add(type, callback); }
+    public static void AddEventListener<T>(ESystemEventType type, EventCallBack<T> callback) { Add(type, callback); }
+    public static void AddEventListener<T, U>(ESystemEventType type, EventCallBack<T, U> callback) { Add(type, callback); }
+    public static void AddEventListener<T, U, V>(ESystemEventType type, EventCallBack<T, U, V> callback) { Add(type, callback); }
+    public static void AddEventListener<T, U, V, W>(ESystemEventType type, EventCallBack<T, U, V, W> callback) { Add(type, callback); }
+
+    public static void RemoveEventListener(ESystemEventType type, EventCallBack callback) { Remove(type, callback); }
+    public static void RemoveEventListener<T>(ESystemEventType type, EventCallBack<T> callback) { Remove(type, callback); }
+    public static void RemoveEventListener<T, U>(ESystemEventType type, EventCallBack<T, U> callback) { Remove(type, callback); }
+    public static void RemoveEventListener<T, U, V>(ESystemEventType type, EventCallBack<T, U, V> callback) { Remove(type, callback); }
+    public static void RemoveEventListener<T, U, V, W>(ESystemEventType type, EventCallBack<T, U, V, W> callback) { Remove(type, callback); }
+
+    public static void AddListener(ESystemEventType type, EventCallBack<object> callback) { Add(type, callback); }
+    public static void AddListener<T>(ESystemEventType type, EventCallBack<T> callback) { Add(type, callback); }
+    public static void RemoveListener(ESystemEventType type, EventCallBack<object> callback) { Remove(type, callback); }
+    public static void RemoveListener<T>(ESystemEventType type, EventCallBack<T> callback) { Remove(type, callback); }
+
+    public static void Invoke(ESystemEventType type, object arg = null)
+    {
+        Trigger<object>(type, arg);
+    }
+
+    public static void Trigger(ESystemEventType type)
+    {
+        foreach (Delegate d in Listeners(type))
+        {
+            if (d is EventCallBack)
+            {
+                ((EventCallBack)d)();
+            }
+            else if (d is EventCallBack<object>)
+            {
+                ((EventCallBack<object>)d)(null);
+            }
+            else
+            {
+                Mismatch(type, d);
+            }
+        }
+    }
+
+    public static void Trigger<T>(ESystemEventType type, T arg1)
+    {
+        foreach (Delegate d in Listeners(type))
+        {
+            if (d is EventCallBack<T>)
+            {
+                ((EventCallBack<T>)d)(arg1);
+            }
+            else if (d is EventCallBack<object>)
+            {
+                ((EventCallBack<object>)d)(arg1);
+            }
+            else if (d is EventCallBack)
+            {
+                ((EventCallBack)d)();
+            }
+            else
+            {
+                Mismatch(type, d);
+            }
+        }
+    }
+
+    public static void Trigger<T, U>(ESystemEventType type, T arg1, U arg2)
+    {
+        foreach (Delegate d in Listeners(type))
+        {
+            if (d is EventCallBack<T, U>)
+            {
+                ((EventCallBack<T, U>)d)(arg1, arg2);
+            }
+            else
+            {
+                Mismatch(type, d);
+            }
+        }
+    }
+
+    public static void Trigger<T, U, V>(ESystemEventType type, T arg1, U arg2, V arg3)
+    {
+        foreach (Delegate d in Listeners(type))
+        {
+            if (d is EventCallBack<T, U, V>)
+            {
+                ((EventCallBack<T, U, V>)d)(arg1, arg2, arg3);
+            }
+            else
+            {
+                Mismatch(type, d);
+            }
+        }
+    }
+
+    public static void Trigger<T, U, V, W>(ESystemEventType type, T arg1, U arg2, V arg3, W arg4)
+    {
+        foreach (Delegate d in Listeners(type))
+        {
+            if (d is EventCallBack<T, U, V, W>)
+            {
+                ((EventCallBack<T, U, V, W>)d)(arg1, arg2, arg3, arg4);
+            }
+            else
+            {
+                Mismatch(type, d);
+            }
+        }
+    }
+
+    static void Mismatch(ESystemEventType type, Delegate d)
+    {
+        Logger.LogError("Event {0}: listener {1} takes other arguments", type, d.Method.Name);
+    }
+
+    public static void UnInit()
+    {
+        m_Events.Clear();
+    }
+}
