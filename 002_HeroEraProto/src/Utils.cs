@@ -1,0 +1,254 @@
+using System;
+using System.Collections;
+using UnityEngine;
+using com.zalvevex.conquer.model.helper;
+
+/// <summary>
+/// Helpers shared by the game (on the Main object): delayed calls, sounds by the SoundTable, child
+/// lookups, layers, names and the quality colours of texts.
+/// </summary>
+public class Utils : MonoBehaviour
+{
+    /// <summary>The layers (EGameLayerMaker's bits): NGUI 2D, heroes, scene objects.</summary>
+    public static readonly int LayerUI = 8;
+    public static readonly int LayerHero = 10;
+    public static readonly int LayerInteract = 11;
+
+    /// <summary>The NGUI colour of each quality: white, green, blue, purple, gold, red.</summary>
+    static readonly string[] QualityColors = { "ffffff", "3ce63c", "3ca0ff", "c83cff", "ffb400", "ff3c3c" };
+
+    private static Utils s_Instance;
+
+    public static Utils Instance
+    {
+        get
+        {
+            if (s_Instance == null)
+            {
+                s_Instance = FindObjectOfType<Utils>();
+            }
+            return s_Instance;
+        }
+    }
+
+    void Awake()
+    {
+        s_Instance = this;
+    }
+
+    public void Init()
+    {
+        StopAllCoroutines();
+    }
+
+    public void UnInit()
+    {
+        StopAllCoroutines();
+    }
+
+    /// <summary>Calls cb after delay seconds.</summary>
+    public void DelayCall(float delay, VoidCallback cb)
+    {
+        StartCoroutine(Delay(delay, cb));
+    }
+
+    IEnumerator Delay(float delay, VoidCallback cb)
+    {
+        yield return new WaitForSeconds(delay);
+        if (cb != null)
+        {
+            cb();
+        }
+    }
+
+    /// <summary>The text in the NGUI colour of the quality.</summary>
+    public static string ChangeColorByQuality(int quality, string text)
+    {
+        int index = Mathf.Clamp(quality, 0, QualityColors.Length - 1);
+        return string.Format("[{0}]{1}[-]", QualityColors[index], text);
+    }
+
+    /// <summary>A bundle's name for the running platform.</summary>
+    public static string GetPlatformName(string name)
+    {
+        string platform = Application.platform == RuntimePlatform.IPhonePlayer ? "ios" : "android";
+        return string.Format("{0}_{1}", platform, name).ToLower();
+    }
+
+    /// <summary>A role's name with its server: "name[S3]".</summary>
+    public static string SetRoleName(string name, int serverId)
+    {
+        return string.Format("{0}[S{1}]", name, serverId);
+    }
+
+    public static T StringToEnum<T>(string value)
+    {
+        return (T)Enum.Parse(typeof(T), value);
+    }
+
+    /// <summary>The SoundTable row of a sound id (an empty row when the table lacks it).</summary>
+    public static Property SetSoundTypeID(int id)
+    {
+        Property row = Config.instance.GetRow(Config.Table.SoundTable, id);
+        return row ?? new Property();
+    }
+
+    static AudioClip LoadClip(string package, string name)
+    {
+        if (string.IsNullOrEmpty(name))
+        {
+            return null;
+        }
+        AudioClip clip = Resources.Load(package + "/" + name, typeof(AudioClip)) as AudioClip;
+        if (clip == null)
+        {
+            Logger.LogError("Can't find resouce:{0}.{1}", package, name);
+        }
+        return clip;
+    }
+
+    public static void PlayEffectSound(AudioSource source, string package, string name, float volume = 1f)
+    {
+        if (source == null)
+        {
+            return;
+        }
+        AudioClip clip = LoadClip(package, name);
+        if (clip != null)
+        {
+            source.PlayOneShot(clip, volume);
+        }
+    }
+
+    public static void PlayButtonEffect(AudioSource source, string package, string name, float volume, bool loop)
+    {
+        if (source == null)
+        {
+            return;
+        }
+        AudioClip clip = LoadClip(package, name);
+        if (clip != null)
+        {
+            source.clip = clip;
+            source.volume = volume;
+            source.loop = loop;
+            source.Play();
+        }
+    }
+
+    /// <summary>Plays a background music on the source, looping.</summary>
+    public static void PlayBGM(AudioSource source, string package, string name, float volume)
+    {
+        PlayButtonEffect(source, package, name, volume, true);
+    }
+
+    public static void PlayAudio(AudioSource source)
+    {
+        if (source != null && source.clip != null)
+        {
+            source.Play();
+        }
+    }
+
+    public static T SafeGetComponent<T>(GameObject go) where T : Component
+    {
+        T component = go.GetComponent<T>();
+        if (component == null)
+        {
+            component = go.AddComponent<T>();
+        }
+        return component;
+    }
+
+    public static Component SafeGetComponent(GameObject go, Type type)
+    {
+        Component component = go.GetComponent(type);
+        if (component == null)
+        {
+            component = go.AddComponent(type);
+        }
+        return component;
+    }
+
+    /// <summary>The first T under root, root included.</summary>
+    public static T GetChild<T>(Transform root) where T : Component
+    {
+        return root.GetComponentInChildren<T>(true);
+    }
+
+    /// <summary>The T on root's child at path.</summary>
+    public static T GetChild<T>(Transform root, string path) where T : Component
+    {
+        Transform child = root.Find(path);
+        return child == null ? null : child.GetComponent<T>();
+    }
+
+    public static GameObject GetChildObj(Transform root, string path)
+    {
+        Transform child = root.Find(path);
+        return child == null ? null : child.gameObject;
+    }
+
+    /// <summary>The descendant of that name, searched depth first.</summary>
+    public static Transform FindNode(Transform root, string name)
+    {
+        if (root.name == name)
+        {
+            return root;
+        }
+        for (int i = 0; i < root.childCount; i++)
+        {
+            Transform found = FindNode(root.GetChild(i), name);
+            if (found != null)
+            {
+                return found;
+            }
+        }
+        return null;
+    }
+
+    /// <summary>Whether some ancestor of the transform bears that name.</summary>
+    public static bool HasParent(Transform transform, string name)
+    {
+        for (Transform parent = transform.parent; parent != null; parent = parent.parent)
+        {
+            if (parent.name == name)
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    public static void SetLayer(GameObject go, int layer)
+    {
+        go.layer = layer;
+        foreach (Transform child in go.GetComponentsInChildren<Transform>(true))
+        {
+            child.gameObject.layer = layer;
+        }
+    }
+
+    /// <summary>
+    /// Makes parent hold num children, copying its first child as needed; the first num are shown,
+    /// the rest hidden.
+    /// </summary>
+    public static void CopyFixNumChild(Transform parent, int num)
+    {
+        if (parent.childCount == 0)
+        {
+            return;
+        }
+        Transform template = parent.GetChild(0);
+        for (int i = parent.childCount; i < num; i++)
+        {
+            GameObject copy = Instantiate(template.gameObject) as GameObject;
+            copy.name = template.name;
+            copy.transform.SetParent(parent, false);
+        }
+        for (int i = 0; i < parent.childCount; i++)
+        {
+            parent.GetChild(i).gameObject.SetActive(i < num);
+        }
+    }
+}
