@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using Cross;
 
 /// <summary>
 /// Shows up to five currencies in fixed slots under Grid. Each slot's label follows its player

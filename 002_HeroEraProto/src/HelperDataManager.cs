@@ -1,8 +1,6 @@
 using UnityEngine;
 using Sellelio.Unity.Net.Client;
-using Sellelio.Common.Protobuf;
 using System.Collections.Generic;
-using Sellelio.Common;
 using HeroEraProto;
 
 /// <summary>

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using JLFramework.UGUI;
 using UnityEngine;
-using Logger = JLBFramework.Logger;
 
 /// <summary>
 /// Chat line for the bullet screen and history panel; the time is formatted once at construction so

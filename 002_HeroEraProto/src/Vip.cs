@@ -1,7 +1,5 @@
 using UnityEngine;
-using ClientServer.Operation;
 using System.Collections.Generic;
-using ClientServer;
 
 /// <summary>
 /// Static helpers for VIP level, cost and reward queries from the config tables.

@@ -1,5 +1,4 @@
 using  ProtoBuf;
-using Dordefen.Config;
 
 	/// <summary>
 	/// Premium-tier privileges and daily limits for one account, filled once from its Property bag;

@@ -1,8 +1,5 @@
 using System;
-using SimpleJson;
 using UnityEngine;
-using com.zalvevex.conquer.utils;
-using Logger = ElneRen.Logger.Logger;
 
 namespace com.zalvevex.conquer.model.helper {
     /// <summary>
