@@ -1,0 +1,4 @@
+/// <summary>The battle stage: the battle (GeMain) runs its own windows.</summary>
+public class CGameBattleStage : CGameStageBase
+{
+}

@@ -1,0 +1,65 @@
+using System;
+using System.Diagnostics;
+using System.Threading;
+using UnityEngine;
+
+namespace Tests
+{
+    /// <summary>
+    /// The game for the tests: started once per test process as the start does it
+    /// (Start.Scene.Build), then run frame by frame. Start runs the first frames until the login
+    /// window is open.
+    /// </summary>
+    public static class Game
+    {
+        /// <summary>The port the scene's addresses point at (the game server stand-in's).</summary>
+        public const int Port = 7001;
+
+        /// <summary>The scene's Main object, built on the first call, and the login window opened.</summary>
+        public static GameObject Start()
+        {
+            var main = GameObject.Find("Main") ?? global::Start.Scene.Build(Port);
+            RunUntil(() => Window("UILogin") != null);
+            return main;
+        }
+
+        /// <summary>The window of that name if it is open (active under the UIManager), else null.</summary>
+        public static GameObject Window(string name)
+        {
+            var main = GameObject.Find("Main");
+            var win = main == null ? null : main.transform.Find("UIRoot/2DCamera/UIManager/" + name);
+            return win != null && win.gameObject.activeInHierarchy ? win.gameObject : null;
+        }
+
+        /// <summary>Runs frames until the condition holds or the seconds run out; whether it holds.</summary>
+        public static bool RunUntil(Func<bool> condition, float seconds = 10f)
+        {
+            var clock = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (clock.Elapsed.TotalSeconds > seconds)
+                {
+                    return false;
+                }
+                Frame();
+            }
+            return true;
+        }
+
+        /// <summary>Runs n frames.</summary>
+        public static void Frames(int n)
+        {
+            for (int i = 0; i < n; i++)
+            {
+                Frame();
+            }
+        }
+
+        /// <summary>One frame, with a moment for replies from the network to come in.</summary>
+        static void Frame()
+        {
+            PlayerLoop.Step(global::Start.Program.FrameTime);
+            Thread.Sleep(1);
+        }
+    }
+}
