@@ -7,8 +7,8 @@ using com.zalvevex.conquer.model.helper;
 
 /// <summary>
 /// The game's config tables (on the Main object). Each table is tab-separated text named after its
-/// Table member: the first line names the columns by PID, each further line is a row, keyed by its
-/// first column. Rows that belong to a pair of ids (type and level) also carry the columns Id1 and
+/// Table member: a line whose first cell is not a number names the columns (by PID) of the rows
+/// below it; each other line is a row, keyed by its first column. Rows that belong to a pair of ids (type and level) also carry the columns Id1 and
 /// Id2, which GetRow(table, id1, id2) looks up. A table is read on its first use: from the config
 /// that the resource update downloaded (CacheBundle.ConfigDir), else from the shipped
 /// CGlobleConfig.strGameConfigPath_ folder; a table found in neither reads as empty.
@@ -349,8 +349,10 @@ public class Config : MonoBehaviour
                 continue;
             }
             string[] cells = line.Split('\t');
-            if (columns == null)
+            int key;
+            if (!int.TryParse(cells[0].Trim(), out key))
             {
+                // a line not starting with an id names the columns of the rows below it
                 columns = new PID?[cells.Length];
                 for (int i = 0; i < cells.Length; i++)
                 {
@@ -358,7 +360,7 @@ public class Config : MonoBehaviour
                     if (Enum.TryParse(cells[i].Trim(), false, out id) && Enum.IsDefined(typeof(PID), id))
                     {
                         columns[i] = id;
-                        if (i == 1)
+                        if (i == 1 && !m_FirstValue.ContainsKey(table))
                         {
                             m_FirstValue[table] = id;
                         }
@@ -370,10 +372,9 @@ public class Config : MonoBehaviour
                 }
                 continue;
             }
-            int key;
-            if (!int.TryParse(cells[0].Trim(), out key))
+            if (columns == null)
             {
-                Logger.LogError("Config {0}: row id '{1}' is no number", table, cells[0]);
+                Logger.LogError("Config {0}: row {1} comes before the column names", table, key);
                 continue;
             }
             var values = new Dictionary<PID, string>();
