@@ -1,0 +1,239 @@
+// Stand-in for NGUI's controls: UIButton, UIToggle, UIInput, UISlider (UIProgressBar) and
+// UIScrollBar. Each keeps its value and runs its EventDelegate lists when a click, a change or a
+// submit reaches it.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class UIButton : MonoBehaviour
+{
+    public static UIButton current;
+
+    public List<EventDelegate> onClick = new List<EventDelegate>();
+    public bool isEnabled = true;
+
+    void OnClick()
+    {
+        if (!enabled || !isEnabled) return;
+        var previous = current;
+        current = this;
+        try
+        {
+            EventDelegate.Execute(onClick);
+        }
+        finally
+        {
+            current = previous;
+        }
+    }
+}
+
+/// <summary>A check box or a tab: a click flips it; toggles of one group (not 0) leave one on.</summary>
+public class UIToggle : MonoBehaviour
+{
+    public static readonly List<UIToggle> list = new List<UIToggle>();
+    public static UIToggle current;
+
+    public int group;
+    public bool startsActive;
+    public bool optionCanBeNone;
+    public List<EventDelegate> onChange = new List<EventDelegate>();
+
+    bool mIsActive = true;
+    bool mStarted;
+
+    public bool value
+    {
+        get { return mStarted ? mIsActive : startsActive; }
+        set
+        {
+            if (!mStarted) startsActive = value;
+            else if (group == 0 || value || optionCanBeNone) Set(value);
+        }
+    }
+
+    void OnEnable()
+    {
+        list.Add(this);
+    }
+
+    void OnDisable()
+    {
+        list.Remove(this);
+    }
+
+    void Start()
+    {
+        if (mStarted) return;
+        mStarted = true;
+        mIsActive = !startsActive;
+        Set(startsActive, false);
+    }
+
+    void OnClick()
+    {
+        if (enabled) value = !value;
+    }
+
+    public void Set(bool state)
+    {
+        Set(state, true);
+    }
+
+    /// <summary>Sets the state; others of the group go off; onChange runs when asked and changed.</summary>
+    public void Set(bool state, bool notify)
+    {
+        if (!mStarted)
+        {
+            mStarted = true;
+            startsActive = state;
+            mIsActive = !state;
+        }
+        if (mIsActive == state) return;
+        if (state && group != 0)
+        {
+            foreach (var t in list.ToArray())
+            {
+                if (t != this && t.group == group) t.Set(false, notify);
+            }
+        }
+        mIsActive = state;
+        if (!notify) return;
+        var previous = current;
+        current = this;
+        try
+        {
+            EventDelegate.Execute(onChange);
+        }
+        finally
+        {
+            current = previous;
+        }
+    }
+}
+
+/// <summary>A text field: keeps its value, shows it on its label and runs onChange and onSubmit.</summary>
+public class UIInput : MonoBehaviour
+{
+    public static UIInput current;
+
+    public List<EventDelegate> onChange = new List<EventDelegate>();
+    public List<EventDelegate> onSubmit = new List<EventDelegate>();
+    public int characterLimit;
+
+    UILabel mLabel;
+    string mValue = string.Empty;
+
+    public UILabel label
+    {
+        get
+        {
+            if (mLabel == null) mLabel = GetComponentInChildren<UILabel>() ?? GetComponent<UILabel>();
+            return mLabel;
+        }
+        set { mLabel = value; }
+    }
+
+    public string value
+    {
+        get { return mValue; }
+        set
+        {
+            value = value ?? string.Empty;
+            if (characterLimit > 0 && value.Length > characterLimit) value = value.Substring(0, characterLimit);
+            if (mValue == value) return;
+            mValue = value;
+            if (label != null) label.text = value;
+            Run(onChange);
+        }
+    }
+
+    public string text
+    {
+        get { return value; }
+        set { this.value = value; }
+    }
+
+    void OnSubmit()
+    {
+        Run(onSubmit);
+    }
+
+    void Run(List<EventDelegate> list)
+    {
+        var previous = current;
+        current = this;
+        try
+        {
+            EventDelegate.Execute(list);
+        }
+        finally
+        {
+            current = previous;
+        }
+    }
+}
+
+/// <summary>A progress bar: a value from 0 to 1 (in steps when asked); a change runs onChange.</summary>
+public class UIProgressBar : MonoBehaviour
+{
+    public static UIProgressBar current;
+
+    public List<EventDelegate> onChange = new List<EventDelegate>();
+    public int numberOfSteps;
+    public UIWidget foregroundWidget;
+
+    float mValue = 1f;
+
+    public float value
+    {
+        get
+        {
+            if (numberOfSteps > 1) return Mathf.Round(mValue * (numberOfSteps - 1)) / (numberOfSteps - 1);
+            return mValue;
+        }
+        set
+        {
+            float before = this.value;
+            mValue = Mathf.Clamp01(value);
+            if (before == this.value) return;
+            var previous = current;
+            current = this;
+            try
+            {
+                EventDelegate.Execute(onChange);
+            }
+            finally
+            {
+                current = previous;
+            }
+        }
+    }
+
+    /// <summary>The alpha of the bar's widgets.</summary>
+    public float alpha
+    {
+        get
+        {
+            var w = GetComponent<UIWidget>();
+            return w != null ? w.alpha : 1f;
+        }
+        set
+        {
+            foreach (var w in GetComponentsInChildren<UIWidget>()) w.alpha = value;
+        }
+    }
+}
+
+public class UISlider : UIProgressBar
+{
+    public float sliderValue
+    {
+        get { return value; }
+        set { this.value = value; }
+    }
+}
+
+public class UIScrollBar : UIProgressBar
+{
+    public float barSize = 1f;
+}
