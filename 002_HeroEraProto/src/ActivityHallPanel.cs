@@ -9,7 +9,7 @@ using UnityEngine;
 /// </summary>
 public class ActivityHallPanel : UIWin
 {
-    private AtheosWrapContent WrapContent;
+    private ValvaniaWrapContent WrapContent;
 
     private Transform QuestionPanel;
 
@@ -29,7 +29,7 @@ public class ActivityHallPanel : UIWin
         UIEventListener.Get(((Component) transform.Find("ColseButton")).gameObject).onClick =
             delegate { UIManager.Instance().CloseWindow(WinID.ActivityHallPanel); };
         WrapContent =
-            ((Component) transform.Find("RoomContainer/ScrollView/WrapUnion")).GetComponent<AtheosWrapContent>();
+            ((Component) transform.Find("RoomContainer/ScrollView/WrapUnion")).GetComponent<ValvaniaWrapContent>();
         QuestionPanel = transform.Find("QuestionPanel");
         ((Component) QuestionPanel).gameObject.SetActive(false);
         ((Component) QuestionPanel.Find("BG/BackButton")).gameObject.SetActive(false);

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class ArenaPanel : UIWin
 {
     UIScrollView m_challengeRecordScrollView;
-    AtheosWrapContent m_challengeRecordWrapContent;
+    ValvaniaWrapContent m_challengeRecordWrapContent;
     UILabel m_challengeTimes;
     Transform m_dailyReward;
     Transform m_easyChest;

@@ -11,7 +11,7 @@ public class CountryBattlePanel : UIWin
     private Transform m_CountryTechPanal;
     private Transform m_OfficePanal;
     private Transform m_CountryLabel;
-    private AtheosWrapContent WrapContent;
+    private ValvaniaWrapContent WrapContent;
     private List<GameObject> TempGameObjectList = new List<GameObject>();
     private string LeagueNotice = string.Empty;
     private bool IsCanSendNotice;

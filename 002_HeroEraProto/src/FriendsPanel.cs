@@ -15,8 +15,8 @@ public class FriendsPanel : UIWin
     private int LeagueId;
     private string LeagueName = string.Empty;
 
-    private AtheosWrapContent AllFriendWrapContent;
-    private AtheosWrapContent FriendsAddWrapContent;
+    private ValvaniaWrapContent AllFriendWrapContent;
+    private ValvaniaWrapContent FriendsAddWrapContent;
 
     /// <summary>
     /// Looks up child transforms by fixed path, so renaming a node in the prefab makes Find return
@@ -92,8 +92,8 @@ public class FriendsPanel : UIWin
         });
         // Both wrap contents must be found before OnOpen runs, because MyFriendPanal and
         // AddFriendPanal use them straight away.
-        AllFriendWrapContent = transform.Find("MainLayer/FriendsList/ScrollView/WrapContent").GetComponent<AtheosWrapContent>();
-        FriendsAddWrapContent = transform.Find("FriendsAddPanel/Layer/AddList/ScrollView/WrapContent").GetComponent<AtheosWrapContent>();
+        AllFriendWrapContent = transform.Find("MainLayer/FriendsList/ScrollView/WrapContent").GetComponent<ValvaniaWrapContent>();
+        FriendsAddWrapContent = transform.Find("FriendsAddPanel/Layer/AddList/ScrollView/WrapContent").GetComponent<ValvaniaWrapContent>();
 
         transform.Find("MainLayer/TabTitle/TitleName").GetComponent<UILabel>().text = Config.instance.GetTextById(48536);
         transform.Find("MainLayer/BtnList/BtnAdd/BtnName").GetComponent<UILabel>().text = Config.instance.GetTextById(48526);
@@ -230,7 +230,7 @@ public class FriendsPanel : UIWin
     private void MyFriendPanal()
     {
         // The item callback must be set before Init so the first rows are bound with friend data.
-        AllFriendWrapContent.onInitializeItem = new AtheosWrapContent.OnInitializeItem(OnInitializeItem_MyFriends);
+        AllFriendWrapContent.onInitializeItem = new ValvaniaWrapContent.OnInitializeItem(OnInitializeItem_MyFriends);
         ShowNoDateTips(AllFriendWrapContent.transform, MonoSingleton<JL_FriendDatamanage>.instance.MyAllFriendsList.Count);
         AllFriendWrapContent.Init(0, MonoSingleton<JL_FriendDatamanage>.instance.MyAllFriendsList.Count);
     }
@@ -380,7 +380,7 @@ public class FriendsPanel : UIWin
         FriendsAddWrapContent.Init(0, MonoSingleton<JL_FriendDatamanage>.instance.CanAddFriendsList.Count);
         // Here the callback is set after Init, so rows bound during that Init are not filled by
         // OnInitializeItem_AddFriends.
-        FriendsAddWrapContent.onInitializeItem = new AtheosWrapContent.OnInitializeItem(OnInitializeItem_AddFriends);
+        FriendsAddWrapContent.onInitializeItem = new ValvaniaWrapContent.OnInitializeItem(OnInitializeItem_AddFriends);
 
         UIInput _Input = FriendsAddPanel.Find("Layer/FindFriend/Input/FindLabel").GetComponent<UIInput>();
         // Input that is all digits is sent as an id with an empty name, and any other text as a

@@ -6,7 +6,7 @@ public class FuncNoticePanel: UIWin
 {
     Dictionary<int, Property> configData = new Dictionary<int, Property>();
 
-    AtheosWrapContent WrapContent;
+    ValvaniaWrapContent WrapContent;
 
     /// <summary>
     /// Rebuilt from the wildmap table on every open.
@@ -21,7 +21,7 @@ public class FuncNoticePanel: UIWin
             UIManager.Instance().CloseWindow(WinID.FuncNoticePanel);
         };
 
-        WrapContent = transform.Find("ScrollView/Warp").GetComponent<AtheosWrapContent>();
+        WrapContent = transform.Find("ScrollView/Warp").GetComponent<ValvaniaWrapContent>();
     }
 
     protected override void OnOpen(params object[] args)

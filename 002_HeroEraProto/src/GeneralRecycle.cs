@@ -10,7 +10,7 @@ public class RecycleData
 public class GeneralRecycle : UIWin
 {
     Transform FunctionBackPanal;
-    AtheosWrapContent WrapContent;
+    ValvaniaWrapContent WrapContent;
 
     long NowSelectGeneralID;
     /// <summary>
@@ -39,7 +39,7 @@ public class GeneralRecycle : UIWin
         };
 
         FunctionBackPanal = transform.Find("MainContainer/RightBorder");
-        WrapContent = FunctionBackPanal.Find("Already/Scroll View/Container").GetComponent<AtheosWrapContent>();
+        WrapContent = FunctionBackPanal.Find("Already/Scroll View/Container").GetComponent<ValvaniaWrapContent>();
         WrapContent.onInitializeItem = InitializeItem;
     }
 

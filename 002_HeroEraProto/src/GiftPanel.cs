@@ -14,8 +14,8 @@ public class GiftPanel : UIWin
     private List<GameObject> BoxDailyObjList = new List<GameObject>();
     private Transform ActiveData;
     private ActiveType NowSelectType = ActiveType.Active_1;
-    private AtheosWrapContent WrapTabBtn;
-    private AtheosWrapContent WrapActiveGrid;
+    private ValvaniaWrapContent WrapTabBtn;
+    private ValvaniaWrapContent WrapActiveGrid;
     private Transform HeroIcon;
     private Transform HeroName;
     private Transform FreshenBtn;
@@ -25,7 +25,7 @@ public class GiftPanel : UIWin
     private Transform AddValue;
     private UILabel Title;
     private UILabel FavorTips;
-    private AtheosWrapContent WrapContentLog;
+    private ValvaniaWrapContent WrapContentLog;
 
     private Transform MyRewardBg;
     private DateTime WishDay;
@@ -50,7 +50,7 @@ public class GiftPanel : UIWin
 
     int lastLuckyValue = 0;
 
-    private AtheosWrapContent LuckyPanWarp;
+    private ValvaniaWrapContent LuckyPanWarp;
     bool hideLuckyValue = false;
 
     bool isWa = true;
@@ -111,7 +111,7 @@ public class GiftPanel : UIWin
         TurntableLottery.Find("LabelTime").GetComponent<UILabel>().text = Config.instance.GetTextById(48829);
         TurntableLottery.Find("BtnCountReward/TabName").GetComponent<UILabel>().text = Config.instance.GetTextById(48863);
 
-        LuckyPanWarp = TurntableLottery.Find("CountReward/ScrollView/Warp").GetComponent<AtheosWrapContent>();
+        LuckyPanWarp = TurntableLottery.Find("CountReward/ScrollView/Warp").GetComponent<ValvaniaWrapContent>();
         LuckyPanWarp.onInitializeItem = onInitializeLucky;
 
         BtnLucky = TurntableLottery.Find("BtnLucky");
@@ -350,10 +350,10 @@ public class GiftPanel : UIWin
           Question.gameObject.SetActive(true);
       });
 
-        WrapTabBtn = transform.Find("MainContainer/BoxLeft/ScrollView/TabList").GetComponent<AtheosWrapContent>();
+        WrapTabBtn = transform.Find("MainContainer/BoxLeft/ScrollView/TabList").GetComponent<ValvaniaWrapContent>();
         WrapTabBtn.onInitializeItem = InitializeItemTabBtn;
 
-        WrapActiveGrid = transform.Find("MainContainer/BoxRight/ScrollView/Warp").GetComponent<AtheosWrapContent>();
+        WrapActiveGrid = transform.Find("MainContainer/BoxRight/ScrollView/Warp").GetComponent<ValvaniaWrapContent>();
         WrapActiveGrid.onInitializeItem = InitializeItemGrid;
 
         ActiveData = transform.Find("MainContainer/BoxRight/Bg");
@@ -498,7 +498,7 @@ public class GiftPanel : UIWin
 
     void SetBoxData()
     {
-        WrapContentLog = RechargePanel.Find("BoxTop/ScrollView/Grid").GetComponent<AtheosWrapContent>();
+        WrapContentLog = RechargePanel.Find("BoxTop/ScrollView/Grid").GetComponent<ValvaniaWrapContent>();
         WrapContentLog.onInitializeItem = InitializeItemLog;
         WrapContentLog.Init(0, MonoSingleton<ActivityDataManage>.instance.RechargeList.Count);
         HeroValue();
@@ -1127,7 +1127,7 @@ public class GiftPanel : UIWin
         if (LuckyPanWarp == null)
         {
             Transform TurntableLottery = transform.Find("MainContainer/BoxRight/TurntableLottery");
-            LuckyPanWarp = TurntableLottery.Find("CountReward/ScrollView/Warp").GetComponent<AtheosWrapContent>();
+            LuckyPanWarp = TurntableLottery.Find("CountReward/ScrollView/Warp").GetComponent<ValvaniaWrapContent>();
             LuckyPanWarp.onInitializeItem = onInitializeLucky;
             LuckyPanWarp.Init(0, MonoSingleton<ActivityDataManage>.instance.LuckyRewardList.Count);
         }
@@ -2079,12 +2079,12 @@ public class GiftPanel : UIWin
         Shoot.Find("RecruitBtn/Label").GetComponent<UILabel>().text = Config.instance.GetTextById(48566);
         Shoot.Find("RankBtn/Label").GetComponent<UILabel>().text = Config.instance.GetTextById(48836);
 
-        WrapShoot = Shoot.Find("Task/ScrollView/Warp").GetComponent<AtheosWrapContent>();
+        WrapShoot = Shoot.Find("Task/ScrollView/Warp").GetComponent<ValvaniaWrapContent>();
         WrapShoot.onInitializeItem = InitializeShootReward;
         WrapShoot.Init(0, MonoSingleton<ActivityDataManage>.instance.ShootRewardList.Count);
     }
 
-    AtheosWrapContent WrapShoot;
+    ValvaniaWrapContent WrapShoot;
     void ReshShootRewardShow()
     {
         // Builds the shoot wrap if the refresh comes before the Shoot tab was ever opened.
@@ -2092,7 +2092,7 @@ public class GiftPanel : UIWin
         if (WrapShoot == null)
         {
             Transform Shoot = transform.Find("MainContainer/BoxRight/Shoot");
-            WrapShoot = Shoot.Find("Task/ScrollView/Warp").GetComponent<AtheosWrapContent>();
+            WrapShoot = Shoot.Find("Task/ScrollView/Warp").GetComponent<ValvaniaWrapContent>();
             WrapShoot.onInitializeItem = InitializeShootReward;
             WrapShoot.Init(0, MonoSingleton<ActivityDataManage>.instance.ShootRewardList.Count);
         }

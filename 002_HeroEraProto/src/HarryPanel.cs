@@ -31,8 +31,8 @@ public class HarryPanel : UIWin
     CityData m_CityData;
     Transform m_ChoosePanl;
     Transform m_ChooseSet;
-    AtheosWrapContent WrapContent_OnlinePlay;
-    AtheosWrapContent m_ChooseWrap;
+    ValvaniaWrapContent WrapContent_OnlinePlay;
+    ValvaniaWrapContent m_ChooseWrap;
     List<CityData> SelectCityData = new List<CityData>();
     Transform PlayerInfo;
     #endregion
@@ -49,7 +49,7 @@ public class HarryPanel : UIWin
         m_BtnSet.Find("BtnName").GetComponent<UILabel>().text = Config.instance.GetTextById(48605);
         m_MirrorBtn = transform.Find("BoxBtn/Mirror");
         m_Att = transform.Find("ATT");
-        m_ChooseWrap = m_ChoosePanl.Find("Scroll View/Warp").GetComponent<AtheosWrapContent>();
+        m_ChooseWrap = m_ChoosePanl.Find("Scroll View/Warp").GetComponent<ValvaniaWrapContent>();
         m_RemainTime = transform.Find("ATT/ATTCD/CD").GetComponent<UILabel>();
         (m_RemainTime.transform.Find("Tips").GetComponent<UILabel>()).text = Config.instance.GetTextById(48746);
         transform.Find("SetChoose/MainContainer/Tips").GetComponent<UILabel>().text = Config.instance.GetTextById(5105);
@@ -406,7 +406,7 @@ public class HarryPanel : UIWin
         PlayerInfo.Find("StaticObject/Title/TitleName2").GetComponent<UILabel>().text = Config.instance.GetTextById(5091);
         PlayerInfo.Find("StaticObject/Title/TitleName3").GetComponent<UILabel>().text = Config.instance.GetTextById(5100);
         TweenPosition.Begin(PlayerInfo.gameObject, 0.5f, new Vector3(1140, 150, 0));
-        WrapContent_OnlinePlay = PlayerInfo.Find("Scroll View/Wrap").GetComponent<AtheosWrapContent>();
+        WrapContent_OnlinePlay = PlayerInfo.Find("Scroll View/Wrap").GetComponent<ValvaniaWrapContent>();
         // onInitializeItem is assigned, not added, so repeated refreshes keep a single handler.
         WrapContent_OnlinePlay.onInitializeItem = OnlinePlayWarpContent;
         TempList = m_CityData.RealDataList;

@@ -9,7 +9,7 @@ public class HotelPanel : UIWin {
     /// 房间的容器
     /// </summary>
     Transform RoomContainer;
-    AtheosWrapContent WrapContent_Room;
+    ValvaniaWrapContent WrapContent_Room;
 
     /// <summary>
     /// 侠客任务面板
@@ -20,7 +20,7 @@ public class HotelPanel : UIWin {
     /// 侠客预约面板
     /// </summary>
     Transform HotelGeneralPanal;
-    AtheosWrapContent WrapContent_HotelGeneral;
+    ValvaniaWrapContent WrapContent_HotelGeneral;
 
     /// <summary>
     /// 侠客任务奖励面板
@@ -55,7 +55,7 @@ public class HotelPanel : UIWin {
         RoomContainer = this.transform.Find("RoomContainer");
         RoomContainer.Find("Tips").GetComponent<UILabel>().text = Config.instance.GetTextById(5057);
         RoomContainer.Find("RecruitBtn/BtnName").GetComponent<UILabel>().text = Config.instance.GetTextById(48494);
-        WrapContent_Room = RoomContainer.Find("ScrollView/WrapUnion").GetComponent<AtheosWrapContent>();
+        WrapContent_Room = RoomContainer.Find("ScrollView/WrapUnion").GetComponent<ValvaniaWrapContent>();
         WrapContent_Room.onInitializeItem = OnInitializeItem_Room;
         UIEventListener.Get(RoomContainer.Find("RecruitBtn").gameObject).onClick = delegate(GameObject obj) {
             WrapContent_HotelGeneral.RefreshChildData();
@@ -83,7 +83,7 @@ public class HotelPanel : UIWin {
         UIEventListener.Get(HotelGeneralPanal.Find("CloseBtn").gameObject).onClick = delegate(GameObject obj) {
             HotelGeneralPanal.gameObject.SetActive(false);
         };
-        WrapContent_HotelGeneral = HotelGeneralPanal.Find("ScrollView/WrapContent").GetComponent<AtheosWrapContent>();
+        WrapContent_HotelGeneral = HotelGeneralPanal.Find("ScrollView/WrapContent").GetComponent<ValvaniaWrapContent>();
         WrapContent_HotelGeneral.onInitializeItem = OnInitializeItem_HotelGeneral;
         int Num_HeroHotel = MonoSingleton<HeroDataManager>.instance.HeroHotelIDList.Count;
         // The recruit list has two heroes per row, so the row count is the list count halved and

@@ -9,9 +9,9 @@ using UnityEngine;
 public class JL_FightData : UIWin
 {
 
-    private AtheosWrapContent WrapContent_My;
+    private ValvaniaWrapContent WrapContent_My;
 
-    private AtheosWrapContent WrapContent_Enemy;
+    private ValvaniaWrapContent WrapContent_Enemy;
 
     private List<Race.StatiticsData> m_akMyStatiticesDataList = new List<Race.StatiticsData>();
 
@@ -19,12 +19,12 @@ public class JL_FightData : UIWin
 
     protected override void OnInit()
     {
-        this.WrapContent_My = base.transform.Find("Left/ScrollView/UIWrapContent").GetComponent<AtheosWrapContent>();
+        this.WrapContent_My = base.transform.Find("Left/ScrollView/UIWrapContent").GetComponent<ValvaniaWrapContent>();
         // Handlers are hooked up before any Init call so the first fill already uses them.
-        this.WrapContent_My.onInitializeItem = new AtheosWrapContent.OnInitializeItem(this.OnInitializeItem_My);
+        this.WrapContent_My.onInitializeItem = new ValvaniaWrapContent.OnInitializeItem(this.OnInitializeItem_My);
 
-        this.WrapContent_Enemy = base.transform.Find("Right/ScrollView/UIWrapContent").GetComponent<AtheosWrapContent>();
-        this.WrapContent_Enemy.onInitializeItem = new AtheosWrapContent.OnInitializeItem(this.OnInitializeItem_Enemy);
+        this.WrapContent_Enemy = base.transform.Find("Right/ScrollView/UIWrapContent").GetComponent<ValvaniaWrapContent>();
+        this.WrapContent_Enemy.onInitializeItem = new ValvaniaWrapContent.OnInitializeItem(this.OnInitializeItem_Enemy);
 
         UIEventListener.Get(base.transform.Find("Close_Button").gameObject).onClick = delegate (GameObject obj) {
             UIManager.Instance().CloseWindow(WinID.JL_FightDate, null);

@@ -20,7 +20,7 @@ public class JL_FightPrepare : UIWin
     private Transform FormationBtn;              // 编队按钮
     private Transform m_TipsDes;
     private UIScrollView scrollView;
-    private AtheosWrapContent wrapContent;
+    private ValvaniaWrapContent wrapContent;
     private Transform normalLevel;
     private Transform bossLevel;
     private ItemEntity itemEntity;
@@ -66,7 +66,7 @@ public class JL_FightPrepare : UIWin
         FormationBtn.Find("Label").GetComponent<UILabel>().text = Config.instance.GetTextById(48500);
         scrollView = transform.Find("Panel/BottomPanel/ScrollView").GetComponent<UIScrollView>();
         transform.Find("Panel/BottomPanel/Sprite/Sprite").GetComponent<UILabel>().text = Config.instance.GetTextById(48594);
-        wrapContent = transform.Find("Panel/BottomPanel/ScrollView/WrapContent").GetComponent<AtheosWrapContent>();
+        wrapContent = transform.Find("Panel/BottomPanel/ScrollView/WrapContent").GetComponent<ValvaniaWrapContent>();
         wrapContent.onInitializeItem = OnInitializeItem;
         for (int i = 0; i < soldierList.Length; i++)
         {

@@ -330,8 +330,8 @@ public class JL_GeneralsArena : UIWin {
 			gameObject4.name += k;
 			gameObject4.transform.SetParent(generalWrapContent, false);
 		}
-		generalWrapContent.GetComponent<AtheosWrapContent>().onInitializeItem = GeneralOnInitializeItem;
-		generalWrapContent.GetComponent<AtheosWrapContent>().m_itemSize = generalItemPrefab.GetComponent<UIWidget>().width;
+		generalWrapContent.GetComponent<ValvaniaWrapContent>().onInitializeItem = GeneralOnInitializeItem;
+		generalWrapContent.GetComponent<ValvaniaWrapContent>().m_itemSize = generalItemPrefab.GetComponent<UIWidget>().width;
 		// One cell more than HANDBOOKWIDTHNUM for the catalogue.
 		for (int l = 0; l < HANDBOOKWIDTHNUM + 1; l++)
 		{
@@ -339,8 +339,8 @@ public class JL_GeneralsArena : UIWin {
 			gameObject5.name += l;
 			gameObject5.transform.SetParent(handBookWrapContent, false);
 		}
-		handBookWrapContent.GetComponent<AtheosWrapContent>().onInitializeItem = HandBookOnInitializeItem;
-		handBookWrapContent.GetComponent<AtheosWrapContent>().m_itemSize = handBookItemPrefab.GetComponent<UIWidget>().width;
+		handBookWrapContent.GetComponent<ValvaniaWrapContent>().onInitializeItem = HandBookOnInitializeItem;
+		handBookWrapContent.GetComponent<ValvaniaWrapContent>().m_itemSize = handBookItemPrefab.GetComponent<UIWidget>().width;
 		UIEventListener uIEventListener9 = UIEventListener.Get(closeBtn.gameObject);
 		uIEventListener9.onClick = delegate
 		{
@@ -930,7 +930,7 @@ public class JL_GeneralsArena : UIWin {
 		}
 		// Rows needed at three per row, rounded up: 10 heroes give 3 + 1 = 4 rows.
 		int wrapCount = handBookItemList.Count / 3 + ((handBookItemList.Count % 3 <= 0) ? 0 : 1);
-		handBookWrapContent.GetComponent<AtheosWrapContent>().Init(0, wrapCount);
+		handBookWrapContent.GetComponent<ValvaniaWrapContent>().Init(0, wrapCount);
 	}
 
 	/// <summary>
@@ -953,7 +953,7 @@ public class JL_GeneralsArena : UIWin {
 				break;
 			case TabType.GENERAL:
 				// Cells hold two exchange entries each, so 5 entries give ceil(2.5) = 3 cells.
-				generalWrapContent.GetComponent<AtheosWrapContent>().Init(0, Mathf.CeilToInt((float)MonoSingleton<HeroDataManager>.instance.exchangeList.Count / 2f));
+				generalWrapContent.GetComponent<ValvaniaWrapContent>().Init(0, Mathf.CeilToInt((float)MonoSingleton<HeroDataManager>.instance.exchangeList.Count / 2f));
 				break;
 			}
 		}
@@ -994,8 +994,8 @@ public class JL_GeneralsArena : UIWin {
 	private void UpdateHeroTemplateID(object obj)
 	{
 		HeroTemplateID = (List<HeroTemplateInfo>)obj;
-		generalWrapContent.GetComponent<AtheosWrapContent>().RefreshChildData(true);
-		handBookWrapContent.GetComponent<AtheosWrapContent>().RefreshChildData(true);
+		generalWrapContent.GetComponent<ValvaniaWrapContent>().RefreshChildData(true);
+		handBookWrapContent.GetComponent<ValvaniaWrapContent>().RefreshChildData(true);
 		LotteryPrompt();
 		GeneralExchangePrompt();
 	}

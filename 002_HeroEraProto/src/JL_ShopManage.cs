@@ -116,7 +116,7 @@ public class ShopUIManage : MonoSingleton<ShopUIManage> {
 					CreateObj(TempTransform.gameObject, TempCloneTransform);
 
 				}
-				NowUIWin.ShopWrapContent = TempCloneTransform.GetComponent<AtheosWrapContent>();
+				NowUIWin.ShopWrapContent = TempCloneTransform.GetComponent<ValvaniaWrapContent>();
 				NowUIWin.ShopWrapContent.onInitializeItem = OnInitializeItem_Item;
 			} else {
 				UIManager.Instance().CloseWindow(ID);

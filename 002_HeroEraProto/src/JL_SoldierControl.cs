@@ -20,8 +20,8 @@ public class JL_SoldierControl : UIWin
     private Transform ModelInfo;
     private Transform GeneralInfo;
     private Transform GeneralInfo_Food;
-    private AtheosWrapContent WrapContent_Soldier;
-    private AtheosWrapContent WrapContent_Food;
+    private ValvaniaWrapContent WrapContent_Soldier;
+    private ValvaniaWrapContent WrapContent_Food;
     private List<BaseSoldier> ShowSoldierDataList = new List<BaseSoldier>();
     private int NowSelectSoldierID;
     private List<SoldierEvolutionData> TempList = new List<SoldierEvolutionData>();
@@ -111,8 +111,8 @@ public class JL_SoldierControl : UIWin
         UIEventListener.Get(transform.Find("BtnGoToFormation").gameObject).onClick = delegate (GameObject obj) {
             UIManager.Instance().OpenWindow(WinID.JL_Formation, null, new object[0]);
         };
-        this.WrapContent_Soldier = transform.Find("RoleScrollView/SoldierList").GetComponent<AtheosWrapContent>();
-        this.WrapContent_Soldier.onInitializeItem = new AtheosWrapContent.OnInitializeItem(this.OnInitializeItem_Soldier);
+        this.WrapContent_Soldier = transform.Find("RoleScrollView/SoldierList").GetComponent<ValvaniaWrapContent>();
+        this.WrapContent_Soldier.onInitializeItem = new ValvaniaWrapContent.OnInitializeItem(this.OnInitializeItem_Soldier);
         this.ArmsBtn[0] = transform.Find("TabLeft/TabInfantry");
         this.ArmsBtn[0].Find("TabName").GetComponent<UILabel>().text = Config.instance.GetTextById(48416);
         this.ArmsBtn[1] = transform.Find("TabLeft/TabShooter");

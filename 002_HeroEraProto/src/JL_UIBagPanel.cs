@@ -7,7 +7,7 @@ public class JL_UIBagPanel : UIWin
 
 
     Transform[] ButtonObj = new Transform[4];
-    private AtheosWrapContent WrapContent;
+    private ValvaniaWrapContent WrapContent;
     List<BagItem> ShowDataList = new List<BagItem>();
 
     SelectGoodsType GoodsTypeBn = SelectGoodsType.Max;
@@ -42,8 +42,8 @@ public class JL_UIBagPanel : UIWin
             UIManager.Instance().CloseWindow(WinID.BeiBao_Button);
         };
 
-        WrapContent = transform.Find("BG/ScrollView/Warp").GetComponent<AtheosWrapContent>();
-        WrapContent.onInitializeItem = new AtheosWrapContent.OnInitializeItem(OnInitializeItem);
+        WrapContent = transform.Find("BG/ScrollView/Warp").GetComponent<ValvaniaWrapContent>();
+        WrapContent.onInitializeItem = new ValvaniaWrapContent.OnInitializeItem(OnInitializeItem);
         GoodsInfoUI = transform.Find("BG/GoodsInfo_BG");
         UserButton = transform.Find("BG/UserButton");
         UserButton.Find("Label").GetComponent<UILabel>().text = Config.instance.GetTextById(48511);

@@ -11,7 +11,7 @@ public class JL_UIResearch : UIWin
     /// <summary>
     /// 研究界面控件
     /// </summary>
-    private AtheosWrapContent WrapContent;
+    private ValvaniaWrapContent WrapContent;
 
     /// <summary>
     /// 研究帮助界面
@@ -26,7 +26,7 @@ public class JL_UIResearch : UIWin
     /// <summary>
     /// 当前研究成就界面
     /// </summary>
-    private AtheosWrapContent AchievementWrapContent;
+    private ValvaniaWrapContent AchievementWrapContent;
 
     /// <summary>
     /// 成就数据
@@ -58,12 +58,12 @@ public class JL_UIResearch : UIWin
         };
         ResearchTipsPanel = transform.Find("Tips");
 
-        WrapContent = transform.Find("BG/ScrollView/WarpContent").GetComponent<AtheosWrapContent>();
+        WrapContent = transform.Find("BG/ScrollView/WarpContent").GetComponent<ValvaniaWrapContent>();
         WrapContent.onInitializeItem = OnInitializeItem;
 
         ResearchDataPanel = transform.Find("BG/ResearchDataPanel");
         ResearchDataPanel.gameObject.SetActive(false);
-        AchievementWrapContent = ResearchDataPanel.Find("BG/ScrollView/WarpContent").GetComponent<AtheosWrapContent>();
+        AchievementWrapContent = ResearchDataPanel.Find("BG/ScrollView/WarpContent").GetComponent<ValvaniaWrapContent>();
         AchievementWrapContent.onInitializeItem = OnInitializeItemAchievement;
         UIEventListener.Get(ResearchDataPanel.Find("BG/CloseButton").gameObject).onClick = (GameObject obj) =>
         {

@@ -51,15 +51,15 @@ public class JL_UITrain : UIWin
 
     //培训方案选择
     UIPanel TrainSelectPanel;
-    AtheosWrapContent ModelWrapContent;
-    AtheosWrapContent SucceedWrapContent;
+    ValvaniaWrapContent ModelWrapContent;
+    ValvaniaWrapContent SucceedWrapContent;
 
     Transform TipsPanel;
 
     Transform SucceedTipsPanel;
 
     //列表
-    AtheosWrapContent WrapContent;
+    ValvaniaWrapContent WrapContent;
     #endregion
 
     #region 参数
@@ -141,7 +141,7 @@ public class JL_UITrain : UIWin
             Data.IsOpen = MonoSingleton<ResearchDataManage>.instance.WaitResearchDictionary[6].ResearchLv >= Data.Open_condition;
             TrainModelList.Add(Data);
         }
-        ModelWrapContent = TrainSelectPanel.transform.Find("BG/ScrollView/Grid").GetComponent<AtheosWrapContent>();
+        ModelWrapContent = TrainSelectPanel.transform.Find("BG/ScrollView/Grid").GetComponent<ValvaniaWrapContent>();
         ModelWrapContent.onInitializeItem = OnInitializeItemModel;
         // Plans are reloaded from config on every open, so changes in research level are picked
         // up.
@@ -216,7 +216,7 @@ public class JL_UITrain : UIWin
         #endregion
 
         mScrollView = transform.Find("ScrollView");
-        WrapContent = mScrollView.transform.Find("UIWrapContent").GetComponent<AtheosWrapContent>();
+        WrapContent = mScrollView.transform.Find("UIWrapContent").GetComponent<ValvaniaWrapContent>();
         WrapContent.onInitializeItem = OnInitializeItem;
     }
 

@@ -20,7 +20,7 @@ public class LineAskFriend : UIWin
 	/// </summary>
 	private float MaxNum = 50f;
 
-	private AtheosWrapContent AllFriendWrapContent;
+	private ValvaniaWrapContent AllFriendWrapContent;
 
 	private DownLoadData texTure;
 
@@ -77,8 +77,8 @@ public class LineAskFriend : UIWin
 		{
 			this.AskRewardIcon = itemData2.ItemIcon;
 		}
-		this.AllFriendWrapContent = base.transform.Find("BoxLeft/AddList/ScrollView/WrapContent").GetComponent<AtheosWrapContent>();
-		this.AllFriendWrapContent.onInitializeItem = new AtheosWrapContent.OnInitializeItem(this.OnInitializeItem_MyFriends);
+		this.AllFriendWrapContent = base.transform.Find("BoxLeft/AddList/ScrollView/WrapContent").GetComponent<ValvaniaWrapContent>();
+		this.AllFriendWrapContent.onInitializeItem = new ValvaniaWrapContent.OnInitializeItem(this.OnInitializeItem_MyFriends);
 		// Builds rows from the current list even before the first open. OnOpen filters the list
 		// and rebuilds.
 		this.AllFriendWrapContent.Init(0, MonoSingleton<LineManage>.instance.NoGameFriendList.Count);

@@ -3,7 +3,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 public class LineShareFriend : UIWin
 {
-    AtheosWrapContent AllFriendWrapContent;
+    ValvaniaWrapContent AllFriendWrapContent;
     /// <summary>
     /// Friend IDs already invited while this window is open; the byte value is unused, only key
     /// presence counts.
@@ -21,7 +21,7 @@ public class LineShareFriend : UIWin
               UIManager.Instance().CloseWindow(WinID.LineShareFriend);
           };
         // init content
-        AllFriendWrapContent = transform.Find("BoxLeft/AddList/ScrollView/WrapContent").GetComponent<AtheosWrapContent>();
+        AllFriendWrapContent = transform.Find("BoxLeft/AddList/ScrollView/WrapContent").GetComponent<ValvaniaWrapContent>();
         AllFriendWrapContent.onInitializeItem = OnInitializeItem_MyFriends;
         // Built with the current list size; GetUserFriends may fill the list later, and the
         // ShowMyFriendLINE event then refreshes rows.

@@ -6,9 +6,9 @@ public class OperateActPanel : UIWin
 
     OperateActBtn NowSelectTabBtn = null;
 
-    AtheosWrapContent WrapTabBtn;                            //活动按钮滑动列表
+    ValvaniaWrapContent WrapTabBtn;                            //活动按钮滑动列表
 
-    AtheosWrapContent WrapActiveGrid;                        //活动内容滑动列表
+    ValvaniaWrapContent WrapActiveGrid;                        //活动内容滑动列表
 
     JL_AutoWrap WrapLuckyGrid;
 
@@ -45,7 +45,7 @@ public class OperateActPanel : UIWin
 
         UIEventListener.Get(transform.Find("MainContainer/BoxRight/LuckySlots/HelpBtn").gameObject).onClick = OpenHelp;
 
-        WrapActiveGrid = transform.Find("MainContainer/BoxRight/ScrollView/Warp").GetComponent<AtheosWrapContent>();
+        WrapActiveGrid = transform.Find("MainContainer/BoxRight/ScrollView/Warp").GetComponent<ValvaniaWrapContent>();
         WrapActiveGrid.onInitializeItem = InitializeItemGrid;
         UpdateData();
     }
@@ -109,7 +109,7 @@ public class OperateActPanel : UIWin
     {
         // The tab list is looked up and rebuilt on every prompt check, so the alert badges refresh
         // whenever CheckBtnPrompt fires.
-        WrapTabBtn = transform.Find("MainContainer/BoxLeft/ScrollView/TabList").GetComponent<AtheosWrapContent>();
+        WrapTabBtn = transform.Find("MainContainer/BoxLeft/ScrollView/TabList").GetComponent<ValvaniaWrapContent>();
         WrapTabBtn.onInitializeItem = InitializeItemTabBtn;
         WrapTabBtn.Init(0, MonoSingleton<OpearteActManager>.instance.NewActBtnList.Count);
     }

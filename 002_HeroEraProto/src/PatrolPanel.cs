@@ -35,7 +35,7 @@ public class PatrolPanel : UIWin
     private UILabel rewardGold;
     private UILabel rewardSoldierExp;
     private UIScrollView scrollView;
-    private AtheosWrapContent wrapContent;
+    private ValvaniaWrapContent wrapContent;
 
     private List<Model> modelList = new List<Model>();
     /// <summary>
@@ -65,7 +65,7 @@ public class PatrolPanel : UIWin
     protected override void OnInit()
     {
         scrollView = this.transform.Find("LeftLayer/ScrollView").GetComponent<UIScrollView>();
-        wrapContent = this.transform.Find("LeftLayer/ScrollView/WrapContent").GetComponent<AtheosWrapContent>();
+        wrapContent = this.transform.Find("LeftLayer/ScrollView/WrapContent").GetComponent<ValvaniaWrapContent>();
 
         closeBtn = transform.Find("RightLayer/CloseBtn");
         generalBtn = transform.Find("LeftLayer/GeneralBtn");
@@ -91,7 +91,7 @@ public class PatrolPanel : UIWin
         rewardGeneralExp = transform.Find("RightLayer/Reward/GeneralExp").GetComponent<UILabel>();
         rewardSoldierExp = transform.Find("RightLayer/Reward/SoldierExp").GetComponent<UILabel>();
 
-        wrapContent.onInitializeItem = new AtheosWrapContent.OnInitializeItem(this.OnInitializeItem);
+        wrapContent.onInitializeItem = new ValvaniaWrapContent.OnInitializeItem(this.OnInitializeItem);
 
         UIEventListener.Get(this.closeBtn.gameObject).onClick = delegate (GameObject go)
         {

@@ -8,7 +8,7 @@ public class RobGranary : UIWin
 
 	private UILabel m_Times;
 
-	private AtheosWrapContent m_WrapContent;
+	private ValvaniaWrapContent m_WrapContent;
 
 	private string s_Name = string.Empty;
 
@@ -376,7 +376,7 @@ public class RobGranary : UIWin
 	private void LogbuchInit()
 	{
 		this.m_UBRecordPanel = base.transform.Find("MainContainer/UBRecordPanel");
-		this.m_WrapContent = base.transform.Find("MainContainer/UBRecordPanel/Layer/ScrollViewDrag/ScrollView/WrapContent").GetComponent<AtheosWrapContent>();
+		this.m_WrapContent = base.transform.Find("MainContainer/UBRecordPanel/Layer/ScrollViewDrag/ScrollView/WrapContent").GetComponent<ValvaniaWrapContent>();
 		base.transform.Find("MainContainer/UBRecordPanel/Layer/ScrollViewDrag/ScrollView").GetComponent<UIScrollView>();
 		UIEventListener.Get(base.transform.Find("MainContainer/UBRecordPanel/Layer/CloseBtn").gameObject).onClick = delegate(GameObject obj)
 		{
@@ -402,7 +402,7 @@ public class RobGranary : UIWin
 				price
 			});
 		};
-		this.m_WrapContent.onInitializeItem = new AtheosWrapContent.OnInitializeItem(this.OnInitializeItem);
+		this.m_WrapContent.onInitializeItem = new ValvaniaWrapContent.OnInitializeItem(this.OnInitializeItem);
 		// The list is sized from the revenge log already held. RobRevengeShow sizes it again when
 		// the event fires.
 		this.m_WrapContent.Init(0, MonoSingleton<LootFoodDataManage>.instance.HayEntityList.Count);

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SLua;
 
 /// <summary>
 /// Comments for this file are on FlipCard below.

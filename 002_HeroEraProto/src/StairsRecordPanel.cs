@@ -15,7 +15,7 @@ public class StairsRecordPanel : UIWin
     {
         // The component is fetched before base.OnOpen runs; Init then sizes the list to the
         // current report count, so an empty list shows no rows.
-        AtheosWrapContent atheosWrapContent = m_wrapContent.GetComponent<AtheosWrapContent>();
+        ValvaniaWrapContent atheosWrapContent = m_wrapContent.GetComponent<ValvaniaWrapContent>();
         base.OnOpen(args);
         atheosWrapContent.Init(0, MonoSingleton<PvpDataManager>.instance.StairsReportList.Count);
     }
@@ -27,7 +27,7 @@ public class StairsRecordPanel : UIWin
         m_scrollView = transform.Find("Layer/ScrollView");
         m_wrapContent = transform.Find("Layer/ScrollView/WrapContent");
         m_closeBtn = transform.Find("Layer/CloseBtn");
-        AtheosWrapContent atheosWrapContent = m_wrapContent.GetComponent<AtheosWrapContent>();
+        ValvaniaWrapContent atheosWrapContent = m_wrapContent.GetComponent<ValvaniaWrapContent>();
         atheosWrapContent.onInitializeItem = OnInitializeItem;
         UIEventListener.Get(m_closeBtn.gameObject).onClick = delegate
         {

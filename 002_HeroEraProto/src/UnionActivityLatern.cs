@@ -17,7 +17,7 @@ public class UnionActivityLatern : UIWin
     private Transform[] m_Icon = new Transform[4];
     //问号面板
     private Transform m_QuestionPanel;
-    private AtheosWrapContent wrapContent;
+    private ValvaniaWrapContent wrapContent;
     private bool IsClose = false;
     protected override void OnInit()
     {

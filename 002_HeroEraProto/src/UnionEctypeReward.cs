@@ -4,7 +4,7 @@ using UnityEngine;
 public class UnionEctypeReward : UIWin
 {
     //滑动
-    AtheosWrapContent m_WrapContent; //无缝（悄悄的加载）
+    ValvaniaWrapContent m_WrapContent; //无缝（悄悄的加载）
     UIScrollView m_Scrollview;
 
     List<GameObject> TempGameObjectList = new List<GameObject>();
@@ -23,7 +23,7 @@ public class UnionEctypeReward : UIWin
         transform.Find("MainContainer/Title/TabName").GetComponent<UILabel>().text = Config.instance.GetTextById(48457);
 
         m_Scrollview = transform.Find("MainContainer/Control/ScrollView").GetComponent<UIScrollView>();
-        m_WrapContent = transform.Find("MainContainer/Control/ScrollView/warp").GetComponent<AtheosWrapContent>();
+        m_WrapContent = transform.Find("MainContainer/Control/ScrollView/warp").GetComponent<ValvaniaWrapContent>();
 
         m_WrapContent.onInitializeItem = NitializeItem;
 

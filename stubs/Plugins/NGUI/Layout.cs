@@ -90,6 +90,7 @@ public class UIGrid : MonoBehaviour
     }
 }
 
+[RequireComponent(typeof(UIPanel))]
 public class UIScrollView : MonoBehaviour
 {
     public enum Movement
@@ -113,7 +114,6 @@ public class UIScrollView : MonoBehaviour
             if (mPanel == null)
             {
                 mPanel = GetComponent<UIPanel>();
-                if (mPanel == null) mPanel = gameObject.AddComponent<UIPanel>();
                 mStartPosition = transform.localPosition;
                 mStartOffset = mPanel.clipOffset;
                 mHasStart = true;
