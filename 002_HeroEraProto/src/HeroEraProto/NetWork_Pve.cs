@@ -1,10 +1,8 @@
-using protocol;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using ProtoBuf;
 using ProtoBuf.Meta;
-using Sellelio.Common;
 using Sellelio.Unity.Net.Client;
 using cmd;
 

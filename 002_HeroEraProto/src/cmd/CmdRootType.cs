@@ -110,6 +110,11 @@ namespace cmd
         /// number, but it has no named category for it to route on.
         /// </summary>
         [ProtoEnum(Name = "CMD_ROOT_CROSS_SERVER", Value = 42)]
-        CMD_ROOT_CROSS_SERVER = 42
+        CMD_ROOT_CROSS_SERVER = 42,
+        // Other names of the hero and rank modules above (same numbers).
+        [ProtoEnum(Name = "CMD_ROOT_DDHERO", Value = 35)]
+        CMD_ROOT_DDHERO = 35,
+        [ProtoEnum(Name = "CMD_ROOT_RANK", Value = 14)]
+        CMD_ROOT_RANK = 14,
     }
 }

@@ -1,0 +1,28 @@
+namespace HeroEraProto
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"Festival_Exchange_ret")]
+  public class Festival_Exchange_ret : global::ProtoBuf.IExtensible
+  {
+    public Festival_Exchange_ret() {}
+
+    private int _item_id;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"item_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValueAttribute(default(int))]
+    public int item_id
+    {
+      get { return _item_id; }
+      set { _item_id = value; }
+    }
+    private int _ret_code;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"ret_code", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValueAttribute(default(int))]
+    public int ret_code
+    {
+      get { return _ret_code; }
+      set { _ret_code = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

@@ -1,0 +1,28 @@
+namespace HeroEraProto
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"FetchTaskRewardRequest")]
+  public class FetchTaskRewardRequest : global::ProtoBuf.IExtensible
+  {
+    public FetchTaskRewardRequest() {}
+
+    private int _task_id;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"task_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValueAttribute(default(int))]
+    public int task_id
+    {
+      get { return _task_id; }
+      set { _task_id = value; }
+    }
+    private TaskType _task_type;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"task_type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValueAttribute(default(TaskType))]
+    public TaskType task_type
+    {
+      get { return _task_type; }
+      set { _task_type = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

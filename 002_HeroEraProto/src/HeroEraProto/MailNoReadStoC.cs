@@ -1,0 +1,20 @@
+namespace HeroEraProto
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"MailNoReadStoC")]
+  public class MailNoReadStoC : global::ProtoBuf.IExtensible
+  {
+    public MailNoReadStoC() {}
+
+    private int _num;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"num", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValueAttribute(default(int))]
+    public int num
+    {
+      get { return _num; }
+      set { _num = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

@@ -1,0 +1,27 @@
+namespace HeroEraProto
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"RetTotalRechargeInfo")]
+  public class RetTotalRechargeInfo : global::ProtoBuf.IExtensible
+  {
+    public RetTotalRechargeInfo() {}
+
+    private global::System.Collections.Generic.List<int> _fetch_num = new global::System.Collections.Generic.List<int>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"fetch_num", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public global::System.Collections.Generic.List<int> fetch_num
+    {
+      get { return _fetch_num; }
+      set { _fetch_num = value; }
+    }
+    private int _total_charge_num;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"total_charge_num", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValueAttribute(default(int))]
+    public int total_charge_num
+    {
+      get { return _total_charge_num; }
+      set { _total_charge_num = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

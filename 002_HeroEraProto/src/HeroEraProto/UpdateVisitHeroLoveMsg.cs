@@ -1,0 +1,28 @@
+namespace HeroEraProto
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"UpdateVisitHeroLoveMsg")]
+  public class UpdateVisitHeroLoveMsg : global::ProtoBuf.IExtensible
+  {
+    public UpdateVisitHeroLoveMsg() {}
+
+    private int _hero_id;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"hero_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValueAttribute(default(int))]
+    public int hero_id
+    {
+      get { return _hero_id; }
+      set { _hero_id = value; }
+    }
+    private int _nlove;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"nlove", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValueAttribute(default(int))]
+    public int nlove
+    {
+      get { return _nlove; }
+      set { _nlove = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

@@ -1,0 +1,10 @@
+namespace cmd
+{
+    /// <summary>
+    /// Module ids by subsystem.
+    /// </summary>
+    public enum CmdSubSys
+    {
+        Sys_Rank = (int)CmdRootType.CMD_ROOT_PAIHANG,
+    }
+}

@@ -1,0 +1,10 @@
+namespace cmd
+{
+    /// <summary>
+    /// Module ids.
+    /// </summary>
+    public enum ProtoMainType
+    {
+        ROOTSYSTEM = (int)CmdRootType.CMD_ROOT_ACTIVITY,
+    }
+}
