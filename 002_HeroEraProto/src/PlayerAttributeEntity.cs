@@ -1,0 +1,127 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// The role's own values (level, currencies, VIP, power...): filled from the login reply's
+/// LeagueBasicInfo and then kept by CPlayerDataManger's update handler. VipPower is the VIP
+/// table row of the current VIP level.
+/// </summary>
+public class PlayerAttributeEntity
+{
+    private VipEntity m_VipPower;
+    private int m_VipPowerLevel = -1;
+    private List<int> m_PowerList = new List<int>();
+
+    public PlayerAttributeEntity()
+    {
+    }
+
+    public PlayerAttributeEntity(HeroEraProto.LeagueBasicInfo info)
+    {
+        if (info == null)
+        {
+            return;
+        }
+        Name = info.league_name;
+        Id = info.league_id;
+        Level = info.league_level;
+        MapId = info.map_id;
+        PlayerExp = info.prestige;
+        Gold = info.gold;
+        Energy = info.pve_energy;
+        GeneralCurrency = info.general_soul;
+        StarCurrency = info.star_soul;
+        GeneralExp = info.wujiang_exp;
+        SoldierExp = info.army_exp;
+        FirstStrike = info.first_strike;
+        Faction_id = info.faction_id;
+        VipLevel = info.vip_level;
+        VipLevelEXP = info.vip_exp;
+        CumulativeDiamond = info.pay_diamond;
+        Diamond = info.diamond;
+        MaximumGeneral = info.max_hero_number;
+        MaximumContacts = info.max_friend_number;
+        MaximumEnemy = info.max_enemy_number;
+        ArenaPrestige = info.title_level;
+        Icon = info.league_icon;
+        MonthVipEnd = info.mouthvip_endtime;
+        EverVipEnd = info.evervip_endtime;
+        StairsCurrency = info.pvp_money;
+        MineralCurrency = info.stone_essence;
+        FoodCurrency = info.medicine_essence;
+        EquipCurrency = info.equip_rune;
+        Power = info.power;
+        PowerList.Add(Power);
+        KillMonsterNum = info.kill_monster_num;
+        CountryBattleCross = info.cross_money;
+        NowMap = MapId;
+    }
+
+    public int Id { get; set; }
+    public string Name { get; set; }
+    public int Level { get; set; }
+    public int MapId { get; set; }
+    public int NowMap { get; set; }
+    public int PlayerExp { get; set; }
+    public int Gold { get; set; }
+    public int Diamond { get; set; }
+    public int CumulativeDiamond { get; set; }
+    public int Energy { get; set; }
+    public int GeneralCurrency { get; set; }
+    public int StarCurrency { get; set; }
+    public int GeneralExp { get; set; }
+    public int SoldierExp { get; set; }
+    public int FirstStrike { get; set; }
+    public int Faction_id { get; set; }
+    public int FactionActive { get; set; }
+    public int VipLevel { get; set; }
+    public int VipLevelEXP { get; set; }
+    public int MonthVipEnd { get; set; }
+    public int EverVipEnd { get; set; }
+    public bool IsGetMonthVipGift { get; set; }
+    public int MaximumGeneral { get; set; }
+    public int MaximumContacts { get; set; }
+    public int MaximumEnemy { get; set; }
+    public int ArenaPrestige { get; set; }
+    public int Icon { get; set; }
+    public int StairsScore { get; set; }
+    public int StairsCurrency { get; set; }
+    public int MineralCurrency { get; set; }
+    public int FoodCurrency { get; set; }
+    public int EquipCurrency { get; set; }
+    public int Power { get; set; }
+    public int KillMonsterNum { get; set; }
+    public int CountryBattleCross { get; set; }
+
+    /// <summary>
+    /// Every power the role has had since login, the latest last.
+    /// </summary>
+    public List<int> PowerList
+    {
+        get { return m_PowerList; }
+    }
+
+    /// <summary>
+    /// Sprite name of the role's head icon.
+    /// </summary>
+    public string IconString
+    {
+        get { return Config.instance.GetRoleIconInId(Icon); }
+    }
+
+    /// <summary>
+    /// Privileges and daily limits of the current VIP level, read again when the level changes.
+    /// </summary>
+    public VipEntity VipPower
+    {
+        get
+        {
+            if (m_VipPower == null || m_VipPowerLevel != VipLevel)
+            {
+                Property row = Config.Instance.GetRow(Config.Table.VIP, VipLevel);
+                m_VipPower = row != null ? new VipEntity(row) : new VipEntity();
+                m_VipPowerLevel = VipLevel;
+            }
+            return m_VipPower;
+        }
+    }
+}
