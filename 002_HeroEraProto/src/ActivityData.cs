@@ -26,12 +26,12 @@ public class ActivityData
             m_ActivityIcon = data.GetProperty<string>(PID.Icon);
             m_ActivityNameIcon = data.GetProperty<string>(PID.NameIcon);
             m_Description = data.GetProperty<string>(PID.Description);
-            m_TimeDescription = data.GetProperty<string>(PID.TimeDescription);
+            m_TimeDescription = data.GetProperty<string>(PID.Desc);
             m_HelpID = data.GetProperty<int>(PID.HelpID);
             m_Level = data.GetProperty<int>(PID.Level);
             m_RewardShow = data.GetProperty<int>(PID.RewardShow);
-            m_ActivePanal = data.GetProperty<string>(PID.ActivePanal, "null");
-            m_RewardPanal = data.GetProperty<string>(PID.RewardPanal, "null");
+            m_ActivePanal = data.GetProperty<string>(PID.UI_Main, "null");
+            m_RewardPanal = data.GetProperty<string>(PID.UI_Reward, "null");
             int[] time = data.GetProperty<int[]>(PID.Time);
             if (time != null)
                 m_TimeArr = time;

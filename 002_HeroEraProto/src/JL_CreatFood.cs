@@ -12,11 +12,11 @@ public class JL_CreatFood
 
     public JL_CreatFood(Property data)
     {
-        List<int[]> material = data.GetProperty<List<int[]>>(PID.Cost);
+        List<int[]> material = data.GetProperty<List<int[]>>(PID.Material);
         if (material != null)
             m_FoodCreatMaterial = material;
-        m_FoodCreatGold = data.GetProperty<int>(PID.Gold);
-        m_FoodCreatGem = data.GetProperty<int>(PID.Gem);
+        m_FoodCreatGold = data.GetProperty<int>(PID.NeedGold);
+        m_FoodCreatGem = data.GetProperty<int>(PID.Diamond);
     }
 
     public List<int[]> FoodCreatMaterial { get { return m_FoodCreatMaterial; } }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using com.zalvevex.conquer.model;
 
 /// <summary>
 /// One ranking row; the name can fall back to the player's own data.

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using com.zalvevex.conquer.model;
 
 public class UBRankPanel : UIWin {
     ValvaniaWrapContent WrapUBRankPanel;

@@ -3,6 +3,7 @@ using Logger;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using com.zalvevex.conquer.model;
 
 
 
