@@ -2,6 +2,7 @@ using HeroEraProto;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using com.zalvevex.conquer.model;
 
 
 
