@@ -22,25 +22,25 @@ public enum EquipAttribute
 public class ItemSort
 {
     /// <summary>
-    /// The property names are passed as strings and must match members of ItemsEntity or
+    /// The property names are passed as strings and must match members of ItemEntity or
     /// EquipEntity exactly; a renamed property does not cause a compile error.
     /// </summary>
     public static Comparers GetComparerOnQuality()
     {
-        return new Comparers("", true, typeof(ItemsEntity), "Quality");
+        return new Comparers("", true, typeof(ItemEntity), "Quality");
     }
     #region Item's Comparers
     public static Comparers RarityComparer()
     {
         // 根据品质、等级、
-        return new Comparers("", true, typeof(ItemsEntity), "Quality", typeof(ItemsEntity), "Level", typeof(ItemsEntity), "id");
+        return new Comparers("", true, typeof(ItemEntity), "Quality", typeof(ItemEntity), "Level", typeof(ItemEntity), "id");
     }
 
     public static Comparers ItemsLevelComparer()
     {
         // This uses lower-case "quality", while the other comparers use "Quality"; the two names
         // refer to different members unless both exist.
-        return new Comparers("", true, typeof(ItemsEntity), "Level", typeof(ItemsEntity), "quality", typeof(ItemsEntity), "id");
+        return new Comparers("", true, typeof(ItemEntity), "Level", typeof(ItemEntity), "quality", typeof(ItemEntity), "id");
     }
     #endregion
 

@@ -3,7 +3,6 @@ using System;
 using System.Reflection;
 using System.Collections.Generic;
 using cmd;
-using RS = RebuildSpine;
 
 /// <summary>
 /// Home screen window: opens windows for tapped models, schedules daily reminders from the
