@@ -818,7 +818,7 @@ public class Main : MonoBehaviour
         {
             Debug.LogError("Android广告启用");
         }
-        else if (Application.platform == RuntimePlatform.IPhonePlayer && SDK_Type == SDKType.SDK_JalnoTraHWSdk)
+        else if (Application.platform == RuntimePlatform.IPhonePlayer && SDK_Type == SDKType.SDK_YouKaHWSdk)
         {
         }
     }
@@ -899,7 +899,7 @@ public class Main : MonoBehaviour
 
     #region 海外版SDK Login + IOS Pay
 
-    public void SDK_JalnoTraHWSdk_Login()
+    public void SDK_YouKaHWSdk_Login()
     {
         if (Application.platform == RuntimePlatform.Android)
         {
@@ -919,7 +919,7 @@ public class Main : MonoBehaviour
         if (m_IAPInterface != null)
             m_IAPInterface.SucessCallBack(Data);
     }
-    public void SDK_JalnoTraHWSdk_IosPay(string Id)
+    public void SDK_YouKaHWSdk_IosPay(string Id)
     {
     }
 
@@ -1048,7 +1048,7 @@ public class Main : MonoBehaviour
     /// </summary>
     public string GetBuildModel()
     {
-        if (Application.platform == RuntimePlatform.Android && SDK_Type!=SDKType.SDK_No && SDK_Type != SDKType.SDK_IOS_Elf)
+        if (Application.platform == RuntimePlatform.Android && SDK_Type!=SDKType.SDK_None && SDK_Type != SDKType.SDK_IOS_Elf)
         {
             return AndroidComponent.GetBuildModel();
         }
@@ -1092,7 +1092,7 @@ public class Main : MonoBehaviour
     /// </summary>
     public string GetSystemVersion()
     {
-        if (Application.platform == RuntimePlatform.Android && SDK_Type != SDKType.SDK_No && SDK_Type != SDKType.SDK_IOS_Elf)
+        if (Application.platform == RuntimePlatform.Android && SDK_Type != SDKType.SDK_None && SDK_Type != SDKType.SDK_IOS_Elf)
         {
             return AndroidComponent.GetSystemVersion();
         }
@@ -1104,7 +1104,7 @@ public class Main : MonoBehaviour
     /// </summary>
     public string GetSimi()
     {
-        if (Application.platform == RuntimePlatform.Android && SDK_Type != SDKType.SDK_No && SDK_Type != SDKType.SDK_IOS_Elf)
+        if (Application.platform == RuntimePlatform.Android && SDK_Type != SDKType.SDK_None && SDK_Type != SDKType.SDK_IOS_Elf)
         {
             return AndroidComponent.GetSimi();
         }
@@ -1123,7 +1123,7 @@ public class Main : MonoBehaviour
     {
         //2.0 需要设置在 安卓下
         Debug.LogError("设置版本号A");
-        if (Application.platform == RuntimePlatform.IPhonePlayer && SDK_Type == SDKType.SDK_JalnoTraHWSdk)
+        if (Application.platform == RuntimePlatform.IPhonePlayer && SDK_Type == SDKType.SDK_YouKaHWSdk)
         {
         }
         else if (Application.platform == RuntimePlatform.Android && SDK_Type == SDKType.SDK_Android_VelvaTor)
@@ -1144,7 +1144,7 @@ public class Main : MonoBehaviour
     public void OnLogin(string name, string loginType, int userLev, string userVipLev, string userID, string userAreaName)
     {
         Debug.LogError("登录事件A");
-        if (Application.platform == RuntimePlatform.IPhonePlayer && SDK_Type == SDKType.SDK_JalnoTraHWSdk)
+        if (Application.platform == RuntimePlatform.IPhonePlayer && SDK_Type == SDKType.SDK_YouKaHWSdk)
         {
         }
         else if (Application.platform == RuntimePlatform.Android && SDK_Type == SDKType.SDK_Android_VelvaTor)
@@ -1165,7 +1165,7 @@ public class Main : MonoBehaviour
     public void UpdateUserInfo(string name, string loginType, int userLev, string userVipLev, string userID, string userAreaName)
     {
         Debug.LogError("更新玩家信息A");
-        if (Application.platform == RuntimePlatform.IPhonePlayer && SDK_Type == SDKType.SDK_JalnoTraHWSdk)
+        if (Application.platform == RuntimePlatform.IPhonePlayer && SDK_Type == SDKType.SDK_YouKaHWSdk)
         {
         }
         else if (Application.platform == RuntimePlatform.Android && SDK_Type == SDKType.SDK_Android_VelvaTor)
@@ -1184,7 +1184,7 @@ public class Main : MonoBehaviour
     public void OnPurchase(int payPrice, int payValue, string orderID, string payType)
     {
         Debug.LogError("充值事件A");
-        if (Application.platform == RuntimePlatform.IPhonePlayer && SDK_Type == SDKType.SDK_JalnoTraHWSdk)
+        if (Application.platform == RuntimePlatform.IPhonePlayer && SDK_Type == SDKType.SDK_YouKaHWSdk)
         {
         }
         else if (Application.platform == RuntimePlatform.Android && SDK_Type == SDKType.SDK_Android_VelvaTor)
@@ -1201,7 +1201,7 @@ public class Main : MonoBehaviour
     public void diamondGet(string way, int itemNum)
     {
         Debug.LogError("获得钻石A");
-        if (Application.platform == RuntimePlatform.IPhonePlayer && SDK_Type == SDKType.SDK_JalnoTraHWSdk)
+        if (Application.platform == RuntimePlatform.IPhonePlayer && SDK_Type == SDKType.SDK_YouKaHWSdk)
         {
         }
         else if (Application.platform == RuntimePlatform.Android && SDK_Type == SDKType.SDK_Android_VelvaTor)
@@ -1218,7 +1218,7 @@ public class Main : MonoBehaviour
     public void setDiamondConsumption(string itemName, int itemNum)
     {
         Debug.LogError("消耗钻石A");
-        if (Application.platform == RuntimePlatform.IPhonePlayer && SDK_Type == SDKType.SDK_JalnoTraHWSdk)
+        if (Application.platform == RuntimePlatform.IPhonePlayer && SDK_Type == SDKType.SDK_YouKaHWSdk)
         {
         }
         else if (Application.platform == RuntimePlatform.Android && SDK_Type == SDKType.SDK_Android_VelvaTor)
@@ -1236,7 +1236,7 @@ public class Main : MonoBehaviour
     public void getItem(string itemName, int itemNum, string itemType)
     {
         Debug.LogError("获得物品A");
-        if (Application.platform == RuntimePlatform.IPhonePlayer && SDK_Type == SDKType.SDK_JalnoTraHWSdk)
+        if (Application.platform == RuntimePlatform.IPhonePlayer && SDK_Type == SDKType.SDK_YouKaHWSdk)
         {
         }
         else if (Application.platform == RuntimePlatform.Android && SDK_Type == SDKType.SDK_Android_VelvaTor)
@@ -1254,7 +1254,7 @@ public class Main : MonoBehaviour
     public void consumptionItem(string itemName, int itemNum, string itemType)
     {
         Debug.LogError("消耗物品A");
-        if (Application.platform == RuntimePlatform.IPhonePlayer && SDK_Type == SDKType.SDK_JalnoTraHWSdk)
+        if (Application.platform == RuntimePlatform.IPhonePlayer && SDK_Type == SDKType.SDK_YouKaHWSdk)
         {
         }
         else if (Application.platform == RuntimePlatform.Android && SDK_Type == SDKType.SDK_Android_VelvaTor)
@@ -1275,7 +1275,7 @@ public class Main : MonoBehaviour
     public void LevelFight(string playerId, string playerName, int UserLev, int Id, int bSuccessful, int Fight)
     {
         Debug.LogError("关卡事件A");
-        if (Application.platform == RuntimePlatform.IPhonePlayer && SDK_Type == SDKType.SDK_JalnoTraHWSdk)
+        if (Application.platform == RuntimePlatform.IPhonePlayer && SDK_Type == SDKType.SDK_YouKaHWSdk)
         {
         }
         else if (Application.platform == RuntimePlatform.Android && SDK_Type == SDKType.SDK_Android_VelvaTor)
@@ -1293,7 +1293,7 @@ public class Main : MonoBehaviour
     public void OnRegister(string Name, string loginType, string userID)
     {
         Debug.LogError("注册事件A");
-        if (Application.platform == RuntimePlatform.IPhonePlayer && SDK_Type == SDKType.SDK_JalnoTraHWSdk)
+        if (Application.platform == RuntimePlatform.IPhonePlayer && SDK_Type == SDKType.SDK_YouKaHWSdk)
         {
         }
         else if (Application.platform == RuntimePlatform.Android && SDK_Type == SDKType.SDK_Android_VelvaTor)
@@ -1309,7 +1309,7 @@ public class Main : MonoBehaviour
     {
         //2.0 需要设置在安卓下（需测试Android调用IOS部分是否冲突，警告标示）
         Debug.LogError("退出事件A");
-        if (Application.platform == RuntimePlatform.IPhonePlayer && SDK_Type == SDKType.SDK_JalnoTraHWSdk)
+        if (Application.platform == RuntimePlatform.IPhonePlayer && SDK_Type == SDKType.SDK_YouKaHWSdk)
         {
         }
         else if (Application.platform == RuntimePlatform.Android && SDK_Type == SDKType.SDK_Android_VelvaTor)

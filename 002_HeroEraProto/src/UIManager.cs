@@ -767,7 +767,7 @@ public class UIManager : MonoBehaviour
                     break;
                 case SDKType.SDK_Line:
                     break;
-                case SDKType.SDK_JalnoTraHWSdk:
+                case SDKType.SDK_YouKaHWSdk:
                     break;
                 case SDKType.SDK_Ayou:
                     Main.instance.AyouSetRoleInfo();

@@ -215,5 +215,5 @@ public enum WinID
 	/// <summary>
 	/// Count sentinel, one past the highest value; never a real window.
 	/// </summary>
-	Max
+	MAX_WINDOW
 }
