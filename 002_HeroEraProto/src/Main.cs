@@ -366,6 +366,18 @@ public class Main : MonoBehaviour
         Application.Quit();
     }
 
+    /// <summary>Whether this is a Windows build, which quits on a lost connection instead of starting again.</summary>
+    public bool IsWinningRe()
+    {
+        return Application.platform == RuntimePlatform.WindowsPlayer;
+    }
+
+    /// <summary>Starts the game again from the login.</summary>
+    public static void RunGame()
+    {
+        ReLogin();
+    }
+
     /// <summary>
     /// 重新登录,反初始化后重新初始化
     /// </summary>
@@ -792,7 +804,7 @@ public class Main : MonoBehaviour
 
     #region SDK 海外渠道
 
-    public void SDKLogin_JalnoTraHW()
+    public void SDKLogin_YouKaHW()
     {
         //2.0     
         if (Application.platform == RuntimePlatform.Android)
@@ -986,7 +998,7 @@ public class Main : MonoBehaviour
         }
     }
 
-    public void AyouSetRoleInfo()
+    public void LansanoSetRoleInfo()
     {
         if (Application.platform == RuntimePlatform.Android && SDK_Type == SDKType.SDK_Ayou)
         {

@@ -770,7 +770,7 @@ public class UIManager : MonoBehaviour
                 case SDKType.SDK_YouKaHWSdk:
                     break;
                 case SDKType.SDK_Ayou:
-                    Main.instance.AyouSetRoleInfo();
+                    Main.instance.LansanoSetRoleInfo();
                     Main.instance.AyouExitGame();
                     // Ayou and QuickSDK builds return before the quit prompt is opened.
                     return;

@@ -294,6 +294,16 @@ public class UITipManager: MonoBehaviour {
                 break;
         }
     }
+    /// <summary>The kinds of floating text the callers name; each shows as a floating text.</summary>
+    public enum TipTextType { QuickTalk }
+    public enum UITipType { System }
+    public enum TIP_CATEGORY { CAT_TOP }
+    public enum QuickReturnType { Normal }
+
+    public void ShowText(string content, float time, Enum kind) {
+        ShowText(content, time);
+    }
+
     /// <summary>
     /// 	显示
     /// </summary>
