@@ -16,7 +16,6 @@ public class CGameTimer : MonoSingleton<CGameTimer>
         ActiveNoShow,
         ActiveNoStart,
         ActiveStarting,
-        ActiveEnd,
     }
 
     public static readonly DateTime ORIGINTIME = new DateTime(1970, 1, 1);
@@ -27,6 +26,7 @@ public class CGameTimer : MonoSingleton<CGameTimer>
     {
         public double endTime;
         public Action onEnd;
+        public List<UILabel> labels = new List<UILabel>();
     }
 
     private Dictionary<int, TimeScheduler> m_Schedulers = new Dictionary<int, TimeScheduler>();
@@ -129,13 +129,46 @@ public class CGameTimer : MonoSingleton<CGameTimer>
         return Math.Max(0, scheduler.endTime - ServerCurTime);
     }
 
-    /// <summary>Ends the countdowns whose time has come, calling their callbacks.</summary>
+    /// <summary>
+    /// Shows a countdown's time left (hh:mm:ss) on the label at target, updated each second until
+    /// it ends. format is the caller's layout choice; every layout shows hh:mm:ss.
+    /// </summary>
+    public void AddSchedulerLabel(Transform target, int id, int format = 0)
+    {
+        TimeScheduler scheduler;
+        UILabel label = target == null ? null : target.GetComponent<UILabel>();
+        if (label == null || !m_Schedulers.TryGetValue(id, out scheduler))
+        {
+            return;
+        }
+        if (!scheduler.labels.Contains(label))
+        {
+            scheduler.labels.Add(label);
+        }
+        ShowLeft(label, GetTimeScheduler(id));
+    }
+
+    static void ShowLeft(UILabel label, double seconds)
+    {
+        if (label == null)
+        {
+            return;
+        }
+        long left = (long)Math.Ceiling(seconds);
+        label.text = string.Format("{0:00}:{1:00}:{2:00}", left / 3600, left / 60 % 60, left % 60);
+    }
+
+    /// <summary>Ends the countdowns whose time has come, calling their callbacks; updates their labels.</summary>
     public void UpdateData()
     {
         double now = ServerCurTime;
         List<int> ended = new List<int>();
         foreach (var pair in m_Schedulers)
         {
+            foreach (UILabel label in pair.Value.labels)
+            {
+                ShowLeft(label, Math.Max(0, pair.Value.endTime - now));
+            }
             if (pair.Value.endTime <= now)
             {
                 ended.Add(pair.Key);

@@ -96,6 +96,12 @@ public static class CSystemEventManager
         }
     }
 
+    /// <summary>The one-argument trigger for an untyped argument (such as null).</summary>
+    public static void Trigger(ESystemEventType type, object arg1)
+    {
+        Trigger<object>(type, arg1);
+    }
+
     public static void Trigger<T>(ESystemEventType type, T arg1)
     {
         foreach (Delegate d in Listeners(type))

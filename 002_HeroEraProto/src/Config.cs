@@ -112,6 +112,7 @@ public class Config : MonoBehaviour
         TimeLine,
         Title,
         Union,
+        UnionBattleReward,
         UnionActivityConfig,
         UnionInstance,
         UnionSkill,
@@ -320,6 +321,139 @@ public class Config : MonoBehaviour
     public Property GetTabelRowValueInID(int id)
     {
         return GetTabelInID(id);
+    }
+
+    /// <summary>A text of the Language table formatted with args.</summary>
+    public static string GetLanguageWithArgs(int id, params object[] args)
+    {
+        return string.Format(instance.GetTextById(id), args);
+    }
+
+    /// <summary>The sprite of a role's head icon (Role_Parameter's Icon).</summary>
+    public string GetRoleIconInId(int id)
+    {
+        return GetColumn<string>(Table.Role_Parameter, id, PID.Icon, string.Empty);
+    }
+
+    /// <summary>The texture of a role's portrait (Role_Parameter's Texture).</summary>
+    public string GetRoleTextureId(int id)
+    {
+        return GetColumn<string>(Table.Role_Parameter, id, PID.Texture, string.Empty);
+    }
+
+    /// <summary>The sprite of a league's flag.</summary>
+    public string GetLeagueIconInId(int id)
+    {
+        return GetColumn<string>(Table.Union_Icon, id, PID.Union_Icon, string.Empty);
+    }
+
+    /// <summary>A month's English name, short ("Jan") or full.</summary>
+    public string GetEnglishMonth(int month, bool shortName)
+    {
+        var names = System.Globalization.CultureInfo.InvariantCulture.DateTimeFormat;
+        return shortName ? names.GetAbbreviatedMonthName(month) : names.GetMonthName(month);
+    }
+
+    /// <summary>An ordinal in English: 1st, 2nd, 3rd, 4th...</summary>
+    public string GetSeasonStr(int number)
+    {
+        int lastTwo = number % 100;
+        string suffix = "th";
+        if (lastTwo < 11 || lastTwo > 13)
+        {
+            switch (number % 10)
+            {
+                case 1: suffix = "st"; break;
+                case 2: suffix = "nd"; break;
+                case 3: suffix = "rd"; break;
+            }
+        }
+        return number + suffix;
+    }
+
+    /// <summary>A name made of a random family name and a random given name (the RandomName list).</summary>
+    public string GetRandomName()
+    {
+        var family = new List<string>();
+        var given = new List<string>();
+        foreach (string line in ReadList("RandomName"))
+        {
+            string[] cells = line.Split('\t');
+            if (cells[0].Length > 0)
+            {
+                family.Add(cells[0]);
+            }
+            if (cells.Length > 1 && cells[1].Length > 0)
+            {
+                given.Add(cells[1]);
+            }
+        }
+        if (family.Count == 0 || given.Count == 0)
+        {
+            return string.Empty;
+        }
+        return family[UnityEngine.Random.Range(0, family.Count)] + given[UnityEngine.Random.Range(0, given.Count)];
+    }
+
+    /// <summary>Whether text holds a word of the IllegalWords list (case ignored).</summary>
+    public bool ContainIllegalString(string text)
+    {
+        foreach (string word in IllegalWords)
+        {
+            if (text.IndexOf(word, StringComparison.OrdinalIgnoreCase) >= 0)
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    /// <summary>The text with each word of the IllegalWords list masked by '*'.</summary>
+    public string ContainAndReplaceIllegalString(string text)
+    {
+        foreach (string word in IllegalWords)
+        {
+            int at;
+            while ((at = text.IndexOf(word, StringComparison.OrdinalIgnoreCase)) >= 0)
+            {
+                text = text.Substring(0, at) + new string('*', word.Length) + text.Substring(at + word.Length);
+            }
+        }
+        return text;
+    }
+
+    /// <summary>Whether the text is empty or only white space.</summary>
+    public bool ContainAllSpace(string text)
+    {
+        return string.IsNullOrEmpty(text) || text.Trim().Length == 0;
+    }
+
+    private List<string> m_IllegalWords;
+
+    List<string> IllegalWords
+    {
+        get
+        {
+            if (m_IllegalWords == null)
+            {
+                m_IllegalWords = new List<string>();
+                foreach (string line in ReadList("IllegalWords"))
+                {
+                    if (line.Trim().Length > 0)
+                    {
+                        m_IllegalWords.Add(line.Trim());
+                    }
+                }
+            }
+            return m_IllegalWords;
+        }
+    }
+
+    /// <summary>The lines of a word list shipped beside the tables.</summary>
+    static string[] ReadList(string name)
+    {
+        string text = ReadTable(name);
+        return string.IsNullOrEmpty(text) ? new string[0] : text.Replace("\r\n", "\n").Split('\n');
     }
 
     private Dictionary<Table, PID> m_FirstValue = new Dictionary<Table, PID>();

@@ -143,7 +143,7 @@ public class Main : MonoBehaviour
     public SDKType SDK_Type;
     public LanguageType Language_Type;
     //游戏场景引用
-    private CGameStageBase[] stages = new CGameStageBase[(int)StageType.StageEnd];
+    private CGameStageBase[] stages = new CGameStageBase[(int)StageType.Max];
     public StageType InitStatge = StageType.None;
     private StageType curStage = StageType.None;
     public StageType CurStage { get { return curStage; } }

@@ -31,7 +31,7 @@ public class Property
         return GetProperty<T>(id, default(T));
     }
 
-    public T GetProperty<T>(PID id, T defaultValue)
+    public T GetProperty<T>(PID id, T _defaultValue)
     {
         string text;
         object value = null;
@@ -39,12 +39,12 @@ public class Property
         {
             value = Parse(text, typeof(T));
         }
-        if (value == null && defaultValue == null && (typeof(T).IsArray || typeof(T).IsGenericType))
+        if (value == null && _defaultValue == null && (typeof(T).IsArray || typeof(T).IsGenericType))
         {
             // a missing list or array reads as an empty one
             value = Parse(string.Empty, typeof(T));
         }
-        return value == null ? defaultValue : (T)value;
+        return value == null ? _defaultValue : (T)value;
     }
 
     static object Parse(string text, Type type)

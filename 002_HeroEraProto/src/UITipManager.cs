@@ -152,7 +152,7 @@ public class UITipManager: MonoBehaviour {
     /// <summary>
     /// 弹出框，中文有BeginWith转换ID，表格配置的话先转ID
     /// </summary>
-    public void ShowTipByID(int tipID, System.Action confirmCallback, string confirmStr = "", string nomoreStr = "", params object[] args) {
+    public void ShowTipByID(int tipID, System.Action confirmCallback = null, string confirmStr = "", string nomoreStr = "", params object[] args) {
         if (confirmStr == string.Empty)
         {
             confirmStr = Config.instance.GetTextById(48657);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
 using com.zalvevex.conquer.model.helper;
 
@@ -46,6 +47,29 @@ public class Utils : MonoBehaviour
         StopAllCoroutines();
     }
 
+    private Dictionary<UnityEngine.Object, float> m_LastClick = new Dictionary<UnityEngine.Object, float>();
+
+    /// <summary>Whether target may act again: false within cd seconds of its last accepted act.</summary>
+    public bool CheckCDTime(UnityEngine.Object target, float cd = 1f)
+    {
+        float last;
+        if (m_LastClick.TryGetValue(target, out last) && Time.realtimeSinceStartup - last < cd)
+        {
+            return false;
+        }
+        m_LastClick[target] = Time.realtimeSinceStartup;
+        return true;
+    }
+
+    /// <summary>Makes the assets a spawned prefab refers to ready, then calls onLoaded (they load with it here).</summary>
+    public void LoadPrefabAsset(GameObject go, Action onLoaded)
+    {
+        if (onLoaded != null)
+        {
+            onLoaded();
+        }
+    }
+
     /// <summary>Calls cb after delay seconds.</summary>
     public void DelayCall(float delay, VoidCallback cb)
     {
@@ -66,6 +90,137 @@ public class Utils : MonoBehaviour
     {
         int index = Mathf.Clamp(quality, 0, QualityColors.Length - 1);
         return string.Format("[{0}]{1}[-]", QualityColors[index], text);
+    }
+
+    /// <summary>
+    /// Greys a button or icon (its sprites, and its labels when greyLabels; children too when
+    /// withChildren) or gives it its colour back, and turns its collider on or off.
+    /// </summary>
+    public static void GreyObject(Transform target, bool grey, bool colliderEnabled = true, bool withChildren = true, bool greyLabels = true)
+    {
+        if (target == null)
+        {
+            return;
+        }
+        Color color = grey ? new Color(0.5f, 0.5f, 0.5f, 1f) : Color.white;
+        UIWidget[] widgets = withChildren ? target.GetComponentsInChildren<UIWidget>(true) : target.GetComponents<UIWidget>();
+        foreach (UIWidget widget in widgets)
+        {
+            if (widget is UISprite || widget is UITexture || (greyLabels && widget is UILabel))
+            {
+                widget.color = color;
+            }
+        }
+        Collider collider = target.GetComponent<Collider>();
+        if (collider != null)
+        {
+            collider.enabled = colliderEnabled;
+        }
+    }
+
+    public static void GreyObject(GameObject target, bool grey, bool colliderEnabled = true, bool withChildren = true, bool greyLabels = true)
+    {
+        GreyObject(target == null ? null : target.transform, grey, colliderEnabled, withChildren, greyLabels);
+    }
+
+    /// <summary>A button that takes clicks in colour, or greyed without clicks.</summary>
+    public static void SetButtonEanble(GameObject button, bool enable)
+    {
+        GreyObject(button, !enable, enable, true, true);
+    }
+
+    public static void SetLabel(UILabel label, string text)
+    {
+        if (label != null)
+        {
+            label.text = text;
+        }
+    }
+
+    static readonly char[] IllegalNameChars = { '\\', '/', ':', '*', '?', '<', '>', '|', ' ', '[', ']' };
+
+    /// <summary>
+    /// Whether a name may be used: at least two characters, none of the forbidden characters or
+    /// words; otherwise the tip label tells why.
+    /// </summary>
+    public static bool CheckInputStr(string name, UILabel tips)
+    {
+        string tip = null;
+        if (name.IndexOfAny(IllegalNameChars) >= 0 || Config.instance.ContainIllegalString(name))
+        {
+            tip = Config.instance.GetTextById(36925);
+        }
+        else if (name.Length < 2)
+        {
+            tip = Config.instance.GetTextById(36923);
+        }
+        if (tips != null)
+        {
+            tips.text = tip ?? string.Empty;
+        }
+        return tip == null;
+    }
+
+    /// <summary>The rows of a table ordered by a column: the last at or below value and the first above it.</summary>
+    static void FindStep(IEnumerable<Property> rows, Func<Property, int> key, int value, out Property current, out Property next)
+    {
+        current = null;
+        next = null;
+        foreach (Property row in rows)
+        {
+            int k = key(row);
+            if (k <= value && (current == null || k > key(current)))
+            {
+                current = row;
+            }
+            else if (k > value && (next == null || k < key(next)))
+            {
+                next = row;
+            }
+        }
+    }
+
+    /// <summary>The arena post that prestige reaches (Officer's Fame) and the next one; null past the ends.</summary>
+    public static void GetPostByFame(int fame, out Property current, out Property next)
+    {
+        FindStep(Config.instance.GetTable(Config.Table.Officer).Values, row => row.GetProperty<int>(PID.Fame), fame, out current, out next);
+    }
+
+    /// <summary>The ladder grade that a score reaches (Stair rows by their score) and the next one.</summary>
+    public static void GetStairByScore(int score, out Property current, out Property next)
+    {
+        var rows = Config.instance.GetTable(Config.Table.Stair);
+        var keys = new List<int>(rows.Keys);
+        keys.Sort();
+        current = null;
+        next = null;
+        foreach (int key in keys)
+        {
+            if (key <= score)
+            {
+                current = rows[key];
+            }
+            else
+            {
+                next = rows[key];
+                break;
+            }
+        }
+    }
+
+    /// <summary>The ladder grade of a top-ranked player (the Stair row graded by that name), else by score.</summary>
+    public static void GetStairByRank(int score, Daname rank, out Property stair)
+    {
+        foreach (Property row in Config.instance.GetTable(Config.Table.Stair).Values)
+        {
+            if (row.GetProperty<string>(PID.Stair_grading, string.Empty) == rank.ToString())
+            {
+                stair = row;
+                return;
+            }
+        }
+        Property next;
+        GetStairByScore(score, out stair, out next);
     }
 
     /// <summary>A bundle's name for the running platform.</summary>
