@@ -92,8 +92,9 @@ namespace Start
 
         static Type FindType(string name)
         {
-            return AppDomain.CurrentDomain.GetAssemblies()
-                .Where(a => !a.IsDynamic)
+            // The game and the assemblies it references (the plug-ins' UIRoot and UICamera are there).
+            var game = Assembly.Load(GameAssembly);
+            return new[] { game }.Concat(game.GetReferencedAssemblies().Select(Assembly.Load))
                 .Select(a => a.GetType(name, false))
                 .FirstOrDefault(t => t != null && typeof(Component).IsAssignableFrom(t));
         }
