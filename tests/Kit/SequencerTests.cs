@@ -72,5 +72,23 @@ namespace Tests.Kit
             Assert.Equal(new Vector3(25f, 0f, 0f), m_target.transform.position);
             Assert.True(finished);
         }
+
+        [Fact]
+        public void PrintTextTypesItsTextOutOnTheLabelOverTheFrames()
+        {
+            var label = m_target.AddComponent<UILabel>();
+            var print = AddEvent<NGUIPrintText>(0f, 1f);
+            print.printRatePerCharacter = 0.1f;
+            // As the game sets it, on the first print event under the sequence.
+            NGUIPrintText.SetPrintText(m_seq, "Welcome");
+
+            m_seq.Play();
+            Frames(4);
+            string typing = label.text;
+            Frames(20);
+
+            Assert.Equal("We", typing);
+            Assert.Equal("Welcome", label.text);
+        }
     }
 }

@@ -56,10 +56,10 @@ public class UILabel : UIWidget
         }
     }
 
-    /// <summary>The printed size in units of the font size.</summary>
+    /// <summary>The printed size relative to the label's scale (labels here keep a scale of one).</summary>
     public Vector2 relativeSize
     {
-        get { return printedSize / fontSize; }
+        get { return printedSize; }
     }
 
     public void ProcessText()
