@@ -1,6 +1,6 @@
 // Stand-in for NGUI's layout and scrolling: UIGrid lays out its children in cells on Reposition;
 // UIScrollView moves its panel's content (the clip offset follows); UIWrapContent re-uses its few
-// children for a long list as the content scrolls; UICenterOnChild and SpringPanel bring a child
+// children for a long list as the content scrolls (rows between minIndex and maxIndex when they differ); UICenterOnChild and SpringPanel bring a child
 // to the panel's centre; UIDragDropItem drags an item and drops it on a container.
 using System;
 using System.Collections.Generic;
@@ -278,7 +278,6 @@ public class UIWrapContent : MonoBehaviour
     public delegate void OnInitializeItem(GameObject go, int wrapIndex, int realIndex);
 
     public int itemSize = 100;
-    public bool cullContent = true;
     public int minIndex;
     public int maxIndex;
     public OnInitializeItem onInitializeItem;
@@ -297,14 +296,16 @@ public class UIWrapContent : MonoBehaviour
 
     void OnMove(UIPanel panel)
     {
-        WrapContent();
+        if (enabled) WrapContent();
     }
 
+    /// <summary>The scroll view above (the parent, in NGUI's layout) and its panel.</summary>
     bool CacheScrollView()
     {
-        mPanel = UIPanel.Find(transform);
-        mScroll = mPanel != null ? mPanel.GetComponent<UIScrollView>() : null;
+        mScroll = GetComponentInParent<UIScrollView>();
+        if (mScroll == null && transform.parent != null) mScroll = transform.parent.GetComponent<UIScrollView>();
         if (mScroll == null) return false;
+        mPanel = mScroll.panel;
         mHorizontal = mScroll.movement == UIScrollView.Movement.Horizontal;
         return true;
     }
@@ -368,19 +369,13 @@ public class UIWrapContent : MonoBehaviour
                     UpdateItem(t, i);
                 }
             }
-            if (cullContent)
-            {
-                float visible = mHorizontal ? range.z : range.w;
-                float d = mHorizontal ? t.localPosition.x - center.x : t.localPosition.y - center.y;
-                bool show = Mathf.Abs(d) <= visible * 0.5f + itemSize;
-                if (t.gameObject.activeSelf != show) t.gameObject.SetActive(show);
-            }
         }
     }
 
+    /// <summary>The row of a place: 0, 1, 2... rightwards, or 0, -1, -2... downwards.</summary>
     int RealIndex(Vector3 pos)
     {
-        return mHorizontal ? Mathf.RoundToInt(pos.x / itemSize) : Mathf.RoundToInt(-pos.y / itemSize);
+        return mHorizontal ? Mathf.RoundToInt(pos.x / itemSize) : Mathf.RoundToInt(pos.y / itemSize);
     }
 
     void UpdateItem(Transform item, int index)
