@@ -38,16 +38,16 @@ public class UIToggle : MonoBehaviour
     public bool optionCanBeNone;
     public List<EventDelegate> onChange = new List<EventDelegate>();
 
-    bool mIsActive = true;
+    bool mIsActive;
     bool mStarted;
 
+    /// <summary>Setting it runs onChange when the state changes (a group's last one stays on).</summary>
     public bool value
     {
         get { return mStarted ? mIsActive : startsActive; }
         set
         {
-            if (!mStarted) startsActive = value;
-            else if (group == 0 || value || optionCanBeNone) Set(value);
+            if (group == 0 || value || optionCanBeNone) Set(value);
         }
     }
 
@@ -85,8 +85,7 @@ public class UIToggle : MonoBehaviour
         if (!mStarted)
         {
             mStarted = true;
-            startsActive = state;
-            mIsActive = !state;
+            mIsActive = startsActive;
         }
         if (mIsActive == state) return;
         if (state && group != 0)

@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
+/// <summary>Lays out its children in cells: when asked, and again each time it is enabled.</summary>
 public class UIGrid : MonoBehaviour
 {
     public enum Arrangement
@@ -32,9 +33,9 @@ public class UIGrid : MonoBehaviour
     public bool repositionNow;
     public Comparison<Transform> onCustomSort;
 
-    void Start()
+    void OnEnable()
     {
-        Reposition();
+        repositionNow = true;
     }
 
     void Update()
