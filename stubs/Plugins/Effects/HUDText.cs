@@ -15,20 +15,10 @@ public class HUDText : MonoBehaviour
         public Vector3 start;
     }
 
-    public float riseSpeed = 40f;
-    public float fadeTime = 1f;
+    const float riseSpeed = 40f;
+    const float fadeTime = 1f;
 
     readonly List<Entry> mList = new List<Entry>();
-
-    public int count
-    {
-        get { return mList.Count; }
-    }
-
-    public void Add(object obj, Color c, float stayDuration)
-    {
-        Add(obj, c, stayDuration, 0f);
-    }
 
     public void Add(object obj, Color c, float stayDuration, float xAngle)
     {

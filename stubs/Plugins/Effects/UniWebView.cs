@@ -5,14 +5,11 @@ using UnityEngine;
 public class UniWebViewMessage
 {
     public string path { get; set; }
-    public string rawMessage { get; set; }
 }
 
 public class UniWebView : MonoBehaviour
 {
     public static UniWebView mUniWebView;
-
-    public string url;
 
     void OnEnable()
     {

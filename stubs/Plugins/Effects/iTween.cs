@@ -71,12 +71,7 @@ public class iTween : MonoBehaviour
 
     public static void ScaleTo(GameObject target, Vector3 scale, float time)
     {
-        ScaleTo(target, Hash("scale", scale, "time", time));
-    }
-
-    public static void ScaleTo(GameObject target, Hashtable args)
-    {
-        Launch(target, args, Kind.Scale);
+        Launch(target, Hash("scale", scale, "time", time), Kind.Scale);
     }
 
     /// <summary>Shakes the local position by up to "amount", less and less, for "time" seconds.</summary>

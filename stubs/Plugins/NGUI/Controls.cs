@@ -117,7 +117,6 @@ public class UIInput : MonoBehaviour
 
     public List<EventDelegate> onChange = new List<EventDelegate>();
     public List<EventDelegate> onSubmit = new List<EventDelegate>();
-    public int characterLimit;
 
     UILabel mLabel;
     string mValue = string.Empty;
@@ -138,7 +137,6 @@ public class UIInput : MonoBehaviour
         set
         {
             value = value ?? string.Empty;
-            if (characterLimit > 0 && value.Length > characterLimit) value = value.Substring(0, characterLimit);
             if (mValue == value) return;
             mValue = value;
             if (label != null) label.text = value;
@@ -172,29 +170,23 @@ public class UIInput : MonoBehaviour
     }
 }
 
-/// <summary>A progress bar: a value from 0 to 1 (in steps when asked); a change runs onChange.</summary>
+/// <summary>A progress bar: a value from 0 to 1; a change runs onChange.</summary>
 public class UIProgressBar : MonoBehaviour
 {
     public static UIProgressBar current;
 
     public List<EventDelegate> onChange = new List<EventDelegate>();
-    public int numberOfSteps;
-    public UIWidget foregroundWidget;
 
     float mValue = 1f;
 
     public float value
     {
-        get
-        {
-            if (numberOfSteps > 1) return Mathf.Round(mValue * (numberOfSteps - 1)) / (numberOfSteps - 1);
-            return mValue;
-        }
+        get { return mValue; }
         set
         {
-            float before = this.value;
+            float before = mValue;
             mValue = Mathf.Clamp01(value);
-            if (before == this.value) return;
+            if (before == mValue) return;
             var previous = current;
             current = this;
             try
@@ -234,5 +226,4 @@ public class UISlider : UIProgressBar
 
 public class UIScrollBar : UIProgressBar
 {
-    public float barSize = 1f;
 }

@@ -8,16 +8,9 @@ public class EventDelegate
 
     readonly Callback mCallback;
 
-    public bool oneShot;
-
     public EventDelegate(Callback call)
     {
         mCallback = call;
-    }
-
-    public bool isValid
-    {
-        get { return mCallback != null; }
     }
 
     public bool Execute()
@@ -27,15 +20,13 @@ public class EventDelegate
         return true;
     }
 
-    /// <summary>Runs each delegate of the list; the one-shot ones are removed after running.</summary>
+    /// <summary>Runs each delegate of the list.</summary>
     public static void Execute(List<EventDelegate> list)
     {
         if (list == null) return;
         foreach (var del in list.ToArray())
         {
-            if (del == null) continue;
-            del.Execute();
-            if (del.oneShot) list.Remove(del);
+            if (del != null) del.Execute();
         }
     }
 
@@ -49,20 +40,15 @@ public class EventDelegate
         return del;
     }
 
-    public static EventDelegate Add(List<EventDelegate> list, Callback callback)
-    {
-        return Add(list, callback, false);
-    }
-
     /// <summary>Adds the callback unless the list already holds it.</summary>
-    public static EventDelegate Add(List<EventDelegate> list, Callback callback, bool oneShot)
+    public static EventDelegate Add(List<EventDelegate> list, Callback callback)
     {
         if (list == null) return null;
         foreach (var d in list)
         {
             if (d != null && d.mCallback == callback) return d;
         }
-        var del = new EventDelegate(callback) { oneShot = oneShot };
+        var del = new EventDelegate(callback);
         list.Add(del);
         return del;
     }

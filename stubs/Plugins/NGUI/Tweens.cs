@@ -28,7 +28,6 @@ public abstract class UITweener : MonoBehaviour
     public float delay;
     public float duration = 1f;
     public bool ignoreTimeScale = true;
-    public int tweenGroup;
     public List<EventDelegate> onFinished = new List<EventDelegate>();
 
     bool mStarted;
@@ -48,12 +47,6 @@ public abstract class UITweener : MonoBehaviour
             }
             return mAmountPerDelta;
         }
-    }
-
-    public float tweenFactor
-    {
-        get { return mFactor; }
-        set { mFactor = Mathf.Clamp01(value); }
     }
 
     void Update()

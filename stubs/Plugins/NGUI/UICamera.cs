@@ -13,18 +13,6 @@ public class UICamera : MonoBehaviour
 
     public bool useMouse = true;
     public bool useTouch = true;
-    public bool useKeyboard = true;
-
-    Camera mCam;
-
-    public Camera cachedCamera
-    {
-        get
-        {
-            if (mCam == null) mCam = GetComponent<Camera>();
-            return mCam;
-        }
-    }
 
     /// <summary>The camera that handles UI events: the first enabled one.</summary>
     public static UICamera current
@@ -44,7 +32,7 @@ public class UICamera : MonoBehaviour
         get
         {
             var c = current;
-            return c != null ? c.cachedCamera : null;
+            return c != null ? c.GetComponent<Camera>() : null;
         }
     }
 
@@ -67,8 +55,6 @@ public class UICamera : MonoBehaviour
 public class UIRoot : MonoBehaviour
 {
     public static readonly List<UIRoot> list = new List<UIRoot>();
-
-    public int manualHeight = 720;
 
     void OnEnable()
     {
@@ -100,7 +86,6 @@ public class UIAnchor : MonoBehaviour
     public Camera uiCamera;
     public Side side = Side.Center;
     public bool runOnlyOnce = true;
-    public Vector2 relativeOffset = Vector2.zero;
 
     void Update()
     {
@@ -111,7 +96,7 @@ public class UIAnchor : MonoBehaviour
         else if (side == Side.BottomRight || side == Side.Right || side == Side.TopRight) x = 1f;
         if (side == Side.BottomLeft || side == Side.Bottom || side == Side.BottomRight) y = 0f;
         else if (side == Side.TopLeft || side == Side.Top || side == Side.TopRight) y = 1f;
-        var pos = uiCamera.ViewportToWorldPoint(new Vector3(x + relativeOffset.x, y + relativeOffset.y, 0f));
+        var pos = uiCamera.ViewportToWorldPoint(new Vector3(x, y, 0f));
         pos.z = transform.position.z;
         transform.position = pos;
         if (runOnlyOnce) enabled = false;
@@ -124,7 +109,6 @@ public class UIFollowTarget : MonoBehaviour
     public Transform target;
     public Camera gameCamera;
     public Camera uiCamera;
-    public bool disableIfInvisible = true;
     public bool IsVisibleChild = true;
 
     void LateUpdate()
@@ -135,7 +119,7 @@ public class UIFollowTarget : MonoBehaviour
         var pos = uiCamera.ViewportToWorldPoint(new Vector3(view.x, view.y, 0f));
         pos.z = transform.position.z;
         transform.position = pos;
-        if (disableIfInvisible && IsVisibleChild)
+        if (IsVisibleChild)
         {
             foreach (Transform child in transform)
             {

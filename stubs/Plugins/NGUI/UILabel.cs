@@ -9,9 +9,7 @@ public class UILabel : UIWidget
     Color mNormal;
 
     public UIFont bitmapFont;
-    public Font trueTypeFont;
     public int fontSize = 20;
-    public bool supportEncoding = true;
 
     public string text
     {

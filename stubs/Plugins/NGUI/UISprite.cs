@@ -6,10 +6,6 @@ using UnityEngine;
 public class UISpriteData
 {
     public string name = "Sprite";
-    public int x;
-    public int y;
-    public int width;
-    public int height;
 }
 
 public class UIAtlas : MonoBehaviour
@@ -35,8 +31,6 @@ public class UIAtlas : MonoBehaviour
 
 public class UIFont : MonoBehaviour
 {
-    public UIAtlas atlas;
-    public int defaultSize = 20;
 }
 
 public class UISprite : UIWidget
@@ -55,12 +49,6 @@ public class UISprite : UIWidget
     {
         get { return atlas != null ? atlas.spriteMaterial : base.material; }
         set { base.material = value; }
-    }
-
-    public override void MakePixelPerfect()
-    {
-        var data = atlas != null ? atlas.GetSprite(mSpriteName) : null;
-        if (data != null) SetDimensions(data.width, data.height);
     }
 }
 

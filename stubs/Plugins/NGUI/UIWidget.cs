@@ -45,22 +45,8 @@ public class UIRect : MonoBehaviour
 
 public class UIWidget : UIRect
 {
-    public enum Pivot
-    {
-        TopLeft,
-        Top,
-        TopRight,
-        Left,
-        Center,
-        Right,
-        BottomLeft,
-        Bottom,
-        BottomRight,
-    }
-
     Color mColor = Color.white;
 
-    public Pivot pivot = Pivot.Center;
     public int depth;
     public int width = 100;
     public int height = 100;
@@ -77,11 +63,6 @@ public class UIWidget : UIRect
         set { mColor.a = value; }
     }
 
-    public Vector2 localSize
-    {
-        get { return new Vector2(width, height); }
-    }
-
     public virtual Material material { get; set; }
 
     public virtual Texture mainTexture { get; set; }
@@ -93,10 +74,6 @@ public class UIWidget : UIRect
     }
 
     public virtual void MakePixelPerfect()
-    {
-    }
-
-    public virtual void MarkAsChanged()
     {
     }
 }

@@ -30,8 +30,6 @@ public class USequencerFriendlyNameAttribute : Attribute
 public class USSequencer : MonoBehaviour
 {
     public float Duration = 10f;
-    public float PlaybackRate = 1f;
-    public bool IsLopping;
     public Action PlaybackFinished;
 
     float mRunningTime;
@@ -41,16 +39,6 @@ public class USSequencer : MonoBehaviour
     public bool IsPlaying
     {
         get { return mPlaying && !mPaused; }
-    }
-
-    public bool IsPaused
-    {
-        get { return mPaused; }
-    }
-
-    public float RunningTime
-    {
-        get { return mRunningTime; }
     }
 
     public USTimelineContainer[] TimelineContainers
@@ -89,7 +77,7 @@ public class USSequencer : MonoBehaviour
 
     void Update()
     {
-        if (IsPlaying) Advance(Time.deltaTime * PlaybackRate);
+        if (IsPlaying) Advance(Time.deltaTime);
     }
 
     void Advance(float delta)
@@ -97,12 +85,6 @@ public class USSequencer : MonoBehaviour
         mRunningTime = Mathf.Min(mRunningTime + delta, Duration);
         foreach (var timeline in GetComponentsInChildren<USTimelineBase>(true)) timeline.Process(mRunningTime);
         if (mRunningTime < Duration) return;
-        if (IsLopping)
-        {
-            Stop();
-            Play();
-            return;
-        }
         mPlaying = false;
         if (PlaybackFinished != null) PlaybackFinished();
     }
@@ -113,11 +95,6 @@ public class USTimelineContainer : MonoBehaviour
 {
     public string affectedObjectPath = string.Empty;
     public Transform AffectedObject;
-
-    public USTimelineBase[] Timelines
-    {
-        get { return GetComponentsInChildren<USTimelineBase>(true); }
-    }
 }
 
 public abstract class USTimelineBase : MonoBehaviour
