@@ -4,11 +4,10 @@ using ProtoBuf;
 using Sellelio.Unity.Net.Client;
 using HeroEraProto;
 
-using cmd = cmd_data;
 
 public class CProtoBufferDecode_Cook : ProtobufTransform
 {
-	public override ICommand Transform(MessageHead head, Stream stream)
+	public ICommand Transform(MessageHead head, Stream stream)
 	{
 
 		// The command id is cast to CmdMainType, so these shared enum names stand for cook

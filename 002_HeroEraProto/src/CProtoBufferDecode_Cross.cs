@@ -4,7 +4,6 @@ using ProtoBuf;
 using Sellelio.Unity.Net.Client;
 using HeroEraProto;
 
-using cmd = cmd_data;
 
 /// <summary>
 /// Maps each cross-server command id to its protobuf message type. Callers get null for ids this
@@ -12,7 +11,7 @@ using cmd = cmd_data;
 /// </summary>
 public class CProtoBufferDecode_Cross : ProtobufTransform
 {
-	public override ICommand Transform(MessageHead head, Stream stream)
+	public ICommand Transform(MessageHead head, Stream stream)
 	{
 
 		// The enum names are shared with other decoders, so a name here does not describe the

@@ -4,11 +4,10 @@ using ProtoBuf;
 using Sellelio.Unity.Net.Client;
 using HeroEraProto;
 
-using cmd = cmd_data;
 
 public class CProtoBufferDecode_Disconnect : ProtobufTransform
 {
-	public override ICommand Transform(MessageHead head, Stream stream)
+	public ICommand Transform(MessageHead head, Stream stream)
 	{
 
 		// Only one id is recognised here. Every other id breaks out of the switch and reaches the

@@ -4,11 +4,10 @@ using ProtoBuf;
 using Sellelio.Unity.Net.Client;
 using HeroEraProto;
 
-using cmd = cmd_data;
 
 public class CProtoBufferDecode_Equipsys : ProtobufTransform
 {
-	public override ICommand Transform(MessageHead head, Stream stream)
+	public ICommand Transform(MessageHead head, Stream stream)
 	{
 
 		// An unrecognised id returns null without reading the stream.

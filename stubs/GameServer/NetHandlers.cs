@@ -1,0 +1,50 @@
+// The game server's stand-in: the net part's requests: login, role creation, the heartbeat.
+using HeroEraProto;
+using cmd;
+
+namespace GameServer
+{
+    public static class NetHandlers
+    {
+        const ushort League = (ushort)CmdRootType.CMD_ROOT_LEAGUE;
+        const ushort MainSystem = (ushort)CmdRootType.CMD_ROOT_MAINSYSTEM;
+
+        public static void Register(Registry r)
+        {
+            r.On<LeagueLoginRequest>(League, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_CLIENTVER, Login);
+            r.On<CreateLeagueRequest>(League, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_USERLOGIN, CreateRole);
+            r.On(MainSystem, (ushort)CmdMainType.ROOTFRIEND_SC_RET_CODE, s => s.Reply(MainSystem, (ushort)CmdMainType.ROOTFRIEND_SC_RET_CODE));
+        }
+
+        static void Login(Session s, LeagueLoginRequest req)
+        {
+            s.Player = s.World.Login(req.user_name);
+            s.Reply(League, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_CLIENTVER, LoginReturn(s.Player));
+        }
+
+        static void CreateRole(Session s, CreateLeagueRequest req)
+        {
+            var ret = new CreateLeagueReturn();
+            if (s.Player == null || s.Player.HasRole || string.IsNullOrEmpty(req.league_name))
+            {
+                ret.retcode = 1;
+            }
+            else
+            {
+                s.Player.Name = req.league_name;
+                s.Player.Icon = req.league_icon;
+            }
+            s.Reply(League, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_USERLOGIN, ret);
+        }
+
+        public static LeagueLoginReturn LoginReturn(Player p)
+        {
+            var ret = new LeagueLoginReturn { retcode = 0, if_have_league = p.HasRole };
+            if (p.HasRole)
+            {
+                ret.league_basic_info = new LeagueBasicInfo { league_name = p.Name, league_id = p.Id, league_level = p.Level, map_id = p.MapId };
+            }
+            return ret;
+        }
+    }
+}

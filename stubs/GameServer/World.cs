@@ -1,0 +1,71 @@
+// The game server's stand-in: the small in-memory player state, kept while the program runs.
+using System;
+using System.Collections.Generic;
+
+namespace GameServer
+{
+    public class World
+    {
+        public string ServerName = "127.0.0.1";
+
+        private readonly Dictionary<string, Player> players = new Dictionary<string, Player>();
+        private int nextId = 10001;
+
+        /// <summary>The player of that account, made on its first login.</summary>
+        public Player Login(string account)
+        {
+            lock (players)
+            {
+                Player player;
+                if (!players.TryGetValue(account ?? "", out player))
+                {
+                    player = new Player { Id = nextId++, Account = account ?? "" };
+                    players[player.Account] = player;
+                }
+                return player;
+            }
+        }
+
+        public Player Find(int id)
+        {
+            lock (players)
+            {
+                foreach (var p in players.Values) if (p.Id == id) return p;
+                return null;
+            }
+        }
+    }
+
+    public class Player
+    {
+        public int Id;
+        public string Account;
+        /// <summary>The role's name; empty until the role is created.</summary>
+        public string Name = "";
+        public int Icon;
+        public int Level = 1;
+        public int MapId = 1;
+
+        public bool HasRole
+        {
+            get { return Name.Length > 0; }
+        }
+
+        private readonly Dictionary<Type, object> parts = new Dictionary<Type, object>();
+
+        /// <summary>A part's own state for this player (made on first use), so parts need not edit this class.</summary>
+        public T State<T>() where T : new()
+        {
+            lock (parts)
+            {
+                object state;
+                if (!parts.TryGetValue(typeof(T), out state))
+                {
+                    state = new T();
+                    parts[typeof(T)] = state;
+                }
+                return (T)state;
+            }
+        }
+    }
+}
