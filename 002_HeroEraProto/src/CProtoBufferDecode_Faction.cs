@@ -1,10 +1,8 @@
 using UnityEngine;
 using Sellelio.Unity.Net.Client;
 using System.IO;
-using Sellelio.Common;
 using ProtoBuf;
 using HeroEraProto;
-using Sellelio.Common.Fight;
 
 /// <summary>
 /// Decodes messages for the guild module. The payload type is picked only by the command number in

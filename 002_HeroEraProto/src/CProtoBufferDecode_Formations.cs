@@ -1,10 +1,8 @@
 using UnityEngine;
 using Sellelio.Unity.Net.Client;
 using System.IO;
-using Sellelio.Common;
 using ProtoBuf;
 using HeroEraProto;
-using Sellelio.Common.Fight;
 
 /// <summary>
 /// Decodes messages for the formation module, picking the payload type by command number in the

@@ -1,7 +1,6 @@
 using System.IO;
 using ProtoBuf;
 using Sellelio.Unity.Net.Client;
-using Logger;
 using cmd;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System.IO;
 using ProtoBuf;
 using ProtoBuf.Meta;
-using Sellelio.Common;
 using Sellelio.Unity.Net.Client;
 using cmd;
 

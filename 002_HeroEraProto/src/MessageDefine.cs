@@ -1,6 +1,5 @@
 using System.Net.Sockets;
 using UnityEngine;
-using Sellelio.PBTest;
 using Sellelio.Unity.Net.Client;
 
 public delegate void MsgHandle(Sellelio.Unity.Net.Client.ProtobufCommand protobufCommand);
