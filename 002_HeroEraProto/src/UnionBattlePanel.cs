@@ -1,8 +1,8 @@
 using HeroEraProto;
-using Logger;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using com.zalvevex.conquer.model;
 
 
 
