@@ -12,6 +12,7 @@ public enum NetWorkState
 	INVALID = 0,         //Invalidate
 	CONNECTING = 1,      //正在尝试连接
 	UNCONNECTED = 2,     //已和服务器断开链接
+	CONNECTED = 3,       //已连接，心跳有回应
 }
 public enum NET_STATE
 {

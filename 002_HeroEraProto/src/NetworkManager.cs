@@ -302,7 +302,7 @@ public class NetworkManager : MonoSingleton<NetworkManager>
             {
                 if (nNetState != NetWorkState.CONNECTED)
                 {
-                    nNetState = NetWorkState.INVALID;
+                    nNetState = NetWorkState.CONNECTED;
                     CSystemEventManager.Trigger(ESystemEventType.JL_ShowWait);
                 }
                 LastTimer = Time.time;

@@ -310,7 +310,7 @@ public class NetworkManagerA : MonoSingleton<NetworkManagerA>
             {
                 if (nNetState != NetWorkState.CONNECTED)
                 {
-                    nNetState = NetWorkState.INVALID;
+                    nNetState = NetWorkState.CONNECTED;
                     CSystemEventManager.Trigger(ESystemEventType.JL_ShowWait);
                 }
                 LastTimer = Time.time;

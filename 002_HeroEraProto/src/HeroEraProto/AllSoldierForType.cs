@@ -5,6 +5,13 @@ namespace HeroEraProto
   {
     public AllSoldierForType() {}
 
+    private global::System.Collections.Generic.List<SoldierProp> _soldier_list = new global::System.Collections.Generic.List<SoldierProp>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"soldier_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<SoldierProp> soldier_list
+    {
+      get { return _soldier_list; }
+      set { _soldier_list = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -21,6 +21,14 @@ namespace HeroEraProto
       get { return _task_state; }
       set { _task_state = value; }
     }
+    private int _task_num;
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"task_num", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValueAttribute(default(int))]
+    public int task_num
+    {
+      get { return _task_num; }
+      set { _task_num = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -48,6 +48,30 @@ namespace HeroEraProto
       get { return _wujiang_array_data; }
       set { _wujiang_array_data = value; }
     }
+    private int _icon;
+    [global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"icon", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValueAttribute(default(int))]
+    public int icon
+    {
+      get { return _icon; }
+      set { _icon = value; }
+    }
+    private int _lev;
+    [global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"lev", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValueAttribute(default(int))]
+    public int lev
+    {
+      get { return _lev; }
+      set { _lev = value; }
+    }
+    private string _sname = "";
+    [global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"sname", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValueAttribute("")]
+    public string sname
+    {
+      get { return _sname; }
+      set { _sname = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -5,6 +5,46 @@ namespace HeroEraProto
   {
     public SoldierProp() {}
 
+    private int _on_battle;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"on_battle", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValueAttribute(default(int))]
+    public int on_battle
+    {
+      get { return _on_battle; }
+      set { _on_battle = value; }
+    }
+    private int _soldier_id;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"soldier_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValueAttribute(default(int))]
+    public int soldier_id
+    {
+      get { return _soldier_id; }
+      set { _soldier_id = value; }
+    }
+    private int _soldier_level;
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"soldier_level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValueAttribute(default(int))]
+    public int soldier_level
+    {
+      get { return _soldier_level; }
+      set { _soldier_level = value; }
+    }
+    private int _train_exp;
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"train_exp", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValueAttribute(default(int))]
+    public int train_exp
+    {
+      get { return _train_exp; }
+      set { _train_exp = value; }
+    }
+    private int _train_level;
+    [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"train_level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValueAttribute(default(int))]
+    public int train_level
+    {
+      get { return _train_level; }
+      set { _train_level = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

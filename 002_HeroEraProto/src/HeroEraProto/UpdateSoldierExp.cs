@@ -5,6 +5,22 @@ namespace HeroEraProto
   {
     public UpdateSoldierExp() {}
 
+    private int _soldier_id;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"soldier_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValueAttribute(default(int))]
+    public int soldier_id
+    {
+      get { return _soldier_id; }
+      set { _soldier_id = value; }
+    }
+    private int _soldier_level;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"soldier_level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValueAttribute(default(int))]
+    public int soldier_level
+    {
+      get { return _soldier_level; }
+      set { _soldier_level = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
