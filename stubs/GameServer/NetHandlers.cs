@@ -1,4 +1,4 @@
-// The game server's stand-in: the net part's requests: login, role creation, the heartbeat.
+// The game server's stand-in: the net part's requests: the version, login, role creation, the heartbeat.
 using HeroEraProto;
 using cmd;
 
@@ -6,20 +6,22 @@ namespace GameServer
 {
     public static class NetHandlers
     {
+        const ushort Login = (ushort)CmdRootType.CMD_ROOT_LOGIN;
         const ushort League = (ushort)CmdRootType.CMD_ROOT_LEAGUE;
         const ushort MainSystem = (ushort)CmdRootType.CMD_ROOT_MAINSYSTEM;
 
         public static void Register(Registry r)
         {
-            r.On<LeagueLoginRequest>(League, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_CLIENTVER, Login);
-            r.On<CreateLeagueRequest>(League, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_USERLOGIN, CreateRole);
+            r.On<GetVersionRequest>(Login, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_CLIENTVER, (s, req) => s.Reply(Login, (ushort)CmdMainType.ROOTLOGIN_SC_MAIN_SERVERVER, new GetVersionReturn { server_version = req.client_version }));
+            r.On<LeagueLoginRequest>(League, (ushort)CmdMainType.ROOTLEAGUE_CS_MAIN_LOGIN_GAME, LoginGame);
+            r.On<CreateLeagueRequest>(League, (ushort)CmdMainType.ROOTLEAGUE_CS_MAIN_CREATE_LEAGUE, CreateRole);
             r.On(MainSystem, (ushort)CmdMainType.ROOTFRIEND_SC_RET_CODE, s => s.Reply(MainSystem, (ushort)CmdMainType.ROOTFRIEND_SC_RET_CODE));
         }
 
-        static void Login(Session s, LeagueLoginRequest req)
+        static void LoginGame(Session s, LeagueLoginRequest req)
         {
             s.Player = s.World.Login(req.user_name);
-            s.Reply(League, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_CLIENTVER, LoginReturn(s.Player));
+            s.Reply(League, (ushort)CmdMainType.ROOTLEAGUE_SC_MAIN_LOGIN_GAME, LoginReturn(s.Player));
         }
 
         static void CreateRole(Session s, CreateLeagueRequest req)
@@ -34,7 +36,7 @@ namespace GameServer
                 s.Player.Name = req.league_name;
                 s.Player.Icon = req.league_icon;
             }
-            s.Reply(League, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_USERLOGIN, ret);
+            s.Reply(League, (ushort)CmdMainType.ROOTLEAGUE_SC_MAIN_CREATE_LEAGUE, ret);
         }
 
         public static LeagueLoginReturn LoginReturn(Player p)
