@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: the player loop that the engine runs each frame (Start,
-// Update, coroutines, Invoke, LateUpdate, end-of-frame coroutines, delayed Destroy) and Time.
+// FixedUpdate (once a frame), Update, coroutines, Invoke, LateUpdate, end-of-frame coroutines, delayed Destroy) and Time.
 // The start (or a test) calls PlayerLoop.Step once a frame.
 using System;
 using System.Collections.Generic;
@@ -51,6 +51,10 @@ namespace UnityEngine
                     b.m_Started = true;
                     Invoke(b, "Start", null, false);
                 }
+            }
+            foreach (var b in frame)
+            {
+                if (!b.m_Destroyed && b.m_Started && b.isActiveAndEnabled) Invoke(b, "FixedUpdate", null, false);
             }
             foreach (var b in frame)
             {
