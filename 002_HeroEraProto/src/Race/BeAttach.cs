@@ -1,4 +1,3 @@
-using Logger = JLBFramework.Logger;
 
 namespace Race
 {

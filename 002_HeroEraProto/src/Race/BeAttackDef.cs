@@ -233,7 +233,7 @@ namespace Race
         {
             if (Type == AttackType.None)
             {
-                JLBFramework.Logger.LogError("攻击定义类型没有，该攻击定义无效!!!");
+                Logger.LogError("攻击定义类型没有，该攻击定义无效!!!");
                 Remove = true;
                 return;
             }
@@ -273,7 +273,7 @@ namespace Race
             {
                 if (Effect == null)
                 {
-                    JLBFramework.Logger.LogError("攻击定义参数出现错误，特效或者Transform不存在!!!");
+                    Logger.LogError("攻击定义参数出现错误，特效或者Transform不存在!!!");
                     Remove = true;
                     return;
                 }

@@ -39,7 +39,7 @@ namespace Race
 				return pkMain.GetTeam(BeTeamCamp.TeamCamp_My, BeTeamFlag.TeamFlag_1);
 			}
 			
-			JLBFramework.Logger.LogError("do not find enemy default attack target! our team is all dead??");
+			Logger.LogError("do not find enemy default attack target! our team is all dead??");
 			return null;
 		}
 
@@ -61,7 +61,7 @@ namespace Race
 				return pkMain.GetTeam(BeTeamCamp.TeamCamp_Enemy, BeTeamFlag.TeamFlag_1);
 			}
 			
-			JLBFramework.Logger.LogError("do not find our default attack target! all enemy team is dead??");
+			Logger.LogError("do not find our default attack target! all enemy team is dead??");
 			return null;
 		}
     }

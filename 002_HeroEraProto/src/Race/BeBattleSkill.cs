@@ -1,4 +1,3 @@
-using JLBFramework;
 
 namespace Race
 {

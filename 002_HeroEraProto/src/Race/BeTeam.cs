@@ -1277,7 +1277,7 @@ namespace Race
 			pkEffect.SetPos(fPosX, m_iInitPosY, fPosZ);		
 			if(bRotBy180)
 			{
-				pkEffect.SetAngle(0,180,0);
+				pkEffect.SetAngle(0,180,0,false);
 			}
 			return pkEffect;
 		}

@@ -7,6 +7,8 @@ namespace Race {
 		// Token: 0x0400142C RID: 5164
 		TeamFlag_2,
 		// Token: 0x0400142D RID: 5165
-		TeamFlag_3
+		TeamFlag_3,
+		TeamFlag_None,
+		TeamFlag_All
 	}
 }

@@ -1,8 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Ext.Xsl.Operation;
-using SG;
+using BeCoroutineDLL;
 using UnityEngine;
 
 namespace Race

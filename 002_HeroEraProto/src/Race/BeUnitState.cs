@@ -9,6 +9,7 @@ namespace Race {
 		// Token: 0x0400147F RID: 5247
 		US_REMOVE,
 		// Token: 0x04001480 RID: 5248
-		US_CHANGEMODEL
+		US_CHANGEMODEL,
+		US_FREE
 	}
 }

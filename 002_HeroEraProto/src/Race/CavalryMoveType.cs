@@ -15,6 +15,7 @@ namespace Race {
 		// Token: 0x0400144B RID: 5195
 		CMT_BACK,
 		// Token: 0x0400144C RID: 5196
-		CMT_STOP_WAIT
+		CMT_STOP_WAIT,
+		CMT_DEFAULT
 	}
 }

@@ -17,6 +17,7 @@ namespace Race {
 		// Token: 0x04001710 RID: 5904
 		AddBufferForOwnMinHpTeam,
 		// Token: 0x04001711 RID: 5905
-		AddBufferFowOwnMiniPercentHp
+		AddBufferFowOwnMiniPercentHp,
+		Null
 	}
 }

@@ -7,6 +7,8 @@ namespace Race {
 		// Token: 0x04001747 RID: 5959
 		SS_USE,
 		// Token: 0x04001748 RID: 5960
-		SS_HERO_DIE
+		SS_HERO_DIE,
+		Idle,
+		Free
 	}
 }

@@ -7,6 +7,7 @@ namespace Race {
 		// Token: 0x04001706 RID: 5894
 		Always,
 		// Token: 0x04001707 RID: 5895
-		IDGuanLian
+		IDGuanLian,
+		Null
 	}
 }

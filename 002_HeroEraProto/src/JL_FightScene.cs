@@ -1,0 +1,90 @@
+using UnityEngine;
+using Race;
+
+/// <summary>
+/// The fight scene's script: it holds the battle shown in the scene (a GeMain), opens the fight
+/// window, starts the battle on a fresh seed and steps it every frame of the player loop.
+/// </summary>
+public class JL_FightScene : MonoBehaviour
+{
+    private static JL_FightScene s_instance;
+
+    public AudioSource FightAudioSource;
+    private GeMain m_pkMain;
+
+    /// <summary>
+    /// The scene's object, made with its team anchors when the fight scene is first asked for.
+    /// </summary>
+    public static JL_FightScene instance
+    {
+        get
+        {
+            if (s_instance == null)
+            {
+                GameObject scene = new GameObject("FightScene");
+                new GameObject("MyInit").transform.SetParent(scene.transform, false);
+                new GameObject("EnemyInit").transform.SetParent(scene.transform, false);
+                s_instance = scene.AddComponent<JL_FightScene>();
+            }
+            return s_instance;
+        }
+    }
+
+    public GeMain GetGeMain
+    {
+        get { return m_pkMain; }
+    }
+
+    private void Awake()
+    {
+        s_instance = this;
+        FightAudioSource = gameObject.AddComponent<AudioSource>();
+    }
+
+    private void OnDestroy()
+    {
+        if (s_instance == this)
+        {
+            s_instance = null;
+        }
+    }
+
+    public Camera GetUICamera()
+    {
+        if (UICamera.currentCamera != null)
+        {
+            return UICamera.currentCamera;
+        }
+        GameObject camera = GameObject.Find("UIRoot/2DCamera");
+        return camera != null ? camera.GetComponent<Camera>() : null;
+    }
+
+    /// <summary>
+    /// Shows the scene again for a fight whose data is being set up.
+    /// </summary>
+    public void LoadScene()
+    {
+        gameObject.SetActive(true);
+    }
+
+    /// <summary>
+    /// Starts the battle whose race data has just been set: the fight window opens first so it
+    /// hears the battle's start, then the battle begins on a new seed.
+    /// </summary>
+    public void SetRaceMain(GeMain pkMain)
+    {
+        m_pkMain = pkMain;
+        NoSingleton<BeRaceData>.Instance().IsInFighting = true;
+        UIManager.Instance().OpenWindow(WinID.FightPanel);
+        pkMain.Initialize(gameObject, Random.Range(1, int.MaxValue));
+    }
+
+    private void Update()
+    {
+        if (m_pkMain != null)
+        {
+            m_pkMain.UpdateFrames();
+            m_pkMain.Update(Time.deltaTime);
+        }
+    }
+}
