@@ -1,12 +1,9 @@
 using System;
 using System.Text.RegularExpressions;
-using Sellelio.Common;
 using System.Collections.Generic;
 using HeroEraProto;
 using Sellelio.Unity.Net.Client;
-using Sellelio.Unity.Net.Common;
 using UnityEngine;
-using Logger = Sellelio.Common.Logger;
 using System.Collections;
 
 public class FriendDataManager : MonoSingleton<FriendDataManager>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Galvetra.GameSocial;
 /*
  *@brief：好友黑名单界面
  */

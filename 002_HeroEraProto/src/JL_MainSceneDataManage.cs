@@ -1,7 +1,4 @@
 using DataManage;
-using Sellelio.Common;
-using Sellelio.Proto;
-using Sellelio.UI;
 using Sellelio.Unity.Net.Client;
 using System;
 using System.Collections;
@@ -358,7 +355,7 @@ public class JL_MainSceneDataManage : MonoSingleton<JL_MainSceneDataManage>
     /// </summary>
     /// <param name="uID"></param>
     /// <param name="monsterData"></param>
-    public void AskAttackDeathMonster(long uID, DataManage.MonsterUnit monsterData)
+    public void AskAttackDeathMonster(long uID, MonsterUnit monsterData)
     {
         HeroEraProto.KillMonster_ToS killmonster = new HeroEraProto.KillMonster_ToS();
         // The local uid is narrowed to int for the message. Server uids are sent raw here, without

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using LaymanFormula;
-using uTools;
 
 public class MailDataManager : MonoSingleton<MailDataManager>
 {

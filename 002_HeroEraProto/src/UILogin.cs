@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using JsonFx.Json;
 using LitJson;
 using UnityEngine;
 

@@ -1,0 +1,233 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Text;
+using LitJson;
+using Sellelio.Unity.Net.Client;
+using UnityEngine;
+
+/// <summary>
+/// Login and role creation: keeps the account typed at login, connects to the game server, logs
+/// the account in, asks for a role when it has none, and hands the login reply to the login window.
+/// Also sends the account-level requests of the LINE windows and posts JSON to web services.
+/// </summary>
+public class LoginDataManager : MonoSingleton<LoginDataManager>
+{
+	public class Account
+	{
+		public string name = string.Empty;
+
+		public string pwd = string.Empty;
+	}
+
+	private const string AccountKey = "LoginAccount";
+
+	private const string PasswordKey = "LoginPassword";
+
+	public Account account = new Account();
+
+	public AccountEntity accountEntity = new AccountEntity();
+
+	/// <summary>
+	/// A publish build opens the login with empty fields instead of the saved account.
+	/// </summary>
+	public bool isPublish = false;
+
+	public string ClientVersion = string.Empty;
+
+	/// <summary>
+	/// Set when a login reply has arrived; the login window clears it before each try.
+	/// </summary>
+	public bool IsGetLoginBack = false;
+
+	public int m_selectRole = 1;
+
+	public string m_playerName = string.Empty;
+
+	public Action<int> onLoginFailure;
+
+	public Action<HeroEraProto.LeagueLoginReturn> onEnterGameCallBack;
+
+	protected override void Init()
+	{
+		base.Init();
+		MonoSingleton<NetworkManager>.Instance().RegistMessageEventHandle((ushort)cmd.CmdRootType.CMD_ROOT_LOGIN, (ushort)cmd.CmdMainType.ROOTLOGIN_SC_MAIN_SERVERVER, new MsgHandle(this.VersionBack));
+		MonoSingleton<NetworkManager>.Instance().RegistMessageEventHandle((ushort)cmd.CmdRootType.CMD_ROOT_LEAGUE, (ushort)cmd.CmdMainType.ROOTLEAGUE_SC_MAIN_LOGIN_GAME, new MsgHandle(this.LoginGameBack));
+		MonoSingleton<NetworkManager>.Instance().RegistMessageEventHandle((ushort)cmd.CmdRootType.CMD_ROOT_LEAGUE, (ushort)cmd.CmdMainType.ROOTLEAGUE_SC_MAIN_CREATE_LEAGUE, new MsgHandle(this.CreateLeagueBack));
+	}
+
+	/// <summary>
+	/// Reads the saved account and then goes on with the login window's next step.
+	/// </summary>
+	public void OnInit(Action callBack)
+	{
+		this.account.name = PlayerPrefs.GetString(AccountKey, string.Empty);
+		this.account.pwd = PlayerPrefs.GetString(PasswordKey, string.Empty);
+		if (callBack != null)
+		{
+			callBack();
+		}
+	}
+
+	/// <summary>
+	/// Connects to the game server (the special server when the build names one) and sends the
+	/// client version; the login follows the server's version reply.
+	/// </summary>
+	public void ConnectLoginServer(ServerManager.ServerInfo serverInfo)
+	{
+		string ip = CGlobleConfig.strGameServer_;
+		int port = CGlobleConfig.iGameServerPort_;
+		if (Main.instance.IsCommercialPackage)
+		{
+			ip = Main.instance.SpecialServerIP;
+			port = Main.instance.SpecialServerPort;
+		}
+		PlayerPrefs.SetString(AccountKey, this.account.name);
+		PlayerPrefs.SetString(PasswordKey, this.account.pwd);
+		this.accountEntity.UserName = this.account.name;
+		this.accountEntity.ServerIp = ip;
+		this.accountEntity.ServerPort = port;
+		MonoSingleton<NetworkManager>.Instance().DisposeConnect();
+		MonoSingleton<NetworkManager>.Instance().Connect(ip, port, delegate(bool ok)
+		{
+			if (!ok)
+			{
+				this.LoginFailure(-1);
+				return;
+			}
+			HeroEraProto.GetVersionRequest version = new HeroEraProto.GetVersionRequest();
+			version.client_version = this.ClientVersion;
+			MonoSingleton<NetworkManager>.Instance().SendMessage<HeroEraProto.GetVersionRequest>(version, (ushort)cmd.CmdRootType.CMD_ROOT_LOGIN, (ushort)cmd.CmdMainType.ROOTLOGIN_CS_MAIN_CLIENTVER, null, (cmd.CmdMainType)0, false, false);
+		});
+	}
+
+	private void VersionBack(ProtobufCommand com)
+	{
+		HeroEraProto.GetVersionReturn ret = (HeroEraProto.GetVersionReturn)com.Object;
+		Debug.Log(string.Format("ServerVersion:{0}", ret.server_version));
+		this.LoginGame();
+	}
+
+	private void LoginGame()
+	{
+		HeroEraProto.LeagueLoginRequest login = new HeroEraProto.LeagueLoginRequest();
+		login.user_name = this.account.name;
+		login.password = this.account.pwd;
+		login.user_id = this.accountEntity.Id;
+		login.random_key = this.accountEntity.TimeKey;
+		MonoSingleton<NetworkManager>.Instance().SendMessage<HeroEraProto.LeagueLoginRequest>(login, (ushort)cmd.CmdRootType.CMD_ROOT_LEAGUE, (ushort)cmd.CmdMainType.ROOTLEAGUE_CS_MAIN_LOGIN_GAME, null, (cmd.CmdMainType)0, false, false);
+	}
+
+	private void LoginGameBack(ProtobufCommand com)
+	{
+		HeroEraProto.LeagueLoginReturn ret = (HeroEraProto.LeagueLoginReturn)com.Object;
+		this.IsGetLoginBack = true;
+		if (ret.retcode != 0)
+		{
+			this.LoginFailure(ret.retcode);
+			return;
+		}
+		if (ret.if_have_league && ret.league_basic_info != null)
+		{
+			this.accountEntity.Id = ret.league_basic_info.league_id;
+			UIManager.Instance().CloseWindow(WinID.CreatRolePanel);
+		}
+		if (this.onEnterGameCallBack != null)
+		{
+			this.onEnterGameCallBack(ret);
+		}
+	}
+
+	private void LoginFailure(int error)
+	{
+		if (this.onLoginFailure != null)
+		{
+			this.onLoginFailure(error);
+		}
+	}
+
+	/// <summary>
+	/// The account has no role yet: the role window asks for one.
+	/// </summary>
+	public void CreateRole()
+	{
+		UIManager.Instance().OpenWindow(WinID.CreatRolePanel);
+	}
+
+	public void ROOTLEAGUE_CS_MAIN_CREATE_LEAGUE(int roleIcon, string name)
+	{
+		HeroEraProto.CreateLeagueRequest create = new HeroEraProto.CreateLeagueRequest();
+		create.league_icon = roleIcon;
+		create.league_name = name;
+		MonoSingleton<NetworkManager>.Instance().SendMessage<HeroEraProto.CreateLeagueRequest>(create, (ushort)cmd.CmdRootType.CMD_ROOT_LEAGUE, (ushort)cmd.CmdMainType.ROOTLEAGUE_CS_MAIN_CREATE_LEAGUE, null, (cmd.CmdMainType)0, false, false);
+	}
+
+	/// <summary>
+	/// A created role logs in again, which enters the game with it.
+	/// </summary>
+	private void CreateLeagueBack(ProtobufCommand com)
+	{
+		HeroEraProto.CreateLeagueReturn ret = (HeroEraProto.CreateLeagueReturn)com.Object;
+		if (ret.retcode != 0)
+		{
+			UITipManager.Instance().ShowPopupsById(ret.retcode);
+			return;
+		}
+		this.LoginGame();
+	}
+
+	public void SubmitExtendata()
+	{
+		Main.instance.OnLogin(MonoSingleton<CPlayerDataManger>.instance.AttributeData.Name, "login", MonoSingleton<CPlayerDataManger>.instance.AttributeData.Level, string.Empty, this.account.name, MonoSingleton<ServerManager>.instance.LastServer.ID.ToString());
+	}
+
+	public void SetStatisticalParameter()
+	{
+		Main.instance.UpdateUserInfo(MonoSingleton<CPlayerDataManger>.instance.AttributeData.Name, "login", MonoSingleton<CPlayerDataManger>.instance.AttributeData.Level, string.Empty, this.account.name, MonoSingleton<ServerManager>.instance.LastServer.ID.ToString());
+	}
+
+	/// <summary>
+	/// Builds a JSON object from key and value pairs: "a", 1, "b", "x" gives {"a":"1","b":"x"}.
+	/// </summary>
+	public static string CreateJsonData(params object[] keyValues)
+	{
+		JsonData data = new JsonData();
+		data.SetJsonType(JsonType.Object);
+		for (int i = 0; i + 1 < keyValues.Length; i += 2)
+		{
+			data[keyValues[i].ToString()] = (keyValues[i + 1] != null) ? keyValues[i + 1].ToString() : string.Empty;
+		}
+		return data.ToJson();
+	}
+
+	/// <summary>
+	/// Posts the JSON to the address and answers the reply's text, or an empty string when the
+	/// post fails or takes longer than the timeout in milliseconds.
+	/// </summary>
+	public string PostJsonData(string url, string json, int timeout)
+	{
+		try
+		{
+			HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+			request.Method = "POST";
+			request.ContentType = "application/json";
+			request.Timeout = timeout;
+			byte[] body = Encoding.UTF8.GetBytes(json);
+			request.ContentLength = body.Length;
+			using (Stream stream = request.GetRequestStream())
+			{
+				stream.Write(body, 0, body.Length);
+			}
+			using (WebResponse response = request.GetResponse())
+			using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
+			{
+				return reader.ReadToEnd();
+			}
+		}
+		catch (Exception ex)
+		{
+			Debug.LogError("PostJsonData " + url + ": " + ex.Message);
+			return string.Empty;
+		}
+	}
+}
