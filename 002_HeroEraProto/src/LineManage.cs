@@ -802,7 +802,7 @@ public class LineManage : MonoSingleton<LineManage>
     public void setPayData(PayType PayType)
     {
         // Any PayType other than Gb is sent as "as".
-        string market = PayType == PayType.Gb ? "gb" : "as";
+        string market = PayType == PayType.googlePay ? "gb" : "as";
         // os is 2 on Android and 1 on iPhone, and stays -1 on any other platform.
         int os = -1;
         if (Application.platform == RuntimePlatform.Android)

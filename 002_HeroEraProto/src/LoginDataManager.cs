@@ -54,6 +54,11 @@ public class LoginDataManager : MonoSingleton<LoginDataManager>
 		MonoSingleton<NetworkManager>.Instance().RegistMessageEventHandle((ushort)cmd.CmdRootType.CMD_ROOT_LOGIN, (ushort)cmd.CmdMainType.ROOTLOGIN_SC_MAIN_SERVERVER, new MsgHandle(this.VersionBack));
 		MonoSingleton<NetworkManager>.Instance().RegistMessageEventHandle((ushort)cmd.CmdRootType.CMD_ROOT_LEAGUE, (ushort)cmd.CmdMainType.ROOTLEAGUE_SC_MAIN_LOGIN_GAME, new MsgHandle(this.LoginGameBack));
 		MonoSingleton<NetworkManager>.Instance().RegistMessageEventHandle((ushort)cmd.CmdRootType.CMD_ROOT_LEAGUE, (ushort)cmd.CmdMainType.ROOTLEAGUE_SC_MAIN_CREATE_LEAGUE, new MsgHandle(this.CreateLeagueBack));
+		ushort system = (ushort)cmd.CmdRootType.CMD_ROOT_MAINSYSTEM;
+		MonoSingleton<NetworkManager>.Instance().RegistMessageEventHandle(system, (ushort)cmd.CmdMainType.ROOTSYSTEM_SC_MAIN_SET_FRIENDSIGN, new MsgHandle(this.SetFriendSignBack));
+		MonoSingleton<NetworkManager>.Instance().RegistMessageEventHandle(system, (ushort)cmd.CmdMainType.ROOTSYSTEM_SC_MAIN_SET_LINKACCOUNT, new MsgHandle(this.SetLinkAccountBack));
+		MonoSingleton<NetworkManager>.Instance().RegistMessageEventHandle(system, (ushort)cmd.CmdMainType.ROOTSYSTEM_SC_MAIN_SHOWLINKHEAD, new MsgHandle(this.ShowLinkHeadBack));
+		MonoSingleton<NetworkManager>.Instance().RegistMessageEventHandle(system, (ushort)cmd.CmdMainType.ROOTSYSTEM_SC_MAIN_NOTICESHARESUCCSE, new MsgHandle(this.ShareCountBack));
 	}
 
 	/// <summary>
@@ -174,6 +179,72 @@ public class LoginDataManager : MonoSingleton<LoginDataManager>
 			return;
 		}
 		this.LoginGame();
+	}
+
+	/// <summary>
+	/// The LINE signature shown to friends.
+	/// </summary>
+	public void ROOTLEAGUE_CS_MAIN_SET_FRIENDSIGN(string sign)
+	{
+		HeroEraProto.SetLeagueSignRetMsg msg = new HeroEraProto.SetLeagueSignRetMsg();
+		msg.line_sign = sign;
+		MonoSingleton<NetworkManager>.Instance().SendMessage<HeroEraProto.SetLeagueSignRetMsg>(msg, (ushort)cmd.CmdRootType.CMD_ROOT_MAINSYSTEM, (ushort)cmd.CmdMainType.ROOTSYSTEM_CS_MAIN_SET_FRIENDSIGN, null, (cmd.CmdMainType)0, true, false);
+	}
+
+	/// <summary>
+	/// Links the role to a LINE account (its MD5) and picture.
+	/// </summary>
+	public void ROOTLEAGUE_CS_MAIN_SET_LINKACCOUNT(string lineAccount, string lineHead)
+	{
+		HeroEraProto.SetLeagueLinkAccountRetMsg msg = new HeroEraProto.SetLeagueLinkAccountRetMsg();
+		msg.line_account = lineAccount;
+		msg.line_head = lineHead;
+		MonoSingleton<NetworkManager>.Instance().SendMessage<HeroEraProto.SetLeagueLinkAccountRetMsg>(msg, (ushort)cmd.CmdRootType.CMD_ROOT_MAINSYSTEM, (ushort)cmd.CmdMainType.ROOTSYSTEM_CS_MAIN_SET_LINKACCOUNT, null, (cmd.CmdMainType)0, true, false);
+	}
+
+	/// <summary>
+	/// 1 shows the LINE picture to friends, 0 the game icon.
+	/// </summary>
+	public void ROOTLEAGUE_CS_MAIN_SHOWLINKHEAD(int show)
+	{
+		HeroEraProto.SetLeagueShowLinkHeadRetMsg msg = new HeroEraProto.SetLeagueShowLinkHeadRetMsg();
+		msg.line_headshow = show;
+		MonoSingleton<NetworkManager>.Instance().SendMessage<HeroEraProto.SetLeagueShowLinkHeadRetMsg>(msg, (ushort)cmd.CmdRootType.CMD_ROOT_MAINSYSTEM, (ushort)cmd.CmdMainType.ROOTSYSTEM_CS_MAIN_SHOWLINKHEAD, null, (cmd.CmdMainType)0, true, false);
+	}
+
+	/// <summary>
+	/// Tells the server an invitation was shared; it answers the new share count.
+	/// </summary>
+	public void ROOTSYSTEM_CS_MAIN_NOTICESHARESUCCSE()
+	{
+		MonoSingleton<NetworkManager>.Instance().SendMessage((ushort)cmd.CmdRootType.CMD_ROOT_MAINSYSTEM, (ushort)cmd.CmdMainType.ROOTSYSTEM_CS_MAIN_NOTICESHARESUCCSE, null, (cmd.CmdMainType)0, true, false);
+	}
+
+	public void ROOTSYSTEM_CS_MAIN_GETSHARECOUNT()
+	{
+		MonoSingleton<NetworkManager>.Instance().SendMessage((ushort)cmd.CmdRootType.CMD_ROOT_MAINSYSTEM, (ushort)cmd.CmdMainType.ROOTSYSTEM_CS_MAIN_GETSHARECOUNT, null, (cmd.CmdMainType)0, true, false);
+	}
+
+	private void SetFriendSignBack(ProtobufCommand com)
+	{
+		MonoSingleton<LineManage>.instance.MySignInfo = ((HeroEraProto.SetLeagueSignRetMsg)com.Object).line_sign;
+	}
+
+	private void SetLinkAccountBack(ProtobufCommand com)
+	{
+		HeroEraProto.SetLeagueLinkAccountRetMsg ret = (HeroEraProto.SetLeagueLinkAccountRetMsg)com.Object;
+		MonoSingleton<LineManage>.instance.MyLineData.LinePlayerMD5 = ret.line_account;
+		MonoSingleton<LineManage>.instance.MyLineData.LinePlayerURL = ret.line_head;
+	}
+
+	private void ShowLinkHeadBack(ProtobufCommand com)
+	{
+		MonoSingleton<LineManage>.instance.IsShowLineIcon = ((HeroEraProto.SetLeagueShowLinkHeadRetMsg)com.Object).line_headshow == 1;
+	}
+
+	private void ShareCountBack(ProtobufCommand com)
+	{
+		MonoSingleton<LineManage>.instance.NowAskNum = ((HeroEraProto.NoticeShareCountMsg)com.Object).share_count;
 	}
 
 	public void SubmitExtendata()
