@@ -326,11 +326,28 @@ namespace UnityEngine
 
         static readonly Dictionary<string, Type> s_Scripts = new Dictionary<string, Type>();
 
+        /// <summary>
+        /// The script a prefab holds when it is not named after it: a line "Prefab&lt;tab&gt;Script" of
+        /// prefab_scripts.txt in a Resources folder.
+        /// </summary>
+        static string PrefabScript(string name)
+        {
+            var file = FindFile("prefab_scripts");
+            if (file == null) return name;
+            foreach (var line in File.ReadAllLines(file))
+            {
+                var cells = line.Split('\t');
+                if (cells.Length == 2 && cells[0].Trim() == name) return cells[1].Trim();
+            }
+            return name;
+        }
+
         /// <summary>The project's MonoBehaviour of that name, if one is loaded.</summary>
         internal static Type FindScript(string name)
         {
             Type found;
             if (s_Scripts.TryGetValue(name, out found)) return found;
+            var script = PrefabScript(name);
             foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
             {
                 if (asm == typeof(Object).Assembly) continue;
@@ -345,7 +362,7 @@ namespace UnityEngine
                 }
                 foreach (var t in types)
                 {
-                    if (t.Name == name && typeof(MonoBehaviour).IsAssignableFrom(t) && !t.IsAbstract && !t.IsGenericTypeDefinition)
+                    if (t.Name == script && typeof(MonoBehaviour).IsAssignableFrom(t) && !t.IsAbstract && !t.IsGenericTypeDefinition)
                     {
                         found = t;
                         break;
