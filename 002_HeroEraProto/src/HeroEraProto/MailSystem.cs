@@ -13,8 +13,24 @@ namespace HeroEraProto
       get { return _mail_id; }
       set { _mail_id = value; }
     }
+    private string _title = "";
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"title", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValueAttribute("")]
+    public string title
+    {
+      get { return _title; }
+      set { _title = value; }
+    }
+    private string _content = "";
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"content", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValueAttribute("")]
+    public string content
+    {
+      get { return _content; }
+      set { _content = value; }
+    }
     private int _create_time;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"create_time", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"create_time", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValueAttribute(default(int))]
     public int create_time
     {
@@ -22,19 +38,18 @@ namespace HeroEraProto
       set { _create_time = value; }
     }
     private int _is_read;
-    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"is_read", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"is_read", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValueAttribute(default(int))]
     public int is_read
     {
       get { return _is_read; }
       set { _is_read = value; }
     }
-    private global::System.Collections.Generic.List<ShowItem> _mail_attach = new global::System.Collections.Generic.List<ShowItem>();
-    [global::ProtoBuf.ProtoMember(4, Name=@"mail_attach", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    public global::System.Collections.Generic.List<ShowItem> mail_attach
+    private readonly global::System.Collections.Generic.List<MailAttach> _mail_attach = new global::System.Collections.Generic.List<MailAttach>();
+    [global::ProtoBuf.ProtoMember(6, Name=@"mail_attach", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<MailAttach> mail_attach
     {
       get { return _mail_attach; }
-      set { _mail_attach = value; }
     }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
