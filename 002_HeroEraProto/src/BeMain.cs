@@ -103,6 +103,7 @@ namespace Race
 			m_pkEffectManager = new BeEffectManager();
 			m_pkCoroutineManager = new BeCoroutineManager();
 			m_pkRandom.Initialize(seed);
+			m_bAutoSkill = MonoSingleton<JL_GameSetDataManage>.Instance().AutoSkill > 0;
 			m_SkillindexArray[0] = new int[] { 0, 2, 1 };
 			m_SkillindexArray[1] = new int[] { 1, 0, 2 };
 			m_SkillindexArray[2] = new int[] { 2, 1, 0 };
@@ -176,10 +177,21 @@ namespace Race
 		/// </summary>
 		protected void SkillDataPrcoess()
 		{
+			List<BeUnit> akWuJiang = new List<BeUnit>();
 			for (int i = 0; i < 3; i++)
 			{
 				m_akCampMy[i].SkillDataProcess();
 				m_akCampEnemy[i].SkillDataProcess();
+				m_akCampMy[i].GetWuJiangList(akWuJiang);
+				m_akCampEnemy[i].GetWuJiangList(akWuJiang);
+			}
+			for (int i = 0; i < akWuJiang.Count; i++)
+			{
+				BeSkillData pkData = akWuJiang[i].GetCeLveSkill();
+				if (pkData != null && pkData.State == SkillState.Idle)
+				{
+					pkData.State = SkillState.Free;
+				}
 			}
 			UpdateMyBattleSkillInitState();
 		}
@@ -628,6 +640,11 @@ namespace Race
 		private void DoCeLveSkill(BeSkillData pkData, bool bMy)
 		{
 			pkData.State = SkillState.SS_USE;
+			if (m_bIsGe && bMy)
+			{
+				List<BeSkillData> akSame = m_akSkillDataMy.FindAll(x => x.OwnerFlag == pkData.OwnerFlag);
+				CSystemEventManager.Trigger<int, List<BeSkillData>>(ESystemEventType.Fight_SkillState, (int)pkData.OwnerFlag, akSame);
+			}
 			BeSkill pkSkill = new BeSkill();
 			pkSkill.Data = pkData;
 			pkSkill.DoSkillAction(bMy ? BeTeamCamp.TeamCamp_My : BeTeamCamp.TeamCamp_Enemy, true, pkData.OwnerUnit, this, 2);

@@ -58,7 +58,7 @@ public class LevelDataManager : MonoSingleton<LevelDataManager>
             {
                 chapter = new ChapterEntity();
                 chapter.ChartetId = level.ChapterId;
-                chapter.Name = row.GetProperty<string>(PID.Map_Name, string.Empty);
+                chapter.Name = row.GetProperty<string>(PID.Chapter, string.Empty);
                 chapter.Icon = row.GetProperty<string>(PID.Background, string.Empty);
                 chapter.Site = new List<int[]>();
                 ChapterDataList.Add(chapter);
