@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using HeroEraProto;
 using Sellelio.Unity.Net.Client;
-using com.zalvevex.conquer.model;
 
 /// <summary>
 /// Alliance war (union battle) data: the five cities and their strongholds, the player's uses,

@@ -1,5 +1,4 @@
 using UnityEngine;
-using com.zalvevex.conquer.model;
 
 /// <summary>
 /// One ranking row; the name can fall back to the player's own data.

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using com.zalvevex.conquer.model;
 
 public class UBRankPanel : UIWin {
     ValvaniaWrapContent WrapUBRankPanel;

@@ -2,7 +2,6 @@ using HeroEraProto;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using com.zalvevex.conquer.model;
 
 
 

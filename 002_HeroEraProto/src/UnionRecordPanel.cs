@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using com.zalvevex.conquer.model;
 
 /// <summary>
 /// Window that lists battle reports, either all of them or only the alliance's own, filled from
