@@ -1,5 +1,4 @@
 using UnityEngine;
-using Elf;
 
 /// <summary>
 /// 科技-数据
@@ -20,13 +19,13 @@ public class CnTech
     {
         if (data != null)
         {
-            Id = data.GetProperty<int>(Elf.PID.Id);
-            Amplify_Damage = data.GetProperty<float>(Elf.PID.Amplify_Damage);
-            Damage_Reduction = data.GetProperty<float>(Elf.PID.Damage_Reduction);
+            Id = data.GetProperty<int>(PID.Id);
+            Amplify_Damage = data.GetProperty<float>(PID.Amplify_Damage);
+            Damage_Reduction = data.GetProperty<float>(PID.Damage_Reduction);
             // The NpcHp property is read from the NPCHp key, whose casing differs from the
             // property name.
-            NpcHp = data.GetProperty<float>(Elf.PID.NPCHp);
-            ResourceAdd = data.GetProperty<int>(Elf.PID.ResourceAdd);
+            NpcHp = data.GetProperty<float>(PID.NPCHp);
+            ResourceAdd = data.GetProperty<int>(PID.ResourceAdd);
         }
         else
         {

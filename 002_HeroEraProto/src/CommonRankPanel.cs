@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using protocol;
 /// 通用排行榜 
 public class CommonRankPanel : UIWin
 {

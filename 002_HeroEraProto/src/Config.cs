@@ -120,6 +120,7 @@ public class Config : MonoBehaviour
         Union_Level,
         Union_Permission,
         Union_shop,
+        UnionBattleReward,
         Upgrade_Prompt,
         Upgrade_Prompt_Index,
         UserAgreement,

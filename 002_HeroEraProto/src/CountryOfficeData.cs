@@ -1,4 +1,3 @@
-using Elf;
 using UnityEngine;
 using System.Collections.Generic;
 
@@ -27,7 +26,7 @@ public class CountryOfficeData
     {
         if (data!=null)
         {
-            this.Id = data.GetProperty<int>(Elf.PID.Id);
+            this.Id = data.GetProperty<int>(PID.Id);
             this.Name = data.GetProperty<string>(PID.Name);
             this.Exploit = data.GetProperty<int>(PID.ConditionExploit);
             this.Rank = data.GetProperty<int>(PID.ConditionRank);

@@ -1,4 +1,3 @@
-using Elf;
 using UnityEngine;
 using System.Collections.Generic;
 

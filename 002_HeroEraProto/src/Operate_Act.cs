@@ -2,17 +2,8 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using ProtoBuf;
-using Newbie;
 using ProtoBuf.Meta;
-using Sellelio.Common;
-using Sellelio.Common.UI;
-using Sellelio.Engine.UI;
-using Sellelio.Engine.Util;
-using Sellelio.UI;
 using Sellelio.Unity.Net.Client;
-using Sellelio.UI.Animation;
-using LuaInterface;
-using Loyalty;
 using cmd;
 /// <summary>
 /// Holds the event tables and the client copy of challenge and wheel state. Server replies update

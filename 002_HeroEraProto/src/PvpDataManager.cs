@@ -1,5 +1,3 @@
-using SocialPoint.Alert;
-using SellelioFramework;
 using Sellelio.Unity.Net.Client;
 using System;
 using System.Collections.Generic;

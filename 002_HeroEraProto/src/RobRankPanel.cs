@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Valvania;
-using Hero;
 
 
 /// <summary>

@@ -55,9 +55,9 @@ public class TopItem : WinItem
         Transform objs = transform.FindChild("Objs");
         num = objs.FindChild("Num").GetComponent<UILabel>();
         name = objs.FindChild("Name").GetComponent<UILabel>();
-        power = objs.GetChild<UILabel>("Power");
-        congress = objs.GetChild<UILabel>("Congress");
-        level = objs.GetChild<UILabel>("Level");
-        stage = objs.GetChild<UILabel>("Stage");
+        power = Utils.GetChild<UILabel>(objs, "Power");
+        congress = Utils.GetChild<UILabel>(objs, "Congress");
+        level = Utils.GetChild<UILabel>(objs, "Level");
+        stage = Utils.GetChild<UILabel>(objs, "Stage");
     }
 }

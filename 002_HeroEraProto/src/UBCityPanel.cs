@@ -157,7 +157,7 @@ public class UBCityPanel : UIWin
         _CurrencyData.Add(new CurrencyData(CurrencyType.Diamond));
         GameObject _obj = GameObject.Instantiate(CurrencyLayer);
         _obj.transform.SetParent(UnionCityPanel, false);
-        _obj.GetComponent<CurrencyLayer>().UpdateData(Config.instance.GetTextById(4097), _CurrencyData, () =>
+        _obj.GetComponent<global::CurrencyLayer>().UpdateData(Config.instance.GetTextById(4097), _CurrencyData, () =>
         {
             // Selection is cleared before leaving, so the entries kept by LeagueFightDatamanage do
             // not come back selected the next time the panel opens.

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using HeroEraProto;
-using SDKProtocol;
 
 //联盟活动锦囊界面
 public class UnionActivityBrocade:UIWin

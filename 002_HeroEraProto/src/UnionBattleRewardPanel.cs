@@ -48,8 +48,8 @@ public class UnionBattleRewardPanel : UIWin
         CSystemEventManager.RemoveListener(ESystemEventType.JL_UpdateGetGiftData, UpdateGetGiftData);
         // On close, other listeners are told to refresh the guild battle prompt and the panel
         // underneath.
-        CSystemEventManager.Trigger(ESystemEventType.UpdateUnionBattlePrompt, null);
-        CSystemEventManager.Trigger(ESystemEventType.ShowPanel, null);
+        CSystemEventManager.Trigger<object>(ESystemEventType.UpdateUnionBattlePrompt, null);
+        CSystemEventManager.Trigger<object>(ESystemEventType.ShowPanel, null);
     }
 
     private void UpdateGetGiftData(object obj)

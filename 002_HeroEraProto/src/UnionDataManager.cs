@@ -1,5 +1,4 @@
 using HeroEraProto;
-using SDKProtocol;
 using UnityEngine;
 
 /// <summary>
