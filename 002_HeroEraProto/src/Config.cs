@@ -121,7 +121,6 @@ public class Config : MonoBehaviour
         Union_Level,
         Union_Permission,
         Union_shop,
-        UnionBattleReward,
         Upgrade_Prompt,
         Upgrade_Prompt_Index,
         UserAgreement,
