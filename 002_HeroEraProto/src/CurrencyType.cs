@@ -1,23 +1,24 @@
 /// <summary>
-/// The currencies, numbered as their item ids (a currency item's id cast gives its type).
+/// The currencies, numbered as their item ids (a currency item's id cast gives its type; currency
+/// ids are 7xxxxx, as BagDataManager reads them).
 /// </summary>
 public enum CurrencyType
 {
-    PlayerExp = 1,
-    GeneralExp = 2,
-    SoilderExp = 3,
-    Energy = 4,
-    Gold = 5,
-    Diamond = 6,
-    ArenaPrestige = 7,
-    GeneralCurrency = 8,
-    StarCurrency = 9,
-    StairsCurrency = 10,
-    MineralCurrency = 11,
-    FoodCurrency = 12,
-    EquipCurrency = 13,
-    FactionActive = 14,
-    LeagueActive = 15,
-    VIPExp = 16,
-    CrossMoney = 17,
+    PlayerExp = 700001,
+    GeneralExp = 700002,
+    SoilderExp = 700003,
+    Energy = 700004,
+    Gold = 700005,
+    Diamond = 700006,
+    ArenaPrestige = 700007,
+    GeneralCurrency = 700008,
+    StarCurrency = 700009,
+    StairsCurrency = 700010,
+    MineralCurrency = 700011,
+    FoodCurrency = 700012,
+    EquipCurrency = 700013,
+    FactionActive = 700014,
+    LeagueActive = 700015,
+    VIPExp = 700016,
+    CrossMoney = 700017,
 }

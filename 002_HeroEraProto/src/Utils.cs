@@ -8,7 +8,7 @@ using com.zalvevex.conquer.model.helper;
 /// Helpers shared by the game (on the Main object): delayed calls, sounds by the SoundTable, child
 /// lookups, layers, names and the quality colours of texts.
 /// </summary>
-public class Utils : MonoBehaviour
+public partial class Utils : MonoBehaviour
 {
     /// <summary>The layers (EGameLayerMaker's bits): NGUI 2D, heroes, scene objects.</summary>
     public static readonly int LayerUI = 8;
