@@ -408,8 +408,8 @@ public class Config : MonoBehaviour
         return false;
     }
 
-    /// <summary>The text with each word of the IllegalWords list masked by '*'.</summary>
-    public string ContainAndReplaceIllegalString(string text)
+    /// <summary>Masks each word of the IllegalWords list in text by '*'.</summary>
+    public void ContainAndReplaceIllegalString(ref string text)
     {
         foreach (string word in IllegalWords)
         {
@@ -419,7 +419,6 @@ public class Config : MonoBehaviour
                 text = text.Substring(0, at) + new string('*', word.Length) + text.Substring(at + word.Length);
             }
         }
-        return text;
     }
 
     /// <summary>Whether the text is empty or only white space.</summary>

@@ -145,7 +145,7 @@ public class CurrencyLayer : MonoBehaviour
                         CSystemEventManager.AddEventListener<int, int>(ESystemEventType.Player_ArenaPrestige, Player_ArenaPrestige);
                         Label.GetComponent<UILabel>().text = MonoSingleton<CPlayerDataManger>.instance.AttributeData.ArenaPrestige.ToString();
                         UIEventListener.Get(resource.gameObject).onClick = (GameObject go) => { 
-                            UIManager.Instance().OpenWindow(WinID.Detail,null,(int)ItemType.ARENA_PRESTIGE); 
+                            UIManager.Instance().OpenWindow(WinID.Detail,null,(int)CurrencyType.ArenaPrestige); 
                         };
                         break;
                     case CurrencyType.GeneralCurrency:
@@ -153,7 +153,7 @@ public class CurrencyLayer : MonoBehaviour
                         Label.GetComponent<UILabel>().text = MonoSingleton<CPlayerDataManger>.instance.AttributeData.GeneralCurrency.ToString();
                         UIEventListener.Get(resource.gameObject).onClick =(GameObject go)=>
                         {
-                            UIManager.Instance().OpenWindow(WinID.Detail, null, (int)ItemType.GENERAL_CURRENCY);
+                            UIManager.Instance().OpenWindow(WinID.Detail, null, (int)CurrencyType.GeneralCurrency);
                         };
                         break;
                     case CurrencyType.StarCurrency:
@@ -161,14 +161,14 @@ public class CurrencyLayer : MonoBehaviour
                         Label.GetComponent<UILabel>().text = MonoSingleton<CPlayerDataManger>.instance.AttributeData.StarCurrency.ToString();
                         UIEventListener.Get(resource.gameObject).onClick =(GameObject go)=>
                         {
-                            UIManager.Instance().OpenWindow(WinID.Detail, null, (int)ItemType.STAR_CURRENCY);
+                            UIManager.Instance().OpenWindow(WinID.Detail, null, (int)CurrencyType.StarCurrency);
                         };
                         break;
                     case CurrencyType.StairsCurrency:
                         CSystemEventManager.AddEventListener<int, int>(ESystemEventType.Player_StairsCurrency, Player_StairsCurrency);
                         Label.GetComponent<UILabel>().text = MonoSingleton<CPlayerDataManger>.instance.AttributeData.StairsCurrency.ToString();
                         UIEventListener.Get(resource.gameObject).onClick =(GameObject go)=> {
-                            UIManager.Instance().OpenWindow(WinID.Detail, null, (int)ItemType.STAIRS_CURRENCY);
+                            UIManager.Instance().OpenWindow(WinID.Detail, null, (int)CurrencyType.StairsCurrency);
                         };
                         break;
                     case CurrencyType.MineralCurrency:
@@ -199,7 +199,7 @@ public class CurrencyLayer : MonoBehaviour
                         Label.GetComponent<UILabel>().text = MonoSingleton<CPlayerDataManger>.instance.AttributeData.FactionActive.ToString();
                         UIEventListener.Get(resource.gameObject).onClick =(GameObject go)=>
                         {
-                            UIManager.Instance().OpenWindow(WinID.Detail,null,(int)ItemType.FACTIONACTIVE);
+                            UIManager.Instance().OpenWindow(WinID.Detail,null,(int)CurrencyType.FactionActive);
                         };
                         break;
                     case CurrencyType.CrossMoney:
@@ -209,7 +209,7 @@ public class CurrencyLayer : MonoBehaviour
                         Label.GetComponent<UILabel>().text = MonoSingleton<CPlayerDataManger>.instance.AttributeData.CountryBattleCross.ToString();
                         UIEventListener.Get(resource.gameObject).onClick =(GameObject go)=>
                         {
-                            UIManager.Instance().OpenWindow(WinID.Detail, null, (int)ItemType.CROSS);
+                            UIManager.Instance().OpenWindow(WinID.Detail, null, (int)CurrencyType.CrossMoney);
                         };
                         break;
                 }

@@ -366,18 +366,6 @@ public class Main : MonoBehaviour
         Application.Quit();
     }
 
-    /// <summary>Whether this is a Windows build, which quits on a lost connection instead of starting again.</summary>
-    public bool IsWinningRe()
-    {
-        return Application.platform == RuntimePlatform.WindowsPlayer;
-    }
-
-    /// <summary>Starts the game again from the login.</summary>
-    public static void RunGame()
-    {
-        ReLogin();
-    }
-
     /// <summary>
     /// 重新登录,反初始化后重新初始化
     /// </summary>

@@ -5,9 +5,10 @@ using UnityEngine;
 /// <summary>
 /// Loads the game's resources and keeps their copies in the GamePoolManager's pools. A resource is
 /// named by package and name: package "$" means name is a Resources path, name "@" means the
-/// package is a single prefab. Also fronts the resource update of the CacheBundle on Main.
+/// package is a single prefab. Also fronts the resource update of the CacheBundle on Main. It lives
+/// on its own object, made on first use.
 /// </summary>
-public class ResourceMgr
+public class ResourceMgr : MonoBehaviour
 {
     private static ResourceMgr s_Instance;
 
@@ -26,7 +27,9 @@ public class ResourceMgr
         {
             if (s_Instance == null)
             {
-                s_Instance = new ResourceMgr();
+                GameObject go = new GameObject("ResourceMgr");
+                DontDestroyOnLoad(go);
+                s_Instance = go.AddComponent<ResourceMgr>();
             }
             return s_Instance;
         }
@@ -118,17 +121,17 @@ public class ResourceMgr
             UnityEngine.Object.Destroy(go);
             return;
         }
-        DesSpawnByPool(spawned.pkg, spawned.res, go, poolType);
+        DesSpawnByPool(spawned.pkg, spawned.res, go.transform, poolType);
     }
 
-    public void DesSpawnByPool(string pkg, string res, GameObject go, GamePoolType poolType)
+    public void DesSpawnByPool(string pkg, string res, Transform copy, GamePoolType poolType)
     {
-        if (go == null)
+        if (copy == null)
         {
             return;
         }
-        m_Spawned.Remove(go);
-        GamePoolManager.Instance().AddGameOjectToPool(pkg, res, go.transform, poolType);
+        m_Spawned.Remove(copy.gameObject);
+        GamePoolManager.Instance().AddGameOjectToPool(pkg, res, copy, poolType);
     }
 
     public void DestroyPool(GamePoolType poolType)

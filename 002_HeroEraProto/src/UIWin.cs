@@ -69,8 +69,11 @@ public class UIWin : MonoBehaviour
     {
     }
 
-    /// <summary>Plays the UI effect prefab of that name under parent; onLoaded gets its object.</summary>
-    protected void PlayMagic(string name, string bone, Transform parent, Action<GameObject> onLoaded = null, Action<GameObject> onEnd = null)
+    /// <summary>
+    /// Plays the UI effect prefab of that name under parent (on the layer of layerOf, when given);
+    /// onLoaded gets its object.
+    /// </summary>
+    protected void PlayMagic(string name, string bone, Transform parent, Action<GameObject> onLoaded = null, Transform layerOf = null)
     {
         if (parent == null)
         {
@@ -89,6 +92,10 @@ public class UIWin : MonoBehaviour
             obj = Instantiate(prefab) as GameObject;
             obj.name = name;
             obj.transform.SetParent(parent, false);
+        }
+        if (layerOf != null)
+        {
+            Utils.SetLayer(obj, layerOf.gameObject.layer);
         }
         obj.SetActive(true);
         if (onLoaded != null)
