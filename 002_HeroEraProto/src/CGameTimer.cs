@@ -9,7 +9,7 @@ using UnityEngine;
 /// the client's clock. A scheduler runs its callback once the server time reaches its end;
 /// UpdateData (each second, from C_GameTimer) checks them.
 /// </summary>
-public class CGameTimer : MonoSingleton<CGameTimer>
+public partial class CGameTimer : MonoSingleton<CGameTimer>
 {
     public enum EActiveState
     {

@@ -50,6 +50,11 @@ public class C_GameTimer : MonoSingleton<C_GameTimer>
         // time without another sync.
         m_ServerTimeArr[(int)timeType] = m_ServerOriginalTimeArr[(int)timeType] - UnityEngine.Time.realtimeSinceStartup;
         m_ClientTimeArr[(int)timeType] = DateTimeToSeconds(DateTime.Now);
+        // The game's clock (CGameTimer) runs on the same server time.
+        if (timeType == GameTimeType.GameTime_Normal)
+        {
+            MonoSingleton<CGameTimer>.instance.SyncServerTime(serverTime);
+        }
     }
 
     //修正一条倒计时数据
