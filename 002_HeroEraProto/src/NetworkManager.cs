@@ -280,7 +280,7 @@ public class NetworkManager : MonoSingleton<NetworkManager>
                     if(Main.instance.IsWinningRe())
                         Application.Quit();
                     else
-                        Main.RunGame();
+                        Main.ReLogin();
 #endif
                 });
             }
@@ -415,7 +415,7 @@ public class NetworkManager : MonoSingleton<NetworkManager>
                         if (Main.instance.IsWinningRe())
                             Application.Quit();
                         else
-                            Main.RunGame();
+                            Main.ReLogin();
 #endif
                     });
                     IsCheckHeart = false;
