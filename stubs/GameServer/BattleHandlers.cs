@@ -1,0 +1,100 @@
+// The game server's stand-in: the battle part's requests: starting a level's fight, its result
+// (the level passed on a win) and sweeping a passed level.
+using System.Collections.Generic;
+using HeroEraProto;
+using cmd;
+
+namespace GameServer
+{
+    public static class BattleHandlers
+    {
+        const ushort Fb = (ushort)CmdRootType.CMD_ROOT_FB;
+        /// <summary>Fights a level allows a day.</summary>
+        const int TimesADay = 5;
+
+        /// <summary>A player's levels: the ones passed and the fights left on each.</summary>
+        public class LevelState
+        {
+            public readonly HashSet<int> Passed = new HashSet<int>();
+            public readonly Dictionary<int, int> Remain = new Dictionary<int, int>();
+            public int Fighting;
+
+            public int RemainOf(int level)
+            {
+                int times;
+                return Remain.TryGetValue(level, out times) ? times : TimesADay;
+            }
+        }
+
+        public static void Register(Registry r)
+        {
+            r.On<FBBattleRequest>(Fb, (ushort)CmdMainType.ROOTFB_CS_FB_BATTLE, StartFight);
+            r.On<QuitFBBattleRequest>(Fb, (ushort)CmdMainType.ROOTFB_CS_QUIT_FB_BATTLE_REQUEST, QuitFight);
+            r.On<UseCDFBBattleRequest>(Fb, (ushort)CmdMainType.ROOTFB_CS_USE_CD_FB_BATTLE_REQUEST, Sweep);
+        }
+
+        /// <summary>A fight starts (retcode 0) while the level has fights left.</summary>
+        static void StartFight(Session s, FBBattleRequest req)
+        {
+            var state = s.Player.State<LevelState>();
+            var ret = new FBBattleReturn { fb_id = req.fb_id, retcode = state.RemainOf(req.fb_id) > 0 ? 0 : 1 };
+            if (ret.retcode == 0)
+            {
+                state.Fighting = req.fb_id;
+            }
+            s.Reply(Fb, (ushort)CmdMainType.ROOTFB_SC_FB_BATTLE, ret);
+        }
+
+        /// <summary>
+        /// The fight's end: a win (battle_rezult 1) passes the level, told first as the level's
+        /// new state; the reply counts the fight off the level's fights left.
+        /// </summary>
+        static void QuitFight(Session s, QuitFBBattleRequest req)
+        {
+            var state = s.Player.State<LevelState>();
+            if (state.Fighting != req.fb_id)
+            {
+                s.Reply(Fb, (ushort)CmdMainType.ROOTFB_SC_QUIT_FB_BATTLE_RETURN, new QuitFBBattleReturn { retcode = 0, area_fb_id = req.area_fb_id, fb_id = req.fb_id, fb_times = state.RemainOf(req.fb_id) });
+                return;
+            }
+            state.Fighting = 0;
+            int remain = state.RemainOf(req.fb_id) - 1;
+            state.Remain[req.fb_id] = remain;
+            if (req.battle_rezult == 1)
+            {
+                state.Passed.Add(req.fb_id);
+                s.Reply(Fb, (ushort)CmdMainType.ROOTFB_SC_PASS_ONE_FB_SEND, new FBProp { fb_id = req.fb_id, fb_star = 3, remain_times = remain });
+            }
+            s.Reply(Fb, (ushort)CmdMainType.ROOTFB_SC_QUIT_FB_BATTLE_RETURN, new QuitFBBattleReturn
+            {
+                retcode = req.battle_rezult == 1 ? 1 : 0,
+                area_fb_id = req.area_fb_id,
+                fb_id = req.fb_id,
+                fb_times = remain
+            });
+        }
+
+        /// <summary>A passed level can be swept once or ten times, as its fights left allow.</summary>
+        static void Sweep(Session s, UseCDFBBattleRequest req)
+        {
+            var state = s.Player.State<LevelState>();
+            int times = req.sweep_type == FBSweepType.fb_sweep_type_ten ? 10 : 1;
+            int remain = state.RemainOf(req.fb_id);
+            var ret = new UseCDFBBattleReturn { area_fb_id = req.area_fb_id, fb_id = req.fb_id, remain_times = remain };
+            if (!state.Passed.Contains(req.fb_id) || remain < times)
+            {
+                ret.retcode = 1;
+            }
+            else
+            {
+                ret.remain_times = remain - times;
+                state.Remain[req.fb_id] = ret.remain_times;
+                for (int i = 0; i < times; i++)
+                {
+                    ret.sweep_reward.Add(new FBSweepRewardInfo());
+                }
+            }
+            s.Reply(Fb, (ushort)CmdMainType.ROOTFB_SC_USE_CD_FB_BATTLE_RETURN, ret);
+        }
+    }
+}
