@@ -13,7 +13,8 @@ public class JL_FightScene : MonoBehaviour
     private GeMain m_pkMain;
 
     /// <summary>
-    /// The scene's object, made with its team anchors when the fight scene is first asked for.
+    /// The script on the loaded fight scene's root (with its team anchors), put there when the
+    /// fight scene is first asked for.
     /// </summary>
     public static JL_FightScene instance
     {
@@ -21,10 +22,15 @@ public class JL_FightScene : MonoBehaviour
         {
             if (s_instance == null)
             {
-                GameObject scene = new GameObject("FightScene");
-                new GameObject("MyInit").transform.SetParent(scene.transform, false);
-                new GameObject("EnemyInit").transform.SetParent(scene.transform, false);
-                s_instance = scene.AddComponent<JL_FightScene>();
+                GameObject scene = GameObject.Find("FightScene") ?? new GameObject("FightScene");
+                foreach (string anchor in new string[] { "MyInit", "EnemyInit" })
+                {
+                    if (scene.transform.Find(anchor) == null)
+                    {
+                        new GameObject(anchor).transform.SetParent(scene.transform, false);
+                    }
+                }
+                s_instance = scene.GetComponent<JL_FightScene>() ?? scene.AddComponent<JL_FightScene>();
             }
             return s_instance;
         }
