@@ -18,6 +18,8 @@ namespace GameServer
             public readonly HashSet<int> Passed = new HashSet<int>();
             public readonly Dictionary<int, int> Remain = new Dictionary<int, int>();
             public int Fighting;
+            /// <summary>The last fight's result, told again when the client asks again.</summary>
+            public int LastResult;
 
             public int RemainOf(int level)
             {
@@ -54,10 +56,11 @@ namespace GameServer
             var state = s.Player.State<LevelState>();
             if (state.Fighting != req.fb_id)
             {
-                s.Reply(Fb, (ushort)CmdMainType.ROOTFB_SC_QUIT_FB_BATTLE_RETURN, new QuitFBBattleReturn { retcode = 0, area_fb_id = req.area_fb_id, fb_id = req.fb_id, fb_times = state.RemainOf(req.fb_id) });
+                s.Reply(Fb, (ushort)CmdMainType.ROOTFB_SC_QUIT_FB_BATTLE_RETURN, new QuitFBBattleReturn { retcode = state.LastResult, area_fb_id = req.area_fb_id, fb_id = req.fb_id, fb_times = state.RemainOf(req.fb_id) });
                 return;
             }
             state.Fighting = 0;
+            state.LastResult = req.battle_rezult == 1 ? 1 : 0;
             int remain = state.RemainOf(req.fb_id) - 1;
             state.Remain[req.fb_id] = remain;
             if (req.battle_rezult == 1)
@@ -67,7 +70,7 @@ namespace GameServer
             }
             s.Reply(Fb, (ushort)CmdMainType.ROOTFB_SC_QUIT_FB_BATTLE_RETURN, new QuitFBBattleReturn
             {
-                retcode = req.battle_rezult == 1 ? 1 : 0,
+                retcode = state.LastResult,
                 area_fb_id = req.area_fb_id,
                 fb_id = req.fb_id,
                 fb_times = remain
