@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using DataManage;
-using DataTable;
 using UnityEngine;
 
 /// <summary>

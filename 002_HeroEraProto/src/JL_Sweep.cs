@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using HeroEraProto;
 using UnityEngine;
-using UnityEngine.UI;
 
 public class JL_Sweep : UIWin
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using U3D_Render.Common;
 using UnityEngine;
-using UnitSoliderCommonMath;
 using HeroEraProto;
 using Race;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Assets.Script.Common;
 
 
 //单个模型类--大厅新手示教用

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Framework;
 
 /// <summary>
 /// Battle character model that is spawned and returned through a pool, so every Spawn resets the
