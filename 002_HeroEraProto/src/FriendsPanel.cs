@@ -377,10 +377,8 @@ public class FriendsPanel : UIWin
         FriendsAddPanel.Find("Layer/Title/TitleName").GetComponent<UILabel>().text = Config.instance.GetTextById(48526);
 
         ShowNoDateTips(FriendsAddWrapContent.transform, MonoSingleton<JL_FriendDatamanage>.instance.CanAddFriendsList.Count);
-        FriendsAddWrapContent.Init(0, MonoSingleton<JL_FriendDatamanage>.instance.CanAddFriendsList.Count);
-        // Here the callback is set after Init, so rows bound during that Init are not filled by
-        // OnInitializeItem_AddFriends.
         FriendsAddWrapContent.onInitializeItem = new ValvaniaWrapContent.OnInitializeItem(OnInitializeItem_AddFriends);
+        FriendsAddWrapContent.Init(0, MonoSingleton<JL_FriendDatamanage>.instance.CanAddFriendsList.Count);
 
         UIInput _Input = FriendsAddPanel.Find("Layer/FindFriend/Input/FindLabel").GetComponent<UIInput>();
         // Input that is all digits is sent as an id with an empty name, and any other text as a

@@ -477,10 +477,8 @@ public class LineFriendsPanel : UIWin
          FriendsAddPanel.Find("Layer/Title/TitleName").GetComponent<UILabel>().text = Config.instance.GetTextById(48526);
 
         ShowNoDateTips(FriendsAddWrapContent.transform, MonoSingleton<JL_FriendDatamanage>.instance.CanAddFriendsList.Count);
-        FriendsAddWrapContent.Init(0, MonoSingleton<JL_FriendDatamanage>.instance.CanAddFriendsList.Count);
-        // Here Init runs before the callback is assigned. Cards created during Init depend on a
-        // later refresh to get their data.
         FriendsAddWrapContent.onInitializeItem = OnInitializeItem_AddFriends;
+        FriendsAddWrapContent.Init(0, MonoSingleton<JL_FriendDatamanage>.instance.CanAddFriendsList.Count);
         UIInput _Input = FriendsAddPanel.Find("Layer/FindFriend/Input/FindLabel").GetComponent<UIInput>();
         EventDelegate.Set(_Input.onChange, delegate
            {

@@ -178,6 +178,13 @@ public class LineManage : MonoSingleton<LineManage>
     public void Ispermission(Action NoValidBack, Action OkValidBack)
     {
         var instance = LGCoreLiteAPIFactory.getInstance();
+        // A build without the LINE SDK (LineInit never ran) has no LINE account to check.
+        if (instance == null)
+        {
+            if (OkValidBack != null)
+                OkValidBack();
+            return;
+        }
 
         // When error is non-null, neither callback runs, so callers must not wait on one.
         instance.isAuthValid((isValid, error) =>
