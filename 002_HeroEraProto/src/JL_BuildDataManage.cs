@@ -87,6 +87,8 @@ public class JL_BuildDataManage : MonoSingleton<JL_BuildDataManage>
         BuildTipsIcon[10] = "mainScene_BottomIcon_WJ";
         BuildTipsIcon[9] = "YanJY_icon_MeiShi";
         BuildTipsIcon[7] = "ShenMiShu_Icom_GuoShi6";
+        InitData();
+        ROOTSYSTEM_CS_MAJOR_REQUEST();
     }
     public void InitData()
     {

@@ -51,7 +51,7 @@ public class JL_EmailDataManage : MonoSingleton<JL_EmailDataManage>
 	{
 		HeroEraProto.MailRequestListCtoS ask = new HeroEraProto.MailRequestListCtoS();
 		ask.mail_type = mailType;
-		MonoSingleton<NetworkManager>.Instance().SendMessage<HeroEraProto.MailRequestListCtoS>(ask, (ushort)CmdMain.MAIL_SYSTEM, (ushort)MAIL_SYSTEM.REQUEST_LIST, null, (cmd.CmdMainType)0, true, false);
+		MonoSingleton<NetworkManager>.Instance().SendMessage<HeroEraProto.MailRequestListCtoS>(ask, (ushort)CmdMain.MAIL_SYSTEM, (ushort)MAIL_SYSTEM.REQUEST_LIST, null, (cmd.CmdMainType)0, false, false);
 	}
 
 	public void TallServer_ReadMail(int mailType, int mailID)
@@ -59,14 +59,14 @@ public class JL_EmailDataManage : MonoSingleton<JL_EmailDataManage>
 		HeroEraProto.MailReadCtoS read = new HeroEraProto.MailReadCtoS();
 		read.mail_type = mailType;
 		read.mail_id.Add(mailID);
-		MonoSingleton<NetworkManager>.Instance().SendMessage<HeroEraProto.MailReadCtoS>(read, (ushort)CmdMain.MAIL_SYSTEM, (ushort)MAIL_SYSTEM.CTOS_READ, null, (cmd.CmdMainType)0, true, false);
+		MonoSingleton<NetworkManager>.Instance().SendMessage<HeroEraProto.MailReadCtoS>(read, (ushort)CmdMain.MAIL_SYSTEM, (ushort)MAIL_SYSTEM.CTOS_READ, null, (cmd.CmdMainType)0, false, false);
 	}
 
 	public void TallServer_GetGoods(int mailID)
 	{
 		HeroEraProto.MailGetAttachCtoS take = new HeroEraProto.MailGetAttachCtoS();
 		take.mail_id = mailID;
-		MonoSingleton<NetworkManager>.Instance().SendMessage<HeroEraProto.MailGetAttachCtoS>(take, (ushort)CmdMain.MAIL_SYSTEM, (ushort)MAIL_SYSTEM.TUISONG_ZHENGDONG, null, (cmd.CmdMainType)0, true, false);
+		MonoSingleton<NetworkManager>.Instance().SendMessage<HeroEraProto.MailGetAttachCtoS>(take, (ushort)CmdMain.MAIL_SYSTEM, (ushort)MAIL_SYSTEM.TUISONG_ZHENGDONG, null, (cmd.CmdMainType)0, false, false);
 	}
 
 	public void TallServer_DelMail(int mailType, int mailID)
@@ -74,7 +74,7 @@ public class JL_EmailDataManage : MonoSingleton<JL_EmailDataManage>
 		HeroEraProto.MailDeleteCtoS del = new HeroEraProto.MailDeleteCtoS();
 		del.mail_type = mailType;
 		del.mail_id.Add(mailID);
-		MonoSingleton<NetworkManager>.Instance().SendMessage<HeroEraProto.MailDeleteCtoS>(del, (ushort)CmdMain.MAIL_SYSTEM, (ushort)MAIL_SYSTEM.DEL_MAIL_CTOS, null, (cmd.CmdMainType)0, true, false);
+		MonoSingleton<NetworkManager>.Instance().SendMessage<HeroEraProto.MailDeleteCtoS>(del, (ushort)CmdMain.MAIL_SYSTEM, (ushort)MAIL_SYSTEM.DEL_MAIL_CTOS, null, (cmd.CmdMainType)0, false, false);
 	}
 
 	/// <summary>

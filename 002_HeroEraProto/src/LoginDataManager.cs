@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Text;
@@ -136,11 +137,41 @@ public class LoginDataManager : MonoSingleton<LoginDataManager>
 		{
 			this.accountEntity.Id = ret.league_basic_info.league_id;
 			UIManager.Instance().CloseWindow(WinID.CreatRolePanel);
+			this.StartGuide();
+			NetworkManager.OnEnterGame();
 		}
 		if (this.onEnterGameCallBack != null)
 		{
 			this.onEnterGameCallBack(ret);
 		}
+	}
+
+	/// <summary>
+	/// Starts the guide's three chains at their first steps: the rows that no row names as its
+	/// next. The server's saved progress then moves each chain on.
+	/// </summary>
+	private void StartGuide()
+	{
+		Dictionary<int, Property> table = Config.instance.GetTable(Config.Table.Novice_Guide);
+		HashSet<int> next = new HashSet<int>();
+		foreach (Property row in table.Values)
+		{
+			next.Add(row.GetProperty<int>(PID.NextGuide, 0));
+		}
+		List<int> heads = new List<int>();
+		foreach (int id in table.Keys)
+		{
+			if (!next.Contains(id))
+			{
+				heads.Add(id);
+			}
+		}
+		heads.Sort();
+		while (heads.Count < 3)
+		{
+			heads.Add(0);
+		}
+		MonoSingleton<NewGuideManager>.instance.SetStartGuideId(heads[0], heads[1], heads[2]);
 	}
 
 	private void LoginFailure(int error)
@@ -188,7 +219,7 @@ public class LoginDataManager : MonoSingleton<LoginDataManager>
 	{
 		HeroEraProto.SetLeagueSignRetMsg msg = new HeroEraProto.SetLeagueSignRetMsg();
 		msg.line_sign = sign;
-		MonoSingleton<NetworkManager>.Instance().SendMessage<HeroEraProto.SetLeagueSignRetMsg>(msg, (ushort)cmd.CmdRootType.CMD_ROOT_MAINSYSTEM, (ushort)cmd.CmdMainType.ROOTSYSTEM_CS_MAIN_SET_FRIENDSIGN, null, (cmd.CmdMainType)0, true, false);
+		MonoSingleton<NetworkManager>.Instance().SendMessage<HeroEraProto.SetLeagueSignRetMsg>(msg, (ushort)cmd.CmdRootType.CMD_ROOT_MAINSYSTEM, (ushort)cmd.CmdMainType.ROOTSYSTEM_CS_MAIN_SET_FRIENDSIGN, null, (cmd.CmdMainType)0, false, false);
 	}
 
 	/// <summary>
@@ -199,7 +230,7 @@ public class LoginDataManager : MonoSingleton<LoginDataManager>
 		HeroEraProto.SetLeagueLinkAccountRetMsg msg = new HeroEraProto.SetLeagueLinkAccountRetMsg();
 		msg.line_account = lineAccount;
 		msg.line_head = lineHead;
-		MonoSingleton<NetworkManager>.Instance().SendMessage<HeroEraProto.SetLeagueLinkAccountRetMsg>(msg, (ushort)cmd.CmdRootType.CMD_ROOT_MAINSYSTEM, (ushort)cmd.CmdMainType.ROOTSYSTEM_CS_MAIN_SET_LINKACCOUNT, null, (cmd.CmdMainType)0, true, false);
+		MonoSingleton<NetworkManager>.Instance().SendMessage<HeroEraProto.SetLeagueLinkAccountRetMsg>(msg, (ushort)cmd.CmdRootType.CMD_ROOT_MAINSYSTEM, (ushort)cmd.CmdMainType.ROOTSYSTEM_CS_MAIN_SET_LINKACCOUNT, null, (cmd.CmdMainType)0, false, false);
 	}
 
 	/// <summary>
@@ -209,7 +240,7 @@ public class LoginDataManager : MonoSingleton<LoginDataManager>
 	{
 		HeroEraProto.SetLeagueShowLinkHeadRetMsg msg = new HeroEraProto.SetLeagueShowLinkHeadRetMsg();
 		msg.line_headshow = show;
-		MonoSingleton<NetworkManager>.Instance().SendMessage<HeroEraProto.SetLeagueShowLinkHeadRetMsg>(msg, (ushort)cmd.CmdRootType.CMD_ROOT_MAINSYSTEM, (ushort)cmd.CmdMainType.ROOTSYSTEM_CS_MAIN_SHOWLINKHEAD, null, (cmd.CmdMainType)0, true, false);
+		MonoSingleton<NetworkManager>.Instance().SendMessage<HeroEraProto.SetLeagueShowLinkHeadRetMsg>(msg, (ushort)cmd.CmdRootType.CMD_ROOT_MAINSYSTEM, (ushort)cmd.CmdMainType.ROOTSYSTEM_CS_MAIN_SHOWLINKHEAD, null, (cmd.CmdMainType)0, false, false);
 	}
 
 	/// <summary>
@@ -217,12 +248,12 @@ public class LoginDataManager : MonoSingleton<LoginDataManager>
 	/// </summary>
 	public void ROOTSYSTEM_CS_MAIN_NOTICESHARESUCCSE()
 	{
-		MonoSingleton<NetworkManager>.Instance().SendMessage((ushort)cmd.CmdRootType.CMD_ROOT_MAINSYSTEM, (ushort)cmd.CmdMainType.ROOTSYSTEM_CS_MAIN_NOTICESHARESUCCSE, null, (cmd.CmdMainType)0, true, false);
+		MonoSingleton<NetworkManager>.Instance().SendMessage((ushort)cmd.CmdRootType.CMD_ROOT_MAINSYSTEM, (ushort)cmd.CmdMainType.ROOTSYSTEM_CS_MAIN_NOTICESHARESUCCSE, null, (cmd.CmdMainType)0, false, false);
 	}
 
 	public void ROOTSYSTEM_CS_MAIN_GETSHARECOUNT()
 	{
-		MonoSingleton<NetworkManager>.Instance().SendMessage((ushort)cmd.CmdRootType.CMD_ROOT_MAINSYSTEM, (ushort)cmd.CmdMainType.ROOTSYSTEM_CS_MAIN_GETSHARECOUNT, null, (cmd.CmdMainType)0, true, false);
+		MonoSingleton<NetworkManager>.Instance().SendMessage((ushort)cmd.CmdRootType.CMD_ROOT_MAINSYSTEM, (ushort)cmd.CmdMainType.ROOTSYSTEM_CS_MAIN_GETSHARECOUNT, null, (cmd.CmdMainType)0, false, false);
 	}
 
 	private void SetFriendSignBack(ProtobufCommand com)

@@ -441,7 +441,7 @@ public class MainPanel : UIWin
 	{
 		base.OnOpen(args);
 		ShowAdvertising();
-		MonoSingleton<JL_BuildDataManage>.instance.ReshBuildReward(Show: true);
+		MonoSingleton<JL_BuildDataManage>.instance.ReshBuildReward(reshAll: true);
 		ActivityStartSpecial();
 		CheckPromptUpdate();
 		CheckLevelPrompt();

@@ -13,10 +13,10 @@ namespace HeroEraProto
       get { return _add_like_lvl; }
       set { _add_like_lvl = value; }
     }
-    private int _gift_type;
+    private GiftType _gift_type = GiftType.GIFT_TYPE_CDN_FETCH;
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"gift_type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValueAttribute(default(int))]
-    public int gift_type
+    [global::System.ComponentModel.DefaultValueAttribute(GiftType.GIFT_TYPE_CDN_FETCH)]
+    public GiftType gift_type
     {
       get { return _gift_type; }
       set { _gift_type = value; }

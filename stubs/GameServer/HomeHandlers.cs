@@ -1,0 +1,480 @@
+// The game server's stand-in: the ui-home part's requests: chat, mail, friends, the buildings and
+// the new-player guide's progress.
+using System;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using HeroEraProto;
+using cmd;
+
+namespace GameServer
+{
+    public static class HomeHandlers
+    {
+        const ushort Chat = (ushort)CmdRootType.CMD_ROOT_CHAT;
+        const ushort Mail = (ushort)CmdRootType.CMD_ROOT_MAIL;
+        const ushort Friend = (ushort)CmdRootType.CMD_ROOT_FRIEND;
+        const ushort MainSystem = (ushort)CmdRootType.CMD_ROOT_MAINSYSTEM;
+        const ushort Build = 32;
+
+        /// <summary>The other roles of the stand-in's world: Bob has asked the player to be a friend.</summary>
+        static readonly Role[] Others =
+        {
+            new Role { Id = 20001, Name = "Ann", Level = 5, Icon = 1 },
+            new Role { Id = 20002, Name = "Bob", Level = 3, Icon = 2 },
+            new Role { Id = 20003, Name = "Cid", Level = 8, Icon = 3 },
+        };
+
+        class Role
+        {
+            public int Id;
+            public string Name;
+            public int Level;
+            public int Icon;
+        }
+
+        /// <summary>One player's mail, friends and guide progress.</summary>
+        public class HomeState
+        {
+            public readonly List<MailSystem> Mails = new List<MailSystem>();
+            public readonly List<int> Friends = new List<int>();
+            public readonly List<int> AskedBy = new List<int> { 20002 };
+            public readonly List<int> Asked = new List<int>();
+            public readonly List<int> Black = new List<int>();
+            public readonly List<int> Presented = new List<int>();
+            public readonly List<int> GuideSteps = new List<int>();
+
+            public HomeState()
+            {
+                Mails.Add(NewMail(1, "Welcome", "Welcome, my lord. A gift for your first steps.", 1001, 5));
+                Mails.Add(NewMail(2, "Notice", "The city gates open at dawn.", 0, 0));
+            }
+        }
+
+        /// <summary>Sessions that have had what the server sends on entering the game.</summary>
+        static readonly ConditionalWeakTable<Session, object> welcomed = new ConditionalWeakTable<Session, object>();
+
+        public static void Register(Registry r)
+        {
+            r.On<ChatMsgCtoS>(Chat, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_USERLOGIN, SendChat);
+
+            r.On<MailRequestListCtoS>(Mail, (ushort)MAIL_SYSTEM.REQUEST_LIST, MailList);
+            r.On<MailReadCtoS>(Mail, (ushort)MAIL_SYSTEM.CTOS_READ, ReadMail);
+            r.On<MailGetAttachCtoS>(Mail, (ushort)MAIL_SYSTEM.TUISONG_ZHENGDONG, TakeAttachment);
+            r.On<MailDeleteCtoS>(Mail, (ushort)MAIL_SYSTEM.DEL_MAIL_CTOS, DeleteMail);
+
+            r.On<ReqFriendList>(Friend, (ushort)FriendCmd.FRIEND_CMD_FRIEND_LIST, (s, req) => FriendList(s));
+            r.On<ReqBlackList>(Friend, (ushort)FriendCmd.FRIEND_CMD_BLACK_LIST, (s, req) => BlackList(s));
+            r.On<ReqRequestList>(Friend, (ushort)FriendCmd.FRIEND_CMD_APPLY_LIST, (s, req) => ApplyList(s));
+            r.On(Friend, (ushort)FriendCmd.FRIEND_CMD_CAN_APPLY_LIST, CanApplyList);
+            r.On<ReqFindFriend>(Friend, (ushort)FriendCmd.FRIEND_CMD_FIND_FRIEND, FindFriend);
+            r.On<ReqBecomeFriend>(Friend, (ushort)FriendCmd.FRIEND_CMD_BECOME_FRIEND, AskFriend);
+            r.On<ReqReplyBecomeFriend>(Friend, (ushort)FriendCmd.FRIEND_CMD_REPLY_BECOME_FRIEND, ReplyFriend);
+            r.On<ReqPresent>(Friend, (ushort)FriendCmd.FRIEND_CMD_PRESENT, Present);
+            r.On<ReqAddBlack>(Friend, (ushort)FriendCmd.FRIEND_CMD_ADD_BLACK, AddBlack);
+            r.On<ReqDelete>(Friend, (ushort)FriendCmd.FRIEND_CMD_DELETE, Delete);
+
+            r.On(Build, (ushort)CmdMainType.ROOTSYSTEM_CS_MAJOR_REQUEST, s =>
+            {
+                Welcome(s);
+                s.Reply(Build, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_USERCREATE, new BuildAWardItem());
+            });
+            r.On<NewGuidePropDB>(MainSystem, 10, SaveGuide);
+        }
+
+        static HomeState State(Session s)
+        {
+            return s.Player.State<HomeState>();
+        }
+
+        static int Now()
+        {
+            return (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        }
+
+        static MailSystem NewMail(int id, string title, string content, int goods, int num)
+        {
+            var mail = new MailSystem { mail_id = id, title = title, content = content, create_time = Now() };
+            if (goods != 0)
+            {
+                mail.mail_attach.Add(new MailAttach { goods_id = goods, goods_num = num });
+            }
+            return mail;
+        }
+
+        /// <summary>
+        /// What the server sends on entering the game (the buildings' state, the guide's progress,
+        /// the world chat's last lines) goes out before its first answer to these requests.
+        /// </summary>
+        static void Welcome(Session s)
+        {
+            object seen;
+            if (s.Player == null || welcomed.TryGetValue(s, out seen))
+            {
+                return;
+            }
+            welcomed.Add(s, s);
+            var builds = new InitBuildIdLimitDataReturn();
+            for (int id = 1; id <= 3; id++)
+            {
+                builds.BuildStatueArray.Add(new LeagueMajorInfoReturn { buildid = id, Statue = 1 });
+            }
+            s.Reply(Build, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_USERLOGIN, builds);
+            var history = new SendHistoryMsgStoC();
+            history.msg_stoc.Add(ChatLine(Others[0], "Good morning, everyone!"));
+            history.msg_stoc.Add(ChatLine(Others[2], "Who is up for the arena?"));
+            s.Reply(Chat, (ushort)CmdMainType.ROOTLOGIN_SC_FORBID_ENDTIME, history);
+            var guide = new NewGuidePropDB();
+            lock (State(s).GuideSteps)
+            {
+                guide.step.AddRange(State(s).GuideSteps);
+            }
+            s.Reply(MainSystem, 9, guide);
+        }
+
+        static ChatMsgStoC ChatLine(Role role, string text)
+        {
+            return new ChatMsgStoC { nChannel = (int)ChatChannel.CHAT_CHANNEL_WORLD, uidSender = role.Id, szSender = role.Name, szContent = text, sender_lev = role.Level, sender_icon = role.Icon, ntime = Now() };
+        }
+
+        /// <summary>A line comes back to its sender on the channel it was sent to.</summary>
+        static void SendChat(Session s, ChatMsgCtoS req)
+        {
+            if (s.Player == null)
+            {
+                return;
+            }
+            Welcome(s);
+            var line = new ChatMsgStoC { nChannel = req.nChannel, uidSender = s.Player.Id, szSender = s.Player.Name, szContent = req.szContent, sender_lev = s.Player.Level, sender_icon = s.Player.Icon, ntime = Now() };
+            s.Reply(Chat, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_USERLOGIN, line);
+        }
+
+        static MailSystem FindMail(HomeState state, int id)
+        {
+            return state.Mails.Find(m => m.mail_id == id);
+        }
+
+        static void MailList(Session s, MailRequestListCtoS req)
+        {
+            if (s.Player == null)
+            {
+                return;
+            }
+            Welcome(s);
+            var list = new MailListStoC { mail_type = req.mail_type };
+            lock (State(s).Mails)
+            {
+                list.mail_system.AddRange(State(s).Mails);
+            }
+            s.Reply(Mail, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_CLIENTVER, list);
+        }
+
+        static void ReadMail(Session s, MailReadCtoS req)
+        {
+            if (s.Player == null)
+            {
+                return;
+            }
+            lock (State(s).Mails)
+            {
+                foreach (int id in req.mail_id)
+                {
+                    var mail = FindMail(State(s), id);
+                    if (mail != null) mail.is_read = 1;
+                }
+            }
+        }
+
+        static void TakeAttachment(Session s, MailGetAttachCtoS req)
+        {
+            if (s.Player == null)
+            {
+                return;
+            }
+            lock (State(s).Mails)
+            {
+                var mail = FindMail(State(s), req.mail_id);
+                if (mail == null || mail.mail_attach.Count == 0)
+                {
+                    return;
+                }
+                mail.mail_attach.Clear();
+            }
+            s.Reply(Mail, (ushort)CmdMainType.ROOTFRIEND_CS_REQ_FRIEND, new MailGetAttachCtoS { mail_id = req.mail_id });
+        }
+
+        static void DeleteMail(Session s, MailDeleteCtoS req)
+        {
+            if (s.Player == null)
+            {
+                return;
+            }
+            var ret = new MailDeleteStoC();
+            lock (State(s).Mails)
+            {
+                foreach (int id in req.mail_id)
+                {
+                    if (State(s).Mails.RemoveAll(m => m.mail_id == id) > 0) ret.mail_id.Add(id);
+                }
+            }
+            s.Reply(Mail, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_USERCREATE, ret);
+        }
+
+        /// <summary>A role of the stand-in's world or a player who has logged in, by id.</summary>
+        static Role FindRole(Session s, int id)
+        {
+            foreach (var role in Others)
+            {
+                if (role.Id == id) return role;
+            }
+            var player = s.World.Find(id);
+            if (player != null && player.HasRole)
+            {
+                return new Role { Id = player.Id, Name = player.Name, Level = player.Level, Icon = player.Icon };
+            }
+            return null;
+        }
+
+        static FriendInfoProp FriendInfo(Role role)
+        {
+            return new FriendInfoProp { league_id = role.Id, league_name = role.Name, league_lvl = role.Level, league_icon = role.Icon, logout_time = -1 };
+        }
+
+        static ReqInfoProp ReqInfo(Role role)
+        {
+            return new ReqInfoProp { league_id = role.Id, league_name = role.Name, league_lvl = role.Level, league_icon = role.Icon, logout_time = -1 };
+        }
+
+        static BlackInfoProp BlackInfo(Role role)
+        {
+            return new BlackInfoProp { league_id = role.Id, league_name = role.Name, league_lvl = role.Level, league_icon = role.Icon, logout_time = -1 };
+        }
+
+        static void FriendList(Session s)
+        {
+            if (s.Player == null)
+            {
+                return;
+            }
+            Welcome(s);
+            var state = State(s);
+            var ret = new FriendListReturn();
+            lock (state)
+            {
+                foreach (int id in state.Friends)
+                {
+                    var role = FindRole(s, id);
+                    if (role != null) ret.friend_info.Add(FriendInfo(role));
+                }
+                ret.present_list.AddRange(state.Presented);
+            }
+            s.Reply(Friend, (ushort)FriendCmd.FRIEND_CMD_FRIEND_LIST, ret);
+        }
+
+        static void BlackList(Session s)
+        {
+            if (s.Player == null)
+            {
+                return;
+            }
+            var state = State(s);
+            var ret = new BlackListReturn();
+            lock (state)
+            {
+                foreach (int id in state.Black)
+                {
+                    var role = FindRole(s, id);
+                    if (role != null) ret.black_info.Add(BlackInfo(role));
+                }
+            }
+            s.Reply(Friend, (ushort)FriendCmd.FRIEND_CMD_BLACK_LIST, ret);
+        }
+
+        static void ApplyList(Session s)
+        {
+            if (s.Player == null)
+            {
+                return;
+            }
+            var state = State(s);
+            var ret = new ReqListReturn();
+            lock (state)
+            {
+                foreach (int id in state.AskedBy)
+                {
+                    var role = FindRole(s, id);
+                    if (role != null) ret.req_info.Add(ReqInfo(role));
+                }
+                foreach (int id in state.Asked)
+                {
+                    var role = FindRole(s, id);
+                    if (role != null) ret.req_to_info.Add(ReqInfo(role));
+                }
+            }
+            s.Reply(Friend, (ushort)FriendCmd.FRIEND_CMD_APPLY_LIST, ret);
+        }
+
+        /// <summary>The roles the player may ask: neither friends nor blacklisted.</summary>
+        static void CanApplyList(Session s)
+        {
+            if (s.Player == null)
+            {
+                return;
+            }
+            var state = State(s);
+            var ret = new ReqListReturn();
+            lock (state)
+            {
+                foreach (var role in Others)
+                {
+                    if (!state.Friends.Contains(role.Id) && !state.Black.Contains(role.Id)) ret.req_info.Add(ReqInfo(role));
+                }
+            }
+            s.Reply(Friend, (ushort)FriendCmd.FRIEND_CMD_CAN_APPLY_LIST, ret);
+        }
+
+        /// <summary>By id when one is given, else by name; an empty answer when there is none.</summary>
+        static void FindFriend(Session s, ReqFindFriend req)
+        {
+            var ret = new FindFriendReturn();
+            Role found = req.league_id != 0 ? FindRole(s, req.league_id) : Array.Find(Others, r => r.Name == req.league_name);
+            if (found != null)
+            {
+                ret.find_info = ReqInfo(found);
+            }
+            s.Reply(Friend, (ushort)FriendCmd.FRIEND_CMD_FIND_FRIEND, ret);
+        }
+
+        static void AskFriend(Session s, ReqBecomeFriend req)
+        {
+            if (s.Player == null)
+            {
+                return;
+            }
+            var state = State(s);
+            var role = req.league_id != 0 ? FindRole(s, req.league_id) : Array.Find(Others, r => r.Name == req.league_name);
+            if (role == null)
+            {
+                return;
+            }
+            lock (state)
+            {
+                if (state.Asked.Contains(role.Id) || state.Friends.Contains(role.Id))
+                {
+                    return;
+                }
+                state.Asked.Add(role.Id);
+            }
+            var ret = new UpdateReqInfo { type = UpdateType.UPDATE_REQ_TYPE_ADD, req_type = ReqType.REQ_TYPE_TO };
+            ret.info.Add(ReqInfo(role));
+            s.Reply(Friend, (ushort)FriendCmd.FRIEND_CMD_UPDATE_APPLY_INFO, ret);
+        }
+
+        /// <summary>The request leaves the list; an agreed one makes a friend.</summary>
+        static void ReplyFriend(Session s, ReqReplyBecomeFriend req)
+        {
+            if (s.Player == null)
+            {
+                return;
+            }
+            var state = State(s);
+            var role = FindRole(s, req.league_id);
+            lock (state)
+            {
+                if (role == null || !state.AskedBy.Remove(role.Id))
+                {
+                    return;
+                }
+                if (req.reply == ReplyType.REPLY_TYPE_AGREE && !state.Friends.Contains(role.Id))
+                {
+                    state.Friends.Add(role.Id);
+                }
+            }
+            var gone = new UpdateReqInfo { type = UpdateType.UPDATE_REQ_TYPE_DELETE, req_type = ReqType.REQ_TYPE_FROM };
+            gone.info.Add(ReqInfo(role));
+            s.Reply(Friend, (ushort)FriendCmd.FRIEND_CMD_UPDATE_APPLY_INFO, gone);
+            if (req.reply == ReplyType.REPLY_TYPE_AGREE)
+            {
+                var added = new UpdateFriendInfoReturn { type = UpdateType.UPDATE_REQ_TYPE_ADD };
+                added.friend_info.Add(FriendInfo(role));
+                s.Reply(Friend, (ushort)FriendCmd.FRIEND_CMD_UPDATE_FRIEND_INFO, added);
+            }
+        }
+
+        static void Present(Session s, ReqPresent req)
+        {
+            if (s.Player == null)
+            {
+                return;
+            }
+            var state = State(s);
+            lock (state)
+            {
+                if (!state.Friends.Contains(req.league_id) || state.Presented.Contains(req.league_id))
+                {
+                    return;
+                }
+                state.Presented.Add(req.league_id);
+            }
+            s.Reply(Friend, (ushort)FriendCmd.FRIEND_CMD_PRESENT, new ReqPresentReturn { gift_type = GiftType.GIFT_TYPE_PRESENT, league_id = req.league_id, update_type = UpdateType.UPDATE_REQ_TYPE_UPDATE });
+        }
+
+        /// <summary>A blacklisted role stops being a friend.</summary>
+        static void AddBlack(Session s, ReqAddBlack req)
+        {
+            if (s.Player == null)
+            {
+                return;
+            }
+            var state = State(s);
+            var role = FindRole(s, req.league_id);
+            bool wasFriend;
+            lock (state)
+            {
+                if (role == null || state.Black.Contains(role.Id))
+                {
+                    return;
+                }
+                state.Black.Add(role.Id);
+                wasFriend = state.Friends.Remove(role.Id);
+                state.AskedBy.Remove(role.Id);
+                state.Asked.Remove(role.Id);
+            }
+            if (wasFriend)
+            {
+                s.Reply(Friend, (ushort)FriendCmd.FRIEND_CMD_DELETE, new DeleteReturn { del_type = FriendType.FRIEND_TYPE_FRIEND, league_id = role.Id });
+            }
+            s.Reply(Friend, (ushort)FriendCmd.FRIEND_CMD_ADD_BLACK, new AddBlackReturn { black_info = BlackInfo(role) });
+        }
+
+        static void Delete(Session s, ReqDelete req)
+        {
+            if (s.Player == null)
+            {
+                return;
+            }
+            var state = State(s);
+            bool removed;
+            lock (state)
+            {
+                removed = req.del_type == FriendType.FRIEND_TYPE_BLACK ? state.Black.Remove(req.league_id) : state.Friends.Remove(req.league_id);
+            }
+            if (removed)
+            {
+                s.Reply(Friend, (ushort)FriendCmd.FRIEND_CMD_DELETE, new DeleteReturn { del_type = req.del_type, league_id = req.league_id });
+            }
+        }
+
+        static void SaveGuide(Session s, NewGuidePropDB req)
+        {
+            if (s.Player == null)
+            {
+                return;
+            }
+            lock (State(s).GuideSteps)
+            {
+                State(s).GuideSteps.Clear();
+                State(s).GuideSteps.AddRange(req.step);
+            }
+        }
+    }
+}
