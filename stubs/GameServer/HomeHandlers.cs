@@ -1,5 +1,5 @@
 // The game server's stand-in: the ui-home part's requests: chat, mail, friends, the buildings and
-// the new-player guide's progress.
+// the new-player guide's and the story's progress.
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -42,6 +42,8 @@ namespace GameServer
             public readonly List<int> Black = new List<int>();
             public readonly List<int> Presented = new List<int>();
             public readonly List<int> GuideSteps = new List<int>();
+            /// <summary>The story line last read; the first story's opening line until one is read.</summary>
+            public int StoryId = 1001;
 
             public HomeState()
             {
@@ -79,6 +81,16 @@ namespace GameServer
                 s.Reply(Build, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_USERCREATE, new BuildAWardItem());
             });
             r.On<NewGuidePropDB>(MainSystem, 10, SaveGuide);
+            r.On<Fb_TalkInfo>(MainSystem, (ushort)CmdMainType.ROOTFB_CS_MAIN_TALK, (s, req) =>
+            {
+                if (s.Player != null) State(s).StoryId = req.talk_id;
+            });
+            r.On(MainSystem, (ushort)CmdMainType.ROOTFB_CS_MAIN_TALK_REQUEST, s =>
+            {
+                if (s.Player == null) return;
+                Welcome(s);
+                s.Reply(MainSystem, (ushort)CmdMainType.ROOTFB_SC_MAIN_TALK_REQUEST, new Fb_TalkInfoReturn { talk_id = State(s).StoryId });
+            });
         }
 
         static HomeState State(Session s)
