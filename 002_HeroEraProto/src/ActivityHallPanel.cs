@@ -1,6 +1,4 @@
 using System;
-using Engine.Utility;
-using Package;
 using UnityEngine;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using protocol;
 
 /// <summary>
 /// 用来购买 和 卖出商品的面板(商店用但不限于商店当前只有商店使用)

@@ -1,5 +1,4 @@
 using UnityEngine;
-using protocol;
 
 /*
 // 1是购买体力

@@ -1,12 +1,8 @@
 using System.Collections.Generic;
-using Sellelio.Common;
-using Sellelio.Proxy.ScreenImpl;
 using Sellelio.Unity.Net.Client;
 using cmd;
 using retcode;
-using StateProto;
 using System;
-using Sellelio.Common.Entity;
 
 /// <summary>
 /// 玩家数据接口

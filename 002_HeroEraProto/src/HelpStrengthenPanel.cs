@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System;
 using UnityEngine;
-using ValvaniaUtil;
 
 /// <summary>
 /// Guide panel listing the strengthen entries whose required level the player has reached. Tapping

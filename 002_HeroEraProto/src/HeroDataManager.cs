@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using HeroEraProto;
-using Sellelio.Common;
 using Sellelio.Unity.Net.Client;
-using ElfGameSDK;
 
 public class HeroDataManager : MonoSingleton<HeroDataManager>
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using ValvaniaUtil;
 
 /// <summary>
 /// Holiday event window with two tabs: sign-in rewards from HolidayList and exchanges from

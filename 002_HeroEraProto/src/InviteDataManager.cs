@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Sellelio.Common;
 using HeroEraProto;
 
 public class InviteDataManager : MonoSingleton<InviteDataManager> {

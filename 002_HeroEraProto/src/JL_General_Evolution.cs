@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using AppDriver;
 
 public class JL_General_Evolution : UIWin
 {

@@ -1,9 +1,7 @@
-using SDK;
 using System.Collections.Generic;
 using System.Security;
 using UnityEngine;
 using cmd;
-using DataCenter;
 using System.Runtime.CompilerServices;
 
 public class JL_MainBulletinInFo : UIWin

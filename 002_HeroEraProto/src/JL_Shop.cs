@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using uTools;
 
 public class JL_Shop : UIWin
 {

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using U3D_Render.Common;
 using UnityEngine;
-using UnitSoliderCommonMath;
 
 /// <summary>
 /// Detail window for one general: portrait, level, stats, four skill slots and a scrollable list of

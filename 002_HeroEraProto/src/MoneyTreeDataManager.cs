@@ -1,9 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Assets.Scripts.Framework;
-using Assets.Scripts.GameSystem;
-using League.Proto;
-using Sellelio.Common;
 using Sellelio.Unity.Net.Client;
 public class MoneyTreeDataManager : MonoSingleton<MoneyTreeDataManager>
 {

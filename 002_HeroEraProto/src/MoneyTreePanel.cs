@@ -1,5 +1,4 @@
 using UnityEngine;
-using Utilities;
 
 /// <summary>
 /// Window for the timed currency reward; shows one of three states (countdown, claimable, finished)

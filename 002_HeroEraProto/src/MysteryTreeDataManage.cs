@@ -1,5 +1,3 @@
-using Sellelio.Common;
-using Sellelio.Common.Template;
 using Sellelio.Unity.Net.Client;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,3 @@
-using LaymanFormula;
-using uTools;
 
 public enum ItemType
 {

@@ -1,4 +1,3 @@
-using Sellelio.Common;
 using Sellelio.Unity.Net.Client;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using FlatBuffers;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using HeroEraProto;
 using Sellelio.Unity.Net.Client;
-using Sellelio.Common;
 using UnityEngine;
 using cmd;
 public class ShopDataManager : MonoSingleton<ShopDataManager>

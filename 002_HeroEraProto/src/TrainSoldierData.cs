@@ -1,15 +1,4 @@
 /// <summary>
-/// Trainable arm kinds with implicit values from zero.
-/// </summary>
-public enum TrainArms
-{
-	TrainArms_B,
-	TrainArms_G,
-	TrainArms_Q
-}
-
-
-/// <summary>
 /// Per-model training settings; IsOpen is a separate flag from Open_condition.
 /// </summary>
 public struct TrainModelData

@@ -1,12 +1,31 @@
 namespace HeroEraProto
 {
+  /// <summary>
+  /// A soldier's new level (module 37, 8).
+  /// </summary>
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"UpdateSoldierExp")]
   public class UpdateSoldierExp : global::ProtoBuf.IExtensible
   {
     public UpdateSoldierExp() {}
 
-    private global::ProtoBuf.IExtension extensionObject;
-    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    private int _soldier_id;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"soldier_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement), global::System.ComponentModel.DefaultValue(default(int))]
+    public int soldier_id
+    {
+      get { return _soldier_id; }
+      set { _soldier_id = value; }
+    }
+
+    private int _soldier_level;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"soldier_level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement), global::System.ComponentModel.DefaultValue(default(int))]
+    public int soldier_level
+    {
+      get { return _soldier_level; }
+      set { _soldier_level = value; }
+    }
+
+    private ProtoBuf.IExtension extensionObject;
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
 }
