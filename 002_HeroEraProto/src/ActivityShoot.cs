@@ -371,9 +371,9 @@ public class ActivityShoot : UIWin
         // A new bubble is made only when no dead one is free, so the pools grow to peak use and
         // never shrink.
         float speed = 0.35f;
-        BaseShootData BubbleData = new BubbleData(ID, speed);
-        BubbleData.CerateModel(Pos);
-        BubbleDataList.Add(BubbleData);
-        ShootDataList.Add(BubbleData);
+        BaseShootData bubbleData = new BubbleData(ID, speed);
+        bubbleData.CerateModel(Pos);
+        BubbleDataList.Add(bubbleData);
+        ShootDataList.Add(bubbleData);
     }
 }

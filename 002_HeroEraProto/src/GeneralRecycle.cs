@@ -279,25 +279,25 @@ public class GeneralRecycle : UIWin
             Property data = null;
             if (ResourceData.TryGetValue(i, out data))
             {
-                List<int[]> DataList = data.GetProperty<List<int[]>>(global::PID.Goods, new List<int[]>());
+                List<int[]> DataList = data.GetProperty<List<int[]>>(PID.Goods, new List<int[]>());
                 for (int j = 0; j < DataList.Count; j++)
                 {
                     // Each Goods entry is read as item id, then count.
                     AddData(DataList[j][1], DataList[j][0]);
                 }
 
-                int Count = data.GetProperty<int>(global::PID.Gold, 0);
+                int Count = data.GetProperty<int>(PID.Gold, 0);
                 // Fixed currency ids; a zero amount still adds an entry, and the percentage pass
                 // removes it later.
                 AddData(Count, 700005);
 
-                Count = data.GetProperty<int>(global::PID.Gem, 0);
+                Count = data.GetProperty<int>(PID.Gem, 0);
                 AddData(Count, 700006);
 
-                Count = data.GetProperty<int>(global::PID.Herb, 0);
+                Count = data.GetProperty<int>(PID.Herb, 0);
                 AddData(Count, 700012);
 
-                Count = data.GetProperty<int>(global::PID.Exp, 0);
+                Count = data.GetProperty<int>(PID.Exp, 0);
                 AddData(Count, 700002);
             }
         }

@@ -293,7 +293,7 @@ public class JL_PlayerInfo : UIWin
             string url = "";
             // Simplified Chinese uses the first recruitment host; every other language uses the
             // second.
-            if (Main.instance.Language_Type == Language.ChineseSimplified)
+            if (Main.instance.Language_Type == LanguageType.简体中文)
                 url = "http://zhaomu.game.example/index.php?m=Home&c=recruit&a=index";
             else
                 url = "http://ftzhaomu.game.example/index.php?m=Home&c=recruit&a=index";

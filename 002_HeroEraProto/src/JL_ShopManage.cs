@@ -214,7 +214,7 @@ public class ShopUIManage : MonoSingleton<ShopUIManage> {
 		}
 		CSystemEventManager.RemoveEventListener(ESystemEventType.JL_UpdateAllShopData, UpdateShopData);
 		//DoClearUI
-		if (NowUIWin != null && NowUIWin.CloseType == eCloseType.ClosePrev3) {
+		if (NowUIWin != null && NowUIWin.closeType == eCloseType.ClosePrev3) {
 			NowUIWin.ShopWrapContent.onInitializeItem = null;
 			NowUIWin.ShopWrapContent = null;
 			NowUIWin.ShowShopGoodsList = new List<ShopItem>();

@@ -13,10 +13,10 @@ namespace HeroEraProto
       get { return _diamond_num; }
       set { _diamond_num = value; }
     }
-    private string _header_icon = "";
-    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"header_icon", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    [global::System.ComponentModel.DefaultValueAttribute("")]
-    public string header_icon
+    private int _header_icon;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"header_icon", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValueAttribute(default(int))]
+    public int header_icon
     {
       get { return _header_icon; }
       set { _header_icon = value; }

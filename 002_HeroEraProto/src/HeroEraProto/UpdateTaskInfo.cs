@@ -12,10 +12,10 @@ namespace HeroEraProto
       get { return _task_info; }
       set { _task_info = value; }
     }
-    private int _task_type;
+    private TaskType _task_type;
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"task_type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValueAttribute(default(int))]
-    public int task_type
+    [global::System.ComponentModel.DefaultValueAttribute(default(TaskType))]
+    public TaskType task_type
     {
       get { return _task_type; }
       set { _task_type = value; }
