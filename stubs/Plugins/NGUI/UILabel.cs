@@ -9,9 +9,7 @@ public class UILabel : UIWidget
     Color mNormal;
 
     public UIFont bitmapFont;
-    public Font trueTypeFont;
     public int fontSize = 20;
-    public bool supportEncoding = true;
 
     public string text
     {
@@ -56,10 +54,10 @@ public class UILabel : UIWidget
         }
     }
 
-    /// <summary>The printed size in units of the font size.</summary>
+    /// <summary>The printed size relative to the label's scale (labels here keep a scale of one).</summary>
     public Vector2 relativeSize
     {
-        get { return printedSize / fontSize; }
+        get { return printedSize; }
     }
 
     public void ProcessText()
