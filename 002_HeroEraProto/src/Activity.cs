@@ -1,5 +1,4 @@
 using com.zalvevex.conquer.model.helper;
-using System.Collections.Generic;
 
 /// <summary>
 /// One reward row of a listed activity (accumulated pay, diamond use, seven-day login, level, growth
@@ -12,9 +11,8 @@ public class Activity
     private int m_ID;
     private string m_Description = string.Empty;
     private int m_JudgeValue;
-    private int m_RewardID;
-    private int m_RewardNum;
-    private List<int[]> m_Reward = new List<int[]>();
+    private int[] m_RewardID = new int[0];
+    private int[] m_RewardNum = new int[0];
     private bool m_IsGet;
     private int m_SevenActive = 2;
 
@@ -24,17 +22,8 @@ public class Activity
         m_ID = data.GetProperty<int>(PID.Id);
         m_Description = data.GetProperty<string>(PID.Description, string.Empty);
         m_JudgeValue = data.GetProperty<int>(PID.Condition);
-        List<int[]> reward = data.GetProperty<List<int[]>>(PID.Reward);
-        if (reward != null)
-        {
-            m_Reward = reward;
-        }
-        // The first reward entry is the one shown as the row's item.
-        if (m_Reward.Count > 0 && m_Reward[0].Length > 1)
-        {
-            m_RewardID = m_Reward[0][0];
-            m_RewardNum = m_Reward[0][1];
-        }
+        m_RewardID = data.GetProperty<int[]>(PID.ItemId) ?? new int[0];
+        m_RewardNum = data.GetProperty<int[]>(PID.ItemNum) ?? new int[0];
     }
 
     public ActiveType Type
@@ -57,19 +46,17 @@ public class Activity
         get { return m_JudgeValue; }
     }
 
-    public int RewardID
+    /// <summary>
+    /// The reward items, matched by index with RewardNum.
+    /// </summary>
+    public int[] RewardID
     {
         get { return m_RewardID; }
     }
 
-    public int RewardNum
+    public int[] RewardNum
     {
         get { return m_RewardNum; }
-    }
-
-    public List<int[]> Reward
-    {
-        get { return m_Reward; }
     }
 
     public bool IsGet

@@ -1892,7 +1892,7 @@ public class ActivityDataManage : MonoSingleton<ActivityDataManage> {
     /// 打开窗体
     /// ///<param name="PanalType">activity表中参数  true 进入活动界面的参数    false 奖励界面的参数</param>
     /// </summary>
-    public void OpenWindInName(ActivityData data,bool PanalType)
+    public void OpenWindInName(ActivityData data, bool PanalType = false)
     {
         // A panel field holding the literal text "null" means the entry has no window. A tip is
         // shown instead of trying to turn that text into an enum value.

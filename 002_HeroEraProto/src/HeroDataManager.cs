@@ -1003,10 +1003,10 @@ public class HeroDataManager : MonoSingleton<HeroDataManager>
     private void ROOTSYSTEM_SC_UPDATE_FREE_TIMER(ProtobufCommand comm)
     {
         UpdateFreeTimerToC msg = (UpdateFreeTimerToC)comm.Object;
-        int gemKind = (int)LotteryType.LT_GEM;
+        int gemKind = (int)LotteryType.Lottery_Diamond_1;
         switch (gemKind)
         {
-            case (int)LotteryType.LT_GEM:
+            case (int)LotteryType.Lottery_Diamond_1:
                 // ntime 0 means a free draw is available now.
                 if (msg.ntime == 0)
                 {
@@ -1015,7 +1015,7 @@ public class HeroDataManager : MonoSingleton<HeroDataManager>
                 else
                     IsFreeLottery_Gem = false;
                 break;
-            case (int)LotteryType.LT_GOLD:
+            case (int)LotteryType.Lottery_GOLD_1:
                 if (msg.ntime == 0)
                 {
                     IsFreeLottery_Gold = true;

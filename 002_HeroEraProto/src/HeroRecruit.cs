@@ -8,12 +8,20 @@ public class HeroRecruit
 {
     private int m_Id;
     private int m_HeroId;
+    private int m_Bottom;
+    private int m_Top;
     private List<int[]> m_Cost = new List<int[]>();
 
     public HeroRecruit(Property data)
     {
         m_Id = data.GetProperty<int>(PID.Id);
         m_HeroId = data.GetProperty<int>(PID.HeroId);
+        int[] favor = data.GetProperty<int[]>(PID.FavorValue);
+        if (favor != null && favor.Length >= 2)
+        {
+            m_Bottom = favor[0];
+            m_Top = favor[1];
+        }
         m_Cost = data.GetProperty<List<int[]>>(PID.Reward) ?? new List<int[]>();
     }
 
@@ -25,6 +33,22 @@ public class HeroRecruit
     public int HeroId
     {
         get { return m_HeroId; }
+    }
+
+    /// <summary>
+    /// Favor up to which the hero only talks.
+    /// </summary>
+    public int Bottom
+    {
+        get { return m_Bottom; }
+    }
+
+    /// <summary>
+    /// Favor the hero needs to join; the progress bar is favor over Top.
+    /// </summary>
+    public int Top
+    {
+        get { return m_Top; }
     }
 
     public List<int[]> Cost

@@ -177,7 +177,7 @@ public class JL_UISignIn : UIWin
         base.OnClose();
         DelListenerEvent();
         // Closing notifies the main panel so its sign-in prompt can be refreshed.
-        CSystemEventManager.Trigger(ESystemEventType.UpdateMainPlanePrompt);
+        CSystemEventManager.Trigger(ESystemEventType.UpdateMainPlanePrompt, null);
     }
 
     /// <summary>

@@ -535,7 +535,7 @@ public class QuestPanel : UIWin
         {
             if (data.TaskIsOpenWind == 1)
             {
-                List<MonsterUnit> list = RoleUnitDataManage.instance.GetAllMonsterByType(DataManage.MonterEventType.EventType_2);
+                List<MonsterUnit> list = RoleUnitDataManage.instance.GetAllMonsterByType(DataManage.MonterEventType.EventType_2, false);
                 bool bo = false;
                 if (data._NowTaskType == NowTaskType._ToDay)
                 {

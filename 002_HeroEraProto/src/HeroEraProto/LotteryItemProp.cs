@@ -5,10 +5,10 @@ namespace HeroEraProto
   {
     public LotteryItemProp() {}
 
-    private int _is_fenjie;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"is_fenjie", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValueAttribute(default(int))]
-    public int is_fenjie
+    private bool _is_fenjie;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"is_fenjie", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValueAttribute(default(bool))]
+    public bool is_fenjie
     {
       get { return _is_fenjie; }
       set { _is_fenjie = value; }

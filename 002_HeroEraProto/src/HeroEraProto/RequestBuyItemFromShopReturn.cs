@@ -29,10 +29,10 @@ namespace HeroEraProto
       get { return _shop_item_num; }
       set { _shop_item_num = value; }
     }
-    private int _shop_type;
+    private ShopType _shop_type;
     [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"shop_type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValueAttribute(default(int))]
-    public int shop_type
+    [global::System.ComponentModel.DefaultValueAttribute(default(ShopType))]
+    public ShopType shop_type
     {
       get { return _shop_type; }
       set { _shop_type = value; }
