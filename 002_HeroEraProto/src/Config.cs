@@ -180,7 +180,9 @@ public class Config : MonoBehaviour
         training_model,
         wild_reward_add,
         wildevent,
-        wildmap
+        wildmap,
+        Question,
+        QuestionOpen
     }
 
     public enum QualityDefine

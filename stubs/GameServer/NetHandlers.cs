@@ -22,6 +22,7 @@ namespace GameServer
         {
             s.Player = s.World.Login(req.user_name);
             s.Reply(League, (ushort)CmdMainType.ROOTLEAGUE_SC_MAIN_LOGIN_GAME, LoginReturn(s.Player));
+            if (s.Player.HasRole) s.EnteredGame();
         }
 
         static void CreateRole(Session s, CreateLeagueRequest req)

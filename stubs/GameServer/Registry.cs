@@ -18,6 +18,9 @@ namespace GameServer
     {
         private readonly Dictionary<int, Action<Session, byte[]>> handlers = new Dictionary<int, Action<Session, byte[]>>();
 
+        /// <summary>What each part sends when a role enters the game (its data the client does not ask for).</summary>
+        public readonly List<Action<Session>> EnterGame = new List<Action<Session>>();
+
         static int Key(ushort module, ushort command)
         {
             return (module << 16) | command;

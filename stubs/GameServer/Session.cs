@@ -28,6 +28,12 @@ namespace GameServer
             get { return server.World; }
         }
 
+        /// <summary>Sends every part's data of the role that entered the game.</summary>
+        public void EnteredGame()
+        {
+            foreach (var send in server.Registry.EnterGame) send(this);
+        }
+
         public void Run(byte[] first)
         {
             var stream = client.GetStream();
