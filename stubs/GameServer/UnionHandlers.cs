@@ -1,0 +1,532 @@
+// The game server's stand-in: the ui-union part's requests: alliances (list, find, create, apply,
+// details) and the alliance war (enter, battle info, strongholds, score rank, reports, offices,
+// uses, rank rewards).
+using System;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using HeroEraProto;
+using cmd;
+
+namespace GameServer
+{
+    public static class UnionHandlers
+    {
+        const ushort Faction = (ushort)CmdRootType.CMD_ROOT_FACTION;
+
+        /// <summary>Seconds from a player's first entry until the alliance war opens.</summary>
+        public static int WarOpensIn = 60;
+        /// <summary>Seconds the alliance war runs once open.</summary>
+        public static int WarLasts = 1800;
+
+        const int CODE_NAME_TAKEN = 37196;      //联盟名已存在
+        const int CODE_NO_FACTION = 37198;      //联盟不存在
+        const int CODE_IN_FACTION = 37199;      //已有联盟
+        const int CODE_NO_USES = 38010;         //次数不足
+        const int CODE_TAKEN = 38022;           //据点已被占领
+        const int CODE_CLAIMED = 38030;         //奖励已领取
+
+        const int STRONGHOLDS = 8;              //每城据点数
+
+        public class Union
+        {
+            public int Id;
+            public string Name = "";
+            public int Icon;
+            public int Level = 1;
+            public int LeaderId;
+            public readonly List<int> Members = new List<int>();
+            public readonly List<int> Applicants = new List<int>();
+            public readonly Dictionary<int, int> Offices = new Dictionary<int, int>();     //角色 -> 官职
+            public int Score;
+        }
+
+        public class War
+        {
+            public readonly Dictionary<int, Union> Unions = new Dictionary<int, Union>();
+            public int NextUnionId = 1;
+            public DateTime OpensAt = DateTime.MaxValue;
+            /// <summary>Stronghold holders by city and 1-based position; 0 is empty.</summary>
+            public readonly Dictionary<int, int[]> Holders = new Dictionary<int, int[]>();
+            public readonly List<BattleRecordMsg> Records = new List<BattleRecordMsg>();
+
+            public bool IsOpen
+            {
+                get { return DateTime.UtcNow >= OpensAt && DateTime.UtcNow < OpensAt.AddSeconds(WarLasts); }
+            }
+
+            public int[] City(int type)
+            {
+                int[] holders;
+                if (!Holders.TryGetValue(type, out holders))
+                {
+                    holders = new int[type == 5 ? 72 : STRONGHOLDS];
+                    Holders[type] = holders;
+                }
+                return holders;
+            }
+        }
+
+        /// <summary>What a player holds in the war.</summary>
+        public class Fighter
+        {
+            public int UnionId;
+            public int Occupant = 3, Drive = 2, Support = 2, Fire = 2;
+            public int BuyOccupant, BuyDrive, BuySupport, BuyFire;
+            public int Score;
+            public int MyReward, TeamReward;
+            public readonly List<int> Cities = new List<int>();
+        }
+
+        static readonly ConditionalWeakTable<World, War> wars = new ConditionalWeakTable<World, War>();
+
+        static War WarOf(Session s)
+        {
+            return wars.GetValue(s.World, w => new War());
+        }
+
+        public static void Register(Registry r)
+        {
+            r.On<ReqFactionList>(Faction, (ushort)CmdFactionType.SC_FACTION_LIST, FactionList);
+            r.On<ReqFindFaction>(Faction, (ushort)CmdFactionType.SC_FIND_FACTION, FindFaction);
+            r.On<ReqCreateFaction>(Faction, (ushort)CmdFactionType.SC_CREATE_FACTION, CreateFaction);
+            r.On<ReqJoinFaction>(Faction, (ushort)CmdFactionType.SC_JOIN_FACTION, JoinFaction);
+            r.On(Faction, (ushort)CmdFactionType.SC_FACTION_DETAIL_INFO, FactionInfo);
+            r.On(Faction, (ushort)CmdFactionType.SC_FACTION_REQLIST, s => s.Reply(Faction, (ushort)CmdFactionType.SC_FACTION_REQLIST, new RetFactionReqInfo()));
+
+            r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_ENTER_FACTION_MAP, EnterMap);
+            r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_LEAVE_FACTION_MAP, s => s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_LEAVE_FACTION_MAP, new leaveMapRet()));
+            r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_REQUEST_BATTLE_INFO, BattleInfo);
+            r.On<ReqFactionCityUnitInfo>(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_BATTLECITY_INFO, CityUnits);
+            r.On<ReqGrabEmptyCity>(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_GRAB_EMPTYCITY, GrabEmptyCity);
+            r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_BATTLE_SCORERANK, ScoreRank);
+            r.On<ReqBattleRecord>(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_BATTLE_RECORD, BattleRecord);
+            r.On<ReqAppointOffice>(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_BEFORE_WAR_APPOINT, Appoint);
+            r.On<BuyLimitNum>(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_BUY_LIMITNUM, BuyUses);
+            r.On<ReqGetAward>(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_GET_RANKAWARD, GetRankAward);
+        }
+
+        #region 联盟
+        static FactionSimpleProp Simple(Union u)
+        {
+            return new FactionSimpleProp { faction_id = u.Id, faction_name = u.Name, member_num = u.Members.Count, icon_id = u.Icon, faction_level = u.Level };
+        }
+
+        static FactionDetailProp Detail(Session s, Union u)
+        {
+            Player leader = s.World.Find(u.LeaderId);
+            return new FactionDetailProp
+            {
+                faction_id = u.Id,
+                faction_name = u.Name,
+                member_num = u.Members.Count,
+                faction_level = u.Level,
+                icon_id = u.Icon,
+                leader_name = leader != null ? leader.Name : ""
+            };
+        }
+
+        static FactionMemberProp Member(Session s, Union u, int id)
+        {
+            Player p = s.World.Find(id);
+            int office;
+            u.Offices.TryGetValue(id, out office);
+            return new FactionMemberProp
+            {
+                league_id = id,
+                league_name = p != null ? p.Name : "",
+                league_level = p != null ? p.Level : 1,
+                league_icon = p != null ? p.Icon : 0,
+                pos = id == u.LeaderId ? 1 : 4,
+                office = office
+            };
+        }
+
+        static void FactionList(Session s, ReqFactionList req)
+        {
+            War war = WarOf(s);
+            var ret = new RetFactionList { cur_page = Math.Max(req.page, 1) };
+            lock (war)
+            {
+                ret.total_num = war.Unions.Count;
+                foreach (Union u in war.Unions.Values)
+                {
+                    ret.info.Add(Simple(u));
+                    if (u.Applicants.Contains(s.Player.Id))
+                    {
+                        ret.req_faction_id.Add(u.Id);
+                    }
+                }
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_FACTION_LIST, ret);
+        }
+
+        static void FindFaction(Session s, ReqFindFaction req)
+        {
+            War war = WarOf(s);
+            var ret = new RetFindFaction { ret_code = CODE_NO_FACTION };
+            lock (war)
+            {
+                foreach (Union u in war.Unions.Values)
+                {
+                    if (u.Id == req.faction_id || (!string.IsNullOrEmpty(req.faction_name) && u.Name == req.faction_name))
+                    {
+                        ret.ret_code = 0;
+                        ret.info = Simple(u);
+                        break;
+                    }
+                }
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_FIND_FACTION, ret);
+        }
+
+        static void CreateFaction(Session s, ReqCreateFaction req)
+        {
+            War war = WarOf(s);
+            Fighter me = s.Player.State<Fighter>();
+            var ret = new RetCreateFaction();
+            lock (war)
+            {
+                bool taken = false;
+                foreach (Union u in war.Unions.Values)
+                {
+                    taken |= u.Name == req.faction_name;
+                }
+                if (me.UnionId != 0)
+                {
+                    ret.ret_code = CODE_IN_FACTION;
+                }
+                else if (taken || string.IsNullOrEmpty(req.faction_name))
+                {
+                    ret.ret_code = CODE_NAME_TAKEN;
+                }
+                else
+                {
+                    var u = new Union { Id = war.NextUnionId++, Name = req.faction_name, Icon = req.faction_icon_id, LeaderId = s.Player.Id };
+                    u.Members.Add(s.Player.Id);
+                    war.Unions.Add(u.Id, u);
+                    me.UnionId = u.Id;
+                    ret.info = Detail(s, u);
+                    ret.member = Member(s, u, s.Player.Id);
+                }
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_CREATE_FACTION, ret);
+        }
+
+        static void JoinFaction(Session s, ReqJoinFaction req)
+        {
+            War war = WarOf(s);
+            var ret = new RetJoinFaction { faction_id = req.faction_id };
+            lock (war)
+            {
+                Union u;
+                if (s.Player.State<Fighter>().UnionId != 0)
+                {
+                    ret.ret_code = CODE_IN_FACTION;
+                }
+                else if (!war.Unions.TryGetValue(req.faction_id, out u))
+                {
+                    ret.ret_code = CODE_NO_FACTION;
+                }
+                else if (!u.Applicants.Contains(s.Player.Id))
+                {
+                    u.Applicants.Add(s.Player.Id);
+                }
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_JOIN_FACTION, ret);
+        }
+
+        static void FactionInfo(Session s)
+        {
+            War war = WarOf(s);
+            Fighter me = s.Player.State<Fighter>();
+            var ret = new RetFactionInfo();
+            lock (war)
+            {
+                Union u;
+                if (!war.Unions.TryGetValue(me.UnionId, out u))
+                {
+                    ret.ret_code = CODE_NO_FACTION;
+                }
+                else
+                {
+                    ret.info = Detail(s, u);
+                    foreach (int id in u.Members)
+                    {
+                        ret.member.Add(Member(s, u, id));
+                    }
+                    ret.my_reward = me.MyReward;
+                    ret.team_reward = me.TeamReward;
+                }
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_FACTION_DETAIL_INFO, ret);
+        }
+        #endregion
+
+        #region 联盟战
+        /// <summary>
+        /// The first entry schedules the war WarOpensIn seconds ahead; until then an entry is
+        /// refused with the seconds left.
+        /// </summary>
+        static void EnterMap(Session s)
+        {
+            War war = WarOf(s);
+            var ret = new enterMapRet();
+            lock (war)
+            {
+                if (war.OpensAt == DateTime.MaxValue)
+                {
+                    war.OpensAt = DateTime.UtcNow.AddSeconds(WarOpensIn);
+                }
+                if (s.Player.State<Fighter>().UnionId == 0)
+                {
+                    ret.ret_code = CODE_NO_FACTION;
+                }
+                else if (!war.IsOpen)
+                {
+                    ret.ret_code = 1;
+                    ret.n_time = Math.Max(0, (int)Math.Ceiling((war.OpensAt - DateTime.UtcNow).TotalSeconds));
+                }
+            }
+            s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_ENTER_FACTION_MAP, ret);
+        }
+
+        static int Epoch(DateTime time)
+        {
+            return (int)(time - new DateTime(1970, 1, 1)).TotalSeconds;
+        }
+
+        static void BattleInfo(Session s)
+        {
+            War war = WarOf(s);
+            Fighter me = s.Player.State<Fighter>();
+            var ret = new RetFactionBattleInfo
+            {
+                occupant_num = me.Occupant, drive_num = me.Drive, support_num = me.Support, fire_num = me.Fire,
+                buy_occupant_num = me.BuyOccupant, buy_drive_num = me.BuyDrive, buy_support_num = me.BuySupport, buy_fire_num = me.BuyFire,
+                have_num = me.Cities.Count
+            };
+            lock (war)
+            {
+                if (war.OpensAt != DateTime.MaxValue)
+                {
+                    ret.start_time = Epoch(war.OpensAt);
+                    ret.end_time = Epoch(war.OpensAt.AddSeconds(WarLasts));
+                }
+                for (int type = 1; type <= 5; type++)
+                {
+                    int held = 0;
+                    foreach (int holder in war.City(type)) if (holder != 0) held++;
+                    ret.city_info.Add(new FactionCityInfo { ntype = type, occupant_num = held });
+                }
+            }
+            ret.mycity.AddRange(me.Cities);
+            s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_REQUEST_BATTLE_INFO, ret);
+        }
+
+        static FactionCityUnitInfo Unit(Session s, War war, int type, int index)
+        {
+            int holder = war.City(type)[index - 1];
+            var unit = new FactionCityUnitInfo { nindex = index, city_type = type };
+            if (holder != 0)
+            {
+                Player p = s.World.Find(holder);
+                Union u;
+                war.Unions.TryGetValue(p != null ? p.State<Fighter>().UnionId : 0, out u);
+                unit.bfighting = 1;
+                unit.occupant_id = holder;
+                unit.occupant_name = p != null ? p.Name : "";
+                unit.occupant_icon_id = p != null ? p.Icon : 0;
+                unit.faction_id = u != null ? u.Id : 0;
+                unit.faction_name = u != null ? u.Name : "";
+                unit.occupant_support = 1;
+                unit.occupant_fire = 1;
+            }
+            return unit;
+        }
+
+        static void CityUnits(Session s, ReqFactionCityUnitInfo req)
+        {
+            War war = WarOf(s);
+            var ret = new RetFactionCityUnitInfo { city_type = req.city_type, page_index = req.page_index };
+            lock (war)
+            {
+                int[] city = war.City(req.city_type);
+                int count = req.show_count > 0 ? req.show_count : city.Length;
+                int first = (Math.Max(req.page_index, 1) - 1) * count;
+                for (int i = first; i < city.Length && i < first + count; i++)
+                {
+                    ret.unit_info.Add(Unit(s, war, req.city_type, i + 1));
+                }
+                ret.page_count = (city.Length + count - 1) / count;
+            }
+            s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_BATTLECITY_INFO, ret);
+        }
+
+        /// <summary>
+        /// Takes an empty stronghold: one attack use, ten points for the player and the alliance;
+        /// then the stronghold, the player's uses and cities and the rank are pushed.
+        /// </summary>
+        static void GrabEmptyCity(Session s, ReqGrabEmptyCity req)
+        {
+            War war = WarOf(s);
+            Fighter me = s.Player.State<Fighter>();
+            var ret = new RetGrabEmptyCity();
+            lock (war)
+            {
+                int[] city = war.City(req.city_type);
+                if (me.Occupant <= 0)
+                {
+                    ret.ret_code = CODE_NO_USES;
+                }
+                else if (req.nindex < 1 || req.nindex > city.Length || city[req.nindex - 1] != 0)
+                {
+                    ret.ret_code = CODE_TAKEN;
+                }
+                else
+                {
+                    city[req.nindex - 1] = s.Player.Id;
+                    me.Occupant--;
+                    me.Score += 10;
+                    if (!me.Cities.Contains(req.city_type)) me.Cities.Add(req.city_type);
+                    Union u;
+                    if (war.Unions.TryGetValue(me.UnionId, out u)) u.Score += 10;
+                    war.Records.Add(new BattleRecordMsg { record_id = 48790, record_index = war.Records.Count + 1, ntime = Epoch(DateTime.UtcNow) });
+                }
+            }
+            s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_GRAB_EMPTYCITY, ret);
+            if (ret.ret_code != 0)
+            {
+                return;
+            }
+            lock (war)
+            {
+                s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_UPDATE_UNITCITY_INFO, Unit(s, war, req.city_type, req.nindex));
+            }
+            s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_UPDATE_NUM_LIMIT, new UpdateMyNumLimitInfo
+            {
+                occupant_num = me.Occupant, drive_num = me.Drive, support_num = me.Support, fire_num = me.Fire,
+                buy_occupant_num = me.BuyOccupant, buy_drive_num = me.BuyDrive, buy_support_num = me.BuySupport, buy_fire_num = me.BuyFire,
+                have_num = me.Cities.Count
+            });
+            var cities = new UpdateMyCityMsg();
+            cities.mycity.AddRange(me.Cities);
+            s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_UPDATE_CITY_CHANGE, cities);
+            ScoreRank(s);
+        }
+
+        /// <summary>
+        /// Type 1 ranks the alliances by score, type 2 the players of the asker's alliance; each
+        /// unit's id is the alliance's or the player's.
+        /// </summary>
+        static void ScoreRank(Session s)
+        {
+            War war = WarOf(s);
+            var ret = new BattleScoreRankMsg();
+            lock (war)
+            {
+                var unions = new List<Union>(war.Unions.Values);
+                unions.Sort((a, b) => b.Score.CompareTo(a.Score));
+                for (int i = 0; i < unions.Count; i++)
+                {
+                    ret.unit.Add(new BattleScoreRankUnit { ntype = 1, nscore = unions[i].Score, sname = unions[i].Name, nfaction_id = unions[i].Id, nrank = i + 1 });
+                }
+                Union mine;
+                if (war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out mine))
+                {
+                    var members = new List<Player>();
+                    foreach (int id in mine.Members)
+                    {
+                        Player p = s.World.Find(id);
+                        if (p != null) members.Add(p);
+                    }
+                    members.Sort((a, b) => b.State<Fighter>().Score.CompareTo(a.State<Fighter>().Score));
+                    for (int i = 0; i < members.Count; i++)
+                    {
+                        ret.unit.Add(new BattleScoreRankUnit { ntype = 2, nscore = members[i].State<Fighter>().Score, sname = members[i].Name, nfaction_id = members[i].Id, nrank = i + 1 });
+                    }
+                }
+            }
+            s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_RET_BATTLE_SCORERANK, ret);
+        }
+
+        static void BattleRecord(Session s, ReqBattleRecord req)
+        {
+            War war = WarOf(s);
+            var ret = new RetBattleRecord { ntype = req.ntype, npage = req.npage };
+            lock (war)
+            {
+                int count = req.ncount > 0 ? req.ncount : war.Records.Count;
+                int first = (Math.Max(req.npage, 1) - 1) * count;
+                for (int i = first; i < war.Records.Count && i < first + count; i++)
+                {
+                    ret.record_list.Add(war.Records[i]);
+                }
+            }
+            s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_BATTLE_RECORD, ret);
+        }
+
+        /// <summary>Only the leader appoints (ntype 1) or dismisses (2) a member's war office.</summary>
+        static void Appoint(Session s, ReqAppointOffice req)
+        {
+            War war = WarOf(s);
+            var ret = new RetAppointOffice { ntype = req.ntype, role_id = req.role_id, office = req.office };
+            lock (war)
+            {
+                Union u;
+                if (!war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u) || !u.Members.Contains(req.role_id))
+                {
+                    ret.ret_code = CODE_NO_FACTION;
+                }
+                else if (u.LeaderId != s.Player.Id)
+                {
+                    ret.ret_code = 40243;
+                }
+                else if (req.ntype == 1)
+                {
+                    u.Offices[req.role_id] = req.office;
+                }
+                else
+                {
+                    u.Offices.Remove(req.role_id);
+                }
+            }
+            s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_BEFORE_WAR_APPOINT, ret);
+        }
+
+        static void BuyUses(Session s, BuyLimitNum req)
+        {
+            Fighter me = s.Player.State<Fighter>();
+            switch (req.ntype)
+            {
+                case 1: me.Occupant++; me.BuyOccupant++; break;
+                case 2: me.Drive++; me.BuyDrive++; break;
+                case 3: me.Support++; me.BuySupport++; break;
+                case 4: me.Fire++; me.BuyFire++; break;
+            }
+            s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_RET_BUY_LIMITNUM, new BuyLimitNumRet());
+            s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_UPDATE_NUM_LIMIT, new UpdateMyNumLimitInfo
+            {
+                occupant_num = me.Occupant, drive_num = me.Drive, support_num = me.Support, fire_num = me.Fire,
+                buy_occupant_num = me.BuyOccupant, buy_drive_num = me.BuyDrive, buy_support_num = me.BuySupport, buy_fire_num = me.BuyFire,
+                have_num = me.Cities.Count
+            });
+        }
+
+        /// <summary>Type 1 the player's rank reward, 2 the alliance's; each once.</summary>
+        static void GetRankAward(Session s, ReqGetAward req)
+        {
+            Fighter me = s.Player.State<Fighter>();
+            var ret = new ReqGetAwardRet { ntype = req.ntype };
+            if (req.ntype == 1)
+            {
+                if (me.MyReward != 0) ret.ret_code = CODE_CLAIMED; else me.MyReward = 1;
+            }
+            else
+            {
+                if (me.TeamReward != 0) ret.ret_code = CODE_CLAIMED; else me.TeamReward = 1;
+            }
+            s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_RET_GET_RANKAWARD, ret);
+        }
+        #endregion
+    }
+}
