@@ -1,12 +1,9 @@
 namespace HeroEraProto
 {
-<<<<<<< HEAD
-=======
   /// <summary>
   /// A war office change before the alliance war: ntype 1 appoints role_id to office, 2 dismisses
   /// it; answered by RetAppointOffice.
   /// </summary>
->>>>>>> main
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"ReqAppointOffice")]
   public class ReqAppointOffice : global::ProtoBuf.IExtensible
   {
@@ -14,11 +11,7 @@ namespace HeroEraProto
 
     private int _ntype;
     [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"ntype", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-<<<<<<< HEAD
-    [global::System.ComponentModel.DefaultValueAttribute(default(int))]
-=======
     [global::System.ComponentModel.DefaultValue(default(int))]
->>>>>>> main
     public int ntype
     {
       get { return _ntype; }
@@ -26,11 +19,7 @@ namespace HeroEraProto
     }
     private int _role_id;
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"role_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-<<<<<<< HEAD
-    [global::System.ComponentModel.DefaultValueAttribute(default(int))]
-=======
     [global::System.ComponentModel.DefaultValue(default(int))]
->>>>>>> main
     public int role_id
     {
       get { return _role_id; }
@@ -38,20 +27,13 @@ namespace HeroEraProto
     }
     private int _office;
     [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"office", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-<<<<<<< HEAD
-    [global::System.ComponentModel.DefaultValueAttribute(default(int))]
-=======
     [global::System.ComponentModel.DefaultValue(default(int))]
->>>>>>> main
     public int office
     {
       get { return _office; }
       set { _office = value; }
     }
-<<<<<<< HEAD
-=======
 
->>>>>>> main
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
