@@ -410,8 +410,8 @@ public class Config : MonoBehaviour
         return false;
     }
 
-    /// <summary>Masks each word of the IllegalWords list in text by '*'.</summary>
-    public void ContainAndReplaceIllegalString(ref string text)
+    /// <summary>Masks each word of the IllegalWords list in the text by '*' (and answers it).</summary>
+    public string ContainAndReplaceIllegalString(ref string text)
     {
         foreach (string word in IllegalWords)
         {
@@ -421,6 +421,7 @@ public class Config : MonoBehaviour
                 text = text.Substring(0, at) + new string('*', word.Length) + text.Substring(at + word.Length);
             }
         }
+        return text;
     }
 
     /// <summary>Whether the text is empty or only white space.</summary>

@@ -366,6 +366,12 @@ public class Main : MonoBehaviour
         Application.Quit();
     }
 
+    /// <summary>Whether this is a Windows build, which quits on a lost connection instead of starting again.</summary>
+    public bool IsWinningRe()
+    {
+        return Application.platform == RuntimePlatform.WindowsPlayer;
+    }
+
     /// <summary>
     /// 重新登录,反初始化后重新初始化
     /// </summary>
@@ -1318,13 +1324,4 @@ public class Main : MonoBehaviour
         }
     }
     #endregion
-
-    /// <summary>
-    /// Whether this is the Windows player, which quits where the game would otherwise log in again
-    /// (NetworkManager, when the connection is lost).
-    /// </summary>
-    public bool IsWinningRe()
-    {
-        return Application.platform == RuntimePlatform.WindowsPlayer;
-    }
 }

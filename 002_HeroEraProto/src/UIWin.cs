@@ -69,11 +69,8 @@ public class UIWin : MonoBehaviour
     {
     }
 
-    /// <summary>
-    /// Plays the UI effect prefab of that name under parent (on the layer of layerOf, when given);
-    /// onLoaded gets its object.
-    /// </summary>
-    protected void PlayMagic(string name, string bone, Transform parent, Action<GameObject> onLoaded = null, Transform layerOf = null)
+    /// <summary>Plays the UI effect prefab of that name under parent; onLoaded gets its object. panel is the window panel the effect shows in (its parent already holds it there).</summary>
+    protected void PlayMagic(string name, string bone, Transform parent, Action<GameObject> onLoaded = null, Transform panel = null)
     {
         if (parent == null)
         {
@@ -92,10 +89,6 @@ public class UIWin : MonoBehaviour
             obj = Instantiate(prefab) as GameObject;
             obj.name = name;
             obj.transform.SetParent(parent, false);
-        }
-        if (layerOf != null)
-        {
-            Utils.SetLayer(obj, layerOf.gameObject.layer);
         }
         obj.SetActive(true);
         if (onLoaded != null)
