@@ -85,6 +85,30 @@ public partial class Utils : MonoBehaviour
         }
     }
 
+    public const float ShakeRange = 0.1f;
+
+    /// <summary>Shakes the main camera for time seconds, then puts it back.</summary>
+    public static void ShakeCamera(float time)
+    {
+        Camera camera = Camera.main;
+        if (camera != null && Instance != null)
+        {
+            Instance.StartCoroutine(Shake(camera.transform, time));
+        }
+    }
+
+    static IEnumerator Shake(Transform target, float time)
+    {
+        Vector3 origin = target.localPosition;
+        float end = Time.time + time;
+        while (Time.time < end)
+        {
+            target.localPosition = origin + new Vector3(UnityEngine.Random.Range(-ShakeRange, ShakeRange), UnityEngine.Random.Range(-ShakeRange, ShakeRange), 0f);
+            yield return null;
+        }
+        target.localPosition = origin;
+    }
+
     /// <summary>The text in the NGUI colour of the quality.</summary>
     public static string ChangeColorByQuality(int quality, string text)
     {
