@@ -1330,13 +1330,4 @@ public class Main : MonoBehaviour
         }
     }
     #endregion
-
-    /// <summary>
-    /// Whether this is the Windows player, which quits where the game would otherwise log in again
-    /// (NetworkManager, when the connection is lost).
-    /// </summary>
-    public bool IsWinningRe()
-    {
-        return Application.platform == RuntimePlatform.WindowsPlayer;
-    }
 }
