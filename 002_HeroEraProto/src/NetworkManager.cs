@@ -685,7 +685,7 @@ public class NetworkManager : MonoSingleton<NetworkManager>
     /// <summary>
     /// 带冷却时间的发送消息
     /// </summary>
-    public bool SendMessageWithCD<T>(T message, CmdRootType msgType, CmdMainType msgID, float cdTime, MsgHandle handler = null, CmdMainType retMsgID = (CmdMainType)0, bool requestRet = true, bool isReSend = false)
+    public bool SendMessageWithCD<T>(T message, CmdRootType msgType, CmdMainType msgID, float cdTime = 0f, MsgHandle handler = null, CmdMainType retMsgID = (CmdMainType)0, bool requestRet = true, bool isReSend = false)
     {
         Logger.Log("<color=yellow>SendMessageWithCD:{0}---{1}. Print Time : {2}</color>", msgType, (int)msgID, DateTime.Now);
 
