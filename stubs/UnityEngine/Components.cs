@@ -384,6 +384,11 @@ namespace UnityEngine
             return PlayQueued(animation, queue);
         }
 
+        public AnimationState CrossFadeQueued(string animation, float fadeLength, QueueMode queue)
+        {
+            return PlayQueued(animation, queue);
+        }
+
         public void CrossFade(string animation)
         {
             Play(animation);

@@ -192,6 +192,11 @@ namespace UnityEngine
                     if (!c.m_Destroyed && c is T) return (T)(object)c;
                 }
             }
+            // as GetComponent: the first placeholder in the tree gets the component
+            foreach (var go in EnumerateTree(includeInactive))
+            {
+                if (go.m_Placeholder) return (T)(object)go.GetComponent(typeof(T));
+            }
             return default(T);
         }
 
