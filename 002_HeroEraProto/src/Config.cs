@@ -410,8 +410,8 @@ public class Config : MonoBehaviour
         return false;
     }
 
-    /// <summary>The text with each word of the IllegalWords list masked by '*'.</summary>
-    public string ContainAndReplaceIllegalString(string text)
+    /// <summary>Masks each word of the IllegalWords list in the text by '*' (and answers it).</summary>
+    public string ContainAndReplaceIllegalString(ref string text)
     {
         foreach (string word in IllegalWords)
         {

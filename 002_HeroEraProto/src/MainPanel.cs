@@ -464,12 +464,12 @@ public class MainPanel : UIWin
 			}
 			Main.instance.PlaySound(111);
 		}
-		CSystemEventManager.AddEventListener(ESystemEventType.Player_Power, Player_Power);
+		CSystemEventManager.AddEventListener<int, int>(ESystemEventType.Player_Power, Player_Power);
 		CSystemEventManager.AddEventListener(ESystemEventType.EN_LEAGUE_ATTRIBUTE_CHANGE, UpdateRoleInfo);
 		CSystemEventManager.AddEventListener(ESystemEventType.EN_LEAGUE_FINISH_UPGRADE, UpdateRoleInfo);
 		CSystemEventManager.AddEventListener(ESystemEventType.JL_SevenDayMessage, UpdateSevenDayData);
-		CSystemEventManager.AddEventListener(ESystemEventType.JL_UpdateEventTips, UpdateEventTips);
-		CSystemEventManager.AddEventListener(ESystemEventType.ModuleOpen, ModuleOpen);
+		CSystemEventManager.AddEventListener<string>(ESystemEventType.JL_UpdateEventTips, UpdateEventTips);
+		CSystemEventManager.AddEventListener<ModuleEntity>(ESystemEventType.ModuleOpen, ModuleOpen);
 		CSystemEventManager.AddEventListener(ESystemEventType.GenneralShanZhen, CheckPromptBuZhen);
 		CSystemEventManager.AddEventListener(ESystemEventType.ShiBingShangZhen, CheckPromptBuZhen);
 		CSystemEventManager.AddEventListener(ESystemEventType.AddHero, PromptAddHero);
@@ -479,10 +479,10 @@ public class MainPanel : UIWin
 		CSystemEventManager.AddEventListener(ESystemEventType.WuJiangPatrol, CheckWuJiangPatrol);
 		CSystemEventManager.AddEventListener(ESystemEventType.UpdateMainPlanePrompt, CheckPromptUpdate);
 		CSystemEventManager.AddEventListener(ESystemEventType.AddNewMail, CheckMailPrompt);
-		CSystemEventManager.AddEventListener(ESystemEventType.MainChatTips, CheckLeagueInfoPrompt);
-		CSystemEventManager.AddEventListener(ESystemEventType.SetManPanalActive, SetModelActive);
-		CSystemEventManager.AddEventListener(ESystemEventType.JL_FirstRecharge, UpdataChargeBtn);
-		CSystemEventManager.AddEventListener(ESystemEventType.UpdataRewardQuestionBtn, UpdataRewardQuestionBtn);
+		CSystemEventManager.AddEventListener<bool>(ESystemEventType.MainChatTips, CheckLeagueInfoPrompt);
+		CSystemEventManager.AddEventListener<bool>(ESystemEventType.SetManPanalActive, SetModelActive);
+		CSystemEventManager.AddEventListener<bool>(ESystemEventType.JL_FirstRecharge, UpdataChargeBtn);
+		CSystemEventManager.AddEventListener<bool>(ESystemEventType.UpdataRewardQuestionBtn, UpdataRewardQuestionBtn);
 		CSystemEventManager.AddEventListener(ESystemEventType.CheckPromptVIP, CheckPromptVIP);
 		CSystemEventManager.AddEventListener(ESystemEventType.MainTask, MainTaskPanel);
 		CSystemEventManager.AddEventListener(ESystemEventType.SetPacketPanel, SetPacketPanel);
@@ -514,13 +514,13 @@ public class MainPanel : UIWin
 		DelItemTips();
 		// Marks the current map as seen, so the next OnOpen skips the story for it.
 		MonoSingleton<CPlayerDataManger>.instance.AttributeData.NowMap = MonoSingleton<CPlayerDataManger>.instance.AttributeData.MapId;
-		CSystemEventManager.RemoveEventListener(ESystemEventType.Player_Power, Player_Power);
+		CSystemEventManager.RemoveEventListener<int, int>(ESystemEventType.Player_Power, Player_Power);
 		CSystemEventManager.RemoveEventListener(ESystemEventType.EN_LEAGUE_ATTRIBUTE_CHANGE, UpdateRoleInfo);
 		CSystemEventManager.RemoveEventListener(ESystemEventType.EN_LEAGUE_FINISH_UPGRADE, UpdateRoleInfo);
 		CSystemEventManager.RemoveEventListener(ESystemEventType.JL_SevenDayMessage, UpdateSevenDayData);
-		CSystemEventManager.RemoveEventListener(ESystemEventType.JL_UpdateEventTips, UpdateEventTips);
-		CSystemEventManager.RemoveEventListener(ESystemEventType.UpdataRewardQuestionBtn, UpdataRewardQuestionBtn);
-		CSystemEventManager.RemoveEventListener(ESystemEventType.ModuleOpen, ModuleOpen);
+		CSystemEventManager.RemoveEventListener<string>(ESystemEventType.JL_UpdateEventTips, UpdateEventTips);
+		CSystemEventManager.RemoveEventListener<bool>(ESystemEventType.UpdataRewardQuestionBtn, UpdataRewardQuestionBtn);
+		CSystemEventManager.RemoveEventListener<ModuleEntity>(ESystemEventType.ModuleOpen, ModuleOpen);
 		CSystemEventManager.RemoveEventListener(ESystemEventType.GenneralShanZhen, CheckPromptBuZhen);
 		CSystemEventManager.RemoveEventListener(ESystemEventType.ShiBingShangZhen, CheckPromptBuZhen);
 		CSystemEventManager.RemoveEventListener(ESystemEventType.AddHero, PromptAddHero);
@@ -530,9 +530,9 @@ public class MainPanel : UIWin
 		CSystemEventManager.RemoveEventListener(ESystemEventType.WuJiangPatrol, CheckWuJiangPatrol);
 		CSystemEventManager.RemoveEventListener(ESystemEventType.UpdateMainPlanePrompt, CheckPromptUpdate);
 		CSystemEventManager.RemoveEventListener(ESystemEventType.AddNewMail, CheckMailPrompt);
-		CSystemEventManager.RemoveEventListener(ESystemEventType.MainChatTips, CheckLeagueInfoPrompt);
-		CSystemEventManager.RemoveEventListener(ESystemEventType.SetManPanalActive, SetModelActive);
-		CSystemEventManager.RemoveEventListener(ESystemEventType.JL_FirstRecharge, UpdataChargeBtn);
+		CSystemEventManager.RemoveEventListener<bool>(ESystemEventType.MainChatTips, CheckLeagueInfoPrompt);
+		CSystemEventManager.RemoveEventListener<bool>(ESystemEventType.SetManPanalActive, SetModelActive);
+		CSystemEventManager.RemoveEventListener<bool>(ESystemEventType.JL_FirstRecharge, UpdataChargeBtn);
 		CSystemEventManager.RemoveEventListener(ESystemEventType.CheckPromptVIP, CheckPromptVIP);
 		CSystemEventManager.RemoveEventListener(ESystemEventType.MainTask, MainTaskPanel);
 		CSystemEventManager.RemoveEventListener(ESystemEventType.SetPacketPanel, SetPacketPanel);
@@ -989,7 +989,7 @@ public class MainPanel : UIWin
 		m_TopBtn.Find("HolidayBtn").gameObject.SetActive(value: true);
 		// The holiday button stays only while at least one of the two HolidayTime windows, from
 		// rows 1 and 2 read in OnInit, is active.
-		if (!(bool)MonoSingleton<C_GameTimer>.instance.TimeControl(LoginTimes, GameTimeType.GameTime_Normal, Refresh: false)[0] && !(bool)MonoSingleton<C_GameTimer>.instance.TimeControl(ConvertTimes, GameTimeType.GameTime_Normal, Refresh: false)[0])
+		if (!(bool)MonoSingleton<C_GameTimer>.instance.TimeControl(LoginTimes, GameTimeType.GameTime_Normal, IsAddPeriod: false)[0] && !(bool)MonoSingleton<C_GameTimer>.instance.TimeControl(ConvertTimes, GameTimeType.GameTime_Normal, IsAddPeriod: false)[0])
 		{
 			m_TopBtn.Find("HolidayBtn").gameObject.SetActive(value: false);
 		}
@@ -1068,42 +1068,42 @@ public class MainPanel : UIWin
 
 	public void AddItemTips()
 	{
-		CSystemEventManager.AddEventListener(ESystemEventType.Player_CrossMoney, Player_CrossMoney);
-		CSystemEventManager.AddEventListener(ESystemEventType.Player_PlayerExp, Player_PlayerExp);
-		CSystemEventManager.AddEventListener(ESystemEventType.Player_GeneralExp, Player_GeneralExp);
-		CSystemEventManager.AddEventListener(ESystemEventType.Player_SoldierExp, Player_SoldierExp);
-		CSystemEventManager.AddEventListener(ESystemEventType.Player_Energy, Player_Energy);
-		CSystemEventManager.AddEventListener(ESystemEventType.Player_Gold, Player_Gold);
-		CSystemEventManager.AddEventListener(ESystemEventType.Player_Diamond, Player_Diamond);
-		CSystemEventManager.AddEventListener(ESystemEventType.Player_ArenaPrestige, Player_ArenaPrestige);
-		CSystemEventManager.AddEventListener(ESystemEventType.Player_GeneralCurrency, Player_GeneralCurrency);
-		CSystemEventManager.AddEventListener(ESystemEventType.Player_StarCurrency, Player_StarCurrency);
-		CSystemEventManager.AddEventListener(ESystemEventType.Player_StairsCurrency, Player_StairsCurrency);
-		CSystemEventManager.AddEventListener(ESystemEventType.Player_FactionActive, Player_FactionActive);
-		CSystemEventManager.AddEventListener(ESystemEventType.Player_MineralCurrency, Player_MineralCurrency);
-		CSystemEventManager.AddEventListener(ESystemEventType.Player_FoodCurrency, Player_FoodCurrency);
-		CSystemEventManager.AddEventListener(ESystemEventType.Player_EquipCurrency, Player_EquipCurrency);
-		CSystemEventManager.AddEventListener(ESystemEventType.Player_Level, Player_Level);
+		CSystemEventManager.AddEventListener<int, int>(ESystemEventType.Player_CrossMoney, Player_CrossMoney);
+		CSystemEventManager.AddEventListener<int, int>(ESystemEventType.Player_PlayerExp, Player_PlayerExp);
+		CSystemEventManager.AddEventListener<int, int>(ESystemEventType.Player_GeneralExp, Player_GeneralExp);
+		CSystemEventManager.AddEventListener<int, int>(ESystemEventType.Player_SoldierExp, Player_SoldierExp);
+		CSystemEventManager.AddEventListener<int, int>(ESystemEventType.Player_Energy, Player_Energy);
+		CSystemEventManager.AddEventListener<int, int>(ESystemEventType.Player_Gold, Player_Gold);
+		CSystemEventManager.AddEventListener<int, int>(ESystemEventType.Player_Diamond, Player_Diamond);
+		CSystemEventManager.AddEventListener<int, int>(ESystemEventType.Player_ArenaPrestige, Player_ArenaPrestige);
+		CSystemEventManager.AddEventListener<int, int>(ESystemEventType.Player_GeneralCurrency, Player_GeneralCurrency);
+		CSystemEventManager.AddEventListener<int, int>(ESystemEventType.Player_StarCurrency, Player_StarCurrency);
+		CSystemEventManager.AddEventListener<int, int>(ESystemEventType.Player_StairsCurrency, Player_StairsCurrency);
+		CSystemEventManager.AddEventListener<int, int>(ESystemEventType.Player_FactionActive, Player_FactionActive);
+		CSystemEventManager.AddEventListener<int, int>(ESystemEventType.Player_MineralCurrency, Player_MineralCurrency);
+		CSystemEventManager.AddEventListener<int, int>(ESystemEventType.Player_FoodCurrency, Player_FoodCurrency);
+		CSystemEventManager.AddEventListener<int, int>(ESystemEventType.Player_EquipCurrency, Player_EquipCurrency);
+		CSystemEventManager.AddEventListener<int, int>(ESystemEventType.Player_Level, Player_Level);
 	}
 
 	public void DelItemTips()
 	{
-		CSystemEventManager.RemoveEventListener(ESystemEventType.Player_CrossMoney, Player_CrossMoney);
-		CSystemEventManager.RemoveEventListener(ESystemEventType.Player_PlayerExp, Player_PlayerExp);
-		CSystemEventManager.RemoveEventListener(ESystemEventType.Player_GeneralExp, Player_GeneralExp);
-		CSystemEventManager.RemoveEventListener(ESystemEventType.Player_SoldierExp, Player_SoldierExp);
-		CSystemEventManager.RemoveEventListener(ESystemEventType.Player_Energy, Player_Energy);
-		CSystemEventManager.RemoveEventListener(ESystemEventType.Player_Gold, Player_Gold);
-		CSystemEventManager.RemoveEventListener(ESystemEventType.Player_Diamond, Player_Diamond);
-		CSystemEventManager.RemoveEventListener(ESystemEventType.Player_ArenaPrestige, Player_ArenaPrestige);
-		CSystemEventManager.RemoveEventListener(ESystemEventType.Player_GeneralCurrency, Player_GeneralCurrency);
-		CSystemEventManager.RemoveEventListener(ESystemEventType.Player_StarCurrency, Player_StarCurrency);
-		CSystemEventManager.RemoveEventListener(ESystemEventType.Player_StairsCurrency, Player_StairsCurrency);
-		CSystemEventManager.RemoveEventListener(ESystemEventType.Player_MineralCurrency, Player_MineralCurrency);
-		CSystemEventManager.RemoveEventListener(ESystemEventType.Player_FactionActive, Player_FactionActive);
-		CSystemEventManager.RemoveEventListener(ESystemEventType.Player_FoodCurrency, Player_FoodCurrency);
-		CSystemEventManager.RemoveEventListener(ESystemEventType.Player_EquipCurrency, Player_EquipCurrency);
-		CSystemEventManager.RemoveEventListener(ESystemEventType.Player_Level, Player_Level);
+		CSystemEventManager.RemoveEventListener<int, int>(ESystemEventType.Player_CrossMoney, Player_CrossMoney);
+		CSystemEventManager.RemoveEventListener<int, int>(ESystemEventType.Player_PlayerExp, Player_PlayerExp);
+		CSystemEventManager.RemoveEventListener<int, int>(ESystemEventType.Player_GeneralExp, Player_GeneralExp);
+		CSystemEventManager.RemoveEventListener<int, int>(ESystemEventType.Player_SoldierExp, Player_SoldierExp);
+		CSystemEventManager.RemoveEventListener<int, int>(ESystemEventType.Player_Energy, Player_Energy);
+		CSystemEventManager.RemoveEventListener<int, int>(ESystemEventType.Player_Gold, Player_Gold);
+		CSystemEventManager.RemoveEventListener<int, int>(ESystemEventType.Player_Diamond, Player_Diamond);
+		CSystemEventManager.RemoveEventListener<int, int>(ESystemEventType.Player_ArenaPrestige, Player_ArenaPrestige);
+		CSystemEventManager.RemoveEventListener<int, int>(ESystemEventType.Player_GeneralCurrency, Player_GeneralCurrency);
+		CSystemEventManager.RemoveEventListener<int, int>(ESystemEventType.Player_StarCurrency, Player_StarCurrency);
+		CSystemEventManager.RemoveEventListener<int, int>(ESystemEventType.Player_StairsCurrency, Player_StairsCurrency);
+		CSystemEventManager.RemoveEventListener<int, int>(ESystemEventType.Player_MineralCurrency, Player_MineralCurrency);
+		CSystemEventManager.RemoveEventListener<int, int>(ESystemEventType.Player_FactionActive, Player_FactionActive);
+		CSystemEventManager.RemoveEventListener<int, int>(ESystemEventType.Player_FoodCurrency, Player_FoodCurrency);
+		CSystemEventManager.RemoveEventListener<int, int>(ESystemEventType.Player_EquipCurrency, Player_EquipCurrency);
+		CSystemEventManager.RemoveEventListener<int, int>(ESystemEventType.Player_Level, Player_Level);
 	}
 
 	/// <summary>
