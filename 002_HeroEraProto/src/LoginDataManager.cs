@@ -76,13 +76,13 @@ public class LoginDataManager : MonoSingleton<LoginDataManager>
 	}
 
 	/// <summary>
-	/// Connects to the game server (the special server when the build names one) and sends the
+	/// Connects to the chosen server (the special server when the build names one) and sends the
 	/// client version; the login follows the server's version reply.
 	/// </summary>
 	public void ConnectLoginServer(ServerManager.ServerInfo serverInfo)
 	{
-		string ip = CGlobleConfig.strGameServer_;
-		int port = CGlobleConfig.iGameServerPort_;
+		string ip = serverInfo.ip;
+		int port = serverInfo.port;
 		if (Main.instance.IsCommercialPackage)
 		{
 			ip = Main.instance.SpecialServerIP;
@@ -278,14 +278,28 @@ public class LoginDataManager : MonoSingleton<LoginDataManager>
 		MonoSingleton<LineManage>.instance.NowAskNum = ((HeroEraProto.NoticeShareCountMsg)com.Object).share_count;
 	}
 
+	/// <summary>
+	/// Hands the role entering the game to the platform SDK, where one is on.
+	/// </summary>
 	public void SubmitExtendata()
 	{
-		Main.instance.OnLogin(MonoSingleton<CPlayerDataManger>.instance.AttributeData.Name, "login", MonoSingleton<CPlayerDataManger>.instance.AttributeData.Level, string.Empty, this.account.name, MonoSingleton<ServerManager>.instance.LastServer.ID.ToString());
+		if (!PlatformPlugin.IsEnable)
+		{
+			return;
+		}
+		PlayerAttributeEntity role = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+		PlatformPlugin.Instance.Call(U3DCallback.SubmitExtendata, null, role.Id, role.Name, role.Level, MonoSingleton<ServerManager>.instance.LastServer.ID, MonoSingleton<ServerManager>.instance.LastServer.name);
 	}
 
+	/// <summary>
+	/// Points the usage statistics at the role entering the game.
+	/// </summary>
 	public void SetStatisticalParameter()
 	{
-		Main.instance.UpdateUserInfo(MonoSingleton<CPlayerDataManger>.instance.AttributeData.Name, "login", MonoSingleton<CPlayerDataManger>.instance.AttributeData.Level, string.Empty, this.account.name, MonoSingleton<ServerManager>.instance.LastServer.ID.ToString());
+		StatisticalDataManager stat = MonoSingleton<StatisticalDataManager>.instance;
+		stat.userID = MonoSingleton<CPlayerDataManger>.instance.AttributeData.Id;
+		int.TryParse(Main.instance.NowGameID, out stat.gameid);
+		stat.platformid = PlatformPlugin.IsEnable ? PlatformPlugin.Instance.platformID : 0;
 	}
 
 	/// <summary>
