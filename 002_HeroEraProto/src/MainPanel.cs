@@ -548,7 +548,7 @@ public class MainPanel : UIWin
 	{
 		// The advert button shows only on the two listed SDK builds, and only when adverts are
 		// enabled.
-		base.transform.Find("AdvertiserBtn").gameObject.SetActive((Main.instance.SDK_Type == SDKType.SDK_Android_VelvaTor || Main.instance.SDK_Type == SDKType.SDK_JalnoTraHWSdk) && Main.ShowAdvertising);
+		base.transform.Find("AdvertiserBtn").gameObject.SetActive((Main.instance.SDK_Type == SDKType.SDK_Android_VelvaTor || Main.instance.SDK_Type == SDKType.SDK_YouKaHWSdk) && Main.ShowAdvertising);
 	}
 
 	private void StoryTalk()
