@@ -25,6 +25,9 @@ public class CProtoBufferDecode_MainSystem : ProtobufTransform
             case CmdMainType.ROOTFRIEND_SC_RET_CODE:
                 return new ProtobufCommand(head);
 
+            case CmdMainType.ROOTSYSTEM_SC_MAIN_CHANGE_LEAGUENAME:
+                return new ProtobufCommand(head, Serializer.Deserialize<HeroEraProto.ChangeName_ret>(stream));
+
             case CmdMainType.ROOTLOGIN_SC_FORBID_ENDTIME:
                 return new ProtobufCommand(head, Serializer.Deserialize<HeroEraProto.SendOneHeroTempStoC>(stream));
                 

@@ -1,0 +1,259 @@
+// The game server's stand-in: the heroes part's requests (soldiers and their training, sign-in, the
+// bag, research, the role's name) and what that part's managers get when a role enters the game.
+using System;
+using System.Collections.Generic;
+using HeroEraProto;
+using cmd;
+
+namespace GameServer
+{
+    /// <summary>A player's soldiers, training, bag, research, sign-in days and currencies.</summary>
+    public class HeroesState
+    {
+        public int Gold = 20000;
+        public int Diamond = 300;
+        /// <summary>Owned heroes by uid: two to begin with, the first on the battle line.</summary>
+        public readonly Dictionary<long, ScSingleHero> Heroes = new Dictionary<long, ScSingleHero>();
+        /// <summary>Owned soldiers by id: one of each array to begin with, all on the battle line.</summary>
+        public readonly Dictionary<int, SoldierProp> Soldiers = new Dictionary<int, SoldierProp>();
+        public readonly Dictionary<int, RequestStartTrain_Ret> Training = new Dictionary<int, RequestStartTrain_Ret>();
+        public int ImmediatelyNum;
+        public readonly Dictionary<long, CommonItemPropp> Items = new Dictionary<long, CommonItemPropp>();
+        public readonly Dictionary<int, Research_Camp_OneData> Research = new Dictionary<int, Research_Camp_OneData>();
+        /// <summary>Days of this month signed in.</summary>
+        public readonly HashSet<int> SignedDays = new HashSet<int>();
+
+        public HeroesState()
+        {
+            Heroes[1] = new ScSingleHero { hero_uid = 1, hero_id = 100001, grade = 1, strong_grade = 1, on_fight_satue = 1 };
+            Heroes[2] = new ScSingleHero { hero_uid = 2, hero_id = 100002, grade = 1, strong_grade = 1 };
+            foreach (int id in new[] { 270011, 270012, 270014 })
+            {
+                Soldiers[id] = new SoldierProp { soldier_id = id, soldier_level = 1, on_battle = 1 };
+            }
+            Items[1] = new CommonItemPropp { iterm_uid = 1, item_id = 510001, num = 5 };
+            for (int type = 1; type <= 6; type++)
+            {
+                Research[type] = new Research_Camp_OneData { ntype = type, nlev = 0, ntime = 0 };
+            }
+        }
+    }
+
+    public static class HeroesHandlers
+    {
+        const ushort League = (ushort)CmdRootType.CMD_ROOT_LEAGUE;
+        const ushort MainSystem = (ushort)CmdRootType.CMD_ROOT_MAINSYSTEM;
+        const ushort Activity = (ushort)CmdRootType.CMD_ROOT_ACTIVITY;
+        const ushort Bag = (ushort)CmdRootType.CMD_ROOT_PACKDD_MODEUL;
+        const ushort Hero = (ushort)CmdRootType.CMD_ROOT_DDHERO;
+        const ushort Soldier = 37;
+        const ushort Train = 39;
+        /// <summary>How long a training plan runs, in seconds.</summary>
+        const int TrainSeconds = 3600;
+        /// <summary>How long a research runs, in seconds.</summary>
+        const int ResearchSeconds = 600;
+
+        public static void Register(Registry r)
+        {
+            r.EnterGame.Add(EnterGame);
+            r.On<RequestSoldierLvUp>(Soldier, 4, SoldierLvUp);
+            r.On<RequestEvolveSoldier>(Soldier, 5, EvolveSoldier);
+            r.On<CsHeroUid>(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_GRADEDATA, HeroLvUp);
+            r.On<CsHeroUid>(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_STRONGDATA, HeroStrengthen);
+            r.On<SaveFormationData>(Hero, 13, SaveFormation);
+            r.On<RequestStartTrain>(Train, 2, StartTrain);
+            r.On<RequestEndTrain>(Train, 3, EndTrain);
+            r.On(Activity, 1, SignInfo);
+            r.On(Activity, 2, SignToday);
+            r.On<Send_UseItem_ToSS>(Bag, (ushort)CmdMainType.ROOTPACKETITEM_CS_USE, UseItem);
+            r.On<StartResearch_Camp>(MainSystem, 24, StartResearch);
+            r.On<ChangeName>(MainSystem, (ushort)CmdMainType.ROOTFRIEND_CS_BATTLE, Rename);
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_QUESTIONS_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_QUESTIONS_INFO, new ReqQuestionsInfoMsg { team_id = 1, is_show = false }));
+        }
+
+        static HeroesState State(Session s)
+        {
+            return s.Player.State<HeroesState>();
+        }
+
+        static int Now()
+        {
+            return (int)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
+        }
+
+        static void EnterGame(Session s)
+        {
+            HeroesState st = State(s);
+            var heroes = new ScHeroAll();
+            heroes.hero_array.AddRange(st.Heroes.Values);
+            s.Reply(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_ALLDATA, heroes);
+            var all = new AllSoldierForType();
+            all.soldier_list.AddRange(st.Soldiers.Values);
+            s.Reply(Soldier, 1, all);
+            var train = new SendAllTrainData();
+            train.train_list.AddRange(st.Training.Values);
+            s.Reply(Train, 1, train);
+            s.Reply(Train, 4, new OneTrainData { immediately_num = st.ImmediatelyNum });
+            var items = new Send_CommonItem_ToCC();
+            items.common_item_arr.AddRange(st.Items.Values);
+            s.Reply(Bag, (ushort)CmdMainType.ROOTPACKETITEMDD_SC_COMMONITEM, items);
+            var research = new Research_Camp_AllData();
+            research.research_data.AddRange(st.Research.Values);
+            s.Reply(MainSystem, 25, research);
+            SendCurrencies(s, st);
+        }
+
+        /// <summary>The role's gold and diamonds, as the league data update carries them.</summary>
+        public static void SendCurrencies(Session s, HeroesState st)
+        {
+            var data = new UpdateLeagueData();
+            data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_Gold, value = st.Gold });
+            data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_Diamond, value = st.Diamond });
+            s.Reply(League, (ushort)CmdMainType.ROOTLEAGUE_SC_MAIN_CHANGE_INFO, data);
+        }
+
+        static void SoldierLvUp(Session s, RequestSoldierLvUp req)
+        {
+            SoldierProp soldier;
+            if (!State(s).Soldiers.TryGetValue(req.soldier_id, out soldier)) return;
+            soldier.soldier_level += Math.Max(1, req.up_num);
+            s.Reply(Soldier, 6, soldier);
+        }
+
+        /// <summary>The goal soldier becomes owned; its values come before the evolve reply the request waits on.</summary>
+        static void EvolveSoldier(Session s, RequestEvolveSoldier req)
+        {
+            HeroesState st = State(s);
+            if (!st.Soldiers.ContainsKey(req.soldier_sourceid) || st.Soldiers.ContainsKey(req.soldier_goalid)) return;
+            var goal = new SoldierProp { soldier_id = req.soldier_goalid, soldier_level = 1 };
+            st.Soldiers[goal.soldier_id] = goal;
+            s.Reply(Soldier, 2, goal);
+            s.Reply(Soldier, 5, goal);
+        }
+
+        static void HeroLvUp(Session s, CsHeroUid req)
+        {
+            ScSingleHero hero;
+            if (!State(s).Heroes.TryGetValue(req.uid, out hero)) return;
+            hero.grade += Math.Max(1, req.up_num);
+            s.Reply(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_GRADEDATA, new UpGradeHeroSc { uid = req.uid, up_grade = hero.grade });
+        }
+
+        static void HeroStrengthen(Session s, CsHeroUid req)
+        {
+            ScSingleHero hero;
+            if (!State(s).Heroes.TryGetValue(req.uid, out hero)) return;
+            hero.strong_grade += 1;
+            s.Reply(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_STRONGDATA, new UpStrongHeroSc { uid = req.uid, strong_grade = hero.strong_grade });
+        }
+
+        /// <summary>The formation as saved: the reply carries it back whole, the soldiers listed being the ones on the battle line.</summary>
+        static void SaveFormation(Session s, SaveFormationData req)
+        {
+            HeroesState st = State(s);
+            foreach (SoldierProp soldier in st.Soldiers.Values)
+            {
+                soldier.on_battle = req.soldier_id.Contains(soldier.soldier_id) ? 1 : 0;
+            }
+            var ret = new SaveFormationDataRet { ret = 1 };
+            ret.hero_pos.AddRange(req.hero_pos);
+            ret.arr_pos.AddRange(req.arr_pos);
+            ret.soldier_id.AddRange(req.soldier_id);
+            s.Reply(Hero, 13, ret);
+        }
+
+        static void StartTrain(Session s, RequestStartTrain req)
+        {
+            HeroesState st = State(s);
+            var ret = new RequestStartTrain_Ret { soldier_id = req.soldier_id, model_id = req.model_id };
+            if (st.Soldiers.ContainsKey(req.soldier_id) && !st.Training.ContainsKey(req.soldier_id))
+            {
+                ret.rezult = 1;
+                ret.end_time = Now() + TrainSeconds;
+                st.Training[req.soldier_id] = ret;
+            }
+            s.Reply(Train, 2, ret);
+        }
+
+        /// <summary>Ends a training: one training level more; an end at once counts as one of today's instant finishes.</summary>
+        static void EndTrain(Session s, RequestEndTrain req)
+        {
+            HeroesState st = State(s);
+            SoldierProp soldier;
+            if (!st.Training.Remove(req.soldier_id) || !st.Soldiers.TryGetValue(req.soldier_id, out soldier)) return;
+            if (req.end_type == 2) st.ImmediatelyNum++;
+            soldier.train_level += 1;
+            soldier.train_exp += TrainSeconds / 60;
+            s.Reply(Train, 5, new UpdateTrainingNum { soldier_id = soldier.soldier_id, train_level = soldier.train_level, train_exp = soldier.train_exp, immediately_num = st.ImmediatelyNum });
+        }
+
+        /// <summary>This month's sign-in days: 1 signed, 0 not, for the days up to today.</summary>
+        static void SignInfo(Session s)
+        {
+            HeroesState st = State(s);
+            var ret = new EveryDaySignInfoReturn { total_sign_day = st.SignedDays.Count };
+            for (int day = 1; day <= DateTime.Now.Day; day++)
+            {
+                ret.if_sign.Add(st.SignedDays.Contains(day) ? 1 : 0);
+            }
+            s.Reply(Activity, 1, ret);
+        }
+
+        /// <summary>Signs today in once; a second sign-in the same day is refused.</summary>
+        static void SignToday(Session s)
+        {
+            HeroesState st = State(s);
+            var ret = new EveryDayTodaySignReturn();
+            if (!st.SignedDays.Add(DateTime.Now.Day))
+            {
+                ret.retcode = 1;
+            }
+            else
+            {
+                ret.sign_state = 1;
+            }
+            s.Reply(Activity, 2, ret);
+        }
+
+        static void UseItem(Session s, Send_UseItem_ToSS req)
+        {
+            HeroesState st = State(s);
+            CommonItemPropp item;
+            if (!st.Items.TryGetValue(req.item_uid, out item) || req.item_num <= 0 || req.item_num > item.num) return;
+            item.num -= req.item_num;
+            if (item.num == 0)
+            {
+                st.Items.Remove(req.item_uid);
+                s.Reply(Bag, (ushort)CmdMainType.ROOTPACKETITEM_SC_DEL, new Send_DeleteItem_ToCC { item_id = item.item_id, item_uid = item.iterm_uid });
+            }
+            else
+            {
+                s.Reply(Bag, (ushort)CmdMainType.ROOTPACKETITEM_SC_NUM, new Send_ItemChangeNum_ToCC { item_id = item.item_id, item_uid = item.iterm_uid, num = item.num });
+            }
+        }
+
+        /// <summary>A research goes one level up, done after ResearchSeconds.</summary>
+        static void StartResearch(Session s, StartResearch_Camp req)
+        {
+            Research_Camp_OneData research;
+            if (!State(s).Research.TryGetValue(req.ntype, out research)) return;
+            research.nlev += 1;
+            research.ntime = Now() + ResearchSeconds;
+            s.Reply(MainSystem, 24, research);
+        }
+
+        static void Rename(Session s, ChangeName req)
+        {
+            var ret = new ChangeName_ret { league_name = req.league_name };
+            if (string.IsNullOrEmpty(req.league_name))
+            {
+                ret.retcode = 1;
+            }
+            else
+            {
+                s.Player.Name = req.league_name;
+            }
+            s.Reply(MainSystem, (ushort)CmdMainType.ROOTFRIEND_CS_BATTLE, ret);
+        }
+    }
+}
