@@ -152,7 +152,7 @@ public class UITipManager: MonoBehaviour {
     /// <summary>
     /// 弹出框，中文有BeginWith转换ID，表格配置的话先转ID
     /// </summary>
-    public void ShowTipByID(int tipID, System.Action confirmCallback, string confirmStr = "", string nomoreStr = "", params object[] args) {
+    public void ShowTipByID(int tipID, System.Action confirmCallback = null, string confirmStr = "", string nomoreStr = "", params object[] args) {
         if (confirmStr == string.Empty)
         {
             confirmStr = Config.instance.GetTextById(48657);
@@ -294,6 +294,16 @@ public class UITipManager: MonoBehaviour {
                 break;
         }
     }
+    /// <summary>The kinds of floating text the callers name; each shows as a floating text.</summary>
+    public enum TipTextType { QuickTalk }
+    public enum UITipType { System }
+    public enum TIP_CATEGORY { CAT_TOP }
+    public enum QuickReturnType { Normal }
+
+    public void ShowText(string content, float time, Enum kind) {
+        ShowText(content, time);
+    }
+
     /// <summary>
     /// 	显示
     /// </summary>
