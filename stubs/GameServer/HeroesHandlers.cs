@@ -20,6 +20,8 @@ namespace GameServer
         public int ImmediatelyNum;
         public readonly Dictionary<long, CommonItemPropp> Items = new Dictionary<long, CommonItemPropp>();
         public readonly Dictionary<int, Research_Camp_OneData> Research = new Dictionary<int, Research_Camp_OneData>();
+        /// <summary>Equipment by id: the Iron Sword at level 1.</summary>
+        public readonly Dictionary<int, OneEquipProp> Equips = new Dictionary<int, OneEquipProp>();
         /// <summary>Days of this month signed in.</summary>
         public readonly HashSet<int> SignedDays = new HashSet<int>();
 
@@ -31,6 +33,7 @@ namespace GameServer
             {
                 Soldiers[id] = new SoldierProp { soldier_id = id, soldier_level = 1, on_battle = 1 };
             }
+            Equips[401001] = new OneEquipProp { equip_id = 401001, equip_lv = 1, equip_break_lv = 0 };
             Items[1] = new CommonItemPropp { iterm_uid = 1, item_id = 510001, num = 5 };
             for (int type = 1; type <= 6; type++)
             {
@@ -46,6 +49,7 @@ namespace GameServer
         const ushort Activity = (ushort)CmdRootType.CMD_ROOT_ACTIVITY;
         const ushort Bag = (ushort)CmdRootType.CMD_ROOT_PACKDD_MODEUL;
         const ushort Hero = (ushort)CmdRootType.CMD_ROOT_DDHERO;
+        const ushort Equip = (ushort)CmdRootType.CMD_ROOT_Equip_System;
         const ushort Soldier = 37;
         const ushort Train = 39;
         /// <summary>How long a training plan runs, in seconds.</summary>
@@ -56,6 +60,7 @@ namespace GameServer
         public static void Register(Registry r)
         {
             r.EnterGame.Add(EnterGame);
+            r.On<RequstEquipUpProp>(Equip, (ushort)EQUIP_SYSTEM.CS_REQUEST_UPLEV, EquipLvUp);
             r.On<RequestSoldierLvUp>(Soldier, 4, SoldierLvUp);
             r.On<RequestEvolveSoldier>(Soldier, 5, EvolveSoldier);
             r.On<CsHeroUid>(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_GRADEDATA, HeroLvUp);
@@ -87,6 +92,9 @@ namespace GameServer
             var heroes = new ScHeroAll();
             heroes.hero_array.AddRange(st.Heroes.Values);
             s.Reply(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_ALLDATA, heroes);
+            var equips = new AllEquipData();
+            equips.equip_data.AddRange(st.Equips.Values);
+            s.Reply(Equip, (ushort)EQUIP_SYSTEM.SC_SEND_ALLDATA, equips);
             var all = new AllSoldierForType();
             all.soldier_list.AddRange(st.Soldiers.Values);
             s.Reply(Soldier, 1, all);
@@ -110,6 +118,14 @@ namespace GameServer
             data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_Gold, value = st.Gold });
             data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_Diamond, value = st.Diamond });
             s.Reply(League, (ushort)CmdMainType.ROOTLEAGUE_SC_MAIN_CHANGE_INFO, data);
+        }
+
+        static void EquipLvUp(Session s, RequstEquipUpProp req)
+        {
+            OneEquipProp equip;
+            if (!State(s).Equips.TryGetValue(req.equip_id, out equip)) return;
+            equip.equip_lv += 1;
+            s.Reply(Equip, (ushort)EQUIP_SYSTEM.SC_UPDATE_ONEDATE, equip);
         }
 
         static void SoldierLvUp(Session s, RequestSoldierLvUp req)
