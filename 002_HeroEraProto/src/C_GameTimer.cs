@@ -154,7 +154,7 @@ public class C_GameTimer : MonoSingleton<C_GameTimer>
     }
 
     //增加一条倒计时数据
-    public void AddCountdownData(CountdownData timeData,bool IsBackstageRun)
+    public void AddCountdownData(CountdownData timeData,bool IsBackstageRun = false)
     {
         if (IsBackstageRun)
         {
@@ -209,7 +209,7 @@ public class C_GameTimer : MonoSingleton<C_GameTimer>
     }
 
     //时间段活动控制
-    public object[] TimeControl(int TimeID,GameTimeType timeType,bool IsAddPeriod = false)
+    public object[] TimeControl(int TimeID,GameTimeType timeType = GameTimeType.GameTime_Normal,bool IsAddPeriod = false)
     {
         // Result layout: [0] bool open, [1] begin seconds, [2] end seconds. IDs of 0 or below
         // count as always open with zero bounds.

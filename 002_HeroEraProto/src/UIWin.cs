@@ -6,7 +6,7 @@ using UnityEngine;
 /// (OnInit), Show on each open (OnOpen with the open's arguments) and Close (OnClose). closeType
 /// tells UIManager what to do with the window below it on open and close.
 /// </summary>
-public class UIWin : MonoBehaviour
+public partial class UIWin : MonoBehaviour
 {
     public eCloseType closeType = eCloseType.CloseNothing;
 
