@@ -22,6 +22,8 @@ namespace GameServer
         public readonly Dictionary<int, Research_Camp_OneData> Research = new Dictionary<int, Research_Camp_OneData>();
         /// <summary>Equipment by id: the Iron Sword at level 1.</summary>
         public readonly Dictionary<int, OneEquipProp> Equips = new Dictionary<int, OneEquipProp>();
+        /// <summary>How many of each server-listed shop good (mystery_shop id) were bought.</summary>
+        public readonly Dictionary<int, int> ShopBought = new Dictionary<int, int>();
         /// <summary>Days of this month signed in.</summary>
         public readonly HashSet<int> SignedDays = new HashSet<int>();
 
@@ -50,6 +52,7 @@ namespace GameServer
         const ushort Bag = (ushort)CmdRootType.CMD_ROOT_PACKDD_MODEUL;
         const ushort Hero = (ushort)CmdRootType.CMD_ROOT_DDHERO;
         const ushort Equip = (ushort)CmdRootType.CMD_ROOT_Equip_System;
+        const ushort Shop = (ushort)CmdRootType.CMD_ROOT_SHOP;
         const ushort Soldier = 37;
         const ushort Train = 39;
         /// <summary>How long a training plan runs, in seconds.</summary>
@@ -61,6 +64,10 @@ namespace GameServer
         {
             r.EnterGame.Add(EnterGame);
             r.On<RequstEquipUpProp>(Equip, (ushort)EQUIP_SYSTEM.CS_REQUEST_UPLEV, EquipLvUp);
+            r.On<reqBuyGoods>(Shop, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_USERCREATE, BuyGoods);
+            r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_MYSTERYSHOP, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_MYSTERYSHOP, ShopList<MysteryShopItemList>(s)));
+            r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_MATERIALSHOP, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_MATERIALSHOP, ShopList<MaterialShopItemList>(s)));
+            r.On<RequestBuyItemFromShop>(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_BUY_ITEM, BuyItem);
             r.On<RequestSoldierLvUp>(Soldier, 4, SoldierLvUp);
             r.On<RequestEvolveSoldier>(Soldier, 5, EvolveSoldier);
             r.On<CsHeroUid>(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_GRADEDATA, HeroLvUp);
@@ -126,6 +133,88 @@ namespace GameServer
             if (!State(s).Equips.TryGetValue(req.equip_id, out equip)) return;
             equip.equip_lv += 1;
             s.Reply(Equip, (ushort)EQUIP_SYSTEM.SC_UPDATE_ONEDATE, equip);
+        }
+
+        /// <summary>
+        /// Takes a good's price from the currency it is paid in (Discount 1: DiscountPrice percent of
+        /// Price), as the shop row gives it; false, taking nothing, when the role has too little.
+        /// </summary>
+        static bool Pay(Session s, HeroesState st, Dictionary<string, string> row, int count)
+        {
+            int price = Tables.Int(row, "Price");
+            if (Tables.Int(row, "Discount") == 1) price = price * Tables.Int(row, "DiscountPrice") / 100;
+            price *= count;
+            int currency = Tables.Int(row, "CostType");
+            if (currency == 700005 && st.Gold >= price) st.Gold -= price;
+            else if (currency == 700006 && st.Diamond >= price) st.Diamond -= price;
+            else return false;
+            SendCurrencies(s, st);
+            return true;
+        }
+
+        /// <summary>The bought goods go to the bag, stacked on a stack of the same item.</summary>
+        static void Give(Session s, HeroesState st, int itemId, int count)
+        {
+            if (itemId == 700005) { st.Gold += count; SendCurrencies(s, st); return; }
+            if (itemId == 700006) { st.Diamond += count; SendCurrencies(s, st); return; }
+            foreach (CommonItemPropp stack in st.Items.Values)
+            {
+                if (stack.item_id != itemId) continue;
+                stack.num += count;
+                s.Reply(Bag, (ushort)CmdMainType.ROOTPACKETITEM_SC_NUM, new Send_ItemChangeNum_ToCC { item_id = itemId, item_uid = stack.iterm_uid, num = stack.num });
+                return;
+            }
+            long uid = 1;
+            foreach (long key in st.Items.Keys) uid = Math.Max(uid, key + 1);
+            var item = new CommonItemPropp { iterm_uid = uid, item_id = itemId, num = count };
+            st.Items[uid] = item;
+            s.Reply(Bag, (ushort)CmdMainType.ROOTPACKETITEM_SC_COMMONITEM, item);
+        }
+
+        /// <summary>A diamond shop good (shop table): paid, then given.</summary>
+        static void BuyGoods(Session s, reqBuyGoods req)
+        {
+            HeroesState st = State(s);
+            var row = Tables.Row("shop", req.shopid);
+            bool paid = row != null && req.num > 0 && Pay(s, st, row, req.num);
+            if (paid) Give(s, st, Tables.Int(row, "GoodsID"), Tables.Int(row, "Quantity") * req.num);
+            s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_RET_BUYGOODS, new retBuyGoods { type = paid ? 1 : 0 });
+        }
+
+        /// <summary>The goods a server-listed shop shows (every mystery_shop row) and how many of each were bought.</summary>
+        static T ShopList<T>(Session s) where T : new()
+        {
+            HeroesState st = State(s);
+            var units = new List<ShopUnit>();
+            foreach (int id in Tables.Ids("mystery_shop"))
+            {
+                int bought;
+                st.ShopBought.TryGetValue(id, out bought);
+                units.Add(new ShopUnit { shopid = id, already_buynum = bought });
+            }
+            object list = new T();
+            if (list is MysteryShopItemList mystery) { mystery.fresh_time = Now(); mystery.item_unit.AddRange(units); }
+            if (list is MaterialShopItemList material) { material.fresh_time = Now(); material.item_unit.AddRange(units); }
+            return (T)list;
+        }
+
+        /// <summary>A mystery or material shop good: once each; refused (recode 1) when bought already or unpaid.</summary>
+        static void BuyItem(Session s, RequestBuyItemFromShop req)
+        {
+            HeroesState st = State(s);
+            var row = Tables.Row("mystery_shop", req.shop_item_id);
+            int bought;
+            st.ShopBought.TryGetValue(req.shop_item_id, out bought);
+            var ret = new RequestBuyItemFromShopReturn { shop_type = req.shop_type, shop_item_id = req.shop_item_id, recode = 1 };
+            if (row != null && bought == 0 && Pay(s, st, row, 1))
+            {
+                bought = 1;
+                st.ShopBought[req.shop_item_id] = bought;
+                Give(s, st, Tables.Int(row, "GoodsID"), Tables.Int(row, "Quantity"));
+                ret.recode = 0;
+            }
+            ret.shop_item_num = bought;
+            s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_BUY_ITEM, ret);
         }
 
         static void SoldierLvUp(Session s, RequestSoldierLvUp req)
