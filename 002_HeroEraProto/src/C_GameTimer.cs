@@ -154,7 +154,7 @@ public class C_GameTimer : MonoSingleton<C_GameTimer>
     }
 
     //增加一条倒计时数据
-    public void AddCountdownData(CountdownData timeData,bool IsBackstageRun)
+    public void AddCountdownData(CountdownData timeData,bool IsBackstageRun = true)
     {
         if (IsBackstageRun)
         {

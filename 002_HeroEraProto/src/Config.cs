@@ -411,7 +411,7 @@ public class Config : MonoBehaviour
     }
 
     /// <summary>The text with each word of the IllegalWords list masked by '*'.</summary>
-    public string ContainAndReplaceIllegalString(string text)
+    public string ContainAndReplaceIllegalString(ref string text)
     {
         foreach (string word in IllegalWords)
         {

@@ -335,7 +335,7 @@ public class CountryBattleManage : MonoSingleton<CountryBattleManage>
         }
         // ModelId[0] holds one model per country, indexed by countryType - 1, so countryType must
         // be 1 or more.
-        modelArr.LoadModel(CountryData.ModelId[0][countryType - 1], T.Find("Model"));
+        modelArr.LoadModel(CountryData.ModelId[0][countryType - 1], T.Find("Model"), GamePoolType.ShowModel, 65f);
         T.Find("Name").GetComponent<UILabel>().text = name;
 
         if (type == 0)
@@ -1473,7 +1473,7 @@ public class CountryBattleManage : MonoSingleton<CountryBattleManage>
             // out.
             if (ReportContent != string.Empty)
             {
-                LeagueReportData Report = new LeagueReportData(mRetBattleRecord.record_list[i].record_uid, ReportContent);
+                LeagueReportData Report = new LeagueReportData((int)mRetBattleRecord.record_list[i].record_uid, ReportContent);
                 ReportList.Add(Report);
                 Report.ReportContent = ReportContent;
                 CountryLogDataList.Add(ReportContent);

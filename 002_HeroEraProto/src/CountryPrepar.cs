@@ -99,7 +99,7 @@ public class CountryPrepar : UIWin {
                 };
                 Utils.GreyObject(T1, MonoSingleton<CountryBattleManage>.instance.MyData.IsSign == 1, true, true, true);
 
-                Hashtable h_Time = MonoSingleton<C_GameTimer>.instance.TimeControl(MonoSingleton<CountryBattleManage>.instance.CountryData.Apply, GameTimeType.GameTime_CountryCombat);
+                object[] h_Time = MonoSingleton<C_GameTimer>.instance.TimeControl(MonoSingleton<CountryBattleManage>.instance.CountryData.Apply, GameTimeType.GameTime_CountryCombat);
                 // Index 0 of the hashtable is read as "time still remaining"; when false the phase
                 // has already ended, so the info request is sent after one second instead of
                 // starting a countdown.
@@ -142,7 +142,7 @@ public class CountryPrepar : UIWin {
                 break;
             case 2:
                 StrID = 4403;
-                Hashtable h_Time1 = MonoSingleton<C_GameTimer>.instance.TimeControl(MonoSingleton<CountryBattleManage>.instance.CountryData.Prepare, GameTimeType.GameTime_CountryCombat);
+                object[] h_Time1 = MonoSingleton<C_GameTimer>.instance.TimeControl(MonoSingleton<CountryBattleManage>.instance.CountryData.Prepare, GameTimeType.GameTime_CountryCombat);
                 if (!(bool)h_Time1[0])
                 {
                     //时间归0后调协议

@@ -1179,11 +1179,11 @@ public class JL_GeneralsArena : UIWin {
 				transform.Find("ShowModelPanel/Texture").GetComponent<UITexture>().mainTexture = Resources.Load("UITexture/DJT_Bg" + generalDataIn_ID.Hero_Quality) as Texture;
 				transform.Find("ShowModelPanel/PaintingBG").GetComponent<UITexture>().mainTexture = Resources.Load("UIIcon/DJT_RolePaint" + generalDataIn_ID.Hero_Quality) as Texture;
 				Hero_IconT.mainTexture = Resources.Load("UIIcon/" + generalDataIn_ID.Hero_Icon) as Texture;
-				Transform transform = ShowModelPanel.Find("HeroInfo");
-				transform.Find("Series").GetComponent<UISprite>().spriteName = "IconBingXi_" + generalDataIn_ID.Hero_Series;
-				GameObject gameObject = transform.Find("Name").gameObject;
+				Transform heroInfo = ShowModelPanel.Find("HeroInfo");
+				heroInfo.Find("Series").GetComponent<UISprite>().spriteName = "IconBingXi_" + generalDataIn_ID.Hero_Series;
+				GameObject gameObject = heroInfo.Find("Name").gameObject;
 				gameObject.GetComponent<UILabel>().text = generalDataIn_ID.Hero_Name;
-				GameObject gameObject2 = transform.Find("DESC").gameObject;
+				GameObject gameObject2 = heroInfo.Find("DESC").gameObject;
 				gameObject2.GetComponent<UILabel>().text = generalDataIn_ID.Hero_Description;
 				switch (generalDataIn_ID.Hero_Quality)
 				{
@@ -1210,7 +1210,7 @@ public class JL_GeneralsArena : UIWin {
 				for (int i = 0; i < 4; i++)
 				{
 					string path = $"BoxSkill/SkillList/Skill_{i + 1}";
-					transform.Find(path).gameObject.SetActive(false);
+					heroInfo.Find(path).gameObject.SetActive(false);
 				}
 				// At most four skills show, matching the four slots.
 				int num = Math.Min(4, heroOwnSkilllList.Length);
@@ -1221,7 +1221,7 @@ public class JL_GeneralsArena : UIWin {
 					if (num3 != 0)
 					{
 						string path2 = $"BoxSkill/SkillList/Skill_{num2}";
-						GameObject go = transform.Find(path2).gameObject;
+						GameObject go = heroInfo.Find(path2).gameObject;
 						ShowSkill(go, num3);
 						num2++;
 					}

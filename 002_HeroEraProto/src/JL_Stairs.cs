@@ -322,6 +322,14 @@ public partial class JL_Stairs : UIWin
 		this.ReFreshChallengeTimes();
 	}
 
+	/// <summary>
+	/// A pushed report has changed the season's win and loss counts.
+	/// </summary>
+	private void ROOTPVP_SC_WEEKWAR_REPORT_ADD(object arg1)
+	{
+		this.RefreshSeason();
+	}
+
 	public void RefreshSeason()
 	{
 		this.m_failTimes.GetComponent<UILabel>().text = MonoSingleton<PvpDataManager>.instance.FailTimes.ToString();

@@ -1385,7 +1385,7 @@ public class PvpDataManager : MonoSingleton<PvpDataManager>
         // id; the reply is still handled by the buy-count handler registered in Init.
         MonoSingleton<NetworkManager>.Instance().
             SendMessageWithCD(request, cmd.CmdRootType.CMD_ROOT_PVP,
-            cmd.CmdMainType.ROOTLOGIN_SC_MAIN_LISTNUM);
+            cmd.CmdMainType.ROOTLOGIN_SC_MAIN_LISTNUM, 0f);
     }
 
     public void ROOTPVP_CS_GETARENAAWARD_REQ(HeroEraProto.YesterdayType type)
@@ -1451,7 +1451,7 @@ public class PvpDataManager : MonoSingleton<PvpDataManager>
         // cooldown send as the arena purchase.
         MonoSingleton<NetworkManager>.Instance().
             SendMessageWithCD(request, cmd.CmdRootType.CMD_ROOT_PVP,
-            cmd.CmdMainType.ROOTFRIEND_CS_OPEN_MYSTREE);
+            cmd.CmdMainType.ROOTFRIEND_CS_OPEN_MYSTREE, 0f);
     }
 
     public void ROOTPVP_CS_GETWEEKARENA_REQ()

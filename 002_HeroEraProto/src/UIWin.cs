@@ -69,8 +69,8 @@ public class UIWin : MonoBehaviour
     {
     }
 
-    /// <summary>Plays the UI effect prefab of that name under parent; onLoaded gets its object.</summary>
-    protected void PlayMagic(string name, string bone, Transform parent, Action<GameObject> onLoaded = null, Action<GameObject> onEnd = null)
+    /// <summary>Plays the UI effect prefab of that name under parent; onLoaded gets its object. panel is the window panel the effect shows in (its parent already holds it there).</summary>
+    protected void PlayMagic(string name, string bone, Transform parent, Action<GameObject> onLoaded = null, Transform panel = null)
     {
         if (parent == null)
         {
