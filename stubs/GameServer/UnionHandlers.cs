@@ -1,6 +1,6 @@
 // The game server's stand-in: the ui-union part's requests: alliances (list, find, create, apply,
-// details) and the alliance war (enter, battle info, strongholds, score rank, reports, offices,
-// uses, rank rewards).
+// details), the alliance war (enter, battle info, strongholds, score rank, reports, offices, uses,
+// rank rewards) and the arena (rivals, challenges and their count, buying challenges).
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -12,6 +12,10 @@ namespace GameServer
     public static class UnionHandlers
     {
         const ushort Faction = (ushort)CmdRootType.CMD_ROOT_FACTION;
+        const ushort Pvp = (ushort)CmdRootType.CMD_ROOT_PVP;
+
+        /// <summary>Arena challenges a day; the client shows this less the count used.</summary>
+        const int ARENA_TIMES = 8;
 
         /// <summary>Seconds from a player's first entry until the alliance war opens.</summary>
         public static int WarOpensIn = 60;
@@ -103,6 +107,11 @@ namespace GameServer
             r.On<ReqAppointOffice>(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_BEFORE_WAR_APPOINT, Appoint);
             r.On<BuyLimitNum>(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_BUY_LIMITNUM, BuyUses);
             r.On<ReqGetAward>(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_GET_RANKAWARD, GetRankAward);
+
+            r.On(Pvp, (ushort)CmdMainType.ROOTPVP_CS_ARENACHALLENGELIST_REQ, ArenaList);
+            r.On<ArenaChallengeRequest>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_ARENACHALLENGE_REQ, ArenaChallenge);
+            r.On<SendChangeResult>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_ARENACHALLENGE_RESULT, ArenaResult);
+            r.On(Pvp, (ushort)CmdMainType.ROOTLOGIN_SC_MAIN_LISTNUM, ArenaBuy);
         }
 
         #region 联盟
@@ -526,6 +535,74 @@ namespace GameServer
                 if (me.TeamReward != 0) ret.ret_code = CODE_CLAIMED; else me.TeamReward = 1;
             }
             s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_RET_GET_RANKAWARD, ret);
+        }
+        #endregion
+        #region 演武场
+        /// <summary>A player's arena day: challenges used and bought, rivals beaten.</summary>
+        public class Arena
+        {
+            public int Used, Bought, Wins;
+            public readonly List<int> Beaten = new List<int>();
+        }
+
+        /// <summary>Four rivals, one rank apart above the player's.</summary>
+        static List<AraneRankProp> Rivals(Session s)
+        {
+            Arena me = s.Player.State<Arena>();
+            var rivals = new List<AraneRankProp>();
+            for (int i = 1; i <= 4; i++)
+            {
+                int id = 900000 + i;
+                rivals.Add(new AraneRankProp { league_id = id, league_name = "Rival " + i, lev = s.Player.Level + i, icon = 1, power = 1000 * i, rank = 100 - i, state = me.Beaten.Contains(id) ? 1 : 0 });
+            }
+            return rivals;
+        }
+
+        static void ArenaList(Session s)
+        {
+            Arena me = s.Player.State<Arena>();
+            var ret = new ArenaChallengeListReturn { remain_count = me.Used, buy_count = me.Bought, win_num = me.Wins, create_time = Epoch(DateTime.UtcNow) };
+            ret.data_2.AddRange(Rivals(s));
+            s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENACHALLENGELIST_RETURN, ret);
+        }
+
+        /// <summary>Refused (retcode 1) with no challenge left; else one is used and the fight's opponent sent.</summary>
+        static void ArenaChallenge(Session s, ArenaChallengeRequest req)
+        {
+            Arena me = s.Player.State<Arena>();
+            var ret = new ArenaChallengeReturn();
+            if (me.Used >= ARENA_TIMES)
+            {
+                ret.retcode = 1;
+            }
+            else
+            {
+                me.Used++;
+                ret.unit_data.Add(new MatchUnitProp { id = req.league_id });
+                s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENACHALLENGE_NUM, new UpdateChangeNum { num = me.Used });
+            }
+            s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENACHALLENGE_RETURN, ret);
+        }
+
+        /// <summary>The fight's end: retcode 1 is a win, which marks the rival beaten.</summary>
+        static void ArenaResult(Session s, SendChangeResult req)
+        {
+            Arena me = s.Player.State<Arena>();
+            if (req.retcode == 1 && !me.Beaten.Contains(req.objectid))
+            {
+                me.Beaten.Add(req.objectid);
+                me.Wins++;
+            }
+            s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENACHALLENGE_RESULT_RET, new RezultReturn { retcode = req.retcode, objectid = req.objectid });
+        }
+
+        /// <summary>A bought challenge gives one used back.</summary>
+        static void ArenaBuy(Session s)
+        {
+            Arena me = s.Player.State<Arena>();
+            me.Bought++;
+            me.Used = Math.Max(0, me.Used - 1);
+            s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_BUYARENACOUNT_RETURN, new BuyArenaCountReturn { remain_count = me.Used, had_buy_count = me.Bought });
         }
         #endregion
     }
