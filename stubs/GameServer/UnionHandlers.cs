@@ -1,6 +1,7 @@
 // The game server's stand-in: the ui-union part's requests: alliances (list, find, create, apply,
 // details), the alliance war (enter, battle info, strongholds, score rank, reports, offices, uses,
-// rank rewards) and the arena (rivals, challenges and their count, buying challenges).
+// rank rewards), the arena (rivals, challenges and their count, buying challenges) and robbing
+// granaries (targets, raids and their count, results, raid records, buying raids).
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -13,6 +14,12 @@ namespace GameServer
     {
         const ushort Faction = (ushort)CmdRootType.CMD_ROOT_FACTION;
         const ushort Pvp = (ushort)CmdRootType.CMD_ROOT_PVP;
+        const ushort Activity = (ushort)CmdRootType.CMD_ROOT_ACTIVITY;
+
+        /// <summary>Free raids a day (WorldBossConfig row 3, AttackBaseTimes, as the client reads it).</summary>
+        const int ROB_TIMES = 5;
+        /// <summary>Grain a won raid takes.</summary>
+        const int ROB_GRAIN = 50;
 
         /// <summary>Arena challenges a day; the client shows this less the count used.</summary>
         const int ARENA_TIMES = 8;
@@ -112,6 +119,12 @@ namespace GameServer
             r.On<ArenaChallengeRequest>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_ARENACHALLENGE_REQ, ArenaChallenge);
             r.On<SendChangeResult>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_ARENACHALLENGE_RESULT, ArenaResult);
             r.On(Pvp, (ushort)CmdMainType.ROOTLOGIN_SC_MAIN_LISTNUM, ArenaBuy);
+
+            r.On(Activity, 43, GrainList);
+            r.On<ReqStartGrainMsg>(Activity, 44, StartRob);
+            r.On<Sub_GrainRezultMsg>(Activity, 45, RobResult);
+            r.On(Activity, 47, s => s.Reply(Activity, 47, new RetAllGrainRecordMsg()));
+            r.On<ReqBuyRobGrainNumMsg>(Activity, 51, BuyRobs);
         }
 
         #region 联盟
@@ -603,6 +616,64 @@ namespace GameServer
             me.Bought++;
             me.Used = Math.Max(0, me.Used - 1);
             s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_BUYARENACOUNT_RETURN, new BuyArenaCountReturn { remain_count = me.Used, had_buy_count = me.Bought });
+        }
+        #endregion
+        #region 抢粮
+        /// <summary>A player's granary: its grain, raids used and bought.</summary>
+        public class Granary
+        {
+            public int Grain = 1000;
+            public int Used, Bought, Revenges, BoughtRevenges;
+        }
+
+        static void GrainList(Session s)
+        {
+            Granary me = s.Player.State<Granary>();
+            var now = DateTime.UtcNow;
+            var ret = new RetRobGrainListMsg
+            {
+                my_grain_num = me.Grain, att_num = me.Used, buy_num = me.Bought,
+                revenge_num = me.Revenges, buy_revenge_num = me.BoughtRevenges,
+                start_time = Epoch(now.AddMinutes(-1)), end_time = Epoch(now.AddHours(1))
+            };
+            for (int i = 1; i <= 3; i++)
+            {
+                ret.grain_list.Add(new RobGrainUnitMsg { object_id = 800000 + i, object_name = "Granary " + i, object_lev = s.Player.Level + i, object_icon = 1, object_power = 800 * i, num = 200 * i });
+            }
+            s.Reply(Activity, 43, ret);
+        }
+
+        /// <summary>Refused (retcode 1) once the day's and the bought raids are used; else the fight's opponent is sent.</summary>
+        static void StartRob(Session s, ReqStartGrainMsg req)
+        {
+            Granary me = s.Player.State<Granary>();
+            var ret = new ArenaChallengeReturn { object_type = req.ntype };
+            if (req.ntype == 0 && me.Used >= ROB_TIMES + me.Bought)
+            {
+                ret.retcode = 1;
+            }
+            else
+            {
+                if (req.ntype == 0) me.Used++; else me.Revenges++;
+                ret.unit_data.Add(new MatchUnitProp { id = req.object_id });
+            }
+            s.Reply(Activity, 44, ret);
+        }
+
+        /// <summary>A won raid (ret_code 1) adds its grain.</summary>
+        static void RobResult(Session s, Sub_GrainRezultMsg req)
+        {
+            Granary me = s.Player.State<Granary>();
+            if (req.ret_code == 1) me.Grain += ROB_GRAIN;
+            s.Reply(Activity, 45, new RezultRetMsg { ret_code = req.ret_code, ntype = req.ntype, my_count = me.Grain, rob_num = req.ret_code == 1 ? ROB_GRAIN.ToString() : "0" });
+        }
+
+        /// <summary>Type 1 buys a raid, 2 a revenge.</summary>
+        static void BuyRobs(Session s, ReqBuyRobGrainNumMsg req)
+        {
+            Granary me = s.Player.State<Granary>();
+            if (req.ntype == 1) me.Bought++; else me.BoughtRevenges++;
+            s.Reply(Activity, 51, new RetBuyRobGrainNumMsg { att_num = me.Used, buy_att_num = me.Bought, revenge_num = me.Revenges, buy_revenge_num = me.BoughtRevenges });
         }
         #endregion
     }
