@@ -1,7 +1,8 @@
 // The game server's stand-in: the ui-union part's requests: alliances (list, find, create, apply,
 // details), the alliance war (enter, battle info, strongholds, score rank, reports, offices, uses,
 // rank rewards), the arena (rivals, challenges and their count, buying challenges) and robbing
-// granaries (targets, raids and their count, results, raid records, buying raids).
+// granaries (targets, raids and their count, results, raid records, buying raids) and the level
+// rank.
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -125,6 +126,8 @@ namespace GameServer
             r.On<Sub_GrainRezultMsg>(Activity, 45, RobResult);
             r.On(Activity, 47, s => s.Reply(Activity, 47, new RetAllGrainRecordMsg()));
             r.On<ReqBuyRobGrainNumMsg>(Activity, 51, BuyRobs);
+
+            r.On((ushort)CmdRootType.CMD_ROOT_RANK, (ushort)CmdMainType.ROOTRANK_CS_LEAGUEARENA_REQ, LevelRank);
         }
 
         #region 联盟
@@ -674,6 +677,27 @@ namespace GameServer
             Granary me = s.Player.State<Granary>();
             if (req.ntype == 1) me.Bought++; else me.BoughtRevenges++;
             s.Reply(Activity, 51, new RetBuyRobGrainNumMsg { att_num = me.Used, buy_att_num = me.Bought, revenge_num = me.Revenges, buy_revenge_num = me.BoughtRevenges });
+        }
+        #endregion
+        #region 排行
+        /// <summary>The players with a role, highest level first; rank is the asker's place from 1.</summary>
+        static void LevelRank(Session s)
+        {
+            var ret = new Send_RankLev_List_ToC();
+            var players = new List<Player>();
+            for (int id = 10001; ; id++)
+            {
+                Player p = s.World.Find(id);
+                if (p == null) break;
+                if (p.HasRole) players.Add(p);
+            }
+            players.Sort((a, b) => b.Level != a.Level ? b.Level.CompareTo(a.Level) : a.Id.CompareTo(b.Id));
+            for (int i = 0; i < players.Count; i++)
+            {
+                ret.elem.Add(new RankLev { lev = players[i].Level, icon_id = Math.Max(1, players[i].Icon), league_name = players[i].Name });
+                if (players[i] == s.Player) ret.rank = i + 1;
+            }
+            s.Reply((ushort)CmdRootType.CMD_ROOT_RANK, (ushort)CmdMainType.GAMESERVER_SC_ROOTRANK_LEV_ARENAAWARD_RET, ret);
         }
         #endregion
     }
