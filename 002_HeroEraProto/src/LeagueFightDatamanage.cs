@@ -64,6 +64,13 @@ public class LeagueFightDatamanage : MonoSingleton<LeagueFightDatamanage>
         net.RegistMessageEventHandle(ROOT, (ushort)cmd.CmdMainType.ROOTSYSTEM_SC_UPDATE_CITY_CHANGE, ROOTSYSTEM_SC_UPDATE_CITY_CHANGE);
         net.RegistMessageEventHandle(ROOT, (ushort)cmd.CmdMainType.ROOTSYSTEM_SC_RET_BUY_LIMITNUM, ROOTSYSTEM_SC_RET_BUY_LIMITNUM);
         net.RegistMessageEventHandle(ROOT, (ushort)cmd.CmdMainType.ROOTSYSTEM_SC_RET_GET_RANKAWARD, ROOTSYSTEM_SC_RET_GET_RANKAWARD);
+        // The offices follow the member list each time the alliance's details come in.
+        CSystemEventManager.AddEventListener<object>(ESystemEventType.JL_UpdateFactionInfo, UpdateFactionInfo);
+    }
+
+    private void UpdateFactionInfo(object obj)
+    {
+        GetOfficiaData();
     }
 
     #region 数据
