@@ -430,13 +430,4 @@ public partial class Utils : MonoBehaviour
             parent.GetChild(i).gameObject.SetActive(i < num);
         }
     }
-
-    /// <summary>Shakes the main camera for the seconds given (a hard hit's effect).</summary>
-    public static void ShakeCamera(float time)
-    {
-        if (Camera.main != null)
-        {
-            iTween.ShakePosition(Camera.main.gameObject, iTween.Hash("amount", new Vector3(0.5f, 0.5f, 0f), "time", time <= 0f ? 1f : time));
-        }
-    }
 }
