@@ -47,6 +47,12 @@ namespace Start
         {
             var go = Find(path);
             var field = go == null ? null : go.GetComponents<Component>().FirstOrDefault(c => c.GetType().Name == "UIInput");
+            if (field == null && go != null)
+            {
+                // A placeholder holds the input field its prefab would (GetComponent adds it).
+                var input = System.AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType("UIInput")).FirstOrDefault(t => t != null);
+                if (input != null) field = go.GetComponent(input);
+            }
             if (field == null) return false;
             field.GetType().GetProperty("value").SetValue(field, text);
             go.SendMessage("OnSubmit", SendMessageOptions.DontRequireReceiver);
