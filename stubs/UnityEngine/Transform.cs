@@ -53,8 +53,18 @@ namespace UnityEngine
             get { return m_Children.Count; }
         }
 
+        /// <summary>A placeholder makes the children up to the index (named by their index), as Find makes a named one.</summary>
         public Transform GetChild(int index)
         {
+            while (index >= m_Children.Count && index >= 0 && gameObject.m_Placeholder)
+            {
+                var go = new GameObject(m_Children.Count.ToString(), false);
+                go.m_Placeholder = true;
+                go.m_IsAsset = false;
+                go.transform.SetParentRaw(this);
+                go.transform.m_LocalPosition = Vector3.zero;
+                go.RefreshActivation();
+            }
             return m_Children[index];
         }
 
