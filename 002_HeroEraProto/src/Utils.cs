@@ -85,30 +85,6 @@ public partial class Utils : MonoBehaviour
         }
     }
 
-    public const float ShakeRange = 0.1f;
-
-    /// <summary>Shakes the main camera for time seconds, then puts it back.</summary>
-    public static void ShakeCamera(float time)
-    {
-        Camera camera = Camera.main;
-        if (camera != null && Instance != null)
-        {
-            Instance.StartCoroutine(Shake(camera.transform, time));
-        }
-    }
-
-    static IEnumerator Shake(Transform target, float time)
-    {
-        Vector3 origin = target.localPosition;
-        float end = Time.time + time;
-        while (Time.time < end)
-        {
-            target.localPosition = origin + new Vector3(UnityEngine.Random.Range(-ShakeRange, ShakeRange), UnityEngine.Random.Range(-ShakeRange, ShakeRange), 0f);
-            yield return null;
-        }
-        target.localPosition = origin;
-    }
-
     /// <summary>The text in the NGUI colour of the quality.</summary>
     public static string ChangeColorByQuality(int quality, string text)
     {
@@ -428,6 +404,15 @@ public partial class Utils : MonoBehaviour
         for (int i = 0; i < parent.childCount; i++)
         {
             parent.GetChild(i).gameObject.SetActive(i < num);
+        }
+    }
+
+    /// <summary>Shakes the main camera for the seconds given (a hard hit's effect).</summary>
+    public static void ShakeCamera(float time)
+    {
+        if (Camera.main != null)
+        {
+            iTween.ShakePosition(Camera.main.gameObject, iTween.Hash("amount", new Vector3(0.5f, 0.5f, 0f), "time", time <= 0f ? 1f : time));
         }
     }
 }
