@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>Small shared functions of the framework.</summary>
-public static partial class CUtilityFunction
+public static class CUtilityFunction
 {
     /// <summary>The non-empty parts of text between separators; null for no text.</summary>
     public static string[] SplitString(string text, char separator)
