@@ -2,7 +2,7 @@
 // colour, alpha, depth and size, which the game sets and reads.
 using UnityEngine;
 
-public class UIRect : MonoBehaviour
+public abstract class UIRect : MonoBehaviour
 {
     /// <summary>One side's anchor: the target transform and where on it the side sits.</summary>
     public class AnchorPoint
