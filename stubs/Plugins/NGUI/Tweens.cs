@@ -31,6 +31,7 @@ public abstract class UITweener : MonoBehaviour
     public List<EventDelegate> onFinished = new List<EventDelegate>();
 
     bool mStarted;
+    bool mRequested;
     float mStartTime;
     float mDuration;
     float mAmountPerDelta = 1000f;
@@ -47,6 +48,15 @@ public abstract class UITweener : MonoBehaviour
             }
             return mAmountPerDelta;
         }
+    }
+
+    /// <summary>
+    /// A tween on a blank object from a missing prefab stands for one set up in the prefab, which
+    /// waits to be played: it starts stopped unless it was already begun or played.
+    /// </summary>
+    void Awake()
+    {
+        if (!mRequested && GameObject.IsPlaceholder(gameObject)) enabled = false;
     }
 
     void Update()
@@ -129,6 +139,7 @@ public abstract class UITweener : MonoBehaviour
     {
         mAmountPerDelta = Mathf.Abs(amountPerDelta);
         if (!forward) mAmountPerDelta = -mAmountPerDelta;
+        mRequested = true;
         enabled = true;
     }
 
@@ -161,6 +172,7 @@ public abstract class UITweener : MonoBehaviour
         comp.mAmountPerDelta = Mathf.Abs(comp.amountPerDelta);
         comp.style = Style.Once;
         comp.onFinished.Clear();
+        comp.mRequested = true;
         comp.enabled = true;
         return comp;
     }
