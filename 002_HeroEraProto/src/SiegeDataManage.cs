@@ -86,7 +86,7 @@ public class SiegeDataManage : MonoSingleton<SiegeDataManage>
             SiegeTime = 10;
             // The configured attack time replaces the 999 placeholder before the fight phase
             // copies it into SiegeTime.
-            AllSiegeTime = DataTable.Config.instance.GetRow(DataTable.Config.Table.Role_Parameter, 1).GetProperty<int>(DataTable.PID.Atkcity_Time);
+            AllSiegeTime = Config.instance.GetRow(Config.Table.Role_Parameter, 1).GetProperty<int>(PID.Atkcity_Time);
             BubbleTime = 1f;
             _SiegeBubbleNum = 0;
 
@@ -112,7 +112,7 @@ public class SiegeDataManage : MonoSingleton<SiegeDataManage>
             int _Row_Arr = 3;
             int _Col_Arr = 3;
             int nIndex = 0;
-            int _ModelID = DataTable.Config.instance.GetRow(DataTable.Config.Table.wildmap, MonoSingleton<CPlayerDataManger>.instance.AttributeData.MapId).GetProperty<int>(DataTable.PID.Model, 270003);
+            int _ModelID = Config.instance.GetRow(Config.Table.wildmap, MonoSingleton<CPlayerDataManger>.instance.AttributeData.MapId).GetProperty<int>(PID.Model, 270003);
 
             Transform ParentTsf = JL_MainScene.instance.transform.Find("MainScene_GVG").transform;
             Transform TempPos = ParentTsf.Find("EnemyTeam1/TeamPos");
@@ -327,8 +327,8 @@ public class SiegeDataManage : MonoSingleton<SiegeDataManage>
             UI_SiegeTips = T.Find("TipsLabel").GetComponent<UILabel>();
             UI_SiegeBubble = T.Find("BubbleLabel").GetComponent<UILabel>();
 
-            T.Find("BubbleLabel/Title").GetComponent<UILabel>().text = DataTable.Config.instance.GetTextById(48399);//攻击次数
-            T.Find("Tips").GetComponent<UILabel>().text = DataTable.Config.instance.GetTextById(48398);//破坏城门进度（任意点击怪物可快速推进破坏进度）
+            T.Find("BubbleLabel/Title").GetComponent<UILabel>().text = Config.instance.GetTextById(48399);//攻击次数
+            T.Find("Tips").GetComponent<UILabel>().text = Config.instance.GetTextById(48398);//破坏城门进度（任意点击怪物可快速推进破坏进度）
 
             UI_Slider = T.GetComponent<UISlider>();
         });
