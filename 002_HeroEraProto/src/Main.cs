@@ -143,7 +143,7 @@ public class Main : MonoBehaviour
     public SDKType SDK_Type;
     public LanguageType Language_Type;
     //游戏场景引用
-    private CGameStageBase[] stages = new CGameStageBase[(int)StageType.StageEnd];
+    private CGameStageBase[] stages = new CGameStageBase[(int)StageType.Max];
     public StageType InitStatge = StageType.None;
     private StageType curStage = StageType.None;
     public StageType CurStage { get { return curStage; } }
@@ -364,6 +364,12 @@ public class Main : MonoBehaviour
     {
         logOut();
         Application.Quit();
+    }
+
+    /// <summary>Whether this is a Windows build, which quits on a lost connection instead of starting again.</summary>
+    public bool IsWinningRe()
+    {
+        return Application.platform == RuntimePlatform.WindowsPlayer;
     }
 
     /// <summary>
@@ -792,7 +798,7 @@ public class Main : MonoBehaviour
 
     #region SDK 海外渠道
 
-    public void SDKLogin_JalnoTraHW()
+    public void SDKLogin_YouKaHW()
     {
         //2.0     
         if (Application.platform == RuntimePlatform.Android)
@@ -986,7 +992,7 @@ public class Main : MonoBehaviour
         }
     }
 
-    public void AyouSetRoleInfo()
+    public void LansanoSetRoleInfo()
     {
         if (Application.platform == RuntimePlatform.Android && SDK_Type == SDKType.SDK_Ayou)
         {

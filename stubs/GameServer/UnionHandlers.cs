@@ -1,0 +1,704 @@
+// The game server's stand-in: the ui-union part's requests: alliances (list, find, create, apply,
+// details), the alliance war (enter, battle info, strongholds, score rank, reports, offices, uses,
+// rank rewards), the arena (rivals, challenges and their count, buying challenges) and robbing
+// granaries (targets, raids and their count, results, raid records, buying raids) and the level
+// rank.
+using System;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using HeroEraProto;
+using cmd;
+
+namespace GameServer
+{
+    public static class UnionHandlers
+    {
+        const ushort Faction = (ushort)CmdRootType.CMD_ROOT_FACTION;
+        const ushort Pvp = (ushort)CmdRootType.CMD_ROOT_PVP;
+        const ushort Activity = (ushort)CmdRootType.CMD_ROOT_ACTIVITY;
+
+        /// <summary>Free raids a day (WorldBossConfig row 3, AttackBaseTimes, as the client reads it).</summary>
+        const int ROB_TIMES = 5;
+        /// <summary>Grain a won raid takes.</summary>
+        const int ROB_GRAIN = 50;
+
+        /// <summary>Arena challenges a day; the client shows this less the count used.</summary>
+        const int ARENA_TIMES = 8;
+
+        /// <summary>Seconds from a player's first entry until the alliance war opens.</summary>
+        public static int WarOpensIn = 60;
+        /// <summary>Seconds the alliance war runs once open.</summary>
+        public static int WarLasts = 1800;
+
+        const int CODE_NAME_TAKEN = 37196;      //联盟名已存在
+        const int CODE_NO_FACTION = 37198;      //联盟不存在
+        const int CODE_IN_FACTION = 37199;      //已有联盟
+        const int CODE_NO_USES = 38010;         //次数不足
+        const int CODE_TAKEN = 38022;           //据点已被占领
+        const int CODE_CLAIMED = 38030;         //奖励已领取
+
+        const int STRONGHOLDS = 8;              //每城据点数
+
+        public class Union
+        {
+            public int Id;
+            public string Name = "";
+            public int Icon;
+            public int Level = 1;
+            public int LeaderId;
+            public readonly List<int> Members = new List<int>();
+            public readonly List<int> Applicants = new List<int>();
+            public readonly Dictionary<int, int> Offices = new Dictionary<int, int>();     //角色 -> 官职
+            public int Score;
+        }
+
+        public class War
+        {
+            public readonly Dictionary<int, Union> Unions = new Dictionary<int, Union>();
+            public int NextUnionId = 1;
+            public DateTime OpensAt = DateTime.MaxValue;
+            /// <summary>Stronghold holders by city and 1-based position; 0 is empty.</summary>
+            public readonly Dictionary<int, int[]> Holders = new Dictionary<int, int[]>();
+            public readonly List<BattleRecordMsg> Records = new List<BattleRecordMsg>();
+
+            public bool IsOpen
+            {
+                get { return DateTime.UtcNow >= OpensAt && DateTime.UtcNow < OpensAt.AddSeconds(WarLasts); }
+            }
+
+            public int[] City(int type)
+            {
+                int[] holders;
+                if (!Holders.TryGetValue(type, out holders))
+                {
+                    holders = new int[type == 5 ? 72 : STRONGHOLDS];
+                    Holders[type] = holders;
+                }
+                return holders;
+            }
+        }
+
+        /// <summary>What a player holds in the war.</summary>
+        public class Fighter
+        {
+            public int UnionId;
+            public int Occupant = 3, Drive = 2, Support = 2, Fire = 2;
+            public int BuyOccupant, BuyDrive, BuySupport, BuyFire;
+            public int Score;
+            public int MyReward, TeamReward;
+            public readonly List<int> Cities = new List<int>();
+        }
+
+        static readonly ConditionalWeakTable<World, War> wars = new ConditionalWeakTable<World, War>();
+
+        static War WarOf(Session s)
+        {
+            return wars.GetValue(s.World, w => new War());
+        }
+
+        public static void Register(Registry r)
+        {
+            r.On<ReqFactionList>(Faction, (ushort)CmdFactionType.SC_FACTION_LIST, FactionList);
+            r.On<ReqFindFaction>(Faction, (ushort)CmdFactionType.SC_FIND_FACTION, FindFaction);
+            r.On<ReqCreateFaction>(Faction, (ushort)CmdFactionType.SC_CREATE_FACTION, CreateFaction);
+            r.On<ReqJoinFaction>(Faction, (ushort)CmdFactionType.SC_JOIN_FACTION, JoinFaction);
+            r.On(Faction, (ushort)CmdFactionType.SC_FACTION_DETAIL_INFO, FactionInfo);
+            r.On(Faction, (ushort)CmdFactionType.SC_FACTION_REQLIST, s => s.Reply(Faction, (ushort)CmdFactionType.SC_FACTION_REQLIST, new RetFactionReqInfo()));
+
+            r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_ENTER_FACTION_MAP, EnterMap);
+            r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_LEAVE_FACTION_MAP, s => s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_LEAVE_FACTION_MAP, new leaveMapRet()));
+            r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_REQUEST_BATTLE_INFO, BattleInfo);
+            r.On<ReqFactionCityUnitInfo>(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_BATTLECITY_INFO, CityUnits);
+            r.On<ReqGrabEmptyCity>(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_GRAB_EMPTYCITY, GrabEmptyCity);
+            r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_BATTLE_SCORERANK, ScoreRank);
+            r.On<ReqBattleRecord>(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_BATTLE_RECORD, BattleRecord);
+            r.On<ReqAppointOffice>(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_BEFORE_WAR_APPOINT, Appoint);
+            r.On<BuyLimitNum>(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_BUY_LIMITNUM, BuyUses);
+            r.On<ReqGetAward>(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_GET_RANKAWARD, GetRankAward);
+
+            r.On(Pvp, (ushort)CmdMainType.ROOTPVP_CS_ARENACHALLENGELIST_REQ, ArenaList);
+            r.On<ArenaChallengeRequest>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_ARENACHALLENGE_REQ, ArenaChallenge);
+            r.On<SendChangeResult>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_ARENACHALLENGE_RESULT, ArenaResult);
+            r.On(Pvp, (ushort)CmdMainType.ROOTLOGIN_SC_MAIN_LISTNUM, ArenaBuy);
+
+            r.On(Activity, 43, GrainList);
+            r.On<ReqStartGrainMsg>(Activity, 44, StartRob);
+            r.On<Sub_GrainRezultMsg>(Activity, 45, RobResult);
+            r.On(Activity, 47, s => s.Reply(Activity, 47, new RetAllGrainRecordMsg()));
+            r.On<ReqBuyRobGrainNumMsg>(Activity, 51, BuyRobs);
+
+            r.On((ushort)CmdRootType.CMD_ROOT_RANK, (ushort)CmdMainType.ROOTRANK_CS_LEAGUEARENA_REQ, LevelRank);
+        }
+
+        #region 联盟
+        static FactionSimpleProp Simple(Union u)
+        {
+            return new FactionSimpleProp { faction_id = u.Id, faction_name = u.Name, member_num = u.Members.Count, icon_id = u.Icon, faction_level = u.Level };
+        }
+
+        static FactionDetailProp Detail(Session s, Union u)
+        {
+            Player leader = s.World.Find(u.LeaderId);
+            return new FactionDetailProp
+            {
+                faction_id = u.Id,
+                faction_name = u.Name,
+                member_num = u.Members.Count,
+                faction_level = u.Level,
+                icon_id = u.Icon,
+                leader_name = leader != null ? leader.Name : ""
+            };
+        }
+
+        static FactionMemberProp Member(Session s, Union u, int id)
+        {
+            Player p = s.World.Find(id);
+            int office;
+            u.Offices.TryGetValue(id, out office);
+            return new FactionMemberProp
+            {
+                league_id = id,
+                league_name = p != null ? p.Name : "",
+                league_level = p != null ? p.Level : 1,
+                league_icon = p != null ? p.Icon : 0,
+                pos = id == u.LeaderId ? 1 : 4,
+                office = office
+            };
+        }
+
+        static void FactionList(Session s, ReqFactionList req)
+        {
+            War war = WarOf(s);
+            var ret = new RetFactionList { cur_page = Math.Max(req.page, 1) };
+            lock (war)
+            {
+                ret.total_num = war.Unions.Count;
+                foreach (Union u in war.Unions.Values)
+                {
+                    ret.info.Add(Simple(u));
+                    if (u.Applicants.Contains(s.Player.Id))
+                    {
+                        ret.req_faction_id.Add(u.Id);
+                    }
+                }
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_FACTION_LIST, ret);
+        }
+
+        static void FindFaction(Session s, ReqFindFaction req)
+        {
+            War war = WarOf(s);
+            var ret = new RetFindFaction { ret_code = CODE_NO_FACTION };
+            lock (war)
+            {
+                foreach (Union u in war.Unions.Values)
+                {
+                    if (u.Id == req.faction_id || (!string.IsNullOrEmpty(req.faction_name) && u.Name == req.faction_name))
+                    {
+                        ret.ret_code = 0;
+                        ret.info = Simple(u);
+                        break;
+                    }
+                }
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_FIND_FACTION, ret);
+        }
+
+        static void CreateFaction(Session s, ReqCreateFaction req)
+        {
+            War war = WarOf(s);
+            Fighter me = s.Player.State<Fighter>();
+            var ret = new RetCreateFaction();
+            lock (war)
+            {
+                bool taken = false;
+                foreach (Union u in war.Unions.Values)
+                {
+                    taken |= u.Name == req.faction_name;
+                }
+                if (me.UnionId != 0)
+                {
+                    ret.ret_code = CODE_IN_FACTION;
+                }
+                else if (taken || string.IsNullOrEmpty(req.faction_name))
+                {
+                    ret.ret_code = CODE_NAME_TAKEN;
+                }
+                else
+                {
+                    var u = new Union { Id = war.NextUnionId++, Name = req.faction_name, Icon = req.faction_icon_id, LeaderId = s.Player.Id };
+                    u.Members.Add(s.Player.Id);
+                    war.Unions.Add(u.Id, u);
+                    me.UnionId = u.Id;
+                    ret.info = Detail(s, u);
+                    ret.member = Member(s, u, s.Player.Id);
+                }
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_CREATE_FACTION, ret);
+        }
+
+        static void JoinFaction(Session s, ReqJoinFaction req)
+        {
+            War war = WarOf(s);
+            var ret = new RetJoinFaction { faction_id = req.faction_id };
+            lock (war)
+            {
+                Union u;
+                if (s.Player.State<Fighter>().UnionId != 0)
+                {
+                    ret.ret_code = CODE_IN_FACTION;
+                }
+                else if (!war.Unions.TryGetValue(req.faction_id, out u))
+                {
+                    ret.ret_code = CODE_NO_FACTION;
+                }
+                else if (!u.Applicants.Contains(s.Player.Id))
+                {
+                    u.Applicants.Add(s.Player.Id);
+                }
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_JOIN_FACTION, ret);
+        }
+
+        static void FactionInfo(Session s)
+        {
+            War war = WarOf(s);
+            Fighter me = s.Player.State<Fighter>();
+            var ret = new RetFactionInfo();
+            lock (war)
+            {
+                Union u;
+                if (!war.Unions.TryGetValue(me.UnionId, out u))
+                {
+                    ret.ret_code = CODE_NO_FACTION;
+                }
+                else
+                {
+                    ret.info = Detail(s, u);
+                    foreach (int id in u.Members)
+                    {
+                        ret.member.Add(Member(s, u, id));
+                    }
+                    ret.my_reward = me.MyReward;
+                    ret.team_reward = me.TeamReward;
+                }
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_FACTION_DETAIL_INFO, ret);
+        }
+        #endregion
+
+        #region 联盟战
+        /// <summary>
+        /// The first entry schedules the war WarOpensIn seconds ahead; until then an entry is
+        /// refused with the seconds left.
+        /// </summary>
+        static void EnterMap(Session s)
+        {
+            War war = WarOf(s);
+            var ret = new enterMapRet();
+            lock (war)
+            {
+                if (war.OpensAt == DateTime.MaxValue)
+                {
+                    war.OpensAt = DateTime.UtcNow.AddSeconds(WarOpensIn);
+                }
+                if (s.Player.State<Fighter>().UnionId == 0)
+                {
+                    ret.ret_code = CODE_NO_FACTION;
+                }
+                else if (!war.IsOpen)
+                {
+                    ret.ret_code = 1;
+                    ret.n_time = Math.Max(0, (int)Math.Ceiling((war.OpensAt - DateTime.UtcNow).TotalSeconds));
+                }
+            }
+            s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_ENTER_FACTION_MAP, ret);
+        }
+
+        static int Epoch(DateTime time)
+        {
+            return (int)(time - new DateTime(1970, 1, 1)).TotalSeconds;
+        }
+
+        static void BattleInfo(Session s)
+        {
+            War war = WarOf(s);
+            Fighter me = s.Player.State<Fighter>();
+            var ret = new RetFactionBattleInfo
+            {
+                occupant_num = me.Occupant, drive_num = me.Drive, support_num = me.Support, fire_num = me.Fire,
+                buy_occupant_num = me.BuyOccupant, buy_drive_num = me.BuyDrive, buy_support_num = me.BuySupport, buy_fire_num = me.BuyFire,
+                have_num = me.Cities.Count
+            };
+            lock (war)
+            {
+                if (war.OpensAt != DateTime.MaxValue)
+                {
+                    ret.start_time = Epoch(war.OpensAt);
+                    ret.end_time = Epoch(war.OpensAt.AddSeconds(WarLasts));
+                }
+                for (int type = 1; type <= 5; type++)
+                {
+                    int held = 0;
+                    foreach (int holder in war.City(type)) if (holder != 0) held++;
+                    ret.city_info.Add(new FactionCityInfo { ntype = type, occupant_num = held });
+                }
+            }
+            ret.mycity.AddRange(me.Cities);
+            s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_REQUEST_BATTLE_INFO, ret);
+        }
+
+        static FactionCityUnitInfo Unit(Session s, War war, int type, int index)
+        {
+            int holder = war.City(type)[index - 1];
+            var unit = new FactionCityUnitInfo { nindex = index, city_type = type };
+            if (holder != 0)
+            {
+                Player p = s.World.Find(holder);
+                Union u;
+                war.Unions.TryGetValue(p != null ? p.State<Fighter>().UnionId : 0, out u);
+                unit.bfighting = 1;
+                unit.occupant_id = holder;
+                unit.occupant_name = p != null ? p.Name : "";
+                unit.occupant_icon_id = p != null ? p.Icon : 0;
+                unit.faction_id = u != null ? u.Id : 0;
+                unit.faction_name = u != null ? u.Name : "";
+                unit.occupant_support = 1;
+                unit.occupant_fire = 1;
+            }
+            return unit;
+        }
+
+        static void CityUnits(Session s, ReqFactionCityUnitInfo req)
+        {
+            War war = WarOf(s);
+            var ret = new RetFactionCityUnitInfo { city_type = req.city_type, page_index = req.page_index };
+            lock (war)
+            {
+                int[] city = war.City(req.city_type);
+                int count = req.show_count > 0 ? req.show_count : city.Length;
+                int first = (Math.Max(req.page_index, 1) - 1) * count;
+                for (int i = first; i < city.Length && i < first + count; i++)
+                {
+                    ret.unit_info.Add(Unit(s, war, req.city_type, i + 1));
+                }
+                ret.page_count = (city.Length + count - 1) / count;
+            }
+            s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_BATTLECITY_INFO, ret);
+        }
+
+        /// <summary>
+        /// Takes an empty stronghold: one attack use, ten points for the player and the alliance;
+        /// then the stronghold, the player's uses and cities and the rank are pushed.
+        /// </summary>
+        static void GrabEmptyCity(Session s, ReqGrabEmptyCity req)
+        {
+            War war = WarOf(s);
+            Fighter me = s.Player.State<Fighter>();
+            var ret = new RetGrabEmptyCity();
+            lock (war)
+            {
+                int[] city = war.City(req.city_type);
+                if (me.Occupant <= 0)
+                {
+                    ret.ret_code = CODE_NO_USES;
+                }
+                else if (req.nindex < 1 || req.nindex > city.Length || city[req.nindex - 1] != 0)
+                {
+                    ret.ret_code = CODE_TAKEN;
+                }
+                else
+                {
+                    city[req.nindex - 1] = s.Player.Id;
+                    me.Occupant--;
+                    me.Score += 10;
+                    if (!me.Cities.Contains(req.city_type)) me.Cities.Add(req.city_type);
+                    Union u;
+                    if (war.Unions.TryGetValue(me.UnionId, out u)) u.Score += 10;
+                    war.Records.Add(new BattleRecordMsg { record_id = 48790, record_index = war.Records.Count + 1, ntime = Epoch(DateTime.UtcNow) });
+                }
+            }
+            s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_GRAB_EMPTYCITY, ret);
+            if (ret.ret_code != 0)
+            {
+                return;
+            }
+            lock (war)
+            {
+                s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_UPDATE_UNITCITY_INFO, Unit(s, war, req.city_type, req.nindex));
+            }
+            s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_UPDATE_NUM_LIMIT, new UpdateMyNumLimitInfo
+            {
+                occupant_num = me.Occupant, drive_num = me.Drive, support_num = me.Support, fire_num = me.Fire,
+                buy_occupant_num = me.BuyOccupant, buy_drive_num = me.BuyDrive, buy_support_num = me.BuySupport, buy_fire_num = me.BuyFire,
+                have_num = me.Cities.Count
+            });
+            var cities = new UpdateMyCityMsg();
+            cities.mycity.AddRange(me.Cities);
+            s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_UPDATE_CITY_CHANGE, cities);
+            ScoreRank(s);
+        }
+
+        /// <summary>
+        /// Type 1 ranks the alliances by score, type 2 the players of the asker's alliance; each
+        /// unit's id is the alliance's or the player's.
+        /// </summary>
+        static void ScoreRank(Session s)
+        {
+            War war = WarOf(s);
+            var ret = new BattleScoreRankMsg();
+            lock (war)
+            {
+                var unions = new List<Union>(war.Unions.Values);
+                unions.Sort((a, b) => b.Score.CompareTo(a.Score));
+                for (int i = 0; i < unions.Count; i++)
+                {
+                    ret.unit.Add(new BattleScoreRankUnit { ntype = 1, nscore = unions[i].Score, sname = unions[i].Name, nfaction_id = unions[i].Id, nrank = i + 1 });
+                }
+                Union mine;
+                if (war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out mine))
+                {
+                    var members = new List<Player>();
+                    foreach (int id in mine.Members)
+                    {
+                        Player p = s.World.Find(id);
+                        if (p != null) members.Add(p);
+                    }
+                    members.Sort((a, b) => b.State<Fighter>().Score.CompareTo(a.State<Fighter>().Score));
+                    for (int i = 0; i < members.Count; i++)
+                    {
+                        ret.unit.Add(new BattleScoreRankUnit { ntype = 2, nscore = members[i].State<Fighter>().Score, sname = members[i].Name, nfaction_id = members[i].Id, nrank = i + 1 });
+                    }
+                }
+            }
+            s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_RET_BATTLE_SCORERANK, ret);
+        }
+
+        static void BattleRecord(Session s, ReqBattleRecord req)
+        {
+            War war = WarOf(s);
+            var ret = new RetBattleRecord { ntype = req.ntype, npage = req.npage };
+            lock (war)
+            {
+                int count = req.ncount > 0 ? req.ncount : war.Records.Count;
+                int first = (Math.Max(req.npage, 1) - 1) * count;
+                for (int i = first; i < war.Records.Count && i < first + count; i++)
+                {
+                    ret.record_list.Add(war.Records[i]);
+                }
+            }
+            s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_BATTLE_RECORD, ret);
+        }
+
+        /// <summary>Only the leader appoints (ntype 1) or dismisses (2) a member's war office.</summary>
+        static void Appoint(Session s, ReqAppointOffice req)
+        {
+            War war = WarOf(s);
+            var ret = new RetAppointOffice { ntype = req.ntype, role_id = req.role_id, office = req.office };
+            lock (war)
+            {
+                Union u;
+                if (!war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u) || !u.Members.Contains(req.role_id))
+                {
+                    ret.ret_code = CODE_NO_FACTION;
+                }
+                else if (u.LeaderId != s.Player.Id)
+                {
+                    ret.ret_code = 40243;
+                }
+                else if (req.ntype == 1)
+                {
+                    u.Offices[req.role_id] = req.office;
+                }
+                else
+                {
+                    u.Offices.Remove(req.role_id);
+                }
+            }
+            s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_BEFORE_WAR_APPOINT, ret);
+        }
+
+        static void BuyUses(Session s, BuyLimitNum req)
+        {
+            Fighter me = s.Player.State<Fighter>();
+            switch (req.ntype)
+            {
+                case 1: me.Occupant++; me.BuyOccupant++; break;
+                case 2: me.Drive++; me.BuyDrive++; break;
+                case 3: me.Support++; me.BuySupport++; break;
+                case 4: me.Fire++; me.BuyFire++; break;
+            }
+            s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_RET_BUY_LIMITNUM, new BuyLimitNumRet());
+            s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_UPDATE_NUM_LIMIT, new UpdateMyNumLimitInfo
+            {
+                occupant_num = me.Occupant, drive_num = me.Drive, support_num = me.Support, fire_num = me.Fire,
+                buy_occupant_num = me.BuyOccupant, buy_drive_num = me.BuyDrive, buy_support_num = me.BuySupport, buy_fire_num = me.BuyFire,
+                have_num = me.Cities.Count
+            });
+        }
+
+        /// <summary>Type 1 the player's rank reward, 2 the alliance's; each once.</summary>
+        static void GetRankAward(Session s, ReqGetAward req)
+        {
+            Fighter me = s.Player.State<Fighter>();
+            var ret = new ReqGetAwardRet { ntype = req.ntype };
+            if (req.ntype == 1)
+            {
+                if (me.MyReward != 0) ret.ret_code = CODE_CLAIMED; else me.MyReward = 1;
+            }
+            else
+            {
+                if (me.TeamReward != 0) ret.ret_code = CODE_CLAIMED; else me.TeamReward = 1;
+            }
+            s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_RET_GET_RANKAWARD, ret);
+        }
+        #endregion
+        #region 演武场
+        /// <summary>A player's arena day: challenges used and bought, rivals beaten.</summary>
+        public class Arena
+        {
+            public int Used, Bought, Wins;
+            public readonly List<int> Beaten = new List<int>();
+        }
+
+        /// <summary>Four rivals, one rank apart above the player's.</summary>
+        static List<AraneRankProp> Rivals(Session s)
+        {
+            Arena me = s.Player.State<Arena>();
+            var rivals = new List<AraneRankProp>();
+            for (int i = 1; i <= 4; i++)
+            {
+                int id = 900000 + i;
+                rivals.Add(new AraneRankProp { league_id = id, league_name = "Rival " + i, lev = s.Player.Level + i, icon = 1, power = 1000 * i, rank = 100 - i, state = me.Beaten.Contains(id) ? 1 : 0 });
+            }
+            return rivals;
+        }
+
+        static void ArenaList(Session s)
+        {
+            Arena me = s.Player.State<Arena>();
+            var ret = new ArenaChallengeListReturn { remain_count = me.Used, buy_count = me.Bought, win_num = me.Wins, create_time = Epoch(DateTime.UtcNow) };
+            ret.data_2.AddRange(Rivals(s));
+            s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENACHALLENGELIST_RETURN, ret);
+        }
+
+        /// <summary>Refused (retcode 1) with no challenge left; else one is used and the fight's opponent sent.</summary>
+        static void ArenaChallenge(Session s, ArenaChallengeRequest req)
+        {
+            Arena me = s.Player.State<Arena>();
+            var ret = new ArenaChallengeReturn();
+            if (me.Used >= ARENA_TIMES)
+            {
+                ret.retcode = 1;
+            }
+            else
+            {
+                me.Used++;
+                ret.unit_data.Add(new MatchUnitProp { id = req.league_id });
+                s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENACHALLENGE_NUM, new UpdateChangeNum { num = me.Used });
+            }
+            s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENACHALLENGE_RETURN, ret);
+        }
+
+        /// <summary>The fight's end: retcode 1 is a win, which marks the rival beaten.</summary>
+        static void ArenaResult(Session s, SendChangeResult req)
+        {
+            Arena me = s.Player.State<Arena>();
+            if (req.retcode == 1 && !me.Beaten.Contains(req.objectid))
+            {
+                me.Beaten.Add(req.objectid);
+                me.Wins++;
+            }
+            s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENACHALLENGE_RESULT_RET, new RezultReturn { retcode = req.retcode, objectid = req.objectid });
+        }
+
+        /// <summary>A bought challenge gives one used back.</summary>
+        static void ArenaBuy(Session s)
+        {
+            Arena me = s.Player.State<Arena>();
+            me.Bought++;
+            me.Used = Math.Max(0, me.Used - 1);
+            s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_BUYARENACOUNT_RETURN, new BuyArenaCountReturn { remain_count = me.Used, had_buy_count = me.Bought });
+        }
+        #endregion
+        #region 抢粮
+        /// <summary>A player's granary: its grain, raids used and bought.</summary>
+        public class Granary
+        {
+            public int Grain = 1000;
+            public int Used, Bought, Revenges, BoughtRevenges;
+        }
+
+        static void GrainList(Session s)
+        {
+            Granary me = s.Player.State<Granary>();
+            var now = DateTime.UtcNow;
+            var ret = new RetRobGrainListMsg
+            {
+                my_grain_num = me.Grain, att_num = me.Used, buy_num = me.Bought,
+                revenge_num = me.Revenges, buy_revenge_num = me.BoughtRevenges,
+                start_time = Epoch(now.AddMinutes(-1)), end_time = Epoch(now.AddHours(1))
+            };
+            for (int i = 1; i <= 3; i++)
+            {
+                ret.grain_list.Add(new RobGrainUnitMsg { object_id = 800000 + i, object_name = "Granary " + i, object_lev = s.Player.Level + i, object_icon = 1, object_power = 800 * i, num = 200 * i });
+            }
+            s.Reply(Activity, 43, ret);
+        }
+
+        /// <summary>Refused (retcode 1) once the day's and the bought raids are used; else the fight's opponent is sent.</summary>
+        static void StartRob(Session s, ReqStartGrainMsg req)
+        {
+            Granary me = s.Player.State<Granary>();
+            var ret = new ArenaChallengeReturn { object_type = req.ntype };
+            if (req.ntype == 0 && me.Used >= ROB_TIMES + me.Bought)
+            {
+                ret.retcode = 1;
+            }
+            else
+            {
+                if (req.ntype == 0) me.Used++; else me.Revenges++;
+                ret.unit_data.Add(new MatchUnitProp { id = req.object_id });
+            }
+            s.Reply(Activity, 44, ret);
+        }
+
+        /// <summary>A won raid (ret_code 1) adds its grain.</summary>
+        static void RobResult(Session s, Sub_GrainRezultMsg req)
+        {
+            Granary me = s.Player.State<Granary>();
+            if (req.ret_code == 1) me.Grain += ROB_GRAIN;
+            s.Reply(Activity, 45, new RezultRetMsg { ret_code = req.ret_code, ntype = req.ntype, my_count = me.Grain, rob_num = req.ret_code == 1 ? ROB_GRAIN.ToString() : "0" });
+        }
+
+        /// <summary>Type 1 buys a raid, 2 a revenge.</summary>
+        static void BuyRobs(Session s, ReqBuyRobGrainNumMsg req)
+        {
+            Granary me = s.Player.State<Granary>();
+            if (req.ntype == 1) me.Bought++; else me.BoughtRevenges++;
+            s.Reply(Activity, 51, new RetBuyRobGrainNumMsg { att_num = me.Used, buy_att_num = me.Bought, revenge_num = me.Revenges, buy_revenge_num = me.BoughtRevenges });
+        }
+        #endregion
+        #region 排行
+        /// <summary>The players with a role, highest level first; rank is the asker's place from 1.</summary>
+        static void LevelRank(Session s)
+        {
+            var ret = new Send_RankLev_List_ToC();
+            var players = new List<Player>();
+            for (int id = 10001; ; id++)
+            {
+                Player p = s.World.Find(id);
+                if (p == null) break;
+                if (p.HasRole) players.Add(p);
+            }
+            players.Sort((a, b) => b.Level != a.Level ? b.Level.CompareTo(a.Level) : a.Id.CompareTo(b.Id));
+            for (int i = 0; i < players.Count; i++)
+            {
+                ret.elem.Add(new RankLev { lev = players[i].Level, icon_id = Math.Max(1, players[i].Icon), league_name = players[i].Name });
+                if (players[i] == s.Player) ret.rank = i + 1;
+            }
+            s.Reply((ushort)CmdRootType.CMD_ROOT_RANK, (ushort)CmdMainType.GAMESERVER_SC_ROOTRANK_LEV_ARENAAWARD_RET, ret);
+        }
+        #endregion
+    }
+}
