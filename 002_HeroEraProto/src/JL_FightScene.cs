@@ -49,6 +49,11 @@ public class JL_FightScene : MonoBehaviour
 
     private void OnDestroy()
     {
+        if (m_pkMain != null)
+        {
+            m_pkMain.RemoveEventListener();
+            m_pkMain = null;
+        }
         if (s_instance == this)
         {
             s_instance = null;
@@ -75,10 +80,15 @@ public class JL_FightScene : MonoBehaviour
 
     /// <summary>
     /// Starts the battle whose race data has just been set: the fight window opens first so it
-    /// hears the battle's start, then the battle begins on a new seed.
+    /// hears the battle's start, then the battle begins on a new seed. A battle the scene held
+    /// before (or held when the scene goes) stops hearing the game's events.
     /// </summary>
     public void SetRaceMain(GeMain pkMain)
     {
+        if (m_pkMain != null)
+        {
+            m_pkMain.RemoveEventListener();
+        }
         m_pkMain = pkMain;
         NoSingleton<BeRaceData>.Instance().IsInFighting = true;
         UIManager.Instance().OpenWindow(WinID.FightPanel);
