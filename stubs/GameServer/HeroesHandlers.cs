@@ -24,6 +24,11 @@ namespace GameServer
         public readonly Dictionary<int, OneEquipProp> Equips = new Dictionary<int, OneEquipProp>();
         /// <summary>How many of each server-listed shop good (mystery_shop id) were bought.</summary>
         public readonly Dictionary<int, int> ShopBought = new Dictionary<int, int>();
+        /// <summary>Today's tasks by id with their state: 1 under way, 2 done (its reward waits), 3 reward taken.</summary>
+        public readonly Dictionary<int, TaskInfoProp> TodayTasks = new Dictionary<int, TaskInfoProp>();
+        /// <summary>Seven-day login rewards taken, and whether today's was.</summary>
+        public int SevenDaysFetched;
+        public bool SevenDayFetchedToday;
         /// <summary>Days of this month signed in.</summary>
         public readonly HashSet<int> SignedDays = new HashSet<int>();
 
@@ -36,6 +41,8 @@ namespace GameServer
                 Soldiers[id] = new SoldierProp { soldier_id = id, soldier_level = 1, on_battle = 1 };
             }
             Equips[401001] = new OneEquipProp { equip_id = 401001, equip_lv = 1, equip_break_lv = 0 };
+            TodayTasks[101001] = new TaskInfoProp { task_id = 101001, cur_num = 1, task_state = 2 };
+            TodayTasks[101002] = new TaskInfoProp { task_id = 101002, cur_num = 0, task_state = 1 };
             Items[1] = new CommonItemPropp { iterm_uid = 1, item_id = 510001, num = 5 };
             for (int type = 1; type <= 6; type++)
             {
@@ -53,6 +60,7 @@ namespace GameServer
         const ushort Hero = (ushort)CmdRootType.CMD_ROOT_DDHERO;
         const ushort Equip = (ushort)CmdRootType.CMD_ROOT_Equip_System;
         const ushort Shop = (ushort)CmdRootType.CMD_ROOT_SHOP;
+        const ushort Task = (ushort)CmdRootType.CMD_ROOT_TASK;
         const ushort Soldier = 37;
         const ushort Train = 39;
         /// <summary>How long a training plan runs, in seconds.</summary>
@@ -68,6 +76,11 @@ namespace GameServer
             r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_MYSTERYSHOP, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_MYSTERYSHOP, ShopList<MysteryShopItemList>(s)));
             r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_MATERIALSHOP, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_MATERIALSHOP, ShopList<MaterialShopItemList>(s)));
             r.On<RequestBuyItemFromShop>(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_BUY_ITEM, BuyItem);
+            r.On<TaskDataRequest>(Task, 1, Tasks);
+            r.On<FetchTaskRewardRequest>(Task, 2, TaskReward);
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_SEVENDAY_PRSENT_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_SEVENDAY_PRESNT_INFO, new SevenDayPresntInfoReturn { if_fetch = State(s).SevenDayFetchedToday, total_fetch_day = State(s).SevenDaysFetched }));
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_SEVENDAY_PRESNT_FETCH, SevenDayFetch);
+            r.On<Start_LuckyZhuanPan>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_STATR_LUCKY_ZHUANPAN, SpinWheel);
             r.On<RequestSoldierLvUp>(Soldier, 4, SoldierLvUp);
             r.On<RequestEvolveSoldier>(Soldier, 5, EvolveSoldier);
             r.On<CsHeroUid>(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_GRADEDATA, HeroLvUp);
@@ -215,6 +228,60 @@ namespace GameServer
             }
             ret.shop_item_num = bought;
             s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_BUY_ITEM, ret);
+        }
+
+        /// <summary>The tasks of a kind; only today's are kept, the other kinds list none.</summary>
+        static void Tasks(Session s, TaskDataRequest req)
+        {
+            var ret = new SendAllTaskInfo { task_type = req.task_type, startsrv_time = Now() };
+            if (req.task_type == TaskType.Today_Task_Type) ret.task_info.AddRange(State(s).TodayTasks.Values);
+            s.Reply(Task, 1, ret);
+        }
+
+        /// <summary>A done task's reward is taken once: its state goes to 3.</summary>
+        static void TaskReward(Session s, FetchTaskRewardRequest req)
+        {
+            TaskInfoProp task;
+            if (req.task_type != TaskType.Today_Task_Type || !State(s).TodayTasks.TryGetValue(req.task_id, out task) || task.task_state != 2) return;
+            task.task_state = 3;
+            var ret = new UpdateTaskInfo { task_type = req.task_type };
+            ret.task_info.Add(task);
+            s.Reply(Task, 3, ret);
+        }
+
+        /// <summary>One seven-day login reward a day; a second the same day is refused.</summary>
+        static void SevenDayFetch(Session s)
+        {
+            HeroesState st = State(s);
+            var ret = new SevenDayFetchReturn { retcode = 1 };
+            if (!st.SevenDayFetchedToday && st.SevenDaysFetched < 7)
+            {
+                st.SevenDayFetchedToday = true;
+                st.SevenDaysFetched++;
+                ret.retcode = 0;
+            }
+            ret.total_fetch_day = st.SevenDaysFetched;
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_SEVENDAY_PRESNT_FETCH, ret);
+        }
+
+        static readonly Random wheel = new Random();
+
+        /// <summary>The lucky wheel: ntype spins, each landing on one slot of the LuckyZhuanPan table, its goods given.</summary>
+        static void SpinWheel(Session s, Start_LuckyZhuanPan req)
+        {
+            HeroesState st = State(s);
+            var slots = new List<int>(Tables.Ids("LuckyZhuanPan"));
+            var ret = new Notice_LuckyZhuanPan_Award();
+            for (int i = 0; i < req.ntype && slots.Count > 0; i++)
+            {
+                int slot;
+                lock (wheel) slot = slots[wheel.Next(slots.Count)];
+                string[] goods = Tables.Row("LuckyZhuanPan", slot)["Goods"].Split(',');
+                var award = new LuckyZhuanPan_Award { item_id = int.Parse(goods[0]), item_num = int.Parse(goods[1]) };
+                ret.item_list.Add(award);
+                Give(s, st, award.item_id, award.item_num);
+            }
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKY_NOTICE_AWARD, ret);
         }
 
         static void SoldierLvUp(Session s, RequestSoldierLvUp req)
