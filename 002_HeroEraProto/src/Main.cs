@@ -372,12 +372,6 @@ public class Main : MonoBehaviour
         return Application.platform == RuntimePlatform.WindowsPlayer;
     }
 
-    /// <summary>Starts the game again from the login.</summary>
-    public static void RunGame()
-    {
-        ReLogin();
-    }
-
     /// <summary>
     /// 重新登录,反初始化后重新初始化
     /// </summary>
@@ -1330,13 +1324,4 @@ public class Main : MonoBehaviour
         }
     }
     #endregion
-
-    /// <summary>
-    /// Whether this is the Windows player, which quits where the game would otherwise log in again
-    /// (NetworkManager, when the connection is lost).
-    /// </summary>
-    public bool IsWinningRe()
-    {
-        return Application.platform == RuntimePlatform.WindowsPlayer;
-    }
 }

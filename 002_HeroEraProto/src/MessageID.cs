@@ -1,6 +1,6 @@
 /// <summary>
-/// Command ids of the shop manager's messages: the shop module's as the command enum numbers them,
-/// and the faction shop's on the faction module (its shop info and exchange).
+/// Command ids of the shop manager's packets, the numbers of CmdMainType's members of the same names;
+/// the faction shop's on the faction module (MessageType.ROOT_SYSTEM).
 /// </summary>
 public static class MessageID
 {
@@ -25,6 +25,6 @@ public static class MessageID
     public const ushort ROOTSHOP_SC_SHOPINFO_SEND = (ushort)cmd.CmdMainType.ROOTSHOP_SC_SHOPINFO_SEND;
     public const ushort ROOTSHOP_SC_UPDATE_BUYNUM = (ushort)cmd.CmdMainType.ROOTSHOP_SC_UPDATE_BUYNUM;
     public const ushort ROOTSHOP_SC_UPDATE_LIMITNUM = (ushort)cmd.CmdMainType.ROOTSHOP_SC_UPDATE_LIMITNUM;
-    public const ushort SERVER_FACTIONSHOP_INFO = (ushort)cmd.CmdMainType.ROOTFRIEND_SC_UPDATE_LIKE_LEV;
-    public const ushort SERVER_FACTIONSHOP_EXCHANGE = (ushort)cmd.CmdMainType.ROOTFRIEND_CS_AGREE_ALL_APP;
+    public const ushort SERVER_FACTIONSHOP_INFO = (ushort)cmd.CmdMainType.ROOTSYSTEM_SC_FACTION_SHOP_INFO;
+    public const ushort SERVER_FACTIONSHOP_EXCHANGE = (ushort)cmd.CmdMainType.ROOTSYSTEM_SC_FACTION_SHOP_EXCHANGE;
 }
