@@ -380,6 +380,7 @@ public class ActivityDataManage : MonoSingleton<ActivityDataManage> {
         NetworkManager.Instance().RegistMessageEventHandle((ushort)cmd.CmdRootType.CMD_ROOT_ACTIVITY, (ushort)cmd.CmdMainType.ROOTSYSTEM_SC_UPDATE_EVERYCHANGECOUNT, ROOTSYSTEM_SC_UPDATE_EVERYCHANGECOUNT);//每日好礼充值金额增加
 
 
+        InitData();
     }
     /// <summary>
     /// Rebuilds every config-driven list from the tables. Each list is cleared first, so calling

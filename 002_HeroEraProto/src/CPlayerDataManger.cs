@@ -727,6 +727,7 @@ public class CPlayerDataManger : MonoSingleton<CPlayerDataManger>
 
         MonoSingleton<NetworkManager>.Instance().RegistMessageEventHandle(
             4, 1, this.CHAT_BROADCAST_MSG);
+        InitData();
     }
 
     /// <summary>

@@ -53,6 +53,7 @@ public class DayGuideDataManager : MonoSingleton<DayGuideDataManager>
         MonoSingleton<NetworkManager>.Instance().RegistMessageEventHandle(20, 3, this.ROOTTASK_SC_UPDATE_TASK_INFO);
         MonoSingleton<NetworkManager>.Instance().RegistMessageEventHandle(20, 5, this.ROOTTASK_SC_UPDATE_TASK_ACTIVE);
         MonoSingleton<NetworkManager>.Instance().RegistMessageEventHandle(20, 6, this.ROOTTASK_SC_GET_DEL_TASK);
+        InitData();
     }
 
     /// <summary>

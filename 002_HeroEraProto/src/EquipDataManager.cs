@@ -25,6 +25,7 @@ public class EquipDataManager : MonoSingleton<EquipDataManager>
         NetworkManager.Instance().RegistMessageEventHandle((ushort)CmdMain.EQUIP_SYSTEM, (ushort)EQUIP_SYSTEM.SC_REPLACE_PROP, new MsgHandle(EQUIP_SYSTEM_SC_REPLACE_PROP));
         NetworkManager.Instance().RegistMessageEventHandle((ushort)CmdMain.EQUIP_SYSTEM, (ushort)EQUIP_SYSTEM.SC_REQUEST_CHANGEPROP, new MsgHandle(EQUIP_SYSTEM_SC_REQUEST_CHANGEPROP));
         NetworkManager.Instance().RegistMessageEventHandle((ushort)CmdMain.EQUIP_SYSTEM, (ushort)EQUIP_SYSTEM.SC_REQUEST_LEACH_RET, new MsgHandle(EQUIP_SYSTEM_SC_REQUEST_LEACH_RET));
+        InitData();
     }
 
     public void InitData()

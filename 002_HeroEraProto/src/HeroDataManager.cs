@@ -312,6 +312,7 @@ public class HeroDataManager : MonoSingleton<HeroDataManager>
         CSystemEventManager.AddEventListener<int, int>(ESystemEventType.Player_Level, League_Level);
         CSystemEventManager.AddEventListener<int, int>(ESystemEventType.Player_VipLevel, League_VIP);
         CSystemEventManager.AddEventListener(ESystemEventType.OpenHeroHotelRoom, OpenHeroHotelRoom);
+        InitData();
     }
 
     private void OnDestory()

@@ -51,6 +51,7 @@ public class ResearchDataManage : MonoSingleton<ResearchDataManage>
         ResearchDataList.Clear();
         NetworkManager.Instance().RegistMessageEventHandle(23, 25, JL_UpdateResearchAllData);
         NetworkManager.Instance().RegistMessageEventHandle(23, 24, JL_UpdateResearchDataBegin);
+        SetData();
     }
 
     /// <summary>

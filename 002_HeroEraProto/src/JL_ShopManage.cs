@@ -37,6 +37,10 @@ public class ShopUIManage : MonoSingleton<ShopUIManage> {
 	}
 	private Dictionary<int, ShopUIData> ShopUIDataDictionary = new Dictionary<int, ShopUIData>();
 	public bool IsOpenShop;
+	protected override void Init() {
+		base.Init();
+		InitData();
+	}
 	#region ShopUI配制数据操作
 
 	/// <summary>

@@ -41,6 +41,7 @@ public class JL_SignInDataManage : MonoSingleton<JL_SignInDataManage>
         MonoSingleton<NetworkManager>.Instance().RegistMessageEventHandle(30, 4, GetRepairSignDay);
         MonoSingleton<NetworkManager>.Instance().RegistMessageEventHandle(30, 18, ROOTSYSTEM_SC_FETCH_FIRST_REWARD);
         MonoSingleton<NetworkManager>.Instance().RegistMessageEventHandle(30, 17, ROOTSYSTEM_SC_FIRST_RECHARGE_INFO);
+        InitData();
     }
 
     /// <summary>

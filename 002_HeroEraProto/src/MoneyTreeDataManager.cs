@@ -57,6 +57,7 @@ public class MoneyTreeDataManager : MonoSingleton<MoneyTreeDataManager>
         //监听相关协议
         MonoSingleton<NetworkManager>.Instance().RegistMessageEventHandle(30, 9, new MsgHandle(this.ROOTSYSTEM_SC_ONLINE_REWARD_INFO));
         MonoSingleton<NetworkManager>.Instance().RegistMessageEventHandle(30, 10, new MsgHandle(this.ROOTSYSTEM_SC_ONLINE_REWARD_FETCH));
+        InitData();
     }
     /// <summary>
     /// 根据ID获取当前等级的奖励数据

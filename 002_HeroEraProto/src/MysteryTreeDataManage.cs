@@ -257,6 +257,7 @@ public class MysteryTreeDataManage : MonoSingleton<MysteryTreeDataManage>
 
         // This listener is removed in OnDestory; every network handler above stays registered.
         CSystemEventManager.AddEventListener<int, int>(ESystemEventType.Player_VipLevel, League_VIP);
+        InitData();
     }
 
 

@@ -34,6 +34,7 @@ public class ShiBingDataManage : MonoSingleton<ShiBingDataManage>
         NetworkManager.Instance().RegistMessageEventHandle(TRAIN_MODULE, 2, new MsgHandle(this.SC_START_TRAIN));
         NetworkManager.Instance().RegistMessageEventHandle(TRAIN_MODULE, 4, new MsgHandle(this.SC_TRAIN_NUM));
         NetworkManager.Instance().RegistMessageEventHandle(TRAIN_MODULE, 5, new MsgHandle(this.SC_TRAINING));
+        InitData();
     }
 
     #region 数据

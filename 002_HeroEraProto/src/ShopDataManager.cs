@@ -173,6 +173,7 @@ public class ShopDataManager : MonoSingleton<ShopDataManager>
 
 
         CSystemEventManager.AddEventListener<int, int>(ESystemEventType.Player_VipLevel, Player_VipLevel);
+        InitData();
     }
     public void OnDestroy()
     {
