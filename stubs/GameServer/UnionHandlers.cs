@@ -1,6 +1,8 @@
 // The game server's stand-in: the ui-union part's requests: alliances (list, find, create, apply,
-// details) and the alliance war (enter, battle info, strongholds, score rank, reports, offices,
-// uses, rank rewards).
+// details), the alliance war (enter, battle info, strongholds, score rank, reports, offices, uses,
+// rank rewards), the arena (rivals, challenges and their count, buying challenges) and robbing
+// granaries (targets, raids and their count, results, raid records, buying raids) and the level
+// rank.
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -12,6 +14,16 @@ namespace GameServer
     public static class UnionHandlers
     {
         const ushort Faction = (ushort)CmdRootType.CMD_ROOT_FACTION;
+        const ushort Pvp = (ushort)CmdRootType.CMD_ROOT_PVP;
+        const ushort Activity = (ushort)CmdRootType.CMD_ROOT_ACTIVITY;
+
+        /// <summary>Free raids a day (WorldBossConfig row 3, AttackBaseTimes, as the client reads it).</summary>
+        const int ROB_TIMES = 5;
+        /// <summary>Grain a won raid takes.</summary>
+        const int ROB_GRAIN = 50;
+
+        /// <summary>Arena challenges a day; the client shows this less the count used.</summary>
+        const int ARENA_TIMES = 8;
 
         /// <summary>Seconds from a player's first entry until the alliance war opens.</summary>
         public static int WarOpensIn = 60;
@@ -103,6 +115,19 @@ namespace GameServer
             r.On<ReqAppointOffice>(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_BEFORE_WAR_APPOINT, Appoint);
             r.On<BuyLimitNum>(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_BUY_LIMITNUM, BuyUses);
             r.On<ReqGetAward>(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_GET_RANKAWARD, GetRankAward);
+
+            r.On(Pvp, (ushort)CmdMainType.ROOTPVP_CS_ARENACHALLENGELIST_REQ, ArenaList);
+            r.On<ArenaChallengeRequest>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_ARENACHALLENGE_REQ, ArenaChallenge);
+            r.On<SendChangeResult>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_ARENACHALLENGE_RESULT, ArenaResult);
+            r.On(Pvp, (ushort)CmdMainType.ROOTLOGIN_SC_MAIN_LISTNUM, ArenaBuy);
+
+            r.On(Activity, 43, GrainList);
+            r.On<ReqStartGrainMsg>(Activity, 44, StartRob);
+            r.On<Sub_GrainRezultMsg>(Activity, 45, RobResult);
+            r.On(Activity, 47, s => s.Reply(Activity, 47, new RetAllGrainRecordMsg()));
+            r.On<ReqBuyRobGrainNumMsg>(Activity, 51, BuyRobs);
+
+            r.On((ushort)CmdRootType.CMD_ROOT_RANK, (ushort)CmdMainType.ROOTRANK_CS_LEAGUEARENA_REQ, LevelRank);
         }
 
         #region 联盟
@@ -526,6 +551,153 @@ namespace GameServer
                 if (me.TeamReward != 0) ret.ret_code = CODE_CLAIMED; else me.TeamReward = 1;
             }
             s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_RET_GET_RANKAWARD, ret);
+        }
+        #endregion
+        #region 演武场
+        /// <summary>A player's arena day: challenges used and bought, rivals beaten.</summary>
+        public class Arena
+        {
+            public int Used, Bought, Wins;
+            public readonly List<int> Beaten = new List<int>();
+        }
+
+        /// <summary>Four rivals, one rank apart above the player's.</summary>
+        static List<AraneRankProp> Rivals(Session s)
+        {
+            Arena me = s.Player.State<Arena>();
+            var rivals = new List<AraneRankProp>();
+            for (int i = 1; i <= 4; i++)
+            {
+                int id = 900000 + i;
+                rivals.Add(new AraneRankProp { league_id = id, league_name = "Rival " + i, lev = s.Player.Level + i, icon = 1, power = 1000 * i, rank = 100 - i, state = me.Beaten.Contains(id) ? 1 : 0 });
+            }
+            return rivals;
+        }
+
+        static void ArenaList(Session s)
+        {
+            Arena me = s.Player.State<Arena>();
+            var ret = new ArenaChallengeListReturn { remain_count = me.Used, buy_count = me.Bought, win_num = me.Wins, create_time = Epoch(DateTime.UtcNow) };
+            ret.data_2.AddRange(Rivals(s));
+            s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENACHALLENGELIST_RETURN, ret);
+        }
+
+        /// <summary>Refused (retcode 1) with no challenge left; else one is used and the fight's opponent sent.</summary>
+        static void ArenaChallenge(Session s, ArenaChallengeRequest req)
+        {
+            Arena me = s.Player.State<Arena>();
+            var ret = new ArenaChallengeReturn();
+            if (me.Used >= ARENA_TIMES)
+            {
+                ret.retcode = 1;
+            }
+            else
+            {
+                me.Used++;
+                ret.unit_data.Add(new MatchUnitProp { id = req.league_id });
+                s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENACHALLENGE_NUM, new UpdateChangeNum { num = me.Used });
+            }
+            s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENACHALLENGE_RETURN, ret);
+        }
+
+        /// <summary>The fight's end: retcode 1 is a win, which marks the rival beaten.</summary>
+        static void ArenaResult(Session s, SendChangeResult req)
+        {
+            Arena me = s.Player.State<Arena>();
+            if (req.retcode == 1 && !me.Beaten.Contains(req.objectid))
+            {
+                me.Beaten.Add(req.objectid);
+                me.Wins++;
+            }
+            s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENACHALLENGE_RESULT_RET, new RezultReturn { retcode = req.retcode, objectid = req.objectid });
+        }
+
+        /// <summary>A bought challenge gives one used back.</summary>
+        static void ArenaBuy(Session s)
+        {
+            Arena me = s.Player.State<Arena>();
+            me.Bought++;
+            me.Used = Math.Max(0, me.Used - 1);
+            s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_BUYARENACOUNT_RETURN, new BuyArenaCountReturn { remain_count = me.Used, had_buy_count = me.Bought });
+        }
+        #endregion
+        #region 抢粮
+        /// <summary>A player's granary: its grain, raids used and bought.</summary>
+        public class Granary
+        {
+            public int Grain = 1000;
+            public int Used, Bought, Revenges, BoughtRevenges;
+        }
+
+        static void GrainList(Session s)
+        {
+            Granary me = s.Player.State<Granary>();
+            var now = DateTime.UtcNow;
+            var ret = new RetRobGrainListMsg
+            {
+                my_grain_num = me.Grain, att_num = me.Used, buy_num = me.Bought,
+                revenge_num = me.Revenges, buy_revenge_num = me.BoughtRevenges,
+                start_time = Epoch(now.AddMinutes(-1)), end_time = Epoch(now.AddHours(1))
+            };
+            for (int i = 1; i <= 3; i++)
+            {
+                ret.grain_list.Add(new RobGrainUnitMsg { object_id = 800000 + i, object_name = "Granary " + i, object_lev = s.Player.Level + i, object_icon = 1, object_power = 800 * i, num = 200 * i });
+            }
+            s.Reply(Activity, 43, ret);
+        }
+
+        /// <summary>Refused (retcode 1) once the day's and the bought raids are used; else the fight's opponent is sent.</summary>
+        static void StartRob(Session s, ReqStartGrainMsg req)
+        {
+            Granary me = s.Player.State<Granary>();
+            var ret = new ArenaChallengeReturn { object_type = req.ntype };
+            if (req.ntype == 0 && me.Used >= ROB_TIMES + me.Bought)
+            {
+                ret.retcode = 1;
+            }
+            else
+            {
+                if (req.ntype == 0) me.Used++; else me.Revenges++;
+                ret.unit_data.Add(new MatchUnitProp { id = req.object_id });
+            }
+            s.Reply(Activity, 44, ret);
+        }
+
+        /// <summary>A won raid (ret_code 1) adds its grain.</summary>
+        static void RobResult(Session s, Sub_GrainRezultMsg req)
+        {
+            Granary me = s.Player.State<Granary>();
+            if (req.ret_code == 1) me.Grain += ROB_GRAIN;
+            s.Reply(Activity, 45, new RezultRetMsg { ret_code = req.ret_code, ntype = req.ntype, my_count = me.Grain, rob_num = req.ret_code == 1 ? ROB_GRAIN.ToString() : "0" });
+        }
+
+        /// <summary>Type 1 buys a raid, 2 a revenge.</summary>
+        static void BuyRobs(Session s, ReqBuyRobGrainNumMsg req)
+        {
+            Granary me = s.Player.State<Granary>();
+            if (req.ntype == 1) me.Bought++; else me.BoughtRevenges++;
+            s.Reply(Activity, 51, new RetBuyRobGrainNumMsg { att_num = me.Used, buy_att_num = me.Bought, revenge_num = me.Revenges, buy_revenge_num = me.BoughtRevenges });
+        }
+        #endregion
+        #region 排行
+        /// <summary>The players with a role, highest level first; rank is the asker's place from 1.</summary>
+        static void LevelRank(Session s)
+        {
+            var ret = new Send_RankLev_List_ToC();
+            var players = new List<Player>();
+            for (int id = 10001; ; id++)
+            {
+                Player p = s.World.Find(id);
+                if (p == null) break;
+                if (p.HasRole) players.Add(p);
+            }
+            players.Sort((a, b) => b.Level != a.Level ? b.Level.CompareTo(a.Level) : a.Id.CompareTo(b.Id));
+            for (int i = 0; i < players.Count; i++)
+            {
+                ret.elem.Add(new RankLev { lev = players[i].Level, icon_id = Math.Max(1, players[i].Icon), league_name = players[i].Name });
+                if (players[i] == s.Player) ret.rank = i + 1;
+            }
+            s.Reply((ushort)CmdRootType.CMD_ROOT_RANK, (ushort)CmdMainType.GAMESERVER_SC_ROOTRANK_LEV_ARENAAWARD_RET, ret);
         }
         #endregion
     }
