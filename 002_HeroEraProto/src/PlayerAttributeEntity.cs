@@ -10,6 +10,7 @@ public class PlayerAttributeEntity
     private VipEntity m_VipPower;
     private int m_VipPowerLevel = -1;
     private List<int> m_PowerList = new List<int>();
+    private List<int> m_SkillList = new List<int>();
 
     public PlayerAttributeEntity()
     {
@@ -53,6 +54,7 @@ public class PlayerAttributeEntity
         PowerList.Add(Power);
         KillMonsterNum = info.kill_monster_num;
         CountryBattleCross = info.cross_money;
+        m_SkillList.AddRange(info.skill_list);
         NowMap = MapId;
     }
 
@@ -98,6 +100,14 @@ public class PlayerAttributeEntity
     public List<int> PowerList
     {
         get { return m_PowerList; }
+    }
+
+    /// <summary>
+    /// The state of each of the role's battle skills, in the login's order; a battle changes them.
+    /// </summary>
+    public List<int> SkillList
+    {
+        get { return m_SkillList; }
     }
 
     /// <summary>
