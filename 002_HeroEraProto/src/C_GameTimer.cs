@@ -50,6 +50,11 @@ public class C_GameTimer : MonoSingleton<C_GameTimer>
         // time without another sync.
         m_ServerTimeArr[(int)timeType] = m_ServerOriginalTimeArr[(int)timeType] - UnityEngine.Time.realtimeSinceStartup;
         m_ClientTimeArr[(int)timeType] = DateTimeToSeconds(DateTime.Now);
+        // The game's clock (CGameTimer) runs on the same server time.
+        if (timeType == GameTimeType.GameTime_Normal)
+        {
+            MonoSingleton<CGameTimer>.instance.SyncServerTime(serverTime);
+        }
     }
 
     //修正一条倒计时数据
@@ -209,7 +214,7 @@ public class C_GameTimer : MonoSingleton<C_GameTimer>
     }
 
     //时间段活动控制
-    public object[] TimeControl(int TimeID,GameTimeType timeType,bool IsAddPeriod = false)
+    public object[] TimeControl(int TimeID,GameTimeType timeType = GameTimeType.GameTime_Normal,bool IsAddPeriod = false)
     {
         // Result layout: [0] bool open, [1] begin seconds, [2] end seconds. IDs of 0 or below
         // count as always open with zero bounds.

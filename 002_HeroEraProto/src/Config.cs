@@ -410,7 +410,7 @@ public class Config : MonoBehaviour
         return false;
     }
 
-    /// <summary>The text with each word of the IllegalWords list masked by '*'.</summary>
+    /// <summary>Masks each word of the IllegalWords list in the text by '*' (and answers it).</summary>
     public string ContainAndReplaceIllegalString(ref string text)
     {
         foreach (string word in IllegalWords)
