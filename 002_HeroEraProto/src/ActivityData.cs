@@ -12,6 +12,7 @@ public class ActivityData
     private int m_HelpID;
     private int m_Level;
     private int m_RewardShow;
+    private int m_Priority;
     private string m_ActivePanal = "null";
     private string m_RewardPanal = "null";
     private int[] m_TimeArr = new int[0];
@@ -30,6 +31,7 @@ public class ActivityData
             m_HelpID = data.GetProperty<int>(PID.HelpID);
             m_Level = data.GetProperty<int>(PID.Level);
             m_RewardShow = data.GetProperty<int>(PID.RewardShow);
+            m_Priority = data.GetProperty<int>(PID.Priority);
             m_ActivePanal = data.GetProperty<string>(PID.UI_Main, "null");
             m_RewardPanal = data.GetProperty<string>(PID.UI_Reward, "null");
             int[] time = data.GetProperty<int[]>(PID.Time);
@@ -46,6 +48,7 @@ public class ActivityData
     public int HelpID { get { return m_HelpID; } }
     public int Level { get { return m_Level; } }
     public int RewardShow { get { return m_RewardShow; } }
+    public int Priority { get { return m_Priority; } }
     public string ActivePanal { get { return m_ActivePanal; } }
     public string RewardPanal { get { return m_RewardPanal; } }
     public int[] TimeArr { get { return m_TimeArr; } }
