@@ -9,8 +9,9 @@ namespace Start
 {
     /// <summary>
     /// The first scene, built in code as the scene file would hold it: the Main object with Main
-    /// and the components its [RequireComponent]s name, its children CameraControl and
-    /// UIRoot/2DCamera, and the UIManager object that the windows hang under. Its values are set by
+    /// and the components its [RequireComponent]s name, its children CameraControl (whose first
+    /// child is the main camera, as CameraControl reads it) and UIRoot/2DCamera (the cameras carry
+    /// the sound sources the game mutes), and the UIManager object that the windows hang under. Its values are set by
     /// field name before the objects wake, as the engine sets a scene's serialized values.
     /// </summary>
     public static class Scene
@@ -25,6 +26,7 @@ namespace Start
                 { "Main.ServerRuestAddress", "http://127.0.0.1:" + port + "/serverlist" },
                 { "Main.SpecialServerIP", string.Empty },
                 { "Main.SpecialServerPort", port },
+                { "Main.InitStatge", "Login" },
                 { "CGlobleConfig.strLoginServer_", "127.0.0.1" },
                 { "CGlobleConfig.iLoginServerPort_", port },
                 { "CGlobleConfig.strGameServer_", "127.0.0.1" },
@@ -54,11 +56,14 @@ namespace Start
             var main = new GameObject("Main");
             main.SetActive(false);
             var cameraControl = Child(main, "CameraControl");
-            cameraControl.tag = "MainCamera";
-            cameraControl.AddComponent<Camera>();
+            var mainCamera = Child(cameraControl, "Camera");
+            mainCamera.tag = "MainCamera";
+            mainCamera.AddComponent<Camera>();
+            mainCamera.AddComponent<AudioSource>();
             var uiRoot = Child(main, "UIRoot");
             var camera2D = Child(uiRoot, "2DCamera");
             camera2D.AddComponent<Camera>();
+            camera2D.AddComponent<AudioSource>();
             var uiManager = Child(camera2D, "UIManager");
 
             Add(cameraControl, "CameraControl");
@@ -104,7 +109,7 @@ namespace Start
             foreach (var pair in values.Where(p => p.Key.StartsWith(typeName + ".")))
             {
                 var f = target.GetType().GetField(pair.Key.Substring(typeName.Length + 1), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                if (f != null) f.SetValue(target, pair.Value);
+                if (f != null) f.SetValue(target, f.FieldType.IsEnum && pair.Value is string ? Enum.Parse(f.FieldType, (string)pair.Value) : pair.Value);
             }
         }
 

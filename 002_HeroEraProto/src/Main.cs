@@ -606,13 +606,13 @@ public class Main : MonoBehaviour
 
     public void SetCurretStage(StageType value, params object[] args)
     {
-        if (value == StageType.Login)
+        if (value != curStage)
         {
-            curStage = value;
             //离开
             var oldStater = stages[(int)curStage];
             if (oldStater != null)
                 oldStater.Quit();
+            curStage = value;
             //进入
             var nowStage = stages[(int)curStage];
             if (nowStage != null)

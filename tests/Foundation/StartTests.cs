@@ -18,7 +18,7 @@ namespace Tests.Foundation
             Assert.False(Program.Run("quit", output));
 
             var tree = output.ToString().Replace("\r", "");
-            Assert.Contains("Main\n  CameraControl\n", tree);
+            Assert.Contains("CameraControl\n    Camera\n", tree);
             Assert.Contains("  UIRoot\n    2DCamera\n      UIManager\n", tree);
             Assert.NotNull(main.transform.Find("UIRoot/2DCamera").GetComponent<Camera>());
         }
