@@ -95,7 +95,7 @@ public class Model : MonoBehaviour {
 					callback(null);
 				}
 			}
-		}, type, preload);
+		}, type, true, preload);
 	}
 
 	/// <summary>

@@ -1,0 +1,431 @@
+// The game server's stand-in: the heroes part's requests (soldiers and their training, sign-in, the
+// bag, research, the role's name) and what that part's managers get when a role enters the game.
+using System;
+using System.Collections.Generic;
+using HeroEraProto;
+using cmd;
+
+namespace GameServer
+{
+    /// <summary>A player's soldiers, training, bag, research, sign-in days and currencies.</summary>
+    public class HeroesState
+    {
+        public int Gold = 20000;
+        public int Diamond = 300;
+        /// <summary>Owned heroes by uid: two to begin with, the first on the battle line.</summary>
+        public readonly Dictionary<long, ScSingleHero> Heroes = new Dictionary<long, ScSingleHero>();
+        /// <summary>Owned soldiers by id: one of each array to begin with, all on the battle line.</summary>
+        public readonly Dictionary<int, SoldierProp> Soldiers = new Dictionary<int, SoldierProp>();
+        public readonly Dictionary<int, RequestStartTrain_Ret> Training = new Dictionary<int, RequestStartTrain_Ret>();
+        public int ImmediatelyNum;
+        public readonly Dictionary<long, CommonItemPropp> Items = new Dictionary<long, CommonItemPropp>();
+        public readonly Dictionary<int, Research_Camp_OneData> Research = new Dictionary<int, Research_Camp_OneData>();
+        /// <summary>Equipment by id: the Iron Sword at level 1.</summary>
+        public readonly Dictionary<int, OneEquipProp> Equips = new Dictionary<int, OneEquipProp>();
+        /// <summary>How many of each server-listed shop good (mystery_shop id) were bought.</summary>
+        public readonly Dictionary<int, int> ShopBought = new Dictionary<int, int>();
+        /// <summary>Today's tasks by id with their state: 1 under way, 2 done (its reward waits), 3 reward taken.</summary>
+        public readonly Dictionary<int, TaskInfoProp> TodayTasks = new Dictionary<int, TaskInfoProp>();
+        /// <summary>Seven-day login rewards taken, and whether today's was.</summary>
+        public int SevenDaysFetched;
+        public bool SevenDayFetchedToday;
+        /// <summary>Days of this month signed in.</summary>
+        public readonly HashSet<int> SignedDays = new HashSet<int>();
+
+        public HeroesState()
+        {
+            Heroes[1] = new ScSingleHero { hero_uid = 1, hero_id = 100001, grade = 1, strong_grade = 1, on_fight_satue = 1 };
+            Heroes[2] = new ScSingleHero { hero_uid = 2, hero_id = 100002, grade = 1, strong_grade = 1 };
+            foreach (int id in new[] { 270011, 270012, 270014 })
+            {
+                Soldiers[id] = new SoldierProp { soldier_id = id, soldier_level = 1, on_battle = 1 };
+            }
+            Equips[401001] = new OneEquipProp { equip_id = 401001, equip_lv = 1, equip_break_lv = 0 };
+            TodayTasks[101001] = new TaskInfoProp { task_id = 101001, cur_num = 1, task_state = 2 };
+            TodayTasks[101002] = new TaskInfoProp { task_id = 101002, cur_num = 0, task_state = 1 };
+            Items[1] = new CommonItemPropp { iterm_uid = 1, item_id = 510001, num = 5 };
+            for (int type = 1; type <= 6; type++)
+            {
+                Research[type] = new Research_Camp_OneData { ntype = type, nlev = 0, ntime = 0 };
+            }
+        }
+    }
+
+    public static class HeroesHandlers
+    {
+        const ushort League = (ushort)CmdRootType.CMD_ROOT_LEAGUE;
+        const ushort MainSystem = (ushort)CmdRootType.CMD_ROOT_MAINSYSTEM;
+        const ushort Activity = (ushort)CmdRootType.CMD_ROOT_ACTIVITY;
+        const ushort Bag = (ushort)CmdRootType.CMD_ROOT_PACKDD_MODEUL;
+        const ushort Hero = (ushort)CmdRootType.CMD_ROOT_DDHERO;
+        const ushort Equip = (ushort)CmdRootType.CMD_ROOT_Equip_System;
+        const ushort Shop = (ushort)CmdRootType.CMD_ROOT_SHOP;
+        const ushort Task = (ushort)CmdRootType.CMD_ROOT_TASK;
+        const ushort Soldier = 37;
+        const ushort Train = 39;
+        /// <summary>How long a training plan runs, in seconds.</summary>
+        const int TrainSeconds = 3600;
+        /// <summary>How long a research runs, in seconds.</summary>
+        const int ResearchSeconds = 600;
+
+        public static void Register(Registry r)
+        {
+            r.EnterGame.Add(EnterGame);
+            r.On<RequstEquipUpProp>(Equip, (ushort)EQUIP_SYSTEM.CS_REQUEST_UPLEV, EquipLvUp);
+            r.On<reqBuyGoods>(Shop, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_USERCREATE, BuyGoods);
+            r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_MYSTERYSHOP, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_MYSTERYSHOP, ShopList<MysteryShopItemList>(s)));
+            r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_MATERIALSHOP, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_MATERIALSHOP, ShopList<MaterialShopItemList>(s)));
+            r.On<RequestBuyItemFromShop>(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_BUY_ITEM, BuyItem);
+            r.On<TaskDataRequest>(Task, 1, Tasks);
+            r.On<FetchTaskRewardRequest>(Task, 2, TaskReward);
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_SEVENDAY_PRSENT_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_SEVENDAY_PRESNT_INFO, new SevenDayPresntInfoReturn { if_fetch = State(s).SevenDayFetchedToday, total_fetch_day = State(s).SevenDaysFetched }));
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_SEVENDAY_PRESNT_FETCH, SevenDayFetch);
+            r.On<Start_LuckyZhuanPan>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_STATR_LUCKY_ZHUANPAN, SpinWheel);
+            r.On<RequestSoldierLvUp>(Soldier, 4, SoldierLvUp);
+            r.On<RequestEvolveSoldier>(Soldier, 5, EvolveSoldier);
+            r.On<CsHeroUid>(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_GRADEDATA, HeroLvUp);
+            r.On<CsHeroUid>(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_STRONGDATA, HeroStrengthen);
+            r.On<SaveFormationData>(Hero, 13, SaveFormation);
+            r.On<RequestStartTrain>(Train, 2, StartTrain);
+            r.On<RequestEndTrain>(Train, 3, EndTrain);
+            r.On(Activity, 1, SignInfo);
+            r.On(Activity, 2, SignToday);
+            r.On<Send_UseItem_ToSS>(Bag, (ushort)CmdMainType.ROOTPACKETITEM_CS_USE, UseItem);
+            r.On<StartResearch_Camp>(MainSystem, 24, StartResearch);
+            r.On<ChangeName>(MainSystem, (ushort)CmdMainType.ROOTFRIEND_CS_BATTLE, Rename);
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_QUESTIONS_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_QUESTIONS_INFO, new ReqQuestionsInfoMsg { team_id = 1, is_show = false }));
+        }
+
+        static HeroesState State(Session s)
+        {
+            return s.Player.State<HeroesState>();
+        }
+
+        static int Now()
+        {
+            return (int)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
+        }
+
+        static void EnterGame(Session s)
+        {
+            HeroesState st = State(s);
+            var heroes = new ScHeroAll();
+            heroes.hero_array.AddRange(st.Heroes.Values);
+            s.Reply(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_ALLDATA, heroes);
+            var equips = new AllEquipData();
+            equips.equip_data.AddRange(st.Equips.Values);
+            s.Reply(Equip, (ushort)EQUIP_SYSTEM.SC_SEND_ALLDATA, equips);
+            var all = new AllSoldierForType();
+            all.soldier_list.AddRange(st.Soldiers.Values);
+            s.Reply(Soldier, 1, all);
+            var train = new SendAllTrainData();
+            train.train_list.AddRange(st.Training.Values);
+            s.Reply(Train, 1, train);
+            s.Reply(Train, 4, new OneTrainData { immediately_num = st.ImmediatelyNum });
+            var items = new Send_CommonItem_ToCC();
+            items.common_item_arr.AddRange(st.Items.Values);
+            s.Reply(Bag, (ushort)CmdMainType.ROOTPACKETITEMDD_SC_COMMONITEM, items);
+            var research = new Research_Camp_AllData();
+            research.research_data.AddRange(st.Research.Values);
+            s.Reply(MainSystem, 25, research);
+            SendCurrencies(s, st);
+        }
+
+        /// <summary>The role's gold and diamonds, as the league data update carries them.</summary>
+        public static void SendCurrencies(Session s, HeroesState st)
+        {
+            var data = new UpdateLeagueData();
+            data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_Gold, value = st.Gold });
+            data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_Diamond, value = st.Diamond });
+            s.Reply(League, (ushort)CmdMainType.ROOTLEAGUE_SC_MAIN_CHANGE_INFO, data);
+        }
+
+        static void EquipLvUp(Session s, RequstEquipUpProp req)
+        {
+            OneEquipProp equip;
+            if (!State(s).Equips.TryGetValue(req.equip_id, out equip)) return;
+            equip.equip_lv += 1;
+            s.Reply(Equip, (ushort)EQUIP_SYSTEM.SC_UPDATE_ONEDATE, equip);
+        }
+
+        /// <summary>
+        /// Takes a good's price from the currency it is paid in (Discount 1: DiscountPrice percent of
+        /// Price), as the shop row gives it; false, taking nothing, when the role has too little.
+        /// </summary>
+        static bool Pay(Session s, HeroesState st, Dictionary<string, string> row, int count)
+        {
+            int price = Tables.Int(row, "Price");
+            if (Tables.Int(row, "Discount") == 1) price = price * Tables.Int(row, "DiscountPrice") / 100;
+            price *= count;
+            int currency = Tables.Int(row, "CostType");
+            if (currency == 700005 && st.Gold >= price) st.Gold -= price;
+            else if (currency == 700006 && st.Diamond >= price) st.Diamond -= price;
+            else return false;
+            SendCurrencies(s, st);
+            return true;
+        }
+
+        /// <summary>The bought goods go to the bag, stacked on a stack of the same item.</summary>
+        static void Give(Session s, HeroesState st, int itemId, int count)
+        {
+            if (itemId == 700005) { st.Gold += count; SendCurrencies(s, st); return; }
+            if (itemId == 700006) { st.Diamond += count; SendCurrencies(s, st); return; }
+            foreach (CommonItemPropp stack in st.Items.Values)
+            {
+                if (stack.item_id != itemId) continue;
+                stack.num += count;
+                s.Reply(Bag, (ushort)CmdMainType.ROOTPACKETITEM_SC_NUM, new Send_ItemChangeNum_ToCC { item_id = itemId, item_uid = stack.iterm_uid, num = stack.num });
+                return;
+            }
+            long uid = 1;
+            foreach (long key in st.Items.Keys) uid = Math.Max(uid, key + 1);
+            var item = new CommonItemPropp { iterm_uid = uid, item_id = itemId, num = count };
+            st.Items[uid] = item;
+            s.Reply(Bag, (ushort)CmdMainType.ROOTPACKETITEM_SC_COMMONITEM, item);
+        }
+
+        /// <summary>A diamond shop good (shop table): paid, then given.</summary>
+        static void BuyGoods(Session s, reqBuyGoods req)
+        {
+            HeroesState st = State(s);
+            var row = Tables.Row("shop", req.shopid);
+            bool paid = row != null && req.num > 0 && Pay(s, st, row, req.num);
+            if (paid) Give(s, st, Tables.Int(row, "GoodsID"), Tables.Int(row, "Quantity") * req.num);
+            s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_RET_BUYGOODS, new retBuyGoods { type = paid ? 1 : 0 });
+        }
+
+        /// <summary>The goods a server-listed shop shows (every mystery_shop row) and how many of each were bought.</summary>
+        static T ShopList<T>(Session s) where T : new()
+        {
+            HeroesState st = State(s);
+            var units = new List<ShopUnit>();
+            foreach (int id in Tables.Ids("mystery_shop"))
+            {
+                int bought;
+                st.ShopBought.TryGetValue(id, out bought);
+                units.Add(new ShopUnit { shopid = id, already_buynum = bought });
+            }
+            object list = new T();
+            if (list is MysteryShopItemList mystery) { mystery.fresh_time = Now(); mystery.item_unit.AddRange(units); }
+            if (list is MaterialShopItemList material) { material.fresh_time = Now(); material.item_unit.AddRange(units); }
+            return (T)list;
+        }
+
+        /// <summary>A mystery or material shop good: once each; refused (recode 1) when bought already or unpaid.</summary>
+        static void BuyItem(Session s, RequestBuyItemFromShop req)
+        {
+            HeroesState st = State(s);
+            var row = Tables.Row("mystery_shop", req.shop_item_id);
+            int bought;
+            st.ShopBought.TryGetValue(req.shop_item_id, out bought);
+            var ret = new RequestBuyItemFromShopReturn { shop_type = req.shop_type, shop_item_id = req.shop_item_id, recode = 1 };
+            if (row != null && bought == 0 && Pay(s, st, row, 1))
+            {
+                bought = 1;
+                st.ShopBought[req.shop_item_id] = bought;
+                Give(s, st, Tables.Int(row, "GoodsID"), Tables.Int(row, "Quantity"));
+                ret.recode = 0;
+            }
+            ret.shop_item_num = bought;
+            s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_BUY_ITEM, ret);
+        }
+
+        /// <summary>The tasks of a kind; only today's are kept, the other kinds list none.</summary>
+        static void Tasks(Session s, TaskDataRequest req)
+        {
+            var ret = new SendAllTaskInfo { task_type = req.task_type, startsrv_time = Now() };
+            if (req.task_type == TaskType.Today_Task_Type) ret.task_info.AddRange(State(s).TodayTasks.Values);
+            s.Reply(Task, 1, ret);
+        }
+
+        /// <summary>A done task's reward is taken once: its state goes to 3.</summary>
+        static void TaskReward(Session s, FetchTaskRewardRequest req)
+        {
+            TaskInfoProp task;
+            if (req.task_type != TaskType.Today_Task_Type || !State(s).TodayTasks.TryGetValue(req.task_id, out task) || task.task_state != 2) return;
+            task.task_state = 3;
+            var ret = new UpdateTaskInfo { task_type = req.task_type };
+            ret.task_info.Add(task);
+            s.Reply(Task, 3, ret);
+        }
+
+        /// <summary>One seven-day login reward a day; a second the same day is refused.</summary>
+        static void SevenDayFetch(Session s)
+        {
+            HeroesState st = State(s);
+            var ret = new SevenDayFetchReturn { retcode = 1 };
+            if (!st.SevenDayFetchedToday && st.SevenDaysFetched < 7)
+            {
+                st.SevenDayFetchedToday = true;
+                st.SevenDaysFetched++;
+                ret.retcode = 0;
+            }
+            ret.total_fetch_day = st.SevenDaysFetched;
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_SEVENDAY_PRESNT_FETCH, ret);
+        }
+
+        static readonly Random wheel = new Random();
+
+        /// <summary>The lucky wheel: ntype spins, each landing on one slot of the LuckyZhuanPan table, its goods given.</summary>
+        static void SpinWheel(Session s, Start_LuckyZhuanPan req)
+        {
+            HeroesState st = State(s);
+            var slots = new List<int>(Tables.Ids("LuckyZhuanPan"));
+            var ret = new Notice_LuckyZhuanPan_Award();
+            for (int i = 0; i < req.ntype && slots.Count > 0; i++)
+            {
+                int slot;
+                lock (wheel) slot = slots[wheel.Next(slots.Count)];
+                string[] goods = Tables.Row("LuckyZhuanPan", slot)["Goods"].Split(',');
+                var award = new LuckyZhuanPan_Award { item_id = int.Parse(goods[0]), item_num = int.Parse(goods[1]) };
+                ret.item_list.Add(award);
+                Give(s, st, award.item_id, award.item_num);
+            }
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKY_NOTICE_AWARD, ret);
+        }
+
+        static void SoldierLvUp(Session s, RequestSoldierLvUp req)
+        {
+            SoldierProp soldier;
+            if (!State(s).Soldiers.TryGetValue(req.soldier_id, out soldier)) return;
+            soldier.soldier_level += Math.Max(1, req.up_num);
+            s.Reply(Soldier, 6, soldier);
+        }
+
+        /// <summary>The goal soldier becomes owned; its values come before the evolve reply the request waits on.</summary>
+        static void EvolveSoldier(Session s, RequestEvolveSoldier req)
+        {
+            HeroesState st = State(s);
+            if (!st.Soldiers.ContainsKey(req.soldier_sourceid) || st.Soldiers.ContainsKey(req.soldier_goalid)) return;
+            var goal = new SoldierProp { soldier_id = req.soldier_goalid, soldier_level = 1 };
+            st.Soldiers[goal.soldier_id] = goal;
+            s.Reply(Soldier, 2, goal);
+            s.Reply(Soldier, 5, goal);
+        }
+
+        static void HeroLvUp(Session s, CsHeroUid req)
+        {
+            ScSingleHero hero;
+            if (!State(s).Heroes.TryGetValue(req.uid, out hero)) return;
+            hero.grade += Math.Max(1, req.up_num);
+            s.Reply(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_GRADEDATA, new UpGradeHeroSc { uid = req.uid, up_grade = hero.grade });
+        }
+
+        static void HeroStrengthen(Session s, CsHeroUid req)
+        {
+            ScSingleHero hero;
+            if (!State(s).Heroes.TryGetValue(req.uid, out hero)) return;
+            hero.strong_grade += 1;
+            s.Reply(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_STRONGDATA, new UpStrongHeroSc { uid = req.uid, strong_grade = hero.strong_grade });
+        }
+
+        /// <summary>The formation as saved: the reply carries it back whole, the soldiers listed being the ones on the battle line.</summary>
+        static void SaveFormation(Session s, SaveFormationData req)
+        {
+            HeroesState st = State(s);
+            foreach (SoldierProp soldier in st.Soldiers.Values)
+            {
+                soldier.on_battle = req.soldier_id.Contains(soldier.soldier_id) ? 1 : 0;
+            }
+            var ret = new SaveFormationDataRet { ret = 1 };
+            ret.hero_pos.AddRange(req.hero_pos);
+            ret.arr_pos.AddRange(req.arr_pos);
+            ret.soldier_id.AddRange(req.soldier_id);
+            s.Reply(Hero, 13, ret);
+        }
+
+        static void StartTrain(Session s, RequestStartTrain req)
+        {
+            HeroesState st = State(s);
+            var ret = new RequestStartTrain_Ret { soldier_id = req.soldier_id, model_id = req.model_id };
+            if (st.Soldiers.ContainsKey(req.soldier_id) && !st.Training.ContainsKey(req.soldier_id))
+            {
+                ret.rezult = 1;
+                ret.end_time = Now() + TrainSeconds;
+                st.Training[req.soldier_id] = ret;
+            }
+            s.Reply(Train, 2, ret);
+        }
+
+        /// <summary>Ends a training: one training level more; an end at once counts as one of today's instant finishes.</summary>
+        static void EndTrain(Session s, RequestEndTrain req)
+        {
+            HeroesState st = State(s);
+            SoldierProp soldier;
+            if (!st.Training.Remove(req.soldier_id) || !st.Soldiers.TryGetValue(req.soldier_id, out soldier)) return;
+            if (req.end_type == 2) st.ImmediatelyNum++;
+            soldier.train_level += 1;
+            soldier.train_exp += TrainSeconds / 60;
+            s.Reply(Train, 5, new UpdateTrainingNum { soldier_id = soldier.soldier_id, train_level = soldier.train_level, train_exp = soldier.train_exp, immediately_num = st.ImmediatelyNum });
+        }
+
+        /// <summary>This month's sign-in days: 1 signed, 0 not, for the days up to today.</summary>
+        static void SignInfo(Session s)
+        {
+            HeroesState st = State(s);
+            var ret = new EveryDaySignInfoReturn { total_sign_day = st.SignedDays.Count };
+            for (int day = 1; day <= DateTime.Now.Day; day++)
+            {
+                ret.if_sign.Add(st.SignedDays.Contains(day) ? 1 : 0);
+            }
+            s.Reply(Activity, 1, ret);
+        }
+
+        /// <summary>Signs today in once; a second sign-in the same day is refused.</summary>
+        static void SignToday(Session s)
+        {
+            HeroesState st = State(s);
+            var ret = new EveryDayTodaySignReturn();
+            if (!st.SignedDays.Add(DateTime.Now.Day))
+            {
+                ret.retcode = 1;
+            }
+            else
+            {
+                ret.sign_state = 1;
+            }
+            s.Reply(Activity, 2, ret);
+        }
+
+        static void UseItem(Session s, Send_UseItem_ToSS req)
+        {
+            HeroesState st = State(s);
+            CommonItemPropp item;
+            if (!st.Items.TryGetValue(req.item_uid, out item) || req.item_num <= 0 || req.item_num > item.num) return;
+            item.num -= req.item_num;
+            if (item.num == 0)
+            {
+                st.Items.Remove(req.item_uid);
+                s.Reply(Bag, (ushort)CmdMainType.ROOTPACKETITEM_SC_DEL, new Send_DeleteItem_ToCC { item_id = item.item_id, item_uid = item.iterm_uid });
+            }
+            else
+            {
+                s.Reply(Bag, (ushort)CmdMainType.ROOTPACKETITEM_SC_NUM, new Send_ItemChangeNum_ToCC { item_id = item.item_id, item_uid = item.iterm_uid, num = item.num });
+            }
+        }
+
+        /// <summary>A research goes one level up, done after ResearchSeconds.</summary>
+        static void StartResearch(Session s, StartResearch_Camp req)
+        {
+            Research_Camp_OneData research;
+            if (!State(s).Research.TryGetValue(req.ntype, out research)) return;
+            research.nlev += 1;
+            research.ntime = Now() + ResearchSeconds;
+            s.Reply(MainSystem, 24, research);
+        }
+
+        static void Rename(Session s, ChangeName req)
+        {
+            var ret = new ChangeName_ret { league_name = req.league_name };
+            if (string.IsNullOrEmpty(req.league_name))
+            {
+                ret.retcode = 1;
+            }
+            else
+            {
+                s.Player.Name = req.league_name;
+            }
+            s.Reply(MainSystem, (ushort)CmdMainType.ROOTFRIEND_CS_BATTLE, ret);
+        }
+    }
+}
