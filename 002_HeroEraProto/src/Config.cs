@@ -8,12 +8,12 @@ using com.zalvevex.conquer.model.helper;
 /// <summary>
 /// The game's config tables (on the Main object). Each table is tab-separated text named after its
 /// Table member: a line whose first cell is not a number names the columns (by PID) of the rows
-/// below it; each other line is a row, keyed by its first column. Rows that belong to a pair of ids (type and level) also carry the columns Id1 and
-/// Id2, which GetRow(table, id1, id2) looks up. A table is read on its first use: from the config
+/// below it; each other line is a row, keyed by its first column. Rows that belong to a pair of
+/// ids (type and level) also carry the columns Id1 and Id2, which GetRow(table, id1, id2) looks up. A table is read on its first use: from the config
 /// that the resource update downloaded (CacheBundle.ConfigDir), else from the shipped
 /// CGlobleConfig.strGameConfigPath_ folder; a table found in neither reads as empty.
 /// </summary>
-public class Config : MonoBehaviour
+public partial class Config : MonoBehaviour
 {
     public enum Table
     {
@@ -451,6 +451,9 @@ public class Config : MonoBehaviour
         }
     }
 
+    /// <summary>The text of a table that the resource update downloaded, if there is one.</summary>
+    static partial void ReadDownloaded(string name, ref string text);
+
     /// <summary>The lines of a word list shipped beside the tables.</summary>
     static string[] ReadList(string name)
     {
@@ -534,6 +537,12 @@ public class Config : MonoBehaviour
     /// <summary>The table's text: the downloaded config first, else the shipped one.</summary>
     static string ReadTable(string name)
     {
+        string downloaded = null;
+        ReadDownloaded(name, ref downloaded);
+        if (downloaded != null)
+        {
+            return downloaded;
+        }
         TextAsset asset = Resources.Load(CGlobleConfig.strGameConfigPath_ + "/" + name, typeof(TextAsset)) as TextAsset;
         return asset == null ? null : asset.text;
     }
