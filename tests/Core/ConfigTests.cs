@@ -39,7 +39,7 @@ namespace Tests.Core
             Directory.CreateDirectory(Path.Combine(folder, CGlobleConfig.strGameConfigPath_));
             File.WriteAllText(Path.Combine(folder, CGlobleConfig.strGameConfigPath_, "robot1.txt"),
                 "Id\tId1\tId2\tName\n1\t10\t2\tfirst\nId\tReward\tLevel\n2\t1,5;2,6\tx\n");
-            Resources.folders.Add(folder);
+            Resources.folders.Insert(0, folder);
             var config = Tables();
             config.ClearTable(Config.Table.robot1);
 
