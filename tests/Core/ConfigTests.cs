@@ -41,6 +41,7 @@ namespace Tests.Core
                 "Id\tId1\tId2\tName\n1\t10\t2\tfirst\nId\tReward\tLevel\n2\t1,5;2,6\tx\n");
             Resources.folders.Insert(0, folder);
             var config = Tables();
+            Resources.UnloadAsset(Resources.Load(CGlobleConfig.strGameConfigPath_ + "/robot1", typeof(TextAsset)));
             config.ClearTable(Config.Table.robot1);
 
             Assert.Equal("first", config.GetRow(Config.Table.robot1, 10, 2).GetProperty<string>(PID.Name));
