@@ -51,6 +51,8 @@ namespace Tests.Core
             Assert.Equal(3, config.GetRow(Config.Table.robot1, 2).GetProperty(PID.Level, 3));
             Assert.False(config.GetRow(Config.Table.robot1, 2).HasProperty(PID.Name));
             Resources.folders.Remove(folder);
+            Resources.UnloadAsset(Resources.Load(CGlobleConfig.strGameConfigPath_ + "/robot1", typeof(TextAsset)));
+            config.ClearTable(Config.Table.robot1);
         }
     }
 }
