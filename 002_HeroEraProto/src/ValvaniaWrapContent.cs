@@ -6,6 +6,7 @@ using UnityEngine;
 /// out row after row from a start row; as the scroll view moves, a child that leaves one end of the
 /// view moves to the other end and onInitializeItem fills it with its new row. Rows outside the list
 /// hide their child, unless the list is endless (its rows then go round: after the last comes row 0).
+/// While disabled it does not move its children as the view scrolls.
 /// </summary>
 public class ValvaniaWrapContent : MonoBehaviour
 {
@@ -132,7 +133,10 @@ public class ValvaniaWrapContent : MonoBehaviour
 
     private void OnMove(UIPanel panel)
     {
-        WrapContent();
+        if (enabled)
+        {
+            WrapContent();
+        }
     }
 
     /// <summary>Moves each child that left the view by the length of all the children, to show its new row.</summary>
