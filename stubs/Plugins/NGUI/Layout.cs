@@ -231,7 +231,7 @@ public class UICenterOnChild : MonoBehaviour
     /// <summary>Centres on the child nearest the panel's centre.</summary>
     public void Recenter()
     {
-        var scroll = GetComponentInParent<UIScrollView>();
+        var scroll = ScrollView();
         if (scroll == null) return;
         var center = PanelCenter(scroll.panel);
         Transform closest = null;
@@ -251,7 +251,7 @@ public class UICenterOnChild : MonoBehaviour
 
     public void CenterOn(Transform target)
     {
-        var scroll = GetComponentInParent<UIScrollView>();
+        var scroll = ScrollView();
         if (target == null || scroll == null) return;
         var panelTrans = scroll.panel.transform;
         var offset = panelTrans.InverseTransformPoint(target.position) - panelTrans.InverseTransformPoint(PanelCenter(scroll.panel));
@@ -261,6 +261,14 @@ public class UICenterOnChild : MonoBehaviour
         mCenteredObject = target.gameObject;
         SpringPanel.Begin(scroll.gameObject, panelTrans.localPosition - offset, springStrength);
         if (onCenter != null) onCenter(mCenteredObject);
+    }
+
+    /// <summary>The scroll view above (the parent, in NGUI's layout).</summary>
+    UIScrollView ScrollView()
+    {
+        var scroll = GetComponentInParent<UIScrollView>();
+        if (scroll == null && transform.parent != null) scroll = transform.parent.GetComponent<UIScrollView>();
+        return scroll;
     }
 
     static Vector3 PanelCenter(UIPanel panel)
