@@ -410,7 +410,7 @@ public class FightPanel : UIWin
         UIEventListener.Get(FollowHp.gameObject).onClick = delegate(GameObject obj)
         {
             // The stored preference key is built per account.
-            string hp = MonoSingleton<LoginDataManager>.instance.account.hp;
+            string hp = MonoSingleton<LoginDataManager>.instance.account.name;
             string keyHp = string.Format("{0}:MaunalSkill", hp);
             PlayerPrefs.SetInt(keyHp, 4);
             PlayerPrefs.Save();

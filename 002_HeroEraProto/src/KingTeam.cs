@@ -186,7 +186,7 @@ public class KingTeam
     /// <summary>
     /// Returns the number of rows used; -1 when WuJiangPos matches none of the three types.
     /// </summary>
-    public int SetTeamPos(float iInitX, float iInitY, float iInitZ,int iRow_Space,int iCol_Space,int iRowDir)
+    public int SetTeamPos(float iInitX, float iInitY, float iInitZ,int iRow_Space,int iCol_Space,int iRowDir = -1)
     {
         m_iInitPosX = iInitX;
         m_iInitPosY = iInitY;

@@ -36,6 +36,7 @@ public class LevelDataManager : MonoSingleton<LevelDataManager>
         NetworkManager.Instance().RegistMessageEventHandle((ushort)CmdRootType.CMD_ROOT_FB, (ushort)CmdMainType.ROOTFB_SC_FB_BATTLE, ROOTFB_SC_FB_BATTLE);
         NetworkManager.Instance().RegistMessageEventHandle((ushort)CmdRootType.CMD_ROOT_FB, (ushort)CmdMainType.ROOTFB_SC_QUIT_FB_BATTLE_RETURN, ROOTFB_SC_QUIT_FB_BATTLE_RETURN);
         NetworkManager.Instance().RegistMessageEventHandle((ushort)CmdRootType.CMD_ROOT_FB, (ushort)CmdMainType.ROOTFB_SC_USE_CD_FB_BATTLE_RETURN, ROOTFB_SC_USE_CD_FB_BATTLE_RETURN);
+        NetworkManager.Instance().RegistMessageEventHandle((ushort)CmdRootType.CMD_ROOT_FB, (ushort)CmdMainType.ROOTFB_SC_FB_BUYNUMRET, ROOTFB_SC_FB_BUYNUMRET);
         LoadLevelConfig();
     }
 
@@ -266,5 +267,28 @@ public class LevelDataManager : MonoSingleton<LevelDataManager>
             CSystemEventManager.Trigger<int>(ESystemEventType.Level_RemainChallengeTimes, msg.remain_times);
         }
         CSystemEventManager.Trigger<UseCDFBBattleReturn>(ESystemEventType.ROOTFB_SC_USE_CD_FB_BATTLE_RETURN, msg);
+    }
+
+    /// <summary>Buys num more fights of a level.</summary>
+    public void ROOTFB_CS_FB_BUYNUM(int chapterId, int levelId, int num)
+    {
+        UserFBNumBuyRequest request = new UserFBNumBuyRequest();
+        request.area_fb_id = chapterId;
+        request.fb_id = levelId;
+        request.num = num;
+        NetworkManager.Instance().SendMessage(request, (ushort)CmdRootType.CMD_ROOT_FB, (ushort)CmdMainType.ROOTFB_CS_FB_BUYNUM);
+    }
+
+    private void ROOTFB_SC_FB_BUYNUMRET(ProtobufCommand protobufCommand)
+    {
+        UserFBNumBuyReturn msg = protobufCommand.Object as UserFBNumBuyReturn;
+        LevelEntity level = msg == null || msg.retcode != 0 ? null : GetLevel(msg.fb_id);
+        if (level == null)
+        {
+            return;
+        }
+        level.RemainChanllengeTimes = msg.remain_times;
+        level.BuyTimes = msg.buy_times;
+        CSystemEventManager.Trigger<int>(ESystemEventType.Level_RemainChallengeTimes, msg.remain_times);
     }
 }

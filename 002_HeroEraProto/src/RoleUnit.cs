@@ -750,7 +750,7 @@ public class RoleUnit
                 AnimatorType = UnitNavMeshAgent.remainingDistance == 0 ? DataManage.PlayerAnimatorChange.Stand : DataManage.PlayerAnimatorChange.Run;
                 break;
             case DataManage.StatusManage.Fight:
-                AnimatorType = UnitNavMeshAgent.remainingDistance == 0 ? DataManage.PlayerAnimatorChange.Attack : DataManage.PlayerAnimatorChange.Run;
+                AnimatorType = UnitNavMeshAgent.remainingDistance == 0 ? DataManage.PlayerAnimatorChange.ATT : DataManage.PlayerAnimatorChange.Run;
                 break;
             case DataManage.StatusManage.ReadyFight:
                 break;

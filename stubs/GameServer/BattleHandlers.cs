@@ -1,5 +1,5 @@
 // The game server's stand-in: the battle part's requests: starting a level's fight, its result
-// (the level passed on a win) and sweeping a passed level.
+// (the level passed on a win), sweeping a passed level and buying more fights.
 using System.Collections.Generic;
 using HeroEraProto;
 using cmd;
@@ -17,6 +17,7 @@ namespace GameServer
         {
             public readonly HashSet<int> Passed = new HashSet<int>();
             public readonly Dictionary<int, int> Remain = new Dictionary<int, int>();
+            public readonly Dictionary<int, int> Bought = new Dictionary<int, int>();
             public int Fighting;
             /// <summary>The last fight's result, told again when the client asks again.</summary>
             public int LastResult;
@@ -33,6 +34,7 @@ namespace GameServer
             r.On<FBBattleRequest>(Fb, (ushort)CmdMainType.ROOTFB_CS_FB_BATTLE, StartFight);
             r.On<QuitFBBattleRequest>(Fb, (ushort)CmdMainType.ROOTFB_CS_QUIT_FB_BATTLE_REQUEST, QuitFight);
             r.On<UseCDFBBattleRequest>(Fb, (ushort)CmdMainType.ROOTFB_CS_USE_CD_FB_BATTLE_REQUEST, Sweep);
+            r.On<UserFBNumBuyRequest>(Fb, (ushort)CmdMainType.ROOTFB_CS_FB_BUYNUM, BuyFights);
         }
 
         /// <summary>A fight starts (retcode 0) while the level has fights left.</summary>
@@ -98,6 +100,18 @@ namespace GameServer
                 }
             }
             s.Reply(Fb, (ushort)CmdMainType.ROOTFB_SC_USE_CD_FB_BATTLE_RETURN, ret);
+        }
+
+        /// <summary>More fights bought for a level: its fights left and bought count grow by num.</summary>
+        static void BuyFights(Session s, UserFBNumBuyRequest req)
+        {
+            var state = s.Player.State<LevelState>();
+            int num = req.num > 0 ? req.num : 1;
+            int bought;
+            state.Bought.TryGetValue(req.fb_id, out bought);
+            state.Bought[req.fb_id] = bought + num;
+            state.Remain[req.fb_id] = state.RemainOf(req.fb_id) + num;
+            s.Reply(Fb, (ushort)CmdMainType.ROOTFB_SC_FB_BUYNUMRET, new UserFBNumBuyReturn { area_fb_id = req.area_fb_id, fb_id = req.fb_id, remain_times = state.Remain[req.fb_id], buy_times = bought + num });
         }
     }
 }
