@@ -303,6 +303,11 @@ namespace UnityEngine
             {
                 return new TextAsset(File.ReadAllBytes(file)) { name = name };
             }
+            // An untyped load gives the asset as it is: the game's UIIcon folder holds its textures.
+            if (type == typeof(Object) && path.StartsWith("UIIcon/"))
+            {
+                return new Texture2D(2, 2) { name = name };
+            }
             if (type == typeof(Object) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
             {
                 var prefab = new GameObject(name, false);
