@@ -1,0 +1,73 @@
+// Out of the test build until the game's managers and windows compile (Main, UIManager, NetworkManager): define HEROES_JOBS, or drop this line and the #if, then.
+#if HEROES_JOBS
+using System.Linq;
+using HeroEraProto;
+using Xunit;
+
+namespace Tests.Heroes
+{
+    /// <summary>
+    /// The bag (BagDataManager) and the shops (ShopDataManager) as the server's replies fill them,
+    /// and the cost checks that ask the bag what the role holds.
+    /// </summary>
+    public class BagAndShopTests
+    {
+        static void Gold(int gold, int diamond)
+        {
+            var data = new UpdateLeagueData();
+            data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_Gold, value = gold });
+            data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_Diamond, value = diamond });
+            Server.Sends(3, 3, data);
+        }
+
+        [Fact]
+        public void UseAnItemFromTheBag()
+        {
+            Game.Start();
+            var bag = MonoSingleton<BagDataManager>.instance;
+            var items = new Send_CommonItem_ToCC();
+            items.common_item_arr.Add(new CommonItemPropp { iterm_uid = 501, item_id = 510001, num = 5 });
+            Server.Sends(36, 1, items);
+            Assert.Equal(5, bag.GetPropNum(510001));
+
+            bag.SendToServerUseGoods(501, 2);
+            Server.Sends(36, 10, new Send_ItemChangeNum_ToCC { item_uid = 501, item_id = 510001, num = 3 });
+            Assert.Equal(3, bag.GetItemByOnlyID(501).ItemNowNum);
+            Server.Sends(36, 9, new Send_DeleteItem_ToCC { item_uid = 501, item_id = 510001 });
+            Assert.Equal(0, bag.GetPropNum(510001));
+            Assert.DoesNotContain(bag.GetBagGoods(BagGoodsType.JL_Goods), i => i.uID == 501);
+        }
+
+        [Fact]
+        public void CostsAreCheckedAgainstTheCurrencyTheyAreIn()
+        {
+            Game.Start();
+            Gold(1500, 40);
+            Assert.True(Utils.CheckCostCondition(CurrencyType.Gold, 1500));
+            Assert.False(Utils.CheckCostCondition(CurrencyType.Gold, 1501));
+            // A price is the currency item's id and a count: 60 diamonds are more than the 40 held.
+            Assert.False(Utils.CheckCostCondition(new CurrencyEntity(700006, 60)));
+            Assert.True(Utils.CheckCostCondition(new CurrencyEntity(700005, 60)));
+        }
+
+        [Fact]
+        public void BuyInTheMysteryShopOnceAGood()
+        {
+            Game.Start();
+            var shops = MonoSingleton<ShopDataManager>.instance;
+            var list = new MysteryShopItemList { fresh_num = 0, fresh_time = 0 };
+            list.item_unit.Add(new ShopUnit { shopid = 301, already_buynum = 0 });
+            list.item_unit.Add(new ShopUnit { shopid = 302, already_buynum = 1 });
+            Server.Sends(26, 9, list);
+            Assert.Equal(new[] { 1, 0 }, shops.MysteryShopData.Select(g => g.RemainNum).ToArray());
+            ShopItemEntity crate = shops.MysteryShopData[0];
+            Assert.Equal(2000, crate.Price);
+            Assert.Equal(CurrencyType.Gold, crate.CurrencyEntity.CurrencyType);
+
+            shops.ROOTSHOP_CS_REQUEST_BUY_ITEM(ShopType.MYSTERY_SHOP, 301, 1);
+            Server.Sends(26, 14, new RequestBuyItemFromShopReturn { recode = 0, shop_type = ShopType.MYSTERY_SHOP, shop_item_id = 301, shop_item_num = 1 });
+            Assert.Equal(0, shops.MysteryShopData[0].RemainNum);
+        }
+    }
+}
+#endif

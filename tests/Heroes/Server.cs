@@ -1,0 +1,19 @@
+// Out of the test build until the game's managers and windows compile (Main, UIManager, NetworkManager): define HEROES_JOBS, or drop this line and the #if, then.
+#if HEROES_JOBS
+using Sellelio.Unity.Net.Client;
+
+namespace Tests.Heroes
+{
+    /// <summary>
+    /// A server reply handed to the client as its network layer hands a decoded packet on: through
+    /// the package handler that the managers registered with.
+    /// </summary>
+    static class Server
+    {
+        public static void Sends(ushort module, ushort command, object message)
+        {
+            PackageHandler.Do((cmd.CmdRootType)module, (cmd.CmdMainType)command, new ProtobufCommand(new MessageHead(module, command), message));
+        }
+    }
+}
+#endif

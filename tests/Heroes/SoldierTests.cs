@@ -1,0 +1,46 @@
+// Out of the test build until the game's managers and windows compile (Main, UIManager, NetworkManager): define HEROES_JOBS, or drop this line and the #if, then.
+#if HEROES_JOBS
+using System.Linq;
+using HeroEraProto;
+using Xunit;
+
+namespace Tests.Heroes
+{
+    /// <summary>
+    /// Soldiers as the game joins them: ShiBingDataManage made by Main with every soldier of the
+    /// soldier table, the owned ones and their training coming from the server.
+    /// </summary>
+    public class SoldierTests
+    {
+        static ShiBingDataManage Soldiers()
+        {
+            Game.Start();
+            var all = new AllSoldierForType();
+            all.soldier_list.Add(new SoldierProp { soldier_id = 270011, soldier_level = 5, on_battle = 1 });
+            all.soldier_list.Add(new SoldierProp { soldier_id = 270012, soldier_level = 1, on_battle = 1 });
+            Server.Sends(37, 1, all);
+            return MonoSingleton<ShiBingDataManage>.instance;
+        }
+
+        [Fact]
+        public void TrainAndEvolveASoldier()
+        {
+            var soldiers = Soldiers();
+            Assert.Equal(new[] { 270011 }, soldiers.GetSoldierDataList_B.Select(s => s.ShiBing_ID).ToArray());
+            Assert.Equal(270011, soldiers.GetShangZhenShiBingBaseSolider(1).ShiBing_ID);
+
+            UIManager.Instance().OpenWindow(WinID.JL_UITrain, null, (int)TrainArms.TrainArms_B);
+            Server.Sends(39, 2, new RequestStartTrain_Ret { soldier_id = 270011, model_id = 201, rezult = 1, end_time = 2000000000 });
+            Assert.Equal(1, soldiers.NowShiBingDrillNum_B);
+            Server.Sends(39, 5, new UpdateTrainingNum { soldier_id = 270011, train_level = 1, train_exp = 60, immediately_num = 1 });
+            Assert.Equal(0, soldiers.NowShiBingDrillNum_B);
+            Assert.Equal(1, soldiers.ShiBingData[270011].ShiBing_Drill_Lv);
+            Assert.Equal(1, soldiers.ImmediatelyFinishNum);
+
+            Server.Sends(37, 2, new SoldierProp { soldier_id = 270021, soldier_level = 1 });
+            Assert.Equal(1, soldiers.ShiBingData[270021].ShiBing_IsGet);
+            Assert.Equal(new[] { 270011, 270021 }, soldiers.GetSoldierDataList_B.Select(s => s.ShiBing_ID).OrderBy(i => i).ToArray());
+        }
+    }
+}
+#endif
