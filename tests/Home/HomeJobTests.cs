@@ -1,4 +1,5 @@
 using System.Linq;
+using HeroEraProto;
 using Start;
 using Xunit;
 
@@ -71,6 +72,76 @@ namespace Tests.Home
             Device.Click("Talk_Button/BG/SendButton");
             Game.Frames(200);
             Assert.DoesNotContain(chat.ChatDataList_World, c => c.NowChatType == ChatType.My_Chat && c.NowChatContent.Length == 0);
+        }
+
+        [Fact]
+        public void Find_ask_accept_give_and_blacklist_friends()
+        {
+            Home.LogIn();
+            var friends = MonoSingleton<JL_FriendDatamanage>.instance;
+            Assert.True(Home.Click("MainPanel/BottomFunctionModel/SecondPage/FriendBtn", () => Game.Window("LineFriendsPanel") != null));
+            Assert.True(Home.Click("LineFriendsPanel/MainLayer/BtnList/BtnAdd", () => friends.CanAddFriendsList.Count > 0, 120f));
+
+            const string find = "LineFriendsPanel/FriendsAddPanel/Layer/FindFriend";
+            Device.Type(find + "/Input/FindLabel", "Cid");
+            Assert.True(Home.Click(find + "/BtnFind", () => friends.CanAddFriendsList.Count == 1 && friends.CanAddFriendsList[0].RoleName == "Cid", 60f));
+            Device.Type(find + "/Input/FindLabel", string.Empty);
+            Device.Click(find + "/BtnFind");
+            Game.Frames(100);
+            Assert.Equal("Cid", friends.CanAddFriendsList.Single().RoleName);
+
+            friends.AskAddFriends(20003, string.Empty);
+            Assert.True(Game.RunUntil(() => friends.MyAskFriendsApplyList.Any(f => f.RoleID == 20003), 60f));
+
+            Assert.True(Home.Click("LineFriendsPanel/MainLayer/BtnList/BtnApply", () => friends.FriendsApplyList.Any(f => f.RoleName == "Bob"), 60f));
+            friends.AskAgreeAddFriends(20002, (int)ReplyType.REPLY_TYPE_AGREE);
+            Assert.True(Game.RunUntil(() => friends.MyAllFriendsDictionary.ContainsKey(20002) && friends.FriendsApplyList.Count == 0, 60f));
+
+            friends.AskGiveFriendFetch(20002);
+            Assert.True(Game.RunUntil(() => friends.MyAllFriendsDictionary.ContainsKey(20002) && friends.MyAllFriendsDictionary[20002].RoleGiveFetch == 0, 60f));
+
+            friends.AskBlackFriends(20002);
+            Assert.True(Game.RunUntil(() => friends.BlackFriendsListDictionary.ContainsKey(20002) && !friends.MyAllFriendsDictionary.ContainsKey(20002), 60f));
+        }
+
+        [Fact]
+        public void The_line_friends_window_opens_not_signed_in()
+        {
+            Home.LogIn();
+            var line = MonoSingleton<LineManage>.instance;
+            Assert.True(Home.Click("MainPanel/BottomFunctionModel/SecondPage/FriendBtn", () => Game.Window("LineFriendsPanel") != null));
+            Assert.True(Home.Click("LineFriendsPanel/MainLayer/BtnList/BtnManage", () => Game.Window("LineFriendsManage") != null));
+
+            Assert.False(line.IsOpenLine);
+            Assert.True(string.IsNullOrEmpty(line.MyLineData.LinePlayerID));
+            Assert.Empty(line.MyFriendsLineData);
+            line.LineLogin();
+            Assert.Empty(line.MyFriendsLineData);
+        }
+
+        [Fact]
+        public void The_story_walks_its_lines_and_options_to_its_end()
+        {
+            Home.LogIn();
+            // the saved line comes with the main panel's request; the panel opens the story from it
+            Assert.True(Game.RunUntil(() => MonoSingleton<UserDataManager>.instance.NowStoryId == 1001, 120f));
+            if (Game.Window("StoryPanel") == null)
+            {
+                CSystemEventManager.Trigger(ESystemEventType.StoryTalk);
+            }
+            Assert.True(Game.RunUntil(() => Game.Window("StoryPanel") != null));
+            Assert.Equal("My lord, the city is yours to rebuild.", Device.Find("StoryPanel/StoryRole/Label").GetComponent<UILabel>().text);
+
+            Device.Click("StoryPanel/Mask");
+            Game.Frames(2);
+            Assert.Equal(Home.RoleName, Device.Find("StoryPanel/StoryRole/Name").GetComponent<UILabel>().text);
+            Assert.True(Device.Find("StoryPanel/BtnList").activeSelf);
+
+            Device.Click("StoryPanel/BtnList/Option2");
+            Game.Frames(2);
+            Assert.Equal("Trade will fill our coffers.", Device.Find("StoryPanel/StoryRole/Label").GetComponent<UILabel>().text);
+            Assert.True(Home.Click("StoryPanel/Mask", () => Game.Window("StoryPanel") == null));
+            Assert.Equal(1004, MonoSingleton<UserDataManager>.instance.NowStoryId);
         }
     }
 }
