@@ -48,8 +48,6 @@ namespace Tests.Home
                 Device.Click("CreatRolePanel/MainContainer/InputName/BeginGameBtn");
             }
             Game.RunUntil(() => Game.Window("MainPanel") != null, 30f);
-            // what the server sends on entering the game comes behind the other windows' requests
-            Game.RunUntil(() => MonoSingleton<JL_BuildDataManage>.instance.NowOpenBuildDictionary.Count > 0, 120f);
         }
 
         /// <summary>Clicks and runs frames until the condition holds.</summary>
