@@ -121,17 +121,17 @@ public class ResourceMgr : MonoBehaviour
             UnityEngine.Object.Destroy(go);
             return;
         }
-        DesSpawnByPool(spawned.pkg, spawned.res, go.transform, poolType);
+        DesSpawnByPool(spawned.pkg, spawned.res, go, poolType);
     }
 
-    public void DesSpawnByPool(string pkg, string res, Transform copy, GamePoolType poolType)
+    public void DesSpawnByPool(string pkg, string res, GameObject go, GamePoolType poolType)
     {
-        if (copy == null)
+        if (go == null)
         {
             return;
         }
-        m_Spawned.Remove(copy.gameObject);
-        GamePoolManager.Instance().AddGameOjectToPool(pkg, res, copy, poolType);
+        m_Spawned.Remove(go);
+        GamePoolManager.Instance().AddGameOjectToPool(pkg, res, go.transform, poolType);
     }
 
     public void DestroyPool(GamePoolType poolType)
