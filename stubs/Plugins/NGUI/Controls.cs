@@ -6,24 +6,11 @@ using UnityEngine;
 
 public class UIButton : MonoBehaviour
 {
-    public static UIButton current;
-
     public List<EventDelegate> onClick = new List<EventDelegate>();
-    public bool isEnabled = true;
 
     void OnClick()
     {
-        if (!enabled || !isEnabled) return;
-        var previous = current;
-        current = this;
-        try
-        {
-            EventDelegate.Execute(onClick);
-        }
-        finally
-        {
-            current = previous;
-        }
+        if (enabled) EventDelegate.Execute(onClick);
     }
 }
 
@@ -113,8 +100,6 @@ public class UIToggle : MonoBehaviour
 /// <summary>A text field: keeps its value, shows it on its label and runs onChange and onSubmit.</summary>
 public class UIInput : MonoBehaviour
 {
-    public static UIInput current;
-
     public List<EventDelegate> onChange = new List<EventDelegate>();
     public List<EventDelegate> onSubmit = new List<EventDelegate>();
 
@@ -140,7 +125,7 @@ public class UIInput : MonoBehaviour
             if (mValue == value) return;
             mValue = value;
             if (label != null) label.text = value;
-            Run(onChange);
+            EventDelegate.Execute(onChange);
         }
     }
 
@@ -152,29 +137,13 @@ public class UIInput : MonoBehaviour
 
     void OnSubmit()
     {
-        Run(onSubmit);
-    }
-
-    void Run(List<EventDelegate> list)
-    {
-        var previous = current;
-        current = this;
-        try
-        {
-            EventDelegate.Execute(list);
-        }
-        finally
-        {
-            current = previous;
-        }
+        EventDelegate.Execute(onSubmit);
     }
 }
 
 /// <summary>A progress bar: a value from 0 to 1; a change runs onChange.</summary>
 public class UIProgressBar : MonoBehaviour
 {
-    public static UIProgressBar current;
-
     public List<EventDelegate> onChange = new List<EventDelegate>();
 
     float mValue = 1f;
@@ -186,17 +155,7 @@ public class UIProgressBar : MonoBehaviour
         {
             float before = mValue;
             mValue = Mathf.Clamp01(value);
-            if (before == mValue) return;
-            var previous = current;
-            current = this;
-            try
-            {
-                EventDelegate.Execute(onChange);
-            }
-            finally
-            {
-                current = previous;
-            }
+            if (before != mValue) EventDelegate.Execute(onChange);
         }
     }
 

@@ -21,8 +21,6 @@ public abstract class UITweener : MonoBehaviour
         PingPong,
     }
 
-    public static UITweener current;
-
     public Method method = Method.Linear;
     public Style style = Style.Once;
     public float delay;
@@ -96,16 +94,7 @@ public abstract class UITweener : MonoBehaviour
             mFactor = Mathf.Clamp01(mFactor);
             Sample(mFactor, true);
             enabled = false;
-            var previous = current;
-            current = this;
-            try
-            {
-                EventDelegate.Execute(onFinished);
-            }
-            finally
-            {
-                current = previous;
-            }
+            EventDelegate.Execute(onFinished);
         }
         else
         {
