@@ -129,6 +129,10 @@ namespace Sellelio.Unity.Net.Client
                 connectArgs.Completed += new EventHandler<SocketAsyncEventArgs>(connectArgs_Completed);
                 connectArgs.RemoteEndPoint = new IPEndPoint(ip, port);
                 bool isPending = clientSocket.ConnectAsync(connectArgs);
+                if (!isPending)
+                {
+                    connectArgs_Completed(clientSocket, connectArgs);
+                }
 
 
                 if (connectTimeOut.WaitOne(3000, false) == false)
@@ -175,8 +179,8 @@ namespace Sellelio.Unity.Net.Client
 
         void StartListen()
         {
-            receiveArgs.Completed += new EventHandler<SocketAsyncEventArgs>(
-                (sender, e) =>
+            EventHandler<SocketAsyncEventArgs> onReceived = null;
+            onReceived = (sender, e) =>
                 {
                     if (e.SocketError == SocketError.Success)
                     {
@@ -190,9 +194,10 @@ namespace Sellelio.Unity.Net.Client
                             Message.Enqueue(command);
                         }
 
-                        if (clientSocket.Connected)
+                        // A receive that completes at once raises no Completed event: handle it here.
+                        if (clientSocket.Connected && !clientSocket.ReceiveAsync(receiveArgs))
                         {
-                            clientSocket.ReceiveAsync(receiveArgs);
+                            onReceived(sender, e);
                         }
                     }
                     else
@@ -200,11 +205,14 @@ namespace Sellelio.Unity.Net.Client
                         RaiseSocketError(e.SocketError);
                         Disconnect();
                     }
-                }
-            );
+                };
+            receiveArgs.Completed += onReceived;
 
             receiveArgs.SetBuffer(receiveBuffer, 0, receiveBuffer.Length);
-            clientSocket.ReceiveAsync(receiveArgs);
+            if (!clientSocket.ReceiveAsync(receiveArgs))
+            {
+                onReceived(clientSocket, receiveArgs);
+            }
         }
 
         public bool SendObject<T>(T msg, ushort model, ushort id)
