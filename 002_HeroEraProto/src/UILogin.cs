@@ -521,6 +521,7 @@ public class UILogin : UIWin
              if (leagueLoginReturn.if_have_league)
              {
                  MonoSingleton<NetworkManager>.instance.IsCheckHeart = true;
+                 NetworkManager.OnEnterGame();
                  MonoSingleton<CPlayerDataManger>.Instance().AttributeData = new PlayerAttributeEntity (leagueLoginReturn.league_basic_info);
                  if (Application.platform == RuntimePlatform.IPhonePlayer)
                  {

@@ -1,0 +1,60 @@
+// Out of the test build until the game's managers and windows compile (Main, UIManager, NetworkManager): define NET_JOBS, or drop this line and the #if, then.
+#if NET_JOBS
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+namespace Tests.Net
+{
+    /// <summary>
+    /// The login job as the program runs it, against the game server's stand-in on a free loopback
+    /// port: the login window lists the server, logs in, the role window creates the role, the game
+    /// is entered with the role's data, and the heartbeat answers.
+    /// </summary>
+    public class LoginTests
+    {
+        [Fact]
+        public void The_login_window_logs_in_creates_the_role_and_enters_the_game()
+        {
+            var server = new GameServer.Server(0);
+            server.Start();
+            bool entered = false;
+            System.Action onEnterGame = NetworkManager.onEnterGame;
+            try
+            {
+                Game.Start();
+                CGlobleConfig.iGameServerPort_ = server.Port;
+                Main.instance.ServerRuestAddress = "http://127.0.0.1:" + server.Port + "/serverlist";
+                NetworkManager.onEnterGame = () => { entered = true; if (onEnterGame != null) onEnterGame(); };
+                MonoSingleton<ServerManager>.instance.servers.Clear();
+                MonoSingleton<ServerManager>.instance.GetServerList(null);
+                Assert.True(Game.RunUntil(() => MonoSingleton<ServerManager>.instance.servers.Count > 0));
+                Assert.Equal(server.Port, MonoSingleton<ServerManager>.instance.LastServer.port);
+
+                var output = new StringWriter();
+                global::Start.Program.Run("type UILogin/Panel/Allui/Center/Input/User tester" + server.Port, output);
+                global::Start.Program.Run("click UILogin/Panel/Allui/Center/BtnEnter", output);
+                global::Start.Program.Run("click UILogin/Panel/Allui/ServerManage/ServerEnter/PlayGameBtn", output);
+                Assert.True(Game.RunUntil(() => Game.Window("CreatRolePanel") != null), output.ToString());
+
+                MonoSingleton<LoginDataManager>.instance.ROOTLEAGUE_CS_MAIN_CREATE_LEAGUE(1, "Hero");
+                var player = MonoSingleton<CPlayerDataManger>.instance;
+                Assert.True(Game.RunUntil(() => player.AttributeData != null && player.AttributeData.Name == "Hero"));
+                Assert.True(entered);
+                var net = MonoSingleton<NetworkManager>.instance;
+                Assert.True(Game.RunUntil(() => net.nNetState == NetWorkState.CONNECTED));
+            }
+            finally
+            {
+                NetworkManager.onEnterGame = onEnterGame;
+                MonoSingleton<NetworkManager>.instance.IsCheckHeart = false;
+                MonoSingleton<NetworkManager>.instance.DisposeConnect();
+                server.Stop();
+                // Back to the login window, where the other tests find the game.
+                Main.instance.SetCurretStage(StageType.Login);
+                Game.Start();
+            }
+        }
+    }
+}
+#endif
