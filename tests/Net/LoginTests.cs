@@ -1,5 +1,3 @@
-// Out of the test build until the game's managers and windows compile (Main, UIManager, NetworkManager): define NET_JOBS, or drop this line and the #if, then.
-#if NET_JOBS
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -57,4 +55,3 @@ namespace Tests.Net
         }
     }
 }
-#endif

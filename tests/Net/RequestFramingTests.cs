@@ -1,5 +1,3 @@
-// Out of the test build until the client socket compiles (it needs NetworkManager): define NET_JOBS, or drop this line and the #if, then.
-#if NET_JOBS
 using System.IO;
 using HeroEraProto;
 using ProtoBuf;
@@ -30,4 +28,3 @@ namespace Tests.Net
         }
     }
 }
-#endif
