@@ -2,13 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using BeCoroutineDLL;
 
-public enum FightTimeScaleType
-{
-	Time_1 = 0,
-	Time_2 = 1,
-	Time_3 = 2
-}
-
 namespace Race
 {
 	public class GeMain : BeMain
