@@ -11,9 +11,9 @@ using Sellelio.Unity.Net.Client;
 /// </summary>
 public class LevelDataManager : MonoSingleton<LevelDataManager>
 {
-    /// <summary>Level states: passed, open to fight, locked.</summary>
-    public const int State_Pass = 0;
-    public const int State_Open = 1;
+    /// <summary>Level states: open to fight (not passed yet), passed, locked.</summary>
+    public const int State_Pass = 1;
+    public const int State_Open = 0;
     public const int State_Lock = 2;
 
     public List<ChapterEntity> ChapterDataList = new List<ChapterEntity>();
