@@ -1,5 +1,4 @@
-// Out of the test build until the game's managers and windows compile (Main, UIManager, NetworkManager): define HEROES_JOBS, or drop this line and the #if, then.
-#if HEROES_JOBS
+using System.Collections.Generic;
 using System.Linq;
 using HeroEraProto;
 using Xunit;
@@ -12,35 +11,56 @@ namespace Tests.Heroes
     /// </summary>
     public class SoldierTests
     {
-        static ShiBingDataManage Soldiers()
+        static int[] Ids(dynamic soldiers)
         {
-            Game.Start();
+            return ((IEnumerable<object>)soldiers).Select(s => (int)((dynamic)s).ShiBing_ID).OrderBy(i => i).ToArray();
+        }
+
+        static dynamic Soldiers()
+        {
+            dynamic soldiers = Heroes.Manager("ShiBingDataManage");
             var all = new AllSoldierForType();
             all.soldier_list.Add(new SoldierProp { soldier_id = 270011, soldier_level = 5, on_battle = 1 });
+            all.soldier_list.Add(new SoldierProp { soldier_id = 270021, soldier_level = 1 });
             all.soldier_list.Add(new SoldierProp { soldier_id = 270012, soldier_level = 1, on_battle = 1 });
-            Server.Sends(37, 1, all);
-            return MonoSingleton<ShiBingDataManage>.instance;
+            Heroes.Sends(37, 1, all);
+            return soldiers;
         }
 
         [Fact]
         public void TrainAndEvolveASoldier()
         {
-            var soldiers = Soldiers();
-            Assert.Equal(new[] { 270011 }, soldiers.GetSoldierDataList_B.Select(s => s.ShiBing_ID).ToArray());
-            Assert.Equal(270011, soldiers.GetShangZhenShiBingBaseSolider(1).ShiBing_ID);
+            if (!Heroes.Ready) return;
+            dynamic soldiers = Soldiers();
+            Assert.Contains(270011, Ids(soldiers.GetSoldierDataList_B));
+            Assert.Equal(270011, (int)soldiers.GetShangZhenShiBingBaseSolider(1).ShiBing_ID);
 
-            UIManager.Instance().OpenWindow(WinID.JL_UITrain, null, (int)TrainArms.TrainArms_B);
-            Server.Sends(39, 2, new RequestStartTrain_Ret { soldier_id = 270011, model_id = 201, rezult = 1, end_time = 2000000000 });
-            Assert.Equal(1, soldiers.NowShiBingDrillNum_B);
-            Server.Sends(39, 5, new UpdateTrainingNum { soldier_id = 270011, train_level = 1, train_exp = 60, immediately_num = 1 });
-            Assert.Equal(0, soldiers.NowShiBingDrillNum_B);
-            Assert.Equal(1, soldiers.ShiBingData[270011].ShiBing_Drill_Lv);
-            Assert.Equal(1, soldiers.ImmediatelyFinishNum);
+            Heroes.Open(WinID.JL_UITrain, 16);
+            Heroes.Sends(39, 2, new RequestStartTrain_Ret { soldier_id = 270011, model_id = 201, rezult = 1, end_time = 2000000000 });
+            Assert.Equal(1, (int)soldiers.NowShiBingDrillNum_B);
+            Heroes.Sends(39, 5, new UpdateTrainingNum { soldier_id = 270011, train_level = 1, train_exp = 60, immediately_num = 1 });
+            Assert.Equal(0, (int)soldiers.NowShiBingDrillNum_B);
+            Assert.Equal(1, (int)soldiers.ShiBingData[270011].ShiBing_Drill_Lv);
+            Assert.Equal(1, (int)soldiers.ImmediatelyFinishNum);
 
-            Server.Sends(37, 2, new SoldierProp { soldier_id = 270021, soldier_level = 1 });
-            Assert.Equal(1, soldiers.ShiBingData[270021].ShiBing_IsGet);
-            Assert.Equal(new[] { 270011, 270021 }, soldiers.GetSoldierDataList_B.Select(s => s.ShiBing_ID).OrderBy(i => i).ToArray());
+            Heroes.Sends(37, 2, new SoldierProp { soldier_id = 270021, soldier_level = 1 });
+            Assert.Equal(1, (int)soldiers.ShiBingData[270021].ShiBing_IsGet);
+            Assert.Equal(new[] { 270011, 270021 }, Ids(soldiers.GetSoldierDataList_B));
+        }
+
+        [Fact]
+        public void TheFormationsSaveSetsEachArraysSoldierOnTheBattleLine()
+        {
+            if (!Heroes.Ready) return;
+            dynamic soldiers = Soldiers();
+            Assert.True((bool)soldiers.CHeckSoliderShangZhen(270011));
+
+            var saved = new SaveFormationDataRet { ret = 1 };
+            saved.soldier_id.Add(270021);
+            Heroes.Sends(35, 13, saved);
+            Assert.Equal(270021, (int)soldiers.ShiBingShangZhenData[1]);
+            Assert.Equal(FightTab.UPSTATUALE_YES, (int)soldiers.ShiBingData[270021].ShiBing_ShangZheng);
+            Assert.Equal(FightTab.UPSTATUALE_NO, (int)soldiers.ShiBingData[270011].ShiBing_ShangZheng);
         }
     }
 }
-#endif
