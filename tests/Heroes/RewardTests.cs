@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using HeroEraProto;
 using Xunit;
@@ -15,59 +14,57 @@ namespace Tests.Heroes
         [Fact]
         public void TakeADoneTasksReward()
         {
-            if (!Heroes.Ready) return;
-            dynamic tasks = Heroes.Manager("DayGuideDataManager");
+            Game.Start();
+            var tasks = MonoSingleton<DayGuideDataManager>.instance;
             var all = new SendAllTaskInfo { task_type = TaskType.Today_Task_Type };
             all.task_info.Add(new TaskInfoProp { task_id = 101001, cur_num = 1, task_state = 2 });
             all.task_info.Add(new TaskInfoProp { task_id = 101002, cur_num = 0, task_state = 1 });
-            Heroes.Sends(20, 1, all);
-            Assert.Equal(2, (int)tasks.ToDayTaskDictionary[101001].TaskIsFinish);
+            Server.Sends(20, 1, all);
+            Assert.Equal(2, tasks.ToDayTaskDictionary[101001].TaskIsFinish);
 
             tasks.ROOTTASK_CS_FETCH_TASK_REWARD(TaskType.Today_Task_Type, 101001);
             var update = new UpdateTaskInfo { task_type = TaskType.Today_Task_Type };
             update.task_info.Add(new TaskInfoProp { task_id = 101001, cur_num = 1, task_state = 3 });
-            Heroes.Sends(20, 3, update);
-            Assert.Equal(3, (int)tasks.ToDayTaskDictionary[101001].TaskIsFinish);
-            Assert.Equal(1, (int)tasks.ToDayTaskDictionary[101002].TaskIsFinish);
+            Server.Sends(20, 3, update);
+            Assert.Equal(3, tasks.ToDayTaskDictionary[101001].TaskIsFinish);
+            Assert.Equal(1, tasks.ToDayTaskDictionary[101002].TaskIsFinish);
         }
 
         [Fact]
         public void SpinTheLuckyWheel()
         {
-            if (!Heroes.Ready) return;
-            dynamic activities = Heroes.Manager("ActivityDataManage");
-            List<LuckyZhuanPanData> slots = activities.LuckyPanList;
-            Assert.Equal(8, slots.Count);
+            Game.Start();
+            var activities = MonoSingleton<ActivityDataManage>.instance;
+            Assert.Equal(8, activities.LuckyPanList.Count);
             activities.ROOTSYSTEM_CS_LUCKY_START_ZHUANPAN(1);
             var award = new Notice_LuckyZhuanPan_Award();
             award.item_list.Add(new LuckyZhuanPan_Award { item_id = 700006, item_num = 20 });
-            Heroes.Sends(30, 84, award);
-            Assert.True((bool)activities.IsLotteryDraw);
-            Assert.Equal(700006, ((List<LuckyPanRewardData>)activities.LuckyPanRewardList).Single().RewardID);
-            Assert.Equal(1, slots.Single(s => s.itemsIDNum[0] == 700006 && s.itemsIDNum[1] == 20).IsRare);
+            Server.Sends(30, 84, award);
+            Assert.True(activities.IsLotteryDraw);
+            Assert.Equal(700006, activities.LuckyPanRewardList.Single().RewardID);
+            Assert.Equal(1, activities.LuckyPanList.Single(s => s.itemsIDNum[0] == 700006 && s.itemsIDNum[1] == 20).IsRare);
         }
 
         [Fact]
         public void StartAResearch()
         {
-            if (!Heroes.Ready) return;
-            dynamic research = Heroes.Manager("ResearchDataManage");
-            Assert.Equal(6, (int)research.ResearchDataList.Count);
+            Game.Start();
+            var research = MonoSingleton<ResearchDataManage>.instance;
+            Assert.Equal(6, research.ResearchDataList.Count);
             research.AskBeginResearch(6);
-            Heroes.Sends(23, 24, new Research_Camp_OneData { ntype = 6, nlev = 1, ntime = 600 });
-            Assert.Equal(1, (int)research.WaitResearchDictionary[6].ResearchLv);
+            Server.Sends(23, 24, new Research_Camp_OneData { ntype = 6, nlev = 1, ntime = 600 });
+            Assert.Equal(1, research.WaitResearchDictionary[6].ResearchLv);
         }
 
         [Fact]
         public void StrengthenAnEquipment()
         {
-            if (!Heroes.Ready) return;
-            dynamic equips = Heroes.Manager("EquipDataManager");
-            List<EquipEntity> list = equips.EquipList;
-            Assert.Equal(1, list.Single(e => e.equipId == 401001).equipLevel);
+            Game.Start();
+            var equips = MonoSingleton<EquipDataManager>.instance;
+            Assert.Equal(1, equips.EquipList.Single(e => e.equipId == 401001).equipLevel);
             equips.EQUIP_SYSTEM_CS_REQUEST_UPLEV(401001);
-            Heroes.Sends(40, 2, new OneEquipProp { equip_id = 401001, equip_lv = 2, equip_break_lv = 0 });
-            EquipEntity sword = ((List<EquipEntity>)equips.EquipList).Single(e => e.equipId == 401001);
+            Server.Sends(40, 2, new OneEquipProp { equip_id = 401001, equip_lv = 2, equip_break_lv = 0 });
+            EquipEntity sword = equips.EquipList.Single(e => e.equipId == 401001);
             Assert.Equal(2, sword.equipLevel);
             Assert.Equal(30 + 2 * 4, sword.baseAttrNow.value);
         }
@@ -75,20 +72,20 @@ namespace Tests.Heroes
         [Fact]
         public void RenameTheRoleOnlyWhenTheServerAccepts()
         {
-            if (!Heroes.Ready) return;
-            dynamic player = Heroes.Manager("CPlayerDataManger");
+            Game.Start();
+            var player = MonoSingleton<CPlayerDataManger>.instance;
             player.AttributeData.Name = "Old Name";
             bool? accepted = null;
 
-            player.ReqRename("", new System.Action<bool>(ok => accepted = ok));
-            Heroes.Sends(23, 23, new ChangeName_ret { retcode = 1, league_name = "" });
+            player.ReqRename("", ok => accepted = ok);
+            Server.Sends(23, 23, new ChangeName_ret { retcode = 1, league_name = "" });
             Assert.False(accepted);
-            Assert.Equal("Old Name", (string)player.AttributeData.Name);
+            Assert.Equal("Old Name", player.AttributeData.Name);
 
-            player.ReqRename("Ardan", new System.Action<bool>(ok => accepted = ok));
-            Heroes.Sends(23, 23, new ChangeName_ret { retcode = 0, league_name = "Ardan" });
+            player.ReqRename("Ardan", ok => accepted = ok);
+            Server.Sends(23, 23, new ChangeName_ret { retcode = 0, league_name = "Ardan" });
             Assert.True(accepted);
-            Assert.Equal("Ardan", (string)player.AttributeData.Name);
+            Assert.Equal("Ardan", player.AttributeData.Name);
         }
     }
 }
