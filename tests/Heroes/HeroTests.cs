@@ -1,5 +1,3 @@
-// Out of the test build until the game's managers and windows compile (Main, UIManager, NetworkManager): define HEROES_JOBS, or drop this line and the #if, then.
-#if HEROES_JOBS
 using System.Linq;
 using HeroEraProto;
 using Xunit;
@@ -59,4 +57,3 @@ namespace Tests.Heroes
         }
     }
 }
-#endif

@@ -1,5 +1,3 @@
-// Out of the test build until the game's managers and windows compile (Main, UIManager, NetworkManager): define HEROES_JOBS, or drop this line and the #if, then.
-#if HEROES_JOBS
 using System.Linq;
 using HeroEraProto;
 using Xunit;
@@ -8,7 +6,8 @@ namespace Tests.Heroes
 {
     /// <summary>
     /// Rewards taken from the server: today's tasks (DayGuideDataManager) and the lucky wheel
-    /// (ActivityDataManage), and a research started (ResearchDataManage).
+    /// (ActivityDataManage); a research started (ResearchDataManage); an equipment strengthened
+    /// (EquipDataManager); the role renamed (CPlayerDataManger).
     /// </summary>
     public class RewardTests
     {
@@ -56,6 +55,37 @@ namespace Tests.Heroes
             Server.Sends(23, 24, new Research_Camp_OneData { ntype = 6, nlev = 1, ntime = 600 });
             Assert.Equal(1, research.WaitResearchDictionary[6].ResearchLv);
         }
+
+        [Fact]
+        public void StrengthenAnEquipment()
+        {
+            Game.Start();
+            var equips = MonoSingleton<EquipDataManager>.instance;
+            Assert.Equal(1, equips.EquipList.Single(e => e.equipId == 401001).equipLevel);
+            equips.EQUIP_SYSTEM_CS_REQUEST_UPLEV(401001);
+            Server.Sends(40, 2, new OneEquipProp { equip_id = 401001, equip_lv = 2, equip_break_lv = 0 });
+            EquipEntity sword = equips.EquipList.Single(e => e.equipId == 401001);
+            Assert.Equal(2, sword.equipLevel);
+            Assert.Equal(30 + 2 * 4, sword.baseAttrNow.value);
+        }
+
+        [Fact]
+        public void RenameTheRoleOnlyWhenTheServerAccepts()
+        {
+            Game.Start();
+            var player = MonoSingleton<CPlayerDataManger>.instance;
+            player.AttributeData.Name = "Old Name";
+            bool? accepted = null;
+
+            player.ReqRename("", ok => accepted = ok);
+            Server.Sends(23, 23, new ChangeName_ret { retcode = 1, league_name = "" });
+            Assert.False(accepted);
+            Assert.Equal("Old Name", player.AttributeData.Name);
+
+            player.ReqRename("Ardan", ok => accepted = ok);
+            Server.Sends(23, 23, new ChangeName_ret { retcode = 0, league_name = "Ardan" });
+            Assert.True(accepted);
+            Assert.Equal("Ardan", player.AttributeData.Name);
+        }
     }
 }
-#endif
