@@ -121,17 +121,18 @@ public class ResourceMgr : MonoBehaviour
             UnityEngine.Object.Destroy(go);
             return;
         }
-        DesSpawnByPool(spawned.pkg, spawned.res, go, poolType);
+        DesSpawnByPool(spawned.pkg, spawned.res, go.transform, poolType);
     }
 
-    public void DesSpawnByPool(string pkg, string res, GameObject go, GamePoolType poolType)
+    /// <summary>Takes a transform, as Model.DesSpawn gives it.</summary>
+    public void DesSpawnByPool(string pkg, string res, Transform copy, GamePoolType poolType)
     {
-        if (go == null)
+        if (copy == null)
         {
             return;
         }
-        m_Spawned.Remove(go);
-        GamePoolManager.Instance().AddGameOjectToPool(pkg, res, go.transform, poolType);
+        m_Spawned.Remove(copy.gameObject);
+        GamePoolManager.Instance().AddGameOjectToPool(pkg, res, copy, poolType);
     }
 
     public void DestroyPool(GamePoolType poolType)
