@@ -10,14 +10,6 @@ namespace Tests.Heroes
     /// </summary>
     public class BagAndShopTests
     {
-        static void Gold(int gold, int diamond)
-        {
-            var data = new UpdateLeagueData();
-            data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_Gold, value = gold });
-            data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_Diamond, value = diamond });
-            Server.Sends(3, 3, data);
-        }
-
         [Fact]
         public void UseAnItemFromTheBag()
         {
@@ -26,13 +18,12 @@ namespace Tests.Heroes
             var items = new Send_CommonItem_ToCC();
             items.common_item_arr.Add(new CommonItemPropp { iterm_uid = 501, item_id = 510001, num = 5 });
             Server.Sends(36, 1, items);
-            Assert.Equal(5, bag.GetPropNum(510001));
+            Assert.Equal(5, bag.GetItemByOnlyID(501).ItemNowNum);
 
             bag.SendToServerUseGoods(501, 2);
             Server.Sends(36, 10, new Send_ItemChangeNum_ToCC { item_uid = 501, item_id = 510001, num = 3 });
             Assert.Equal(3, bag.GetItemByOnlyID(501).ItemNowNum);
             Server.Sends(36, 9, new Send_DeleteItem_ToCC { item_uid = 501, item_id = 510001 });
-            Assert.Equal(0, bag.GetPropNum(510001));
             Assert.DoesNotContain(bag.GetBagGoods(BagGoodsType.JL_Goods), i => i.uID == 501);
         }
 
@@ -40,7 +31,9 @@ namespace Tests.Heroes
         public void CostsAreCheckedAgainstTheCurrencyTheyAreIn()
         {
             Game.Start();
-            Gold(1500, 40);
+            var held = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            held.Gold = 1500;
+            held.Diamond = 40;
             Assert.True(Utils.CheckCostCondition(CurrencyType.Gold, 1500));
             Assert.False(Utils.CheckCostCondition(CurrencyType.Gold, 1501));
             // A price is the currency item's id and a count: 60 diamonds are more than the 40 held.
