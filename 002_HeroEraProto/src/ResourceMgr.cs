@@ -124,6 +124,11 @@ public class ResourceMgr : MonoBehaviour
         DesSpawnByPool(spawned.pkg, spawned.res, go, poolType);
     }
 
+    public void DesSpawnByPool(string pkg, string res, Transform copy, GamePoolType poolType)
+    {
+        DesSpawnByPool(pkg, res, copy == null ? null : copy.gameObject, poolType);
+    }
+
     public void DesSpawnByPool(string pkg, string res, GameObject go, GamePoolType poolType)
     {
         if (go == null)
