@@ -1,50 +1,43 @@
-using System;
-using UnityEngine;
 using Xunit;
 
 namespace Tests.Core
 {
-    /// <summary>The window stack of the UIManager that Main starts, with the close types of the windows.</summary>
+    /// <summary>
+    /// The window stack of the UIManager that Main starts, with the close types of the windows. It
+    /// opens its windows on top of whatever is open and leaves the stack as it found it.
+    /// </summary>
     public class UIManagerTests
     {
         [Fact]
         public void CloseTypesHideOrDestroyTheWindowBelowAndTheStackKeepsItsTop()
         {
-            if (StartTests.StartedMain() == null)
-            {
-                return;
-            }
-            Type type = Type.GetType("UIManager, HeroEraProto");
-            dynamic manager = type.GetMethod("Instance").Invoke(null, null);
-            Func<WinID, UIWin> getUI = id => (UIWin)type.GetMethod("GetUI", new[] { typeof(WinID) }).Invoke(null, new object[] { id });
-            manager.CloseAll(true);
-            Assert.False(manager.IsOpen(WinID.UILogin));
+            Game.Start();
+            var manager = UIManager.Instance();
 
-            UIWin below = manager.OpenWindow(WinID.WaitPanel, null, new object[] { 0 });
-            UIWin top = manager.OpenWindow(WinID.UserAgreement, null, new object[0]);
+            UIWin below = manager.OpenWindow(WinID.WaitPanel, null, 0);
+            UIWin top = manager.OpenWindow(WinID.UserAgreement);
             Assert.True(below.gameObject.activeSelf);
             Assert.True(manager.CheckIsWindowOpen(WinID.UserAgreement));
-            manager.CloseWindow(WinID.UserAgreement, null);
+            manager.CloseWindow(WinID.UserAgreement);
             Assert.True(manager.CheckIsWindowOpen(WinID.WaitPanel));
 
             top.closeType = eCloseType.ClosePrev1;
-            manager.OpenWindow(WinID.UserAgreement, null, new object[0]);
+            manager.OpenWindow(WinID.UserAgreement);
             Assert.False(below.gameObject.activeSelf);
             Assert.True(manager.IsOpen(WinID.WaitPanel));
-            manager.CloseWindow(WinID.UserAgreement, null);
+            manager.CloseWindow(WinID.UserAgreement);
             Assert.True(below.gameObject.activeSelf);
-            Assert.Same(top, getUI(WinID.UserAgreement));
+            Assert.Same(top, UIManager.GetUI(WinID.UserAgreement));
 
             top.closeType = eCloseType.ClosePrev3;
-            manager.OpenWindow(WinID.UserAgreement, null, new object[0]);
-            manager.CloseWindow(WinID.UserAgreement, null);
+            manager.OpenWindow(WinID.UserAgreement);
+            manager.CloseWindow(WinID.UserAgreement);
             Game.Frames(1);
-            Assert.Null(getUI(WinID.UserAgreement));
+            Assert.Null(UIManager.GetUI(WinID.UserAgreement));
             Assert.True(manager.CheckIsWindowOpen(WinID.WaitPanel));
 
-            manager.CloseAll(true);
+            manager.CloseWindow(WinID.WaitPanel);
             Assert.False(manager.IsOpen(WinID.WaitPanel));
-            manager.OpenWindow(WinID.UILogin, null, new object[0]);
         }
     }
 }
