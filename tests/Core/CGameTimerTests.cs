@@ -32,6 +32,7 @@ namespace Tests.Core
             timer.UpdateData();
             Assert.Equal("10 date ", ended);
             timer.RemoveTimeScheduler(inHour);
+            timer.SyncServerTime((DateTime.UtcNow - CGameTimer.ORIGINTIME).TotalSeconds);
         }
 
         [Fact]
