@@ -18,16 +18,23 @@ namespace Tests.Net
             server.Start();
             bool entered = false;
             System.Action onEnterGame = NetworkManager.onEnterGame;
+            int gamePort = CGlobleConfig.iGameServerPort_;
+            string listAddress = null;
             try
             {
+                if (GameObject.Find("Main") != null && Game.Window("UILogin") == null)
+                {
+                    Main.instance.SetCurretStage(StageType.Login);
+                }
                 Game.Start();
+                listAddress = Main.instance.ServerRuestAddress;
                 CGlobleConfig.iGameServerPort_ = server.Port;
                 Main.instance.ServerRuestAddress = "http://127.0.0.1:" + server.Port + "/serverlist";
                 NetworkManager.onEnterGame = () => { entered = true; if (onEnterGame != null) onEnterGame(); };
                 MonoSingleton<ServerManager>.instance.servers.Clear();
                 MonoSingleton<ServerManager>.instance.GetServerList(null);
-                Assert.True(Game.RunUntil(() => MonoSingleton<ServerManager>.instance.servers.Count > 0));
-                Assert.Equal(server.Port, MonoSingleton<ServerManager>.instance.LastServer.port);
+                var servers = MonoSingleton<ServerManager>.instance;
+                Assert.True(Game.RunUntil(() => servers.LastServer != null && servers.LastServer.port == server.Port));
 
                 var output = new StringWriter();
                 global::Start.Program.Run("type UILogin/Panel/Allui/Center/Input/User tester" + server.Port, output);
@@ -48,7 +55,9 @@ namespace Tests.Net
                 MonoSingleton<NetworkManager>.instance.IsCheckHeart = false;
                 MonoSingleton<NetworkManager>.instance.DisposeConnect();
                 server.Stop();
-                // Back to the login window, where the other tests find the game.
+                // Back to the login window and the scene's addresses, where the other tests find the game.
+                CGlobleConfig.iGameServerPort_ = gamePort;
+                if (listAddress != null) Main.instance.ServerRuestAddress = listAddress;
                 Main.instance.SetCurretStage(StageType.Login);
                 Game.Start();
             }
