@@ -323,7 +323,6 @@ public class LeagueFightDatamanage : MonoSingleton<LeagueFightDatamanage>
             data.buy_occupant_num, data.buy_drive_num, data.buy_support_num, data.buy_fire_num, data.have_num);
         MyFightData.FightBeginTime = data.start_time;
         MyFightData.FightEndTime = data.end_time;
-        IsOpenLeagueFight = MyFightData.NowFightEndTime > 0 ? 1 : 2;
         for (int i = 0; i < data.city_info.Count; i++)
         {
             SetCityInfo(data.city_info[i]);
