@@ -39,8 +39,9 @@ namespace Tests.Core
             Directory.CreateDirectory(Path.Combine(folder, CGlobleConfig.strGameConfigPath_));
             File.WriteAllText(Path.Combine(folder, CGlobleConfig.strGameConfigPath_, "robot1.txt"),
                 "Id\tId1\tId2\tName\n1\t10\t2\tfirst\nId\tReward\tLevel\n2\t1,5;2,6\tx\n");
-            Resources.folders.Add(folder);
+            Resources.folders.Insert(0, folder);
             var config = Tables();
+            Resources.UnloadAsset(Resources.Load(CGlobleConfig.strGameConfigPath_ + "/robot1", typeof(TextAsset)));
             config.ClearTable(Config.Table.robot1);
 
             Assert.Equal("first", config.GetRow(Config.Table.robot1, 10, 2).GetProperty<string>(PID.Name));
@@ -50,6 +51,8 @@ namespace Tests.Core
             Assert.Equal(3, config.GetRow(Config.Table.robot1, 2).GetProperty(PID.Level, 3));
             Assert.False(config.GetRow(Config.Table.robot1, 2).HasProperty(PID.Name));
             Resources.folders.Remove(folder);
+            Resources.UnloadAsset(Resources.Load(CGlobleConfig.strGameConfigPath_ + "/robot1", typeof(TextAsset)));
+            config.ClearTable(Config.Table.robot1);
         }
     }
 }
