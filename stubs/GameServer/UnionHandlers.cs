@@ -105,9 +105,10 @@ namespace GameServer
             r.On(Faction, (ushort)CmdFactionType.SC_FACTION_DETAIL_INFO, FactionInfo);
             r.On(Faction, (ushort)CmdFactionType.SC_FACTION_REQLIST, s => s.Reply(Faction, (ushort)CmdFactionType.SC_FACTION_REQLIST, new RetFactionReqInfo()));
             // What the alliance window asks for when it opens: its shop (nothing on sale, nothing
-            // bought).
+            // bought) and its dungeon (not begun).
             r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_FACTION_SHOP_INFO, s => s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_FACTION_SHOP_INFO, new RetFactionShopInfo()));
             r.On((ushort)CmdRootType.CMD_ROOT_SHOP, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_FACTIONSHOP, s => s.Reply((ushort)CmdRootType.CMD_ROOT_SHOP, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_FACTIONSHOP, new FactionShopItemList()));
+            r.On(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_FB_INFO, s => s.Reply(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_FB_INFO, new RetFactionFBInfoMsg()));
 
             r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_ENTER_FACTION_MAP, EnterMap);
             r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_LEAVE_FACTION_MAP, s => s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_LEAVE_FACTION_MAP, new leaveMapRet()));
