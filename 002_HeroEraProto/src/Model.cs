@@ -103,7 +103,7 @@ public class Model : MonoBehaviour {
 	/// </summary>
 	public static void DesSpawn(int modelID, Transform mode, GamePoolType type)
 	{
-		ResourceMgr.Instance.DesSpawnByPool(modelID.ToString(), "@", mode.gameObject, type);
+		ResourceMgr.Instance.DesSpawnByPool(modelID.ToString(), "@", mode, type);
 	}
 
 
