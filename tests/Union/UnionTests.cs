@@ -26,7 +26,7 @@ namespace Tests.Union
             OtherPlayer.FoundAlliance(Game.Port, "alpha_leader" + tag, "Alpha" + tag);
             Assert.True(Device.Click(UnionButton));
             Assert.True(Game.RunUntil(() => Game.Window("SearchUnionPanel") != null || Game.Window("UnionPanel") != null));
-            if (Game.Window("SearchUnionPanel") == null)
+            if (Game.Window("SearchUnionPanel") == null || League.MySelfLeagueData.LeagueID != 0)
             {
                 return;     // this role is in an alliance already (a test run before in this process)
             }
