@@ -124,6 +124,7 @@ public class ResourceMgr : MonoBehaviour
         DesSpawnByPool(spawned.pkg, spawned.res, go.transform, poolType);
     }
 
+    /// <summary>Takes a transform, as Model.DesSpawn gives it.</summary>
     public void DesSpawnByPool(string pkg, string res, Transform copy, GamePoolType poolType)
     {
         if (copy == null)

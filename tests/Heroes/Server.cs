@@ -1,5 +1,3 @@
-// Out of the test build until the game's managers and windows compile (Main, UIManager, NetworkManager): define HEROES_JOBS, or drop this line and the #if, then.
-#if HEROES_JOBS
 using Sellelio.Unity.Net.Client;
 
 namespace Tests.Heroes
@@ -16,4 +14,3 @@ namespace Tests.Heroes
         }
     }
 }
-#endif

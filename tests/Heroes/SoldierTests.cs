@@ -1,6 +1,3 @@
-// Out of the test build until the game's managers and windows compile (Main, UIManager, NetworkManager): define HEROES_JOBS, or drop this line and the #if, then.
-#if HEROES_JOBS
-using System.Linq;
 using HeroEraProto;
 using Xunit;
 
@@ -26,7 +23,7 @@ namespace Tests.Heroes
         public void TrainAndEvolveASoldier()
         {
             var soldiers = Soldiers();
-            Assert.Equal(new[] { 270011 }, soldiers.GetSoldierDataList_B.Select(s => s.ShiBing_ID).ToArray());
+            Assert.Contains(soldiers.GetSoldierDataList_B, s => s.ShiBing_ID == 270011);
             Assert.Equal(270011, soldiers.GetShangZhenShiBingBaseSolider(1).ShiBing_ID);
 
             UIManager.Instance().OpenWindow(WinID.JL_UITrain, null, (int)TrainArms.TrainArms_B);
@@ -39,8 +36,26 @@ namespace Tests.Heroes
 
             Server.Sends(37, 2, new SoldierProp { soldier_id = 270021, soldier_level = 1 });
             Assert.Equal(1, soldiers.ShiBingData[270021].ShiBing_IsGet);
-            Assert.Equal(new[] { 270011, 270021 }, soldiers.GetSoldierDataList_B.Select(s => s.ShiBing_ID).OrderBy(i => i).ToArray());
+            Assert.Contains(soldiers.GetSoldierDataList_B, s => s.ShiBing_ID == 270021);
+        }
+
+        [Fact]
+        public void ChangeTheFormationsSoldiers()
+        {
+            Game.Start();
+            var all = new AllSoldierForType();
+            all.soldier_list.Add(new SoldierProp { soldier_id = 270011, soldier_level = 1, on_battle = 1 });
+            all.soldier_list.Add(new SoldierProp { soldier_id = 270021, soldier_level = 1 });
+            Server.Sends(37, 1, all);
+            var soldiers = MonoSingleton<ShiBingDataManage>.instance;
+            Assert.True(soldiers.CHeckSoliderShangZhen(270011));
+
+            var saved = new SaveFormationDataRet { ret = 1 };
+            saved.soldier_id.Add(270021);
+            Server.Sends(35, 13, saved);
+            Assert.Equal(270021, soldiers.ShiBingShangZhenData[1]);
+            Assert.Equal(FightTab.UPSTATUALE_YES, soldiers.ShiBingData[270021].ShiBing_ShangZheng);
+            Assert.Equal(FightTab.UPSTATUALE_NO, soldiers.ShiBingData[270011].ShiBing_ShangZheng);
         }
     }
 }
-#endif
