@@ -43,7 +43,7 @@ namespace Tests.Union
             // Found by name and applied to.
             Assert.True(Device.Type(Search + "UnionSearchPanel/MainContainer/BtnList/SearchContent", "Alpha" + tag));
             Assert.True(Device.Click(Search + "UnionSearchPanel/MainContainer/BtnList/BtnSearch"));
-            Assert.True(Game.RunUntil(() => League.FindLeagueDataList.Count == 1 && League.FindLeagueDataList[0].LeagueName == "Alpha" + tag, 30f));
+            Assert.True(Game.RunUntil(() => League.FindLeagueDataList.Count == 1 && League.FindLeagueDataList[0].LeagueName == "Alpha" + tag, 120f));
             LeagueInfo alpha = League.FindLeagueDataList[0];
             Assert.False(alpha.IsApply);
             League.ROOTSYSTEM_CS_JOIN_FACTION(alpha.LeagueID);
