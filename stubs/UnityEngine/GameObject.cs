@@ -58,12 +58,6 @@ namespace UnityEngine
             s_Roots.Remove(go);
         }
 
-        /// <summary>Marks an object as made from a missing asset (see the file's top).</summary>
-        public static void MarkPlaceholder(GameObject go)
-        {
-            go.m_Placeholder = true;
-        }
-
         public static bool IsPlaceholder(GameObject go)
         {
             return go.m_Placeholder;

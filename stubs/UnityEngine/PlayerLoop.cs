@@ -12,7 +12,6 @@ namespace UnityEngine
     {
         static readonly List<Behaviour> s_Behaviours = new List<Behaviour>();
         static readonly List<KeyValuePair<Object, float>> s_Destroy = new List<KeyValuePair<Object, float>>();
-        static readonly List<Action> s_MainThread = new List<Action>();
 
         internal static void Register(Behaviour b)
         {
@@ -24,24 +23,10 @@ namespace UnityEngine
             s_Destroy.Add(new KeyValuePair<Object, float>(obj, Time.time + delay));
         }
 
-        /// <summary>Runs an action on the loop's thread at the start of the next frame (for finished downloads).</summary>
-        public static void Post(Action action)
-        {
-            lock (s_MainThread) s_MainThread.Add(action);
-        }
-
         /// <summary>Runs one frame of deltaTime seconds (game time, scaled by Time.timeScale).</summary>
         public static void Step(float deltaTime)
         {
             Time.Advance(deltaTime);
-            Action[] posted;
-            lock (s_MainThread)
-            {
-                posted = s_MainThread.ToArray();
-                s_MainThread.Clear();
-            }
-            foreach (var a in posted) Guard(a);
-
             s_Behaviours.RemoveAll(b => b.m_Destroyed);
             var frame = s_Behaviours.ToArray();
             foreach (var b in frame)
@@ -87,12 +72,6 @@ namespace UnityEngine
                 if (d.Key) d.Key.DestroyNow();
             }
             Input.ClearFrame();
-        }
-
-        /// <summary>Runs the given number of frames.</summary>
-        public static void Run(int frames, float deltaTime)
-        {
-            for (int i = 0; i < frames; i++) Step(deltaTime);
         }
 
         static void Guard(Action a)

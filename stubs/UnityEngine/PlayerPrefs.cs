@@ -36,12 +36,6 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Forgets what was read, so the next access reads the file again.</summary>
-        public static void Reload()
-        {
-            s_Values = null;
-        }
-
         static T Get<T>(string key, T defaultValue)
         {
             object v;
