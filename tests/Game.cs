@@ -12,8 +12,20 @@ namespace Tests
     /// </summary>
     public static class Game
     {
-        /// <summary>The port the scene's addresses point at (the game server stand-in's).</summary>
-        public const int Port = 7001;
+        /// <summary>
+        /// The port the scene's addresses point at (the game server stand-in's): a free one for each
+        /// test process, so that test runs side by side don't reach each other's server.
+        /// </summary>
+        public static readonly int Port = FreePort();
+
+        static int FreePort()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
 
         /// <summary>The scene's Main object, built on the first call, and the login window opened.</summary>
         public static GameObject Start()

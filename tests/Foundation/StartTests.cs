@@ -10,7 +10,7 @@ namespace Tests.Foundation
         [Fact]
         public void TheStartBuildsTheSceneRunsTheLoopAndAnswersTree()
         {
-            var main = GameObject.Find("Main") ?? Scene.Build(7001);
+            var main = GameObject.Find("Main") ?? Scene.Build(Game.Port);
             var output = new StringWriter();
 
             Assert.True(Program.Run("wait 2", output));
