@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 
 namespace UnityEngine
@@ -314,7 +315,7 @@ namespace UnityEngine
                 prefab.m_IsAsset = true;
                 prefab.m_Placeholder = true;
                 var script = FindScript(name);
-                if (script != null) prefab.AddComponent(script);
+                if (script != null) prefab.AddComponent(script, true);
                 if (typeof(Component).IsAssignableFrom(type)) return prefab.GetComponent(type);
                 return prefab;
             }
@@ -327,6 +328,36 @@ namespace UnityEngine
             var asset = (Object)Activator.CreateInstance(type);
             asset.name = name;
             return asset;
+        }
+
+        /// <summary>
+        /// Fills a placeholder's project script as its art would: each serialized field (public or
+        /// [SerializeField]) left null that references a GameObject or an engine or plug-in component
+        /// gets a child named after the field holding it; arrays, lists and strings come empty, as
+        /// the engine's deserialization leaves them.
+        /// </summary>
+        internal static void FillFields(Component c)
+        {
+            var script = c.GetType();
+            if (script.Assembly == typeof(Object).Assembly || script.Assembly.GetName().Name == "Plugins") return;
+            for (var t = script; t != null && t.Assembly == script.Assembly; t = t.BaseType)
+            {
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (f.IsInitOnly || f.IsNotSerialized || f.GetValue(c) != null) continue;
+                    if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
+                    var type = f.FieldType;
+                    if (type == typeof(string)) f.SetValue(c, string.Empty);
+                    else if (type.IsArray && type.GetArrayRank() == 1) f.SetValue(c, Array.CreateInstance(type.GetElementType(), 0));
+                    else if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(type));
+                    else if (type == typeof(GameObject)) f.SetValue(c, c.transform.Find(f.Name).gameObject);
+                    else if (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract
+                        && (type.Assembly == typeof(Object).Assembly || type.Assembly.GetName().Name == "Plugins"))
+                    {
+                        f.SetValue(c, c.transform.Find(f.Name).GetComponent(type));
+                    }
+                }
+            }
         }
 
         static readonly Dictionary<string, Type> s_Scripts = new Dictionary<string, Type>();
@@ -361,7 +392,7 @@ namespace UnityEngine
                 {
                     types = asm.GetTypes();
                 }
-                catch (System.Reflection.ReflectionTypeLoadException e)
+                catch (ReflectionTypeLoadException e)
                 {
                     types = e.Types.Where(t => t != null).ToArray();
                 }

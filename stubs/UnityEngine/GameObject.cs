@@ -121,6 +121,12 @@ namespace UnityEngine
 
         public Component AddComponent(Type type)
         {
+            return AddComponent(type, false);
+        }
+
+        /// <summary>A placeholder's component comes as blank art's would: its serialized fields filled (Resources.FillFields).</summary>
+        internal Component AddComponent(Type type, bool placeholder)
+        {
             if (type == typeof(Transform)) return m_Transform;
             foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
             {
@@ -131,6 +137,7 @@ namespace UnityEngine
             }
             var c = (Component)Activator.CreateInstance(type, true);
             AttachComponent(c);
+            if (placeholder) Resources.FillFields(c);
             RefreshActivation();
             return c;
         }
@@ -148,7 +155,7 @@ namespace UnityEngine
             }
             if (m_Placeholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !m_Destroyed)
             {
-                return AddComponent(type);
+                return AddComponent(type, true);
             }
             return null;
         }
