@@ -14,7 +14,8 @@ public static class CSystemEventManager
     public delegate void EventCallBack<T, U, V>(T arg1, U arg2, V arg3);
     public delegate void EventCallBack<T, U, V, W>(T arg1, U arg2, V arg3, W arg4);
 
-    private static Dictionary<ESystemEventType, Delegate> m_Events = new Dictionary<ESystemEventType, Delegate>();
+    // a list per event: listeners of one event may take different arguments
+    private static Dictionary<ESystemEventType, List<Delegate>> m_Events = new Dictionary<ESystemEventType, List<Delegate>>();
 
     static void Add(ESystemEventType type, Delegate callback)
     {
@@ -22,37 +23,40 @@ public static class CSystemEventManager
         {
             return;
         }
-        Delegate old;
-        m_Events.TryGetValue(type, out old);
-        m_Events[type] = Delegate.Combine(old, callback);
+        List<Delegate> list;
+        if (!m_Events.TryGetValue(type, out list))
+        {
+            list = m_Events[type] = new List<Delegate>();
+        }
+        list.Add(callback);
     }
 
     static void Remove(ESystemEventType type, Delegate callback)
     {
-        Delegate old;
-        if (callback == null || !m_Events.TryGetValue(type, out old))
+        List<Delegate> list;
+        if (callback == null || !m_Events.TryGetValue(type, out list))
         {
             return;
         }
-        Delegate now = Delegate.Remove(old, callback);
-        if (now == null)
+        int index = list.LastIndexOf(callback);
+        if (index >= 0)
+        {
+            list.RemoveAt(index);
+        }
+        if (list.Count == 0)
         {
             m_Events.Remove(type);
-        }
-        else
-        {
-            m_Events[type] = now;
         }
     }
 
     static Delegate[] Listeners(ESystemEventType type)
     {
-        Delegate d;
-        if (!m_Events.TryGetValue(type, out d) || d == null)
+        List<Delegate> list;
+        if (!m_Events.TryGetValue(type, out list))
         {
             return new Delegate[0];
         }
-        return d.GetInvocationList();
+        return list.ToArray();
     }
 
     public static void AddEventListener(ESystemEventType type, EventCallBack callback) { Add(type, callback); }
