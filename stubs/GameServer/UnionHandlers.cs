@@ -1,8 +1,9 @@
 // The game server's stand-in: the ui-union part's requests: alliances (list, find, create, apply,
 // details), the alliance war (enter, battle info, strongholds, score rank, reports, offices, uses,
 // rank rewards), the arena (rivals, challenges and their count, buying challenges) and robbing
-// granaries (targets, raids and their count, results, raid records, buying raids) and the level
-// rank.
+// granaries (targets, raids and their count, results, raid records, buying raids), the alliance's
+// skills and offering seats, the stairs (ladder list, challenges, results), the country battle
+// (its phase, sign-up, chat) and the level and ladder ranks.
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -16,6 +17,7 @@ namespace GameServer
         const ushort Faction = (ushort)CmdRootType.CMD_ROOT_FACTION;
         const ushort Pvp = (ushort)CmdRootType.CMD_ROOT_PVP;
         const ushort Activity = (ushort)CmdRootType.CMD_ROOT_ACTIVITY;
+        const ushort Cross = (ushort)CmdRootType.CMD_ROOT_CROSS_SERVER;
 
         /// <summary>Free raids a day (WorldBossConfig row 3, AttackBaseTimes, as the client reads it).</summary>
         const int ROB_TIMES = 5;
@@ -50,6 +52,8 @@ namespace GameServer
             public readonly List<int> Applicants = new List<int>();
             public readonly Dictionary<int, int> Offices = new Dictionary<int, int>();     //角色 -> 官职
             public int Score;
+            /// <summary>Offering seats (1 to 3) and the member in each.</summary>
+            public readonly Dictionary<int, int> WineSeats = new Dictionary<int, int>();
         }
 
         public class War
@@ -133,6 +137,18 @@ namespace GameServer
             r.On<ReqBuyRobGrainNumMsg>(Activity, 51, BuyRobs);
 
             r.On((ushort)CmdRootType.CMD_ROOT_RANK, (ushort)CmdMainType.ROOTRANK_CS_LEAGUEARENA_REQ, LevelRank);
+            r.On((ushort)CmdRootType.CMD_ROOT_RANK, (ushort)CmdMainType.ROOTRANK_CS_LEAGUEWEEKARENA_REQ, LadderRank);
+
+            r.On(Faction, (ushort)CmdFactionType.SC_QEQ_FACIONT_SKILL, s => s.Reply(Faction, (ushort)CmdFactionType.SC_QEQ_FACIONT_SKILL, new ReqFactionSkillRetMsg()));
+            r.On<ReqFactionWineMsg>(Faction, (ushort)CmdFactionType.SC_QEQ_FACIONT_WINE, Wine);
+
+            r.On(Pvp, (ushort)CmdMainType.ROOTPVP_CS_GETWEEKARENA_REQ, StairsList);
+            r.On<ArenaChallengeRequest>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_WEEKARENACHALLENGE_REQ, StairsChallenge);
+            r.On<SendChangeResult>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_WEEKARENACHALLENGE_RESULT, StairsResult);
+
+            r.On(Cross, 4, CrossInfo);
+            r.On(Cross, 3, SignUp);
+            r.On<ReqCrossChatInfoList>(Cross, 11, (s, req) => s.Reply(Cross, 11, new RetCrossChatInfoList { chat_type = req.chat_type }));
         }
 
         #region 联盟
@@ -289,6 +305,35 @@ namespace GameServer
                 }
             }
             s.Reply(Faction, (ushort)CmdFactionType.SC_FACTION_DETAIL_INFO, ret);
+        }
+
+        /// <summary>
+        /// The offering: index 0 asks for the seats; 1 to 3 takes that seat, for a member of an
+        /// alliance not seated yet, while it is free. is_wine tells that this request took one.
+        /// </summary>
+        static void Wine(Session s, ReqFactionWineMsg req)
+        {
+            War war = WarOf(s);
+            var ret = new ReqFactionWineRetMsg();
+            lock (war)
+            {
+                Union u;
+                if (war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u))
+                {
+                    if (req.index_id >= 1 && req.index_id <= 3 && !u.WineSeats.ContainsKey(req.index_id) && !u.WineSeats.ContainsValue(s.Player.Id))
+                    {
+                        u.WineSeats[req.index_id] = s.Player.Id;
+                        ret.is_wine = true;
+                    }
+                    foreach (var seat in u.WineSeats)
+                    {
+                        Player p = s.World.Find(seat.Value);
+                        ret.wine_unit.Add(new WineUnit { league_id = seat.Value, league_icon = p != null ? p.Icon : 0, wine_num = 1, index_id = seat.Key });
+                    }
+                    ret.wine_num = u.WineSeats.Count;
+                }
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_QEQ_FACIONT_WINE, ret);
         }
         #endregion
 
@@ -626,6 +671,149 @@ namespace GameServer
             s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_BUYARENACOUNT_RETURN, new BuyArenaCountReturn { remain_count = me.Used, had_buy_count = me.Bought });
         }
         #endregion
+        #region 天梯
+        /// <summary>Ladder challenges a day (the client's STAIRSCHANLLENGETIMES).</summary>
+        const int STAIRS_TIMES = 8;
+        /// <summary>Points a ladder win gains and a loss costs.</summary>
+        const int STAIRS_POINTS = 20;
+
+        /// <summary>A player's ladder: points, challenges used and bought, wins, losses, rivals beaten.</summary>
+        public class Stairs
+        {
+            public int Score = 1000;
+            public int Used, Bought, Wins, Losses;
+            public readonly List<int> Beaten = new List<int>();
+        }
+
+        static void StairsList(Session s)
+        {
+            Stairs me = s.Player.State<Stairs>();
+            var ret = new WeekArenaListReturn
+            {
+                create_time = Epoch(DateTime.UtcNow), remain_count = me.Used, buy_count = me.Bought, nscore = me.Score,
+                nwin_num = me.Wins, nlose_num = me.Losses, npower = s.Player.Level * 100, nrank = LadderPlace(s)
+            };
+            for (int i = 1; i <= 4; i++)
+            {
+                int id = 700000 + i;
+                ret.data_2.Add(new AraneWeekRankProp { league_id = id, league_name = "Climber " + i, lev = s.Player.Level + i, icon = 1, power = 900 * i, score = me.Score + 10 * i, rank = 10 - i, state = me.Beaten.Contains(id) ? 1 : 0 });
+            }
+            s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_GETWEEKARENA_RETURN, ret);
+        }
+
+        /// <summary>Refused (retcode 1) with no challenge left; else one is used and the fight's opponent sent.</summary>
+        static void StairsChallenge(Session s, ArenaChallengeRequest req)
+        {
+            Stairs me = s.Player.State<Stairs>();
+            var ret = new ArenaChallengeReturn();
+            if (me.Used >= STAIRS_TIMES + me.Bought)
+            {
+                ret.retcode = 1;
+            }
+            else
+            {
+                me.Used++;
+                ret.unit_data.Add(new MatchUnitProp { id = req.league_id });
+                s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_WEEKARENACHALLENGE_NUM, new UpdateChangeNum { num = me.Used });
+            }
+            s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_WEEKARENACHALLENGE_RETURN, ret);
+        }
+
+        /// <summary>The fight's end: retcode 1 a win (points gained, rival beaten), else a loss (points lost, not below 0).</summary>
+        static void StairsResult(Session s, SendChangeResult req)
+        {
+            Stairs me = s.Player.State<Stairs>();
+            if (req.retcode == 1)
+            {
+                me.Wins++;
+                me.Score += STAIRS_POINTS;
+                if (!me.Beaten.Contains(req.objectid)) me.Beaten.Add(req.objectid);
+            }
+            else
+            {
+                me.Losses++;
+                me.Score = Math.Max(0, me.Score - STAIRS_POINTS);
+            }
+            s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_WEEKARENACHALLENGE_RESULT_RET, new RezultReturn { retcode = req.retcode, objectid = req.objectid });
+        }
+        #endregion
+        #region 国战
+        /// <summary>Seconds from the first ask until sign-up closes, then until the battle starts, then until it ends.</summary>
+        public static int SignUpLasts = 600, PrepareLasts = 600, BattleLasts = 3600;
+
+        const int CODE_NOT_SIGNUP_TIME = 48617;    //不在报名时间
+        const int CODE_SIGNED = 48616;             //已报名
+
+        /// <summary>The country battle's schedule, set by the first player to ask.</summary>
+        public class CountryWar
+        {
+            public DateTime SignUpFrom = DateTime.MaxValue;
+
+            /// <summary>1 sign-up, 2 preparing, 0 fighting, 5 over.</summary>
+            public int Phase(DateTime now)
+            {
+                if (now < SignUpFrom.AddSeconds(SignUpLasts)) return 1;
+                if (now < SignUpFrom.AddSeconds(SignUpLasts + PrepareLasts)) return 2;
+                if (now < SignUpFrom.AddSeconds(SignUpLasts + PrepareLasts + BattleLasts)) return 0;
+                return 5;
+            }
+        }
+
+        /// <summary>A player's place in the country battle.</summary>
+        public class Citizen
+        {
+            public bool Signed;
+        }
+
+        static readonly ConditionalWeakTable<World, CountryWar> countryWars = new ConditionalWeakTable<World, CountryWar>();
+
+        static CountryWar CountryWarOf(Session s)
+        {
+            var war = countryWars.GetValue(s.World, w => new CountryWar());
+            lock (war)
+            {
+                if (war.SignUpFrom == DateTime.MaxValue) war.SignUpFrom = DateTime.UtcNow;
+            }
+            return war;
+        }
+
+        static void CrossInfo(Session s)
+        {
+            CountryWar war = CountryWarOf(s);
+            DateTime now = DateTime.UtcNow;
+            int phase = war.Phase(now);
+            DateTime next = war.SignUpFrom.AddSeconds(phase == 1 ? SignUpLasts : phase == 2 ? SignUpLasts + PrepareLasts : SignUpLasts + PrepareLasts + BattleLasts);
+            s.Reply(Cross, 4, new RetCrossInfo
+            {
+                state = phase,
+                remaining_time = Math.Max(0, (int)Math.Ceiling((next - now).TotalSeconds)),
+                is_sign_up = s.Player.State<Citizen>().Signed ? 1 : 0,
+                server_id = 1,
+                server_time = Epoch(now),
+                average_lev = s.Player.Level
+            });
+        }
+
+        /// <summary>Sign-up is taken once, in the sign-up phase only.</summary>
+        static void SignUp(Session s)
+        {
+            Citizen me = s.Player.State<Citizen>();
+            var ret = new GlobalSignUpRetMsg();
+            if (CountryWarOf(s).Phase(DateTime.UtcNow) != 1)
+            {
+                ret.ret_id = CODE_NOT_SIGNUP_TIME;
+            }
+            else if (me.Signed)
+            {
+                ret.ret_id = CODE_SIGNED;
+            }
+            else
+            {
+                me.Signed = true;
+            }
+            s.Reply(Cross, 3, ret);
+        }
+        #endregion
         #region 抢粮
         /// <summary>A player's granary: its grain, raids used and bought.</summary>
         public class Granary
@@ -703,6 +891,37 @@ namespace GameServer
                 if (players[i] == s.Player) ret.rank = i + 1;
             }
             s.Reply((ushort)CmdRootType.CMD_ROOT_RANK, (ushort)CmdMainType.GAMESERVER_SC_ROOTRANK_LEV_ARENAAWARD_RET, ret);
+        }
+
+        /// <summary>The players with a role by ladder points, highest first (the earlier role on a tie).</summary>
+        static List<Player> Ladder(Session s)
+        {
+            var players = new List<Player>();
+            for (int id = 10001; ; id++)
+            {
+                Player p = s.World.Find(id);
+                if (p == null) break;
+                if (p.HasRole) players.Add(p);
+            }
+            players.Sort((a, b) => a.State<Stairs>().Score != b.State<Stairs>().Score ? b.State<Stairs>().Score.CompareTo(a.State<Stairs>().Score) : a.Id.CompareTo(b.Id));
+            return players;
+        }
+
+        static int LadderPlace(Session s)
+        {
+            return Ladder(s).IndexOf(s.Player) + 1;
+        }
+
+        static void LadderRank(Session s)
+        {
+            var ret = new Send_WeekArena_List_ToC();
+            List<Player> players = Ladder(s);
+            for (int i = 0; i < players.Count; i++)
+            {
+                ret.elem.Add(new WeekRankErena { league_id = players[i].Id, lev = players[i].Level, icon_id = Math.Max(1, players[i].Icon), league_name = players[i].Name, npower = players[i].State<Stairs>().Score });
+                if (players[i] == s.Player) ret.rank = i + 1;
+            }
+            s.Reply((ushort)CmdRootType.CMD_ROOT_RANK, (ushort)CmdMainType.GAMESERVER_SC_ROOTRANK_LEAGUEARENA_RET, ret);
         }
         #endregion
     }
