@@ -31,6 +31,13 @@ namespace GameServer
         public bool SevenDayFetchedToday;
         /// <summary>Days of this month signed in.</summary>
         public readonly HashSet<int> SignedDays = new HashSet<int>();
+        /// <summary>How many of each diamond shop good (shop table) were bought, for its limit.</summary>
+        public readonly Dictionary<int, int> DiamondShopBought = new Dictionary<int, int>();
+        /// <summary>Online (money tree) rewards taken, and when the next is ready (unix seconds).</summary>
+        public int OnlineRewardsTaken;
+        public int OnlineRewardReady;
+        /// <summary>Lucky wheel spins made.</summary>
+        public int WheelSpins;
 
         public HeroesState()
         {
@@ -93,6 +100,22 @@ namespace GameServer
             r.On<Send_UseItem_ToSS>(Bag, (ushort)CmdMainType.ROOTPACKETITEM_CS_USE, UseItem);
             r.On<StartResearch_Camp>(MainSystem, 24, StartResearch);
             r.On<ChangeName>(MainSystem, (ushort)CmdMainType.ROOTFRIEND_CS_BATTLE, Rename);
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_ONLINE_REWARD_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_ONLINE_REWARD_INFO, OnlineRewardInfo(State(s))));
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_ONLINE_REWARD_FETCH, OnlineRewardFetch);
+            // No purchase is ever paid here, so the first recharge reward is never due.
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_FIRST_RECHARGE_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_FIRST_RECHARGE_INFO, new FirstRechargeInfoRet { is_fetch = false }));
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_FETCH_FIRST_REWARD, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_FETCH_FIRST_REWARD, new FetchFirstRewardRet { ret_code = 1 }));
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_SHOOT_COUNT, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_SHOOT_COUNT, new ShootCount_ret()));
+            r.On<Operation_Challeng_Count_req>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_OPERATION_CHALLENG_COUNT, (s, req) => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_OPERATION_CHALLENG_COUNT, new Operation_Challeng_Count_ret { ntype = (int)req.ntype }));
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_LUCKYPA_INFO_GET, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKYPA_INFO_RETURN, new Luckpa_info_Return()));
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_PREPARE_ENEMY_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_PREPARE_ENEMY_INFO_RETURN, new Prerpare_enmy_return()));
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_WISHPOOL_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_WISHPOOL_INFO_RETURN, new Wishpool_info_return()));
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_LUCKY_GETNUM, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKY_UPDATE_NUM, new Update_LuckyZhuanPan_Num { nzhuannum = State(s).WheelSpins }));
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_WABAO_GETINFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_WABAO_GETINFORET, new WabaoGetInfoMsg()));
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_GET_EVERYCHANGEINFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_GET_EVERYCHANGEINFO, new GetEveryChangeInfoRetMsg()));
+            r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_SHOPINFO_REQUEST, ShopInfo);
+            r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_PVPSHOPDATA, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_PVPSHOPDATA, new PvpShopItemList()));
+            r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_PVPARENASHOP, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_PVPARENASHOP, new PvpArenaShopItemList()));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_QUESTIONS_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_QUESTIONS_INFO, new ReqQuestionsInfoMsg { team_id = 1, is_show = false }));
         }
 
@@ -184,14 +207,69 @@ namespace GameServer
             s.Reply(Bag, (ushort)CmdMainType.ROOTPACKETITEM_SC_COMMONITEM, item);
         }
 
-        /// <summary>A diamond shop good (shop table): paid, then given.</summary>
+        /// <summary>
+        /// A diamond shop good (shop table): refused past its SingleLimited count (0: no limit), else
+        /// paid, then given, and the count bought sent back.
+        /// </summary>
         static void BuyGoods(Session s, reqBuyGoods req)
         {
             HeroesState st = State(s);
             var row = Tables.Row("shop", req.shopid);
-            bool paid = row != null && req.num > 0 && Pay(s, st, row, req.num);
-            if (paid) Give(s, st, Tables.Int(row, "GoodsID"), Tables.Int(row, "Quantity") * req.num);
+            int bought;
+            st.DiamondShopBought.TryGetValue(req.shopid, out bought);
+            int limit = row == null ? 0 : Tables.Int(row, "SingleLimited");
+            bool paid = row != null && req.num > 0 && (limit == 0 || bought + req.num <= limit) && Pay(s, st, row, req.num);
+            if (paid)
+            {
+                st.DiamondShopBought[req.shopid] = bought + req.num;
+                Give(s, st, Tables.Int(row, "GoodsID"), Tables.Int(row, "Quantity") * req.num);
+                s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_UPDATE_LIMITNUM, new updateLimitNumInfo { type = (int)LimitType.MYSELF_LIMIT, shopid = req.shopid, num = bought + req.num });
+            }
             s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_RET_BUYGOODS, new retBuyGoods { type = paid ? 1 : 0 });
+        }
+
+        /// <summary>The diamond shop's counts bought, and the server's clock.</summary>
+        static void ShopInfo(Session s)
+        {
+            var info = new sendShopInfo { serverTime = Now() };
+            foreach (var bought in State(s).DiamondShopBought)
+            {
+                info.myselfLimit.Add(new reqBuyGoods { shopid = bought.Key, num = bought.Value });
+            }
+            s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_SHOPINFO_SEND, info);
+        }
+
+        /// <summary>
+        /// The online reward: how many were taken (the Money_Tree row Id1 of the next) and the
+        /// seconds until the next is ready.
+        /// </summary>
+        static OnlineRewardInfoReturn OnlineRewardInfo(HeroesState st)
+        {
+            return new OnlineRewardInfoReturn { fetch_id = st.OnlineRewardsTaken, left_time = Math.Max(0, st.OnlineRewardReady - Now()) };
+        }
+
+        /// <summary>
+        /// Takes the ready online reward (the Money_Tree row whose Id1 is the count taken): its goods
+        /// given, the next ready after that row's Time in seconds; refused (retcode 1) before then.
+        /// </summary>
+        static void OnlineRewardFetch(Session s)
+        {
+            HeroesState st = State(s);
+            Dictionary<string, string> row = null;
+            foreach (int id in Tables.Ids("Money_Tree"))
+            {
+                var r = Tables.Row("Money_Tree", id);
+                if (Tables.Int(r, "Id1") == st.OnlineRewardsTaken) row = r;
+            }
+            var ret = new OnlineRewardFetchReturn { retcode = 1 };
+            if (row != null && st.OnlineRewardReady <= Now())
+            {
+                Give(s, st, Tables.Int(row, "GoodsID"), Tables.Int(row, "Number"));
+                st.OnlineRewardsTaken++;
+                st.OnlineRewardReady = Now() + Tables.Int(row, "Time");
+                ret.retcode = 0;
+            }
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_ONLINE_REWARD_FETCH, ret);
         }
 
         /// <summary>The goods a server-listed shop shows (every mystery_shop row) and how many of each were bought.</summary>
@@ -280,6 +358,7 @@ namespace GameServer
                 var award = new LuckyZhuanPan_Award { item_id = int.Parse(goods[0]), item_num = int.Parse(goods[1]) };
                 ret.item_list.Add(award);
                 Give(s, st, award.item_id, award.item_num);
+                st.WheelSpins++;
             }
             s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKY_NOTICE_AWARD, ret);
         }
