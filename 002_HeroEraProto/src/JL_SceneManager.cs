@@ -31,8 +31,29 @@ public class JL_SceneManager : MonoSingleton<JL_SceneManager>
         {
             m_SceneRoot = Instantiate(prefab) as GameObject;
             m_SceneRoot.name = sceneName;
+            if (sceneName == "JL_MainScene")
+            {
+                SetMainSceneBuildings(m_SceneRoot.transform.Find("Map"));
+            }
         }
         StartCoroutine(EndLoad(isAsync, callback));
+    }
+
+    /// <summary>
+    /// The main scene's buildings as its scene file holds them: Map/Build_1 to Build_19 (the
+    /// highest building id the code names), each with its JL_MainsceneBuild, listed by id in the
+    /// Map's JL_MainBuiLdEvent (the buildings' states come from the building table).
+    /// </summary>
+    static void SetMainSceneBuildings(Transform map)
+    {
+        var list = map.GetComponent<JL_MainBuiLdEvent>().MainSceneBuildList;
+        list.Clear();
+        for (int id = 1; id <= 19; id++)
+        {
+            Transform build = map.Find("Build_" + id);
+            build.GetComponent<JL_MainsceneBuild>().BuildID = id;
+            list.Add(build);
+        }
     }
 
     IEnumerator EndLoad(bool isAsync, Action callback)

@@ -90,6 +90,7 @@ public class OpearteActManager : MonoSingleton<OpearteActManager>
         MonoSingleton<NetworkManager>.Instance().RegistMessageEventHandle((ushort)cmd.ProtoMainType.ROOTSYSTEM, (ushort)cmd.ROOTSYSTEMSubType.SC_LUCKYPA_START_RETURN, new MsgHandle(ROOTSYSTEM_SC_LUCKYPA_START_RETURN));
         MonoSingleton<NetworkManager>.Instance().RegistMessageEventHandle((ushort)cmd.ProtoMainType.ROOTSYSTEM, (ushort)cmd.ROOTSYSTEMSubType.SC_UPDATE_ACTIVEFOUR_NUM, new MsgHandle(ROOTSYSTEM_SC_UPDATE_ACTIVEFOUR_NUM));
         MonoSingleton<NetworkManager>.Instance().RegistMessageEventHandle((ushort)cmd.ProtoMainType.ROOTSYSTEM, (ushort)cmd.ROOTSYSTEMSubType.SC_LUCKYPA_PULL_INFO_RETURN, new MsgHandle(ROOTSYSTEM_SC_LUCKYPA_PULL_INFO_RETURN));
+        InitData();
     }
 
     public void InitData()

@@ -1,5 +1,5 @@
-// The game server's stand-in: the ui-home part's requests: chat, mail, friends, the buildings and
-// the new-player guide's and the story's progress.
+// The game server's stand-in: the ui-home part's requests: chat, mail, friends, the mystery tree,
+// the VIP gifts taken, the buildings and the new-player guide's and the story's progress.
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -75,6 +75,10 @@ namespace GameServer
             r.On<ReqAddBlack>(Friend, (ushort)FriendCmd.FRIEND_CMD_ADD_BLACK, AddBlack);
             r.On<ReqDelete>(Friend, (ushort)FriendCmd.FRIEND_CMD_DELETE, Delete);
 
+            // the mystery tree of a new role: not opened yet (no fruit)
+            r.On(Friend, (ushort)CmdMainType.ROOTFRIEND_CS_GET_MYSTREE, s => s.Reply(Friend, (ushort)CmdMainType.ROOTFRIEND_SC_GET_MYSTREE, new MysteryTreeDataMsg()));
+            // the VIP levels whose gift was taken: none
+            r.On(MainSystem, (ushort)CmdMainType.ROOTSYSTEM_CS_VIP_REWARD_INFO, s => s.Reply(MainSystem, (ushort)CmdMainType.ROOTSYSTEM_SC_VIP_REWARD_INFO, new VipRewardInfoReturn()));
             r.On(Build, (ushort)CmdMainType.ROOTSYSTEM_CS_MAJOR_REQUEST, s =>
             {
                 Welcome(s);

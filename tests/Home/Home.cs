@@ -50,6 +50,30 @@ namespace Tests.Home
             Game.RunUntil(() => Game.Window("MainPanel") != null, 30f);
         }
 
+        /// <summary>
+        /// Shows the main panel's second page of buttons (friends, arena, alliance) by its page
+        /// button, which a role above level 4 has: the role's level is raised for the click as the
+        /// server's league update raises it, then put back.
+        /// </summary>
+        public static void SecondPage()
+        {
+            if (Device.Find("MainPanel/BottomFunctionModel/SecondPage") != null)
+            {
+                return;
+            }
+            int level = MonoSingleton<CPlayerDataManger>.instance.AttributeData.Level;
+            SetLevel(5);
+            Device.Click("MainPanel/BottomFunctionModel/PagBtn");
+            SetLevel(level);
+        }
+
+        static void SetLevel(int level)
+        {
+            var update = new HeroEraProto.UpdateLeagueData();
+            update.update_info.Add(new HeroEraProto.UpdateLeagueInfo { type_id = HeroEraProto.LeagueInfoType.league_basic_info_type_LeagueLevel, value = level });
+            MonoSingleton<CPlayerDataManger>.instance.ROOTLEAGUE_SC_MAIN_CHANGE_INFO(new Sellelio.Unity.Net.Client.ProtobufCommand(new Sellelio.Unity.Net.Client.MessageHead(3, 3), update));
+        }
+
         /// <summary>Clicks and runs frames until the condition holds.</summary>
         public static bool Click(string path, System.Func<bool> until, float seconds = 10f)
         {

@@ -27,6 +27,7 @@ namespace Tests.Home
         {
             Home.LogIn();
             var line = MonoSingleton<LineManage>.instance;
+            Home.SecondPage();
             Assert.True(Home.Click("MainPanel/BottomFunctionModel/SecondPage/FriendBtn", () => Game.Window("LineFriendsPanel") != null));
             Assert.True(Home.Click("LineFriendsPanel/MainLayer/BtnList/BtnManage", () => Game.Window("LineFriendsManage") != null));
 

@@ -67,6 +67,7 @@ namespace Tests.Home
         {
             Home.LogIn();
             var friends = MonoSingleton<JL_FriendDatamanage>.instance;
+            Home.SecondPage();
             Assert.True(Home.Click("MainPanel/BottomFunctionModel/SecondPage/FriendBtn", () => Game.Window("LineFriendsPanel") != null));
             Assert.True(Home.Click("LineFriendsPanel/MainLayer/BtnList/BtnAdd", () => friends.CanAddFriendsList.Count > 0, 240f));
 

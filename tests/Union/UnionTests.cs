@@ -24,6 +24,7 @@ namespace Tests.Union
             string tag = System.Environment.ProcessId.ToString();
             global::Tests.Home.Home.LogIn();
             OtherPlayer.FoundAlliance(Game.Port, "alpha_leader" + tag, "Alpha" + tag);
+            global::Tests.Home.Home.SecondPage();
             Assert.True(Device.Click(UnionButton));
             Assert.True(Game.RunUntil(() => Game.Window("SearchUnionPanel") != null || Game.Window("UnionPanel") != null));
             if (Game.Window("SearchUnionPanel") == null || League.MySelfLeagueData.LeagueID != 0)
