@@ -946,6 +946,18 @@ namespace Race
 				{
 					MonoSingleton<LevelDataManager>.Instance().ROOTFB_CS_QUIT_FB_BATTLE(m_bWin);
 				}
+				else if (NoSingleton<BeRaceData>.Instance().Race_Type == RaceType.ArenaType)
+				{
+					MonoSingleton<PvpDataManager>.Instance().ROOTPVP_CS_ARENACHALLENGE_RESULT(m_bWin ? 1 : 0, MonoSingleton<PvpDataManager>.Instance().CurrentLeagueId);
+				}
+				else if (NoSingleton<BeRaceData>.Instance().Race_Type == RaceType.LadderType)
+				{
+					MonoSingleton<PvpDataManager>.Instance().ROOTPVP_CS_WEEKARENACHALLENGE_RESULT(m_bWin ? 1 : 0, MonoSingleton<PvpDataManager>.Instance().CurrentLeagueId);
+				}
+				else if (NoSingleton<BeRaceData>.Instance().Race_Type == RaceType.LootFood)
+				{
+					MonoSingleton<LootFoodDataManage>.Instance().ROOTSYSTEM_CS_SUB_GRAINREZULT(m_bWin ? 1 : 0, 0);
+				}
 			}
 			return m_bGameOver;
 		}

@@ -551,6 +551,7 @@ public class PvpDataManager : MonoSingleton<PvpDataManager>
             (ushort)cmd.CmdRootType.CMD_ROOT_PVP,
             (ushort)cmd.CmdMainType.GAMESERVER_SC_ROOTPVP_WEEKARENACHALLENGE_RESULT_RET,
             ROOTPVP_SC_WEEKARENACHALLENGE_RESULT_RET);
+        InitData();
     }
 
     #region 竞技场

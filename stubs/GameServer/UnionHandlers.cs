@@ -603,6 +603,24 @@ namespace GameServer
             s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_RET_GET_RANKAWARD, ret);
         }
         #endregion
+        /// <summary>
+        /// A rival's army for a fight (id as the client's list has it): three lanes, each a hero of
+        /// the shipped general table at the rival's level and a stack of its first soldier.
+        /// </summary>
+        static MatchUnitProp Opponent(int id, int level)
+        {
+            var unit = new MatchUnitProp { id = id };
+            int[] heroes = { 100001, 100002, 100001 };
+            for (int lane = 0; lane < 3; lane++)
+            {
+                var data = new WujiangData { pos = lane + 1 };
+                data.wujiang_unit.Add(new WujiangUnit { id = heroes[lane], ngrade = level, npos = lane + 1 });
+                unit.wujiang_array_data.Add(data);
+                unit.soldier_list.Add(new SoldierUnit { id = 270011, nlevel = 1 });
+            }
+            return unit;
+        }
+
         #region 演武场
         /// <summary>A player's arena day: challenges used and bought, rivals beaten.</summary>
         public class Arena
@@ -644,7 +662,7 @@ namespace GameServer
             else
             {
                 me.Used++;
-                ret.unit_data.Add(new MatchUnitProp { id = req.league_id });
+                ret.unit_data.Add(Opponent(req.league_id, s.Player.Level));
                 s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENACHALLENGE_NUM, new UpdateChangeNum { num = me.Used });
             }
             s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENACHALLENGE_RETURN, ret);
@@ -696,7 +714,7 @@ namespace GameServer
             for (int i = 1; i <= 4; i++)
             {
                 int id = 700000 + i;
-                ret.data_2.Add(new AraneWeekRankProp { league_id = id, league_name = "Climber " + i, lev = s.Player.Level + i, icon = 1, power = 900 * i, score = me.Score + 10 * i, rank = 10 - i, state = me.Beaten.Contains(id) ? 1 : 0 });
+                ret.data_2.Add(new AraneWeekRankProp { league_id = id, league_name = "Climber " + i, lev = s.Player.Level + i, icon = 1, power = 900 * i, score = me.Score + 10 * i, rank = 10 - i, model_id = 100001, state = me.Beaten.Contains(id) ? 1 : 0 });
             }
             s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_GETWEEKARENA_RETURN, ret);
         }
@@ -713,7 +731,7 @@ namespace GameServer
             else
             {
                 me.Used++;
-                ret.unit_data.Add(new MatchUnitProp { id = req.league_id });
+                ret.unit_data.Add(Opponent(req.league_id, s.Player.Level));
                 s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_WEEKARENACHALLENGE_NUM, new UpdateChangeNum { num = me.Used });
             }
             s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_WEEKARENACHALLENGE_RETURN, ret);
@@ -851,7 +869,7 @@ namespace GameServer
             else
             {
                 if (req.ntype == 0) me.Used++; else me.Revenges++;
-                ret.unit_data.Add(new MatchUnitProp { id = req.object_id });
+                ret.unit_data.Add(Opponent(req.object_id, s.Player.Level));
             }
             s.Reply(Activity, 44, ret);
         }

@@ -22,7 +22,7 @@ namespace Tests.Union
         public void An_alliance_is_found_applied_to_and_founded_and_an_empty_name_founds_nothing()
         {
             string tag = System.Environment.ProcessId.ToString();
-            global::Tests.Home.Home.LogIn();
+            Player.LogIn();
             OtherPlayer.FoundAlliance(Game.Port, "alpha_leader" + tag, "Alpha" + tag);
             global::Tests.Home.Home.SecondPage();
             Assert.True(Device.Click(UnionButton));

@@ -1,0 +1,49 @@
+using Xunit;
+using Device = Start.Device;
+
+namespace Tests.Union
+{
+    /// <summary>
+    /// The rank window, from the main window's rank button: each tab asks the server for its
+    /// board and shows the role's place on it.
+    /// </summary>
+    public class RankTests
+    {
+        static PvpDataManager Pvp
+        {
+            get { return MonoSingleton<PvpDataManager>.instance; }
+        }
+
+        static string MyPlace()
+        {
+            return Device.Find("CommonRankPanel/MyRankData").GetComponent<UILabel>().text;
+        }
+
+        [Fact]
+        public void The_level_and_ladder_boards_show_the_role_in_its_place()
+        {
+            Player.LogIn();
+            string me = MonoSingleton<CPlayerDataManger>.instance.AttributeData.Name;
+            Assert.True(Device.Click("MainPanel/TopFunctionModel/RankBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("CommonRankPanel") != null && Pvp.NowPlayerRank_LV > 0 && Pvp.NowPlayerRank_TianTi > 0, 30f));
+
+            // the level board, the first tab: highest level first
+            Assert.Equal(me, Pvp.RankList_LV[Pvp.NowPlayerRank_LV - 1].RoleName);
+            for (int i = 1; i < Pvp.RankList_LV.Count; i++)
+            {
+                Assert.True(Pvp.RankList_LV[i - 1].Ranking_Value >= Pvp.RankList_LV[i].Ranking_Value);
+            }
+            Assert.EndsWith(":" + Pvp.NowPlayerRank_LV, MyPlace());
+
+            // the ladder board: most points first
+            Assert.True(Device.Click("CommonRankPanel/BG/BtnList/4"));
+            Assert.Equal(me, Pvp.RankList_TianTi[Pvp.NowPlayerRank_TianTi - 1].RoleName);
+            for (int i = 1; i < Pvp.RankList_TianTi.Count; i++)
+            {
+                Assert.True(Pvp.RankList_TianTi[i - 1].Ranking_Value >= Pvp.RankList_TianTi[i].Ranking_Value);
+            }
+            Assert.EndsWith(":" + Pvp.NowPlayerRank_TianTi, MyPlace());
+            Assert.True(Device.Click("CommonRankPanel/Close_Button"));
+        }
+    }
+}
