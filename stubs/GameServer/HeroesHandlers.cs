@@ -134,6 +134,7 @@ namespace GameServer
             HeroesState st = State(s);
             var heroes = new ScHeroAll();
             heroes.hero_array.AddRange(st.Heroes.Values);
+            heroes.hero_pos.AddRange(new[] { 0, 0, 0 });     // each lane's hero in its default row (HPT_NULL)
             s.Reply(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_ALLDATA, heroes);
             var equips = new AllEquipData();
             equips.equip_data.AddRange(st.Equips.Values);

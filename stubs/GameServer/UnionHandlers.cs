@@ -135,6 +135,8 @@ namespace GameServer
             r.On<Sub_GrainRezultMsg>(Activity, 45, RobResult);
             r.On(Activity, 47, s => s.Reply(Activity, 47, new RetAllGrainRecordMsg()));
             r.On<ReqBuyRobGrainNumMsg>(Activity, 51, BuyRobs);
+            r.On(Activity, 49, GrainRank);
+            r.On(Activity, 52, s => s.Reply(Activity, 52, new RetGrainAwardInfoMsg { max_num = s.Player.State<Granary>().Grain }));
 
             r.On((ushort)CmdRootType.CMD_ROOT_RANK, (ushort)CmdMainType.ROOTRANK_CS_LEAGUEARENA_REQ, LevelRank);
             r.On((ushort)CmdRootType.CMD_ROOT_RANK, (ushort)CmdMainType.ROOTRANK_CS_LEAGUEWEEKARENA_REQ, LadderRank);
@@ -145,6 +147,11 @@ namespace GameServer
             r.On(Pvp, (ushort)CmdMainType.ROOTPVP_CS_GETWEEKARENA_REQ, StairsList);
             r.On<ArenaChallengeRequest>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_WEEKARENACHALLENGE_REQ, StairsChallenge);
             r.On<SendChangeResult>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_WEEKARENACHALLENGE_RESULT, StairsResult);
+
+            // The world boss: each request answered with its reply (the messages carry no fields yet).
+            r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_REQ_BOSSACTIVE_INFO, s => s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_REQ_BOSSACTIVE_INFO, new ReqBossActiveInfo()));
+            r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_ENTER_MAP, s => s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_ENTER_MAP, new enterBossMap()));
+            r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_OUT_MAP, s => s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_OUT_MAP, new outBossMap()));
 
             r.On(Cross, 4, CrossInfo);
             r.On(Cross, 3, SignUp);
@@ -880,6 +887,25 @@ namespace GameServer
             Granary me = s.Player.State<Granary>();
             if (req.ret_code == 1) me.Grain += ROB_GRAIN;
             s.Reply(Activity, 45, new RezultRetMsg { ret_code = req.ret_code, ntype = req.ntype, my_count = me.Grain, rob_num = req.ret_code == 1 ? ROB_GRAIN.ToString() : "0" });
+        }
+
+        /// <summary>The players with a role by grain, most first (the earlier role on a tie).</summary>
+        static void GrainRank(Session s)
+        {
+            var players = new List<Player>();
+            for (int id = 10001; ; id++)
+            {
+                Player p = s.World.Find(id);
+                if (p == null) break;
+                if (p.HasRole) players.Add(p);
+            }
+            players.Sort((a, b) => a.State<Granary>().Grain != b.State<Granary>().Grain ? b.State<Granary>().Grain.CompareTo(a.State<Granary>().Grain) : a.Id.CompareTo(b.Id));
+            var ret = new RetRobGrainRankListMsg();
+            for (int i = 0; i < players.Count; i++)
+            {
+                ret.rank_list.Add(new RobGrainRankUnitMsg { rank = i + 1, league_id = players[i].Id, league_name = players[i].Name, league_lev = players[i].Level, league_icon = Math.Max(1, players[i].Icon), grain_count = players[i].State<Granary>().Grain });
+            }
+            s.Reply(Activity, 49, ret);
         }
 
         /// <summary>Type 1 buys a raid, 2 a revenge.</summary>

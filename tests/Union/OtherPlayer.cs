@@ -8,11 +8,17 @@ namespace Tests.Union
 {
     /// <summary>
     /// Another player on the game server stand-in, speaking the client's own plain packing over its
-    /// own connection: it logs in, makes its role and founds an alliance for the game to find.
+    /// own connection: it logs in and makes its role (and founds an alliance for the game to
+    /// find, when named).
     /// </summary>
     public static class OtherPlayer
     {
         public static void FoundAlliance(int port, string account, string allianceName)
+        {
+            Play(port, account, allianceName);
+        }
+
+        public static void Play(int port, string account, string allianceName = null)
         {
             var builder = new PacketBuilder();
             using (var client = new TcpClient("127.0.0.1", port))
@@ -22,7 +28,10 @@ namespace Tests.Union
                 ushort faction = (ushort)CmdRootType.CMD_ROOT_FACTION;
                 Send(stream, builder.Build(league, (ushort)CmdMainType.ROOTLEAGUE_CS_MAIN_LOGIN_GAME, new LeagueLoginRequest { user_name = account }));
                 Send(stream, builder.Build(league, (ushort)CmdMainType.ROOTLEAGUE_CS_MAIN_CREATE_LEAGUE, new CreateLeagueRequest { league_name = account, league_icon = 1 }));
-                Send(stream, builder.Build(faction, (ushort)CmdFactionType.SC_CREATE_FACTION, new ReqCreateFaction { faction_name = allianceName, faction_icon_id = 1 }));
+                if (allianceName != null)
+                {
+                    Send(stream, builder.Build(faction, (ushort)CmdFactionType.SC_CREATE_FACTION, new ReqCreateFaction { faction_name = allianceName, faction_icon_id = 1 }));
+                }
                 Thread.Sleep(300);
             }
         }

@@ -5,7 +5,8 @@ namespace Tests.Union
 {
     /// <summary>
     /// The stairs (the ladder), from the main window's stairs button: the climbers come from the
-    /// server and are shown by points, lowest first, with the day's challenges.
+    /// server, shown by points, a challenge fights one in the battle engine, and the ladder rank
+    /// then places the role by its points (first after a win, last after a loss).
     /// </summary>
     public class StairsTests
     {
@@ -17,15 +18,27 @@ namespace Tests.Union
         }
 
         [Fact]
-        public void The_stairs_show_the_climbers_by_points_and_the_challenges_left()
+        public void A_ladder_fight_moves_the_role_to_the_top_or_the_bottom_of_the_ladder_rank()
         {
             Player.LogIn();
+            OtherPlayer.Play(Game.Port, "climber" + System.Environment.ProcessId);
             Assert.True(Device.Click(StairsButton));
             Assert.True(Game.RunUntil(() => Game.Window("JL_Stairs") != null && Pvp.StairsChallengeList.Count == 4, 30f));
             Assert.True(Pvp.StairsChallengeList[0].stairsScore < Pvp.StairsChallengeList[3].stairsScore);
             Assert.Equal(Pvp.StairsChallengeList[0].name, Device.Find("JL_Stairs/BG/Hero_1/Info/Name").GetComponent<UILabel>().text);
-            Assert.Equal(Pvp.StairsChallengeTimes.ToString(), Device.Find("JL_Stairs/BG/LeftLayer/RemainTimes").GetComponent<UILabel>().text);
-            UIManager.Instance().CloseWindow(WinID.JL_Stairs);
+            int times = Pvp.StairsChallengeTimes;
+            Assert.Equal(times.ToString(), Device.Find("JL_Stairs/BG/LeftLayer/RemainTimes").GetComponent<UILabel>().text);
+
+            Assert.True(Device.Click("JL_Stairs/BG/Hero_1/WidgetBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("PlayerInfoPanel") != null));
+            Assert.True(Device.Click("PlayerInfoPanel/Layer/ConfirmBtn"));
+            bool won = Fight.RunToTheResult();
+            Assert.Equal(times - 1, Pvp.StairsChallengeTimes);
+
+            Pvp.AskServerRankData_TianTi();
+            Assert.True(Game.RunUntil(() => Pvp.RankList_TianTi.Count > 1 && Pvp.RankList_TianTi[won ? 0 : Pvp.RankList_TianTi.Count - 1].RoleName == MonoSingleton<CPlayerDataManger>.instance.AttributeData.Name, 30f));
+            Assert.Equal(won ? 1 : Pvp.RankList_TianTi.Count, Pvp.NowPlayerRank_TianTi);
+            Fight.Leave();
         }
     }
 }

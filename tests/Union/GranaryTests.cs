@@ -1,0 +1,63 @@
+using Sellelio.Unity.Net.Client;
+using Xunit;
+using Device = Start.Device;
+
+namespace Tests.Union
+{
+    /// <summary>
+    /// Robbing granaries, from the activity hall's entry: the targets come from the server, a raid
+    /// fights one in the battle engine and its end brings the grain; with no raids left a target
+    /// opens no raid.
+    /// </summary>
+    public class GranaryTests
+    {
+        static LootFoodDataManage Loot
+        {
+            get { return MonoSingleton<LootFoodDataManage>.instance; }
+        }
+
+        /// <summary>The activity hall's granary entry, as its button opens it.</summary>
+        static void OpenTheGranaries()
+        {
+            ActivityData granaries = MonoSingleton<ActivityDataManage>.instance.ActivityDataList.Find(a => a.ActivePanal == "RobGranary");
+            MonoSingleton<ActivityDataManage>.instance.OpenWindInName(granaries, true);
+            Assert.True(Game.RunUntil(() => Game.Window("RobGranary") != null && Loot.FightData.Count == 3 && Loot.IsOpenActive, 30f));
+        }
+
+        [Fact]
+        public void A_raid_fights_a_granary_and_a_win_brings_its_grain()
+        {
+            Player.LogIn();
+            OpenTheGranaries();
+            int raids = Loot.FightFactionData.NowAttNum;
+            int grain = Loot.FightFactionData.FoodNum;
+            Assert.True(raids > 0);
+            Assert.Contains(Loot.FightData[0].Name, Device.Find("RobGranary/MainContainer/MainMap/Icon0/Name").GetComponent<UILabel>().text);
+
+            Assert.True(Device.Click("RobGranary/MainContainer/MainMap/Icon0"));
+            Assert.True(Game.RunUntil(() => Game.Window("PlayerInfoPanel") != null));
+            Assert.True(Device.Click("PlayerInfoPanel/Layer/ConfirmBtn"));
+            bool won = Fight.RunToTheResult();
+            Assert.True(Game.RunUntil(() => Loot.FightFactionData.FoodNum != grain || !won, 30f));
+            Assert.Equal(won, Loot.FightFactionData.FoodNum > grain);
+            Fight.Leave();
+            Assert.True(Game.RunUntil(() => Game.Window("RobGranary") != null));
+            Assert.Equal(raids - 1, Loot.FightFactionData.NowAttNum);
+        }
+
+        [Fact]
+        public void With_every_raid_used_a_target_opens_no_raid()
+        {
+            Player.LogIn();
+            OpenTheGranaries();
+            var list = new HeroEraProto.RetRobGrainListMsg { my_grain_num = Loot.FightFactionData.FoodNum, att_num = Loot.FightFactionData.AttNum, start_time = 1, end_time = int.MaxValue };
+            list.grain_list.Add(new HeroEraProto.RobGrainUnitMsg { object_id = 800001, object_name = "Granary 1", object_lev = 2, object_icon = 1, num = 200 });
+            PackageHandler.Do(cmd.CmdRootType.CMD_ROOT_ACTIVITY, (cmd.CmdMainType)43, new ProtobufCommand(new MessageHead(30, 43), list));
+            Assert.Equal(0, Loot.FightFactionData.NowAttNum);
+
+            Assert.True(Device.Click("RobGranary/MainContainer/MainMap/Icon0"));
+            Game.Frames(5);
+            Assert.Null(Game.Window("PlayerInfoPanel"));
+        }
+    }
+}
