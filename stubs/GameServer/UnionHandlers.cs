@@ -935,6 +935,23 @@ namespace GameServer
                 if (players[i] == s.Player) ret.rank = i + 1;
             }
             s.Reply((ushort)CmdRootType.CMD_ROOT_RANK, (ushort)CmdMainType.GAMESERVER_SC_ROOTRANK_LEV_ARENAAWARD_RET, ret);
+            ArenaRank(s, players);
+        }
+
+        /// <summary>
+        /// The arena board, by arena wins, most first: the answer under the request's own id (the
+        /// arena board's request has the level board's id, so one request gets both boards).
+        /// </summary>
+        static void ArenaRank(Session s, List<Player> players)
+        {
+            players.Sort((a, b) => a.State<Arena>().Wins != b.State<Arena>().Wins ? b.State<Arena>().Wins.CompareTo(a.State<Arena>().Wins) : a.Id.CompareTo(b.Id));
+            var ret = new Send_Arena_List_ToC { prestige = s.Player.State<Arena>().Wins };
+            for (int i = 0; i < players.Count; i++)
+            {
+                ret.elem.Add(new RankErena { lev = players[i].Level, icon_id = Math.Max(1, players[i].Icon), league_name = players[i].Name, prestige = players[i].State<Arena>().Wins });
+                if (players[i] == s.Player) ret.rank = i + 1;
+            }
+            s.Reply((ushort)CmdRootType.CMD_ROOT_RANK, (ushort)CmdMainType.GAMESERVER_SC_ROOTRANK_ROOTRANK_WEAPONRANK_RET, ret);
         }
 
         /// <summary>The players with a role by ladder points, highest first (the earlier role on a tie).</summary>

@@ -1,0 +1,62 @@
+using GameServer;
+using Xunit;
+using Device = Start.Device;
+
+namespace Tests.Union
+{
+    /// <summary>
+    /// The country battle, from the activity hall's entry: in the sign-up phase the preparation
+    /// window takes one sign-up; once sign-up closes (the server's phase moves on) it shows the
+    /// preparing phase with no sign-up button.
+    /// </summary>
+    public class CountryBattleTests
+    {
+        const string SignUp = "CountryPrepar/ColdDownTime/BtnEnter";
+
+        static CountryBattleManage Country
+        {
+            get { return MonoSingleton<CountryBattleManage>.instance; }
+        }
+
+        static void OpenTheCountryBattle()
+        {
+            ActivityData country = MonoSingleton<ActivityDataManage>.instance.ActivityDataList.Find(a => a.ActivePanal == "CountryBattlePanel");
+            MonoSingleton<ActivityDataManage>.instance.OpenWindInName(country, true);
+            Assert.True(Game.RunUntil(() => Game.Window("CountryPrepar") != null, 30f));
+        }
+
+        [Fact]
+        public void Sign_up_is_taken_once_in_its_phase_and_closes_with_it()
+        {
+            int signUpLasts = UnionHandlers.SignUpLasts;
+            try
+            {
+                Player.LogIn();
+                Assert.True(Game.RunUntil(() => Country.MyData.State == 1, 30f));
+                OpenTheCountryBattle();
+                Assert.True(Device.Find(SignUp).activeSelf);
+                Assert.Equal(0, Country.MyData.IsSign);
+
+                Assert.True(Device.Click(SignUp));
+                Assert.True(Game.RunUntil(() => Country.MyData.IsSign == 1, 30f));
+                // the button stays, greyed; a second click sends nothing
+                Assert.True(Device.Find(SignUp).activeSelf);
+                Assert.True(Device.Click(SignUp));
+
+                // sign-up closes: the server's next answer is the preparing phase, without the button
+                UnionHandlers.SignUpLasts = 0;
+                // (asked again until the request's cooldown lets it go)
+                Assert.True(Game.RunUntil(() => { Country.CROSS_SERVER_CS_REQCROSSINFO(); return Country.MyData.State == 2; }, 30f));
+                UIManager.Instance().CloseWindow(WinID.CountryPrepar);
+                OpenTheCountryBattle();
+                Assert.False(Game.Window("CountryPrepar").transform.Find("ColdDownTime/BtnEnter").gameObject.activeSelf);
+                Assert.Equal(1, Country.MyData.IsSign);
+                UIManager.Instance().CloseWindow(WinID.CountryPrepar);
+            }
+            finally
+            {
+                UnionHandlers.SignUpLasts = signUpLasts;
+            }
+        }
+    }
+}
