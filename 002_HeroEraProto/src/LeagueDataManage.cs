@@ -251,6 +251,7 @@ public class LeagueDataManage : MonoSingleton<LeagueDataManage>
         MonoSingleton<NetworkManager>.Instance().RegistMessageEventHandle((ushort)cmd.CmdMainType.CMD_FACTION, (ushort)cmd.CmdFactionType.SC_QEQ_FACIONT_WINE, (MsgHandle)this.ROOTSYSTEM_CS_QEQ_FACIONT_WINE);
         //设置集团军盟主
         MonoSingleton<NetworkManager>.Instance().RegistMessageEventHandle((ushort)cmd.CmdMainType.CMD_FACTION, (ushort)cmd.CmdFactionType.SC_REQ_CHANGE_FACTION_LEADER, (MsgHandle)this.ROOTSYSTEM_SC_REQ_CHANGE_FACTION_LEADER);
+        InitData();
     }
 
     /// <summary>

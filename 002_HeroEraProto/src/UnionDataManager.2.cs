@@ -155,6 +155,7 @@ public class UnionDataManager:MonoSingleton<UnionDataManager> {
         MonoSingleton<NetworkManager>.Instance().RegistMessageEventHandle((int)cmd.CmdMainType.SYSTEM_CS, (int)cmd.SYSTEMCmd.SC_UPDATE_FACIONT_CHAPT_INFO, new MsgHandle(ROOTSYSTEM_SC_UPDATE_FACIONT_CHAPT_INFO));
         MonoSingleton<NetworkManager>.Instance().RegistMessageEventHandle((int)cmd.CmdMainType.SYSTEM_CS, (int)cmd.SYSTEMCmd.SC_REQ_BUY_FACIONT_FB_ATTNUM, new MsgHandle(ROOTSYSTEM_SC_REQ_BUY_FACIONT_FB_ATTNUM));
         MonoSingleton<NetworkManager>.Instance().RegistMessageEventHandle((int)cmd.CmdMainType.SYSTEM_CS, (int)cmd.SYSTEMCmd.SC_QEQ_SUB_FACIONT_FB_REZULT, new MsgHandle(ROOTSYSTEM_SC_QEQ_SUB_FACIONT_FB_REZULT));
+        InitData();
     }
 
     /// <summary>

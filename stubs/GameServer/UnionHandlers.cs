@@ -36,6 +36,7 @@ namespace GameServer
         const int CODE_NO_FACTION = 37198;      //联盟不存在
         const int CODE_IN_FACTION = 37199;      //已有联盟
         const int CODE_NO_USES = 38010;         //次数不足
+        const int CODE_NO_RIGHT = 40238;        //没有权限
         const int CODE_TAKEN = 38022;           //据点已被占领
         const int CODE_CLAIMED = 38030;         //奖励已领取
 
@@ -51,7 +52,24 @@ namespace GameServer
             public readonly List<int> Members = new List<int>();
             public readonly List<int> Applicants = new List<int>();
             public readonly Dictionary<int, int> Offices = new Dictionary<int, int>();     //角色 -> 官职
+            /// <summary>Rank in the alliance by role: 1 leader, 2 vice leader, 3 elder; members not here are 4.</summary>
+            public readonly Dictionary<int, int> Positions = new Dictionary<int, int>();
+
+            public int Position(int id)
+            {
+                int pos;
+                return id == LeaderId ? 1 : Positions.TryGetValue(id, out pos) ? pos : 4;
+            }
+
+            /// <summary>Whether the member's rank holds the right (a Union_Permission column).</summary>
+            public bool Right(int id, string right)
+            {
+                var row = Tables.Row("Union_Permission", Position(id));
+                return row != null && Tables.Int(row, right) == 1;
+            }
             public int Score;
+            /// <summary>Researched skill levels by skill.</summary>
+            public readonly Dictionary<int, int> Skills = new Dictionary<int, int>();
             /// <summary>Offering seats (1 to 3) and the member in each.</summary>
             public readonly Dictionary<int, int> WineSeats = new Dictionary<int, int>();
         }
@@ -107,7 +125,10 @@ namespace GameServer
             r.On<ReqCreateFaction>(Faction, (ushort)CmdFactionType.SC_CREATE_FACTION, CreateFaction);
             r.On<ReqJoinFaction>(Faction, (ushort)CmdFactionType.SC_JOIN_FACTION, JoinFaction);
             r.On(Faction, (ushort)CmdFactionType.SC_FACTION_DETAIL_INFO, FactionInfo);
-            r.On(Faction, (ushort)CmdFactionType.SC_FACTION_REQLIST, s => s.Reply(Faction, (ushort)CmdFactionType.SC_FACTION_REQLIST, new RetFactionReqInfo()));
+            r.On(Faction, (ushort)CmdFactionType.SC_FACTION_REQLIST, s => ApplyList(s, (ushort)CmdFactionType.SC_FACTION_REQLIST, 0, 0));
+            r.On<ReqAgreeFaction>(Faction, (ushort)CmdFactionType.SC_FACTION_AGREE_REQ, Agree);
+            r.On<ReqSetViceLeader>(Faction, (ushort)CmdFactionType.SC_SET_VICE_LEADER, SetViceLeader);
+            r.On<ReqKickFaction>(Faction, (ushort)CmdFactionType.SC_KICK_FACTION, Kick);
             // What the alliance window asks for when it opens: its shop (nothing on sale, nothing
             // bought) and its dungeon (not begun).
             r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_FACTION_SHOP_INFO, s => s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_FACTION_SHOP_INFO, new RetFactionShopInfo()));
@@ -141,7 +162,8 @@ namespace GameServer
             r.On((ushort)CmdRootType.CMD_ROOT_RANK, (ushort)CmdMainType.ROOTRANK_CS_LEAGUEARENA_REQ, LevelRank);
             r.On((ushort)CmdRootType.CMD_ROOT_RANK, (ushort)CmdMainType.ROOTRANK_CS_LEAGUEWEEKARENA_REQ, LadderRank);
 
-            r.On(Faction, (ushort)CmdFactionType.SC_QEQ_FACIONT_SKILL, s => s.Reply(Faction, (ushort)CmdFactionType.SC_QEQ_FACIONT_SKILL, new ReqFactionSkillRetMsg()));
+            r.On(Faction, (ushort)CmdFactionType.SC_QEQ_FACIONT_SKILL, Skills);
+            r.On<LearnFactionSkillMsg>(Faction, (ushort)CmdFactionType.SC_LEARN_FACIONT_SKILL, Research);
             r.On<ReqFactionWineMsg>(Faction, (ushort)CmdFactionType.SC_QEQ_FACIONT_WINE, Wine);
 
             r.On(Pvp, (ushort)CmdMainType.ROOTPVP_CS_GETWEEKARENA_REQ, StairsList);
@@ -189,7 +211,7 @@ namespace GameServer
                 league_name = p != null ? p.Name : "",
                 league_level = p != null ? p.Level : 1,
                 league_icon = p != null ? p.Icon : 0,
-                pos = id == u.LeaderId ? 1 : 4,
+                pos = u.Position(id),
                 office = office
             };
         }
@@ -263,6 +285,13 @@ namespace GameServer
                 }
             }
             s.Reply(Faction, (ushort)CmdFactionType.SC_CREATE_FACTION, ret);
+            if (ret.ret_code == 0)
+            {
+                // the role's alliance, as the role's data updates carry it
+                var update = new UpdateLeagueData();
+                update.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_FactionID, value = me.UnionId });
+                s.Reply((ushort)CmdRootType.CMD_ROOT_LEAGUE, (ushort)CmdMainType.ROOTLEAGUE_SC_MAIN_CHANGE_INFO, update);
+            }
         }
 
         static void JoinFaction(Session s, ReqJoinFaction req)
@@ -312,6 +341,173 @@ namespace GameServer
                 }
             }
             s.Reply(Faction, (ushort)CmdFactionType.SC_FACTION_DETAIL_INFO, ret);
+        }
+
+        /// <summary>
+        /// The alliance's applicants (for a member with the right to approve), with a member just
+        /// let in; ret_code tells a refusal.
+        /// </summary>
+        static void ApplyList(Session s, ushort command, int code, int joined)
+        {
+            War war = WarOf(s);
+            var ret = new RetFactionReqInfo { ret_code = code };
+            lock (war)
+            {
+                Union u;
+                if (war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u) && u.Right(s.Player.Id, "Approve"))
+                {
+                    foreach (int id in u.Applicants)
+                    {
+                        Player p = s.World.Find(id);
+                        ret.member.Add(new FactionReqMemberProp { league_id = id, league_name = p != null ? p.Name : "", league_level = p != null ? p.Level : 1, league_icon = p != null ? p.Icon : 0 });
+                    }
+                    if (joined != 0)
+                    {
+                        ret.add_member.Add(Member(s, u, joined));
+                    }
+                }
+            }
+            s.Reply(Faction, command, ret);
+        }
+
+        /// <summary>An applicant not in an alliance is let in by a member with the right to approve.</summary>
+        static void Agree(Session s, ReqAgreeFaction req)
+        {
+            War war = WarOf(s);
+            int code = 0;
+            lock (war)
+            {
+                Union u;
+                Player p = s.World.Find(req.league_id);
+                if (!war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u) || !u.Applicants.Contains(req.league_id) || p == null)
+                {
+                    code = CODE_NO_FACTION;
+                }
+                else if (!u.Right(s.Player.Id, "Approve"))
+                {
+                    code = CODE_NO_RIGHT;
+                }
+                else
+                {
+                    u.Applicants.Remove(req.league_id);
+                    if (p.State<Fighter>().UnionId != 0)
+                    {
+                        code = CODE_IN_FACTION;
+                    }
+                    else
+                    {
+                        u.Members.Add(req.league_id);
+                        p.State<Fighter>().UnionId = u.Id;
+                    }
+                }
+            }
+            ApplyList(s, (ushort)CmdFactionType.SC_FACTION_AGREE_REQ, code, code == 0 ? req.league_id : 0);
+        }
+
+        /// <summary>A member with the right names another member vice leader.</summary>
+        static void SetViceLeader(Session s, ReqSetViceLeader req)
+        {
+            War war = WarOf(s);
+            var ret = new RetSetViceLeader();
+            lock (war)
+            {
+                Union u;
+                if (!war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u) || !u.Members.Contains(req.league_id) || req.league_id == u.LeaderId)
+                {
+                    ret.ret_code = CODE_NO_FACTION;
+                }
+                else if (!u.Right(s.Player.Id, "Vice_Leader"))
+                {
+                    ret.ret_code = CODE_NO_RIGHT;
+                }
+                else
+                {
+                    if (u.Positions.ContainsKey(req.old_league_id) && req.old_league_id != req.league_id) u.Positions.Remove(req.old_league_id);
+                    u.Positions[req.league_id] = 2;
+                }
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_SET_VICE_LEADER, ret);
+        }
+
+        /// <summary>A member with the right puts out a member of a lower rank.</summary>
+        static void Kick(Session s, ReqKickFaction req)
+        {
+            War war = WarOf(s);
+            var ret = new RetKickFaction();
+            lock (war)
+            {
+                Union u;
+                Player p = s.World.Find(req.kick_league_id);
+                if (!war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u) || !u.Members.Contains(req.kick_league_id) || p == null)
+                {
+                    ret.ret_code = CODE_NO_FACTION;
+                }
+                else if (!u.Right(s.Player.Id, "Kick_Out") || u.Position(req.kick_league_id) <= u.Position(s.Player.Id))
+                {
+                    ret.ret_code = CODE_NO_RIGHT;
+                }
+                else
+                {
+                    u.Members.Remove(req.kick_league_id);
+                    u.Positions.Remove(req.kick_league_id);
+                    p.State<Fighter>().UnionId = 0;
+                }
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_KICK_FACTION, ret);
+        }
+
+        /// <summary>The alliance's researched skills.</summary>
+        static void Skills(Session s)
+        {
+            War war = WarOf(s);
+            var ret = new ReqFactionSkillRetMsg();
+            lock (war)
+            {
+                Union u;
+                if (war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u))
+                {
+                    foreach (var skill in u.Skills)
+                    {
+                        ret.skill_list.Add(new LearnFactionSkillRetMsg { faction_skill_id = skill.Key, faction_skill_lev = skill.Value });
+                    }
+                }
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_QEQ_FACIONT_SKILL, ret);
+        }
+
+        /// <summary>
+        /// A member with the right researches a skill one level up, while the UnionSkill table has
+        /// the next level and the alliance's level is above the current level's UnionLevel; the
+        /// reply tells the skill's level (unchanged when refused).
+        /// </summary>
+        static void Research(Session s, LearnFactionSkillMsg req)
+        {
+            War war = WarOf(s);
+            var ret = new LearnFactionSkillRetMsg { faction_skill_id = req.faction_skill_id };
+            lock (war)
+            {
+                Union u;
+                if (war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u))
+                {
+                    int level;
+                    u.Skills.TryGetValue(req.faction_skill_id, out level);
+                    Dictionary<string, string> row = null, next = null;
+                    foreach (int id in Tables.Ids("UnionSkill"))
+                    {
+                        var r = Tables.Row("UnionSkill", id);
+                        if (Tables.Int(r, "Id1") != req.faction_skill_id) continue;
+                        if (Tables.Int(r, "Id2") == level) row = r;
+                        if (Tables.Int(r, "Id2") == level + 1) next = r;
+                    }
+                    if (u.Right(s.Player.Id, "Research") && row != null && next != null && u.Level > Tables.Int(row, "UnionLevel"))
+                    {
+                        level++;
+                        u.Skills[req.faction_skill_id] = level;
+                    }
+                    ret.faction_skill_lev = level;
+                }
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_LEARN_FACIONT_SKILL, ret);
         }
 
         /// <summary>

@@ -18,7 +18,13 @@ namespace Tests.Union
             Play(port, account, allianceName);
         }
 
-        public static void Play(int port, string account, string allianceName = null)
+        /// <summary>The other player applies to join the alliance.</summary>
+        public static void Apply(int port, string account, int allianceId)
+        {
+            Play(port, account, null, allianceId);
+        }
+
+        public static void Play(int port, string account, string allianceName = null, int applyTo = 0)
         {
             var builder = new PacketBuilder();
             using (var client = new TcpClient("127.0.0.1", port))
@@ -31,6 +37,10 @@ namespace Tests.Union
                 if (allianceName != null)
                 {
                     Send(stream, builder.Build(faction, (ushort)CmdFactionType.SC_CREATE_FACTION, new ReqCreateFaction { faction_name = allianceName, faction_icon_id = 1 }));
+                }
+                if (applyTo != 0)
+                {
+                    Send(stream, builder.Build(faction, (ushort)CmdFactionType.SC_JOIN_FACTION, new ReqJoinFaction { faction_id = applyTo }));
                 }
                 Thread.Sleep(300);
             }

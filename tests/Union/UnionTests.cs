@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 using Device = Start.Device;
 
@@ -6,31 +7,34 @@ namespace Tests.Union
 {
     /// <summary>
     /// Alliances, from the main window's alliance button: the founding window refuses an empty
-    /// name, another player's alliance is found by name and applied to, and one is founded.
+    /// name, another player's alliance is found by name and applied to, and one is founded; its
+    /// leader then sees the manage button, lets an applicant in and names it vice leader.
     /// </summary>
     public class AllianceTests
     {
         const string Search = "UIManager/SearchUnionPanel/BG/";
         const string UnionButton = "MainPanel/BottomFunctionModel/SecondPage/UnionBtn";
 
-        static LeagueDataManage League
+        public static LeagueDataManage League
         {
             get { return MonoSingleton<LeagueDataManage>.instance; }
         }
 
-        [Fact]
-        public void An_alliance_is_found_applied_to_and_founded_and_an_empty_name_founds_nothing()
+        /// <summary>
+        /// The role founds its alliance through the windows, once a process (each test that needs
+        /// it calls this): an empty name is refused, another's alliance found and applied to.
+        /// </summary>
+        public static void Founded()
         {
-            string tag = System.Environment.ProcessId.ToString();
             Player.LogIn();
-            OtherPlayer.FoundAlliance(Game.Port, "alpha_leader" + tag, "Alpha" + tag);
-            global::Tests.Home.Home.SecondPage();
-            Assert.True(Device.Click(UnionButton));
-            Assert.True(Game.RunUntil(() => Game.Window("SearchUnionPanel") != null || Game.Window("UnionPanel") != null));
-            if (Game.Window("SearchUnionPanel") == null || League.MySelfLeagueData.LeagueID != 0)
+            if (MonoSingleton<CPlayerDataManger>.instance.AttributeData.Faction_id != 0)
             {
-                return;     // this role is in an alliance already (a test run before in this process)
+                return;
             }
+            string tag = System.Environment.ProcessId.ToString();
+            OtherPlayer.FoundAlliance(Game.Port, "alpha_leader" + tag, "Alpha" + tag);
+            Assert.True(Device.Click(UnionButton));
+            Assert.True(Game.RunUntil(() => Game.Window("SearchUnionPanel") != null));
 
             // The founding window: an empty name is refused before anything is sent.
             Assert.True(Device.Click(Search + "UnionSearchPanel/MainContainer/BtnList/BtnCreat"));
@@ -56,6 +60,38 @@ namespace Tests.Union
             Assert.True(Device.Click(Search + "UnionCreatePanel/MainContainer/BtnCreate"));
             Assert.True(Game.RunUntil(() => Game.Window("UnionPanel") != null, 30f));
             Assert.True(Game.RunUntil(() => League.MySelfLeagueData.LeagueName == "Wolves" + tag, 30f));
+            UIManager.Instance().CloseWindow(WinID.UnionPanel);
+            Player.LogIn();
+        }
+
+        [Fact]
+        public void An_alliance_is_found_applied_to_and_founded_and_its_leader_names_an_officer()
+        {
+            Founded();
+            string tag = System.Environment.ProcessId.ToString();
+
+            // Its leader's rights: an applicant let in and named vice leader.
+            int alliance = MonoSingleton<CPlayerDataManger>.instance.AttributeData.Faction_id;
+            OtherPlayer.Apply(Game.Port, "squire" + tag, alliance);
+
+            Assert.True(Device.Click(UnionButton));
+            Assert.True(Game.RunUntil(() => Game.Window("UnionPanel") != null && League.MyPos == 1, 30f));
+            Assert.True(Device.Find("UnionPanel/BG/MyUnionPanel/MainContainer/BtnLeft/BtnManage").activeSelf);
+
+            // the manage button asks for the applicants; the leader lets one in
+            Assert.True(Device.Click("UnionPanel/BG/MyUnionPanel/MainContainer/BtnLeft/BtnManage"));
+            Assert.True(Game.RunUntil(() => League.ApplyMyLeagueMemberList.Any(m => m.RoleName == "squire" + tag), 30f));
+            int squire = League.ApplyMyLeagueMemberList.First(m => m.RoleName == "squire" + tag).RoleID;
+            League.ROOTSYSTEM_CS_FACTION_AGREE_REQ(squire);
+            Assert.True(Game.RunUntil(() => League.LeagueMemberDictionary.ContainsKey(squire) && League.ApplyMyLeagueMemberList.All(m => m.RoleID != squire), 30f));
+            Assert.Equal(4, League.LeagueMemberDictionary[squire].RolePosType);
+
+            // named vice leader: the members' details show it
+            League.ROOTSYSTEM_CS_SET_VICE_LEADER(squire, 0);
+            Game.Frames(10);
+            League.ROOTSYSTEM_CS_FACTION_DETAIL_INFO();
+            Assert.True(Game.RunUntil(() => League.LeagueMemberDictionary.ContainsKey(squire) && League.LeagueMemberDictionary[squire].RolePosType == 2, 30f));
+            Assert.Equal(1, League.MyPos);
             UIManager.Instance().CloseWindow(WinID.UnionPanel);
         }
     }

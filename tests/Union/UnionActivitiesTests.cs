@@ -1,0 +1,61 @@
+using System.Linq;
+using Xunit;
+using Device = Start.Device;
+
+namespace Tests.Union
+{
+    /// <summary>
+    /// The alliance window's buttons: its shop, its totems (researched a level) and its
+    /// activities; at the offering a member takes one seat, and no second.
+    /// </summary>
+    public class UnionActivitiesTests
+    {
+        const string Main = "UnionPanel/BG/MyUnionPanel/MainContainer/BtnMain/";
+
+        static LeagueDataManage League
+        {
+            get { return MonoSingleton<LeagueDataManage>.instance; }
+        }
+
+        [Fact]
+        public void The_shop_totems_and_activities_open_and_a_member_takes_one_offering_seat()
+        {
+            AllianceTests.Founded();
+            int me = MonoSingleton<CPlayerDataManger>.instance.AttributeData.Id;
+            Assert.True(Device.Click("MainPanel/BottomFunctionModel/SecondPage/UnionBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("UnionPanel") != null));
+
+            Assert.True(Device.Click(Main + "BtnUnionShop"));
+            Assert.True(Game.RunUntil(() => Game.Window("UnionShopPanel") != null));
+            Assert.True(Device.Click("UnionShopPanel/MainContainer/BtnClose"));
+            Assert.True(Game.RunUntil(() => Game.Window("UnionShopPanel") == null));
+
+            // the totems: the leader researches the first one (as its research button sends it)
+            Assert.True(Device.Click(Main + "BtnUnionSkill"));
+            Assert.True(Game.RunUntil(() => Game.Window("UnionTotems") != null));
+            LeagueSkill drums = League.LeagueSkillDataList[0];
+            int level = drums.SkillResearchLv;
+            League.ROOTSYSTEM_CS_LEARN_FACIONT_SKILL(drums.SkillID);
+            Assert.True(Game.RunUntil(() => drums.SkillResearchLv == level + 1, 30f));
+            Assert.True(Device.Click("UnionTotems/ColseButton"));
+            Assert.True(Game.RunUntil(() => Game.Window("UnionTotems") == null));
+
+            // the activity hall; its offering, as the hall's offering item opens it
+            Assert.True(Device.Click(Main + "BtnUnionActivity"));
+            Assert.True(Game.RunUntil(() => Game.Window("UnionActivityHall") != null));
+            UIManager.Instance().OpenWindow(WinID.UnionActivityWine);
+            Assert.True(Game.RunUntil(() => Game.Window("UnionActivityWine") != null && League.LeagueActiveData != null));
+            Assert.True(Device.Click("UnionActivityWine/BG/Btn1"));
+            Assert.True(Game.RunUntil(() => League.LeagueActiveData.wine_unit.Any(u => u.league_id == me), 30f));
+            Assert.True(League.LeagueActiveData.is_wine);
+            // a second seat is refused before anything is sent
+            Assert.True(Device.Click("UnionActivityWine/BG/Btn2"));
+            Game.Frames(30);
+            Assert.Single(League.LeagueActiveData.wine_unit, u => u.league_id == me);
+            Assert.Equal(1, League.LeagueActiveData.wine_num);
+            Assert.True(Device.Click("UnionActivityWine/CloseBtn"));
+            UIManager.Instance().CloseWindow(WinID.UnionActivityHall);
+            UIManager.Instance().CloseWindow(WinID.UnionPanel);
+        }
+    }
+}
