@@ -3,7 +3,7 @@
 // rank rewards), the arena (rivals, challenges and their count, buying challenges) and robbing
 // granaries (targets, raids and their count, results, raid records, buying raids), the alliance's
 // skills and offering seats, the stairs (ladder list, challenges, results), the country battle
-// (its phase, sign-up, chat) and the level and ladder ranks.
+// (its phase, sign-up, chat), heroes on patrol and the level, arena and ladder ranks.
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -174,6 +174,8 @@ namespace GameServer
             r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_REQ_BOSSACTIVE_INFO, s => s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_REQ_BOSSACTIVE_INFO, new ReqBossActiveInfo()));
             r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_ENTER_MAP, s => s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_ENTER_MAP, new enterBossMap()));
             r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_OUT_MAP, s => s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_OUT_MAP, new outBossMap()));
+
+            r.On<OnHeroWalkStatue>((ushort)CmdRootType.CMD_ROOT_HERO_MODEUL, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_ONWALK, Patrol);
 
             r.On(Cross, 4, CrossInfo);
             r.On(Cross, 3, SignUp);
@@ -956,6 +958,26 @@ namespace GameServer
                 me.Score = Math.Max(0, me.Score - STAIRS_POINTS);
             }
             s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_WEEKARENACHALLENGE_RESULT_RET, new RezultReturn { retcode = req.retcode, objectid = req.objectid });
+        }
+        #endregion
+        #region 巡逻
+        /// <summary>The role's heroes on patrol.</summary>
+        public class Patrols
+        {
+            public readonly HashSet<long> Heroes = new HashSet<long>();
+        }
+
+        /// <summary>One of the role's heroes goes on patrol (1) or comes back (0); the reply tells its state.</summary>
+        static void Patrol(Session s, OnHeroWalkStatue req)
+        {
+            var patrols = s.Player.State<Patrols>().Heroes;
+            var ret = new OnHeroWalkStatue { uid = req.uid };
+            if (s.Player.State<HeroesState>().Heroes.ContainsKey(req.uid))
+            {
+                if (req.on_walk_statue != 0) patrols.Add(req.uid); else patrols.Remove(req.uid);
+            }
+            ret.on_walk_statue = patrols.Contains(req.uid) ? 1 : 0;
+            s.Reply((ushort)CmdRootType.CMD_ROOT_HERO_MODEUL, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_ONWALK, ret);
         }
         #endregion
         #region 国战

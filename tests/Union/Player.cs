@@ -1,3 +1,5 @@
+using Start;
+
 namespace Tests.Union
 {
     /// <summary>
@@ -12,6 +14,29 @@ namespace Tests.Union
             UIManager.Instance().CloseAll();
             Game.Frames(2);
             global::Tests.Home.Home.SecondPage();
+        }
+
+        /// <summary>
+        /// The main panel's first button page, by the page button (shown above level 4, as the
+        /// home tests raise the level for it).
+        /// </summary>
+        public static void FirstPage()
+        {
+            if (Device.Find("MainPanel/BottomFunctionModel/FirstPage") != null)
+            {
+                return;
+            }
+            int level = MonoSingleton<CPlayerDataManger>.instance.AttributeData.Level;
+            SetLevel(5);
+            Device.Click("MainPanel/BottomFunctionModel/PagBtn");
+            SetLevel(level);
+        }
+
+        static void SetLevel(int level)
+        {
+            var update = new HeroEraProto.UpdateLeagueData();
+            update.update_info.Add(new HeroEraProto.UpdateLeagueInfo { type_id = HeroEraProto.LeagueInfoType.league_basic_info_type_LeagueLevel, value = level });
+            MonoSingleton<CPlayerDataManger>.instance.ROOTLEAGUE_SC_MAIN_CHANGE_INFO(new Sellelio.Unity.Net.Client.ProtobufCommand(new Sellelio.Unity.Net.Client.MessageHead(3, 3), update));
         }
     }
 }
