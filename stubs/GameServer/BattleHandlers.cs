@@ -1,5 +1,6 @@
-// The game server's stand-in: the battle part's requests: starting a level's fight, its result
-// (the level passed on a win), sweeping a passed level and buying more fights.
+// The game server's stand-in: the battle part's requests: starting a level's fight (it costs the
+// level's energy, sent with the role's data on entering the game), its result (the level passed on
+// a win), sweeping a passed level and buying more fights.
 using System.Collections.Generic;
 using HeroEraProto;
 using cmd;
@@ -11,6 +12,7 @@ namespace GameServer
         const ushort Fb = (ushort)CmdRootType.CMD_ROOT_FB;
         /// <summary>Fights a level allows a day.</summary>
         const int TimesADay = 5;
+        const ushort League = (ushort)CmdRootType.CMD_ROOT_LEAGUE;
 
         /// <summary>A player's levels: the ones passed and the fights left on each.</summary>
         public class LevelState
@@ -21,6 +23,8 @@ namespace GameServer
             public int Fighting;
             /// <summary>The last fight's result, told again when the client asks again.</summary>
             public int LastResult;
+            /// <summary>The role's energy (PVE), which a level's fight costs.</summary>
+            public int Energy = 100;
 
             public int RemainOf(int level)
             {
@@ -31,20 +35,33 @@ namespace GameServer
 
         public static void Register(Registry r)
         {
+            r.EnterGame.Add(SendEnergy);
             r.On<FBBattleRequest>(Fb, (ushort)CmdMainType.ROOTFB_CS_FB_BATTLE, StartFight);
             r.On<QuitFBBattleRequest>(Fb, (ushort)CmdMainType.ROOTFB_CS_QUIT_FB_BATTLE_REQUEST, QuitFight);
             r.On<UseCDFBBattleRequest>(Fb, (ushort)CmdMainType.ROOTFB_CS_USE_CD_FB_BATTLE_REQUEST, Sweep);
             r.On<UserFBNumBuyRequest>(Fb, (ushort)CmdMainType.ROOTFB_CS_FB_BUYNUM, BuyFights);
         }
 
-        /// <summary>A fight starts (retcode 0) while the level has fights left.</summary>
+        /// <summary>The role's energy, as the league data update carries it.</summary>
+        static void SendEnergy(Session s)
+        {
+            var data = new UpdateLeagueData();
+            data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_PVEEnergy, value = s.Player.State<LevelState>().Energy });
+            s.Reply(League, (ushort)CmdMainType.ROOTLEAGUE_SC_MAIN_CHANGE_INFO, data);
+        }
+
+        /// <summary>A fight starts (retcode 0) while the level has fights left and the role the level's energy (Vit_Cost).</summary>
         static void StartFight(Session s, FBBattleRequest req)
         {
             var state = s.Player.State<LevelState>();
-            var ret = new FBBattleReturn { fb_id = req.fb_id, retcode = state.RemainOf(req.fb_id) > 0 ? 0 : 1 };
+            var level = Tables.Row("chapter_map", req.fb_id);
+            int cost = level == null ? 0 : Tables.Int(level, "Vit_Cost");
+            var ret = new FBBattleReturn { fb_id = req.fb_id, retcode = level != null && state.RemainOf(req.fb_id) > 0 && state.Energy >= cost ? 0 : 1 };
             if (ret.retcode == 0)
             {
                 state.Fighting = req.fb_id;
+                state.Energy -= cost;
+                SendEnergy(s);
             }
             s.Reply(Fb, (ushort)CmdMainType.ROOTFB_SC_FB_BATTLE, ret);
         }

@@ -111,6 +111,7 @@ namespace GameServer
             HeroesState st = State(s);
             var heroes = new ScHeroAll();
             heroes.hero_array.AddRange(st.Heroes.Values);
+            heroes.hero_pos.AddRange(new[] { 0, 0, 0 });   // the three arrays' hero positions, none chosen yet (a fight reads them)
             s.Reply(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_ALLDATA, heroes);
             var equips = new AllEquipData();
             equips.equip_data.AddRange(st.Equips.Values);

@@ -1,0 +1,46 @@
+using Race;
+using UnityEngine;
+using Xunit;
+using Device = Start.Device;
+
+namespace Tests.Battle
+{
+    /// <summary>
+    /// A level's fight from the main screen: the level choice opens on its chapter map, a level is
+    /// chosen, its fight confirmed, and the battle runs in the player loop until one side wins;
+    /// the server stand-in takes the result and the result window shows it.
+    /// </summary>
+    public class LevelFightJobTests
+    {
+        [Fact]
+        public void ALevelChosenOnTheMainScreenIsFoughtToItsEndAndItsResultShown()
+        {
+            global::Tests.Home.Home.LogIn();
+            LevelDataManager levels = MonoSingleton<LevelDataManager>.instance;
+            int energy = MonoSingleton<CPlayerDataManger>.instance.AttributeData.Energy;
+            // the level map's art holds a chapter map item in its endless list
+            ((GameObject)Resources.Load("UI/JL_LevelChoose")).transform.Find("Layer/ScrollView/UIWrapContent/Map");
+
+            Assert.True(Device.Click("MainPanel/BottomFunctionModel/FirstPage/LevelBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("JL_LevelChoose") != null));
+            Assert.True(Device.Click("JL_LevelChoose/Layer/ScrollView/UIWrapContent/Map/NormalLevelBtn_0"));
+            Assert.True(Game.RunUntil(() => Game.Window("JL_FightPrepare") != null));
+            Assert.Equal("Bandit camp", Device.Find("JL_FightPrepare/Panel/LevelName").GetComponent<UILabel>().text);
+            Assert.True(Device.Click("JL_FightPrepare/Panel/ConfirmBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("FightPanel") != null, 150f));
+            Assert.Null(Game.Window("JL_LevelChoose"));
+            GeMain fight = JL_FightScene.instance.GetGeMain;
+            Assert.Equal(101, levels.NowLevelId);
+            Assert.True(Game.RunUntil(() => MonoSingleton<CPlayerDataManger>.instance.AttributeData.Energy == energy - 6));
+
+            Assert.True(Game.RunUntil(() => fight.GameIsOver, 60f));
+            Assert.True(fight.IsWin);
+            Assert.True(Game.RunUntil(() => Game.Window("FightResultPanel") != null && levels.CheckPassLevel(101), 30f));
+            Assert.True(Game.Window("FightResultPanel").transform.Find("UIPanel/VictoryLayer").gameObject.activeSelf);
+            Assert.Equal(102, levels.CurrentMaxLevelId);
+            Assert.Equal(4, levels.ChapterDataList[0].LevelDataList[0].RemainChanllengeTimes);
+            UIManager.Instance().CloseWindow(WinID.FightResultPanel);
+            UIManager.Instance().CloseWindow(WinID.FightPanel);
+        }
+    }
+}
