@@ -242,10 +242,11 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Finds an active object by name, or by path from a root ("A/B/C").</summary>
+        /// <summary>Finds an active object by name, or by path ("A/B/C", A anywhere; "/A/B/C", A a root).</summary>
         public static GameObject Find(string name)
         {
             if (string.IsNullOrEmpty(name)) return null;
+            bool fromRoot = name.StartsWith("/");
             var path = name.TrimStart('/');
             int slash = path.IndexOf('/');
             foreach (var root in GetRootObjects())
@@ -253,9 +254,12 @@ namespace UnityEngine
                 if (!root.activeInHierarchy) continue;
                 if (slash >= 0)
                 {
-                    if (root.m_Name != path.Substring(0, slash)) continue;
-                    var t = root.m_Transform.FindNoCreate(path.Substring(slash + 1));
-                    if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+                    foreach (var go in fromRoot ? new[] { root } : root.EnumerateTree(false))
+                    {
+                        if (go.m_Name != path.Substring(0, slash)) continue;
+                        var t = go.m_Transform.FindNoCreate(path.Substring(slash + 1));
+                        if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+                    }
                 }
                 else
                 {

@@ -67,11 +67,34 @@ namespace Tests.Home
             SetLevel(level);
         }
 
-        static void SetLevel(int level)
+        /// <summary>The role's level, as the server's league update sets it.</summary>
+        public static void SetLevel(int level)
         {
             var update = new HeroEraProto.UpdateLeagueData();
             update.update_info.Add(new HeroEraProto.UpdateLeagueInfo { type_id = HeroEraProto.LeagueInfoType.league_basic_info_type_LeagueLevel, value = level });
             MonoSingleton<CPlayerDataManger>.instance.ROOTLEAGUE_SC_MAIN_CHANGE_INFO(new Sellelio.Unity.Net.Client.ProtobufCommand(new Sellelio.Unity.Net.Client.MessageHead(3, 3), update));
+        }
+
+        /// <summary>The logged-in role's state on the game server stand-in.</summary>
+        public static GameServer.Player Player
+        {
+            get { return server.World.Find(MonoSingleton<CPlayerDataManger>.instance.AttributeData.Id); }
+        }
+
+        static readonly string[] MainWindows = { "MainPanel", "JL_UIMainEvent", "EventUIPanel_JL", "UIHome", "JL_GuiDePanel" };
+
+        /// <summary>Closes the windows other tests left open over the main screen (the guide's stays).</summary>
+        public static void BackToMain()
+        {
+            foreach (Transform win in UIManager.Instance().transform)
+            {
+                WinID id;
+                if (win.gameObject.activeSelf && System.Array.IndexOf(MainWindows, win.name) < 0 && System.Enum.TryParse(win.name, out id))
+                {
+                    UIManager.Instance().CloseWindow(id);
+                }
+            }
+            Game.Frames(2);
         }
 
         /// <summary>Clicks and runs frames until the condition holds.</summary>

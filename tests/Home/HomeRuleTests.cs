@@ -11,6 +11,15 @@ namespace Tests.Home
     /// </summary>
     public class HomeRuleTests
     {
+        /// <summary>The game, started if no test has started it (a logged-in game has no login window to wait for).</summary>
+        static void Start()
+        {
+            if (UnityEngine.GameObject.Find("Main") == null)
+            {
+                Game.Start();
+            }
+        }
+
         static void Deliver(ushort module, ushort command, object message)
         {
             var head = new MessageHead(module, command);
@@ -25,7 +34,7 @@ namespace Tests.Home
         [Fact]
         public void Chat_lines_go_to_their_channel_the_world_keeps_twenty_and_shows_four()
         {
-            Game.Start();
+            Start();
             var chat = MonoSingleton<ChatDataManager>.instance;
             chat.ChatDataList_World.Clear();
             chat.ChatDataList_League.Clear();
@@ -53,7 +62,7 @@ namespace Tests.Home
         [Fact]
         public void A_blacklisted_role_leaves_the_chat_and_its_new_lines_are_dropped()
         {
-            Game.Start();
+            Start();
             var chat = MonoSingleton<ChatDataManager>.instance;
             var friends = MonoSingleton<JL_FriendDatamanage>.instance;
             chat.ChatDataList_World.Clear();
@@ -73,7 +82,7 @@ namespace Tests.Home
         [Fact]
         public void The_friend_list_sets_each_friends_gifts_and_the_days_counts()
         {
-            Game.Start();
+            Start();
             var friends = MonoSingleton<JL_FriendDatamanage>.instance;
             var list = new FriendListReturn();
             foreach (int id in new[] { 40001, 40002, 40003 })
@@ -100,7 +109,7 @@ namespace Tests.Home
         [Fact]
         public void Mail_unread_and_unclaimed_counts_follow_reading_taking_and_deleting()
         {
-            Game.Start();
+            Start();
             var mail = MonoSingleton<JL_EmailDataManage>.instance;
             var pushed = new MailOneStoC();
             pushed.mail_system.Add(new MailSystem { mail_id = 91, title = "a", content = "x" });

@@ -94,6 +94,37 @@ namespace Tests.Home
         }
 
         [Fact]
+        public void The_guide_leads_a_new_role_to_the_mail_and_back_and_its_next_step_waits_for_level_five()
+        {
+            Home.LogIn();
+            // the first step shows on the bare main screen (the first map's story holds it back)
+            Home.BackToMain();
+            Assert.True(Game.RunUntil(() => Device.Find("JL_GuiDePanel/EmailBtn") != null, 240f));
+            // the mail opened past the guide's highlighted copy does not end the step
+            Assert.True(Home.Click("MainPanel/EmailBtn", () => Game.Window("Email_Button") != null));
+            Assert.True(Home.Click("Email_Button/BG/Close_Button", () => Game.Window("Email_Button") == null));
+            Assert.NotNull(Device.Find("JL_GuiDePanel/EmailBtn"));
+
+            Assert.True(Home.Click("JL_GuiDePanel/EmailBtn", () => Game.Window("Email_Button") != null && Device.Find("JL_GuiDePanel/Close_Button") != null));
+            Assert.True(Home.Click("JL_GuiDePanel/Close_Button", () => Game.Window("Email_Button") == null && Game.Window("JL_GuiDePanel") == null));
+            // the chapter's last step is saved on the server
+            var saved = Home.Player.State<GameServer.HomeHandlers.HomeState>().GuideSteps;
+            Assert.True(Game.RunUntil(() => saved.Count == 3 && saved[0] == 102));
+
+            // the chat step of the second chain waits for level 5
+            CSystemEventManager.Trigger(ESystemEventType.TriggerNewGuide);
+            Game.Frames(5);
+            Assert.Null(Game.Window("JL_GuiDePanel"));
+            Home.SetLevel(5);
+            CSystemEventManager.Trigger(ESystemEventType.TriggerNewGuide);
+            Assert.True(Game.RunUntil(() => Device.Find("JL_GuiDePanel/ChatBtn") != null));
+            Assert.True(Home.Click("JL_GuiDePanel/ChatBtn", () => Game.Window("Talk_Button") != null && Game.Window("JL_GuiDePanel") == null));
+            Assert.True(Game.RunUntil(() => saved[1] == 201));
+            Home.SetLevel(1);
+            Home.BackToMain();
+        }
+
+        [Fact]
         public void The_story_walks_its_lines_and_options_to_its_end()
         {
             Home.LogIn();
