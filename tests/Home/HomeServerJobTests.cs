@@ -19,6 +19,10 @@ namespace Tests.Home
             Assert.True(Game.RunUntil(() => MonoSingleton<JL_BuildDataManage>.instance.NowOpenBuildDictionary.Count == 3));
             Assert.Equal("Town Hall", MonoSingleton<JL_BuildDataManage>.instance.BuildDataDictionary[1].Build_Name);
             Assert.Equal(1, MonoSingleton<JL_BuildDataManage>.instance.BuildDataDictionary[1].Build_IsOpen);
+            // the scene draws the buildings the server opened, each on its own scene object
+            var map = JL_MainScene.instance.transform.Find("Map").GetComponent<JL_MainBuiLdEvent>();
+            Assert.True(Game.RunUntil(() => map.DrawBuildList.Count == 3));
+            Assert.Equal(new[] { 1, 2, 3 }, map.DrawBuildList.Select(b => b.GetComponent<JL_MainsceneBuild>().BuildID).OrderBy(id => id));
             Assert.True(Home.Click("MainPanel/EmailBtn", () => Game.Window("Email_Button") != null));
             Assert.True(Home.Click("Email_Button/BG/Close_Button", () => Game.Window("Email_Button") == null));
         }
