@@ -136,7 +136,15 @@ namespace Race
 			{
 				m_akCampMy[i] = new BeTeam(this);
 				m_akCampEnemy[i] = new BeTeam(this);
+			}
+			// my teams first, then the enemy's, as GeMain builds them: each unit draws from the
+			// seeded random as it is made, so the order keeps a replay the same as the live fight
+			for (int i = 0; i < 3; i++)
+			{
 				m_akCampMy[i].InitUnitData((BeTeamFlag)i, BeTeamCamp.TeamCamp_My, 3, m_iColNum);
+			}
+			for (int i = 0; i < 3; i++)
+			{
 				m_akCampEnemy[i].InitUnitData((BeTeamFlag)i, BeTeamCamp.TeamCamp_Enemy, 3, m_iColNum);
 			}
 			if (m_eFightModel == BeFightModel.HeroFight)

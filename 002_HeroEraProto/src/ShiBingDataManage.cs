@@ -406,6 +406,13 @@ public class ShiBingDataManage : MonoSingleton<ShiBingDataManage>
         soldier.ShiBing_LastShangZheng = soldier.ShiBing_ShangZheng;
         soldier.ShiBing_ShangZheng = FightTab.UPSTATUALE_YES;
         m_ShiBingShangZhenData[soldier.ShiBing_Array] = soldier.ShiBing_ID;
+        // the formation (saved whole by the formation window) lists the soldiers on the field too
+        List<int> formation = MonoSingleton<HeroDataManager>.instance.SoldierFormationIDList;
+        formation.Remove(oldID);
+        if (!formation.Contains(soldier.ShiBing_ID))
+        {
+            formation.Add(soldier.ShiBing_ID);
+        }
     }
 
     private void SC_BATTLE_SOLDIER(ProtobufCommand comm)

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Race;
 using UnityEngine;
 using Xunit;
@@ -6,7 +7,8 @@ namespace Tests.Battle
 {
     /// <summary>
     /// A fight as the game joins it: the race data set, the fight scene's battle started with its
-    /// windows, and the player loop running it frame by frame to its end.
+    /// windows, and the player loop running it frame by frame to its end; a bare engine replaying
+    /// it from its seed (as the fight window's skip does) ends the same.
     /// </summary>
     public class FightTests
     {
@@ -33,12 +35,33 @@ namespace Tests.Battle
         }
 
         [Fact]
-        public void ATutorialFightRunsInThePlayerLoopUntilOneSideWins()
+        public void ATutorialFightRunsInThePlayerLoopUntilOneSideWinsAndItsReplayEndsAlike()
         {
             GeMain main = FightToItsEnd();
             LeaveTheFight();
             Assert.True(main.RoundGameNum > 1);
             Assert.True(main.IsWin);   // my captain's army is the stronger one
+
+            // the fight window's skip replays the fight in a bare engine from its seed and commands
+            Assert.True(NoSingleton<BeRaceData>.Instance().InitDataFromNewGuide(1));
+            BeMain replay = new BeMain();
+            replay.FightModel = main.FightModel;
+            replay.Initialize(main.GetRandom().GetSeed());
+            replay.ActiveCommand = new List<BeCommand>(main.CommandList);
+            replay.StartTime = main.StartTime;
+            replay.MyBattleState = new List<int>(main.MyBattleState);
+            replay.UpdateMyBattleSkillInitState();
+            for (int i = 0; i < 20000 && !replay.GameIsOver; i++)
+            {
+                replay.Update(replay.FreamTime);
+            }
+            Assert.Equal(main.FrameCount, replay.FrameCount);
+            Assert.Equal(main.IsWin, replay.IsWin);
+            for (int i = 0; i < 3; i++)
+            {
+                Assert.Equal(main.m_akCampMy[i].GetTeamCurHp(), replay.m_akCampMy[i].GetTeamCurHp());
+                Assert.Equal(main.m_akCampEnemy[i].GetTeamCurHp(), replay.m_akCampEnemy[i].GetTeamCurHp());
+            }
         }
     }
 }

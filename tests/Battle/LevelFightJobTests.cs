@@ -1,3 +1,4 @@
+using System.Linq;
 using Race;
 using UnityEngine;
 using Xunit;
@@ -18,20 +19,33 @@ namespace Tests.Battle
             global::Tests.Home.Home.LogIn();
             LevelDataManager levels = MonoSingleton<LevelDataManager>.instance;
             int energy = MonoSingleton<CPlayerDataManger>.instance.AttributeData.Energy;
-            // the level map's art holds a chapter map item in its endless list
+            // the art's endless lists hold their items: the level map's chapter map, the formation's hero
             ((GameObject)Resources.Load("UI/JL_LevelChoose")).transform.Find("Layer/ScrollView/UIWrapContent/Map");
+            ((GameObject)Resources.Load("UI/JL_Formation")).transform.Find("MainContainer/BoxLeft/Hero/HeroScroll/WrapContent/Hero");
 
             Assert.True(Device.Click("MainPanel/BottomFunctionModel/FirstPage/LevelBtn"));
             Assert.True(Game.RunUntil(() => Game.Window("JL_LevelChoose") != null));
             Assert.True(Device.Click("JL_LevelChoose/Layer/ScrollView/UIWrapContent/Map/NormalLevelBtn_0"));
             Assert.True(Game.RunUntil(() => Game.Window("JL_FightPrepare") != null));
             Assert.Equal("Bandit camp", Device.Find("JL_FightPrepare/Panel/LevelName").GetComponent<UILabel>().text);
+
+            // the formation: the archers' captain goes on the field with them
+            Assert.True(Device.Click("JL_FightPrepare/BtnFormation"));
+            Assert.True(Game.RunUntil(() => Game.Window("JL_Formation") != null));
+            Assert.True(Device.Click("JL_Formation/MainContainer/BoxRight/Formation/ArmsType_2"));
+            Assert.True(Device.Click("JL_Formation/MainContainer/BoxLeft/Hero/HeroScroll/WrapContent/Hero"));
+            Assert.True(Device.Click("JL_Formation/MainContainer/BtnSave"));
+            Assert.True(Game.RunUntil(() => MonoSingleton<HeroDataManager>.instance.GetGeneralDataIn_uID(2).Hero_ShangZheng > 0, 150f));
+            Assert.True(Device.Click("JL_Formation/MainContainer/BtnClose"));
+            Assert.Null(Game.Window("JL_Formation"));
+
             Assert.True(Device.Click("JL_FightPrepare/Panel/ConfirmBtn"));
             Assert.True(Game.RunUntil(() => Game.Window("FightPanel") != null, 150f));
             Assert.Null(Game.Window("JL_LevelChoose"));
             GeMain fight = JL_FightScene.instance.GetGeMain;
             Assert.Equal(101, levels.NowLevelId);
             Assert.True(Game.RunUntil(() => MonoSingleton<CPlayerDataManger>.instance.AttributeData.Energy == energy - 6));
+            Assert.Contains(fight.m_akCampMy[1].UnitList.Cast<BeUnit>(), unit => unit != null && unit.IsWuJiang && unit.TypeID == 100002);
 
             Assert.True(Game.RunUntil(() => fight.GameIsOver, 60f));
             Assert.True(fight.IsWin);

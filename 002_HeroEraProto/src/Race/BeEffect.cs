@@ -289,14 +289,13 @@ namespace Race
 
         public virtual void Update(float fTime)
 		{
-            // Removing at i without stepping back skips the next effect for this frame. It is
-            // updated on the following frame.
             for (int i = 0; i < m_akEffectList.Count; i++)
 			{
                 BeEffect pkEffect = m_akEffectList[i];
 				if (pkEffect.EffectStates == EffectState.ES_REMOVE)
 				{
 					m_akEffectList.RemoveAt(i);
+					i--;
 				}
 				else
 				{
