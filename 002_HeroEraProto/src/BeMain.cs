@@ -201,7 +201,69 @@ namespace Race
 					pkData.State = SkillState.Free;
 				}
 			}
+			CreateBattleSkills(m_akCampMy, BeTeamCamp.TeamCamp_My, m_akBattleSkillMy);
+			CreateBattleSkills(m_akCampEnemy, BeTeamCamp.TeamCamp_Enemy, m_akBattleSkillEnemy);
 			UpdateMyBattleSkillInitState();
+		}
+
+		/// <summary>
+		/// A camp's battle skills, one a team (null for a team without one): the team's first
+		/// soldier with a battle skill names its skill_array row, whose Type is the kind of skill
+		/// and whose BufferList holds its buffers, each a buffer id and its add mode.
+		/// </summary>
+		private void CreateBattleSkills(BeTeam[] akTeam, BeTeamCamp eCamp, List<BeBattleSkill> akSkill)
+		{
+			if (akSkill == null)
+			{
+				return;
+			}
+			akSkill.Clear();
+			for (int i = 0; i < akTeam.Length; i++)
+			{
+				BeUnit pkUnit = akTeam[i].GetBattleSkillID();
+				Property row = pkUnit == null ? null : Config.Instance.GetRow(Config.Table.skill_array, pkUnit.BattileSkillID);
+				List<int[]> akBuffer = row == null ? null : row.GetProperty<List<int[]>>(PID.BufferList);
+				BeBattleSkill pkSkill = null;
+				if (akBuffer != null && akBuffer.Count > 0)
+				{
+					int[] akSecond = akBuffer.Count > 1 ? akBuffer[1] : new int[0];
+					switch ((BeBattleSkillType)row.GetProperty<int>(PID.Type, 0))
+					{
+						case BeBattleSkillType.Surpport:
+							SurpportBattleSkill pkSurpport = new SurpportBattleSkill();
+							pkSkill = pkSurpport.Init(eCamp, akBuffer[0]) ? pkSurpport : null;
+							break;
+						case BeBattleSkillType.LiGun:
+							LiGunBattleSkill pkLiGun = new LiGunBattleSkill();
+							pkSkill = pkLiGun.Init(eCamp, akBuffer[0], akSecond) ? pkLiGun : null;
+							break;
+						case BeBattleSkillType.FixFire:
+							FixFireBattleSkill pkFixFire = new FixFireBattleSkill();
+							pkSkill = pkFixFire.Init(eCamp, akBuffer[0], akSecond) ? pkFixFire : null;
+							break;
+						case BeBattleSkillType.Sunder:
+							SunderBattleSkill pkSunder = new SunderBattleSkill();
+							pkSkill = pkSunder.Init(eCamp, akBuffer[0], akSecond) ? pkSunder : null;
+							break;
+						case BeBattleSkillType.Projectile:
+							ProjectileBattleSkill pkProjectile = new ProjectileBattleSkill();
+							pkSkill = pkProjectile.Init(eCamp, akBuffer[0], akSecond) ? pkProjectile : null;
+							break;
+						case BeBattleSkillType.Collide:
+							CollideBatteleSkill pkCollide = new CollideBatteleSkill();
+							pkSkill = pkCollide.Init(eCamp, akBuffer[0], akSecond) ? pkCollide : null;
+							break;
+					}
+				}
+				if (pkSkill != null)
+				{
+					pkSkill.ID = pkUnit.BattileSkillID;
+					pkSkill.Name = row.GetProperty<string>(PID.Name, string.Empty);
+					pkSkill.Icon = row.GetProperty<string>(PID.Icon, string.Empty);
+					pkSkill.Descriptor = row.GetProperty<string>(PID.Descriptor, string.Empty);
+				}
+				akSkill.Add(pkSkill);
+			}
 		}
 
 		public void UpdateMyBattleSkillInitState()
@@ -212,6 +274,10 @@ namespace Race
 			}
 			for (int i = 0; i < m_akBattleSkillMy.Count && i < m_akMyBattleState.Count; i++)
 			{
+				if (m_akBattleSkillMy[i] == null)
+				{
+					continue;
+				}
 				m_akBattleSkillMy[i].SetOpenState((BeOpenState)m_akMyBattleState[i]);
 				m_akBattleSkillMy[i].DoAction(this);
 			}
@@ -1029,7 +1095,7 @@ namespace Race
 			}
 			else if (kCommand.cmdType == BeCommandType.BattileSkill)
 			{
-				if (m_akBattleSkillMy != null && kCommand.BattleIndex >= 0 && kCommand.BattleIndex < m_akBattleSkillMy.Count)
+				if (m_akBattleSkillMy != null && kCommand.BattleIndex >= 0 && kCommand.BattleIndex < m_akBattleSkillMy.Count && m_akBattleSkillMy[kCommand.BattleIndex] != null)
 				{
 					BeBattleSkill pkSkill = m_akBattleSkillMy[kCommand.BattleIndex];
 					pkSkill.SetOpenState(pkSkill.GetNextOpenState());

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Race;
 using UnityEngine;
 using Xunit;
@@ -10,8 +11,8 @@ namespace Tests.Battle
     /// </summary>
     public class EngineTests
     {
-        /// <summary>A bare battle on the tutorial fight's race data, skills used by hand.</summary>
-        static BeMain NewBattle(int seed)
+        /// <summary>A bare battle on a tutorial fight's race data, skills used by hand.</summary>
+        static BeMain NewBattle(int seed, int fight = 1)
         {
             if (GameObject.Find("Main") == null)
             {
@@ -19,7 +20,7 @@ namespace Tests.Battle
                 Game.Frames(1);
             }
             MonoSingleton<JL_GameSetDataManage>.Instance().AutoSkill = 0;
-            Assert.True(NoSingleton<BeRaceData>.Instance().InitDataFromNewGuide(1));
+            Assert.True(NoSingleton<BeRaceData>.Instance().InitDataFromNewGuide(fight));
             BeMain main = new BeMain();
             main.Initialize(seed);
             return main;
@@ -131,6 +132,25 @@ namespace Tests.Battle
             Assert.Equal(SkillState.SS_USE, rally.State);
             // the rally's buffer (attack +50%) is on the infantry now
             Assert.Equal(60f * 1.5f - 15f, main.CalcDamage(spearman, raider, Race.FightType.FT_Near_Normal_Attack, false), 3);
+        }
+
+        [Fact]
+        public void ATeamsBattleSkillComesFromItsSoldiersTableRowAndActsWhileOpen()
+        {
+            BeMain main = NewBattle(7, 2);   // drummers (battle skill 1001: shield walls) lead my infantry
+            BeUnit raider = FirstUnit(main.m_akCampEnemy[0], false);   // attack 50
+            BeUnit archer = FirstUnit(main.m_akCampMy[1], false);      // defence 10
+            BeUnit rider = FirstUnit(main.m_akCampMy[2], false);       // defence 25
+            Assert.Equal(40f, main.CalcDamage(raider, archer, Race.FightType.FT_Near_Normal_Attack, false), 3);
+
+            main.MyBattleState = new List<int> { (int)BeOpenState.Open, 0, 0 };
+            main.UpdateMyBattleSkillInitState();
+            Assert.Equal(10f, main.CalcDamage(raider, archer, Race.FightType.FT_Near_Normal_Attack, false), 3);
+            Assert.Equal(50f * 0.1f, main.CalcDamage(raider, rider, Race.FightType.FT_Near_Normal_Attack, false), 3);
+
+            main.MyBattleState = new List<int> { (int)BeOpenState.Close, 0, 0 };
+            main.UpdateMyBattleSkillInitState();
+            Assert.Equal(40f, main.CalcDamage(raider, archer, Race.FightType.FT_Near_Normal_Attack, false), 3);
         }
 
         [Fact]

@@ -8,7 +8,7 @@ namespace Tests.Battle
 {
     /// <summary>
     /// A level's fight from the main screen: the level choice opens on its chapter map, a level is
-    /// chosen, its fight confirmed, and the battle runs in the player loop until one side wins;
+    /// chosen, the formation set (a captain put on the field), the fight confirmed, and the battle runs in the player loop until one side wins;
     /// the server stand-in takes the result and the result window shows it.
     /// </summary>
     public class LevelFightJobTests
@@ -35,12 +35,12 @@ namespace Tests.Battle
             Assert.True(Device.Click("JL_Formation/MainContainer/BoxRight/Formation/ArmsType_2"));
             Assert.True(Device.Click("JL_Formation/MainContainer/BoxLeft/Hero/HeroScroll/WrapContent/Hero"));
             Assert.True(Device.Click("JL_Formation/MainContainer/BtnSave"));
-            Assert.True(Game.RunUntil(() => MonoSingleton<HeroDataManager>.instance.GetGeneralDataIn_uID(2).Hero_ShangZheng > 0, 150f));
+            Assert.True(Game.RunUntil(() => MonoSingleton<HeroDataManager>.instance.GetGeneralDataIn_uID(2).Hero_ShangZheng > 0, 30f));
             Assert.True(Device.Click("JL_Formation/MainContainer/BtnClose"));
             Assert.Null(Game.Window("JL_Formation"));
 
             Assert.True(Device.Click("JL_FightPrepare/Panel/ConfirmBtn"));
-            Assert.True(Game.RunUntil(() => Game.Window("FightPanel") != null, 150f));
+            Assert.True(Game.RunUntil(() => Game.Window("FightPanel") != null, 30f));
             Assert.Null(Game.Window("JL_LevelChoose"));
             GeMain fight = JL_FightScene.instance.GetGeMain;
             Assert.Equal(101, levels.NowLevelId);
