@@ -11,6 +11,7 @@ public class PlayerAttributeEntity
     private int m_VipPowerLevel = -1;
     private List<int> m_PowerList = new List<int>();
     private List<int> m_SkillList = new List<int>();
+    private int m_Level, m_PlayerExp, m_Energy, m_GeneralExp, m_SoldierExp, m_Power;
 
     public PlayerAttributeEntity()
     {
@@ -24,15 +25,15 @@ public class PlayerAttributeEntity
         }
         Name = info.league_name;
         Id = info.league_id;
-        Level = info.league_level;
+        m_Level = info.league_level;
         MapId = info.map_id;
-        PlayerExp = info.prestige;
+        m_PlayerExp = info.prestige;
         Gold = info.gold;
-        Energy = info.pve_energy;
+        m_Energy = info.pve_energy;
         GeneralCurrency = info.general_soul;
         StarCurrency = info.star_soul;
-        GeneralExp = info.wujiang_exp;
-        SoldierExp = info.army_exp;
+        m_GeneralExp = info.wujiang_exp;
+        m_SoldierExp = info.army_exp;
         FirstStrike = info.first_strike;
         Faction_id = info.faction_id;
         VipLevel = info.vip_level;
@@ -50,7 +51,7 @@ public class PlayerAttributeEntity
         MineralCurrency = info.stone_essence;
         FoodCurrency = info.medicine_essence;
         EquipCurrency = info.equip_rune;
-        Power = info.power;
+        m_Power = info.power;
         PowerList.Add(Power);
         KillMonsterNum = info.kill_monster_num;
         CountryBattleCross = info.cross_money;
@@ -60,18 +61,18 @@ public class PlayerAttributeEntity
 
     public int Id { get; set; }
     public string Name { get; set; }
-    public int Level { get; set; }
+    public int Level { get { return m_Level; } set { Changed(ESystemEventType.Player_Level, ref m_Level, value); } }
     public int MapId { get; set; }
     public int NowMap { get; set; }
-    public int PlayerExp { get; set; }
+    public int PlayerExp { get { return m_PlayerExp; } set { Changed(ESystemEventType.Player_PlayerExp, ref m_PlayerExp, value); } }
     public int Gold { get; set; }
     public int Diamond { get; set; }
     public int CumulativeDiamond { get; set; }
-    public int Energy { get; set; }
+    public int Energy { get { return m_Energy; } set { Changed(ESystemEventType.Player_Energy, ref m_Energy, value); } }
     public int GeneralCurrency { get; set; }
     public int StarCurrency { get; set; }
-    public int GeneralExp { get; set; }
-    public int SoldierExp { get; set; }
+    public int GeneralExp { get { return m_GeneralExp; } set { Changed(ESystemEventType.Player_GeneralExp, ref m_GeneralExp, value); } }
+    public int SoldierExp { get { return m_SoldierExp; } set { Changed(ESystemEventType.Player_SoldierExp, ref m_SoldierExp, value); } }
     public int FirstStrike { get; set; }
     public int Faction_id { get; set; }
     public int FactionActive { get; set; }
@@ -90,7 +91,7 @@ public class PlayerAttributeEntity
     public int MineralCurrency { get; set; }
     public int FoodCurrency { get; set; }
     public int EquipCurrency { get; set; }
-    public int Power { get; set; }
+    public int Power { get { return m_Power; } set { Changed(ESystemEventType.Player_Power, ref m_Power, value); } }
     public int KillMonsterNum { get; set; }
     public int CountryBattleCross { get; set; }
 
@@ -132,6 +133,20 @@ public class PlayerAttributeEntity
                 m_VipPowerLevel = VipLevel;
             }
             return m_VipPower;
+        }
+    }
+
+    /// <summary>
+    /// Sets a value and tells its listeners the last and the new one when it changed (the login's
+    /// values are set without telling).
+    /// </summary>
+    private void Changed(ESystemEventType type, ref int field, int value)
+    {
+        int last = field;
+        field = value;
+        if (last != value)
+        {
+            CSystemEventManager.Trigger(type, last, value);
         }
     }
 }

@@ -53,7 +53,7 @@ namespace Tests.Home
         /// <summary>
         /// Shows the main panel's second page of buttons (friends, arena, alliance) by its page
         /// button, which a role above level 4 has: the role's level is raised for the click as the
-        /// server's league update raises it, then put back.
+        /// server's league update raises it, then put back (the level-up window it opens closed).
         /// </summary>
         public static void SecondPage()
         {
@@ -65,6 +65,7 @@ namespace Tests.Home
             SetLevel(5);
             Device.Click("MainPanel/BottomFunctionModel/PagBtn");
             SetLevel(level);
+            UIManager.Instance().CloseWindow(WinID.RoleUpgrade);
         }
 
         /// <summary>The role's level, as the server's league update sets it.</summary>

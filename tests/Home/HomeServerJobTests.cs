@@ -119,9 +119,12 @@ namespace Tests.Home
             CSystemEventManager.Trigger(ESystemEventType.TriggerNewGuide);
             Game.Frames(5);
             Assert.Null(Game.Window("JL_GuiDePanel"));
+            // a level update from the server re-checks the guide on the bare main screen and opens the level-up window
+            Home.BackToMain();
             Home.SetLevel(5);
-            CSystemEventManager.Trigger(ESystemEventType.TriggerNewGuide);
-            Assert.True(Game.RunUntil(() => Device.Find("JL_GuiDePanel/ChatBtn") != null));
+            Assert.True(Game.RunUntil(() => Device.Find("JL_GuiDePanel/ChatBtn") != null && Game.Window("RoleUpgrade") != null));
+            Assert.Equal("5", Device.Find("RoleUpgrade/BoxLeft/LevelLabel").GetComponent<UILabel>().text);
+            Assert.True(Home.Click("RoleUpgrade/Mask", () => Game.Window("RoleUpgrade") == null));
             Assert.True(Home.Click("JL_GuiDePanel/ChatBtn", () => Game.Window("Talk_Button") != null && Game.Window("JL_GuiDePanel") == null));
             Assert.True(Game.RunUntil(() => saved[1] == 201));
             Home.SetLevel(1);
