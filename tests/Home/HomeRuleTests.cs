@@ -1,6 +1,7 @@
 using System.Linq;
 using HeroEraProto;
 using Sellelio.Unity.Net.Client;
+using Start;
 using Xunit;
 
 namespace Tests.Home
@@ -16,7 +17,7 @@ namespace Tests.Home
         {
             if (UnityEngine.GameObject.Find("Main") == null)
             {
-                Game.Start();
+                Home.StartGame();
             }
         }
 
@@ -104,6 +105,54 @@ namespace Tests.Home
             // the day's counts come from the lists' lengths, friends or not
             Assert.Equal(2, friends.ResidueToken_Num);
             Assert.Equal(1, friends.SendTokenLimit_Num);
+        }
+
+        /// <summary>The friend list of one friend whose gift waits, with the day's counts of gifts taken and sent.</summary>
+        static FriendListReturn OneFriend(int taken, int sent)
+        {
+            var list = new FriendListReturn();
+            list.friend_info.Add(new FriendInfoProp { league_id = 40001, league_name = "F40001", logout_time = -1 });
+            list.can_fetch_list.Add(40001);
+            for (int i = 0; i < taken; i++)
+            {
+                list.had_fetch_list.Add(48000 + i);
+            }
+            for (int i = 0; i < sent; i++)
+            {
+                list.present_list.Add(49000 + i);
+            }
+            return list;
+        }
+
+        static int Tips(string text)
+        {
+            return UITipManager.Instance().transform.Cast<UnityEngine.Transform>().Count(t => t.gameObject.activeSelf && t.GetComponent<UITipText>() != null && t.Find("Label").GetComponent<UILabel>().text == text);
+        }
+
+        [Fact]
+        public void Taking_and_sending_friend_gifts_are_refused_at_the_vip_levels_daily_limits()
+        {
+            Start();
+            var vip = MonoSingleton<CPlayerDataManger>.instance.AttributeData.VipPower;
+            Assert.True(vip.GetTokenLimit > 0 && vip.SendTokenLimit > 0);
+            UIManager.Instance().OpenWindow(WinID.LineFriendsPanel);
+            const string card = Home.FriendCard;
+            var left = Device.Find("LineFriendsPanel/MainLayer/CountGet").GetComponent<UILabel>();
+            ushort module = (ushort)CMDType.Friend_Main_Type, command = (ushort)FriendCmd.FRIEND_CMD_FRIEND_LIST;
+
+            Deliver(module, command, OneFriend(vip.GetTokenLimit - 1, 0));
+            Assert.Equal("1", left.text);
+
+            Deliver(module, command, OneFriend(vip.GetTokenLimit, vip.SendTokenLimit));
+            Assert.Equal("0", left.text);
+            Assert.True(Device.Find(card + "/BtnIconGet/BtnIcon").activeSelf);
+            Assert.True(Device.Find(card + "/BtnIconGive/BtnIcon").activeSelf);
+            int taken = Tips("No collections left today"), sent = Tips("No gifts left today");
+            Device.Click(card + "/BtnIconGet/BtnIcon");
+            Device.Click(card + "/BtnIconGive/BtnIcon");
+            Assert.Equal(taken + 1, Tips("No collections left today"));
+            Assert.Equal(sent + 1, Tips("No gifts left today"));
+            UIManager.Instance().CloseWindow(WinID.LineFriendsPanel);
         }
 
         [Fact]
