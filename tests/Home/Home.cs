@@ -35,7 +35,7 @@ namespace Tests.Home
                     // another test already serves the port
                 }
             }
-            Game.Start();
+            StartGame();
             Game.RunUntil(() => MonoSingleton<ServerManager>.instance.LastServer != null);
             Device.Type("UILogin/Panel/Allui/Center/Input/User", "home" + System.Environment.ProcessId);
             Device.Click("UILogin/Panel/Allui/Center/BtnEnter");
@@ -50,10 +50,22 @@ namespace Tests.Home
             Game.RunUntil(() => Game.Window("MainPanel") != null, 30f);
         }
 
+        public const string FriendCard = "LineFriendsPanel/MainLayer/FriendsList/ScrollView/WrapContent/Card";
+
+        /// <summary>
+        /// Starts the game, the LINE friends window's art holding a card in its friend list (its
+        /// list takes the cards it holds when first shown).
+        /// </summary>
+        public static void StartGame()
+        {
+            ((GameObject)Resources.Load("UI/LineFriendsPanel")).transform.Find(FriendCard.Substring(FriendCard.IndexOf('/') + 1));
+            Game.Start();
+        }
+
         /// <summary>
         /// Shows the main panel's second page of buttons (friends, arena, alliance) by its page
         /// button, which a role above level 4 has: the role's level is raised for the click as the
-        /// server's league update raises it, then put back.
+        /// server's league update raises it, then put back (the level-up window it opens closed).
         /// </summary>
         public static void SecondPage()
         {
@@ -65,6 +77,7 @@ namespace Tests.Home
             SetLevel(5);
             Device.Click("MainPanel/BottomFunctionModel/PagBtn");
             SetLevel(level);
+            UIManager.Instance().CloseWindow(WinID.RoleUpgrade);
         }
 
         /// <summary>The role's level, as the server's league update sets it.</summary>
