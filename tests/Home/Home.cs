@@ -35,7 +35,7 @@ namespace Tests.Home
                     // another test already serves the port
                 }
             }
-            Game.Start();
+            StartGame();
             Game.RunUntil(() => MonoSingleton<ServerManager>.instance.LastServer != null);
             Device.Type("UILogin/Panel/Allui/Center/Input/User", "home" + System.Environment.ProcessId);
             Device.Click("UILogin/Panel/Allui/Center/BtnEnter");
@@ -50,10 +50,22 @@ namespace Tests.Home
             Game.RunUntil(() => Game.Window("MainPanel") != null, 30f);
         }
 
+        public const string FriendCard = "LineFriendsPanel/MainLayer/FriendsList/ScrollView/WrapContent/Card";
+
+        /// <summary>
+        /// Starts the game, the LINE friends window's art holding a card in its friend list (its
+        /// list takes the cards it holds when first shown).
+        /// </summary>
+        public static void StartGame()
+        {
+            ((GameObject)Resources.Load("UI/LineFriendsPanel")).transform.Find(FriendCard.Substring(FriendCard.IndexOf('/') + 1));
+            Game.Start();
+        }
+
         /// <summary>
         /// Shows the main panel's second page of buttons (friends, arena, alliance) by its page
         /// button, which a role above level 4 has: the role's level is raised for the click as the
-        /// server's league update raises it, then put back.
+        /// server's league update raises it, then put back (the level-up window it opens closed).
         /// </summary>
         public static void SecondPage()
         {
@@ -65,13 +77,37 @@ namespace Tests.Home
             SetLevel(5);
             Device.Click("MainPanel/BottomFunctionModel/PagBtn");
             SetLevel(level);
+            UIManager.Instance().CloseWindow(WinID.RoleUpgrade);
         }
 
-        static void SetLevel(int level)
+        /// <summary>The role's level, as the server's league update sets it.</summary>
+        public static void SetLevel(int level)
         {
             var update = new HeroEraProto.UpdateLeagueData();
             update.update_info.Add(new HeroEraProto.UpdateLeagueInfo { type_id = HeroEraProto.LeagueInfoType.league_basic_info_type_LeagueLevel, value = level });
             MonoSingleton<CPlayerDataManger>.instance.ROOTLEAGUE_SC_MAIN_CHANGE_INFO(new Sellelio.Unity.Net.Client.ProtobufCommand(new Sellelio.Unity.Net.Client.MessageHead(3, 3), update));
+        }
+
+        /// <summary>The logged-in role's state on the game server stand-in.</summary>
+        public static GameServer.Player Player
+        {
+            get { return server.World.Find(MonoSingleton<CPlayerDataManger>.instance.AttributeData.Id); }
+        }
+
+        static readonly string[] MainWindows = { "MainPanel", "JL_UIMainEvent", "EventUIPanel_JL", "UIHome", "JL_GuiDePanel" };
+
+        /// <summary>Closes the windows other tests left open over the main screen (the guide's stays).</summary>
+        public static void BackToMain()
+        {
+            foreach (Transform win in UIManager.Instance().transform)
+            {
+                WinID id;
+                if (win.gameObject.activeSelf && System.Array.IndexOf(MainWindows, win.name) < 0 && System.Enum.TryParse(win.name, out id))
+                {
+                    UIManager.Instance().CloseWindow(id);
+                }
+            }
+            Game.Frames(2);
         }
 
         /// <summary>Clicks and runs frames until the condition holds.</summary>

@@ -1,6 +1,7 @@
 using System.Linq;
 using HeroEraProto;
 using Sellelio.Unity.Net.Client;
+using Start;
 using Xunit;
 
 namespace Tests.Home
@@ -11,6 +12,15 @@ namespace Tests.Home
     /// </summary>
     public class HomeRuleTests
     {
+        /// <summary>The game, started if no test has started it (a logged-in game has no login window to wait for).</summary>
+        static void Start()
+        {
+            if (UnityEngine.GameObject.Find("Main") == null)
+            {
+                Home.StartGame();
+            }
+        }
+
         static void Deliver(ushort module, ushort command, object message)
         {
             var head = new MessageHead(module, command);
@@ -25,7 +35,7 @@ namespace Tests.Home
         [Fact]
         public void Chat_lines_go_to_their_channel_the_world_keeps_twenty_and_shows_four()
         {
-            Game.Start();
+            Start();
             var chat = MonoSingleton<ChatDataManager>.instance;
             chat.ChatDataList_World.Clear();
             chat.ChatDataList_League.Clear();
@@ -53,7 +63,7 @@ namespace Tests.Home
         [Fact]
         public void A_blacklisted_role_leaves_the_chat_and_its_new_lines_are_dropped()
         {
-            Game.Start();
+            Start();
             var chat = MonoSingleton<ChatDataManager>.instance;
             var friends = MonoSingleton<JL_FriendDatamanage>.instance;
             chat.ChatDataList_World.Clear();
@@ -73,7 +83,7 @@ namespace Tests.Home
         [Fact]
         public void The_friend_list_sets_each_friends_gifts_and_the_days_counts()
         {
-            Game.Start();
+            Start();
             var friends = MonoSingleton<JL_FriendDatamanage>.instance;
             var list = new FriendListReturn();
             foreach (int id in new[] { 40001, 40002, 40003 })
@@ -97,10 +107,58 @@ namespace Tests.Home
             Assert.Equal(1, friends.SendTokenLimit_Num);
         }
 
+        /// <summary>The friend list of one friend whose gift waits, with the day's counts of gifts taken and sent.</summary>
+        static FriendListReturn OneFriend(int taken, int sent)
+        {
+            var list = new FriendListReturn();
+            list.friend_info.Add(new FriendInfoProp { league_id = 40001, league_name = "F40001", logout_time = -1 });
+            list.can_fetch_list.Add(40001);
+            for (int i = 0; i < taken; i++)
+            {
+                list.had_fetch_list.Add(48000 + i);
+            }
+            for (int i = 0; i < sent; i++)
+            {
+                list.present_list.Add(49000 + i);
+            }
+            return list;
+        }
+
+        static int Tips(string text)
+        {
+            return UITipManager.Instance().transform.Cast<UnityEngine.Transform>().Count(t => t.gameObject.activeSelf && t.GetComponent<UITipText>() != null && t.Find("Label").GetComponent<UILabel>().text == text);
+        }
+
+        [Fact]
+        public void Taking_and_sending_friend_gifts_are_refused_at_the_vip_levels_daily_limits()
+        {
+            Start();
+            var vip = MonoSingleton<CPlayerDataManger>.instance.AttributeData.VipPower;
+            Assert.True(vip.GetTokenLimit > 0 && vip.SendTokenLimit > 0);
+            UIManager.Instance().OpenWindow(WinID.LineFriendsPanel);
+            const string card = Home.FriendCard;
+            var left = Device.Find("LineFriendsPanel/MainLayer/CountGet").GetComponent<UILabel>();
+            ushort module = (ushort)CMDType.Friend_Main_Type, command = (ushort)FriendCmd.FRIEND_CMD_FRIEND_LIST;
+
+            Deliver(module, command, OneFriend(vip.GetTokenLimit - 1, 0));
+            Assert.Equal("1", left.text);
+
+            Deliver(module, command, OneFriend(vip.GetTokenLimit, vip.SendTokenLimit));
+            Assert.Equal("0", left.text);
+            Assert.True(Device.Find(card + "/BtnIconGet/BtnIcon").activeSelf);
+            Assert.True(Device.Find(card + "/BtnIconGive/BtnIcon").activeSelf);
+            int taken = Tips("No collections left today"), sent = Tips("No gifts left today");
+            Device.Click(card + "/BtnIconGet/BtnIcon");
+            Device.Click(card + "/BtnIconGive/BtnIcon");
+            Assert.Equal(taken + 1, Tips("No collections left today"));
+            Assert.Equal(sent + 1, Tips("No gifts left today"));
+            UIManager.Instance().CloseWindow(WinID.LineFriendsPanel);
+        }
+
         [Fact]
         public void Mail_unread_and_unclaimed_counts_follow_reading_taking_and_deleting()
         {
-            Game.Start();
+            Start();
             var mail = MonoSingleton<JL_EmailDataManage>.instance;
             var pushed = new MailOneStoC();
             pushed.mail_system.Add(new MailSystem { mail_id = 91, title = "a", content = "x" });

@@ -19,6 +19,10 @@ namespace Tests.Home
             Assert.True(Game.RunUntil(() => MonoSingleton<JL_BuildDataManage>.instance.NowOpenBuildDictionary.Count == 3));
             Assert.Equal("Town Hall", MonoSingleton<JL_BuildDataManage>.instance.BuildDataDictionary[1].Build_Name);
             Assert.Equal(1, MonoSingleton<JL_BuildDataManage>.instance.BuildDataDictionary[1].Build_IsOpen);
+            // the scene draws the buildings the server opened, each on its own scene object
+            var map = JL_MainScene.instance.transform.Find("Map").GetComponent<JL_MainBuiLdEvent>();
+            Assert.True(Game.RunUntil(() => map.DrawBuildList.Count == 3));
+            Assert.Equal(new[] { 1, 2, 3 }, map.DrawBuildList.Select(b => b.GetComponent<JL_MainsceneBuild>().BuildID).OrderBy(id => id));
             Assert.True(Home.Click("MainPanel/EmailBtn", () => Game.Window("Email_Button") != null));
             Assert.True(Home.Click("Email_Button/BG/Close_Button", () => Game.Window("Email_Button") == null));
         }
@@ -91,6 +95,40 @@ namespace Tests.Home
 
             friends.AskBlackFriends(20002);
             Assert.True(Game.RunUntil(() => friends.BlackFriendsListDictionary.ContainsKey(20002) && !friends.MyAllFriendsDictionary.ContainsKey(20002), 60f));
+        }
+
+        [Fact]
+        public void The_guide_leads_a_new_role_to_the_mail_and_back_and_its_next_step_waits_for_level_five()
+        {
+            Home.LogIn();
+            // the first step shows on the bare main screen (the first map's story holds it back)
+            Home.BackToMain();
+            Assert.True(Game.RunUntil(() => Device.Find("JL_GuiDePanel/EmailBtn") != null, 240f));
+            // the mail opened past the guide's highlighted copy does not end the step
+            Assert.True(Home.Click("MainPanel/EmailBtn", () => Game.Window("Email_Button") != null));
+            Assert.True(Home.Click("Email_Button/BG/Close_Button", () => Game.Window("Email_Button") == null));
+            Assert.NotNull(Device.Find("JL_GuiDePanel/EmailBtn"));
+
+            Assert.True(Home.Click("JL_GuiDePanel/EmailBtn", () => Game.Window("Email_Button") != null && Device.Find("JL_GuiDePanel/Close_Button") != null));
+            Assert.True(Home.Click("JL_GuiDePanel/Close_Button", () => Game.Window("Email_Button") == null && Game.Window("JL_GuiDePanel") == null));
+            // the chapter's last step is saved on the server
+            var saved = Home.Player.State<GameServer.HomeHandlers.HomeState>().GuideSteps;
+            Assert.True(Game.RunUntil(() => saved.Count == 3 && saved[0] == 102));
+
+            // the chat step of the second chain waits for level 5
+            CSystemEventManager.Trigger(ESystemEventType.TriggerNewGuide);
+            Game.Frames(5);
+            Assert.Null(Game.Window("JL_GuiDePanel"));
+            // a level update from the server re-checks the guide on the bare main screen and opens the level-up window
+            Home.BackToMain();
+            Home.SetLevel(5);
+            Assert.True(Game.RunUntil(() => Device.Find("JL_GuiDePanel/ChatBtn") != null && Game.Window("RoleUpgrade") != null));
+            Assert.Equal("5", Device.Find("RoleUpgrade/BoxLeft/LevelLabel").GetComponent<UILabel>().text);
+            Assert.True(Home.Click("RoleUpgrade/Mask", () => Game.Window("RoleUpgrade") == null));
+            Assert.True(Home.Click("JL_GuiDePanel/ChatBtn", () => Game.Window("Talk_Button") != null && Game.Window("JL_GuiDePanel") == null));
+            Assert.True(Game.RunUntil(() => saved[1] == 201));
+            Home.SetLevel(1);
+            Home.BackToMain();
         }
 
         [Fact]
