@@ -18,9 +18,12 @@ namespace Tests.Union
         /// <summary>The result window's exit back to the main scene.</summary>
         public static void Leave()
         {
-            GameObject result = Game.Window("FightResultPanel");
-            bool victory = result.transform.Find("UIPanel/VictoryLayer").gameObject.activeSelf;
-            Assert.True(Device.Click(victory ? "FightResultPanel/UIPanel/VictoryLayer/Layer/BtnConfirm" : "FightResultPanel/UIPanel/FailureLayer"));
+            // the result window's shown layer: a victory's confirm button, or the failure or finish layer itself
+            // (the window opens its exits two seconds after it opens)
+            Transform layers = Game.Window("FightResultPanel").transform.Find("UIPanel");
+            Assert.True(Game.RunUntil(() => layers.Find("VictoryLayer/Layer/BtnConfirm").gameObject.activeSelf));
+            string exit = layers.Find("VictoryLayer").gameObject.activeSelf ? "VictoryLayer/Layer/BtnConfirm" : layers.Find("FailureLayer").gameObject.activeSelf ? "FailureLayer" : "FinishLayer";
+            Assert.True(Device.Click("FightResultPanel/UIPanel/" + exit));
             Assert.True(Game.RunUntil(() => Game.Window("MainPanel") != null && !NoSingleton<Race.BeRaceData>.Instance().IsInFighting, 30f));
         }
     }
