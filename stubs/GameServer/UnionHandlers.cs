@@ -78,7 +78,13 @@ namespace GameServer
         {
             public readonly Dictionary<int, Union> Unions = new Dictionary<int, Union>();
             public int NextUnionId = 1;
-            public DateTime OpensAt = DateTime.MaxValue;
+            /// <summary>The first entry, which schedules the war (WarOpensIn seconds later).</summary>
+            public DateTime FirstEntry = DateTime.MaxValue;
+
+            public DateTime OpensAt
+            {
+                get { return FirstEntry == DateTime.MaxValue ? DateTime.MaxValue : FirstEntry.AddSeconds(WarOpensIn); }
+            }
             /// <summary>Stronghold holders by city and 1-based position; 0 is empty.</summary>
             public readonly Dictionary<int, int[]> Holders = new Dictionary<int, int[]>();
             public readonly List<BattleRecordMsg> Records = new List<BattleRecordMsg>();
@@ -553,9 +559,9 @@ namespace GameServer
             var ret = new enterMapRet();
             lock (war)
             {
-                if (war.OpensAt == DateTime.MaxValue)
+                if (war.FirstEntry == DateTime.MaxValue)
                 {
-                    war.OpensAt = DateTime.UtcNow.AddSeconds(WarOpensIn);
+                    war.FirstEntry = DateTime.UtcNow;
                 }
                 if (s.Player.State<Fighter>().UnionId == 0)
                 {

@@ -1,0 +1,56 @@
+using GameServer;
+using Xunit;
+using Device = Start.Device;
+
+namespace Tests.Union
+{
+    /// <summary>
+    /// The alliance war, from the alliance window's battle button: before the war opens the
+    /// preparation window shows the time left; once it opens its enter button opens the battle
+    /// window, an empty stronghold taken uses an occupation and scores for the alliance.
+    /// </summary>
+    public class UnionBattleTests
+    {
+        static LeagueFightDatamanage War
+        {
+            get { return MonoSingleton<LeagueFightDatamanage>.instance; }
+        }
+
+        [Fact]
+        public void The_war_opens_on_time_and_a_taken_stronghold_scores()
+        {
+            int opensIn = UnionHandlers.WarOpensIn;
+            try
+            {
+                UnionHandlers.WarOpensIn = 3600;
+                AllianceTests.Founded();
+                Assert.True(Device.Click("MainPanel/BottomFunctionModel/SecondPage/UnionBtn"));
+                Assert.True(Game.RunUntil(() => Game.Window("UnionPanel") != null));
+                Assert.True(Device.Click("UnionPanel/BG/MyUnionPanel/MainContainer/BtnMain/BtnUnionBattle"));
+                Assert.True(Game.RunUntil(() => Game.Window("UnionPreparPanel") != null, 30f));
+                Assert.Equal(0, War.IsOpenLeagueFight);
+                Assert.InRange(War.OpenLeagueFightTime, 1, 3600);
+
+                // the war's time comes: the enter button opens the battle
+                UnionHandlers.WarOpensIn = 0;
+                // (clicked again until the request's cooldown lets it go)
+                Assert.True(Game.RunUntil(() => Game.Window("UnionBattlePanel") != null || !Device.Click("UnionPreparPanel/MainContainer/BoxLock/BtnEnter"), 30f));
+                Assert.True(Game.RunUntil(() => Game.Window("UnionBattlePanel") != null && War.MyFightData.OccupantNum > 0, 30f));
+                Assert.Equal(1, War.IsOpenLeagueFight);
+
+                // an empty stronghold taken (as the city window's empty stronghold sends it)
+                int uses = War.MyFightData.OccupantNum;
+                War.ROOTSYSTEM_CS_GRAB_EMPTYCITY((int)LeagueFightCity.LuoYang, 1);
+                Assert.True(Game.RunUntil(() => War.MyFightData.OccupantNum == uses - 1 && War.LeagueRankData_All.RankScore == 10, 30f));
+                LeagueFightData held = War.GetStrongholdData(LeagueFightCity.LuoYang).Find(d => d.StrongholdID == 1);
+                Assert.Equal(MonoSingleton<CPlayerDataManger>.instance.AttributeData.Id, held.OccupyRoleID);
+                Assert.Equal(1, War.MyFightData.HaveCityNum);
+                Player.LogIn();
+            }
+            finally
+            {
+                UnionHandlers.WarOpensIn = opensIn;
+            }
+        }
+    }
+}
