@@ -1,3 +1,4 @@
+using Sellelio.Unity.Net.Client;
 using Xunit;
 using Device = Start.Device;
 
@@ -38,6 +39,29 @@ namespace Tests.Union
             Assert.True(Game.RunUntil(() => Game.Window("ArenaPanel") != null));
             Assert.True(Device.Click("ArenaPanel/CurrencyLayer(Clone)/CloseBtn"));
             Assert.Null(Game.Window("ArenaPanel"));
+        }
+
+        [Fact]
+        public void With_no_challenge_left_a_rival_is_not_fought()
+        {
+            Player.LogIn();
+            Assert.True(Device.Click(ArenaButton));
+            Assert.True(Game.RunUntil(() => Game.Window("ArenaPanel") != null && Pvp.ArenaChallengeList.Count == 4, 30f));
+            // the server's list with the day's challenges used
+            var list = new HeroEraProto.ArenaChallengeListReturn { remain_count = 8 };     // the day's eight challenges
+            list.data_2.Add(new HeroEraProto.AraneRankProp { league_id = 900001, league_name = "Rival 1", lev = 2, icon = 1, power = 1000, rank = 99 });
+            PackageHandler.Do(cmd.CmdRootType.CMD_ROOT_PVP, cmd.CmdMainType.GAMESERVER_SC_ROOTPVP_ARENACHALLENGELIST_RETURN, new ProtobufCommand(new MessageHead(28, 2), list));
+            Assert.Equal(0, Pvp.ArenaChallengeTimes);
+
+            Assert.True(Device.Click("ArenaPanel/MiddleRightLayer/Challenge/Rival_1"));
+            Assert.True(Game.RunUntil(() => Game.Window("PlayerInfoPanel") != null));
+            Assert.True(Device.Click("PlayerInfoPanel/Layer/ConfirmBtn"));
+            Game.Frames(30);
+            Assert.Null(Game.Window("FightPanel"));
+            Assert.False(NoSingleton<Race.BeRaceData>.Instance().IsInFighting);
+            UIManager.Instance().CloseAll();
+            // the server's own list again, for the tests after this one
+            Assert.True(Game.RunUntil(() => { Pvp.ROOTPVP_CS_ARENACHALLENGELIST_REQ(); return Pvp.ArenaChallengeList.Count == 4; }, 30f));
         }
     }
 }

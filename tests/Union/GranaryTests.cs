@@ -21,7 +21,10 @@ namespace Tests.Union
         {
             ActivityData granaries = MonoSingleton<ActivityDataManage>.instance.ActivityDataList.Find(a => a.ActivePanal == "RobGranary");
             MonoSingleton<ActivityDataManage>.instance.OpenWindInName(granaries, true);
-            Assert.True(Game.RunUntil(() => Game.Window("RobGranary") != null && Loot.FightData.Count == 3 && Loot.IsOpenActive, 30f));
+            Assert.True(Game.RunUntil(() => Game.Window("RobGranary") != null));
+            // the server's targets (asked again until the request's cooldown lets it go: a test
+            // before may have handed the window another list)
+            Assert.True(Game.RunUntil(() => { Loot.ROOTSYSTEM_CS_REQ_ROBGRAINLIST(); return Loot.FightData.Count == 3 && Loot.IsOpenActive; }, 30f));
         }
 
         [Fact]
