@@ -80,12 +80,12 @@ namespace Tests.Home
             UIManager.Instance().CloseWindow(WinID.RoleUpgrade);
         }
 
-        /// <summary>The role's level, as the server's league update sets it.</summary>
+        /// <summary>The role's level, as the server's league update sets it (handed on as the network manager hands it).</summary>
         public static void SetLevel(int level)
         {
             var update = new HeroEraProto.UpdateLeagueData();
             update.update_info.Add(new HeroEraProto.UpdateLeagueInfo { type_id = HeroEraProto.LeagueInfoType.league_basic_info_type_LeagueLevel, value = level });
-            MonoSingleton<CPlayerDataManger>.instance.ROOTLEAGUE_SC_MAIN_CHANGE_INFO(new Sellelio.Unity.Net.Client.ProtobufCommand(new Sellelio.Unity.Net.Client.MessageHead(3, 3), update));
+            PackageHandler.Do((cmd.CmdRootType)3, (cmd.CmdMainType)3, new Sellelio.Unity.Net.Client.ProtobufCommand(new Sellelio.Unity.Net.Client.MessageHead(3, 3), update));
         }
 
         /// <summary>The logged-in role's state on the game server stand-in.</summary>
