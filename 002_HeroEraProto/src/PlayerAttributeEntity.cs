@@ -12,6 +12,8 @@ public class PlayerAttributeEntity
     private List<int> m_PowerList = new List<int>();
     private List<int> m_SkillList = new List<int>();
     private int m_Level, m_PlayerExp, m_Energy, m_GeneralExp, m_SoldierExp, m_Power;
+    private int m_Gold, m_Diamond, m_GeneralCurrency, m_StarCurrency, m_FactionActive, m_VipLevel, m_ArenaPrestige, m_StairsScore;
+    private int m_StairsCurrency, m_MineralCurrency, m_FoodCurrency, m_EquipCurrency, m_MapId, m_CountryBattleCross;
 
     public PlayerAttributeEntity()
     {
@@ -26,35 +28,35 @@ public class PlayerAttributeEntity
         Name = info.league_name;
         Id = info.league_id;
         m_Level = info.league_level;
-        MapId = info.map_id;
+        m_MapId = info.map_id;
         m_PlayerExp = info.prestige;
-        Gold = info.gold;
+        m_Gold = info.gold;
         m_Energy = info.pve_energy;
-        GeneralCurrency = info.general_soul;
-        StarCurrency = info.star_soul;
+        m_GeneralCurrency = info.general_soul;
+        m_StarCurrency = info.star_soul;
         m_GeneralExp = info.wujiang_exp;
         m_SoldierExp = info.army_exp;
         FirstStrike = info.first_strike;
         Faction_id = info.faction_id;
-        VipLevel = info.vip_level;
+        m_VipLevel = info.vip_level;
         VipLevelEXP = info.vip_exp;
         CumulativeDiamond = info.pay_diamond;
-        Diamond = info.diamond;
+        m_Diamond = info.diamond;
         MaximumGeneral = info.max_hero_number;
         MaximumContacts = info.max_friend_number;
         MaximumEnemy = info.max_enemy_number;
-        ArenaPrestige = info.title_level;
+        m_ArenaPrestige = info.title_level;
         Icon = info.league_icon;
         MonthVipEnd = info.mouthvip_endtime;
         EverVipEnd = info.evervip_endtime;
-        StairsCurrency = info.pvp_money;
-        MineralCurrency = info.stone_essence;
-        FoodCurrency = info.medicine_essence;
-        EquipCurrency = info.equip_rune;
+        m_StairsCurrency = info.pvp_money;
+        m_MineralCurrency = info.stone_essence;
+        m_FoodCurrency = info.medicine_essence;
+        m_EquipCurrency = info.equip_rune;
         m_Power = info.power;
         PowerList.Add(Power);
         KillMonsterNum = info.kill_monster_num;
-        CountryBattleCross = info.cross_money;
+        m_CountryBattleCross = info.cross_money;
         m_SkillList.AddRange(info.skill_list);
         NowMap = MapId;
     }
@@ -62,21 +64,21 @@ public class PlayerAttributeEntity
     public int Id { get; set; }
     public string Name { get; set; }
     public int Level { get { return m_Level; } set { Changed(ESystemEventType.Player_Level, ref m_Level, value); } }
-    public int MapId { get; set; }
+    public int MapId { get { return m_MapId; } set { Changed(ESystemEventType.Player_MapID, ref m_MapId, value); } }
     public int NowMap { get; set; }
     public int PlayerExp { get { return m_PlayerExp; } set { Changed(ESystemEventType.Player_PlayerExp, ref m_PlayerExp, value); } }
-    public int Gold { get; set; }
-    public int Diamond { get; set; }
+    public int Gold { get { return m_Gold; } set { Changed(ESystemEventType.Player_Gold, ref m_Gold, value); } }
+    public int Diamond { get { return m_Diamond; } set { Changed(ESystemEventType.Player_Diamond, ref m_Diamond, value); } }
     public int CumulativeDiamond { get; set; }
     public int Energy { get { return m_Energy; } set { Changed(ESystemEventType.Player_Energy, ref m_Energy, value); } }
-    public int GeneralCurrency { get; set; }
-    public int StarCurrency { get; set; }
+    public int GeneralCurrency { get { return m_GeneralCurrency; } set { Changed(ESystemEventType.Player_GeneralCurrency, ref m_GeneralCurrency, value); } }
+    public int StarCurrency { get { return m_StarCurrency; } set { Changed(ESystemEventType.Player_StarCurrency, ref m_StarCurrency, value); } }
     public int GeneralExp { get { return m_GeneralExp; } set { Changed(ESystemEventType.Player_GeneralExp, ref m_GeneralExp, value); } }
     public int SoldierExp { get { return m_SoldierExp; } set { Changed(ESystemEventType.Player_SoldierExp, ref m_SoldierExp, value); } }
     public int FirstStrike { get; set; }
     public int Faction_id { get; set; }
-    public int FactionActive { get; set; }
-    public int VipLevel { get; set; }
+    public int FactionActive { get { return m_FactionActive; } set { Changed(ESystemEventType.Player_FactionActive, ref m_FactionActive, value); } }
+    public int VipLevel { get { return m_VipLevel; } set { Changed(ESystemEventType.Player_VipLevel, ref m_VipLevel, value); } }
     public int VipLevelEXP { get; set; }
     public int MonthVipEnd { get; set; }
     public int EverVipEnd { get; set; }
@@ -84,16 +86,16 @@ public class PlayerAttributeEntity
     public int MaximumGeneral { get; set; }
     public int MaximumContacts { get; set; }
     public int MaximumEnemy { get; set; }
-    public int ArenaPrestige { get; set; }
+    public int ArenaPrestige { get { return m_ArenaPrestige; } set { Changed(ESystemEventType.Player_ArenaPrestige, ref m_ArenaPrestige, value); } }
     public int Icon { get; set; }
-    public int StairsScore { get; set; }
-    public int StairsCurrency { get; set; }
-    public int MineralCurrency { get; set; }
-    public int FoodCurrency { get; set; }
-    public int EquipCurrency { get; set; }
+    public int StairsScore { get { return m_StairsScore; } set { Changed(ESystemEventType.Player_StairsScore, ref m_StairsScore, value); } }
+    public int StairsCurrency { get { return m_StairsCurrency; } set { Changed(ESystemEventType.Player_StairsCurrency, ref m_StairsCurrency, value); } }
+    public int MineralCurrency { get { return m_MineralCurrency; } set { Changed(ESystemEventType.Player_MineralCurrency, ref m_MineralCurrency, value); } }
+    public int FoodCurrency { get { return m_FoodCurrency; } set { Changed(ESystemEventType.Player_FoodCurrency, ref m_FoodCurrency, value); } }
+    public int EquipCurrency { get { return m_EquipCurrency; } set { Changed(ESystemEventType.Player_EquipCurrency, ref m_EquipCurrency, value); } }
     public int Power { get { return m_Power; } set { Changed(ESystemEventType.Player_Power, ref m_Power, value); } }
     public int KillMonsterNum { get; set; }
-    public int CountryBattleCross { get; set; }
+    public int CountryBattleCross { get { return m_CountryBattleCross; } set { Changed(ESystemEventType.Player_CrossMoney, ref m_CountryBattleCross, value); } }
 
     /// <summary>
     /// Every power the role has had since login, the latest last.
