@@ -124,6 +124,7 @@ public class JL_VIPDataManage : MonoSingleton<JL_VIPDataManage>
         NetworkManager.Instance().RegistMessageEventHandle((ushort)ModuleID.VIPPlan, (ushort)RootSysCmd.ROOTSYSTEM_CS_GET_VIP_GIFT, new MsgHandle(OnReceiveReward));
         NetworkManager.Instance().RegistMessageEventHandle((ushort)ModuleID.VIPPlan, (ushort)RootSysCmd.ROOTSYSTEM_SC_GET_VIP_INFO, new MsgHandle(GetReceiveInfo));
         NetworkManager.Instance().RegistMessageEventHandle((ushort)ModuleID.Shop, (ushort)ShopCmd.ROOTSYSTEM_SC_FIRST_DOUBLE, new MsgHandle(ROOTSYSTEM_SC_REQ_FIRST_DOUBLE));
+        InitData();
     }
     /// <summary>
     /// Rebuilds every list from config. It clears the claimed flags, so the server's gift info has
