@@ -11,9 +11,6 @@ using UnityEngine;
 /// </summary>
 public class WordBoosDataManage : MonoSingleton<WordBoosDataManage>
 {
-    /// <summary>Seconds to wait after an attack before the next one.</summary>
-    public const int AttackCDTime = 60;
-
     public long Boss_uID;
     public int Boss_ModelID;
     public string Boss_Name = string.Empty;
@@ -52,6 +49,9 @@ public class WordBoosDataManage : MonoSingleton<WordBoosDataManage>
         NetworkManager.Instance().RegistMessageEventHandle(Root, (ushort)CmdMainType.WORLD_BOSS_SC_BUY_BOSS_ATTNUM, OnBuyAttNum);
         NetworkManager.Instance().RegistMessageEventHandle(Root, (ushort)CmdMainType.WORLD_BOSS_SC_REQ_BOSSACTIVE_INFO, OnBossActiveInfo);
         NetworkManager.Instance().RegistMessageEventHandle(Root, (ushort)CmdMainType.WORLD_BOSS_SC_REQ_CLEAR_CD, OnClearCD);
+        NetworkManager.Instance().RegistMessageEventHandle(Root, (ushort)CmdMainType.WORLD_BOSS_SC_SEND_KILL_AWARD, OnKillAward);
+        NetworkManager.Instance().RegistMessageEventHandle(Root, (ushort)CmdMainType.WORLD_BOSS_UPDATE_KILL_RANK, OnRank);
+        NetworkManager.Instance().RegistMessageEventHandle(Root, (ushort)CmdMainType.WORLD_BOSS_UPDATE_BOSS_DATA, OnBossData);
     }
 
     /// <summary>
@@ -157,13 +157,49 @@ public class WordBoosDataManage : MonoSingleton<WordBoosDataManage>
         CSystemEventManager.Trigger(ESystemEventType.UpdateWorldBossData);
     }
 
+    /// <summary>The boss's state: while it is out it stands on the main map.</summary>
     private void OnBossActiveInfo(ProtobufCommand command)
     {
+        ReqBossActiveInfo msg = command.Object as ReqBossActiveInfo;
+        if (msg == null)
+        {
+            return;
+        }
+        if (!msg.is_active)
+        {
+            CSystemEventManager.Trigger<bool>(ESystemEventType.BeginWorldBoss, false);
+        }
+        Boss_uID = msg.boss_uid;
+        Boss_ModelID = msg.boss_model_id;
+        Boss_Name = msg.boss_name;
+        Boss_Icon = msg.boss_icon;
+        Boss_Lev = msg.boss_lev;
+        Boss_Hp = msg.boss_hp;
+        Boss_MaxHp = msg.boss_max_hp;
+        if (msg.is_active)
+        {
+            CSystemEventManager.Trigger<bool>(ESystemEventType.BeginWorldBoss, true);
+        }
         Changed();
     }
 
+    /// <summary>The player's values on the boss's map.</summary>
     private void OnEnterMap(ProtobufCommand command)
     {
+        enterBossMap msg = command.Object as enterBossMap;
+        if (msg == null)
+        {
+            return;
+        }
+        Att_Num = msg.att_num;
+        BuyAtt_Num = msg.buy_att_num;
+        BuyAtt_MaxNum = msg.buy_att_max_num;
+        AttBoss_CDTime = msg.cd_time;
+        Add_Lev = msg.add_lev;
+        Add_InspireData = msg.add_inspire_data;
+        Add_InspireDataMaxNum = msg.add_inspire_max_num;
+        Award_Index = msg.award_index;
+        KisBossName = msg.kill_name;
         IsAttBoss = AttBoss_CDTime <= 0;
         Changed();
     }
@@ -176,20 +212,78 @@ public class WordBoosDataManage : MonoSingleton<WordBoosDataManage>
     /// <summary>An attack is under way: it uses one attack and starts the cooldown.</summary>
     private void OnStartBattle(ProtobufCommand command)
     {
-        Att_Num--;
-        AttBoss_CDTime = AttackCDTime;
-        IsAttBoss = false;
+        StartAttBoss msg = command.Object as StartAttBoss;
+        if (msg == null)
+        {
+            return;
+        }
+        Att_Num = msg.att_num;
+        AttBoss_CDTime = msg.cd_time;
+        IsAttBoss = AttBoss_CDTime <= 0;
         Changed();
     }
 
+    /// <summary>An attack's result: the boss's hp left, and the damage for the fight's result window.</summary>
     private void OnEndBattle(ProtobufCommand command)
     {
+        EndAttBossRet msg = command.Object as EndAttBossRet;
+        if (msg == null)
+        {
+            return;
+        }
+        Boss_Hp = msg.boss_hp;
+        CSystemEventManager.Trigger<EndAttBossRet, int, bool>(ESystemEventType.WordBossResultBack, msg, msg.damage, msg.boss_hp <= 0);
         Changed();
     }
 
     private void OnGetAward(ProtobufCommand command)
     {
-        Award_Index++;
+        GetWorldBossAward msg = command.Object as GetWorldBossAward;
+        if (msg == null)
+        {
+            return;
+        }
+        Award_Index = msg.award_index;
+        Changed();
+    }
+
+    /// <summary>The boss was killed: its killer, and the reward window shows what each attacker gets.</summary>
+    private void OnKillAward(ProtobufCommand command)
+    {
+        KillBossAwardTips msg = command.Object as KillBossAwardTips;
+        if (msg == null)
+        {
+            return;
+        }
+        KisBossName = msg.kill_name;
+        AwardList = new List<ShowItem>(msg.award);
+        UIManager.Instance().OpenWindow(WinID.WorldBossRewardPanel, null, 2, msg.boss_lev);
+        Changed();
+    }
+
+    private void OnRank(ProtobufCommand command)
+    {
+        UpdateBossDamageRank msg = command.Object as UpdateBossDamageRank;
+        if (msg == null)
+        {
+            return;
+        }
+        RankList = new List<WorldBossRankUnit>(msg.rank_list);
+        MyRankData = msg.my_rank ?? new WorldBossRankUnit();
+        MyRankDataLv = msg.my_rank_lv;
+        Changed();
+    }
+
+    private void OnBossData(ProtobufCommand command)
+    {
+        UpdateBossData msg = command.Object as UpdateBossData;
+        if (msg == null)
+        {
+            return;
+        }
+        Boss_Lev = msg.boss_lev;
+        Boss_Hp = msg.boss_hp;
+        Boss_MaxHp = msg.boss_max_hp;
         Changed();
     }
 
@@ -201,15 +295,25 @@ public class WordBoosDataManage : MonoSingleton<WordBoosDataManage>
 
     private void OnBuyAttNum(ProtobufCommand command)
     {
-        BuyAtt_Num++;
-        Att_Num++;
+        BuyAttBossNumRet msg = command.Object as BuyAttBossNumRet;
+        if (msg == null)
+        {
+            return;
+        }
+        BuyAtt_Num = msg.buy_att_num;
+        Att_Num = msg.att_num;
         Changed();
     }
 
     private void OnClearCD(ProtobufCommand command)
     {
-        AttBoss_CDTime = 0;
-        IsAttBoss = true;
+        ClearBossCDRet msg = command.Object as ClearBossCDRet;
+        if (msg == null)
+        {
+            return;
+        }
+        AttBoss_CDTime = msg.cd_time;
+        IsAttBoss = AttBoss_CDTime <= 0;
         Changed();
     }
 }
