@@ -36,6 +36,7 @@ namespace GameServer
         const int CODE_NO_FACTION = 37198;      //联盟不存在
         const int CODE_IN_FACTION = 37199;      //已有联盟
         const int CODE_NO_USES = 38010;         //次数不足
+        const int CODE_NO_RIGHT = 40238;        //没有权限
         const int CODE_TAKEN = 38022;           //据点已被占领
         const int CODE_CLAIMED = 38030;         //奖励已领取
 
@@ -51,7 +52,24 @@ namespace GameServer
             public readonly List<int> Members = new List<int>();
             public readonly List<int> Applicants = new List<int>();
             public readonly Dictionary<int, int> Offices = new Dictionary<int, int>();     //角色 -> 官职
+            /// <summary>Rank in the alliance by role: 1 leader, 2 vice leader, 3 elder; members not here are 4.</summary>
+            public readonly Dictionary<int, int> Positions = new Dictionary<int, int>();
+
+            public int Position(int id)
+            {
+                int pos;
+                return id == LeaderId ? 1 : Positions.TryGetValue(id, out pos) ? pos : 4;
+            }
+
+            /// <summary>Whether the member's rank holds the right (a Union_Permission column).</summary>
+            public bool Right(int id, string right)
+            {
+                var row = Tables.Row("Union_Permission", Position(id));
+                return row != null && Tables.Int(row, right) == 1;
+            }
             public int Score;
+            /// <summary>Researched skill levels by skill.</summary>
+            public readonly Dictionary<int, int> Skills = new Dictionary<int, int>();
             /// <summary>Offering seats (1 to 3) and the member in each.</summary>
             public readonly Dictionary<int, int> WineSeats = new Dictionary<int, int>();
         }
@@ -107,7 +125,10 @@ namespace GameServer
             r.On<ReqCreateFaction>(Faction, (ushort)CmdFactionType.SC_CREATE_FACTION, CreateFaction);
             r.On<ReqJoinFaction>(Faction, (ushort)CmdFactionType.SC_JOIN_FACTION, JoinFaction);
             r.On(Faction, (ushort)CmdFactionType.SC_FACTION_DETAIL_INFO, FactionInfo);
-            r.On(Faction, (ushort)CmdFactionType.SC_FACTION_REQLIST, s => s.Reply(Faction, (ushort)CmdFactionType.SC_FACTION_REQLIST, new RetFactionReqInfo()));
+            r.On(Faction, (ushort)CmdFactionType.SC_FACTION_REQLIST, s => ApplyList(s, (ushort)CmdFactionType.SC_FACTION_REQLIST, 0, 0));
+            r.On<ReqAgreeFaction>(Faction, (ushort)CmdFactionType.SC_FACTION_AGREE_REQ, Agree);
+            r.On<ReqSetViceLeader>(Faction, (ushort)CmdFactionType.SC_SET_VICE_LEADER, SetViceLeader);
+            r.On<ReqKickFaction>(Faction, (ushort)CmdFactionType.SC_KICK_FACTION, Kick);
             // What the alliance window asks for when it opens: its shop (nothing on sale, nothing
             // bought) and its dungeon (not begun).
             r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_FACTION_SHOP_INFO, s => s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_FACTION_SHOP_INFO, new RetFactionShopInfo()));
@@ -135,16 +156,24 @@ namespace GameServer
             r.On<Sub_GrainRezultMsg>(Activity, 45, RobResult);
             r.On(Activity, 47, s => s.Reply(Activity, 47, new RetAllGrainRecordMsg()));
             r.On<ReqBuyRobGrainNumMsg>(Activity, 51, BuyRobs);
+            r.On(Activity, 49, GrainRank);
+            r.On(Activity, 52, s => s.Reply(Activity, 52, new RetGrainAwardInfoMsg { max_num = s.Player.State<Granary>().Grain }));
 
             r.On((ushort)CmdRootType.CMD_ROOT_RANK, (ushort)CmdMainType.ROOTRANK_CS_LEAGUEARENA_REQ, LevelRank);
             r.On((ushort)CmdRootType.CMD_ROOT_RANK, (ushort)CmdMainType.ROOTRANK_CS_LEAGUEWEEKARENA_REQ, LadderRank);
 
-            r.On(Faction, (ushort)CmdFactionType.SC_QEQ_FACIONT_SKILL, s => s.Reply(Faction, (ushort)CmdFactionType.SC_QEQ_FACIONT_SKILL, new ReqFactionSkillRetMsg()));
+            r.On(Faction, (ushort)CmdFactionType.SC_QEQ_FACIONT_SKILL, Skills);
+            r.On<LearnFactionSkillMsg>(Faction, (ushort)CmdFactionType.SC_LEARN_FACIONT_SKILL, Research);
             r.On<ReqFactionWineMsg>(Faction, (ushort)CmdFactionType.SC_QEQ_FACIONT_WINE, Wine);
 
             r.On(Pvp, (ushort)CmdMainType.ROOTPVP_CS_GETWEEKARENA_REQ, StairsList);
             r.On<ArenaChallengeRequest>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_WEEKARENACHALLENGE_REQ, StairsChallenge);
             r.On<SendChangeResult>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_WEEKARENACHALLENGE_RESULT, StairsResult);
+
+            // The world boss: each request answered with its reply (the messages carry no fields yet).
+            r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_REQ_BOSSACTIVE_INFO, s => s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_REQ_BOSSACTIVE_INFO, new ReqBossActiveInfo()));
+            r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_ENTER_MAP, s => s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_ENTER_MAP, new enterBossMap()));
+            r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_OUT_MAP, s => s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_OUT_MAP, new outBossMap()));
 
             r.On(Cross, 4, CrossInfo);
             r.On(Cross, 3, SignUp);
@@ -182,7 +211,7 @@ namespace GameServer
                 league_name = p != null ? p.Name : "",
                 league_level = p != null ? p.Level : 1,
                 league_icon = p != null ? p.Icon : 0,
-                pos = id == u.LeaderId ? 1 : 4,
+                pos = u.Position(id),
                 office = office
             };
         }
@@ -256,6 +285,13 @@ namespace GameServer
                 }
             }
             s.Reply(Faction, (ushort)CmdFactionType.SC_CREATE_FACTION, ret);
+            if (ret.ret_code == 0)
+            {
+                // the role's alliance, as the role's data updates carry it
+                var update = new UpdateLeagueData();
+                update.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_FactionID, value = me.UnionId });
+                s.Reply((ushort)CmdRootType.CMD_ROOT_LEAGUE, (ushort)CmdMainType.ROOTLEAGUE_SC_MAIN_CHANGE_INFO, update);
+            }
         }
 
         static void JoinFaction(Session s, ReqJoinFaction req)
@@ -305,6 +341,173 @@ namespace GameServer
                 }
             }
             s.Reply(Faction, (ushort)CmdFactionType.SC_FACTION_DETAIL_INFO, ret);
+        }
+
+        /// <summary>
+        /// The alliance's applicants (for a member with the right to approve), with a member just
+        /// let in; ret_code tells a refusal.
+        /// </summary>
+        static void ApplyList(Session s, ushort command, int code, int joined)
+        {
+            War war = WarOf(s);
+            var ret = new RetFactionReqInfo { ret_code = code };
+            lock (war)
+            {
+                Union u;
+                if (war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u) && u.Right(s.Player.Id, "Approve"))
+                {
+                    foreach (int id in u.Applicants)
+                    {
+                        Player p = s.World.Find(id);
+                        ret.member.Add(new FactionReqMemberProp { league_id = id, league_name = p != null ? p.Name : "", league_level = p != null ? p.Level : 1, league_icon = p != null ? p.Icon : 0 });
+                    }
+                    if (joined != 0)
+                    {
+                        ret.add_member.Add(Member(s, u, joined));
+                    }
+                }
+            }
+            s.Reply(Faction, command, ret);
+        }
+
+        /// <summary>An applicant not in an alliance is let in by a member with the right to approve.</summary>
+        static void Agree(Session s, ReqAgreeFaction req)
+        {
+            War war = WarOf(s);
+            int code = 0;
+            lock (war)
+            {
+                Union u;
+                Player p = s.World.Find(req.league_id);
+                if (!war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u) || !u.Applicants.Contains(req.league_id) || p == null)
+                {
+                    code = CODE_NO_FACTION;
+                }
+                else if (!u.Right(s.Player.Id, "Approve"))
+                {
+                    code = CODE_NO_RIGHT;
+                }
+                else
+                {
+                    u.Applicants.Remove(req.league_id);
+                    if (p.State<Fighter>().UnionId != 0)
+                    {
+                        code = CODE_IN_FACTION;
+                    }
+                    else
+                    {
+                        u.Members.Add(req.league_id);
+                        p.State<Fighter>().UnionId = u.Id;
+                    }
+                }
+            }
+            ApplyList(s, (ushort)CmdFactionType.SC_FACTION_AGREE_REQ, code, code == 0 ? req.league_id : 0);
+        }
+
+        /// <summary>A member with the right names another member vice leader.</summary>
+        static void SetViceLeader(Session s, ReqSetViceLeader req)
+        {
+            War war = WarOf(s);
+            var ret = new RetSetViceLeader();
+            lock (war)
+            {
+                Union u;
+                if (!war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u) || !u.Members.Contains(req.league_id) || req.league_id == u.LeaderId)
+                {
+                    ret.ret_code = CODE_NO_FACTION;
+                }
+                else if (!u.Right(s.Player.Id, "Vice_Leader"))
+                {
+                    ret.ret_code = CODE_NO_RIGHT;
+                }
+                else
+                {
+                    if (u.Positions.ContainsKey(req.old_league_id) && req.old_league_id != req.league_id) u.Positions.Remove(req.old_league_id);
+                    u.Positions[req.league_id] = 2;
+                }
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_SET_VICE_LEADER, ret);
+        }
+
+        /// <summary>A member with the right puts out a member of a lower rank.</summary>
+        static void Kick(Session s, ReqKickFaction req)
+        {
+            War war = WarOf(s);
+            var ret = new RetKickFaction();
+            lock (war)
+            {
+                Union u;
+                Player p = s.World.Find(req.kick_league_id);
+                if (!war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u) || !u.Members.Contains(req.kick_league_id) || p == null)
+                {
+                    ret.ret_code = CODE_NO_FACTION;
+                }
+                else if (!u.Right(s.Player.Id, "Kick_Out") || u.Position(req.kick_league_id) <= u.Position(s.Player.Id))
+                {
+                    ret.ret_code = CODE_NO_RIGHT;
+                }
+                else
+                {
+                    u.Members.Remove(req.kick_league_id);
+                    u.Positions.Remove(req.kick_league_id);
+                    p.State<Fighter>().UnionId = 0;
+                }
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_KICK_FACTION, ret);
+        }
+
+        /// <summary>The alliance's researched skills.</summary>
+        static void Skills(Session s)
+        {
+            War war = WarOf(s);
+            var ret = new ReqFactionSkillRetMsg();
+            lock (war)
+            {
+                Union u;
+                if (war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u))
+                {
+                    foreach (var skill in u.Skills)
+                    {
+                        ret.skill_list.Add(new LearnFactionSkillRetMsg { faction_skill_id = skill.Key, faction_skill_lev = skill.Value });
+                    }
+                }
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_QEQ_FACIONT_SKILL, ret);
+        }
+
+        /// <summary>
+        /// A member with the right researches a skill one level up, while the UnionSkill table has
+        /// the next level and the alliance's level is above the current level's UnionLevel; the
+        /// reply tells the skill's level (unchanged when refused).
+        /// </summary>
+        static void Research(Session s, LearnFactionSkillMsg req)
+        {
+            War war = WarOf(s);
+            var ret = new LearnFactionSkillRetMsg { faction_skill_id = req.faction_skill_id };
+            lock (war)
+            {
+                Union u;
+                if (war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u))
+                {
+                    int level;
+                    u.Skills.TryGetValue(req.faction_skill_id, out level);
+                    Dictionary<string, string> row = null, next = null;
+                    foreach (int id in Tables.Ids("UnionSkill"))
+                    {
+                        var r = Tables.Row("UnionSkill", id);
+                        if (Tables.Int(r, "Id1") != req.faction_skill_id) continue;
+                        if (Tables.Int(r, "Id2") == level) row = r;
+                        if (Tables.Int(r, "Id2") == level + 1) next = r;
+                    }
+                    if (u.Right(s.Player.Id, "Research") && row != null && next != null && u.Level > Tables.Int(row, "UnionLevel"))
+                    {
+                        level++;
+                        u.Skills[req.faction_skill_id] = level;
+                    }
+                    ret.faction_skill_lev = level;
+                }
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_LEARN_FACIONT_SKILL, ret);
         }
 
         /// <summary>
@@ -603,6 +806,24 @@ namespace GameServer
             s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_RET_GET_RANKAWARD, ret);
         }
         #endregion
+        /// <summary>
+        /// A rival's army for a fight (id as the client's list has it): three lanes, each a hero of
+        /// the shipped general table at the rival's level and a stack of its first soldier.
+        /// </summary>
+        static MatchUnitProp Opponent(int id, int level)
+        {
+            var unit = new MatchUnitProp { id = id };
+            int[] heroes = { 100001, 100002, 100001 };
+            for (int lane = 0; lane < 3; lane++)
+            {
+                var data = new WujiangData { pos = lane + 1 };
+                data.wujiang_unit.Add(new WujiangUnit { id = heroes[lane], ngrade = level, npos = lane + 1 });
+                unit.wujiang_array_data.Add(data);
+                unit.soldier_list.Add(new SoldierUnit { id = 270011, nlevel = 1 });
+            }
+            return unit;
+        }
+
         #region 演武场
         /// <summary>A player's arena day: challenges used and bought, rivals beaten.</summary>
         public class Arena
@@ -644,7 +865,7 @@ namespace GameServer
             else
             {
                 me.Used++;
-                ret.unit_data.Add(new MatchUnitProp { id = req.league_id });
+                ret.unit_data.Add(Opponent(req.league_id, s.Player.Level));
                 s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENACHALLENGE_NUM, new UpdateChangeNum { num = me.Used });
             }
             s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENACHALLENGE_RETURN, ret);
@@ -696,7 +917,7 @@ namespace GameServer
             for (int i = 1; i <= 4; i++)
             {
                 int id = 700000 + i;
-                ret.data_2.Add(new AraneWeekRankProp { league_id = id, league_name = "Climber " + i, lev = s.Player.Level + i, icon = 1, power = 900 * i, score = me.Score + 10 * i, rank = 10 - i, state = me.Beaten.Contains(id) ? 1 : 0 });
+                ret.data_2.Add(new AraneWeekRankProp { league_id = id, league_name = "Climber " + i, lev = s.Player.Level + i, icon = 1, power = 900 * i, score = me.Score + 10 * i, rank = 10 - i, model_id = 100001, state = me.Beaten.Contains(id) ? 1 : 0 });
             }
             s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_GETWEEKARENA_RETURN, ret);
         }
@@ -713,7 +934,7 @@ namespace GameServer
             else
             {
                 me.Used++;
-                ret.unit_data.Add(new MatchUnitProp { id = req.league_id });
+                ret.unit_data.Add(Opponent(req.league_id, s.Player.Level));
                 s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_WEEKARENACHALLENGE_NUM, new UpdateChangeNum { num = me.Used });
             }
             s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_WEEKARENACHALLENGE_RETURN, ret);
@@ -851,7 +1072,7 @@ namespace GameServer
             else
             {
                 if (req.ntype == 0) me.Used++; else me.Revenges++;
-                ret.unit_data.Add(new MatchUnitProp { id = req.object_id });
+                ret.unit_data.Add(Opponent(req.object_id, s.Player.Level));
             }
             s.Reply(Activity, 44, ret);
         }
@@ -862,6 +1083,25 @@ namespace GameServer
             Granary me = s.Player.State<Granary>();
             if (req.ret_code == 1) me.Grain += ROB_GRAIN;
             s.Reply(Activity, 45, new RezultRetMsg { ret_code = req.ret_code, ntype = req.ntype, my_count = me.Grain, rob_num = req.ret_code == 1 ? ROB_GRAIN.ToString() : "0" });
+        }
+
+        /// <summary>The players with a role by grain, most first (the earlier role on a tie).</summary>
+        static void GrainRank(Session s)
+        {
+            var players = new List<Player>();
+            for (int id = 10001; ; id++)
+            {
+                Player p = s.World.Find(id);
+                if (p == null) break;
+                if (p.HasRole) players.Add(p);
+            }
+            players.Sort((a, b) => a.State<Granary>().Grain != b.State<Granary>().Grain ? b.State<Granary>().Grain.CompareTo(a.State<Granary>().Grain) : a.Id.CompareTo(b.Id));
+            var ret = new RetRobGrainRankListMsg();
+            for (int i = 0; i < players.Count; i++)
+            {
+                ret.rank_list.Add(new RobGrainRankUnitMsg { rank = i + 1, league_id = players[i].Id, league_name = players[i].Name, league_lev = players[i].Level, league_icon = Math.Max(1, players[i].Icon), grain_count = players[i].State<Granary>().Grain });
+            }
+            s.Reply(Activity, 49, ret);
         }
 
         /// <summary>Type 1 buys a raid, 2 a revenge.</summary>
@@ -891,6 +1131,23 @@ namespace GameServer
                 if (players[i] == s.Player) ret.rank = i + 1;
             }
             s.Reply((ushort)CmdRootType.CMD_ROOT_RANK, (ushort)CmdMainType.GAMESERVER_SC_ROOTRANK_LEV_ARENAAWARD_RET, ret);
+            ArenaRank(s, players);
+        }
+
+        /// <summary>
+        /// The arena board, by arena wins, most first: the answer under the request's own id (the
+        /// arena board's request has the level board's id, so one request gets both boards).
+        /// </summary>
+        static void ArenaRank(Session s, List<Player> players)
+        {
+            players.Sort((a, b) => a.State<Arena>().Wins != b.State<Arena>().Wins ? b.State<Arena>().Wins.CompareTo(a.State<Arena>().Wins) : a.Id.CompareTo(b.Id));
+            var ret = new Send_Arena_List_ToC { prestige = s.Player.State<Arena>().Wins };
+            for (int i = 0; i < players.Count; i++)
+            {
+                ret.elem.Add(new RankErena { lev = players[i].Level, icon_id = Math.Max(1, players[i].Icon), league_name = players[i].Name, prestige = players[i].State<Arena>().Wins });
+                if (players[i] == s.Player) ret.rank = i + 1;
+            }
+            s.Reply((ushort)CmdRootType.CMD_ROOT_RANK, (ushort)CmdMainType.GAMESERVER_SC_ROOTRANK_ROOTRANK_WEAPONRANK_RET, ret);
         }
 
         /// <summary>The players with a role by ladder points, highest first (the earlier role on a tie).</summary>
