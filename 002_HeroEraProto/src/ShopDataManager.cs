@@ -734,7 +734,8 @@ public class ShopDataManager : MonoSingleton<ShopDataManager>
     }
     public void ROOTSHOP_CS_SHOPINFO_REQUEST()
     {
-        NetworkManager.Instance().SendMessage(MessageType.ROOT_SHOP, MessageID.ROOTSHOP_CS_SHOPINFO_REQUEST);
+        // Answered by ROOTSHOP_SC_SHOPINFO_SEND, a number of its own: the send queue waits for that one.
+        NetworkManager.Instance().SendMessage(MessageType.ROOT_SHOP, MessageID.ROOTSHOP_CS_SHOPINFO_REQUEST, null, (CmdMainType)MessageID.ROOTSHOP_SC_SHOPINFO_SEND);
     }
     public void ROOTSHOP_CS_REQUEST_FACTIONSHOP()
     {

@@ -12,8 +12,12 @@ namespace GameServer
     {
         public int Gold = 20000;
         public int Diamond = 300;
+        /// <summary>Hero experience, spent on hero levels.</summary>
+        public int WujiangExp = 2000;
         /// <summary>Owned heroes by uid: two to begin with, the first on the battle line.</summary>
         public readonly Dictionary<long, ScSingleHero> Heroes = new Dictionary<long, ScSingleHero>();
+        /// <summary>The heroes' stand position (HeroPosType) of each army type, 1 to 3.</summary>
+        public readonly List<int> ArrayPos = new List<int> { 2, 2, 2 };
         /// <summary>Owned soldiers by id: one of each array to begin with, all on the battle line.</summary>
         public readonly Dictionary<int, SoldierProp> Soldiers = new Dictionary<int, SoldierProp>();
         public readonly Dictionary<int, RequestStartTrain_Ret> Training = new Dictionary<int, RequestStartTrain_Ret>();
@@ -134,6 +138,7 @@ namespace GameServer
             HeroesState st = State(s);
             var heroes = new ScHeroAll();
             heroes.hero_array.AddRange(st.Heroes.Values);
+            heroes.hero_pos.AddRange(st.ArrayPos);
             s.Reply(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_ALLDATA, heroes);
             var equips = new AllEquipData();
             equips.equip_data.AddRange(st.Equips.Values);
@@ -160,6 +165,7 @@ namespace GameServer
             var data = new UpdateLeagueData();
             data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_Gold, value = st.Gold });
             data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_Diamond, value = st.Diamond });
+            data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_WujiangExp, value = st.WujiangExp });
             s.Reply(League, (ushort)CmdMainType.ROOTLEAGUE_SC_MAIN_CHANGE_INFO, data);
         }
 
@@ -382,11 +388,30 @@ namespace GameServer
             s.Reply(Soldier, 5, goal);
         }
 
+        static readonly string[] QualityNames = { "green", "blue", "purple", "orange" };
+
+        /// <summary>
+        /// Levels a hero up_num times, each level paid in gold and hero experience by the
+        /// general_upgrade_(quality) row of the level it leaves; a hero stops at the role's level or
+        /// when the cost is short, and the levels made are sent back.
+        /// </summary>
         static void HeroLvUp(Session s, CsHeroUid req)
         {
+            HeroesState st = State(s);
             ScSingleHero hero;
-            if (!State(s).Heroes.TryGetValue(req.uid, out hero)) return;
-            hero.grade += Math.Max(1, req.up_num);
+            if (!st.Heroes.TryGetValue(req.uid, out hero)) return;
+            var general = Tables.Row("general", hero.hero_id);
+            int quality = general == null ? 0 : Tables.Int(general, "Quality");
+            string table = quality >= 1 && quality <= QualityNames.Length ? "general_upgrade_" + QualityNames[quality - 1] : null;
+            for (int i = 0; i < Math.Max(1, req.up_num) && table != null && hero.grade < s.Player.Level; i++)
+            {
+                var cost = Tables.Row(table, hero.grade);
+                if (cost == null || Tables.Int(cost, "Gold") > st.Gold || Tables.Int(cost, "Exp") > st.WujiangExp) break;
+                st.Gold -= Tables.Int(cost, "Gold");
+                st.WujiangExp -= Tables.Int(cost, "Exp");
+                hero.grade += 1;
+            }
+            SendCurrencies(s, st);
             s.Reply(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_GRADEDATA, new UpGradeHeroSc { uid = req.uid, up_grade = hero.grade });
         }
 
@@ -405,6 +430,10 @@ namespace GameServer
             foreach (SoldierProp soldier in st.Soldiers.Values)
             {
                 soldier.on_battle = req.soldier_id.Contains(soldier.soldier_id) ? 1 : 0;
+            }
+            foreach (ChangeHeroPosCS pos in req.arr_pos)
+            {
+                if (pos.array_id >= 1 && pos.array_id <= st.ArrayPos.Count) st.ArrayPos[pos.array_id - 1] = pos.pos_id;
             }
             var ret = new SaveFormationDataRet { ret = 1 };
             ret.hero_pos.AddRange(req.hero_pos);

@@ -9,12 +9,25 @@ namespace Tests.Heroes
     /// Rewards by the day: the monthly sign-in (JL_SignInDataManage) and the seven-day login
     /// (ActivityDataManage), their days' states as the server's replies set them.
     /// </summary>
-    public class ActivityTests
+    public class ActivityTests : IDisposable
     {
+        readonly double clock;
+
+        public ActivityTests()
+        {
+            Lord.Start();
+            clock = MonoSingleton<CGameTimer>.instance.ServerUtcTime;
+        }
+
+        /// <summary>The server's clock put back for the tests after these.</summary>
+        public void Dispose()
+        {
+            MonoSingleton<CGameTimer>.instance.SyncServerTime(clock);
+        }
+
         /// <summary>The server's clock at noon of 5 March 2026 (UTC).</summary>
         static void FifthOfMarch()
         {
-            Game.Start();
             MonoSingleton<CGameTimer>.instance.SyncServerTime((new DateTime(2026, 3, 5, 12, 0, 0, DateTimeKind.Utc) - CGameTimer.ORIGINTIME).TotalSeconds);
         }
 

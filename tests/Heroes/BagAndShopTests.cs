@@ -13,7 +13,7 @@ namespace Tests.Heroes
         [Fact]
         public void UseAnItemFromTheBag()
         {
-            Game.Start();
+            Lord.Start();
             var bag = MonoSingleton<BagDataManager>.instance;
             var items = new Send_CommonItem_ToCC();
             items.common_item_arr.Add(new CommonItemPropp { iterm_uid = 501, item_id = 510001, num = 5 });
@@ -30,7 +30,7 @@ namespace Tests.Heroes
         [Fact]
         public void CostsAreCheckedAgainstTheCurrencyTheyAreIn()
         {
-            Game.Start();
+            Lord.Start();
             var held = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             held.Gold = 1500;
             held.Diamond = 40;
@@ -44,7 +44,7 @@ namespace Tests.Heroes
         [Fact]
         public void BuyInTheMysteryShopOnceAGood()
         {
-            Game.Start();
+            Lord.Start();
             var shops = MonoSingleton<ShopDataManager>.instance;
             var list = new MysteryShopItemList { fresh_num = 0, fresh_time = 0 };
             list.item_unit.Add(new ShopUnit { shopid = 301, already_buynum = 0 });

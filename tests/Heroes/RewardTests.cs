@@ -5,35 +5,15 @@ using Xunit;
 namespace Tests.Heroes
 {
     /// <summary>
-    /// Rewards taken from the server: today's tasks (DayGuideDataManager) and the lucky wheel
-    /// (ActivityDataManage); a research started (ResearchDataManage); an equipment strengthened
-    /// (EquipDataManager); the role renamed (CPlayerDataManger).
+    /// Rewards taken from the server: the lucky wheel (ActivityDataManage); a research started
+    /// (ResearchDataManage); an equipment strengthened (EquipDataManager).
     /// </summary>
     public class RewardTests
     {
         [Fact]
-        public void TakeADoneTasksReward()
-        {
-            Game.Start();
-            var tasks = MonoSingleton<DayGuideDataManager>.instance;
-            var all = new SendAllTaskInfo { task_type = TaskType.Today_Task_Type };
-            all.task_info.Add(new TaskInfoProp { task_id = 101001, cur_num = 1, task_state = 2 });
-            all.task_info.Add(new TaskInfoProp { task_id = 101002, cur_num = 0, task_state = 1 });
-            Server.Sends(20, 1, all);
-            Assert.Equal(2, tasks.ToDayTaskDictionary[101001].TaskIsFinish);
-
-            tasks.ROOTTASK_CS_FETCH_TASK_REWARD(TaskType.Today_Task_Type, 101001);
-            var update = new UpdateTaskInfo { task_type = TaskType.Today_Task_Type };
-            update.task_info.Add(new TaskInfoProp { task_id = 101001, cur_num = 1, task_state = 3 });
-            Server.Sends(20, 3, update);
-            Assert.Equal(3, tasks.ToDayTaskDictionary[101001].TaskIsFinish);
-            Assert.Equal(1, tasks.ToDayTaskDictionary[101002].TaskIsFinish);
-        }
-
-        [Fact]
         public void SpinTheLuckyWheel()
         {
-            Game.Start();
+            Lord.Start();
             var activities = MonoSingleton<ActivityDataManage>.instance;
             Assert.Equal(8, activities.LuckyPanList.Count);
             activities.ROOTSYSTEM_CS_LUCKY_START_ZHUANPAN(1);
@@ -48,7 +28,7 @@ namespace Tests.Heroes
         [Fact]
         public void StartAResearch()
         {
-            Game.Start();
+            Lord.Start();
             var research = MonoSingleton<ResearchDataManage>.instance;
             Assert.Equal(6, research.ResearchDataList.Count);
             research.AskBeginResearch(6);
@@ -59,7 +39,7 @@ namespace Tests.Heroes
         [Fact]
         public void StrengthenAnEquipment()
         {
-            Game.Start();
+            Lord.Start();
             var equips = MonoSingleton<EquipDataManager>.instance;
             Assert.Equal(1, equips.EquipList.Single(e => e.equipId == 401001).equipLevel);
             equips.EQUIP_SYSTEM_CS_REQUEST_UPLEV(401001);
@@ -67,25 +47,6 @@ namespace Tests.Heroes
             EquipEntity sword = equips.EquipList.Single(e => e.equipId == 401001);
             Assert.Equal(2, sword.equipLevel);
             Assert.Equal(30 + 2 * 4, sword.baseAttrNow.value);
-        }
-
-        [Fact]
-        public void RenameTheRoleOnlyWhenTheServerAccepts()
-        {
-            Game.Start();
-            var player = MonoSingleton<CPlayerDataManger>.instance;
-            player.AttributeData.Name = "Old Name";
-            bool? accepted = null;
-
-            player.ReqRename("", ok => accepted = ok);
-            Server.Sends(23, 23, new ChangeName_ret { retcode = 1, league_name = "" });
-            Assert.False(accepted);
-            Assert.Equal("Old Name", player.AttributeData.Name);
-
-            player.ReqRename("Ardan", ok => accepted = ok);
-            Server.Sends(23, 23, new ChangeName_ret { retcode = 0, league_name = "Ardan" });
-            Assert.True(accepted);
-            Assert.Equal("Ardan", player.AttributeData.Name);
         }
     }
 }

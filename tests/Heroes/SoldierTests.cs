@@ -11,7 +11,7 @@ namespace Tests.Heroes
     {
         static ShiBingDataManage Soldiers()
         {
-            Game.Start();
+            Lord.Start();
             var all = new AllSoldierForType();
             all.soldier_list.Add(new SoldierProp { soldier_id = 270011, soldier_level = 5, on_battle = 1 });
             all.soldier_list.Add(new SoldierProp { soldier_id = 270012, soldier_level = 1, on_battle = 1 });
@@ -42,7 +42,7 @@ namespace Tests.Heroes
         [Fact]
         public void ChangeTheFormationsSoldiers()
         {
-            Game.Start();
+            Lord.Start();
             var all = new AllSoldierForType();
             all.soldier_list.Add(new SoldierProp { soldier_id = 270011, soldier_level = 1, on_battle = 1 });
             all.soldier_list.Add(new SoldierProp { soldier_id = 270021, soldier_level = 1 });

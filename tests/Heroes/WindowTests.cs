@@ -1,0 +1,136 @@
+using System.Linq;
+using Start;
+using UnityEngine;
+using Xunit;
+
+namespace Tests.Heroes
+{
+    /// <summary>
+    /// The heroes part's jobs as a player does them: from the main panel's buttons, through the
+    /// windows, to the game server stand-in and back.
+    /// </summary>
+    public class WindowTests
+    {
+        static string Text(string path)
+        {
+            return Device.Find(path).GetComponent<UILabel>().text;
+        }
+
+        /// <summary>Whether the object at the path under the (shown) parent is shown.</summary>
+        static bool Shown(string parent, string path)
+        {
+            var child = Device.Find(parent).transform.Find(path);
+            return child != null && child.gameObject.activeSelf;
+        }
+
+        /// <summary>The path of the first row of a list whose label at the row's sub-path holds the text.</summary>
+        static string Row(string list, string label, string text)
+        {
+            foreach (Transform row in Device.Find(list).transform)
+            {
+                if (row.gameObject.activeSelf && row.Find(label).GetComponent<UILabel>().text.Contains(text))
+                {
+                    return list + "/" + row.name;
+                }
+            }
+            return null;
+        }
+
+        [Fact]
+        public void The_hero_list_shows_the_heroes_and_a_hero_levels_up_to_the_lords_level()
+        {
+            Lord.LogIn();
+            const string list = "JL_HeroControl/MainContainer/BoxLeft/RolesScrollView/HeroList";
+            // the functions' panels in the order of their tabs, and three rows of the list
+            const string control = "MainContainer/BoxRight/RolePanel/Control/";
+            Lord.Art("JL_HeroControl", control + "LeveUp", control + "Evoluation", control + "Feed", control + "Relation");
+            Lord.Art("JL_HeroControl", Lord.Rows("MainContainer/BoxLeft/RolesScrollView/HeroList", 3));
+            Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
+            Assert.True(Lord.Click("JL_Formation/MainContainer/BoxLeft/Hero/BtnGoToHero", () => Game.Window("JL_HeroControl") != null));
+
+            string marshal = Row(list, "Info/Name", "Marshal Ardan");
+            Assert.NotNull(marshal);
+            Assert.NotNull(Row(list, "Info/Name", "Archer Lise"));
+            Assert.True(Lord.Click(marshal, () => Text("JL_HeroControl/MainContainer/BoxRight/RolePanel/RoleInfo/BaseInfo/Name").Contains("Marshal Ardan")));
+
+            JL_Hero hero = MonoSingleton<HeroDataManager>.instance.GetGeneralDataIn_uID(1);
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            int gold = lord.Gold;
+            const string levelUp = "JL_HeroControl/MainContainer/BoxRight/RolePanel/Control/LeveUp/LeveUpPanel/";
+            Assert.True(Lord.Click(levelUp + "Btn1", () => hero.Hreo_LV == 2, 60f));
+            Assert.True(Game.RunUntil(() => Text("JL_HeroControl/MainContainer/BoxRight/RolePanel/RoleInfo/BaseInfo/Name").Contains("Marshal Ardan  2")));
+
+            // five levels asked, three made: a hero stops at the lord's level (5); each level costs
+            // its row's gold (100 a level of the level left)
+            Game.Frames(40);
+            Assert.True(Lord.Click(levelUp + "Btn2", () => hero.Hreo_LV == Lord.Level, 60f));
+            Assert.True(Game.RunUntil(() => lord.Gold == gold - 1000));
+            Game.Frames(40);
+            Device.Click(levelUp + "Btn1");
+            Game.Frames(100);
+            Assert.Equal(Lord.Level, Lord.State.Heroes[1].grade);
+        }
+
+        [Fact]
+        public void Todays_sign_in_is_taken_from_the_sign_in_window_once()
+        {
+            Lord.LogIn();
+            var signIn = MonoSingleton<JL_SignInDataManage>.instance;
+            int today = MonoSingleton<CGameTimer>.instance.ServerCurDate.Day;
+            Assert.True(Lord.Click("MainPanel/TopFunctionModel/SiginBtn", () => Game.Window("JL_UISignIn") != null));
+            Assert.True(Game.RunUntil(() => signIn.SignInDataList[today - 1].DignChange == DignInChange.CanSignIn, 60f));
+
+            // today's day is signed (shown as signed, or as a day whose VIP part is still to take)
+            Assert.True(Lord.Click("JL_UISignIn/BG/SignBtn", () => signIn.SignInDataList[today - 1].DignChange != DignInChange.CanSignIn, 60f));
+            Assert.Contains(signIn.SignInDataList[today - 1].DignChange, new[] { DignInChange.SignIn, DignInChange.ContinueSignIn });
+            Assert.Contains(today, Lord.State.SignedDays);
+            int signed = signIn.EveryDaySign.SignDay;
+            // signed today: the button asks nothing more of the server
+            Device.Click("JL_UISignIn/BG/SignBtn");
+            Game.Frames(60);
+            Assert.Equal(signed, signIn.EveryDaySign.SignDay);
+            Assert.Single(Lord.State.SignedDays);
+        }
+
+        [Fact]
+        public void A_done_tasks_reward_is_taken_from_the_quest_window()
+        {
+            Lord.LogIn();
+            const string list = "MainContainer/Control/DailyQuest/QuestList/ScrollView/Warp";
+            Lord.Art("QuestPanel", Lord.Rows(list, 2));
+            var tasks = MonoSingleton<DayGuideDataManager>.instance;
+            Assert.True(Game.RunUntil(() => tasks.ToDayTaskDictionary[101001].TaskIsFinish == 2, 60f));
+            Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/QuestBtn", () => Game.Window("QuestPanel") != null));
+
+            string done = Row("QuestPanel/" + list, "QuestName", "Train a soldier once");
+            Assert.True(Shown(done, "QuestStatus/BtnGet"));
+            Assert.False(Shown(Row("QuestPanel/" + list, "QuestName", "Buy a good"), "QuestStatus/BtnGet"));
+            Assert.True(Lord.Click(done + "/QuestStatus/BtnGet", () => tasks.ToDayTaskDictionary[101001].TaskIsFinish == 3, 60f));
+            Assert.Equal(3, Lord.State.TodayTasks[101001].task_state);
+            Assert.True(Game.RunUntil(() => Shown(Row("QuestPanel/" + list, "QuestName", "Train a soldier once"), "QuestStatus/Finish")));
+        }
+
+        [Fact]
+        public void The_role_is_renamed_when_the_server_takes_the_name_and_an_empty_name_is_refused()
+        {
+            Lord.LogIn();
+            var player = MonoSingleton<CPlayerDataManger>.instance;
+            string name = player.AttributeData.Name;
+            bool? accepted = null;
+
+            player.ReqRename("", ok => accepted = ok);
+            Assert.True(Game.RunUntil(() => accepted != null, 60f));
+            Assert.False(accepted);
+            Assert.Equal(name, player.AttributeData.Name);
+
+            // the request waits its two seconds' cooldown
+            Game.Frames(100);
+            accepted = null;
+            player.ReqRename("Ardan II", ok => accepted = ok);
+            Assert.True(Game.RunUntil(() => accepted != null, 60f));
+            Assert.True(accepted);
+            Assert.Equal("Ardan II", Lord.Player.Name);
+            Assert.Equal("Ardan II", Text("MainPanel/RoleInfo/NameLabel"));
+        }
+    }
+}
