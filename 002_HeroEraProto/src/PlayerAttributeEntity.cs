@@ -3,7 +3,7 @@ using System.Collections.Generic;
 /// <summary>
 /// The role's own values (level, currencies, VIP, power...): filled from the login reply's
 /// LeagueBasicInfo and then kept by CPlayerDataManger's update handler. VipPower is the VIP
-/// table row of the current VIP level.
+/// table row of the current VIP level. A change of a value is told to its listeners.
 /// </summary>
 public class PlayerAttributeEntity
 {
@@ -11,6 +11,7 @@ public class PlayerAttributeEntity
     private int m_VipPowerLevel = -1;
     private List<int> m_PowerList = new List<int>();
     private List<int> m_SkillList = new List<int>();
+    private bool m_Filling;
 
     public PlayerAttributeEntity()
     {
@@ -22,6 +23,7 @@ public class PlayerAttributeEntity
         {
             return;
         }
+        m_Filling = true;
         Name = info.league_name;
         Id = info.league_id;
         Level = info.league_level;
@@ -56,26 +58,101 @@ public class PlayerAttributeEntity
         CountryBattleCross = info.cross_money;
         m_SkillList.AddRange(info.skill_list);
         NowMap = MapId;
+        m_Filling = false;
+    }
+
+    /// <summary>
+    /// Sets one of the role's values and tells its listeners (Player_Gold and the like) the old
+    /// and the new value when it changes; the values the login reply fills are not told.
+    /// </summary>
+    private void Change(ref int field, int value, ESystemEventType type)
+    {
+        int old = field;
+        field = value;
+        if (!m_Filling && old != value)
+        {
+            CSystemEventManager.Trigger<int, int>(type, old, value);
+        }
     }
 
     public int Id { get; set; }
     public string Name { get; set; }
-    public int Level { get; set; }
-    public int MapId { get; set; }
+    private int m_Level;
+    public int Level
+    {
+        get { return m_Level; }
+        set { Change(ref m_Level, value, ESystemEventType.Player_Level); }
+    }
+    private int m_MapId;
+    public int MapId
+    {
+        get { return m_MapId; }
+        set { Change(ref m_MapId, value, ESystemEventType.Player_MapID); }
+    }
     public int NowMap { get; set; }
-    public int PlayerExp { get; set; }
-    public int Gold { get; set; }
-    public int Diamond { get; set; }
+    private int m_PlayerExp;
+    public int PlayerExp
+    {
+        get { return m_PlayerExp; }
+        set { Change(ref m_PlayerExp, value, ESystemEventType.Player_PlayerExp); }
+    }
+    private int m_Gold;
+    public int Gold
+    {
+        get { return m_Gold; }
+        set { Change(ref m_Gold, value, ESystemEventType.Player_Gold); }
+    }
+    private int m_Diamond;
+    public int Diamond
+    {
+        get { return m_Diamond; }
+        set { Change(ref m_Diamond, value, ESystemEventType.Player_Diamond); }
+    }
     public int CumulativeDiamond { get; set; }
-    public int Energy { get; set; }
-    public int GeneralCurrency { get; set; }
-    public int StarCurrency { get; set; }
-    public int GeneralExp { get; set; }
-    public int SoldierExp { get; set; }
+    private int m_Energy;
+    public int Energy
+    {
+        get { return m_Energy; }
+        set { Change(ref m_Energy, value, ESystemEventType.Player_Energy); }
+    }
+    private int m_GeneralCurrency;
+    public int GeneralCurrency
+    {
+        get { return m_GeneralCurrency; }
+        set { Change(ref m_GeneralCurrency, value, ESystemEventType.Player_GeneralCurrency); }
+    }
+    private int m_StarCurrency;
+    public int StarCurrency
+    {
+        get { return m_StarCurrency; }
+        set { Change(ref m_StarCurrency, value, ESystemEventType.Player_StarCurrency); }
+    }
+    private int m_GeneralExp;
+    public int GeneralExp
+    {
+        get { return m_GeneralExp; }
+        set { Change(ref m_GeneralExp, value, ESystemEventType.Player_GeneralExp); }
+    }
+    private int m_SoldierExp;
+    public int SoldierExp
+    {
+        get { return m_SoldierExp; }
+        set { Change(ref m_SoldierExp, value, ESystemEventType.Player_SoldierExp); }
+    }
     public int FirstStrike { get; set; }
     public int Faction_id { get; set; }
-    public int FactionActive { get; set; }
-    public int VipLevel { get; set; }
+    private int m_FactionActive;
+    public int FactionActive
+    {
+        get { return m_FactionActive; }
+        set { Change(ref m_FactionActive, value, ESystemEventType.Player_FactionActive); }
+    }
+    private int m_VipLevel;
+    public int VipLevel
+    {
+        get { return m_VipLevel; }
+        set { Change(ref m_VipLevel, value, ESystemEventType.Player_VipLevel); }
+    }
     public int VipLevelEXP { get; set; }
     public int MonthVipEnd { get; set; }
     public int EverVipEnd { get; set; }
@@ -83,16 +160,56 @@ public class PlayerAttributeEntity
     public int MaximumGeneral { get; set; }
     public int MaximumContacts { get; set; }
     public int MaximumEnemy { get; set; }
-    public int ArenaPrestige { get; set; }
+    private int m_ArenaPrestige;
+    public int ArenaPrestige
+    {
+        get { return m_ArenaPrestige; }
+        set { Change(ref m_ArenaPrestige, value, ESystemEventType.Player_ArenaPrestige); }
+    }
     public int Icon { get; set; }
-    public int StairsScore { get; set; }
-    public int StairsCurrency { get; set; }
-    public int MineralCurrency { get; set; }
-    public int FoodCurrency { get; set; }
-    public int EquipCurrency { get; set; }
-    public int Power { get; set; }
+    private int m_StairsScore;
+    public int StairsScore
+    {
+        get { return m_StairsScore; }
+        set { Change(ref m_StairsScore, value, ESystemEventType.Player_StairsScore); }
+    }
+    private int m_StairsCurrency;
+    public int StairsCurrency
+    {
+        get { return m_StairsCurrency; }
+        set { Change(ref m_StairsCurrency, value, ESystemEventType.Player_StairsCurrency); }
+    }
+    private int m_MineralCurrency;
+    public int MineralCurrency
+    {
+        get { return m_MineralCurrency; }
+        set { Change(ref m_MineralCurrency, value, ESystemEventType.Player_MineralCurrency); }
+    }
+    private int m_FoodCurrency;
+    public int FoodCurrency
+    {
+        get { return m_FoodCurrency; }
+        set { Change(ref m_FoodCurrency, value, ESystemEventType.Player_FoodCurrency); }
+    }
+    private int m_EquipCurrency;
+    public int EquipCurrency
+    {
+        get { return m_EquipCurrency; }
+        set { Change(ref m_EquipCurrency, value, ESystemEventType.Player_EquipCurrency); }
+    }
+    private int m_Power;
+    public int Power
+    {
+        get { return m_Power; }
+        set { Change(ref m_Power, value, ESystemEventType.Player_Power); }
+    }
     public int KillMonsterNum { get; set; }
-    public int CountryBattleCross { get; set; }
+    private int m_CountryBattleCross;
+    public int CountryBattleCross
+    {
+        get { return m_CountryBattleCross; }
+        set { Change(ref m_CountryBattleCross, value, ESystemEventType.Player_CrossMoney); }
+    }
 
     /// <summary>
     /// Every power the role has had since login, the latest last.

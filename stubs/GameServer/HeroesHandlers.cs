@@ -512,11 +512,22 @@ namespace GameServer
             }
         }
 
-        /// <summary>A research goes one level up, done after ResearchSeconds.</summary>
+        /// <summary>
+        /// A research goes one level up, done after ResearchSeconds, paid by the research row of
+        /// that type (Id1) and level (Id2); refused, taking nothing, when the role has too little.
+        /// </summary>
         static void StartResearch(Session s, StartResearch_Camp req)
         {
+            HeroesState st = State(s);
             Research_Camp_OneData research;
-            if (!State(s).Research.TryGetValue(req.ntype, out research)) return;
+            if (!st.Research.TryGetValue(req.ntype, out research)) return;
+            Dictionary<string, string> row = null;
+            foreach (int id in Tables.Ids("research"))
+            {
+                var r = Tables.Row("research", id);
+                if (Tables.Int(r, "Id1") == req.ntype && Tables.Int(r, "Id2") == research.nlev + 1) row = r;
+            }
+            if (row == null || !Pay(s, st, row, 1)) return;
             research.nlev += 1;
             research.ntime = Now() + ResearchSeconds;
             s.Reply(MainSystem, 24, research);

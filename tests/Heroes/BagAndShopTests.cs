@@ -32,6 +32,7 @@ namespace Tests.Heroes
         {
             Lord.Start();
             var held = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            int gold = held.Gold, diamond = held.Diamond;
             held.Gold = 1500;
             held.Diamond = 40;
             Assert.True(Utils.CheckCostCondition(CurrencyType.Gold, 1500));
@@ -39,25 +40,8 @@ namespace Tests.Heroes
             // A price is the currency item's id and a count: 60 diamonds are more than the 40 held.
             Assert.False(Utils.CheckCostCondition(new CurrencyEntity(700006, 60)));
             Assert.True(Utils.CheckCostCondition(new CurrencyEntity(700005, 60)));
-        }
-
-        [Fact]
-        public void BuyInTheMysteryShopOnceAGood()
-        {
-            Lord.Start();
-            var shops = MonoSingleton<ShopDataManager>.instance;
-            var list = new MysteryShopItemList { fresh_num = 0, fresh_time = 0 };
-            list.item_unit.Add(new ShopUnit { shopid = 301, already_buynum = 0 });
-            list.item_unit.Add(new ShopUnit { shopid = 302, already_buynum = 1 });
-            Server.Sends(26, 9, list);
-            Assert.Equal(new[] { 1, 0 }, shops.MysteryShopData.Select(g => g.RemainNum).ToArray());
-            ShopItemEntity crate = shops.MysteryShopData[0];
-            Assert.Equal(2000, crate.Price);
-            Assert.Equal(CurrencyType.Gold, crate.CurrencyEntity.CurrencyType);
-
-            shops.ROOTSHOP_CS_REQUEST_BUY_ITEM(ShopType.MYSTERY_SHOP, 301, 1);
-            Server.Sends(26, 14, new RequestBuyItemFromShopReturn { recode = 0, shop_type = ShopType.MYSTERY_SHOP, shop_item_id = 301, shop_item_num = 1 });
-            Assert.Equal(0, shops.MysteryShopData[0].RemainNum);
+            held.Gold = gold;
+            held.Diamond = diamond;
         }
     }
 }

@@ -5,8 +5,8 @@ using Xunit;
 namespace Tests.Heroes
 {
     /// <summary>
-    /// Rewards taken from the server: the lucky wheel (ActivityDataManage); a research started
-    /// (ResearchDataManage); an equipment strengthened (EquipDataManager).
+    /// Rewards taken from the server: the lucky wheel (ActivityDataManage); an equipment
+    /// strengthened (EquipDataManager).
     /// </summary>
     public class RewardTests
     {
@@ -23,17 +23,6 @@ namespace Tests.Heroes
             Assert.True(activities.IsLotteryDraw);
             Assert.Equal(700006, activities.LuckyPanRewardList.Single().RewardID);
             Assert.Equal(1, activities.LuckyPanList.Single(s => s.itemsIDNum[0] == 700006 && s.itemsIDNum[1] == 20).IsRare);
-        }
-
-        [Fact]
-        public void StartAResearch()
-        {
-            Lord.Start();
-            var research = MonoSingleton<ResearchDataManage>.instance;
-            Assert.Equal(6, research.ResearchDataList.Count);
-            research.AskBeginResearch(6);
-            Server.Sends(23, 24, new Research_Camp_OneData { ntype = 6, nlev = 1, ntime = 600 });
-            Assert.Equal(1, research.WaitResearchDictionary[6].ResearchLv);
         }
 
         [Fact]

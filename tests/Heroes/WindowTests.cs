@@ -65,6 +65,8 @@ namespace Tests.Heroes
             Game.Frames(40);
             Assert.True(Lord.Click(levelUp + "Btn2", () => hero.Hreo_LV == Lord.Level, 60f));
             Assert.True(Game.RunUntil(() => lord.Gold == gold - 1000));
+            // the window's currency bar follows the gold
+            Assert.Equal((gold - 1000).ToString(), Text("JL_HeroControl/CurrencyLayer(Clone)/Grid/Currency_1/Label"));
             Game.Frames(40);
             Device.Click(levelUp + "Btn1");
             Game.Frames(100);
@@ -131,6 +133,55 @@ namespace Tests.Heroes
             Assert.True(accepted);
             Assert.Equal("Ardan II", Lord.Player.Name);
             Assert.Equal("Ardan II", Text("MainPanel/RoleInfo/NameLabel"));
+        }
+
+        [Fact]
+        public void A_mystery_shop_good_is_bought_once_and_one_dearer_than_the_diamonds_held_is_refused()
+        {
+            Lord.LogIn();
+            var shops = MonoSingleton<ShopDataManager>.instance;
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            var bag = MonoSingleton<BagDataManager>.instance;
+            Assert.True(Game.RunUntil(() => shops.MysteryShopData.Count == 4, 60f));
+            Assert.True(Lord.Click("MainPanel/TopFunctionModel/ShopBtn", () => Game.Window("JL_Shop") != null));
+            Assert.True(Lord.Click("JL_Shop/Layer/MysteryBtn", () => Device.Find("JL_Shop/Layer/ScrollView") != null));
+
+            // two goods a cell: 301 and 302 in the first, 303 and 304 in the second
+            const string cells = "JL_Shop/Layer/ScrollView/WrapContent/ShopItem(Clone)";
+            int diamonds = lord.Diamond;
+            int tokens = bag.GetItemByOnlyID(1).ItemNowNum;
+            Assert.EndsWith("x5", Text(cells + "0/BottomItem/Item/Label"));
+            Assert.True(Lord.Click(cells + "0/BottomItem/ConfirmBtn", () => shops.MysteryShopData[1].RemainNum == 0, 60f));
+            Assert.True(Game.RunUntil(() => lord.Diamond == diamonds - 60 && bag.GetItemByOnlyID(1).ItemNowNum == tokens + 5));
+            Assert.False(Shown(cells + "0/BottomItem", "ConfirmBtn"));
+
+            // 500 diamonds asked, fewer held: refused before any request
+            Assert.EndsWith("x10", Text(cells + "1/BottomItem/Item/Label"));
+            Device.Click(cells + "1/BottomItem/ConfirmBtn");
+            Game.Frames(100);
+            Assert.Equal(1, shops.MysteryShopData[3].RemainNum);
+            Assert.False(Lord.State.ShopBought.ContainsKey(304));
+            Assert.Equal(diamonds - 60, lord.Diamond);
+        }
+
+        [Fact]
+        public void A_research_is_started_from_the_research_building_and_paid_in_gold()
+        {
+            Lord.LogIn();
+            const string list = "BG/ScrollView/WarpContent";
+            Lord.Art("JL_UIResearch", Lord.Rows(list, 6));
+            var research = MonoSingleton<ResearchDataManage>.instance;
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            // the research building's tap
+            MonoSingleton<JL_BuildDataManage>.instance.OnClickBuild(15);
+            Assert.True(Game.RunUntil(() => Game.Window("JL_UIResearch") != null));
+
+            string drill = Row("JL_UIResearch/" + list, "Name", "Drill Yard");
+            Assert.Equal("500", Text(drill + "/Money"));
+            int gold = lord.Gold;
+            Assert.True(Lord.Click(drill + "/Button", () => research.WaitResearchDictionary.ContainsKey(1) && research.WaitResearchDictionary[1].ResearchLv == 1, 60f));
+            Assert.True(Game.RunUntil(() => lord.Gold == gold - 500));
+            Assert.Equal(1, Lord.State.Research[1].nlev);
         }
     }
 }

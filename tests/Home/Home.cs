@@ -29,6 +29,8 @@ namespace Tests.Home
                 {
                     server = new GameServer.Server(Game.Port);
                     server.Start();
+                    // a role past level 4, whose main panel shows the page button to its second page
+                    server.World.Login("home" + System.Environment.ProcessId).Level = 5;
                 }
                 catch (SocketException)
                 {
@@ -48,6 +50,8 @@ namespace Tests.Home
                 Device.Click("CreatRolePanel/MainContainer/InputName/BeginGameBtn");
             }
             Game.RunUntil(() => Game.Window("MainPanel") != null, 30f);
+            // the second page of the main panel's buttons (friends, alliance)
+            Device.Click("MainPanel/BottomFunctionModel/PagBtn");
         }
 
         /// <summary>Clicks and runs frames until the condition holds.</summary>
