@@ -1,8 +1,9 @@
 // The game server's stand-in: the ui-union part's requests: alliances (list, find, create, apply,
 // details), the alliance war (enter, battle info, strongholds, score rank, reports, offices, uses,
 // rank rewards), the arena (rivals, challenges and their count, buying challenges) and robbing
-// granaries (targets, raids and their count, results, raid records, buying raids) and the level
-// rank.
+// granaries (targets, raids and their count, results, raid records, buying raids), the alliance's
+// skills and offering seats, the stairs (ladder list, challenges, results), the country battle
+// (its phase, sign-up, chat) and the level and ladder ranks.
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -16,6 +17,7 @@ namespace GameServer
         const ushort Faction = (ushort)CmdRootType.CMD_ROOT_FACTION;
         const ushort Pvp = (ushort)CmdRootType.CMD_ROOT_PVP;
         const ushort Activity = (ushort)CmdRootType.CMD_ROOT_ACTIVITY;
+        const ushort Cross = (ushort)CmdRootType.CMD_ROOT_CROSS_SERVER;
 
         /// <summary>Free raids a day (WorldBossConfig row 3, AttackBaseTimes, as the client reads it).</summary>
         const int ROB_TIMES = 5;
@@ -34,6 +36,7 @@ namespace GameServer
         const int CODE_NO_FACTION = 37198;      //联盟不存在
         const int CODE_IN_FACTION = 37199;      //已有联盟
         const int CODE_NO_USES = 38010;         //次数不足
+        const int CODE_NO_RIGHT = 40238;        //没有权限
         const int CODE_TAKEN = 38022;           //据点已被占领
         const int CODE_CLAIMED = 38030;         //奖励已领取
 
@@ -49,7 +52,26 @@ namespace GameServer
             public readonly List<int> Members = new List<int>();
             public readonly List<int> Applicants = new List<int>();
             public readonly Dictionary<int, int> Offices = new Dictionary<int, int>();     //角色 -> 官职
+            /// <summary>Rank in the alliance by role: 1 leader, 2 vice leader, 3 elder; members not here are 4.</summary>
+            public readonly Dictionary<int, int> Positions = new Dictionary<int, int>();
+
+            public int Position(int id)
+            {
+                int pos;
+                return id == LeaderId ? 1 : Positions.TryGetValue(id, out pos) ? pos : 4;
+            }
+
+            /// <summary>Whether the member's rank holds the right (a Union_Permission column).</summary>
+            public bool Right(int id, string right)
+            {
+                var row = Tables.Row("Union_Permission", Position(id));
+                return row != null && Tables.Int(row, right) == 1;
+            }
             public int Score;
+            /// <summary>Researched skill levels by skill.</summary>
+            public readonly Dictionary<int, int> Skills = new Dictionary<int, int>();
+            /// <summary>Offering seats (1 to 3) and the member in each.</summary>
+            public readonly Dictionary<int, int> WineSeats = new Dictionary<int, int>();
         }
 
         public class War
@@ -103,7 +125,10 @@ namespace GameServer
             r.On<ReqCreateFaction>(Faction, (ushort)CmdFactionType.SC_CREATE_FACTION, CreateFaction);
             r.On<ReqJoinFaction>(Faction, (ushort)CmdFactionType.SC_JOIN_FACTION, JoinFaction);
             r.On(Faction, (ushort)CmdFactionType.SC_FACTION_DETAIL_INFO, FactionInfo);
-            r.On(Faction, (ushort)CmdFactionType.SC_FACTION_REQLIST, s => s.Reply(Faction, (ushort)CmdFactionType.SC_FACTION_REQLIST, new RetFactionReqInfo()));
+            r.On(Faction, (ushort)CmdFactionType.SC_FACTION_REQLIST, s => ApplyList(s, (ushort)CmdFactionType.SC_FACTION_REQLIST, 0, 0));
+            r.On<ReqAgreeFaction>(Faction, (ushort)CmdFactionType.SC_FACTION_AGREE_REQ, Agree);
+            r.On<ReqSetViceLeader>(Faction, (ushort)CmdFactionType.SC_SET_VICE_LEADER, SetViceLeader);
+            r.On<ReqKickFaction>(Faction, (ushort)CmdFactionType.SC_KICK_FACTION, Kick);
             // What the alliance window asks for when it opens: its shop (nothing on sale, nothing
             // bought) and its dungeon (not begun).
             r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_FACTION_SHOP_INFO, s => s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_FACTION_SHOP_INFO, new RetFactionShopInfo()));
@@ -131,8 +156,28 @@ namespace GameServer
             r.On<Sub_GrainRezultMsg>(Activity, 45, RobResult);
             r.On(Activity, 47, s => s.Reply(Activity, 47, new RetAllGrainRecordMsg()));
             r.On<ReqBuyRobGrainNumMsg>(Activity, 51, BuyRobs);
+            r.On(Activity, 49, GrainRank);
+            r.On(Activity, 52, s => s.Reply(Activity, 52, new RetGrainAwardInfoMsg { max_num = s.Player.State<Granary>().Grain }));
 
             r.On((ushort)CmdRootType.CMD_ROOT_RANK, (ushort)CmdMainType.ROOTRANK_CS_LEAGUEARENA_REQ, LevelRank);
+            r.On((ushort)CmdRootType.CMD_ROOT_RANK, (ushort)CmdMainType.ROOTRANK_CS_LEAGUEWEEKARENA_REQ, LadderRank);
+
+            r.On(Faction, (ushort)CmdFactionType.SC_QEQ_FACIONT_SKILL, Skills);
+            r.On<LearnFactionSkillMsg>(Faction, (ushort)CmdFactionType.SC_LEARN_FACIONT_SKILL, Research);
+            r.On<ReqFactionWineMsg>(Faction, (ushort)CmdFactionType.SC_QEQ_FACIONT_WINE, Wine);
+
+            r.On(Pvp, (ushort)CmdMainType.ROOTPVP_CS_GETWEEKARENA_REQ, StairsList);
+            r.On<ArenaChallengeRequest>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_WEEKARENACHALLENGE_REQ, StairsChallenge);
+            r.On<SendChangeResult>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_WEEKARENACHALLENGE_RESULT, StairsResult);
+
+            // The world boss: each request answered with its reply (the messages carry no fields yet).
+            r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_REQ_BOSSACTIVE_INFO, s => s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_REQ_BOSSACTIVE_INFO, new ReqBossActiveInfo()));
+            r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_ENTER_MAP, s => s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_ENTER_MAP, new enterBossMap()));
+            r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_OUT_MAP, s => s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_OUT_MAP, new outBossMap()));
+
+            r.On(Cross, 4, CrossInfo);
+            r.On(Cross, 3, SignUp);
+            r.On<ReqCrossChatInfoList>(Cross, 11, (s, req) => s.Reply(Cross, 11, new RetCrossChatInfoList { chat_type = req.chat_type }));
         }
 
         #region 联盟
@@ -166,7 +211,7 @@ namespace GameServer
                 league_name = p != null ? p.Name : "",
                 league_level = p != null ? p.Level : 1,
                 league_icon = p != null ? p.Icon : 0,
-                pos = id == u.LeaderId ? 1 : 4,
+                pos = u.Position(id),
                 office = office
             };
         }
@@ -240,6 +285,13 @@ namespace GameServer
                 }
             }
             s.Reply(Faction, (ushort)CmdFactionType.SC_CREATE_FACTION, ret);
+            if (ret.ret_code == 0)
+            {
+                // the role's alliance, as the role's data updates carry it
+                var update = new UpdateLeagueData();
+                update.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_FactionID, value = me.UnionId });
+                s.Reply((ushort)CmdRootType.CMD_ROOT_LEAGUE, (ushort)CmdMainType.ROOTLEAGUE_SC_MAIN_CHANGE_INFO, update);
+            }
         }
 
         static void JoinFaction(Session s, ReqJoinFaction req)
@@ -289,6 +341,202 @@ namespace GameServer
                 }
             }
             s.Reply(Faction, (ushort)CmdFactionType.SC_FACTION_DETAIL_INFO, ret);
+        }
+
+        /// <summary>
+        /// The alliance's applicants (for a member with the right to approve), with a member just
+        /// let in; ret_code tells a refusal.
+        /// </summary>
+        static void ApplyList(Session s, ushort command, int code, int joined)
+        {
+            War war = WarOf(s);
+            var ret = new RetFactionReqInfo { ret_code = code };
+            lock (war)
+            {
+                Union u;
+                if (war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u) && u.Right(s.Player.Id, "Approve"))
+                {
+                    foreach (int id in u.Applicants)
+                    {
+                        Player p = s.World.Find(id);
+                        ret.member.Add(new FactionReqMemberProp { league_id = id, league_name = p != null ? p.Name : "", league_level = p != null ? p.Level : 1, league_icon = p != null ? p.Icon : 0 });
+                    }
+                    if (joined != 0)
+                    {
+                        ret.add_member.Add(Member(s, u, joined));
+                    }
+                }
+            }
+            s.Reply(Faction, command, ret);
+        }
+
+        /// <summary>An applicant not in an alliance is let in by a member with the right to approve.</summary>
+        static void Agree(Session s, ReqAgreeFaction req)
+        {
+            War war = WarOf(s);
+            int code = 0;
+            lock (war)
+            {
+                Union u;
+                Player p = s.World.Find(req.league_id);
+                if (!war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u) || !u.Applicants.Contains(req.league_id) || p == null)
+                {
+                    code = CODE_NO_FACTION;
+                }
+                else if (!u.Right(s.Player.Id, "Approve"))
+                {
+                    code = CODE_NO_RIGHT;
+                }
+                else
+                {
+                    u.Applicants.Remove(req.league_id);
+                    if (p.State<Fighter>().UnionId != 0)
+                    {
+                        code = CODE_IN_FACTION;
+                    }
+                    else
+                    {
+                        u.Members.Add(req.league_id);
+                        p.State<Fighter>().UnionId = u.Id;
+                    }
+                }
+            }
+            ApplyList(s, (ushort)CmdFactionType.SC_FACTION_AGREE_REQ, code, code == 0 ? req.league_id : 0);
+        }
+
+        /// <summary>A member with the right names another member vice leader.</summary>
+        static void SetViceLeader(Session s, ReqSetViceLeader req)
+        {
+            War war = WarOf(s);
+            var ret = new RetSetViceLeader();
+            lock (war)
+            {
+                Union u;
+                if (!war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u) || !u.Members.Contains(req.league_id) || req.league_id == u.LeaderId)
+                {
+                    ret.ret_code = CODE_NO_FACTION;
+                }
+                else if (!u.Right(s.Player.Id, "Vice_Leader"))
+                {
+                    ret.ret_code = CODE_NO_RIGHT;
+                }
+                else
+                {
+                    if (u.Positions.ContainsKey(req.old_league_id) && req.old_league_id != req.league_id) u.Positions.Remove(req.old_league_id);
+                    u.Positions[req.league_id] = 2;
+                }
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_SET_VICE_LEADER, ret);
+        }
+
+        /// <summary>A member with the right puts out a member of a lower rank.</summary>
+        static void Kick(Session s, ReqKickFaction req)
+        {
+            War war = WarOf(s);
+            var ret = new RetKickFaction();
+            lock (war)
+            {
+                Union u;
+                Player p = s.World.Find(req.kick_league_id);
+                if (!war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u) || !u.Members.Contains(req.kick_league_id) || p == null)
+                {
+                    ret.ret_code = CODE_NO_FACTION;
+                }
+                else if (!u.Right(s.Player.Id, "Kick_Out") || u.Position(req.kick_league_id) <= u.Position(s.Player.Id))
+                {
+                    ret.ret_code = CODE_NO_RIGHT;
+                }
+                else
+                {
+                    u.Members.Remove(req.kick_league_id);
+                    u.Positions.Remove(req.kick_league_id);
+                    p.State<Fighter>().UnionId = 0;
+                }
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_KICK_FACTION, ret);
+        }
+
+        /// <summary>The alliance's researched skills.</summary>
+        static void Skills(Session s)
+        {
+            War war = WarOf(s);
+            var ret = new ReqFactionSkillRetMsg();
+            lock (war)
+            {
+                Union u;
+                if (war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u))
+                {
+                    foreach (var skill in u.Skills)
+                    {
+                        ret.skill_list.Add(new LearnFactionSkillRetMsg { faction_skill_id = skill.Key, faction_skill_lev = skill.Value });
+                    }
+                }
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_QEQ_FACIONT_SKILL, ret);
+        }
+
+        /// <summary>
+        /// A member with the right researches a skill one level up, while the UnionSkill table has
+        /// the next level and the alliance's level is above the current level's UnionLevel; the
+        /// reply tells the skill's level (unchanged when refused).
+        /// </summary>
+        static void Research(Session s, LearnFactionSkillMsg req)
+        {
+            War war = WarOf(s);
+            var ret = new LearnFactionSkillRetMsg { faction_skill_id = req.faction_skill_id };
+            lock (war)
+            {
+                Union u;
+                if (war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u))
+                {
+                    int level;
+                    u.Skills.TryGetValue(req.faction_skill_id, out level);
+                    Dictionary<string, string> row = null, next = null;
+                    foreach (int id in Tables.Ids("UnionSkill"))
+                    {
+                        var r = Tables.Row("UnionSkill", id);
+                        if (Tables.Int(r, "Id1") != req.faction_skill_id) continue;
+                        if (Tables.Int(r, "Id2") == level) row = r;
+                        if (Tables.Int(r, "Id2") == level + 1) next = r;
+                    }
+                    if (u.Right(s.Player.Id, "Research") && row != null && next != null && u.Level > Tables.Int(row, "UnionLevel"))
+                    {
+                        level++;
+                        u.Skills[req.faction_skill_id] = level;
+                    }
+                    ret.faction_skill_lev = level;
+                }
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_LEARN_FACIONT_SKILL, ret);
+        }
+
+        /// <summary>
+        /// The offering: index 0 asks for the seats; 1 to 3 takes that seat, for a member of an
+        /// alliance not seated yet, while it is free. is_wine tells that this request took one.
+        /// </summary>
+        static void Wine(Session s, ReqFactionWineMsg req)
+        {
+            War war = WarOf(s);
+            var ret = new ReqFactionWineRetMsg();
+            lock (war)
+            {
+                Union u;
+                if (war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u))
+                {
+                    if (req.index_id >= 1 && req.index_id <= 3 && !u.WineSeats.ContainsKey(req.index_id) && !u.WineSeats.ContainsValue(s.Player.Id))
+                    {
+                        u.WineSeats[req.index_id] = s.Player.Id;
+                        ret.is_wine = true;
+                    }
+                    foreach (var seat in u.WineSeats)
+                    {
+                        Player p = s.World.Find(seat.Value);
+                        ret.wine_unit.Add(new WineUnit { league_id = seat.Value, league_icon = p != null ? p.Icon : 0, wine_num = 1, index_id = seat.Key });
+                    }
+                    ret.wine_num = u.WineSeats.Count;
+                }
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_QEQ_FACIONT_WINE, ret);
         }
         #endregion
 
@@ -558,6 +806,24 @@ namespace GameServer
             s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_RET_GET_RANKAWARD, ret);
         }
         #endregion
+        /// <summary>
+        /// A rival's army for a fight (id as the client's list has it): three lanes, each a hero of
+        /// the shipped general table at the rival's level and a stack of its first soldier.
+        /// </summary>
+        static MatchUnitProp Opponent(int id, int level)
+        {
+            var unit = new MatchUnitProp { id = id };
+            int[] heroes = { 100001, 100002, 100001 };
+            for (int lane = 0; lane < 3; lane++)
+            {
+                var data = new WujiangData { pos = lane + 1 };
+                data.wujiang_unit.Add(new WujiangUnit { id = heroes[lane], ngrade = level, npos = lane + 1 });
+                unit.wujiang_array_data.Add(data);
+                unit.soldier_list.Add(new SoldierUnit { id = 270011, nlevel = 1 });
+            }
+            return unit;
+        }
+
         #region 演武场
         /// <summary>A player's arena day: challenges used and bought, rivals beaten.</summary>
         public class Arena
@@ -599,7 +865,7 @@ namespace GameServer
             else
             {
                 me.Used++;
-                ret.unit_data.Add(new MatchUnitProp { id = req.league_id });
+                ret.unit_data.Add(Opponent(req.league_id, s.Player.Level));
                 s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENACHALLENGE_NUM, new UpdateChangeNum { num = me.Used });
             }
             s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENACHALLENGE_RETURN, ret);
@@ -624,6 +890,149 @@ namespace GameServer
             me.Bought++;
             me.Used = Math.Max(0, me.Used - 1);
             s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_BUYARENACOUNT_RETURN, new BuyArenaCountReturn { remain_count = me.Used, had_buy_count = me.Bought });
+        }
+        #endregion
+        #region 天梯
+        /// <summary>Ladder challenges a day (the client's STAIRSCHANLLENGETIMES).</summary>
+        const int STAIRS_TIMES = 8;
+        /// <summary>Points a ladder win gains and a loss costs.</summary>
+        const int STAIRS_POINTS = 20;
+
+        /// <summary>A player's ladder: points, challenges used and bought, wins, losses, rivals beaten.</summary>
+        public class Stairs
+        {
+            public int Score = 1000;
+            public int Used, Bought, Wins, Losses;
+            public readonly List<int> Beaten = new List<int>();
+        }
+
+        static void StairsList(Session s)
+        {
+            Stairs me = s.Player.State<Stairs>();
+            var ret = new WeekArenaListReturn
+            {
+                create_time = Epoch(DateTime.UtcNow), remain_count = me.Used, buy_count = me.Bought, nscore = me.Score,
+                nwin_num = me.Wins, nlose_num = me.Losses, npower = s.Player.Level * 100, nrank = LadderPlace(s)
+            };
+            for (int i = 1; i <= 4; i++)
+            {
+                int id = 700000 + i;
+                ret.data_2.Add(new AraneWeekRankProp { league_id = id, league_name = "Climber " + i, lev = s.Player.Level + i, icon = 1, power = 900 * i, score = me.Score + 10 * i, rank = 10 - i, model_id = 100001, state = me.Beaten.Contains(id) ? 1 : 0 });
+            }
+            s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_GETWEEKARENA_RETURN, ret);
+        }
+
+        /// <summary>Refused (retcode 1) with no challenge left; else one is used and the fight's opponent sent.</summary>
+        static void StairsChallenge(Session s, ArenaChallengeRequest req)
+        {
+            Stairs me = s.Player.State<Stairs>();
+            var ret = new ArenaChallengeReturn();
+            if (me.Used >= STAIRS_TIMES + me.Bought)
+            {
+                ret.retcode = 1;
+            }
+            else
+            {
+                me.Used++;
+                ret.unit_data.Add(Opponent(req.league_id, s.Player.Level));
+                s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_WEEKARENACHALLENGE_NUM, new UpdateChangeNum { num = me.Used });
+            }
+            s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_WEEKARENACHALLENGE_RETURN, ret);
+        }
+
+        /// <summary>The fight's end: retcode 1 a win (points gained, rival beaten), else a loss (points lost, not below 0).</summary>
+        static void StairsResult(Session s, SendChangeResult req)
+        {
+            Stairs me = s.Player.State<Stairs>();
+            if (req.retcode == 1)
+            {
+                me.Wins++;
+                me.Score += STAIRS_POINTS;
+                if (!me.Beaten.Contains(req.objectid)) me.Beaten.Add(req.objectid);
+            }
+            else
+            {
+                me.Losses++;
+                me.Score = Math.Max(0, me.Score - STAIRS_POINTS);
+            }
+            s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_WEEKARENACHALLENGE_RESULT_RET, new RezultReturn { retcode = req.retcode, objectid = req.objectid });
+        }
+        #endregion
+        #region 国战
+        /// <summary>Seconds from the first ask until sign-up closes, then until the battle starts, then until it ends.</summary>
+        public static int SignUpLasts = 600, PrepareLasts = 600, BattleLasts = 3600;
+
+        const int CODE_NOT_SIGNUP_TIME = 48617;    //不在报名时间
+        const int CODE_SIGNED = 48616;             //已报名
+
+        /// <summary>The country battle's schedule, set by the first player to ask.</summary>
+        public class CountryWar
+        {
+            public DateTime SignUpFrom = DateTime.MaxValue;
+
+            /// <summary>1 sign-up, 2 preparing, 0 fighting, 5 over.</summary>
+            public int Phase(DateTime now)
+            {
+                if (now < SignUpFrom.AddSeconds(SignUpLasts)) return 1;
+                if (now < SignUpFrom.AddSeconds(SignUpLasts + PrepareLasts)) return 2;
+                if (now < SignUpFrom.AddSeconds(SignUpLasts + PrepareLasts + BattleLasts)) return 0;
+                return 5;
+            }
+        }
+
+        /// <summary>A player's place in the country battle.</summary>
+        public class Citizen
+        {
+            public bool Signed;
+        }
+
+        static readonly ConditionalWeakTable<World, CountryWar> countryWars = new ConditionalWeakTable<World, CountryWar>();
+
+        static CountryWar CountryWarOf(Session s)
+        {
+            var war = countryWars.GetValue(s.World, w => new CountryWar());
+            lock (war)
+            {
+                if (war.SignUpFrom == DateTime.MaxValue) war.SignUpFrom = DateTime.UtcNow;
+            }
+            return war;
+        }
+
+        static void CrossInfo(Session s)
+        {
+            CountryWar war = CountryWarOf(s);
+            DateTime now = DateTime.UtcNow;
+            int phase = war.Phase(now);
+            DateTime next = war.SignUpFrom.AddSeconds(phase == 1 ? SignUpLasts : phase == 2 ? SignUpLasts + PrepareLasts : SignUpLasts + PrepareLasts + BattleLasts);
+            s.Reply(Cross, 4, new RetCrossInfo
+            {
+                state = phase,
+                remaining_time = Math.Max(0, (int)Math.Ceiling((next - now).TotalSeconds)),
+                is_sign_up = s.Player.State<Citizen>().Signed ? 1 : 0,
+                server_id = 1,
+                server_time = Epoch(now),
+                average_lev = s.Player.Level
+            });
+        }
+
+        /// <summary>Sign-up is taken once, in the sign-up phase only.</summary>
+        static void SignUp(Session s)
+        {
+            Citizen me = s.Player.State<Citizen>();
+            var ret = new GlobalSignUpRetMsg();
+            if (CountryWarOf(s).Phase(DateTime.UtcNow) != 1)
+            {
+                ret.ret_id = CODE_NOT_SIGNUP_TIME;
+            }
+            else if (me.Signed)
+            {
+                ret.ret_id = CODE_SIGNED;
+            }
+            else
+            {
+                me.Signed = true;
+            }
+            s.Reply(Cross, 3, ret);
         }
         #endregion
         #region 抢粮
@@ -663,7 +1072,7 @@ namespace GameServer
             else
             {
                 if (req.ntype == 0) me.Used++; else me.Revenges++;
-                ret.unit_data.Add(new MatchUnitProp { id = req.object_id });
+                ret.unit_data.Add(Opponent(req.object_id, s.Player.Level));
             }
             s.Reply(Activity, 44, ret);
         }
@@ -674,6 +1083,25 @@ namespace GameServer
             Granary me = s.Player.State<Granary>();
             if (req.ret_code == 1) me.Grain += ROB_GRAIN;
             s.Reply(Activity, 45, new RezultRetMsg { ret_code = req.ret_code, ntype = req.ntype, my_count = me.Grain, rob_num = req.ret_code == 1 ? ROB_GRAIN.ToString() : "0" });
+        }
+
+        /// <summary>The players with a role by grain, most first (the earlier role on a tie).</summary>
+        static void GrainRank(Session s)
+        {
+            var players = new List<Player>();
+            for (int id = 10001; ; id++)
+            {
+                Player p = s.World.Find(id);
+                if (p == null) break;
+                if (p.HasRole) players.Add(p);
+            }
+            players.Sort((a, b) => a.State<Granary>().Grain != b.State<Granary>().Grain ? b.State<Granary>().Grain.CompareTo(a.State<Granary>().Grain) : a.Id.CompareTo(b.Id));
+            var ret = new RetRobGrainRankListMsg();
+            for (int i = 0; i < players.Count; i++)
+            {
+                ret.rank_list.Add(new RobGrainRankUnitMsg { rank = i + 1, league_id = players[i].Id, league_name = players[i].Name, league_lev = players[i].Level, league_icon = Math.Max(1, players[i].Icon), grain_count = players[i].State<Granary>().Grain });
+            }
+            s.Reply(Activity, 49, ret);
         }
 
         /// <summary>Type 1 buys a raid, 2 a revenge.</summary>
@@ -703,6 +1131,54 @@ namespace GameServer
                 if (players[i] == s.Player) ret.rank = i + 1;
             }
             s.Reply((ushort)CmdRootType.CMD_ROOT_RANK, (ushort)CmdMainType.GAMESERVER_SC_ROOTRANK_LEV_ARENAAWARD_RET, ret);
+            ArenaRank(s, players);
+        }
+
+        /// <summary>
+        /// The arena board, by arena wins, most first: the answer under the request's own id (the
+        /// arena board's request has the level board's id, so one request gets both boards).
+        /// </summary>
+        static void ArenaRank(Session s, List<Player> players)
+        {
+            players.Sort((a, b) => a.State<Arena>().Wins != b.State<Arena>().Wins ? b.State<Arena>().Wins.CompareTo(a.State<Arena>().Wins) : a.Id.CompareTo(b.Id));
+            var ret = new Send_Arena_List_ToC { prestige = s.Player.State<Arena>().Wins };
+            for (int i = 0; i < players.Count; i++)
+            {
+                ret.elem.Add(new RankErena { lev = players[i].Level, icon_id = Math.Max(1, players[i].Icon), league_name = players[i].Name, prestige = players[i].State<Arena>().Wins });
+                if (players[i] == s.Player) ret.rank = i + 1;
+            }
+            s.Reply((ushort)CmdRootType.CMD_ROOT_RANK, (ushort)CmdMainType.GAMESERVER_SC_ROOTRANK_ROOTRANK_WEAPONRANK_RET, ret);
+        }
+
+        /// <summary>The players with a role by ladder points, highest first (the earlier role on a tie).</summary>
+        static List<Player> Ladder(Session s)
+        {
+            var players = new List<Player>();
+            for (int id = 10001; ; id++)
+            {
+                Player p = s.World.Find(id);
+                if (p == null) break;
+                if (p.HasRole) players.Add(p);
+            }
+            players.Sort((a, b) => a.State<Stairs>().Score != b.State<Stairs>().Score ? b.State<Stairs>().Score.CompareTo(a.State<Stairs>().Score) : a.Id.CompareTo(b.Id));
+            return players;
+        }
+
+        static int LadderPlace(Session s)
+        {
+            return Ladder(s).IndexOf(s.Player) + 1;
+        }
+
+        static void LadderRank(Session s)
+        {
+            var ret = new Send_WeekArena_List_ToC();
+            List<Player> players = Ladder(s);
+            for (int i = 0; i < players.Count; i++)
+            {
+                ret.elem.Add(new WeekRankErena { league_id = players[i].Id, lev = players[i].Level, icon_id = Math.Max(1, players[i].Icon), league_name = players[i].Name, npower = players[i].State<Stairs>().Score });
+                if (players[i] == s.Player) ret.rank = i + 1;
+            }
+            s.Reply((ushort)CmdRootType.CMD_ROOT_RANK, (ushort)CmdMainType.GAMESERVER_SC_ROOTRANK_LEAGUEARENA_RET, ret);
         }
         #endregion
     }

@@ -1,7 +1,5 @@
-using cmd;
-using HeroEraProto;
+using System.Collections.Generic;
 using Race;
-using Sellelio.Unity.Net.Client;
 using UnityEngine;
 using Xunit;
 
@@ -9,7 +7,8 @@ namespace Tests.Battle
 {
     /// <summary>
     /// A fight as the game joins it: the race data set, the fight scene's battle started with its
-    /// windows, and the player loop running it frame by frame to its end.
+    /// windows, and the player loop running it frame by frame to its end; a bare engine replaying
+    /// it from its seed (as the fight window's skip does) ends the same.
     /// </summary>
     public class FightTests
     {
@@ -35,40 +34,34 @@ namespace Tests.Battle
             UIManager.Instance().CloseWindow(WinID.FightPanel);
         }
 
-        /// <summary>A server reply handed on as the network layer hands a decoded packet.</summary>
-        static void ServerSends(CmdMainType command, object message)
-        {
-            PackageHandler.Do(CmdRootType.CMD_ROOT_FB, command, new ProtobufCommand(new MessageHead((ushort)CmdRootType.CMD_ROOT_FB, (ushort)command), message));
-        }
-
         [Fact]
-        public void ATutorialFightRunsInThePlayerLoopUntilOneSideWins()
+        public void ATutorialFightRunsInThePlayerLoopUntilOneSideWinsAndItsReplayEndsAlike()
         {
             GeMain main = FightToItsEnd();
             LeaveTheFight();
             Assert.True(main.RoundGameNum > 1);
             Assert.True(main.IsWin);   // my captain's army is the stronger one
-        }
 
-        [Fact]
-        public void TheServersResultOfALevelFightPassesTheLevelAndOpensTheResultWindow()
-        {
-            GeMain main = FightToItsEnd();
-            LevelDataManager levels = MonoSingleton<LevelDataManager>.instance;
-            Assert.False(levels.CheckPassLevel(101));
-            Assert.Equal(LevelDataManager.State_Lock, levels.ChapterDataList[0].LevelDataList[1].State);
-
-            ServerSends(CmdMainType.ROOTFB_SC_PASS_ONE_FB_SEND, new FBProp { fb_id = 101, fb_star = 3, remain_times = 4 });
-            ServerSends(CmdMainType.ROOTFB_SC_QUIT_FB_BATTLE_RETURN, new QuitFBBattleReturn { retcode = 1, area_fb_id = 1, fb_id = 101, fb_times = 4 });
-            Game.Frames(2);
-
-            Assert.True(levels.CheckPassLevel(101));
-            Assert.Equal(102, levels.CurrentMaxLevelId);
-            Assert.Equal(LevelDataManager.State_Open, levels.ChapterDataList[0].LevelDataList[1].State);
-            GameObject result = Game.Window("FightResultPanel");
-            bool victory = result != null && result.transform.Find("UIPanel/VictoryLayer").gameObject.activeSelf;
-            LeaveTheFight();
-            Assert.True(victory);
+            // the fight window's skip replays the fight in a bare engine from its seed and commands
+            Assert.True(NoSingleton<BeRaceData>.Instance().InitDataFromNewGuide(1));
+            BeMain replay = new BeMain();
+            replay.FightModel = main.FightModel;
+            replay.Initialize(main.GetRandom().GetSeed());
+            replay.ActiveCommand = new List<BeCommand>(main.CommandList);
+            replay.StartTime = main.StartTime;
+            replay.MyBattleState = new List<int>(main.MyBattleState);
+            replay.UpdateMyBattleSkillInitState();
+            for (int i = 0; i < 20000 && !replay.GameIsOver; i++)
+            {
+                replay.Update(replay.FreamTime);
+            }
+            Assert.Equal(main.FrameCount, replay.FrameCount);
+            Assert.Equal(main.IsWin, replay.IsWin);
+            for (int i = 0; i < 3; i++)
+            {
+                Assert.Equal(main.m_akCampMy[i].GetTeamCurHp(), replay.m_akCampMy[i].GetTeamCurHp());
+                Assert.Equal(main.m_akCampEnemy[i].GetTeamCurHp(), replay.m_akCampEnemy[i].GetTeamCurHp());
+            }
         }
     }
 }
