@@ -176,10 +176,10 @@ namespace GameServer
             r.On<ArenaChallengeRequest>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_WEEKARENACHALLENGE_REQ, StairsChallenge);
             r.On<SendChangeResult>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_WEEKARENACHALLENGE_RESULT, StairsResult);
 
-            // The world boss: each request answered with its reply (the messages carry no fields yet).
-            r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_REQ_BOSSACTIVE_INFO, s => s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_REQ_BOSSACTIVE_INFO, new ReqBossActiveInfo()));
-            r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_ENTER_MAP, s => s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_ENTER_MAP, new enterBossMap()));
+            // The world boss (its activity is answered by the home part): entry, exit and attacks.
+            r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_ENTER_MAP, BossMap);
             r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_OUT_MAP, s => s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_OUT_MAP, new outBossMap()));
+            r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_START_BATTLE, BossAttack);
 
             r.On<OnHeroWalkStatue>((ushort)CmdRootType.CMD_ROOT_HERO_MODEUL, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_ONWALK, Patrol);
 
@@ -964,6 +964,40 @@ namespace GameServer
                 me.Score = Math.Max(0, me.Score - STAIRS_POINTS);
             }
             s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_WEEKARENACHALLENGE_RESULT_RET, new RezultReturn { retcode = req.retcode, objectid = req.objectid });
+        }
+        #endregion
+        #region 世界Boss
+        /// <summary>Attacks on the world boss a day, and the seconds between two.</summary>
+        const int BOSS_ATTACKS = 3, BOSS_CD = 60;
+
+        /// <summary>A player's attacks on the world boss: used, and when the last one was.</summary>
+        public class BossAttacks
+        {
+            public int Used;
+            public DateTime Last = DateTime.MinValue;
+
+            public int Cooldown
+            {
+                get { return Math.Max(0, BOSS_CD - (int)(DateTime.UtcNow - Last).TotalSeconds); }
+            }
+        }
+
+        static void BossMap(Session s)
+        {
+            BossAttacks me = s.Player.State<BossAttacks>();
+            s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_ENTER_MAP, new enterBossMap { att_num = BOSS_ATTACKS - me.Used, cd_time = me.Cooldown });
+        }
+
+        /// <summary>An attack uses one of the day's and starts the cooldown; with none left or in the cooldown nothing changes.</summary>
+        static void BossAttack(Session s)
+        {
+            BossAttacks me = s.Player.State<BossAttacks>();
+            if (me.Used < BOSS_ATTACKS && me.Cooldown == 0)
+            {
+                me.Used++;
+                me.Last = DateTime.UtcNow;
+            }
+            s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_START_BATTLE_RET, new StartAttBoss { att_num = BOSS_ATTACKS - me.Used, cd_time = me.Cooldown });
         }
         #endregion
         #region 巡逻
