@@ -136,10 +136,10 @@ namespace GameServer
             r.On<ReqSetViceLeader>(Faction, (ushort)CmdFactionType.SC_SET_VICE_LEADER, SetViceLeader);
             r.On<ReqKickFaction>(Faction, (ushort)CmdFactionType.SC_KICK_FACTION, Kick);
             // What the alliance window asks for when it opens: its shop (nothing on sale, nothing
-            // bought) and its dungeon (not begun).
+            // bought) and its dungeon.
             r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_FACTION_SHOP_INFO, s => s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_FACTION_SHOP_INFO, new RetFactionShopInfo()));
             r.On((ushort)CmdRootType.CMD_ROOT_SHOP, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_FACTIONSHOP, s => s.Reply((ushort)CmdRootType.CMD_ROOT_SHOP, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_FACTIONSHOP, new FactionShopItemList()));
-            r.On(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_FB_INFO, s => s.Reply(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_FB_INFO, new RetFactionFBInfoMsg()));
+            r.On(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_FB_INFO, DungeonInfo);
 
             r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_ENTER_FACTION_MAP, EnterMap);
             r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_LEAVE_FACTION_MAP, s => s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_LEAVE_FACTION_MAP, new leaveMapRet()));
@@ -185,6 +185,8 @@ namespace GameServer
 
             r.On(Cross, 4, CrossInfo);
             r.On(Cross, 3, SignUp);
+            r.On(Cross, 23, s => s.Reply(Cross, 23, new Req_CrossTaskList_Msg_Ret()));      // no country tasks
+            r.On(Cross, 19, s => s.Reply(Cross, 19, new GetNoticeRetMsg { state = CountryWarOf(s).Phase(DateTime.UtcNow) }));
             r.On<ReqCrossChatInfoList>(Cross, 11, (s, req) => s.Reply(Cross, 11, new RetCrossChatInfoList { chat_type = req.chat_type }));
         }
 
@@ -462,6 +464,22 @@ namespace GameServer
                 }
             }
             s.Reply(Faction, (ushort)CmdFactionType.SC_KICK_FACTION, ret);
+        }
+
+        /// <summary>Attacks on the alliance dungeon's bosses a day.</summary>
+        const int DUNGEON_ATTACKS = 3;
+
+        /// <summary>The alliance dungeon: its first level, open today, the day's attacks (none used) and its bosses' full health.</summary>
+        static void DungeonInfo(Session s)
+        {
+            var now = DateTime.UtcNow;
+            var ret = new RetFactionFBInfoMsg { fb_lev = 1, fb_start_lev = 1, fb_maxlev = 1, att_num = DUNGEON_ATTACKS, start_time = Epoch(now.Date), end_time = Epoch(now.Date.AddDays(1)) };
+            foreach (int id in Tables.Ids("UnionInstance"))
+            {
+                var row = Tables.Row("UnionInstance", id);
+                if (Tables.Int(row, "Id1") == 1) ret.boss_hp.Add(Tables.Int(row, "BossHp"));
+            }
+            s.Reply(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_FB_INFO, ret);
         }
 
         /// <summary>The alliance's researched skills.</summary>
