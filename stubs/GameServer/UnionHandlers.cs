@@ -3,7 +3,8 @@
 // rank rewards), the arena (rivals, challenges and their count, buying challenges) and robbing
 // granaries (targets, raids and their count, results, raid records, buying raids), the alliance's
 // skills and offering seats, the stairs (ladder list, challenges, results), the country battle
-// (its phase, sign-up, chat), heroes on patrol and the level, arena and ladder ranks.
+// (its phase, sign-up, chat), the hotel's visitors, heroes on patrol and the level, arena and
+// ladder ranks.
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -181,6 +182,8 @@ namespace GameServer
             r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_OUT_MAP, s => s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_OUT_MAP, new outBossMap()));
             r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_START_BATTLE, BossAttack);
 
+            r.EnterGame.Add(Visitors);
+            r.On<ChangeVisitHeroProp>((ushort)CmdRootType.CMD_ROOT_HERO_MODEUL, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_DRIVE_HERO, Drive);
             r.On<OnHeroWalkStatue>((ushort)CmdRootType.CMD_ROOT_HERO_MODEUL, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_ONWALK, Patrol);
 
             r.On(Cross, 4, CrossInfo);
@@ -1016,6 +1019,43 @@ namespace GameServer
                 me.Last = DateTime.UtcNow;
             }
             s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_START_BATTLE_RET, new StartAttBoss { att_num = BOSS_ATTACKS - me.Used, cd_time = me.Cooldown });
+        }
+        #endregion
+        #region 客栈
+        /// <summary>The role's hotel: the generals visiting it (by hero id, until when) and how many were sent away.</summary>
+        public class Hotel
+        {
+            public readonly Dictionary<int, DateTime> Visitors = new Dictionary<int, DateTime>();
+            public int Driven;
+            public bool Opened;
+        }
+
+        /// <summary>On entering the game: the hotel's visitors, a general of the shipped table staying an hour on the first day.</summary>
+        static void Visitors(Session s)
+        {
+            Hotel hotel = s.Player.State<Hotel>();
+            if (!hotel.Opened)
+            {
+                hotel.Opened = true;
+                hotel.Visitors[100001] = DateTime.UtcNow.AddHours(1);
+            }
+            var ret = new SendAllVisitHeroData { drive_hero_num = hotel.Driven };
+            foreach (var visitor in hotel.Visitors)
+            {
+                ret.hero_data.Add(new OneVisitHeroData { hero_id = visitor.Key, end_time = Epoch(visitor.Value) });
+            }
+            s.Reply((ushort)CmdRootType.CMD_ROOT_HERO_MODEUL, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_RET_ALL_VISITHERO, ret);
+        }
+
+        /// <summary>A visiting general sent away; the reply tells how many were.</summary>
+        static void Drive(Session s, ChangeVisitHeroProp req)
+        {
+            Hotel hotel = s.Player.State<Hotel>();
+            if (hotel.Visitors.Remove(req.hero_id))
+            {
+                hotel.Driven++;
+            }
+            s.Reply((ushort)CmdRootType.CMD_ROOT_HERO_MODEUL, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_DRIVE_HERO, new DriveHeroRet { drive_hero_num = hotel.Driven });
         }
         #endregion
         #region 巡逻

@@ -1,0 +1,32 @@
+using Xunit;
+
+namespace Tests.Union
+{
+    /// <summary>
+    /// The hotel, from its building on the main map (its click as the map's tap hands it on): the
+    /// general visiting it (told on entering the game) has a room, and sent away (as its room's
+    /// leave button sends it) it is counted.
+    /// </summary>
+    public class HotelTests
+    {
+        static HeroDataManager Heroes
+        {
+            get { return MonoSingleton<HeroDataManager>.instance; }
+        }
+
+        [Fact]
+        public void A_visiting_general_has_a_room_and_is_sent_away()
+        {
+            Player.LogIn();
+            MonoSingleton<JL_BuildDataManage>.instance.OnClickBuild(4);
+            Assert.True(Game.RunUntil(() => Game.Window("HotelPanel") != null));
+
+            HeroHotelData room = Heroes.HeroHotelDataList.Find(r => r.GeneralID == 100001);
+            Assert.NotNull(room);
+            int driven = Heroes.HotelLeaveNum;
+            Heroes.ROOTDDHERO_CS_DRIVE_HERO(room.GeneralID);
+            Assert.True(Game.RunUntil(() => Heroes.HotelLeaveNum == driven + 1, 30f));
+            UIManager.Instance().CloseAll();
+        }
+    }
+}
