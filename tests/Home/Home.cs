@@ -29,8 +29,6 @@ namespace Tests.Home
                 {
                     server = new GameServer.Server(Game.Port);
                     server.Start();
-                    // a role past level 4, whose main panel shows the page button to its second page
-                    server.World.Login("home" + System.Environment.ProcessId).Level = 5;
                 }
                 catch (SocketException)
                 {
@@ -50,8 +48,6 @@ namespace Tests.Home
                 Device.Click("CreatRolePanel/MainContainer/InputName/BeginGameBtn");
             }
             Game.RunUntil(() => Game.Window("MainPanel") != null, 30f);
-            // the second page of the main panel's buttons (friends, alliance)
-            Device.Click("MainPanel/BottomFunctionModel/PagBtn");
         }
 
         public const string FriendCard = "LineFriendsPanel/MainLayer/FriendsList/ScrollView/WrapContent/Card";
