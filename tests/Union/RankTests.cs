@@ -20,12 +20,12 @@ namespace Tests.Union
         }
 
         [Fact]
-        public void The_level_and_ladder_boards_show_the_role_in_its_place()
+        public void The_level_ladder_and_arena_boards_show_the_role_in_its_place()
         {
             Player.LogIn();
             string me = MonoSingleton<CPlayerDataManger>.instance.AttributeData.Name;
             Assert.True(Device.Click("MainPanel/TopFunctionModel/RankBtn"));
-            Assert.True(Game.RunUntil(() => Game.Window("CommonRankPanel") != null && Pvp.NowPlayerRank_LV > 0 && Pvp.NowPlayerRank_TianTi > 0, 30f));
+            Assert.True(Game.RunUntil(() => Game.Window("CommonRankPanel") != null && Pvp.NowPlayerRank_LV > 0 && Pvp.NowPlayerRank_TianTi > 0 && Pvp.NowPlayerRank_YanWu > 0, 30f));
 
             // the level board, the first tab: highest level first
             Assert.Equal(me, Pvp.RankList_LV[Pvp.NowPlayerRank_LV - 1].RoleName);
@@ -43,6 +43,16 @@ namespace Tests.Union
                 Assert.True(Pvp.RankList_TianTi[i - 1].Ranking_Value >= Pvp.RankList_TianTi[i].Ranking_Value);
             }
             Assert.EndsWith(":" + Pvp.NowPlayerRank_TianTi, MyPlace());
+
+            // the arena board: most wins first
+            Assert.True(Device.Click("CommonRankPanel/BG/BtnList/5"));
+            Assert.True(Pvp.NowPlayerRank_YanWu > 0);
+            Assert.Equal(me, Pvp.RankList_YanWu[Pvp.NowPlayerRank_YanWu - 1].RoleName);
+            for (int i = 1; i < Pvp.RankList_YanWu.Count; i++)
+            {
+                Assert.True(Pvp.RankList_YanWu[i - 1].Ranking_Value >= Pvp.RankList_YanWu[i].Ranking_Value);
+            }
+            Assert.EndsWith(":" + Pvp.NowPlayerRank_YanWu, MyPlace());
             Assert.True(Device.Click("CommonRankPanel/Close_Button"));
         }
     }
