@@ -53,8 +53,11 @@ namespace Tests.Battle
             Assert.True(Game.Window("FightResultPanel").transform.Find("UIPanel/VictoryLayer").gameObject.activeSelf);
             Assert.Equal(102, levels.CurrentMaxLevelId);
             Assert.Equal(4, levels.ChapterDataList[0].LevelDataList[0].RemainChanllengeTimes);
-            UIManager.Instance().CloseWindow(WinID.FightResultPanel);
-            UIManager.Instance().CloseWindow(WinID.FightPanel);
+
+            // the result window lets the player go back to the main scene after a moment
+            Assert.True(Game.RunUntil(() => Device.Find("FightResultPanel/UIPanel/VictoryLayer/Layer/BtnConfirm") != null));
+            Assert.True(Device.Click("FightResultPanel/UIPanel/VictoryLayer/Layer/BtnConfirm"));
+            Assert.True(Game.RunUntil(() => Game.Window("MainPanel") != null && !NoSingleton<BeRaceData>.Instance().IsInFighting, 30f));
         }
     }
 }
