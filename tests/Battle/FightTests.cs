@@ -12,33 +12,34 @@ namespace Tests.Battle
     /// </summary>
     public class FightTests
     {
+        /// <summary>The tutorial fight, started as the game starts a fight: the fight scene loads and the battle begins in it.</summary>
         static GeMain FightToItsEnd()
         {
-            if (GameObject.Find("Main") == null)
-            {
-                global::Start.Scene.Build(Game.Port);   // the scene as the start builds it
-                Game.Frames(1);
-            }
+            global::Tests.Home.Home.LogIn();
             Assert.True(NoSingleton<BeRaceData>.Instance().InitDataFromNewGuide(1));
-            GeMain main = new GeMain();
-            JL_FightScene.instance.SetRaceMain(main);
-            Assert.NotNull(Game.Window("FightPanel"));
+            GeMain main = null;
+            MonoSingleton<JL_MainSceneDataManage>.instance.AddFightScene(() =>
+            {
+                main = new GeMain();
+                JL_FightScene.instance.SetRaceMain(main);
+            });
+            Assert.True(Game.RunUntil(() => main != null && Game.Window("FightPanel") != null));
             Assert.True(Game.RunUntil(() => main.GameIsOver, 60f));
             return main;
         }
 
-        /// <summary>The fight's windows close, as the main scene closes them when the player goes back.</summary>
+        /// <summary>Back to the main scene, as the result window's exits go.</summary>
         static void LeaveTheFight()
         {
-            UIManager.Instance().CloseWindow(WinID.FightResultPanel);
-            UIManager.Instance().CloseWindow(WinID.FightPanel);
+            CSystemEventManager.Trigger(ESystemEventType.CleanFightData);
+            MonoSingleton<JL_MainSceneDataManage>.instance.UpdateScene(false);
+            Assert.True(Game.RunUntil(() => Game.Window("MainPanel") != null && !NoSingleton<BeRaceData>.Instance().IsInFighting && GameObject.Find("FightScene") == null && Game.Window("FightPanel") == null, 30f));
         }
 
         [Fact]
         public void ATutorialFightRunsInThePlayerLoopUntilOneSideWinsAndItsReplayEndsAlike()
         {
             GeMain main = FightToItsEnd();
-            LeaveTheFight();
             Assert.True(main.RoundGameNum > 1);
             Assert.True(main.IsWin);   // my captain's army is the stronger one
 
@@ -62,6 +63,7 @@ namespace Tests.Battle
                 Assert.Equal(main.m_akCampMy[i].GetTeamCurHp(), replay.m_akCampMy[i].GetTeamCurHp());
                 Assert.Equal(main.m_akCampEnemy[i].GetTeamCurHp(), replay.m_akCampEnemy[i].GetTeamCurHp());
             }
+            LeaveTheFight();
         }
     }
 }

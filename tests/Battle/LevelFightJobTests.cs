@@ -17,6 +17,7 @@ namespace Tests.Battle
         public void ALevelChosenOnTheMainScreenIsFoughtToItsEndAndItsResultShown()
         {
             global::Tests.Home.Home.LogIn();
+            global::Tests.Union.Player.FirstPage();   // the main panel's first button page, with the level button
             LevelDataManager levels = MonoSingleton<LevelDataManager>.instance;
             int energy = MonoSingleton<CPlayerDataManger>.instance.AttributeData.Energy;
             // the art's endless lists hold their items: the level map's chapter map, the formation's hero
@@ -57,7 +58,7 @@ namespace Tests.Battle
             // the result window lets the player go back to the main scene after a moment
             Assert.True(Game.RunUntil(() => Device.Find("FightResultPanel/UIPanel/VictoryLayer/Layer/BtnConfirm") != null));
             Assert.True(Device.Click("FightResultPanel/UIPanel/VictoryLayer/Layer/BtnConfirm"));
-            Assert.True(Game.RunUntil(() => Game.Window("MainPanel") != null && !NoSingleton<BeRaceData>.Instance().IsInFighting, 30f));
+            Assert.True(Game.RunUntil(() => Game.Window("MainPanel") != null && !NoSingleton<BeRaceData>.Instance().IsInFighting && GameObject.Find("FightScene") == null && Game.Window("FightPanel") == null, 30f));
         }
     }
 }
