@@ -16,8 +16,8 @@ namespace GameServer
         public int WujiangExp = 2000;
         /// <summary>Owned heroes by uid: two to begin with, the first on the battle line.</summary>
         public readonly Dictionary<long, ScSingleHero> Heroes = new Dictionary<long, ScSingleHero>();
-        /// <summary>The heroes' stand position (HeroPosType) of each army type, 1 to 3.</summary>
-        public readonly List<int> ArrayPos = new List<int> { 2, 2, 2 };
+        /// <summary>The heroes' stand position (HeroPosType) of each army type, 1 to 3: none chosen yet (a fight reads them).</summary>
+        public readonly List<int> ArrayPos = new List<int> { 0, 0, 0 };
         /// <summary>Owned soldiers by id: one of each array to begin with, all on the battle line.</summary>
         public readonly Dictionary<int, SoldierProp> Soldiers = new Dictionary<int, SoldierProp>();
         public readonly Dictionary<int, RequestStartTrain_Ret> Training = new Dictionary<int, RequestStartTrain_Ret>();
@@ -40,6 +40,8 @@ namespace GameServer
         /// <summary>Online (money tree) rewards taken, and when the next is ready (unix seconds).</summary>
         public int OnlineRewardsTaken;
         public int OnlineRewardReady;
+        /// <summary>Recharges ordered from the recharge windows (order id: Recharge row); none is paid here.</summary>
+        public readonly Dictionary<string, int> Orders = new Dictionary<string, int>();
         /// <summary>Lucky wheel spins made.</summary>
         public int WheelSpins;
 
@@ -118,6 +120,7 @@ namespace GameServer
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_WABAO_GETINFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_WABAO_GETINFORET, new WabaoGetInfoMsg()));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_GET_EVERYCHANGEINFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_GET_EVERYCHANGEINFO, new GetEveryChangeInfoRetMsg()));
             r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_SHOPINFO_REQUEST, ShopInfo);
+            r.On<ReqBuyDiamondFromTecent>(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_BUYDIAMOND, OrderRecharge);
             r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_PVPSHOPDATA, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_PVPSHOPDATA, new PvpShopItemList()));
             r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_PVPARENASHOP, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_PVPARENASHOP, new PvpArenaShopItemList()));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_QUESTIONS_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_QUESTIONS_INFO, new ReqQuestionsInfoMsg { team_id = 1, is_show = false }));
@@ -232,6 +235,22 @@ namespace GameServer
                 s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_UPDATE_LIMITNUM, new updateLimitNumInfo { type = (int)LimitType.MYSELF_LIMIT, shopid = req.shopid, num = bought + req.num });
             }
             s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_RET_BUYGOODS, new retBuyGoods { type = paid ? 1 : 0 });
+        }
+
+        /// <summary>
+        /// A recharge (Recharge row) ordered: the order and its price in cents go back for the
+        /// payment service to take; payment is a stand-in that never pays, so no diamonds follow.
+        /// </summary>
+        static void OrderRecharge(Session s, ReqBuyDiamondFromTecent req)
+        {
+            HeroesState st = State(s);
+            var row = Tables.Row("Recharge", req.shopid);
+            if (row == null) return;
+            string order = s.Player.Id + "-" + (st.Orders.Count + 1);
+            st.Orders[order] = req.shopid;
+            float price;
+            float.TryParse(row["Show"], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out price);
+            s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_RET_BUYDIAMOND, new ReqBuyDiamondRet { shopid = req.shopid, orderid = order, nrmb = (int)Math.Round(price * 100) });
         }
 
         /// <summary>The diamond shop's counts bought, and the server's clock.</summary>

@@ -183,5 +183,26 @@ namespace Tests.Heroes
             Assert.True(Game.RunUntil(() => lord.Gold == gold - 500));
             Assert.Equal(1, Lord.State.Research[1].nlev);
         }
+
+        [Fact]
+        public void A_recharge_from_the_VIP_window_is_ordered_and_stays_unpaid()
+        {
+            Lord.LogIn();
+            const string list = "BG/ScrollView/Warp";
+            Lord.Art("JL_VIPPanal", Lord.Rows(list, 2));
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            int diamonds = lord.Diamond;
+            int vipExp = lord.VipLevelEXP;
+            Assert.True(Lord.Click("MainPanel/TopFunctionModel/VipBtn", () => Game.Window("JL_VIPPanal") != null));
+
+            string pack = "JL_VIPPanal/" + list + "/0/VIPChongZhi_1";
+            Assert.Equal("60 Diamonds", Text(pack + "/GemNum"));
+            Assert.True(Lord.Click(pack, () => Lord.State.Orders.Count == 1, 60f));
+            Game.Frames(100);
+            Assert.Equal(1, Lord.State.Orders.Values.Single());
+            Assert.Equal(diamonds, lord.Diamond);
+            Assert.Equal(vipExp, lord.VipLevelEXP);
+            Assert.Equal(0, lord.VipLevel);
+        }
     }
 }

@@ -29,8 +29,6 @@ namespace Tests.Home
                 {
                     server = new GameServer.Server(Game.Port);
                     server.Start();
-                    // a role past level 4, whose main panel shows the page button to its second page
-                    server.World.Login("home" + System.Environment.ProcessId).Level = 5;
                 }
                 catch (SocketException)
                 {
@@ -50,8 +48,6 @@ namespace Tests.Home
                 Device.Click("CreatRolePanel/MainContainer/InputName/BeginGameBtn");
             }
             Game.RunUntil(() => Game.Window("MainPanel") != null, 30f);
-            // the second page of the main panel's buttons (friends, alliance)
-            Device.Click("MainPanel/BottomFunctionModel/PagBtn");
         }
 
         public const string FriendCard = "LineFriendsPanel/MainLayer/FriendsList/ScrollView/WrapContent/Card";
@@ -84,12 +80,12 @@ namespace Tests.Home
             UIManager.Instance().CloseWindow(WinID.RoleUpgrade);
         }
 
-        /// <summary>The role's level, as the server's league update sets it.</summary>
+        /// <summary>The role's level, as the server's league update sets it (handed on as the network manager hands it).</summary>
         public static void SetLevel(int level)
         {
             var update = new HeroEraProto.UpdateLeagueData();
             update.update_info.Add(new HeroEraProto.UpdateLeagueInfo { type_id = HeroEraProto.LeagueInfoType.league_basic_info_type_LeagueLevel, value = level });
-            MonoSingleton<CPlayerDataManger>.instance.ROOTLEAGUE_SC_MAIN_CHANGE_INFO(new Sellelio.Unity.Net.Client.ProtobufCommand(new Sellelio.Unity.Net.Client.MessageHead(3, 3), update));
+            PackageHandler.Do((cmd.CmdRootType)3, (cmd.CmdMainType)3, new Sellelio.Unity.Net.Client.ProtobufCommand(new Sellelio.Unity.Net.Client.MessageHead(3, 3), update));
         }
 
         /// <summary>The logged-in role's state on the game server stand-in.</summary>
