@@ -83,7 +83,12 @@ public class PlayerAttributeEntity
         get { return m_Level; }
         set { Change(ref m_Level, value, ESystemEventType.Player_Level); }
     }
-    public int MapId { get; set; }
+    private int m_MapId;
+    public int MapId
+    {
+        get { return m_MapId; }
+        set { Change(ref m_MapId, value, ESystemEventType.Player_MapID); }
+    }
     public int NowMap { get; set; }
     private int m_PlayerExp;
     public int PlayerExp
@@ -110,8 +115,18 @@ public class PlayerAttributeEntity
         get { return m_Energy; }
         set { Change(ref m_Energy, value, ESystemEventType.Player_Energy); }
     }
-    public int GeneralCurrency { get; set; }
-    public int StarCurrency { get; set; }
+    private int m_GeneralCurrency;
+    public int GeneralCurrency
+    {
+        get { return m_GeneralCurrency; }
+        set { Change(ref m_GeneralCurrency, value, ESystemEventType.Player_GeneralCurrency); }
+    }
+    private int m_StarCurrency;
+    public int StarCurrency
+    {
+        get { return m_StarCurrency; }
+        set { Change(ref m_StarCurrency, value, ESystemEventType.Player_StarCurrency); }
+    }
     private int m_GeneralExp;
     public int GeneralExp
     {
@@ -126,8 +141,18 @@ public class PlayerAttributeEntity
     }
     public int FirstStrike { get; set; }
     public int Faction_id { get; set; }
-    public int FactionActive { get; set; }
-    public int VipLevel { get; set; }
+    private int m_FactionActive;
+    public int FactionActive
+    {
+        get { return m_FactionActive; }
+        set { Change(ref m_FactionActive, value, ESystemEventType.Player_FactionActive); }
+    }
+    private int m_VipLevel;
+    public int VipLevel
+    {
+        get { return m_VipLevel; }
+        set { Change(ref m_VipLevel, value, ESystemEventType.Player_VipLevel); }
+    }
     public int VipLevelEXP { get; set; }
     public int MonthVipEnd { get; set; }
     public int EverVipEnd { get; set; }
@@ -135,13 +160,43 @@ public class PlayerAttributeEntity
     public int MaximumGeneral { get; set; }
     public int MaximumContacts { get; set; }
     public int MaximumEnemy { get; set; }
-    public int ArenaPrestige { get; set; }
+    private int m_ArenaPrestige;
+    public int ArenaPrestige
+    {
+        get { return m_ArenaPrestige; }
+        set { Change(ref m_ArenaPrestige, value, ESystemEventType.Player_ArenaPrestige); }
+    }
     public int Icon { get; set; }
-    public int StairsScore { get; set; }
-    public int StairsCurrency { get; set; }
-    public int MineralCurrency { get; set; }
-    public int FoodCurrency { get; set; }
-    public int EquipCurrency { get; set; }
+    private int m_StairsScore;
+    public int StairsScore
+    {
+        get { return m_StairsScore; }
+        set { Change(ref m_StairsScore, value, ESystemEventType.Player_StairsScore); }
+    }
+    private int m_StairsCurrency;
+    public int StairsCurrency
+    {
+        get { return m_StairsCurrency; }
+        set { Change(ref m_StairsCurrency, value, ESystemEventType.Player_StairsCurrency); }
+    }
+    private int m_MineralCurrency;
+    public int MineralCurrency
+    {
+        get { return m_MineralCurrency; }
+        set { Change(ref m_MineralCurrency, value, ESystemEventType.Player_MineralCurrency); }
+    }
+    private int m_FoodCurrency;
+    public int FoodCurrency
+    {
+        get { return m_FoodCurrency; }
+        set { Change(ref m_FoodCurrency, value, ESystemEventType.Player_FoodCurrency); }
+    }
+    private int m_EquipCurrency;
+    public int EquipCurrency
+    {
+        get { return m_EquipCurrency; }
+        set { Change(ref m_EquipCurrency, value, ESystemEventType.Player_EquipCurrency); }
+    }
     private int m_Power;
     public int Power
     {
@@ -149,7 +204,12 @@ public class PlayerAttributeEntity
         set { Change(ref m_Power, value, ESystemEventType.Player_Power); }
     }
     public int KillMonsterNum { get; set; }
-    public int CountryBattleCross { get; set; }
+    private int m_CountryBattleCross;
+    public int CountryBattleCross
+    {
+        get { return m_CountryBattleCross; }
+        set { Change(ref m_CountryBattleCross, value, ESystemEventType.Player_CrossMoney); }
+    }
 
     /// <summary>
     /// Every power the role has had since login, the latest last.

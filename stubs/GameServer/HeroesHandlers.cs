@@ -16,8 +16,8 @@ namespace GameServer
         public int WujiangExp = 2000;
         /// <summary>Owned heroes by uid: two to begin with, the first on the battle line.</summary>
         public readonly Dictionary<long, ScSingleHero> Heroes = new Dictionary<long, ScSingleHero>();
-        /// <summary>The heroes' stand position (HeroPosType) of each army type, 1 to 3: none chosen yet (a fight reads them).</summary>
-        public readonly List<int> ArrayPos = new List<int> { 0, 0, 0 };
+        /// <summary>The heroes' stand position (HeroPosType) of each army type, 1 to 3.</summary>
+        public readonly List<int> ArrayPos = new List<int> { 2, 2, 2 };
         /// <summary>Owned soldiers by id: one of each array to begin with, all on the battle line.</summary>
         public readonly Dictionary<int, SoldierProp> Soldiers = new Dictionary<int, SoldierProp>();
         public readonly Dictionary<int, RequestStartTrain_Ret> Training = new Dictionary<int, RequestStartTrain_Ret>();
