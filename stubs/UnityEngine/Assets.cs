@@ -316,6 +316,7 @@ namespace UnityEngine
                 prefab.m_Placeholder = true;
                 var script = FindScript(name);
                 if (script != null) prefab.AddComponent(script, true);
+                foreach (var child in PrefabArt(name)) prefab.transform.Find(child);
                 if (typeof(Component).IsAssignableFrom(type)) return prefab.GetComponent(type);
                 return prefab;
             }
@@ -376,6 +377,21 @@ namespace UnityEngine
                 if (cells.Length == 2 && cells[0].Trim() == name) return cells[1].Trim();
             }
             return name;
+        }
+
+        /// <summary>
+        /// The objects a prefab's art holds that its code finds by walking its children rather than
+        /// by name (a list's items): lines "Prefab&lt;tab&gt;path" of prefab_art.txt, in the art's order.
+        /// </summary>
+        static IEnumerable<string> PrefabArt(string name)
+        {
+            var file = FindFile("prefab_art");
+            if (file == null) yield break;
+            foreach (var line in File.ReadAllLines(file))
+            {
+                var cells = line.Split('\t');
+                if (cells.Length == 2 && cells[0].Trim() == name) yield return cells[1].Trim();
+            }
         }
 
         /// <summary>The project's MonoBehaviour of that name, if one is loaded.</summary>

@@ -20,9 +20,6 @@ namespace Tests.Battle
             global::Tests.Union.Player.FirstPage();   // the main panel's first button page, with the level button
             LevelDataManager levels = MonoSingleton<LevelDataManager>.instance;
             int energy = MonoSingleton<CPlayerDataManger>.instance.AttributeData.Energy;
-            // the art's endless lists hold their items: the level map's chapter map, the formation's hero
-            ((GameObject)Resources.Load("UI/JL_LevelChoose")).transform.Find("Layer/ScrollView/UIWrapContent/Map");
-            ((GameObject)Resources.Load("UI/JL_Formation")).transform.Find("MainContainer/BoxLeft/Hero/HeroScroll/WrapContent/Hero");
 
             Assert.True(Device.Click("MainPanel/BottomFunctionModel/FirstPage/LevelBtn"));
             Assert.True(Game.RunUntil(() => Game.Window("JL_LevelChoose") != null));

@@ -35,7 +35,7 @@ namespace Tests.Home
                     // another test already serves the port
                 }
             }
-            StartGame();
+            Game.Start();
             Game.RunUntil(() => MonoSingleton<ServerManager>.instance.LastServer != null);
             Device.Type("UILogin/Panel/Allui/Center/Input/User", "home" + System.Environment.ProcessId);
             Device.Click("UILogin/Panel/Allui/Center/BtnEnter");
@@ -51,16 +51,6 @@ namespace Tests.Home
         }
 
         public const string FriendCard = "LineFriendsPanel/MainLayer/FriendsList/ScrollView/WrapContent/Card";
-
-        /// <summary>
-        /// Starts the game, the LINE friends window's art holding a card in its friend list (its
-        /// list takes the cards it holds when first shown).
-        /// </summary>
-        public static void StartGame()
-        {
-            ((GameObject)Resources.Load("UI/LineFriendsPanel")).transform.Find(FriendCard.Substring(FriendCard.IndexOf('/') + 1));
-            Game.Start();
-        }
 
         /// <summary>
         /// Shows the main panel's second page of buttons (friends, arena, alliance) by its page

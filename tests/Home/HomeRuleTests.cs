@@ -17,7 +17,7 @@ namespace Tests.Home
         {
             if (UnityEngine.GameObject.Find("Main") == null)
             {
-                Home.StartGame();
+                Game.Start();
             }
         }
 
