@@ -461,11 +461,16 @@ namespace GameServer
             s.Reply(Hero, 13, ret);
         }
 
+        /// <summary>
+        /// A soldier starts a training plan (training_model row), paid by the plan's price; refused
+        /// (rezult 0) for a soldier already training or when the role has too little.
+        /// </summary>
         static void StartTrain(Session s, RequestStartTrain req)
         {
             HeroesState st = State(s);
             var ret = new RequestStartTrain_Ret { soldier_id = req.soldier_id, model_id = req.model_id };
-            if (st.Soldiers.ContainsKey(req.soldier_id) && !st.Training.ContainsKey(req.soldier_id))
+            var plan = Tables.Row("training_model", req.model_id);
+            if (st.Soldiers.ContainsKey(req.soldier_id) && !st.Training.ContainsKey(req.soldier_id) && plan != null && Pay(s, st, plan, 1))
             {
                 ret.rezult = 1;
                 ret.end_time = Now() + TrainSeconds;

@@ -26,7 +26,6 @@ namespace Tests.Heroes
             Assert.Contains(soldiers.GetSoldierDataList_B, s => s.ShiBing_ID == 270011);
             Assert.Equal(270011, soldiers.GetShangZhenShiBingBaseSolider(1).ShiBing_ID);
 
-            UIManager.Instance().OpenWindow(WinID.JL_UITrain, null, (int)TrainArms.TrainArms_B);
             Server.Sends(39, 2, new RequestStartTrain_Ret { soldier_id = 270011, model_id = 201, rezult = 1, end_time = 2000000000 });
             Assert.Equal(1, soldiers.NowShiBingDrillNum_B);
             Server.Sends(39, 5, new UpdateTrainingNum { soldier_id = 270011, train_level = 1, train_exp = 60, immediately_num = 1 });

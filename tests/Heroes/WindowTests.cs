@@ -204,5 +204,26 @@ namespace Tests.Heroes
             Assert.Equal(vipExp, lord.VipLevelEXP);
             Assert.Equal(0, lord.VipLevel);
         }
+
+        [Fact]
+        public void A_soldier_is_trained_on_the_training_ground_by_a_plan_paid_in_gold()
+        {
+            Lord.LogIn();
+            Lord.Art("JL_UITrain", Lord.Rows("TrainSelect/BG/ScrollView/Grid", 2));
+            var soldiers = MonoSingleton<ShiBingDataManage>.instance;
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            // the training ground's tap
+            MonoSingleton<JL_BuildDataManage>.instance.OnClickBuild(8);
+            Assert.True(Game.RunUntil(() => Game.Window("JL_UITrain") != null));
+
+            int gold = lord.Gold;
+            Assert.True(Lord.Click("JL_UITrain/change/startBut", () => Device.Find("JL_UITrain/TrainSelect") != null));
+            // the first plan (201): an hour for 1000 gold, confirmed in its tips
+            Assert.Equal("x1000", Text("JL_UITrain/TrainSelect/BG/ScrollView/Grid/0/Money"));
+            Assert.True(Lord.Click("JL_UITrain/TrainSelect/BG/ScrollView/Grid/0/Button", () => Device.Find("JL_UITrain/Tips") != null));
+            Assert.True(Lord.Click("JL_UITrain/Tips/BG/Affirm_Button", () => Lord.State.Training.Count == 1, 60f));
+            Assert.True(Game.RunUntil(() => soldiers.NowShiBingDrillNum_B + soldiers.NowShiBingDrillNum_G + soldiers.NowShiBingDrillNum_Q == 1));
+            Assert.True(Game.RunUntil(() => lord.Gold == gold - 1000));
+        }
     }
 }
