@@ -11,23 +11,6 @@ namespace Tests.Heroes
     public class BagAndShopTests
     {
         [Fact]
-        public void UseAnItemFromTheBag()
-        {
-            Lord.Start();
-            var bag = MonoSingleton<BagDataManager>.instance;
-            var items = new Send_CommonItem_ToCC();
-            items.common_item_arr.Add(new CommonItemPropp { iterm_uid = 501, item_id = 510001, num = 5 });
-            Server.Sends(36, 1, items);
-            Assert.Equal(5, bag.GetItemByOnlyID(501).ItemNowNum);
-
-            bag.SendToServerUseGoods(501, 2);
-            Server.Sends(36, 10, new Send_ItemChangeNum_ToCC { item_uid = 501, item_id = 510001, num = 3 });
-            Assert.Equal(3, bag.GetItemByOnlyID(501).ItemNowNum);
-            Server.Sends(36, 9, new Send_DeleteItem_ToCC { item_uid = 501, item_id = 510001 });
-            Assert.DoesNotContain(bag.GetBagGoods(BagGoodsType.JL_Goods), i => i.uID == 501);
-        }
-
-        [Fact]
         public void CostsAreCheckedAgainstTheCurrencyTheyAreIn()
         {
             Lord.Start();

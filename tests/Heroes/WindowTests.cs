@@ -225,5 +225,20 @@ namespace Tests.Heroes
             Assert.True(Game.RunUntil(() => soldiers.NowShiBingDrillNum_B + soldiers.NowShiBingDrillNum_G + soldiers.NowShiBingDrillNum_Q == 1));
             Assert.True(Game.RunUntil(() => lord.Gold == gold - 1000));
         }
+
+        [Fact]
+        public void A_bag_item_is_used_from_the_bag_window_and_its_stack_goes_down()
+        {
+            Lord.LogIn();
+            var bag = MonoSingleton<BagDataManager>.instance;
+            Assert.True(Game.RunUntil(() => bag.GetItemByOnlyID(1) != null, 60f));
+            int crates = bag.GetItemByOnlyID(1).ItemNowNum;
+            Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/BagBtn", () => Game.Window("BeiBao_Button") != null));
+
+            // the first item is chosen; more than one held, so the amount panel asks how many
+            Assert.True(Lord.Click("BeiBao_Button/BG/UserButton", () => Device.Find("BeiBao_Button/UserPanal") != null));
+            Assert.True(Lord.Click("BeiBao_Button/UserPanal/BG/ConfirmButton", () => bag.GetItemByOnlyID(1).ItemNowNum < crates, 60f));
+            Assert.Equal(Lord.State.Items[1].num, bag.GetItemByOnlyID(1).ItemNowNum);
+        }
     }
 }
