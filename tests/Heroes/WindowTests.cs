@@ -204,5 +204,41 @@ namespace Tests.Heroes
             Assert.Equal(vipExp, lord.VipLevelEXP);
             Assert.Equal(0, lord.VipLevel);
         }
+
+        [Fact]
+        public void A_soldier_is_trained_on_the_training_ground_by_a_plan_paid_in_gold()
+        {
+            Lord.LogIn();
+            Lord.Art("JL_UITrain", Lord.Rows("TrainSelect/BG/ScrollView/Grid", 2));
+            var soldiers = MonoSingleton<ShiBingDataManage>.instance;
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            // the training ground's tap
+            MonoSingleton<JL_BuildDataManage>.instance.OnClickBuild(8);
+            Assert.True(Game.RunUntil(() => Game.Window("JL_UITrain") != null));
+
+            int gold = lord.Gold;
+            Assert.True(Lord.Click("JL_UITrain/change/startBut", () => Device.Find("JL_UITrain/TrainSelect") != null));
+            // the first plan (201): an hour for 1000 gold, confirmed in its tips
+            Assert.Equal("x1000", Text("JL_UITrain/TrainSelect/BG/ScrollView/Grid/0/Money"));
+            Assert.True(Lord.Click("JL_UITrain/TrainSelect/BG/ScrollView/Grid/0/Button", () => Device.Find("JL_UITrain/Tips") != null));
+            Assert.True(Lord.Click("JL_UITrain/Tips/BG/Affirm_Button", () => Lord.State.Training.Count == 1, 60f));
+            Assert.True(Game.RunUntil(() => soldiers.NowShiBingDrillNum_B + soldiers.NowShiBingDrillNum_G + soldiers.NowShiBingDrillNum_Q == 1));
+            Assert.True(Game.RunUntil(() => lord.Gold == gold - 1000));
+        }
+
+        [Fact]
+        public void A_bag_item_is_used_from_the_bag_window_and_its_stack_goes_down()
+        {
+            Lord.LogIn();
+            var bag = MonoSingleton<BagDataManager>.instance;
+            Assert.True(Game.RunUntil(() => bag.GetItemByOnlyID(1) != null, 60f));
+            int crates = bag.GetItemByOnlyID(1).ItemNowNum;
+            Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/BagBtn", () => Game.Window("BeiBao_Button") != null));
+
+            // the first item is chosen; more than one held, so the amount panel asks how many
+            Assert.True(Lord.Click("BeiBao_Button/BG/UserButton", () => Device.Find("BeiBao_Button/UserPanal") != null));
+            Assert.True(Lord.Click("BeiBao_Button/UserPanal/BG/ConfirmButton", () => bag.GetItemByOnlyID(1).ItemNowNum < crates, 60f));
+            Assert.Equal(Lord.State.Items[1].num, bag.GetItemByOnlyID(1).ItemNowNum);
+        }
     }
 }
