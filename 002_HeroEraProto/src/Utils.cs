@@ -196,7 +196,7 @@ public partial class Utils : MonoBehaviour
         next = null;
         foreach (int key in keys)
         {
-            if (key <= score)
+            if (rows[key].GetProperty<int>(PID.Stair_point) <= score)
             {
                 current = rows[key];
             }

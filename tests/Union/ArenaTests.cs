@@ -24,6 +24,10 @@ namespace Tests.Union
             Assert.True(Device.Click(ArenaButton));
             Assert.True(Game.RunUntil(() => Game.Window("ArenaPanel") != null && Pvp.ArenaChallengeList.Count == 4, 120f));
             int times = Pvp.ArenaChallengeTimes;
+            // no prestige yet: the first post and the next; a bought challenge's start price
+            Assert.Equal("Private", Device.Find("ArenaPanel/TopLayer/NowOfficePostLabel").GetComponent<UILabel>().text);
+            Assert.Equal("Sergeant", Device.Find("ArenaPanel/TopLayer/NextOfficePostLabel").GetComponent<UILabel>().text);
+            Assert.Equal("20", Device.Find("ArenaPanel/BottomLayer/BtnPurchase/CostPurchase").GetComponent<UILabel>().text);
 
             Assert.True(Device.Click("ArenaPanel/MiddleRightLayer/Challenge/Rival_1"));
             Assert.True(Game.RunUntil(() => Game.Window("PlayerInfoPanel") != null));

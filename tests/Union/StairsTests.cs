@@ -28,6 +28,11 @@ namespace Tests.Union
             Assert.Equal(Pvp.StairsChallengeList[0].name, Device.Find("JL_Stairs/BG/Hero_1/Info/Name").GetComponent<UILabel>().text);
             int times = Pvp.StairsChallengeTimes;
             Assert.Equal(times.ToString(), Device.Find("JL_Stairs/BG/LeftLayer/RemainTimes").GetComponent<UILabel>().text);
+            // No season played: score 0 is the lowest grade (by its points, not its row id); the
+            // first bought challenge costs the price table's start price.
+            Assert.Equal("Bronze", Device.Find("JL_Stairs/BG/LeftLayer/LastSeason").GetComponent<UILabel>().text);
+            Assert.Equal("Bronze", Device.Find("JL_Stairs/BG/LeftLayer/NowGrand").GetComponent<UILabel>().text);
+            Assert.Equal("20", Device.Find("JL_Stairs/BG/BottomLayer/PurchaseCost").GetComponent<UILabel>().text);
 
             Assert.True(Device.Click("JL_Stairs/BG/Hero_1/WidgetBtn"));
             Assert.True(Game.RunUntil(() => Game.Window("PlayerInfoPanel") != null));
