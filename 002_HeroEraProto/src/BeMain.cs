@@ -1016,7 +1016,8 @@ namespace Race
 			if (m_bGameOver && m_bIsGe)
 			{
 				NoSingleton<BeRaceData>.Instance().Win = m_bWin;
-				if (NoSingleton<BeRaceData>.Instance().Race_Type == RaceType.LevelType)
+				// a guide level's tutorial fight (IsStroy) is the level's fight
+				if (NoSingleton<BeRaceData>.Instance().Race_Type == RaceType.LevelType || (NoSingleton<BeRaceData>.Instance().Race_Type == RaceType.TeacherFight && NoSingleton<BeRaceData>.Instance().IsStroy))
 				{
 					MonoSingleton<LevelDataManager>.Instance().ROOTFB_CS_QUIT_FB_BATTLE(m_bWin);
 				}

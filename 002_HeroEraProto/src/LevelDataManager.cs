@@ -191,7 +191,8 @@ public class LevelDataManager : MonoSingleton<LevelDataManager>
     }
 
     /// <summary>
-    /// The server agreed (retcode 0): the fight scene opens and the level's battle starts in it.
+    /// The server agreed (retcode 0): the fight scene opens and the level's battle starts in it;
+    /// a guide level (its Type naming a Newly_Fight row) fights that tutorial fight.
     /// </summary>
     private void ROOTFB_SC_FB_BATTLE(ProtobufCommand protobufCommand)
     {
@@ -206,7 +207,8 @@ public class LevelDataManager : MonoSingleton<LevelDataManager>
         MonoSingleton<JL_MainSceneDataManage>.instance.AddFightScene(() =>
         {
             GeMain main = new GeMain();
-            if (NoSingleton<BeRaceData>.Instance().InitDataFromLevel(msg.fb_id, main))
+            LevelEntity level = GetLevel(msg.fb_id);
+            if (level != null && level.LevelType != 0 ? NoSingleton<BeRaceData>.Instance().InitDataFromNewGuide(level.LevelType) : NoSingleton<BeRaceData>.Instance().InitDataFromLevel(msg.fb_id, main))
             {
                 JL_FightScene.instance.SetRaceMain(main);
             }

@@ -1,38 +1,72 @@
 using System.Collections.Generic;
+using System.Linq;
 using Race;
 using UnityEngine;
 using Xunit;
+using Device = Start.Device;
 
 namespace Tests.Battle
 {
     /// <summary>
-    /// A fight as the game joins it: the race data set, the fight scene's battle started with its
+    /// A fight as the game joins it: a guide level chosen on the level map, the fight scene's battle started with its
     /// windows, and the player loop running it frame by frame to its end; a bare engine replaying
     /// it from its seed (as the fight window's skip does) ends the same.
     /// </summary>
     public class FightTests
     {
-        /// <summary>The tutorial fight, started as the game starts a fight: the fight scene loads and the battle begins in it.</summary>
-        static GeMain FightToItsEnd()
+        const string Map = "JL_LevelChoose/Layer/ScrollView/UIWrapContent/Map/NormalLevelBtn_";
+
+        /// <summary>A level of the first chapter (a guide level shows its tutorial fight's name) fought from the main screen's level button to its result window.</summary>
+        static GeMain FightLevel(int index, string guideName = null)
         {
-            global::Tests.Home.Home.LogIn();
-            Assert.True(NoSingleton<BeRaceData>.Instance().InitDataFromNewGuide(1));
-            GeMain main = null;
-            MonoSingleton<JL_MainSceneDataManage>.instance.AddFightScene(() =>
+            global::Tests.Union.Player.FirstPage();
+            Assert.True(Device.Click("MainPanel/BottomFunctionModel/FirstPage/LevelBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("JL_LevelChoose") != null));
+            Game.Frames(1);   // the map's last buttons go at the frame's end
+            Transform name = Device.Find(Map + index).transform.Find("Name");
+            Assert.Equal(guideName != null, name.gameObject.activeSelf);
+            if (guideName != null)
             {
-                main = new GeMain();
-                JL_FightScene.instance.SetRaceMain(main);
-            });
-            Assert.True(Game.RunUntil(() => main != null && Game.Window("FightPanel") != null));
+                Assert.Equal(guideName, name.GetComponent<UILabel>().text);
+            }
+            Assert.True(Device.Click(Map + index));
+            Assert.True(Game.RunUntil(() => Game.Window("JL_FightPrepare") != null));
+            Assert.True(Device.Click("JL_FightPrepare/Panel/ConfirmBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("FightPanel") != null, 30f));
+            GeMain main = JL_FightScene.instance.GetGeMain;
             Assert.True(Game.RunUntil(() => main.GameIsOver, 60f));
+            Assert.True(Game.RunUntil(() => Game.Window("FightResultPanel") != null, 30f));
             return main;
         }
 
-        /// <summary>Back to the main scene, as the result window's exits go.</summary>
+        /// <summary>
+        /// The tutorial fight, as the level map's guide level (chapter_map Type 1, named after
+        /// Newly_Fight 1) starts it once the levels before it are passed.
+        /// </summary>
+        static GeMain FightToItsEnd()
+        {
+            global::Tests.Home.Home.LogIn();
+            LevelDataManager levels = MonoSingleton<LevelDataManager>.instance;
+            for (int i = 0; i < 2; i++)
+            {
+                if (!levels.CheckPassLevel(101 + i))
+                {
+                    Assert.True(FightLevel(i).IsWin);
+                    LeaveTheFight();
+                }
+            }
+            Assert.Equal(103, levels.CurrentMaxLevelId);
+            GeMain main = FightLevel(2, "Border skirmish");
+            Assert.Equal(RaceType.TeacherFight, NoSingleton<BeRaceData>.Instance().Race_Type);
+            Assert.Contains(main.m_akCampMy[0].UnitList.Cast<BeUnit>(), unit => unit != null && unit.IsWuJiang && unit.TypeID == 11);
+            return main;
+        }
+
+        /// <summary>Back to the main scene by the result window's confirm button after a win.</summary>
         static void LeaveTheFight()
         {
-            CSystemEventManager.Trigger(ESystemEventType.CleanFightData);
-            MonoSingleton<JL_MainSceneDataManage>.instance.UpdateScene(false);
+            Assert.True(Game.RunUntil(() => Device.Find("FightResultPanel/UIPanel/VictoryLayer/Layer/BtnConfirm") != null));
+            Assert.True(Device.Click("FightResultPanel/UIPanel/VictoryLayer/Layer/BtnConfirm"));
             Assert.True(Game.RunUntil(() => Game.Window("MainPanel") != null && !NoSingleton<BeRaceData>.Instance().IsInFighting && GameObject.Find("FightScene") == null && Game.Window("FightPanel") == null, 30f));
         }
 
@@ -42,6 +76,7 @@ namespace Tests.Battle
             GeMain main = FightToItsEnd();
             Assert.True(main.RoundGameNum > 1);
             Assert.True(main.IsWin);   // my captain's army is the stronger one
+            Assert.True(Game.RunUntil(() => MonoSingleton<LevelDataManager>.instance.CheckPassLevel(103)));
 
             // the fight window's skip replays the fight in a bare engine from its seed and commands
             Assert.True(NoSingleton<BeRaceData>.Instance().InitDataFromNewGuide(1));

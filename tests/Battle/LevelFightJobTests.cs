@@ -20,6 +20,7 @@ namespace Tests.Battle
             global::Tests.Union.Player.FirstPage();   // the main panel's first button page, with the level button
             LevelDataManager levels = MonoSingleton<LevelDataManager>.instance;
             int energy = MonoSingleton<CPlayerDataManger>.instance.AttributeData.Energy;
+            int remain = levels.ChapterDataList[0].LevelDataList[0].RemainChanllengeTimes;   // the guide level's test may have fought it
 
             Assert.True(Device.Click("MainPanel/BottomFunctionModel/FirstPage/LevelBtn"));
             Assert.True(Game.RunUntil(() => Game.Window("JL_LevelChoose") != null));
@@ -49,8 +50,8 @@ namespace Tests.Battle
             Assert.True(fight.IsWin);
             Assert.True(Game.RunUntil(() => Game.Window("FightResultPanel") != null && levels.CheckPassLevel(101), 30f));
             Assert.True(Game.Window("FightResultPanel").transform.Find("UIPanel/VictoryLayer").gameObject.activeSelf);
-            Assert.Equal(102, levels.CurrentMaxLevelId);
-            Assert.Equal(4, levels.ChapterDataList[0].LevelDataList[0].RemainChanllengeTimes);
+            Assert.NotEqual(LevelDataManager.State_Lock, levels.ChapterDataList[0].LevelDataList[1].State);   // the next level opens
+            Assert.Equal(remain - 1, levels.ChapterDataList[0].LevelDataList[0].RemainChanllengeTimes);
 
             // the result window lets the player go back to the main scene after a moment
             Assert.True(Game.RunUntil(() => Device.Find("FightResultPanel/UIPanel/VictoryLayer/Layer/BtnConfirm") != null));
