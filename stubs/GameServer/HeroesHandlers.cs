@@ -24,7 +24,7 @@ namespace GameServer
         public int ImmediatelyNum;
         public readonly Dictionary<long, CommonItemPropp> Items = new Dictionary<long, CommonItemPropp>();
         public readonly Dictionary<int, Research_Camp_OneData> Research = new Dictionary<int, Research_Camp_OneData>();
-        /// <summary>Equipment by id: the Iron Sword at level 1.</summary>
+        /// <summary>Equipment by id: the six pieces (the Iron Sword first) at level 1.</summary>
         public readonly Dictionary<int, OneEquipProp> Equips = new Dictionary<int, OneEquipProp>();
         /// <summary>How many of each server-listed shop good (mystery_shop id) were bought.</summary>
         public readonly Dictionary<int, int> ShopBought = new Dictionary<int, int>();
@@ -53,7 +53,10 @@ namespace GameServer
             {
                 Soldiers[id] = new SoldierProp { soldier_id = id, soldier_level = 1, on_battle = 1 };
             }
-            Equips[401001] = new OneEquipProp { equip_id = 401001, equip_lv = 1, equip_break_lv = 0 };
+            for (int id = 401001; id <= 401006; id++)
+            {
+                Equips[id] = new OneEquipProp { equip_id = id, equip_lv = 1, equip_break_lv = 0 };
+            }
             TodayTasks[101001] = new TaskInfoProp { task_id = 101001, cur_num = 1, task_state = 2 };
             TodayTasks[101002] = new TaskInfoProp { task_id = 101002, cur_num = 0, task_state = 1 };
             Items[1] = new CommonItemPropp { iterm_uid = 1, item_id = 510001, num = 5 };
@@ -172,10 +175,19 @@ namespace GameServer
             s.Reply(League, (ushort)CmdMainType.ROOTLEAGUE_SC_MAIN_CHANGE_INFO, data);
         }
 
+        /// <summary>
+        /// An equipment goes one level up, paid in gold by the equip_str row of the level it leaves;
+        /// not past the role's level, nor when the gold is short.
+        /// </summary>
         static void EquipLvUp(Session s, RequstEquipUpProp req)
         {
+            HeroesState st = State(s);
             OneEquipProp equip;
-            if (!State(s).Equips.TryGetValue(req.equip_id, out equip)) return;
+            if (!st.Equips.TryGetValue(req.equip_id, out equip) || equip.equip_lv >= s.Player.Level) return;
+            var cost = Tables.Row("equip_str", equip.equip_lv);
+            if (cost == null || Tables.Int(cost, "Gold") > st.Gold) return;
+            st.Gold -= Tables.Int(cost, "Gold");
+            SendCurrencies(s, st);
             equip.equip_lv += 1;
             s.Reply(Equip, (ushort)EQUIP_SYSTEM.SC_UPDATE_ONEDATE, equip);
         }

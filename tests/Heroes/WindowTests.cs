@@ -240,5 +240,32 @@ namespace Tests.Heroes
             Assert.True(Lord.Click("BeiBao_Button/UserPanal/BG/ConfirmButton", () => bag.GetItemByOnlyID(1).ItemNowNum < crates, 60f));
             Assert.Equal(Lord.State.Items[1].num, bag.GetItemByOnlyID(1).ItemNowNum);
         }
+
+        [Fact]
+        public void An_equipment_is_strengthened_in_the_equipment_window_up_to_the_lords_level()
+        {
+            Lord.LogIn();
+            var equips = MonoSingleton<EquipDataManager>.instance;
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            System.Func<int> sword = () => equips.EquipList.Single(e => e.equipId == 401001).equipLevel;
+            Assert.True(Game.RunUntil(() => equips.EquipList.Count == 6, 60f));
+            // the smithy's tap (the main panel's equipment button shows only once its module opens)
+            MonoSingleton<JL_BuildDataManage>.instance.OnClickBuild(5);
+            Assert.True(Game.RunUntil(() => Game.Window("EquipPanel") != null));
+
+            // the Iron Sword is shown first; a level costs the equip_str row's gold (200 a level)
+            int gold = lord.Gold;
+            Assert.Equal("200", Text("EquipPanel/EquipLayer/Cost"));
+            for (int level = 2; level <= Lord.Level; level++)
+            {
+                Assert.True(Lord.Click("EquipPanel/EquipLayer/UpgradeBtn", () => sword() == level, 60f));
+                Game.Frames(40);
+            }
+            Assert.True(Game.RunUntil(() => lord.Gold == gold - 2000));
+            // not past the lord's level: refused before any request
+            Device.Click("EquipPanel/EquipLayer/UpgradeBtn");
+            Game.Frames(100);
+            Assert.Equal(Lord.Level, Lord.State.Equips[401001].equip_lv);
+        }
     }
 }
