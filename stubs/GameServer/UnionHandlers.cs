@@ -3,7 +3,8 @@
 // rank rewards), the arena (rivals, challenges and their count, buying challenges) and robbing
 // granaries (targets, raids and their count, results, raid records, buying raids), the alliance's
 // skills and offering seats, the stairs (ladder list, challenges, results), the country battle
-// (its phase, sign-up, chat), heroes on patrol and the level, arena and ladder ranks.
+// (its phase, sign-up, chat), the hotel's visitors, heroes on patrol and the level, arena and
+// ladder ranks.
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -136,10 +137,10 @@ namespace GameServer
             r.On<ReqSetViceLeader>(Faction, (ushort)CmdFactionType.SC_SET_VICE_LEADER, SetViceLeader);
             r.On<ReqKickFaction>(Faction, (ushort)CmdFactionType.SC_KICK_FACTION, Kick);
             // What the alliance window asks for when it opens: its shop (nothing on sale, nothing
-            // bought) and its dungeon (not begun).
+            // bought) and its dungeon.
             r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_FACTION_SHOP_INFO, s => s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_FACTION_SHOP_INFO, new RetFactionShopInfo()));
             r.On((ushort)CmdRootType.CMD_ROOT_SHOP, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_FACTIONSHOP, s => s.Reply((ushort)CmdRootType.CMD_ROOT_SHOP, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_FACTIONSHOP, new FactionShopItemList()));
-            r.On(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_FB_INFO, s => s.Reply(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_FB_INFO, new RetFactionFBInfoMsg()));
+            r.On(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_FB_INFO, DungeonInfo);
 
             r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_ENTER_FACTION_MAP, EnterMap);
             r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_LEAVE_FACTION_MAP, s => s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_LEAVE_FACTION_MAP, new leaveMapRet()));
@@ -176,15 +177,19 @@ namespace GameServer
             r.On<ArenaChallengeRequest>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_WEEKARENACHALLENGE_REQ, StairsChallenge);
             r.On<SendChangeResult>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_WEEKARENACHALLENGE_RESULT, StairsResult);
 
-            // The world boss: each request answered with its reply (the messages carry no fields yet).
-            r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_REQ_BOSSACTIVE_INFO, s => s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_REQ_BOSSACTIVE_INFO, new ReqBossActiveInfo()));
-            r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_ENTER_MAP, s => s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_ENTER_MAP, new enterBossMap()));
+            // The world boss (its activity is answered by the home part): entry, exit and attacks.
+            r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_ENTER_MAP, BossMap);
             r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_OUT_MAP, s => s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_OUT_MAP, new outBossMap()));
+            r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_START_BATTLE, BossAttack);
 
+            r.EnterGame.Add(Visitors);
+            r.On<ChangeVisitHeroProp>((ushort)CmdRootType.CMD_ROOT_HERO_MODEUL, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_DRIVE_HERO, Drive);
             r.On<OnHeroWalkStatue>((ushort)CmdRootType.CMD_ROOT_HERO_MODEUL, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_ONWALK, Patrol);
 
             r.On(Cross, 4, CrossInfo);
             r.On(Cross, 3, SignUp);
+            r.On(Cross, 23, s => s.Reply(Cross, 23, new Req_CrossTaskList_Msg_Ret()));      // no country tasks
+            r.On(Cross, 19, s => s.Reply(Cross, 19, new GetNoticeRetMsg { state = CountryWarOf(s).Phase(DateTime.UtcNow) }));
             r.On<ReqCrossChatInfoList>(Cross, 11, (s, req) => s.Reply(Cross, 11, new RetCrossChatInfoList { chat_type = req.chat_type }));
         }
 
@@ -462,6 +467,22 @@ namespace GameServer
                 }
             }
             s.Reply(Faction, (ushort)CmdFactionType.SC_KICK_FACTION, ret);
+        }
+
+        /// <summary>Attacks on the alliance dungeon's bosses a day.</summary>
+        const int DUNGEON_ATTACKS = 3;
+
+        /// <summary>The alliance dungeon: its first level, open today, the day's attacks (none used) and its bosses' full health.</summary>
+        static void DungeonInfo(Session s)
+        {
+            var now = DateTime.UtcNow;
+            var ret = new RetFactionFBInfoMsg { fb_lev = 1, fb_start_lev = 1, fb_maxlev = 1, att_num = DUNGEON_ATTACKS, start_time = Epoch(now.Date), end_time = Epoch(now.Date.AddDays(1)) };
+            foreach (int id in Tables.Ids("UnionInstance"))
+            {
+                var row = Tables.Row("UnionInstance", id);
+                if (Tables.Int(row, "Id1") == 1) ret.boss_hp.Add(Tables.Int(row, "BossHp"));
+            }
+            s.Reply(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_FB_INFO, ret);
         }
 
         /// <summary>The alliance's researched skills.</summary>
@@ -964,6 +985,77 @@ namespace GameServer
                 me.Score = Math.Max(0, me.Score - STAIRS_POINTS);
             }
             s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_WEEKARENACHALLENGE_RESULT_RET, new RezultReturn { retcode = req.retcode, objectid = req.objectid });
+        }
+        #endregion
+        #region 世界Boss
+        /// <summary>Attacks on the world boss a day, and the seconds between two.</summary>
+        const int BOSS_ATTACKS = 3, BOSS_CD = 60;
+
+        /// <summary>A player's attacks on the world boss: used, and when the last one was.</summary>
+        public class BossAttacks
+        {
+            public int Used;
+            public DateTime Last = DateTime.MinValue;
+
+            public int Cooldown
+            {
+                get { return Math.Max(0, BOSS_CD - (int)(DateTime.UtcNow - Last).TotalSeconds); }
+            }
+        }
+
+        static void BossMap(Session s)
+        {
+            BossAttacks me = s.Player.State<BossAttacks>();
+            s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_ENTER_MAP, new enterBossMap { att_num = BOSS_ATTACKS - me.Used, cd_time = me.Cooldown });
+        }
+
+        /// <summary>An attack uses one of the day's and starts the cooldown; with none left or in the cooldown nothing changes.</summary>
+        static void BossAttack(Session s)
+        {
+            BossAttacks me = s.Player.State<BossAttacks>();
+            if (me.Used < BOSS_ATTACKS && me.Cooldown == 0)
+            {
+                me.Used++;
+                me.Last = DateTime.UtcNow;
+            }
+            s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_START_BATTLE_RET, new StartAttBoss { att_num = BOSS_ATTACKS - me.Used, cd_time = me.Cooldown });
+        }
+        #endregion
+        #region 客栈
+        /// <summary>The role's hotel: the generals visiting it (by hero id, until when) and how many were sent away.</summary>
+        public class Hotel
+        {
+            public readonly Dictionary<int, DateTime> Visitors = new Dictionary<int, DateTime>();
+            public int Driven;
+            public bool Opened;
+        }
+
+        /// <summary>On entering the game: the hotel's visitors, a general of the shipped table staying an hour on the first day.</summary>
+        static void Visitors(Session s)
+        {
+            Hotel hotel = s.Player.State<Hotel>();
+            if (!hotel.Opened)
+            {
+                hotel.Opened = true;
+                hotel.Visitors[100001] = DateTime.UtcNow.AddHours(1);
+            }
+            var ret = new SendAllVisitHeroData { drive_hero_num = hotel.Driven };
+            foreach (var visitor in hotel.Visitors)
+            {
+                ret.hero_data.Add(new OneVisitHeroData { hero_id = visitor.Key, end_time = Epoch(visitor.Value) });
+            }
+            s.Reply((ushort)CmdRootType.CMD_ROOT_HERO_MODEUL, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_RET_ALL_VISITHERO, ret);
+        }
+
+        /// <summary>A visiting general sent away; the reply tells how many were.</summary>
+        static void Drive(Session s, ChangeVisitHeroProp req)
+        {
+            Hotel hotel = s.Player.State<Hotel>();
+            if (hotel.Visitors.Remove(req.hero_id))
+            {
+                hotel.Driven++;
+            }
+            s.Reply((ushort)CmdRootType.CMD_ROOT_HERO_MODEUL, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_DRIVE_HERO, new DriveHeroRet { drive_hero_num = hotel.Driven });
         }
         #endregion
         #region 巡逻
