@@ -707,14 +707,16 @@ public class ShopDataManager : MonoSingleton<ShopDataManager>
         msg.pfkey = "";
         msg.openkey = MonoSingleton<LineManage>.instance.MyLineData.LinePlayerID;
         Debug.LogError("LineID=" + msg.openkey + "    " + MonoSingleton<LineManage>.instance.MyLineData.LinePlayerID);
-        NetworkManager.Instance().SendMessage<ReqBuyDiamondFromTecent>(msg, MessageType.ROOT_SHOP, MessageID.ROOTSHOP_CS_REQUEST_BUYDIAMOND);
+        // Answered by ROOTSHOP_SC_RET_BUYDIAMOND, a number of its own: the send queue waits for that one.
+        NetworkManager.Instance().SendMessage<ReqBuyDiamondFromTecent>(msg, MessageType.ROOT_SHOP, MessageID.ROOTSHOP_CS_REQUEST_BUYDIAMOND, null, (CmdMainType)MessageID.ROOTSHOP_SC_RET_BUYDIAMOND);
     }
     public void ROOTSHOP_CS_REQUEST_BUYGOODS(int shopid, int num)
     {
         reqBuyGoods msg = new reqBuyGoods();
         msg.shopid = shopid;
         msg.num = num;
-        NetworkManager.Instance().SendMessageWithCD<reqBuyGoods>(msg, CmdRootType.CMD_ROOT_SHOP, CmdMainType.ROOTLOGIN_CS_MAIN_USERCREATE, 0f);
+        // Answered by ROOTSHOP_SC_RET_BUYGOODS, a number of its own: the send queue waits for that one.
+        NetworkManager.Instance().SendMessageWithCD<reqBuyGoods>(msg, CmdRootType.CMD_ROOT_SHOP, CmdMainType.ROOTLOGIN_CS_MAIN_USERCREATE, 0f, null, (CmdMainType)MessageID.ROOTSHOP_SC_RET_BUYGOODS);
     }
     public void ROOTSHOP_CS_REQUEST_MATERIALSHOP()
     {

@@ -124,6 +124,8 @@ namespace GameServer
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_GET_EVERYCHANGEINFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_GET_EVERYCHANGEINFO, new GetEveryChangeInfoRetMsg()));
             r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_SHOPINFO_REQUEST, ShopInfo);
             r.On<ReqBuyDiamondFromTecent>(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_BUYDIAMOND, OrderRecharge);
+            // The recharges whose first purchase was paid (its double used up): none, as none is paid here.
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_FIRST_DOUBLE, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_FIRST_DOUBLE, new RetReqFirstDouble()));
             r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_PVPSHOPDATA, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_PVPSHOPDATA, new PvpShopItemList()));
             r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_PVPARENASHOP, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_PVPARENASHOP, new PvpArenaShopItemList()));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_QUESTIONS_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_QUESTIONS_INFO, new ReqQuestionsInfoMsg { team_id = 1, is_show = false }));

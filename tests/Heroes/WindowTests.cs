@@ -267,5 +267,20 @@ namespace Tests.Heroes
             Game.Frames(100);
             Assert.Equal(Lord.Level, Lord.State.Equips[401001].equip_lv);
         }
+
+        [Fact]
+        public void The_first_recharge_window_sends_a_role_that_never_paid_to_the_recharges()
+        {
+            Lord.LogIn();
+            Lord.Art("JL_VIPPanal", Lord.Rows("BG/ScrollView/Warp", 2));
+            var signIn = MonoSingleton<JL_SignInDataManage>.instance;
+            Assert.True(Lord.Click("MainPanel/TopFunctionModel/ChargeBtn", () => Game.Window("FirstChargePanel") != null));
+            Assert.True(Game.RunUntil(() => signIn.IsGetData, 60f));
+            Assert.False(signIn.isGetAward);
+            Assert.Equal(0, MonoSingleton<CPlayerDataManger>.instance.AttributeData.CumulativeDiamond);
+
+            // nothing paid, nothing to claim: the button leads to the recharges
+            Assert.True(Lord.Click("FirstChargePanel/MainContainer/BtnConfirm", () => Game.Window("JL_VIPPanal") != null));
+        }
     }
 }
