@@ -240,5 +240,47 @@ namespace Tests.Heroes
             Assert.True(Lord.Click("BeiBao_Button/UserPanal/BG/ConfirmButton", () => bag.GetItemByOnlyID(1).ItemNowNum < crates, 60f));
             Assert.Equal(Lord.State.Items[1].num, bag.GetItemByOnlyID(1).ItemNowNum);
         }
+
+        [Fact]
+        public void An_equipment_is_strengthened_in_the_equipment_window_up_to_the_lords_level()
+        {
+            Lord.LogIn();
+            var equips = MonoSingleton<EquipDataManager>.instance;
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            System.Func<int> sword = () => equips.EquipList.Single(e => e.equipId == 401001).equipLevel;
+            Assert.True(Game.RunUntil(() => equips.EquipList.Count == 6, 60f));
+            // the smithy's tap (the main panel's equipment button shows only once its module opens)
+            MonoSingleton<JL_BuildDataManage>.instance.OnClickBuild(5);
+            Assert.True(Game.RunUntil(() => Game.Window("EquipPanel") != null));
+
+            // the Iron Sword is shown first; a level costs the equip_str row's gold (200 a level)
+            int gold = lord.Gold;
+            Assert.Equal("200", Text("EquipPanel/EquipLayer/Cost"));
+            for (int level = 2; level <= Lord.Level; level++)
+            {
+                Assert.True(Lord.Click("EquipPanel/EquipLayer/UpgradeBtn", () => sword() == level, 60f));
+                Game.Frames(40);
+            }
+            Assert.True(Game.RunUntil(() => lord.Gold == gold - 2000));
+            // not past the lord's level: refused before any request
+            Device.Click("EquipPanel/EquipLayer/UpgradeBtn");
+            Game.Frames(100);
+            Assert.Equal(Lord.Level, Lord.State.Equips[401001].equip_lv);
+        }
+
+        [Fact]
+        public void The_first_recharge_window_sends_a_role_that_never_paid_to_the_recharges()
+        {
+            Lord.LogIn();
+            Lord.Art("JL_VIPPanal", Lord.Rows("BG/ScrollView/Warp", 2));
+            var signIn = MonoSingleton<JL_SignInDataManage>.instance;
+            Assert.True(Lord.Click("MainPanel/TopFunctionModel/ChargeBtn", () => Game.Window("FirstChargePanel") != null));
+            Assert.True(Game.RunUntil(() => signIn.IsGetData, 60f));
+            Assert.False(signIn.isGetAward);
+            Assert.Equal(0, MonoSingleton<CPlayerDataManger>.instance.AttributeData.CumulativeDiamond);
+
+            // nothing paid, nothing to claim: the button leads to the recharges
+            Assert.True(Lord.Click("FirstChargePanel/MainContainer/BtnConfirm", () => Game.Window("JL_VIPPanal") != null));
+        }
     }
 }
