@@ -1032,6 +1032,15 @@ namespace Race
 				{
 					MonoSingleton<LootFoodDataManage>.Instance().ROOTSYSTEM_CS_SUB_GRAINREZULT(m_bWin ? 1 : 0, 0);
 				}
+				else if (NoSingleton<BeRaceData>.Instance().Race_Type == RaceType.UnionLevel)
+				{
+					float bossHp = 0;
+					for (int i = 0; i < 3; i++)
+					{
+						bossHp += m_akCampEnemy[i].GetTeamCurHp();
+					}
+					MonoSingleton<UnionDataManager>.Instance().ROOTSYSTEM_CS_QEQ_SUB_FACIONT_FB_REZULT(NoSingleton<BeRaceData>.Instance().BossLevel, NoSingleton<BeRaceData>.Instance().BossType, NoSingleton<BeRaceData>.Instance().WordBossHp - (int)bossHp);
+				}
 			}
 			return m_bGameOver;
 		}

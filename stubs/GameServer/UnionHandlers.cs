@@ -141,6 +141,8 @@ namespace GameServer
             r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_FACTION_SHOP_INFO, s => s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_FACTION_SHOP_INFO, new RetFactionShopInfo()));
             r.On((ushort)CmdRootType.CMD_ROOT_SHOP, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_FACTIONSHOP, s => s.Reply((ushort)CmdRootType.CMD_ROOT_SHOP, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_FACTIONSHOP, new FactionShopItemList()));
             r.On(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_FB_INFO, DungeonInfo);
+            r.On<ReqAttFactionFBMsg>(Faction, (ushort)SYSTEMCmd.SC_QEQ_ATT_FACIONT_FB, DungeonAttack);
+            r.On<SubAttFactionFBRezultMsg>(Faction, (ushort)SYSTEMCmd.SC_QEQ_SUB_FACIONT_FB_REZULT, DungeonResult);
 
             r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_ENTER_FACTION_MAP, EnterMap);
             r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_LEAVE_FACTION_MAP, s => s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_LEAVE_FACTION_MAP, new leaveMapRet()));
@@ -472,17 +474,57 @@ namespace GameServer
         /// <summary>Attacks on the alliance dungeon's bosses a day.</summary>
         const int DUNGEON_ATTACKS = 3;
 
-        /// <summary>The alliance dungeon: its first level, open today, the day's attacks (none used) and its bosses' full health.</summary>
+        /// <summary>A player's alliance dungeon: attacks used today and the damage done to each boss (by level * 10 + boss type).</summary>
+        public class Dungeon
+        {
+            public int Used;
+            public readonly Dictionary<int, int> Damage = new Dictionary<int, int>();
+
+            public int Hp(int lev, int type)
+            {
+                int done;
+                Damage.TryGetValue(lev * 10 + type, out done);
+                foreach (int id in Tables.Ids("UnionInstance"))
+                {
+                    var row = Tables.Row("UnionInstance", id);
+                    if (Tables.Int(row, "Id1") == lev && Tables.Int(row, "Id2") == type) return Math.Max(0, Tables.Int(row, "BossHp") - done);
+                }
+                return 0;
+            }
+        }
+
+        /// <summary>The alliance dungeon: its first level, open today, the day's attacks left and its bosses' health.</summary>
         static void DungeonInfo(Session s)
         {
             var now = DateTime.UtcNow;
-            var ret = new RetFactionFBInfoMsg { fb_lev = 1, fb_start_lev = 1, fb_maxlev = 1, att_num = DUNGEON_ATTACKS, start_time = Epoch(now.Date), end_time = Epoch(now.Date.AddDays(1)) };
+            Dungeon me = s.Player.State<Dungeon>();
+            var ret = new RetFactionFBInfoMsg { fb_lev = 1, fb_start_lev = 1, fb_maxlev = 1, att_num = DUNGEON_ATTACKS - me.Used, start_time = Epoch(now.Date), end_time = Epoch(now.Date.AddDays(1)) };
             foreach (int id in Tables.Ids("UnionInstance"))
             {
                 var row = Tables.Row("UnionInstance", id);
-                if (Tables.Int(row, "Id1") == 1) ret.boss_hp.Add(Tables.Int(row, "BossHp"));
+                if (Tables.Int(row, "Id1") == 1) ret.boss_hp.Add(me.Hp(1, Tables.Int(row, "Id2")));
             }
             s.Reply(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_FB_INFO, ret);
+        }
+
+        /// <summary>An attack uses one of the day's (refused with none left) and sends the boss's health to fight.</summary>
+        static void DungeonAttack(Session s, ReqAttFactionFBMsg req)
+        {
+            Dungeon me = s.Player.State<Dungeon>();
+            int hp = me.Hp(req.fb_lev, req.boss_type);
+            var ret = new RetAttFactionFBMsg { ret_code = me.Used >= DUNGEON_ATTACKS ? CODE_NO_USES : 0, fb_lev = req.fb_lev, boss_type = req.boss_type, boss_hp = hp };
+            if (ret.ret_code == 0) me.Used++;
+            s.Reply(Faction, (ushort)SYSTEMCmd.SC_QEQ_ATT_FACIONT_FB, ret);
+        }
+
+        /// <summary>A fight's damage lowers the boss's health; the reply tells whether it killed the boss.</summary>
+        static void DungeonResult(Session s, SubAttFactionFBRezultMsg req)
+        {
+            Dungeon me = s.Player.State<Dungeon>();
+            int key = req.fb_lev * 10 + req.boss_type, done;
+            me.Damage.TryGetValue(key, out done);
+            me.Damage[key] = done + Math.Max(0, req.att_hp);
+            s.Reply(Faction, (ushort)SYSTEMCmd.SC_QEQ_SUB_FACIONT_FB_REZULT, new RetAttFactionFBRezultMsg { fb_lev = req.fb_lev, boss_type = req.boss_type, att_hp = req.att_hp, is_show = 1, is_kill = me.Hp(req.fb_lev, req.boss_type) <= 0 ? 1 : 0 });
         }
 
         /// <summary>The alliance's researched skills.</summary>

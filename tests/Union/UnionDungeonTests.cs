@@ -28,5 +28,30 @@ namespace Tests.Union
             Assert.Equal(0, MonoSingleton<UnionDataManager>.instance.NowUnionLevelData.Id);
             Player.LogIn();
         }
+
+        /// <summary>
+        /// An attack on the first boss (as the level panel's start button asks for it; the art's
+        /// boss buttons are not in the blank window) fights it in the battle engine, and the fight's
+        /// damage reaches the server: the boss's health that the dungeon shows next is lower by it.
+        /// </summary>
+        [Fact]
+        public void An_attack_fights_the_boss_and_its_damage_lowers_the_boss_health()
+        {
+            AllianceTests.Founded();
+            var union = MonoSingleton<UnionDataManager>.instance;
+            union.ROOTSYSTEM_CS_QEQ_FACIONT_FB_INFO();
+            Assert.True(Game.RunUntil(() => union.NowUnionLevelData.AttNum == 3, 30f));
+            int hp = union.UnionLevelDataArr[0, 0].BossNowHP;
+            Assert.True(hp > 0);
+
+            union.ROOTSYSTEM_CS_QEQ_ATT_FACIONT_FB(1, 1);
+            Fight.RunToTheResult();
+            Fight.Leave();
+
+            union.ROOTSYSTEM_CS_QEQ_FACIONT_FB_INFO();
+            Assert.True(Game.RunUntil(() => union.UnionLevelDataArr[0, 0].BossNowHP < hp, 30f));
+            Assert.Equal(2, union.NowUnionLevelData.AttNum);
+            Player.LogIn();
+        }
     }
 }
