@@ -1041,6 +1041,31 @@ namespace Race
 					}
 					MonoSingleton<UnionDataManager>.Instance().ROOTSYSTEM_CS_QEQ_SUB_FACIONT_FB_REZULT(NoSingleton<BeRaceData>.Instance().BossLevel, NoSingleton<BeRaceData>.Instance().BossType, NoSingleton<BeRaceData>.Instance().WordBossHp - (int)bossHp);
 				}
+				else if (NoSingleton<BeRaceData>.Instance().Race_Type == RaceType.CountryFight)
+				{
+					// the teams' hp left in hundredths of their full hp, as the fight got them (a city
+					// npc's teams share one pool: its hundredths stand for all three)
+					FightPerSonData data = NoSingleton<BeRaceData>.Instance().CountryFightData;
+					int[] hp = new int[6];
+					float left = 0, full = 0;
+					for (int i = 0; i < 3; i++)
+					{
+						hp[i] = m_akCampMy[i].MaxHp > 0 ? (int)(m_akCampMy[i].GetTeamCurHp() * 100 / m_akCampMy[i].MaxHp) : 0;
+						hp[3 + i] = m_akCampEnemy[i].MaxHp > 0 ? (int)(m_akCampEnemy[i].GetTeamCurHp() * 100 / m_akCampEnemy[i].MaxHp) : 0;
+						left += m_akCampEnemy[i].GetTeamCurHp();
+						full += m_akCampEnemy[i].MaxHp;
+					}
+					if (data.FightType == 1)
+					{
+						hp[3] = hp[4] = hp[5] = full > 0 ? (int)(left * 100 / full) : 0;
+					}
+					int damage = 0;
+					foreach (StatiticsData kData in m_kFightStatiticsData.MyStatiticsData.Values)
+					{
+						damage += kData.SumDamage;
+					}
+					MonoSingleton<CountryBattleManage>.Instance().CROSS_SERVER_CS_SUBBATTLEREZULT(data.BattaleType, data.FightType, data.ServerId, data.RoleId, data.NowCountryID, hp[0], hp[1], hp[2], hp[3], hp[4], hp[5], damage);
+				}
 			}
 			return m_bGameOver;
 		}

@@ -190,6 +190,8 @@ namespace GameServer
 
             r.On(Cross, 4, CrossInfo);
             r.On(Cross, 3, SignUp);
+            r.On<ReqCrossCityBattle>(Cross, 6, CityBattle);
+            r.On<SubCrossBattleRezult>(Cross, 7, CityBattleResult);
             r.On(Cross, 23, s => s.Reply(Cross, 23, new Req_CrossTaskList_Msg_Ret()));      // no country tasks
             r.On(Cross, 19, s => s.Reply(Cross, 19, new GetNoticeRetMsg { state = CountryWarOf(s).Phase(DateTime.UtcNow) }));
             r.On<ReqCrossChatInfoList>(Cross, 11, (s, req) => s.Reply(Cross, 11, new RetCrossChatInfoList { chat_type = req.chat_type }));
@@ -1158,6 +1160,27 @@ namespace GameServer
                 if (war.SignUpFrom == DateTime.MaxValue) war.SignUpFrom = DateTime.UtcNow;
             }
             return war;
+        }
+
+        /// <summary>A city's fight: a player holding it, its teams and the attacker's at full hp (in hundredths).</summary>
+        static void CityBattle(Session s, ReqCrossCityBattle req)
+        {
+            var ret = new RetCrossCityBattle
+            {
+                object_type = 2, battle_type = req.battle_type, server_id = 1, object_id = 800000 + req.city_id, country_id = 1,
+                hp1 = 100, hp2 = 100, hp3 = 100, atthp1 = 100, atthp2 = 100, atthp3 = 100, nlev = s.Player.Level, sname = "Defender " + req.city_id, icon = 1
+            };
+            ret.unit_data.Add(Opponent(ret.object_id, s.Player.Level));
+            s.Reply(Cross, 6, ret);
+        }
+
+        /// <summary>A fight's result is taken (ret_code 1): the damage done, and exploit of a hundredth of it.</summary>
+        static void CityBattleResult(Session s, SubCrossBattleRezult req)
+        {
+            s.Reply(Cross, 7, new RetCrossBattleRezult
+            {
+                ret_code = 1, object_type = req.object_type, battle_type = req.battle_type, server_id = req.server_id, object_id = req.object_id, diamage = req.diamage, exploit = req.diamage / 100
+            });
         }
 
         static void CrossInfo(Session s)

@@ -58,5 +58,36 @@ namespace Tests.Union
                 UnionHandlers.SignUpLasts = signUpLasts;
             }
         }
+
+        /// <summary>
+        /// A city's fight (as the city window's attack asks for it) runs in the battle engine and
+        /// its result reaches the server: the answer takes one small attack and carries the
+        /// damage the fight did.
+        /// </summary>
+        [Fact]
+        public void A_city_fight_sends_its_result_and_uses_an_attack()
+        {
+            Player.LogIn();
+            Assert.True(Game.RunUntil(() => { Country.CROSS_SERVER_CS_REQCROSSINFO(); return Country.MyData.State == 1; }, 30f));
+            int attacks = Country.MyData.SmallAttackNum;
+            HeroEraProto.RetCrossBattleRezult answer = null;
+            CSystemEventManager.EventCallBack<HeroEraProto.RetCrossBattleRezult> got = m => answer = m;
+            CSystemEventManager.AddEventListener(ESystemEventType.BattleRezultBack, got);
+            try
+            {
+                Country.CROSS_SERVER_CS_REQCITYBATTLE(1, 0);
+                Fight.RunToTheResult();
+                Assert.True(Game.RunUntil(() => answer != null, 30f));
+                Assert.Equal(1, answer.ret_code);
+                Assert.Equal(800001, answer.object_id);
+                Assert.True(answer.diamage > 0);
+                Assert.Equal(attacks - 1, Country.MyData.SmallAttackNum);
+                Fight.Leave();
+            }
+            finally
+            {
+                CSystemEventManager.RemoveEventListener(ESystemEventType.BattleRezultBack, got);
+            }
+        }
     }
 }
