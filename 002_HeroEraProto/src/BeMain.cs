@@ -1032,14 +1032,22 @@ namespace Race
 				{
 					MonoSingleton<LootFoodDataManage>.Instance().ROOTSYSTEM_CS_SUB_GRAINREZULT(m_bWin ? 1 : 0, 0);
 				}
-				else if (NoSingleton<BeRaceData>.Instance().Race_Type == RaceType.UnionLevel)
+				else if (NoSingleton<BeRaceData>.Instance().Race_Type == RaceType.UnionLevel || NoSingleton<BeRaceData>.Instance().Race_Type == RaceType.WordBoss)
 				{
 					float bossHp = 0;
 					for (int i = 0; i < 3; i++)
 					{
 						bossHp += m_akCampEnemy[i].GetTeamCurHp();
 					}
-					MonoSingleton<UnionDataManager>.Instance().ROOTSYSTEM_CS_QEQ_SUB_FACIONT_FB_REZULT(NoSingleton<BeRaceData>.Instance().BossLevel, NoSingleton<BeRaceData>.Instance().BossType, NoSingleton<BeRaceData>.Instance().WordBossHp - (int)bossHp);
+					int damage = NoSingleton<BeRaceData>.Instance().WordBossHp - (int)bossHp;
+					if (NoSingleton<BeRaceData>.Instance().Race_Type == RaceType.WordBoss)
+					{
+						MonoSingleton<WordBoosDataManage>.Instance().WORLD_BOSS_CS_END_BATTLE(damage);
+					}
+					else
+					{
+						MonoSingleton<UnionDataManager>.Instance().ROOTSYSTEM_CS_QEQ_SUB_FACIONT_FB_REZULT(NoSingleton<BeRaceData>.Instance().BossLevel, NoSingleton<BeRaceData>.Instance().BossType, damage);
+					}
 				}
 				else if (NoSingleton<BeRaceData>.Instance().Race_Type == RaceType.CountryFight)
 				{

@@ -123,6 +123,12 @@ public class WordBoosDataManage : MonoSingleton<WordBoosDataManage>
         }
     }
 
+    /// <summary>A fight's damage to the boss.</summary>
+    public void WORLD_BOSS_CS_END_BATTLE(int damage)
+    {
+        Send(new EndAttBossRet { damage = damage }, CmdMainType.WORLD_BOSS_CS_END_BATTLE);
+    }
+
     public void WORLD_BOSS_CS_GET_BOSS_AWARD()
     {
         Send(new GetWorldBossAward(), CmdMainType.WORLD_BOSS_CS_GET_BOSS_AWARD);
@@ -202,6 +208,7 @@ public class WordBoosDataManage : MonoSingleton<WordBoosDataManage>
         KisBossName = msg.kill_name;
         IsAttBoss = AttBoss_CDTime <= 0;
         Changed();
+        UIManager.Instance().OpenWindow(WinID.WorldBossPanel);
     }
 
     private void OnOutMap(ProtobufCommand command)
@@ -216,6 +223,17 @@ public class WordBoosDataManage : MonoSingleton<WordBoosDataManage>
         if (msg == null)
         {
             return;
+        }
+        // a taken attack (one fewer left) fights the boss, with the health it has left
+        if (msg.att_num < Att_Num)
+        {
+            MonoSingleton<JL_MainSceneDataManage>.instance.AddFightScene(delegate
+            {
+                Race.GeMain main = new Race.GeMain();
+                NoSingleton<Race.BeRaceData>.Instance().InitBossData(Boss_ModelID, Boss_Hp, main, Race.RaceType.WordBoss);
+                JL_FightScene.instance.SetRaceMain(main);
+                UIManager.Instance().OpenWindInMainScene(WinID.WorldBossPanel);
+            });
         }
         Att_Num = msg.att_num;
         AttBoss_CDTime = msg.cd_time;

@@ -183,6 +183,7 @@ namespace GameServer
             r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_ENTER_MAP, BossMap);
             r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_OUT_MAP, s => s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_OUT_MAP, new outBossMap()));
             r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_START_BATTLE, BossAttack);
+            r.On<EndAttBossRet>((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_END_BATTLE, BossResult);
 
             r.EnterGame.Add(Visitors);
             r.On<ChangeVisitHeroProp>((ushort)CmdRootType.CMD_ROOT_HERO_MODEUL, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_DRIVE_HERO, Drive);
@@ -1035,6 +1036,16 @@ namespace GameServer
         /// <summary>Attacks on the world boss a day, and the seconds between two.</summary>
         const int BOSS_ATTACKS = 3, BOSS_CD = 60;
 
+        /// <summary>The world boss (a monster row of the shipped table) and its health.</summary>
+        const int BOSS_MONSTER = 1001, BOSS_HP = 5000;
+
+        public class Boss
+        {
+            public int Hp = BOSS_HP;
+        }
+
+        static readonly ConditionalWeakTable<World, Boss> bosses = new ConditionalWeakTable<World, Boss>();
+
         /// <summary>A player's attacks on the world boss: used, and when the last one was.</summary>
         public class BossAttacks
         {
@@ -1050,7 +1061,20 @@ namespace GameServer
         static void BossMap(Session s)
         {
             BossAttacks me = s.Player.State<BossAttacks>();
+            Boss boss = bosses.GetValue(s.World, w => new Boss());
+            s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_REQ_BOSSACTIVE_INFO, new ReqBossActiveInfo { is_active = boss.Hp > 0, boss_uid = 1, boss_model_id = BOSS_MONSTER, boss_name = "Bandit king", boss_icon = "icon_1", boss_lev = 1, boss_hp = boss.Hp, boss_max_hp = BOSS_HP });
             s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_ENTER_MAP, new enterBossMap { att_num = BOSS_ATTACKS - me.Used, cd_time = me.Cooldown });
+        }
+
+        /// <summary>A fight's damage lowers the boss's health; the answer carries both.</summary>
+        static void BossResult(Session s, EndAttBossRet req)
+        {
+            Boss boss = bosses.GetValue(s.World, w => new Boss());
+            lock (boss)
+            {
+                boss.Hp = Math.Max(0, boss.Hp - Math.Max(0, req.damage));
+            }
+            s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_END_BATTLE_RET, new EndAttBossRet { damage = req.damage, boss_hp = boss.Hp });
         }
 
         /// <summary>An attack uses one of the day's and starts the cooldown; with none left or in the cooldown nothing changes.</summary>

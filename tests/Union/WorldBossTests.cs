@@ -3,9 +3,10 @@ using Xunit;
 namespace Tests.Union
 {
     /// <summary>
-    /// The world boss's map (entered as the activity hall's boss entry enters it): the day's
-    /// attacks come from the server, an attack uses one and starts the cooldown, and during the
-    /// cooldown no attack is sent.
+    /// The world boss's map (entered as the activity hall's boss entry enters it): its window
+    /// opens with the day's attacks from the server; an attack uses one, starts the cooldown and
+    /// fights the boss in the battle engine, whose damage lowers the boss's health on the server;
+    /// during the cooldown no attack is sent.
     /// </summary>
     public class WorldBossTests
     {
@@ -19,14 +20,19 @@ namespace Tests.Union
         {
             Player.LogIn();
             Boss.WORLD_BOSS_CS_ENTER_MAP();
-            Assert.True(Game.RunUntil(() => Boss.Att_Num > 0, 30f));
+            Assert.True(Game.RunUntil(() => Boss.Att_Num > 0 && Game.Window("WorldBossPanel") != null, 30f));
             int attacks = Boss.Att_Num;
+            int hp = Boss.Boss_Hp;
+            Assert.True(hp > 0);
             Assert.True(Boss.IsAttBoss);
 
-            Boss.WORLD_BOSS_CS_START_BATTLE();
+            Assert.True(Start.Device.Click("WorldBossPanel/BoxRight/ATTButton"));
             Assert.True(Game.RunUntil(() => Boss.Att_Num == attacks - 1, 30f));
             Assert.True(Boss.AttBoss_CDTime > 0);
             Assert.False(Boss.IsAttBoss);
+            Fight.RunToTheResult();
+            Assert.True(Game.RunUntil(() => Boss.Boss_Hp < hp, 30f));
+            Fight.Leave();
 
             Boss.WORLD_BOSS_CS_START_BATTLE();
             Game.Frames(60);
