@@ -191,6 +191,7 @@ namespace GameServer
 
             r.On(Cross, 4, CrossInfo);
             r.On(Cross, 3, SignUp);
+            r.On<ReqCrossCityInfo>(Cross, 5, (s, req) => s.Reply(Cross, 5, new RetCrossCityInfo { city_id = req.city_id, npc_hp = 100 }));     // a city at peace, its npc whole
             r.On<ReqCrossCityBattle>(Cross, 6, CityBattle);
             r.On<SubCrossBattleRezult>(Cross, 7, CityBattleResult);
             r.On(Cross, 23, s => s.Reply(Cross, 23, new Req_CrossTaskList_Msg_Ret()));      // no country tasks
