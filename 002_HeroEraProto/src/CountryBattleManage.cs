@@ -267,6 +267,7 @@ public class CountryBattleManage : MonoSingleton<CountryBattleManage>
         NetworkManager.Instance().RegistMessageEventHandle(42, 24, CROSS_SERVER_SC_REQ_TASK_AWARD);
         NetworkManager.Instance().RegistMessageEventHandle(42, 25, CROSS_SERVER_SC_UPDATE_TASK_STATE);
         NetworkManager.Instance().RegistMessageEventHandle(42, 26, CROSS_SERVER_SC_MYSELFDIE);
+        InitData();
     }
 
     public void InitData()

@@ -1220,6 +1220,7 @@ namespace GameServer
                 remaining_time = Math.Max(0, (int)Math.Ceiling((next - now).TotalSeconds)),
                 is_sign_up = s.Player.State<Citizen>().Signed ? 1 : 0,
                 server_id = 1,
+                country = 1,        // this server's players are of the first country
                 server_time = Epoch(now),
                 average_lev = s.Player.Level
             });
