@@ -23,6 +23,12 @@ public class JL_SceneManager : MonoSingleton<JL_SceneManager>
         ElfGameLoad.IsLoad = true;
         if (m_SceneRoot != null)
         {
+            // Main's camera rig, aligned into the scene, goes back to Main before the scene goes
+            // (as Main.ReLogin resets it before unloading).
+            if (Main.instance.CameraCtrl.transform.IsChildOf(m_SceneRoot.transform))
+            {
+                Main.instance.CameraCtrl.Reset();
+            }
             Destroy(m_SceneRoot);
         }
         SceneManager.LoadScene(sceneName);
