@@ -288,8 +288,9 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Takes the ready online reward (the Money_Tree row whose Id1 is the count taken): its goods
-        /// given, the next ready after that row's Time in seconds; refused (retcode 1) before then.
+        /// Takes the ready online reward (the Money_Tree row whose Id1 is the count taken, of the level
+        /// range (Id2, its first level) the role is in): its goods given, the next ready after that
+        /// row's Time in seconds; refused (retcode 1) before then.
         /// </summary>
         static void OnlineRewardFetch(Session s)
         {
@@ -298,7 +299,8 @@ namespace GameServer
             foreach (int id in Tables.Ids("Money_Tree"))
             {
                 var r = Tables.Row("Money_Tree", id);
-                if (Tables.Int(r, "Id1") == st.OnlineRewardsTaken) row = r;
+                bool inRange = Tables.Int(r, "Id2") <= Math.Max(1, s.Player.Level) && (row == null || Tables.Int(r, "Id2") > Tables.Int(row, "Id2"));
+                if (Tables.Int(r, "Id1") == st.OnlineRewardsTaken && inRange) row = r;
             }
             var ret = new OnlineRewardFetchReturn { retcode = 1 };
             if (row != null && st.OnlineRewardReady <= Now())

@@ -282,5 +282,25 @@ namespace Tests.Heroes
             // nothing paid, nothing to claim: the button leads to the recharges
             Assert.True(Lord.Click("FirstChargePanel/MainContainer/BtnConfirm", () => Game.Window("JL_VIPPanal") != null));
         }
+
+        [Fact]
+        public void The_money_trees_ready_reward_is_taken_and_the_next_waits_its_time()
+        {
+            Lord.LogIn();
+            var tree = MonoSingleton<MoneyTreeDataManager>.instance;
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            Assert.True(Game.RunUntil(() => tree.CanGetReward, 60f));
+            // the Town Hall's tap
+            MonoSingleton<JL_BuildDataManage>.instance.OnClickBuild(1);
+            Assert.True(Game.RunUntil(() => Game.Window("MoneyTreePanel") != null));
+            Assert.Equal("500", Text("MoneyTreePanel/Layer/Reward/Currency"));
+            Assert.True(Shown("MoneyTreePanel/Layer", "CanReward"));
+
+            int gold = lord.Gold;
+            Assert.True(Lord.Click("MoneyTreePanel/Layer/ConfirmBtn", () => lord.Gold == gold + 500, 60f));
+            // the next (800 gold) is ready a minute later
+            Assert.True(Game.RunUntil(() => !tree.CanGetReward && Shown("MoneyTreePanel/Layer", "ScheduleReward"), 60f));
+            Assert.Equal("800", Text("MoneyTreePanel/Layer/Reward/Currency"));
+        }
     }
 }
