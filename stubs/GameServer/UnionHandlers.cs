@@ -141,6 +141,8 @@ namespace GameServer
             r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_FACTION_SHOP_INFO, s => s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_FACTION_SHOP_INFO, new RetFactionShopInfo()));
             r.On((ushort)CmdRootType.CMD_ROOT_SHOP, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_FACTIONSHOP, s => s.Reply((ushort)CmdRootType.CMD_ROOT_SHOP, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_FACTIONSHOP, new FactionShopItemList()));
             r.On(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_FB_INFO, DungeonInfo);
+            r.On<ReqAttFactionFBMsg>(Faction, (ushort)SYSTEMCmd.SC_QEQ_ATT_FACIONT_FB, DungeonAttack);
+            r.On<SubAttFactionFBRezultMsg>(Faction, (ushort)SYSTEMCmd.SC_QEQ_SUB_FACIONT_FB_REZULT, DungeonResult);
 
             r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_ENTER_FACTION_MAP, EnterMap);
             r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_LEAVE_FACTION_MAP, s => s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_LEAVE_FACTION_MAP, new leaveMapRet()));
@@ -181,6 +183,7 @@ namespace GameServer
             r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_ENTER_MAP, BossMap);
             r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_OUT_MAP, s => s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_OUT_MAP, new outBossMap()));
             r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_START_BATTLE, BossAttack);
+            r.On<EndAttBossRet>((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_END_BATTLE, BossResult);
 
             r.EnterGame.Add(Visitors);
             r.On<ChangeVisitHeroProp>((ushort)CmdRootType.CMD_ROOT_HERO_MODEUL, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_DRIVE_HERO, Drive);
@@ -188,6 +191,9 @@ namespace GameServer
 
             r.On(Cross, 4, CrossInfo);
             r.On(Cross, 3, SignUp);
+            r.On<ReqCrossCityInfo>(Cross, 5, (s, req) => s.Reply(Cross, 5, new RetCrossCityInfo { city_id = req.city_id, npc_hp = 100 }));     // a city at peace, its npc whole
+            r.On<ReqCrossCityBattle>(Cross, 6, CityBattle);
+            r.On<SubCrossBattleRezult>(Cross, 7, CityBattleResult);
             r.On(Cross, 23, s => s.Reply(Cross, 23, new Req_CrossTaskList_Msg_Ret()));      // no country tasks
             r.On(Cross, 19, s => s.Reply(Cross, 19, new GetNoticeRetMsg { state = CountryWarOf(s).Phase(DateTime.UtcNow) }));
             r.On<ReqCrossChatInfoList>(Cross, 11, (s, req) => s.Reply(Cross, 11, new RetCrossChatInfoList { chat_type = req.chat_type }));
@@ -472,17 +478,57 @@ namespace GameServer
         /// <summary>Attacks on the alliance dungeon's bosses a day.</summary>
         const int DUNGEON_ATTACKS = 3;
 
-        /// <summary>The alliance dungeon: its first level, open today, the day's attacks (none used) and its bosses' full health.</summary>
+        /// <summary>A player's alliance dungeon: attacks used today and the damage done to each boss (by level * 10 + boss type).</summary>
+        public class Dungeon
+        {
+            public int Used;
+            public readonly Dictionary<int, int> Damage = new Dictionary<int, int>();
+
+            public int Hp(int lev, int type)
+            {
+                int done;
+                Damage.TryGetValue(lev * 10 + type, out done);
+                foreach (int id in Tables.Ids("UnionInstance"))
+                {
+                    var row = Tables.Row("UnionInstance", id);
+                    if (Tables.Int(row, "Id1") == lev && Tables.Int(row, "Id2") == type) return Math.Max(0, Tables.Int(row, "BossHp") - done);
+                }
+                return 0;
+            }
+        }
+
+        /// <summary>The alliance dungeon: its first level, open today, the day's attacks left and its bosses' health.</summary>
         static void DungeonInfo(Session s)
         {
             var now = DateTime.UtcNow;
-            var ret = new RetFactionFBInfoMsg { fb_lev = 1, fb_start_lev = 1, fb_maxlev = 1, att_num = DUNGEON_ATTACKS, start_time = Epoch(now.Date), end_time = Epoch(now.Date.AddDays(1)) };
+            Dungeon me = s.Player.State<Dungeon>();
+            var ret = new RetFactionFBInfoMsg { fb_lev = 1, fb_start_lev = 1, fb_maxlev = 1, att_num = DUNGEON_ATTACKS - me.Used, start_time = Epoch(now.Date), end_time = Epoch(now.Date.AddDays(1)) };
             foreach (int id in Tables.Ids("UnionInstance"))
             {
                 var row = Tables.Row("UnionInstance", id);
-                if (Tables.Int(row, "Id1") == 1) ret.boss_hp.Add(Tables.Int(row, "BossHp"));
+                if (Tables.Int(row, "Id1") == 1) ret.boss_hp.Add(me.Hp(1, Tables.Int(row, "Id2")));
             }
             s.Reply(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_FB_INFO, ret);
+        }
+
+        /// <summary>An attack uses one of the day's (refused with none left) and sends the boss's health to fight.</summary>
+        static void DungeonAttack(Session s, ReqAttFactionFBMsg req)
+        {
+            Dungeon me = s.Player.State<Dungeon>();
+            int hp = me.Hp(req.fb_lev, req.boss_type);
+            var ret = new RetAttFactionFBMsg { ret_code = me.Used >= DUNGEON_ATTACKS ? CODE_NO_USES : 0, fb_lev = req.fb_lev, boss_type = req.boss_type, boss_hp = hp };
+            if (ret.ret_code == 0) me.Used++;
+            s.Reply(Faction, (ushort)SYSTEMCmd.SC_QEQ_ATT_FACIONT_FB, ret);
+        }
+
+        /// <summary>A fight's damage lowers the boss's health; the reply tells whether it killed the boss.</summary>
+        static void DungeonResult(Session s, SubAttFactionFBRezultMsg req)
+        {
+            Dungeon me = s.Player.State<Dungeon>();
+            int key = req.fb_lev * 10 + req.boss_type, done;
+            me.Damage.TryGetValue(key, out done);
+            me.Damage[key] = done + Math.Max(0, req.att_hp);
+            s.Reply(Faction, (ushort)SYSTEMCmd.SC_QEQ_SUB_FACIONT_FB_REZULT, new RetAttFactionFBRezultMsg { fb_lev = req.fb_lev, boss_type = req.boss_type, att_hp = req.att_hp, is_show = 1, is_kill = me.Hp(req.fb_lev, req.boss_type) <= 0 ? 1 : 0 });
         }
 
         /// <summary>The alliance's researched skills.</summary>
@@ -991,6 +1037,16 @@ namespace GameServer
         /// <summary>Attacks on the world boss a day, and the seconds between two.</summary>
         const int BOSS_ATTACKS = 3, BOSS_CD = 60;
 
+        /// <summary>The world boss (a monster row of the shipped table) and its health.</summary>
+        const int BOSS_MONSTER = 1001, BOSS_HP = 5000;
+
+        public class Boss
+        {
+            public int Hp = BOSS_HP;
+        }
+
+        static readonly ConditionalWeakTable<World, Boss> bosses = new ConditionalWeakTable<World, Boss>();
+
         /// <summary>A player's attacks on the world boss: used, and when the last one was.</summary>
         public class BossAttacks
         {
@@ -1006,7 +1062,20 @@ namespace GameServer
         static void BossMap(Session s)
         {
             BossAttacks me = s.Player.State<BossAttacks>();
+            Boss boss = bosses.GetValue(s.World, w => new Boss());
+            s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_REQ_BOSSACTIVE_INFO, new ReqBossActiveInfo { is_active = boss.Hp > 0, boss_uid = 1, boss_model_id = BOSS_MONSTER, boss_name = "Bandit king", boss_icon = "icon_1", boss_lev = 1, boss_hp = boss.Hp, boss_max_hp = BOSS_HP });
             s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_ENTER_MAP, new enterBossMap { att_num = BOSS_ATTACKS - me.Used, cd_time = me.Cooldown });
+        }
+
+        /// <summary>A fight's damage lowers the boss's health; the answer carries both.</summary>
+        static void BossResult(Session s, EndAttBossRet req)
+        {
+            Boss boss = bosses.GetValue(s.World, w => new Boss());
+            lock (boss)
+            {
+                boss.Hp = Math.Max(0, boss.Hp - Math.Max(0, req.damage));
+            }
+            s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_END_BATTLE_RET, new EndAttBossRet { damage = req.damage, boss_hp = boss.Hp });
         }
 
         /// <summary>An attack uses one of the day's and starts the cooldown; with none left or in the cooldown nothing changes.</summary>
@@ -1116,6 +1185,27 @@ namespace GameServer
                 if (war.SignUpFrom == DateTime.MaxValue) war.SignUpFrom = DateTime.UtcNow;
             }
             return war;
+        }
+
+        /// <summary>A city's fight: a player holding it, its teams and the attacker's at full hp (in hundredths).</summary>
+        static void CityBattle(Session s, ReqCrossCityBattle req)
+        {
+            var ret = new RetCrossCityBattle
+            {
+                object_type = 2, battle_type = req.battle_type, server_id = 1, object_id = 800000 + req.city_id, country_id = 1,
+                hp1 = 100, hp2 = 100, hp3 = 100, atthp1 = 100, atthp2 = 100, atthp3 = 100, nlev = s.Player.Level, sname = "Defender " + req.city_id, icon = 1
+            };
+            ret.unit_data.Add(Opponent(ret.object_id, s.Player.Level));
+            s.Reply(Cross, 6, ret);
+        }
+
+        /// <summary>A fight's result is taken (ret_code 1): the damage done, and exploit of a hundredth of it.</summary>
+        static void CityBattleResult(Session s, SubCrossBattleRezult req)
+        {
+            s.Reply(Cross, 7, new RetCrossBattleRezult
+            {
+                ret_code = 1, object_type = req.object_type, battle_type = req.battle_type, server_id = req.server_id, object_id = req.object_id, diamage = req.diamage, exploit = req.diamage / 100
+            });
         }
 
         static void CrossInfo(Session s)
