@@ -34,14 +34,21 @@ namespace Tests.Battle
             Assert.True(Device.Click("JL_FightPrepare/Panel/ConfirmBtn"));
             Assert.True(Game.RunUntil(() => Game.Window("FightPanel") != null, 30f));
             GeMain main = JL_FightScene.instance.GetGeMain;
+            if (guideName != null)
+            {
+                // the drummers' battle skill: its target button gives the battle a command
+                Assert.True(Game.RunUntil(() => Device.Find("FightPanel/Container/BottomLayer/InfantryTargetBtn") != null));
+                Assert.True(Device.Click("FightPanel/Container/BottomLayer/InfantryTargetBtn"));
+                Assert.Contains(main.CommandList, command => command.cmdType == BeCommandType.BattileSkill && command.BattleIndex == 0);
+            }
             Assert.True(Game.RunUntil(() => main.GameIsOver, 60f));
             Assert.True(Game.RunUntil(() => Game.Window("FightResultPanel") != null, 30f));
             return main;
         }
 
         /// <summary>
-        /// The tutorial fight, as the level map's guide level (chapter_map Type 1, named after
-        /// Newly_Fight 1) starts it once the levels before it are passed.
+        /// The tutorial fight, as the level map's guide level (chapter_map Type 2, named after
+        /// Newly_Fight 2) starts it once the levels before it are passed.
         /// </summary>
         static GeMain FightToItsEnd()
         {
@@ -56,7 +63,7 @@ namespace Tests.Battle
                 }
             }
             Assert.Equal(103, levels.CurrentMaxLevelId);
-            GeMain main = FightLevel(2, "Border skirmish");
+            GeMain main = FightLevel(2, "Drums at the border");
             Assert.Equal(RaceType.TeacherFight, NoSingleton<BeRaceData>.Instance().Race_Type);
             Assert.Contains(main.m_akCampMy[0].UnitList.Cast<BeUnit>(), unit => unit != null && unit.IsWuJiang && unit.TypeID == 11);
             return main;
@@ -79,7 +86,7 @@ namespace Tests.Battle
             Assert.True(Game.RunUntil(() => MonoSingleton<LevelDataManager>.instance.CheckPassLevel(103)));
 
             // the fight window's skip replays the fight in a bare engine from its seed and commands
-            Assert.True(NoSingleton<BeRaceData>.Instance().InitDataFromNewGuide(1));
+            Assert.True(NoSingleton<BeRaceData>.Instance().InitDataFromNewGuide(2));
             BeMain replay = new BeMain();
             replay.FightModel = main.FightModel;
             replay.Initialize(main.GetRandom().GetSeed());
