@@ -96,14 +96,19 @@ namespace GameServer
             });
         }
 
-        /// <summary>A passed level can be swept once or ten times, as its fights left allow.</summary>
+        /// <summary>
+        /// A passed level can be swept once or ten times (as many as its fights left and the
+        /// role's energy allow), each sweep costing the level's energy.
+        /// </summary>
         static void Sweep(Session s, UseCDFBBattleRequest req)
         {
             var state = s.Player.State<LevelState>();
-            int times = req.sweep_type == FBSweepType.fb_sweep_type_ten ? 10 : 1;
+            var level = Tables.Row("chapter_map", req.fb_id);
+            int cost = level == null ? 0 : Tables.Int(level, "Vit_Cost");
             int remain = state.RemainOf(req.fb_id);
+            int times = req.sweep_type == FBSweepType.fb_sweep_type_ten ? System.Math.Min(remain, cost > 0 ? state.Energy / cost : remain) : 1;
             var ret = new UseCDFBBattleReturn { area_fb_id = req.area_fb_id, fb_id = req.fb_id, remain_times = remain };
-            if (!state.Passed.Contains(req.fb_id) || remain < times)
+            if (!state.Passed.Contains(req.fb_id) || times < 1 || remain < times || state.Energy < cost * times)
             {
                 ret.retcode = 1;
             }
@@ -111,6 +116,8 @@ namespace GameServer
             {
                 ret.remain_times = remain - times;
                 state.Remain[req.fb_id] = ret.remain_times;
+                state.Energy -= cost * times;
+                SendEnergy(s);
                 for (int i = 0; i < times; i++)
                 {
                     ret.sweep_reward.Add(new FBSweepRewardInfo());

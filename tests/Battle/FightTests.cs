@@ -107,5 +107,36 @@ namespace Tests.Battle
             }
             LeaveTheFight();
         }
+
+        [Fact]
+        public void APassedLevelIsSweptOnceFromItsPrepareWindow()
+        {
+            global::Tests.Home.Home.LogIn();
+            LevelDataManager levels = MonoSingleton<LevelDataManager>.instance;
+            if (!levels.CheckPassLevel(101))
+            {
+                Assert.True(FightLevel(0).IsWin);
+                LeaveTheFight();
+            }
+            LevelEntity level = levels.ChapterDataList[0].LevelDataList[0];
+            int remain = level.RemainChanllengeTimes;
+            int energy = MonoSingleton<CPlayerDataManger>.instance.AttributeData.Energy;
+            global::Tests.Union.Player.FirstPage();
+            Assert.True(Device.Click("MainPanel/BottomFunctionModel/FirstPage/LevelBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("JL_LevelChoose") != null));
+            Game.Frames(1);
+            Assert.True(Device.Click(Map + 0));
+            Assert.True(Game.RunUntil(() => Game.Window("JL_FightPrepare") != null));
+
+            Assert.True(Device.Click("JL_FightPrepare/Panel/CleanOneBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("JL_Sweep") != null));
+            Assert.Equal(remain - 1, level.RemainChanllengeTimes);
+            Assert.True(Game.RunUntil(() => MonoSingleton<CPlayerDataManger>.instance.AttributeData.Energy == energy - level.EnergyCost));
+            Assert.True(Device.Click("JL_Sweep/Panel/CloseBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("JL_Sweep") == null));
+            Assert.True(Device.Click("JL_FightPrepare/Panel/CloseBtn"));
+            Assert.True(Device.Click("JL_LevelChoose/Layer/CloseBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("JL_LevelChoose") == null && Game.Window("JL_FightPrepare") == null));
+        }
     }
 }
