@@ -1033,6 +1033,12 @@ namespace Race
 				{
 					MonoSingleton<LootFoodDataManage>.Instance().ROOTSYSTEM_CS_SUB_GRAINREZULT(m_bWin ? 1 : 0, 0);
 				}
+				else if (NoSingleton<BeRaceData>.Instance().Race_Type == RaceType.TeacherFight)
+				{
+					// a tutorial fight replayed from the guide list has no server side: its result shows at once
+					UIManager.Instance().OpenWindow(WinID.FightResultPanel, null, new object[] { m_bWin ? 1 : 0 });
+					CSystemEventManager.Trigger<List<FightReward>>(ESystemEventType.LevelResultShow, new List<FightReward>());
+				}
 			}
 			return m_bGameOver;
 		}

@@ -138,5 +138,30 @@ namespace Tests.Battle
             Assert.True(Device.Click("JL_LevelChoose/Layer/CloseBtn"));
             Assert.True(Game.RunUntil(() => Game.Window("JL_LevelChoose") == null && Game.Window("JL_FightPrepare") == null));
         }
+
+        /// <summary>The guide list (TeacherFightGuide): the result shows without a server reply, then the list opens again.</summary>
+        [Fact]
+        public void ATutorialFightChosenFromTheFormationsGuideListEndsInItsResultAndTheListAgain()
+        {
+            global::Tests.Home.Home.LogIn();
+            global::Tests.Union.Player.FirstPage();
+            Assert.True(Device.Click("MainPanel/BottomFunctionModel/FirstPage/LevelBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("JL_LevelChoose") != null));
+            Assert.True(Device.Click("JL_LevelChoose/BtnFormation"));
+            Assert.True(Game.RunUntil(() => Game.Window("JL_Formation") != null));
+            Assert.True(Device.Click("JL_Formation/MainContainer/BtnGuide"));
+            Assert.True(Game.RunUntil(() => Game.Window("GuideFightPanel") != null));
+            Game.Frames(1);
+            Assert.Equal("Border skirmish", Device.Find("GuideFightPanel/ScrollView/warp/Item/Name").GetComponent<UILabel>().text);
+            Assert.True(Device.Click("GuideFightPanel/ScrollView/warp/Item"));
+            Assert.True(Game.RunUntil(() => Game.Window("FightPanel") != null, 30f));
+            GeMain main = JL_FightScene.instance.GetGeMain;
+            Assert.Equal(100001, BeMain.GuideFightID);   // the guide list's prompts are numbered apart from a guide level's
+            Assert.True(Game.RunUntil(() => main.GameIsOver, 60f));
+            Assert.True(Game.RunUntil(() => Game.Window("FightResultPanel") != null, 30f));
+            LeaveTheFight();
+            Assert.True(Game.RunUntil(() => Game.Window("GuideFightPanel") != null));
+            Assert.True(Device.Click("GuideFightPanel/CloseBtn"));
+        }
     }
 }
