@@ -34,14 +34,21 @@ namespace Tests.Battle
             Assert.True(Device.Click("JL_FightPrepare/Panel/ConfirmBtn"));
             Assert.True(Game.RunUntil(() => Game.Window("FightPanel") != null, 30f));
             GeMain main = JL_FightScene.instance.GetGeMain;
+            if (guideName != null)
+            {
+                // the drummers' battle skill: its target button gives the battle a command
+                Assert.True(Game.RunUntil(() => Device.Find("FightPanel/Container/BottomLayer/InfantryTargetBtn") != null));
+                Assert.True(Device.Click("FightPanel/Container/BottomLayer/InfantryTargetBtn"));
+                Assert.Contains(main.CommandList, command => command.cmdType == BeCommandType.BattileSkill && command.BattleIndex == 0);
+            }
             Assert.True(Game.RunUntil(() => main.GameIsOver, 60f));
             Assert.True(Game.RunUntil(() => Game.Window("FightResultPanel") != null, 30f));
             return main;
         }
 
         /// <summary>
-        /// The tutorial fight, as the level map's guide level (chapter_map Type 1, named after
-        /// Newly_Fight 1) starts it once the levels before it are passed.
+        /// The tutorial fight, as the level map's guide level (chapter_map Type 2, named after
+        /// Newly_Fight 2) starts it once the levels before it are passed.
         /// </summary>
         static GeMain FightToItsEnd()
         {
@@ -56,7 +63,7 @@ namespace Tests.Battle
                 }
             }
             Assert.Equal(103, levels.CurrentMaxLevelId);
-            GeMain main = FightLevel(2, "Border skirmish");
+            GeMain main = FightLevel(2, "Drums at the border");
             Assert.Equal(RaceType.TeacherFight, NoSingleton<BeRaceData>.Instance().Race_Type);
             Assert.Contains(main.m_akCampMy[0].UnitList.Cast<BeUnit>(), unit => unit != null && unit.IsWuJiang && unit.TypeID == 11);
             return main;
@@ -79,7 +86,7 @@ namespace Tests.Battle
             Assert.True(Game.RunUntil(() => MonoSingleton<LevelDataManager>.instance.CheckPassLevel(103)));
 
             // the fight window's skip replays the fight in a bare engine from its seed and commands
-            Assert.True(NoSingleton<BeRaceData>.Instance().InitDataFromNewGuide(1));
+            Assert.True(NoSingleton<BeRaceData>.Instance().InitDataFromNewGuide(2));
             BeMain replay = new BeMain();
             replay.FightModel = main.FightModel;
             replay.Initialize(main.GetRandom().GetSeed());
@@ -99,6 +106,62 @@ namespace Tests.Battle
                 Assert.Equal(main.m_akCampEnemy[i].GetTeamCurHp(), replay.m_akCampEnemy[i].GetTeamCurHp());
             }
             LeaveTheFight();
+        }
+
+        [Fact]
+        public void APassedLevelIsSweptOnceFromItsPrepareWindow()
+        {
+            global::Tests.Home.Home.LogIn();
+            LevelDataManager levels = MonoSingleton<LevelDataManager>.instance;
+            if (!levels.CheckPassLevel(101))
+            {
+                Assert.True(FightLevel(0).IsWin);
+                LeaveTheFight();
+            }
+            LevelEntity level = levels.ChapterDataList[0].LevelDataList[0];
+            int remain = level.RemainChanllengeTimes;
+            int energy = MonoSingleton<CPlayerDataManger>.instance.AttributeData.Energy;
+            global::Tests.Union.Player.FirstPage();
+            Assert.True(Device.Click("MainPanel/BottomFunctionModel/FirstPage/LevelBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("JL_LevelChoose") != null));
+            Game.Frames(1);
+            Assert.True(Device.Click(Map + 0));
+            Assert.True(Game.RunUntil(() => Game.Window("JL_FightPrepare") != null));
+
+            Assert.True(Device.Click("JL_FightPrepare/Panel/CleanOneBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("JL_Sweep") != null));
+            Assert.Equal(remain - 1, level.RemainChanllengeTimes);
+            Assert.True(Game.RunUntil(() => MonoSingleton<CPlayerDataManger>.instance.AttributeData.Energy == energy - level.EnergyCost));
+            Assert.True(Device.Click("JL_Sweep/Panel/CloseBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("JL_Sweep") == null));
+            Assert.True(Device.Click("JL_FightPrepare/Panel/CloseBtn"));
+            Assert.True(Device.Click("JL_LevelChoose/Layer/CloseBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("JL_LevelChoose") == null && Game.Window("JL_FightPrepare") == null));
+        }
+
+        /// <summary>The guide list (TeacherFightGuide): the result shows without a server reply, then the list opens again.</summary>
+        [Fact]
+        public void ATutorialFightChosenFromTheFormationsGuideListEndsInItsResultAndTheListAgain()
+        {
+            global::Tests.Home.Home.LogIn();
+            global::Tests.Union.Player.FirstPage();
+            Assert.True(Device.Click("MainPanel/BottomFunctionModel/FirstPage/LevelBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("JL_LevelChoose") != null));
+            Assert.True(Device.Click("JL_LevelChoose/BtnFormation"));
+            Assert.True(Game.RunUntil(() => Game.Window("JL_Formation") != null));
+            Assert.True(Device.Click("JL_Formation/MainContainer/BtnGuide"));
+            Assert.True(Game.RunUntil(() => Game.Window("GuideFightPanel") != null));
+            Game.Frames(1);
+            Assert.Equal("Border skirmish", Device.Find("GuideFightPanel/ScrollView/warp/Item/Name").GetComponent<UILabel>().text);
+            Assert.True(Device.Click("GuideFightPanel/ScrollView/warp/Item"));
+            Assert.True(Game.RunUntil(() => Game.Window("FightPanel") != null, 30f));
+            GeMain main = JL_FightScene.instance.GetGeMain;
+            Assert.Equal(100001, BeMain.GuideFightID);   // the guide list's prompts are numbered apart from a guide level's
+            Assert.True(Game.RunUntil(() => main.GameIsOver, 60f));
+            Assert.True(Game.RunUntil(() => Game.Window("FightResultPanel") != null, 30f));
+            LeaveTheFight();
+            Assert.True(Game.RunUntil(() => Game.Window("GuideFightPanel") != null));
+            Assert.True(Device.Click("GuideFightPanel/CloseBtn"));
         }
     }
 }
