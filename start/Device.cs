@@ -37,6 +37,9 @@ namespace Start
         {
             var go = Find(path);
             if (go == null) return false;
+            // NGUI's camera reaches only objects whose collider is on (a greyed button's is off)
+            var collider = go.GetComponents<Collider>().FirstOrDefault();
+            if (collider != null && !collider.enabled) return false;
             go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
             go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
             go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
