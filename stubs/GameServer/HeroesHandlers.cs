@@ -42,8 +42,10 @@ namespace GameServer
         public int OnlineRewardReady;
         /// <summary>Recharges ordered from the recharge windows (order id: Recharge row); none is paid here.</summary>
         public readonly Dictionary<string, int> Orders = new Dictionary<string, int>();
-        /// <summary>Lucky wheel spins made.</summary>
+        /// <summary>Lucky wheel spins made, free spins left, and spins bought with diamonds.</summary>
         public int WheelSpins;
+        public int WheelFree = 1;
+        public int WheelBought;
 
         public HeroesState()
         {
@@ -119,7 +121,7 @@ namespace GameServer
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_LUCKYPA_INFO_GET, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKYPA_INFO_RETURN, new Luckpa_info_Return()));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_PREPARE_ENEMY_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_PREPARE_ENEMY_INFO_RETURN, new Prerpare_enmy_return()));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_WISHPOOL_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_WISHPOOL_INFO_RETURN, new Wishpool_info_return()));
-            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_LUCKY_GETNUM, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKY_UPDATE_NUM, new Update_LuckyZhuanPan_Num { nzhuannum = State(s).WheelSpins }));
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_LUCKY_GETNUM, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKY_UPDATE_NUM, WheelNum(State(s))));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_WABAO_GETINFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_WABAO_GETINFORET, new WabaoGetInfoMsg()));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_GET_EVERYCHANGEINFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_GET_EVERYCHANGEINFO, new GetEveryChangeInfoRetMsg()));
             r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_SHOPINFO_REQUEST, ShopInfo);
@@ -385,13 +387,54 @@ namespace GameServer
 
         static readonly Random wheel = new Random();
 
-        /// <summary>The lucky wheel: ntype spins, each landing on one slot of the LuckyZhuanPan table, its goods given.</summary>
+        /// <summary>A price row's value: the Price table's row of price id Id1 at index Id2.</summary>
+        static int Price(int id, int index)
+        {
+            foreach (int key in Tables.Ids("Price"))
+            {
+                var row = Tables.Row("Price", key);
+                if (Tables.Int(row, "Id1") == id && Tables.Int(row, "Id2") == index) return Tables.Int(row, "Price");
+            }
+            return 0;
+        }
+
+        /// <summary>The wheel's counters: free spins left, spins still to buy (price 244 less those bought), spins made.</summary>
+        static Update_LuckyZhuanPan_Num WheelNum(HeroesState st)
+        {
+            return new Update_LuckyZhuanPan_Num { ncount = st.WheelFree, nbuynum = Price(244, 0) - st.WheelBought, nzhuannum = st.WheelSpins };
+        }
+
+        /// <summary>
+        /// The lucky wheel: one spin takes a free spin, else is bought with diamonds at price 243's
+        /// rule for the spins bought (start, step, rise, cap); five spins are bought at price 243's
+        /// fifth value. Each spin lands on one slot of the LuckyZhuanPan table, its goods given.
+        /// Refused past the spins to buy or the diamonds held (the counters are sent back).
+        /// </summary>
         static void SpinWheel(Session s, Start_LuckyZhuanPan req)
         {
             HeroesState st = State(s);
+            int spins = req.ntype == 5 ? 5 : 1;
+            int left = Price(244, 0) - st.WheelBought;
+            if (spins == 1 && st.WheelFree > 0)
+            {
+                st.WheelFree--;
+            }
+            else
+            {
+                int step = Math.Max(1, Price(243, 2));
+                int price = spins == 5 ? Price(243, 5) : Math.Min(Price(243, 1) + st.WheelBought / step * Price(243, 3), Price(243, 4));
+                if (left < spins || st.Diamond < price)
+                {
+                    s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKY_UPDATE_NUM, WheelNum(st));
+                    return;
+                }
+                st.Diamond -= price;
+                st.WheelBought += spins;
+                SendCurrencies(s, st);
+            }
             var slots = new List<int>(Tables.Ids("LuckyZhuanPan"));
             var ret = new Notice_LuckyZhuanPan_Award();
-            for (int i = 0; i < req.ntype && slots.Count > 0; i++)
+            for (int i = 0; i < spins && slots.Count > 0; i++)
             {
                 int slot;
                 lock (wheel) slot = slots[wheel.Next(slots.Count)];
@@ -401,6 +444,7 @@ namespace GameServer
                 Give(s, st, award.item_id, award.item_num);
                 st.WheelSpins++;
             }
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKY_UPDATE_NUM, WheelNum(st));
             s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKY_NOTICE_AWARD, ret);
         }
 

@@ -21,6 +21,8 @@ namespace Tests.Heroes
             Assert.True(activities.IsLotteryDraw);
             Assert.Equal(700006, activities.LuckyPanRewardList.Single().RewardID);
             Assert.Equal(1, activities.LuckyPanList.Single(s => s.itemsIDNum[0] == 700006 && s.itemsIDNum[1] == 20).IsRare);
+            // as the wheel's window does when it closes: no wheel turned for this award
+            activities.IsLotteryDraw = false;
         }
     }
 }

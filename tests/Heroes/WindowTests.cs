@@ -302,5 +302,40 @@ namespace Tests.Heroes
             Assert.True(Game.RunUntil(() => !tree.CanGetReward && Shown("MoneyTreePanel/Layer", "ScheduleReward"), 60f));
             Assert.Equal("800", Text("MoneyTreePanel/Layer/Reward/Currency"));
         }
+
+        /// <summary>The diamonds the wheel's last spin gave.</summary>
+        static int Won(ActivityDataManage activities)
+        {
+            var award = activities.LuckyPanRewardList.Single();
+            return award.RewardID == 700006 ? award.RewardNum : 0;
+        }
+
+        [Fact]
+        public void The_lucky_wheel_spins_free_first_then_for_the_diamonds_of_the_spins_bought()
+        {
+            Lord.LogIn();
+            const string tabs = "MainContainer/BoxLeft/ScrollView/TabList";
+            Lord.Art("GiftPanel", Lord.Rows(tabs, 2));
+            var activities = MonoSingleton<ActivityDataManage>.instance;
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            Assert.True(Lord.Click("MainPanel/TopFunctionModel/ActiveBtn", () => Game.Window("GiftPanel") != null));
+            Assert.True(Lord.Click(Row("GiftPanel/" + tabs, "TabName", "Lucky Wheel"), () => Shown("GiftPanel/MainContainer/BoxRight", "TurntableLottery")));
+            Assert.True(Game.RunUntil(() => activities.LuckyPanNum == 1, 60f));
+
+            // the day's free spin: no diamonds; the wheel turns to the slot won, then takes clicks again
+            const string wheel = "GiftPanel/MainContainer/BoxRight/TurntableLottery/";
+            int diamonds = lord.Diamond;
+            // a spin's price under price 243's cap: the one middle button
+            Assert.True(Shown("GiftPanel/MainContainer/BoxRight/TurntableLottery", "BtnMiddle"));
+            Assert.True(Lord.Click(wheel + "BtnMiddle", () => Lord.State.WheelSpins == 1, 60f));
+            Assert.True(Game.RunUntil(() => !activities.IsLotteryDraw && activities.LuckyPanNum == 0, 120f));
+            Assert.Equal(diamonds + Won(activities), lord.Diamond);
+            // then bought at price 243's rule: 20 diamonds the first
+            diamonds = lord.Diamond;
+            Assert.True(Lord.Click(wheel + "BtnMiddle", () => Lord.State.WheelSpins == 2, 60f));
+            Assert.True(Game.RunUntil(() => !activities.IsLotteryDraw && activities.LuckyPanBuyNum == 9, 120f));
+            Assert.Equal(diamonds - 20 + Won(activities), lord.Diamond);
+            Assert.Equal(1, Lord.State.WheelBought);
+        }
     }
 }
