@@ -62,6 +62,7 @@ namespace GameServer
             TodayTasks[101001] = new TaskInfoProp { task_id = 101001, cur_num = 1, task_state = 2 };
             TodayTasks[101002] = new TaskInfoProp { task_id = 101002, cur_num = 0, task_state = 1 };
             Items[1] = new CommonItemPropp { iterm_uid = 1, item_id = 510001, num = 5 };
+            Items[2] = new CommonItemPropp { iterm_uid = 2, item_id = 520001, num = 3 };
             for (int type = 1; type <= 6; type++)
             {
                 Research[type] = new Research_Camp_OneData { ntype = type, nlev = 0, ntime = 0 };
@@ -494,12 +495,72 @@ namespace GameServer
             s.Reply(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_GRADEDATA, new UpGradeHeroSc { uid = req.uid, up_grade = hero.grade });
         }
 
+        static readonly string[] StrengthenTables = { "general_str_infantry", "general_str_Archers", "general_str_cavalry" };
+
+        /// <summary>
+        /// A hero's strengthen level goes one up (to 20 at most), paid by the general_str row of its
+        /// array (general's Array) at the level it leaves: the goods from the bag, and the gold.
+        /// Refused when a good or the gold is short.
+        /// </summary>
         static void HeroStrengthen(Session s, CsHeroUid req)
         {
+            HeroesState st = State(s);
             ScSingleHero hero;
-            if (!State(s).Heroes.TryGetValue(req.uid, out hero)) return;
+            if (!st.Heroes.TryGetValue(req.uid, out hero) || hero.strong_grade >= 20) return;
+            var general = Tables.Row("general", hero.hero_id);
+            int array = general == null ? 0 : Tables.Int(general, "Array");
+            var row = array >= 1 && array <= 3 ? Tables.Row(StrengthenTables[array - 1], hero.strong_grade) : null;
+            if (row == null || Tables.Int(row, "Gold") > st.Gold) return;
+            var goods = new List<int[]>();
+            foreach (string pair in row["Goods"].Split(';'))
+            {
+                string[] cells = pair.Split(',');
+                goods.Add(new[] { int.Parse(cells[0]), int.Parse(cells[1]) });
+            }
+            foreach (int[] good in goods)
+            {
+                if (Held(st, good[0]) < good[1]) return;
+            }
+            foreach (int[] good in goods)
+            {
+                Take(s, st, good[0], good[1]);
+            }
+            st.Gold -= Tables.Int(row, "Gold");
+            SendCurrencies(s, st);
             hero.strong_grade += 1;
             s.Reply(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_STRONGDATA, new UpStrongHeroSc { uid = req.uid, strong_grade = hero.strong_grade });
+        }
+
+        /// <summary>How many of an item the bag holds.</summary>
+        static int Held(HeroesState st, int itemId)
+        {
+            int count = 0;
+            foreach (CommonItemPropp stack in st.Items.Values)
+            {
+                if (stack.item_id == itemId) count += stack.num;
+            }
+            return count;
+        }
+
+        /// <summary>Takes items from the bag's stacks of the item, each stack's new count sent (an emptied stack goes).</summary>
+        static void Take(Session s, HeroesState st, int itemId, int count)
+        {
+            foreach (CommonItemPropp stack in new List<CommonItemPropp>(st.Items.Values))
+            {
+                if (stack.item_id != itemId || count == 0) continue;
+                int taken = Math.Min(stack.num, count);
+                stack.num -= taken;
+                count -= taken;
+                if (stack.num == 0)
+                {
+                    st.Items.Remove(stack.iterm_uid);
+                    s.Reply(Bag, (ushort)CmdMainType.ROOTPACKETITEM_SC_DEL, new Send_DeleteItem_ToCC { item_id = itemId, item_uid = stack.iterm_uid });
+                }
+                else
+                {
+                    s.Reply(Bag, (ushort)CmdMainType.ROOTPACKETITEM_SC_NUM, new Send_ItemChangeNum_ToCC { item_id = itemId, item_uid = stack.iterm_uid, num = stack.num });
+                }
+            }
         }
 
         /// <summary>The formation as saved: the reply carries it back whole, the soldiers listed being the ones on the battle line.</summary>

@@ -5,8 +5,7 @@ namespace Tests.Heroes
 {
     /// <summary>
     /// The game for the heroes window tests: the game server stand-in on Game.Port, a level 5 role
-    /// logged in through the login and role windows as a player does it, and the rows that a list's
-    /// art would hold.
+    /// logged in through the login and role windows as a player does it.
     /// </summary>
     public static class Lord
     {
@@ -69,30 +68,6 @@ namespace Tests.Heroes
         public static bool Click(string path, System.Func<bool> until, float seconds = 10f)
         {
             return Device.Click(path) && Game.RunUntil(until, seconds);
-        }
-
-        /// <summary>
-        /// Gives a window's prefab the objects its art holds, in the art's order (before the window is
-        /// first made): e.g. a list's rows, named 0, 1...
-        /// </summary>
-        public static void Art(string window, params string[] paths)
-        {
-            var prefab = (GameObject)Resources.Load("UI/" + window);
-            foreach (string path in paths)
-            {
-                prefab.transform.Find(path);
-            }
-        }
-
-        /// <summary>A list's rows, named 0, 1... as Art gives them.</summary>
-        public static string[] Rows(string list, int count)
-        {
-            var rows = new string[count];
-            for (int i = 0; i < count; i++)
-            {
-                rows[i] = list + "/" + i;
-            }
-            return rows;
         }
     }
 }

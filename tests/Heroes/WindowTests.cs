@@ -41,10 +41,6 @@ namespace Tests.Heroes
         {
             Lord.LogIn();
             const string list = "JL_HeroControl/MainContainer/BoxLeft/RolesScrollView/HeroList";
-            // the functions' panels in the order of their tabs, and three rows of the list
-            const string control = "MainContainer/BoxRight/RolePanel/Control/";
-            Lord.Art("JL_HeroControl", control + "LeveUp", control + "Evoluation", control + "Feed", control + "Relation");
-            Lord.Art("JL_HeroControl", Lord.Rows("MainContainer/BoxLeft/RolesScrollView/HeroList", 3));
             Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
             Assert.True(Lord.Click("JL_Formation/MainContainer/BoxLeft/Hero/BtnGoToHero", () => Game.Window("JL_HeroControl") != null));
 
@@ -99,7 +95,6 @@ namespace Tests.Heroes
         {
             Lord.LogIn();
             const string list = "MainContainer/Control/DailyQuest/QuestList/ScrollView/Warp";
-            Lord.Art("QuestPanel", Lord.Rows(list, 2));
             var tasks = MonoSingleton<DayGuideDataManager>.instance;
             Assert.True(Game.RunUntil(() => tasks.ToDayTaskDictionary[101001].TaskIsFinish == 2, 60f));
             Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/QuestBtn", () => Game.Window("QuestPanel") != null));
@@ -169,7 +164,6 @@ namespace Tests.Heroes
         {
             Lord.LogIn();
             const string list = "BG/ScrollView/WarpContent";
-            Lord.Art("JL_UIResearch", Lord.Rows(list, 6));
             var research = MonoSingleton<ResearchDataManage>.instance;
             var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             // the research building's tap
@@ -189,7 +183,6 @@ namespace Tests.Heroes
         {
             Lord.LogIn();
             const string list = "BG/ScrollView/Warp";
-            Lord.Art("JL_VIPPanal", Lord.Rows(list, 2));
             var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             int diamonds = lord.Diamond;
             int vipExp = lord.VipLevelEXP;
@@ -209,7 +202,6 @@ namespace Tests.Heroes
         public void A_soldier_is_trained_on_the_training_ground_by_a_plan_paid_in_gold()
         {
             Lord.LogIn();
-            Lord.Art("JL_UITrain", Lord.Rows("TrainSelect/BG/ScrollView/Grid", 2));
             var soldiers = MonoSingleton<ShiBingDataManage>.instance;
             var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             // the training ground's tap
@@ -272,7 +264,6 @@ namespace Tests.Heroes
         public void The_first_recharge_window_sends_a_role_that_never_paid_to_the_recharges()
         {
             Lord.LogIn();
-            Lord.Art("JL_VIPPanal", Lord.Rows("BG/ScrollView/Warp", 2));
             var signIn = MonoSingleton<JL_SignInDataManage>.instance;
             Assert.True(Lord.Click("MainPanel/TopFunctionModel/ChargeBtn", () => Game.Window("FirstChargePanel") != null));
             Assert.True(Game.RunUntil(() => signIn.IsGetData, 60f));
@@ -315,7 +306,6 @@ namespace Tests.Heroes
         {
             Lord.LogIn();
             const string tabs = "MainContainer/BoxLeft/ScrollView/TabList";
-            Lord.Art("GiftPanel", Lord.Rows(tabs, 2));
             var activities = MonoSingleton<ActivityDataManage>.instance;
             var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             Assert.True(Lord.Click("MainPanel/TopFunctionModel/ActiveBtn", () => Game.Window("GiftPanel") != null));
@@ -336,6 +326,36 @@ namespace Tests.Heroes
             Assert.True(Game.RunUntil(() => !activities.IsLotteryDraw && activities.LuckyPanBuyNum == 9, 120f));
             Assert.Equal(diamonds - 20 + Won(activities), lord.Diamond);
             Assert.Equal(1, Lord.State.WheelBought);
+        }
+
+        [Fact]
+        public void A_hero_is_strengthened_from_the_hero_windows_evolve_tab_with_its_arrays_goods_and_gold()
+        {
+            Lord.LogIn();
+            const string list = "JL_HeroControl/MainContainer/BoxLeft/RolesScrollView/HeroList";
+            const string evolve = "MainContainer/BoxRight/RolePanel/Control/Evoluation/";
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
+            Assert.True(Lord.Click("JL_Formation/MainContainer/BoxLeft/Hero/BtnGoToHero", () => Game.Window("JL_HeroControl") != null));
+            string marshal = Row(list, "Info/Name", "Marshal Ardan");
+            Assert.True(Lord.Click(marshal, () => Text("JL_HeroControl/MainContainer/BoxRight/RolePanel/RoleInfo/BaseInfo/Name").Contains("Marshal Ardan")));
+            Assert.True(Lord.Click("JL_HeroControl/MainContainer/BoxRight/TabTop/TabEvo", () => true));
+
+            // an infantry hero at strengthen 1: two forge stones of three held, and 500 gold
+            JL_Hero hero = MonoSingleton<HeroDataManager>.instance.GetGeneralDataIn_uID(1);
+            Assert.Equal(1, hero.Hreo_StrengLV);
+            Assert.True(Game.RunUntil(() => Text("JL_HeroControl/" + evolve + "ItemList/0/ItemCount") == "3/2", 30f));
+            Assert.Equal("500", Text("JL_HeroControl/" + evolve + "Price/Gold"));
+            int gold = lord.Gold;
+            Assert.True(Lord.Click("JL_HeroControl/" + evolve + "Btn", () => hero.Hreo_StrengLV == 2, 60f));
+            Assert.True(Game.RunUntil(() => lord.Gold == gold - 500 && Text("JL_HeroControl/" + evolve + "ItemList/0/ItemCount") == "1/4"));
+            Assert.Equal(1, Lord.State.Items[2].num);
+
+            // four asked, one held: refused before any request
+            Game.Frames(60);
+            Device.Click("JL_HeroControl/" + evolve + "Btn");
+            Game.Frames(100);
+            Assert.Equal(2, Lord.State.Heroes[1].strong_grade);
         }
     }
 }
