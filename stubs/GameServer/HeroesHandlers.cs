@@ -234,8 +234,9 @@ namespace GameServer
         }
 
         /// <summary>
-        /// A diamond shop good (shop table): refused past its SingleLimited count (0: no limit), else
-        /// paid, then given, and the count bought sent back.
+        /// A diamond shop good (shop table, or the main shop's ShopGoods bought one at a time at its
+        /// price rule): refused past its SingleLimited count (0: no limit), else paid, then given,
+        /// and the count bought sent back.
         /// </summary>
         static void BuyGoods(Session s, reqBuyGoods req)
         {
@@ -243,6 +244,14 @@ namespace GameServer
             var row = Tables.Row("shop", req.shopid);
             int bought;
             st.DiamondShopBought.TryGetValue(req.shopid, out bought);
+            if (row == null && Tables.Row("ShopGoods", req.shopid) != null)
+            {
+                // a main shop good (ShopGoods): each one bought dearer by its price rule (price row of its id)
+                row = new Dictionary<string, string>(Tables.Row("ShopGoods", req.shopid));
+                int step = Math.Max(1, Price(req.shopid, 2));
+                row["Price"] = Math.Min(Price(req.shopid, 1) + bought / step * Price(req.shopid, 3), Price(req.shopid, 4)).ToString();
+                row["Discount"] = "0";
+            }
             int limit = row == null ? 0 : Tables.Int(row, "SingleLimited");
             bool paid = row != null && req.num > 0 && (limit == 0 || bought + req.num <= limit) && Pay(s, st, row, req.num);
             if (paid)

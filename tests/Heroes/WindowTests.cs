@@ -357,5 +357,27 @@ namespace Tests.Heroes
             Game.Frames(100);
             Assert.Equal(2, Lord.State.Heroes[1].strong_grade);
         }
+
+        [Fact]
+        public void The_main_shops_diamond_tab_sells_gold_dearer_each_time_up_to_the_vip_levels_count()
+        {
+            Lord.LogIn();
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            Assert.True(Lord.Click("MainPanel/TopFunctionModel/ShopBtn", () => Game.Window("JL_Shop") != null));
+            // the tab off as a player finds it on another tab (a blank prefab's tabs share no group)
+            Device.Find("JL_Shop/Layer/DiamondBtn").GetComponent<UIToggle>().Set(false, false);
+            Assert.True(Lord.Click("JL_Shop/Layer/DiamondBtn", () => Shown("JL_Shop/Layer", "ShopGoods")));
+
+            // the gold good (ShopGoods 1002): 20 diamonds the first, 30 the second (price 1002), two at VIP 0
+            const string good = "JL_Shop/Layer/ShopGoods/WrapContent/ShopItem(Clone)0/TopItem/";
+            Assert.Equal("20", Text(good + "ConfirmBtn/Label"));
+            int diamonds = lord.Diamond;
+            int gold = lord.Gold;
+            Assert.True(Lord.Click(good + "ConfirmBtn", () => Text(good + "ConfirmBtn/Label") == "30", 60f));
+            Assert.True(Game.RunUntil(() => lord.Diamond == diamonds - 20 && lord.Gold == gold + 10000));
+            Assert.True(Lord.Click(good + "ConfirmBtn", () => lord.Diamond == diamonds - 50, 60f));
+            Assert.True(Game.RunUntil(() => !Shown("JL_Shop/Layer/ShopGoods/WrapContent/ShopItem(Clone)0/TopItem", "ConfirmBtn")));
+            Assert.Equal(2, Lord.State.DiamondShopBought[1002]);
+        }
     }
 }
