@@ -1039,8 +1039,9 @@ public class JL_HeroControl : UIWin
                         int itemHaveNum = MonoSingleton<BagDataManager>.Instance().GetPropNum(ItemID);
                         UILabel countLabel = T.Find("ItemCount").GetComponent<UILabel>();
                         countLabel.text = string.Format("{0}/{1}", itemHaveNum, targetNum);
-                        IsCan = targetNum <= itemHaveNum;
-                        countLabel.color = IsCan ? Color.white : Color.red;
+                        bool enough = targetNum <= itemHaveNum;
+                        IsCan = (i == 0 || IsCan) && enough;
+                        countLabel.color = enough ? Color.white : Color.red;
 
                         UIEventListener.Get(T.gameObject).onClick = (delegate (GameObject obj)
                         {
