@@ -63,6 +63,7 @@ namespace GameServer
             TodayTasks[101002] = new TaskInfoProp { task_id = 101002, cur_num = 0, task_state = 1 };
             Items[1] = new CommonItemPropp { iterm_uid = 1, item_id = 510001, num = 5 };
             Items[2] = new CommonItemPropp { iterm_uid = 2, item_id = 520001, num = 3 };
+            Items[3] = new CommonItemPropp { iterm_uid = 3, item_id = 520002, num = 2 };
             for (int type = 1; type <= 6; type++)
             {
                 Research[type] = new Research_Camp_OneData { ntype = type, nlev = 0, ntime = 0 };
@@ -91,6 +92,7 @@ namespace GameServer
         {
             r.EnterGame.Add(EnterGame);
             r.On<RequstEquipUpProp>(Equip, (ushort)EQUIP_SYSTEM.CS_REQUEST_UPLEV, EquipLvUp);
+            r.On<RequstEquipUpProp>(Equip, (ushort)EQUIP_SYSTEM.CS_REQUEST_BREAK, EquipBreak);
             r.On<reqBuyGoods>(Shop, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_USERCREATE, BuyGoods);
             r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_MYSTERYSHOP, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_MYSTERYSHOP, ShopList<MysteryShopItemList>(s)));
             r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_MATERIALSHOP, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_MATERIALSHOP, ShopList<MaterialShopItemList>(s)));
@@ -194,6 +196,38 @@ namespace GameServer
             st.Gold -= Tables.Int(cost, "Gold");
             SendCurrencies(s, st);
             equip.equip_lv += 1;
+            s.Reply(Equip, (ushort)EQUIP_SYSTEM.SC_UPDATE_ONEDATE, equip);
+        }
+
+        /// <summary>
+        /// An equipment breaks through one step, paid by its Equip_Break row at the step it leaves
+        /// (Id1 the equipment, Id2 the step): the Break_cost goods from the bag and the gold. Refused
+        /// when one is short, and when the row asks mineral (the role holds none here).
+        /// </summary>
+        static void EquipBreak(Session s, RequstEquipUpProp req)
+        {
+            HeroesState st = State(s);
+            OneEquipProp equip;
+            if (!st.Equips.TryGetValue(req.equip_id, out equip)) return;
+            Dictionary<string, string> row = null;
+            foreach (int key in Tables.Ids("Equip_Break"))
+            {
+                var r = Tables.Row("Equip_Break", key);
+                if (Tables.Int(r, "Id1") == equip.equip_id && Tables.Int(r, "Id2") == equip.equip_break_lv) row = r;
+            }
+            if (row == null || Tables.Int(row, "Mineral") > 0 || Tables.Int(row, "Gold") > st.Gold) return;
+            List<int[]> goods = Goods(row["Break_cost"]);
+            foreach (int[] good in goods)
+            {
+                if (Held(st, good[0]) < good[1]) return;
+            }
+            foreach (int[] good in goods)
+            {
+                Take(s, st, good[0], good[1]);
+            }
+            st.Gold -= Tables.Int(row, "Gold");
+            SendCurrencies(s, st);
+            equip.equip_break_lv += 1;
             s.Reply(Equip, (ushort)EQUIP_SYSTEM.SC_UPDATE_ONEDATE, equip);
         }
 
@@ -520,12 +554,7 @@ namespace GameServer
             int array = general == null ? 0 : Tables.Int(general, "Array");
             var row = array >= 1 && array <= 3 ? Tables.Row(StrengthenTables[array - 1], hero.strong_grade) : null;
             if (row == null || Tables.Int(row, "Gold") > st.Gold) return;
-            var goods = new List<int[]>();
-            foreach (string pair in row["Goods"].Split(';'))
-            {
-                string[] cells = pair.Split(',');
-                goods.Add(new[] { int.Parse(cells[0]), int.Parse(cells[1]) });
-            }
+            List<int[]> goods = Goods(row["Goods"]);
             foreach (int[] good in goods)
             {
                 if (Held(st, good[0]) < good[1]) return;
@@ -538,6 +567,18 @@ namespace GameServer
             SendCurrencies(s, st);
             hero.strong_grade += 1;
             s.Reply(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_STRONGDATA, new UpStrongHeroSc { uid = req.uid, strong_grade = hero.strong_grade });
+        }
+
+        /// <summary>A cell of goods "id,count;id,count" as its pairs.</summary>
+        static List<int[]> Goods(string cell)
+        {
+            var goods = new List<int[]>();
+            foreach (string pair in cell.Split(';'))
+            {
+                string[] cells = pair.Split(',');
+                goods.Add(new[] { int.Parse(cells[0]), int.Parse(cells[1]) });
+            }
+            return goods;
         }
 
         /// <summary>How many of an item the bag holds.</summary>

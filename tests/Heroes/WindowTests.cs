@@ -379,5 +379,31 @@ namespace Tests.Heroes
             Assert.True(Game.RunUntil(() => !Shown("JL_Shop/Layer/ShopGoods/WrapContent/ShopItem(Clone)0/TopItem", "ConfirmBtn")));
             Assert.Equal(2, Lord.State.DiamondShopBought[1002]);
         }
+
+        [Fact]
+        public void An_equipment_at_its_steps_top_level_breaks_through_in_the_quality_window_paid_in_its_rows_goods()
+        {
+            Lord.LogIn();
+            var equips = MonoSingleton<EquipDataManager>.instance;
+            System.Func<EquipEntity> helm = () => equips.EquipList.Single(e => e.equipId == 401002);
+            Assert.True(Game.RunUntil(() => equips.EquipList.Count == 6, 60f));
+            MonoSingleton<JL_BuildDataManage>.instance.OnClickBuild(5);
+            Assert.True(Game.RunUntil(() => Game.Window("EquipPanel") != null));
+
+            // the Iron Helm at level 1, its first step's top (Equip_Break 401002, 0): no more levels,
+            // a break through for one whetstone of two held
+            Assert.True(Lord.Click("EquipPanel/EquipLayer/EquipBtnList/Container/Icon_2", () => Shown("EquipPanel/EquipLayer", "CrackBtn")));
+            Assert.False(Shown("EquipPanel/EquipLayer", "UpgradeBtn"));
+            Assert.True(Lord.Click("EquipPanel/EquipLayer/CrackBtn", () => Game.Window("ImproveQualityPanel") != null));
+            Assert.Equal("2/1", Text("ImproveQualityPanel/Panel/Layer/Consume/Item_1/Label"));
+            Assert.True(Lord.Click("ImproveQualityPanel/Panel/Layer/ConfirmBtn", () => helm().crackLevel == 1, 60f));
+            Assert.Equal(1, Lord.State.Items[3].num);
+            Assert.Equal(1, Lord.State.Equips[401002].equip_break_lv);
+
+            // broken through: the window closes and the levels go on to the next step's top (20)
+            Assert.True(Game.RunUntil(() => Game.Window("ImproveQualityPanel") == null));
+            Assert.Equal(20, helm().maxLevel);
+            Assert.True(Game.RunUntil(() => Shown("EquipPanel/EquipLayer", "UpgradeBtn")));
+        }
     }
 }
