@@ -42,8 +42,10 @@ namespace GameServer
         public int OnlineRewardReady;
         /// <summary>Recharges ordered from the recharge windows (order id: Recharge row); none is paid here.</summary>
         public readonly Dictionary<string, int> Orders = new Dictionary<string, int>();
-        /// <summary>Lucky wheel spins made.</summary>
+        /// <summary>Lucky wheel spins made, free spins left, and spins bought with diamonds.</summary>
         public int WheelSpins;
+        public int WheelFree = 1;
+        public int WheelBought;
 
         public HeroesState()
         {
@@ -60,6 +62,8 @@ namespace GameServer
             TodayTasks[101001] = new TaskInfoProp { task_id = 101001, cur_num = 1, task_state = 2 };
             TodayTasks[101002] = new TaskInfoProp { task_id = 101002, cur_num = 0, task_state = 1 };
             Items[1] = new CommonItemPropp { iterm_uid = 1, item_id = 510001, num = 5 };
+            Items[2] = new CommonItemPropp { iterm_uid = 2, item_id = 520001, num = 3 };
+            Items[3] = new CommonItemPropp { iterm_uid = 3, item_id = 520002, num = 2 };
             for (int type = 1; type <= 6; type++)
             {
                 Research[type] = new Research_Camp_OneData { ntype = type, nlev = 0, ntime = 0 };
@@ -88,6 +92,7 @@ namespace GameServer
         {
             r.EnterGame.Add(EnterGame);
             r.On<RequstEquipUpProp>(Equip, (ushort)EQUIP_SYSTEM.CS_REQUEST_UPLEV, EquipLvUp);
+            r.On<RequstEquipUpProp>(Equip, (ushort)EQUIP_SYSTEM.CS_REQUEST_BREAK, EquipBreak);
             r.On<reqBuyGoods>(Shop, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_USERCREATE, BuyGoods);
             r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_MYSTERYSHOP, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_MYSTERYSHOP, ShopList<MysteryShopItemList>(s)));
             r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_MATERIALSHOP, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_MATERIALSHOP, ShopList<MaterialShopItemList>(s)));
@@ -119,7 +124,7 @@ namespace GameServer
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_LUCKYPA_INFO_GET, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKYPA_INFO_RETURN, new Luckpa_info_Return()));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_PREPARE_ENEMY_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_PREPARE_ENEMY_INFO_RETURN, new Prerpare_enmy_return()));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_WISHPOOL_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_WISHPOOL_INFO_RETURN, new Wishpool_info_return()));
-            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_LUCKY_GETNUM, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKY_UPDATE_NUM, new Update_LuckyZhuanPan_Num { nzhuannum = State(s).WheelSpins }));
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_LUCKY_GETNUM, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKY_UPDATE_NUM, WheelNum(State(s))));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_WABAO_GETINFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_WABAO_GETINFORET, new WabaoGetInfoMsg()));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_GET_EVERYCHANGEINFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_GET_EVERYCHANGEINFO, new GetEveryChangeInfoRetMsg()));
             r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_SHOPINFO_REQUEST, ShopInfo);
@@ -195,6 +200,38 @@ namespace GameServer
         }
 
         /// <summary>
+        /// An equipment breaks through one step, paid by its Equip_Break row at the step it leaves
+        /// (Id1 the equipment, Id2 the step): the Break_cost goods from the bag and the gold. Refused
+        /// when one is short, and when the row asks mineral (the role holds none here).
+        /// </summary>
+        static void EquipBreak(Session s, RequstEquipUpProp req)
+        {
+            HeroesState st = State(s);
+            OneEquipProp equip;
+            if (!st.Equips.TryGetValue(req.equip_id, out equip)) return;
+            Dictionary<string, string> row = null;
+            foreach (int key in Tables.Ids("Equip_Break"))
+            {
+                var r = Tables.Row("Equip_Break", key);
+                if (Tables.Int(r, "Id1") == equip.equip_id && Tables.Int(r, "Id2") == equip.equip_break_lv) row = r;
+            }
+            if (row == null || Tables.Int(row, "Mineral") > 0 || Tables.Int(row, "Gold") > st.Gold) return;
+            List<int[]> goods = Goods(row["Break_cost"]);
+            foreach (int[] good in goods)
+            {
+                if (Held(st, good[0]) < good[1]) return;
+            }
+            foreach (int[] good in goods)
+            {
+                Take(s, st, good[0], good[1]);
+            }
+            st.Gold -= Tables.Int(row, "Gold");
+            SendCurrencies(s, st);
+            equip.equip_break_lv += 1;
+            s.Reply(Equip, (ushort)EQUIP_SYSTEM.SC_UPDATE_ONEDATE, equip);
+        }
+
+        /// <summary>
         /// Takes a good's price from the currency it is paid in (Discount 1: DiscountPrice percent of
         /// Price), as the shop row gives it; false, taking nothing, when the role has too little.
         /// </summary>
@@ -231,8 +268,9 @@ namespace GameServer
         }
 
         /// <summary>
-        /// A diamond shop good (shop table): refused past its SingleLimited count (0: no limit), else
-        /// paid, then given, and the count bought sent back.
+        /// A diamond shop good (shop table, or the main shop's ShopGoods bought one at a time at its
+        /// price rule): refused past its SingleLimited count (0: no limit), else paid, then given,
+        /// and the count bought sent back.
         /// </summary>
         static void BuyGoods(Session s, reqBuyGoods req)
         {
@@ -240,6 +278,14 @@ namespace GameServer
             var row = Tables.Row("shop", req.shopid);
             int bought;
             st.DiamondShopBought.TryGetValue(req.shopid, out bought);
+            if (row == null && Tables.Row("ShopGoods", req.shopid) != null)
+            {
+                // a main shop good (ShopGoods): each one bought dearer by its price rule (price row of its id)
+                row = new Dictionary<string, string>(Tables.Row("ShopGoods", req.shopid));
+                int step = Math.Max(1, Price(req.shopid, 2));
+                row["Price"] = Math.Min(Price(req.shopid, 1) + bought / step * Price(req.shopid, 3), Price(req.shopid, 4)).ToString();
+                row["Discount"] = "0";
+            }
             int limit = row == null ? 0 : Tables.Int(row, "SingleLimited");
             bool paid = row != null && req.num > 0 && (limit == 0 || bought + req.num <= limit) && Pay(s, st, row, req.num);
             if (paid)
@@ -385,13 +431,54 @@ namespace GameServer
 
         static readonly Random wheel = new Random();
 
-        /// <summary>The lucky wheel: ntype spins, each landing on one slot of the LuckyZhuanPan table, its goods given.</summary>
+        /// <summary>A price row's value: the Price table's row of price id Id1 at index Id2.</summary>
+        static int Price(int id, int index)
+        {
+            foreach (int key in Tables.Ids("Price"))
+            {
+                var row = Tables.Row("Price", key);
+                if (Tables.Int(row, "Id1") == id && Tables.Int(row, "Id2") == index) return Tables.Int(row, "Price");
+            }
+            return 0;
+        }
+
+        /// <summary>The wheel's counters: free spins left, spins still to buy (price 244 less those bought), spins made.</summary>
+        static Update_LuckyZhuanPan_Num WheelNum(HeroesState st)
+        {
+            return new Update_LuckyZhuanPan_Num { ncount = st.WheelFree, nbuynum = Price(244, 0) - st.WheelBought, nzhuannum = st.WheelSpins };
+        }
+
+        /// <summary>
+        /// The lucky wheel: one spin takes a free spin, else is bought with diamonds at price 243's
+        /// rule for the spins bought (start, step, rise, cap); five spins are bought at price 243's
+        /// fifth value. Each spin lands on one slot of the LuckyZhuanPan table, its goods given.
+        /// Refused past the spins to buy or the diamonds held (the counters are sent back).
+        /// </summary>
         static void SpinWheel(Session s, Start_LuckyZhuanPan req)
         {
             HeroesState st = State(s);
+            int spins = req.ntype == 5 ? 5 : 1;
+            int left = Price(244, 0) - st.WheelBought;
+            if (spins == 1 && st.WheelFree > 0)
+            {
+                st.WheelFree--;
+            }
+            else
+            {
+                int step = Math.Max(1, Price(243, 2));
+                int price = spins == 5 ? Price(243, 5) : Math.Min(Price(243, 1) + st.WheelBought / step * Price(243, 3), Price(243, 4));
+                if (left < spins || st.Diamond < price)
+                {
+                    s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKY_UPDATE_NUM, WheelNum(st));
+                    return;
+                }
+                st.Diamond -= price;
+                st.WheelBought += spins;
+                SendCurrencies(s, st);
+            }
             var slots = new List<int>(Tables.Ids("LuckyZhuanPan"));
             var ret = new Notice_LuckyZhuanPan_Award();
-            for (int i = 0; i < req.ntype && slots.Count > 0; i++)
+            for (int i = 0; i < spins && slots.Count > 0; i++)
             {
                 int slot;
                 lock (wheel) slot = slots[wheel.Next(slots.Count)];
@@ -401,6 +488,7 @@ namespace GameServer
                 Give(s, st, award.item_id, award.item_num);
                 st.WheelSpins++;
             }
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKY_UPDATE_NUM, WheelNum(st));
             s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKY_NOTICE_AWARD, ret);
         }
 
@@ -450,12 +538,79 @@ namespace GameServer
             s.Reply(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_GRADEDATA, new UpGradeHeroSc { uid = req.uid, up_grade = hero.grade });
         }
 
+        static readonly string[] StrengthenTables = { "general_str_infantry", "general_str_Archers", "general_str_cavalry" };
+
+        /// <summary>
+        /// A hero's strengthen level goes one up (to 20 at most), paid by the general_str row of its
+        /// array (general's Array) at the level it leaves: the goods from the bag, and the gold.
+        /// Refused when a good or the gold is short.
+        /// </summary>
         static void HeroStrengthen(Session s, CsHeroUid req)
         {
+            HeroesState st = State(s);
             ScSingleHero hero;
-            if (!State(s).Heroes.TryGetValue(req.uid, out hero)) return;
+            if (!st.Heroes.TryGetValue(req.uid, out hero) || hero.strong_grade >= 20) return;
+            var general = Tables.Row("general", hero.hero_id);
+            int array = general == null ? 0 : Tables.Int(general, "Array");
+            var row = array >= 1 && array <= 3 ? Tables.Row(StrengthenTables[array - 1], hero.strong_grade) : null;
+            if (row == null || Tables.Int(row, "Gold") > st.Gold) return;
+            List<int[]> goods = Goods(row["Goods"]);
+            foreach (int[] good in goods)
+            {
+                if (Held(st, good[0]) < good[1]) return;
+            }
+            foreach (int[] good in goods)
+            {
+                Take(s, st, good[0], good[1]);
+            }
+            st.Gold -= Tables.Int(row, "Gold");
+            SendCurrencies(s, st);
             hero.strong_grade += 1;
             s.Reply(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_STRONGDATA, new UpStrongHeroSc { uid = req.uid, strong_grade = hero.strong_grade });
+        }
+
+        /// <summary>A cell of goods "id,count;id,count" as its pairs.</summary>
+        static List<int[]> Goods(string cell)
+        {
+            var goods = new List<int[]>();
+            foreach (string pair in cell.Split(';'))
+            {
+                string[] cells = pair.Split(',');
+                goods.Add(new[] { int.Parse(cells[0]), int.Parse(cells[1]) });
+            }
+            return goods;
+        }
+
+        /// <summary>How many of an item the bag holds.</summary>
+        static int Held(HeroesState st, int itemId)
+        {
+            int count = 0;
+            foreach (CommonItemPropp stack in st.Items.Values)
+            {
+                if (stack.item_id == itemId) count += stack.num;
+            }
+            return count;
+        }
+
+        /// <summary>Takes items from the bag's stacks of the item, each stack's new count sent (an emptied stack goes).</summary>
+        static void Take(Session s, HeroesState st, int itemId, int count)
+        {
+            foreach (CommonItemPropp stack in new List<CommonItemPropp>(st.Items.Values))
+            {
+                if (stack.item_id != itemId || count == 0) continue;
+                int taken = Math.Min(stack.num, count);
+                stack.num -= taken;
+                count -= taken;
+                if (stack.num == 0)
+                {
+                    st.Items.Remove(stack.iterm_uid);
+                    s.Reply(Bag, (ushort)CmdMainType.ROOTPACKETITEM_SC_DEL, new Send_DeleteItem_ToCC { item_id = itemId, item_uid = stack.iterm_uid });
+                }
+                else
+                {
+                    s.Reply(Bag, (ushort)CmdMainType.ROOTPACKETITEM_SC_NUM, new Send_ItemChangeNum_ToCC { item_id = itemId, item_uid = stack.iterm_uid, num = stack.num });
+                }
+            }
         }
 
         /// <summary>The formation as saved: the reply carries it back whole, the soldiers listed being the ones on the battle line.</summary>

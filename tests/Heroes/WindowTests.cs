@@ -41,10 +41,6 @@ namespace Tests.Heroes
         {
             Lord.LogIn();
             const string list = "JL_HeroControl/MainContainer/BoxLeft/RolesScrollView/HeroList";
-            // the functions' panels in the order of their tabs, and three rows of the list
-            const string control = "MainContainer/BoxRight/RolePanel/Control/";
-            Lord.Art("JL_HeroControl", control + "LeveUp", control + "Evoluation", control + "Feed", control + "Relation");
-            Lord.Art("JL_HeroControl", Lord.Rows("MainContainer/BoxLeft/RolesScrollView/HeroList", 3));
             Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
             Assert.True(Lord.Click("JL_Formation/MainContainer/BoxLeft/Hero/BtnGoToHero", () => Game.Window("JL_HeroControl") != null));
 
@@ -99,7 +95,6 @@ namespace Tests.Heroes
         {
             Lord.LogIn();
             const string list = "MainContainer/Control/DailyQuest/QuestList/ScrollView/Warp";
-            Lord.Art("QuestPanel", Lord.Rows(list, 2));
             var tasks = MonoSingleton<DayGuideDataManager>.instance;
             Assert.True(Game.RunUntil(() => tasks.ToDayTaskDictionary[101001].TaskIsFinish == 2, 60f));
             Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/QuestBtn", () => Game.Window("QuestPanel") != null));
@@ -169,7 +164,6 @@ namespace Tests.Heroes
         {
             Lord.LogIn();
             const string list = "BG/ScrollView/WarpContent";
-            Lord.Art("JL_UIResearch", Lord.Rows(list, 6));
             var research = MonoSingleton<ResearchDataManage>.instance;
             var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             // the research building's tap
@@ -189,7 +183,6 @@ namespace Tests.Heroes
         {
             Lord.LogIn();
             const string list = "BG/ScrollView/Warp";
-            Lord.Art("JL_VIPPanal", Lord.Rows(list, 2));
             var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             int diamonds = lord.Diamond;
             int vipExp = lord.VipLevelEXP;
@@ -209,7 +202,6 @@ namespace Tests.Heroes
         public void A_soldier_is_trained_on_the_training_ground_by_a_plan_paid_in_gold()
         {
             Lord.LogIn();
-            Lord.Art("JL_UITrain", Lord.Rows("TrainSelect/BG/ScrollView/Grid", 2));
             var soldiers = MonoSingleton<ShiBingDataManage>.instance;
             var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             // the training ground's tap
@@ -272,7 +264,6 @@ namespace Tests.Heroes
         public void The_first_recharge_window_sends_a_role_that_never_paid_to_the_recharges()
         {
             Lord.LogIn();
-            Lord.Art("JL_VIPPanal", Lord.Rows("BG/ScrollView/Warp", 2));
             var signIn = MonoSingleton<JL_SignInDataManage>.instance;
             Assert.True(Lord.Click("MainPanel/TopFunctionModel/ChargeBtn", () => Game.Window("FirstChargePanel") != null));
             Assert.True(Game.RunUntil(() => signIn.IsGetData, 60f));
@@ -301,6 +292,118 @@ namespace Tests.Heroes
             // the next (800 gold) is ready a minute later
             Assert.True(Game.RunUntil(() => !tree.CanGetReward && Shown("MoneyTreePanel/Layer", "ScheduleReward"), 60f));
             Assert.Equal("800", Text("MoneyTreePanel/Layer/Reward/Currency"));
+        }
+
+        /// <summary>The diamonds the wheel's last spin gave.</summary>
+        static int Won(ActivityDataManage activities)
+        {
+            var award = activities.LuckyPanRewardList.Single();
+            return award.RewardID == 700006 ? award.RewardNum : 0;
+        }
+
+        [Fact]
+        public void The_lucky_wheel_spins_free_first_then_for_the_diamonds_of_the_spins_bought()
+        {
+            Lord.LogIn();
+            const string tabs = "MainContainer/BoxLeft/ScrollView/TabList";
+            var activities = MonoSingleton<ActivityDataManage>.instance;
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            Assert.True(Lord.Click("MainPanel/TopFunctionModel/ActiveBtn", () => Game.Window("GiftPanel") != null));
+            Assert.True(Lord.Click(Row("GiftPanel/" + tabs, "TabName", "Lucky Wheel"), () => Shown("GiftPanel/MainContainer/BoxRight", "TurntableLottery")));
+            Assert.True(Game.RunUntil(() => activities.LuckyPanNum == 1, 60f));
+
+            // the day's free spin: no diamonds; the wheel turns to the slot won, then takes clicks again
+            const string wheel = "GiftPanel/MainContainer/BoxRight/TurntableLottery/";
+            int diamonds = lord.Diamond;
+            // a spin's price under price 243's cap: the one middle button
+            Assert.True(Shown("GiftPanel/MainContainer/BoxRight/TurntableLottery", "BtnMiddle"));
+            Assert.True(Lord.Click(wheel + "BtnMiddle", () => Lord.State.WheelSpins == 1, 60f));
+            Assert.True(Game.RunUntil(() => !activities.IsLotteryDraw && activities.LuckyPanNum == 0, 120f));
+            Assert.Equal(diamonds + Won(activities), lord.Diamond);
+            // then bought at price 243's rule: 20 diamonds the first
+            diamonds = lord.Diamond;
+            Assert.True(Lord.Click(wheel + "BtnMiddle", () => Lord.State.WheelSpins == 2, 60f));
+            Assert.True(Game.RunUntil(() => !activities.IsLotteryDraw && activities.LuckyPanBuyNum == 9, 120f));
+            Assert.Equal(diamonds - 20 + Won(activities), lord.Diamond);
+            Assert.Equal(1, Lord.State.WheelBought);
+        }
+
+        [Fact]
+        public void A_hero_is_strengthened_from_the_hero_windows_evolve_tab_with_its_arrays_goods_and_gold()
+        {
+            Lord.LogIn();
+            const string list = "JL_HeroControl/MainContainer/BoxLeft/RolesScrollView/HeroList";
+            const string evolve = "MainContainer/BoxRight/RolePanel/Control/Evoluation/";
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
+            Assert.True(Lord.Click("JL_Formation/MainContainer/BoxLeft/Hero/BtnGoToHero", () => Game.Window("JL_HeroControl") != null));
+            string marshal = Row(list, "Info/Name", "Marshal Ardan");
+            Assert.True(Lord.Click(marshal, () => Text("JL_HeroControl/MainContainer/BoxRight/RolePanel/RoleInfo/BaseInfo/Name").Contains("Marshal Ardan")));
+            Assert.True(Lord.Click("JL_HeroControl/MainContainer/BoxRight/TabTop/TabEvo", () => true));
+
+            // an infantry hero at strengthen 1: two forge stones of three held, and 500 gold
+            JL_Hero hero = MonoSingleton<HeroDataManager>.instance.GetGeneralDataIn_uID(1);
+            Assert.Equal(1, hero.Hreo_StrengLV);
+            Assert.True(Game.RunUntil(() => Text("JL_HeroControl/" + evolve + "ItemList/0/ItemCount") == "3/2", 30f));
+            Assert.Equal("500", Text("JL_HeroControl/" + evolve + "Price/Gold"));
+            int gold = lord.Gold;
+            Assert.True(Lord.Click("JL_HeroControl/" + evolve + "Btn", () => hero.Hreo_StrengLV == 2, 60f));
+            Assert.True(Game.RunUntil(() => lord.Gold == gold - 500 && Text("JL_HeroControl/" + evolve + "ItemList/0/ItemCount") == "1/4"));
+            Assert.Equal(1, Lord.State.Items[2].num);
+
+            // four asked, one held: refused before any request
+            Game.Frames(60);
+            Device.Click("JL_HeroControl/" + evolve + "Btn");
+            Game.Frames(100);
+            Assert.Equal(2, Lord.State.Heroes[1].strong_grade);
+        }
+
+        [Fact]
+        public void The_main_shops_diamond_tab_sells_gold_dearer_each_time_up_to_the_vip_levels_count()
+        {
+            Lord.LogIn();
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            Assert.True(Lord.Click("MainPanel/TopFunctionModel/ShopBtn", () => Game.Window("JL_Shop") != null));
+            // the tab off as a player finds it on another tab (a blank prefab's tabs share no group)
+            Device.Find("JL_Shop/Layer/DiamondBtn").GetComponent<UIToggle>().Set(false, false);
+            Assert.True(Lord.Click("JL_Shop/Layer/DiamondBtn", () => Shown("JL_Shop/Layer", "ShopGoods")));
+
+            // the gold good (ShopGoods 1002): 20 diamonds the first, 30 the second (price 1002), two at VIP 0
+            const string good = "JL_Shop/Layer/ShopGoods/WrapContent/ShopItem(Clone)0/TopItem/";
+            Assert.Equal("20", Text(good + "ConfirmBtn/Label"));
+            int diamonds = lord.Diamond;
+            int gold = lord.Gold;
+            Assert.True(Lord.Click(good + "ConfirmBtn", () => Text(good + "ConfirmBtn/Label") == "30", 60f));
+            Assert.True(Game.RunUntil(() => lord.Diamond == diamonds - 20 && lord.Gold == gold + 10000));
+            Assert.True(Lord.Click(good + "ConfirmBtn", () => lord.Diamond == diamonds - 50, 60f));
+            Assert.True(Game.RunUntil(() => !Shown("JL_Shop/Layer/ShopGoods/WrapContent/ShopItem(Clone)0/TopItem", "ConfirmBtn")));
+            Assert.Equal(2, Lord.State.DiamondShopBought[1002]);
+        }
+
+        [Fact]
+        public void An_equipment_at_its_steps_top_level_breaks_through_in_the_quality_window_paid_in_its_rows_goods()
+        {
+            Lord.LogIn();
+            var equips = MonoSingleton<EquipDataManager>.instance;
+            System.Func<EquipEntity> helm = () => equips.EquipList.Single(e => e.equipId == 401002);
+            Assert.True(Game.RunUntil(() => equips.EquipList.Count == 6, 60f));
+            MonoSingleton<JL_BuildDataManage>.instance.OnClickBuild(5);
+            Assert.True(Game.RunUntil(() => Game.Window("EquipPanel") != null));
+
+            // the Iron Helm at level 1, its first step's top (Equip_Break 401002, 0): no more levels,
+            // a break through for one whetstone of two held
+            Assert.True(Lord.Click("EquipPanel/EquipLayer/EquipBtnList/Container/Icon_2", () => Shown("EquipPanel/EquipLayer", "CrackBtn")));
+            Assert.False(Shown("EquipPanel/EquipLayer", "UpgradeBtn"));
+            Assert.True(Lord.Click("EquipPanel/EquipLayer/CrackBtn", () => Game.Window("ImproveQualityPanel") != null));
+            Assert.Equal("2/1", Text("ImproveQualityPanel/Panel/Layer/Consume/Item_1/Label"));
+            Assert.True(Lord.Click("ImproveQualityPanel/Panel/Layer/ConfirmBtn", () => helm().crackLevel == 1, 60f));
+            Assert.Equal(1, Lord.State.Items[3].num);
+            Assert.Equal(1, Lord.State.Equips[401002].equip_break_lv);
+
+            // broken through: the window closes and the levels go on to the next step's top (20)
+            Assert.True(Game.RunUntil(() => Game.Window("ImproveQualityPanel") == null));
+            Assert.Equal(20, helm().maxLevel);
+            Assert.True(Game.RunUntil(() => Shown("EquipPanel/EquipLayer", "UpgradeBtn")));
         }
     }
 }
