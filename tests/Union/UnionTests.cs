@@ -13,6 +13,7 @@ namespace Tests.Union
     public class AllianceTests
     {
         const string Search = "UIManager/SearchUnionPanel/BG/";
+        const string Manage = "UnionPanel/BG/MyUnionPanel/UnionManagePanel/MainContainer/BoxRight/";
         const string UnionButton = "MainPanel/BottomFunctionModel/SecondPage/UnionBtn";
 
         public static LeagueDataManage League
@@ -82,12 +83,15 @@ namespace Tests.Union
             Assert.True(Device.Click("UnionPanel/BG/MyUnionPanel/MainContainer/BtnLeft/BtnManage"));
             Assert.True(Game.RunUntil(() => League.ApplyMyLeagueMemberList.Any(m => m.RoleName == "squire" + tag), 30f));
             int squire = League.ApplyMyLeagueMemberList.First(m => m.RoleName == "squire" + tag).RoleID;
-            League.ROOTSYSTEM_CS_FACTION_AGREE_REQ(squire);
+            Assert.True(Device.Click(Manage + "Function0/ScrollView/WrapMember/Member/BtnAgree"));
             Assert.True(Game.RunUntil(() => League.LeagueMemberDictionary.ContainsKey(squire) && League.ApplyMyLeagueMemberList.All(m => m.RoleID != squire), 30f));
             Assert.Equal(4, League.LeagueMemberDictionary[squire].RolePosType);
 
-            // named vice leader: the members' details show it
-            League.ROOTSYSTEM_CS_SET_VICE_LEADER(squire, 0);
+            // named vice leader from the officers' tab: the members' details show it
+            Assert.True(Device.Click("UnionPanel/BG/MyUnionPanel/UnionManagePanel/MainContainer/TabLeft/TabButton1"));
+            Assert.True(Device.Click(Manage + "Function1/JobList/Job2/BtnChange"));
+            Assert.True(Device.Click(Manage + "Function1/MemberList/ScrollView/WrapMember/Member"));
+            Assert.True(Device.Click(Manage + "Function1/MemberList/BtnConfirm"));
             Game.Frames(10);
             League.ROOTSYSTEM_CS_FACTION_DETAIL_INFO();
             Assert.True(Game.RunUntil(() => League.LeagueMemberDictionary.ContainsKey(squire) && League.LeagueMemberDictionary[squire].RolePosType == 2, 30f));
