@@ -1,11 +1,12 @@
 using Xunit;
+using Device = Start.Device;
 
 namespace Tests.Union
 {
     /// <summary>
     /// The hotel, from its building on the main map (its click as the map's tap hands it on): the
     /// general visiting it (told on entering the game) has a room, and sent away (as its room's
-    /// leave button sends it) it is counted.
+    /// leave button and its question's confirm send it) it is counted.
     /// </summary>
     public class HotelTests
     {
@@ -24,7 +25,10 @@ namespace Tests.Union
             HeroHotelData room = Heroes.HeroHotelDataList.Find(r => r.GeneralID == 100001);
             Assert.NotNull(room);
             int driven = Heroes.HotelLeaveNum;
-            Heroes.ROOTDDHERO_CS_DRIVE_HERO(room.GeneralID);
+            Assert.Same(room, Heroes.HeroHotelDataList[0]);
+            Assert.True(Device.Click("HotelPanel/RoomContainer/ScrollView/WrapUnion/Room/LeaveBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("PopupsPanel") != null));
+            Assert.True(Device.Click("PopupsPanel/RightBtn"));
             Assert.True(Game.RunUntil(() => Heroes.HotelLeaveNum == driven + 1, 30f));
             UIManager.Instance().CloseAll();
         }
