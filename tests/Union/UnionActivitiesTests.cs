@@ -30,12 +30,13 @@ namespace Tests.Union
             Assert.True(Device.Click("UnionShopPanel/MainContainer/BtnClose"));
             Assert.True(Game.RunUntil(() => Game.Window("UnionShopPanel") == null));
 
-            // the totems: the leader researches the first one (as its research button sends it)
+            // the totems: the leader chooses the first one and researches it
             Assert.True(Device.Click(Main + "BtnUnionSkill"));
-            Assert.True(Game.RunUntil(() => Game.Window("UnionTotems") != null));
+            Assert.True(Game.RunUntil(() => Game.Window("UnionTotems") != null && League.LeagueSkillDataList.Count > 0));
             LeagueSkill drums = League.LeagueSkillDataList[0];
             int level = drums.SkillResearchLv;
-            League.ROOTSYSTEM_CS_LEARN_FACIONT_SKILL(drums.SkillID);
+            Assert.True(Device.Click("UnionTotems/BoxTop/ScrollView/Grid/Skill"));
+            Assert.True(Device.Click("UnionTotems/BoxBottom/Right/Box2/BtnResearch"));
             Assert.True(Game.RunUntil(() => drums.SkillResearchLv == level + 1, 30f));
             Assert.True(Device.Click("UnionTotems/ColseButton"));
             Assert.True(Game.RunUntil(() => Game.Window("UnionTotems") == null));
