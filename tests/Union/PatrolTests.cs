@@ -4,11 +4,13 @@ using Device = Start.Device;
 namespace Tests.Union
 {
     /// <summary>
-    /// The patrol, from the main window's soldier button: a hero sent on patrol (as its row in the
-    /// patrol window sends it) walks the main map, and comes back.
+    /// The patrol, from the main window's soldier button: a hero sent on patrol by its row in the
+    /// patrol window walks the main map, and comes back by the same row.
     /// </summary>
     public class PatrolTests
     {
+        const string Row = "PatrolPanel/LeftLayer/ScrollView/WrapContent/General";
+
         static HeroDataManager Heroes
         {
             get { return MonoSingleton<HeroDataManager>.instance; }
@@ -25,9 +27,10 @@ namespace Tests.Union
             JL_Hero hero = Heroes.MyHeroDataList[0];
             Assert.Equal(0, hero.Hero_IsPatrol);
 
-            Heroes.SendToServerParolData(hero.uID, 1);
+            Assert.True(Device.Click(Row));
             Assert.True(Game.RunUntil(() => hero.Hero_IsPatrol == 1, 30f));
-            Heroes.SendToServerParolData(hero.uID, 0);
+            // on patrol, its row comes first
+            Assert.True(Device.Click(Row));
             Assert.True(Game.RunUntil(() => hero.Hero_IsPatrol == 0, 30f));
             UIManager.Instance().CloseWindow(WinID.PatrolPanel);
         }
