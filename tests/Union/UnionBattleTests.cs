@@ -38,9 +38,11 @@ namespace Tests.Union
                 Assert.True(Game.RunUntil(() => Game.Window("UnionBattlePanel") != null && War.MyFightData.OccupantNum > 0, 30f));
                 Assert.Equal(1, War.IsOpenLeagueFight);
 
-                // an empty stronghold taken (as the city window's empty stronghold sends it)
+                // an empty stronghold taken: the city on the map, its first stronghold
                 int uses = War.MyFightData.OccupantNum;
-                War.ROOTSYSTEM_CS_GRAB_EMPTYCITY((int)LeagueFightCity.LuoYang, 1);
+                Assert.True(Device.Click("UnionBattlePanel/MainContainer/MainPanel/MainMap/City" + (int)LeagueFightCity.LuoYang));
+                Assert.True(Game.RunUntil(() => Game.Window("UBCityPanel") != null && War.GetStrongholdData(LeagueFightCity.LuoYang).Count > 0, 30f));
+                Assert.True(Device.Click("UBCityPanel/MainContainer/ScrollView/Warp/Stronghold(Clone)/Stronghold_1"));
                 Assert.True(Game.RunUntil(() => War.MyFightData.OccupantNum == uses - 1 && War.LeagueRankData_All.RankScore == 10, 30f));
                 LeagueFightData held = War.GetStrongholdData(LeagueFightCity.LuoYang).Find(d => d.StrongholdID == 1);
                 Assert.Equal(MonoSingleton<CPlayerDataManger>.instance.AttributeData.Id, held.OccupyRoleID);
