@@ -504,7 +504,27 @@ namespace GameServer
         static void EvolveSoldier(Session s, RequestEvolveSoldier req)
         {
             HeroesState st = State(s);
-            if (!st.Soldiers.ContainsKey(req.soldier_sourceid) || st.Soldiers.ContainsKey(req.soldier_goalid)) return;
+            SoldierProp source;
+            if (!st.Soldiers.TryGetValue(req.soldier_sourceid, out source) || st.Soldiers.ContainsKey(req.soldier_goalid)) return;
+            // paid by the goal's soldier_evolve row (soldier's Evolve): the source's level (Condition), the goods and the gold
+            var soldier = Tables.Row("soldier", req.soldier_goalid);
+            var row = soldier == null ? null : Tables.Row("soldier_evolve", Tables.Int(soldier, "Evolve"));
+            if (row != null)
+            {
+                List<int[]> condition = Goods(row["Condition"]);
+                if (source.soldier_level < condition[0][1] || Tables.Int(row, "Gold") > st.Gold) return;
+                List<int[]> goods = Goods(row["Goods"]);
+                foreach (int[] good in goods)
+                {
+                    if (Held(st, good[0]) < good[1]) return;
+                }
+                foreach (int[] good in goods)
+                {
+                    Take(s, st, good[0], good[1]);
+                }
+                st.Gold -= Tables.Int(row, "Gold");
+                SendCurrencies(s, st);
+            }
             var goal = new SoldierProp { soldier_id = req.soldier_goalid, soldier_level = 1 };
             st.Soldiers[goal.soldier_id] = goal;
             s.Reply(Soldier, 2, goal);
