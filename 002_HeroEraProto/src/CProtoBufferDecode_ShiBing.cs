@@ -32,6 +32,9 @@ public class CProtoBufferDecode_ShiBing : ProtobufTransform {
 			
 			case CmdMainType.ROOTFRIEND_CS_REPLY_REQ:  //自动进化 
 				return new ProtobufCommand(head, Serializer.Deserialize<HeroEraProto.UpdateSoldierExp>(stream)); 
+
+			case CmdMainType.ROOTLOGIN_CS_MAIN_USERCREATE:  // the evolved soldier (RoleInfoPanel's evolve reply)
+				return new ProtobufCommand(head, Serializer.Deserialize<HeroEraProto.SoldierProp>(stream));
 			
 			}
 		}
