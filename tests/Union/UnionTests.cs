@@ -52,7 +52,7 @@ namespace Tests.Union
             Assert.True(Game.RunUntil(() => League.FindLeagueDataList.Count == 1 && League.FindLeagueDataList[0].LeagueName == "Alpha" + tag, 120f));
             LeagueInfo alpha = League.FindLeagueDataList[0];
             Assert.False(alpha.IsApply);
-            League.ROOTSYSTEM_CS_JOIN_FACTION(alpha.LeagueID);
+            Assert.True(Device.Click(Search + "UnionSearchPanel/MainContainer/UnionList/ScrollView/WrapUnion/Union/BtnApply"));
             Assert.True(Game.RunUntil(() => alpha.IsApply, 30f));
 
             // Founded: the alliance window opens on it.
