@@ -41,10 +41,10 @@ namespace Tests.Union
             Assert.True(Device.Click("UnionTotems/ColseButton"));
             Assert.True(Game.RunUntil(() => Game.Window("UnionTotems") == null));
 
-            // the activity hall; its offering, as the hall's offering item opens it
+            // the activity hall; its offering, by the hall's offering item
             Assert.True(Device.Click(Main + "BtnUnionActivity"));
             Assert.True(Game.RunUntil(() => Game.Window("UnionActivityHall") != null));
-            UIManager.Instance().OpenWindow(WinID.UnionActivityWine);
+            Assert.True(Device.Click("UnionActivityHall/RoomContainer/ScrollView/WrapUnion/Generals3"));
             Assert.True(Game.RunUntil(() => Game.Window("UnionActivityWine") != null && League.LeagueActiveData != null));
             Assert.True(Device.Click("UnionActivityWine/BG/Btn1"));
             Assert.True(Game.RunUntil(() => League.LeagueActiveData.wine_unit.Any(u => u.league_id == me), 30f));
