@@ -30,21 +30,27 @@ namespace Tests.Union
         }
 
         /// <summary>
-        /// An attack on the first boss (as the level panel's start button asks for it; the art's
-        /// boss buttons are not in the blank window) fights it in the battle engine, and the fight's
-        /// damage reaches the server: the boss's health that the dungeon shows next is lower by it.
+        /// An attack on the first boss (its icon on the level, then the level panel's start button)
+        /// fights it in the battle engine, and the fight's damage reaches the server: the boss's
+        /// health that the dungeon shows next is lower by it.
         /// </summary>
         [Fact]
         public void An_attack_fights_the_boss_and_its_damage_lowers_the_boss_health()
         {
             AllianceTests.Founded();
             var union = MonoSingleton<UnionDataManager>.instance;
-            union.ROOTSYSTEM_CS_QEQ_FACIONT_FB_INFO();
-            Assert.True(Game.RunUntil(() => union.NowUnionLevelData.AttNum == 3, 30f));
+            Assert.True(Device.Click("MainPanel/TopFunctionModel/ActivityHallBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("ActivityHallPanel") != null && union.IsOpenActive()));
+            UIManager.Instance().CloseWindow(WinID.ActivityHallPanel);
+            Assert.True(Device.Click("MainPanel/BottomFunctionModel/SecondPage/UnionBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("UnionPanel") != null));
+            Assert.True(Device.Click("UnionPanel/BG/MyUnionPanel/MainContainer/BtnMain/BtnUnionEctype"));
+            Assert.True(Game.RunUntil(() => Game.Window("UnionEctype") != null && union.NowUnionLevelData.AttNum == 3, 30f));
             int hp = union.UnionLevelDataArr[0, 0].BossNowHP;
             Assert.True(hp > 0);
 
-            union.ROOTSYSTEM_CS_QEQ_ATT_FACIONT_FB(1, 1);
+            Assert.True(Device.Click("UnionEctype/Layer/ScrollView/UIWrapContent/Level/Boss1"));
+            Assert.True(Device.Click("UnionEctype/LevelInfoPanel/Layer/StartBtn"));
             Fight.RunToTheResult();
             Fight.Leave();
 
