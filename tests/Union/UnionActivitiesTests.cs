@@ -5,8 +5,9 @@ using Device = Start.Device;
 namespace Tests.Union
 {
     /// <summary>
-    /// The alliance window's buttons: its shop, its totems (researched a level) and its
-    /// activities; at the offering a member takes one seat, and no second.
+    /// The alliance window's buttons: its shop, its totems (researched a level, and no higher than
+    /// the alliance's level allows) and its activities; at the offering a member takes one seat,
+    /// and no second.
     /// </summary>
     public class UnionActivitiesTests
     {
@@ -38,6 +39,13 @@ namespace Tests.Union
             Assert.True(Device.Click("UnionTotems/BoxTop/ScrollView/Grid/Skill"));
             Assert.True(Device.Click("UnionTotems/BoxBottom/Right/Box2/BtnResearch"));
             Assert.True(Game.RunUntil(() => drums.SkillResearchLv == level + 1, 30f));
+            // its next level needs a higher alliance level: refused with a tip before anything is sent
+            Assert.True(drums.SkillResearchData.GetProperty<int>(com.zalvevex.conquer.model.helper.PID.UnionLevel) >= League.MySelfLeagueData.LeagueLv);
+            Assert.True(Device.Click("UnionTotems/BoxBottom/Right/Box2/BtnResearch"));
+            Assert.True(Game.RunUntil(() => UITipManager.Instance().transform.Cast<UnityEngine.Transform>().Any(t => t.gameObject.activeSelf && t.GetComponent<UITipText>() != null
+                && t.Find("Label").GetComponent<UILabel>().text == Config.instance.GetTipsTextById(37239))));
+            Game.Frames(30);
+            Assert.Equal(level + 1, drums.SkillResearchLv);
             Assert.True(Device.Click("UnionTotems/ColseButton"));
             Assert.True(Game.RunUntil(() => Game.Window("UnionTotems") == null));
 
