@@ -18,7 +18,7 @@ namespace GameServer
         public readonly Dictionary<long, ScSingleHero> Heroes = new Dictionary<long, ScSingleHero>();
         /// <summary>The heroes' stand position (HeroPosType) of each army type, 1 to 3.</summary>
         public readonly List<int> ArrayPos = new List<int> { 2, 2, 2 };
-        /// <summary>Owned soldiers by id: one of each array to begin with, all on the battle line.</summary>
+        /// <summary>Owned soldiers by id: one of each array on the battle line to begin with, and the Militia off it.</summary>
         public readonly Dictionary<int, SoldierProp> Soldiers = new Dictionary<int, SoldierProp>();
         public readonly Dictionary<int, RequestStartTrain_Ret> Training = new Dictionary<int, RequestStartTrain_Ret>();
         public int ImmediatelyNum;
@@ -55,6 +55,7 @@ namespace GameServer
             {
                 Soldiers[id] = new SoldierProp { soldier_id = id, soldier_level = 1, on_battle = 1 };
             }
+            Soldiers[270031] = new SoldierProp { soldier_id = 270031, soldier_level = 1 };
             for (int id = 401001; id <= 401006; id++)
             {
                 Equips[id] = new OneEquipProp { equip_id = id, equip_lv = 1, equip_break_lv = 0 };

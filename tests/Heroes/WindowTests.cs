@@ -405,5 +405,43 @@ namespace Tests.Heroes
             Assert.Equal(20, helm().maxLevel);
             Assert.True(Game.RunUntil(() => Shown("EquipPanel/EquipLayer", "UpgradeBtn")));
         }
+
+        [Fact]
+        public void A_soldier_evolves_from_its_info_window_in_the_evolution_tree_paid_in_its_rows_goods_and_gold()
+        {
+            Lord.LogIn();
+            const string tree = "JL_SoldierControl/MainContainer/BoxRight/RolePanel/Control/Evoluation/ScrollView/";
+            const string evolution = "RoleInfoPanel/MainContainer/BoxRight/Evolution/";
+            var soldiers = MonoSingleton<ShiBingDataManage>.instance;
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
+            Assert.True(Lord.Click("JL_Formation/MainContainer/BoxLeft/Soldier/BtnGoToSoldier", () => Game.Window("JL_SoldierControl") != null));
+            Assert.True(Lord.Click("JL_SoldierControl/MainContainer/BoxRight/TabTop/TabEvo", () => Shown("JL_SoldierControl/MainContainer/BoxRight/RolePanel/Control", "Evoluation")));
+
+            // the infantry tree: the roots (Pikemen, Militia), then what they evolve into; the
+            // Guards (soldier_evolve 2) ask the Militia at level 1, a supply crate and 1000 gold
+            Assert.Contains("Guards", Text(tree + "3/Name"));
+            int crates = Lord.State.Items[1].num;
+            Assert.True(Lord.Click(tree + "3", () => Game.Window("RoleInfoPanel") != null));
+            Assert.Equal(crates + "/1", Text(evolution + "Cost/Arms/0/Num"));
+            Assert.Equal("1000", Text(evolution + "Cost/Currency/Gold"));
+            int gold = lord.Gold;
+            Assert.True(Lord.Click(evolution + "BtnEvo", () => Game.Window("SoliderEvolvePanel") != null, 60f));
+            Assert.Equal(1, soldiers.ShiBingData[270041].ShiBing_IsGet);
+            Assert.True(Lord.State.Soldiers.ContainsKey(270041));
+            Assert.Equal(crates - 1, Lord.State.Items[1].num);
+            Assert.True(Game.RunUntil(() => lord.Gold == gold - 1000));
+            Assert.Null(Game.Window("RoleInfoPanel"));
+            Device.Click("SoliderEvolvePanel/CloseBtn");
+
+            // the Royal Guards ask 99 crates: refused in the window, before any request
+            Assert.True(Lord.Click(tree + "4", () => Game.Window("RoleInfoPanel") != null));
+            Assert.Equal(Color.red, Device.Find(evolution + "Cost/Arms/0/Num").GetComponent<UILabel>().color);
+            Device.Click(evolution + "BtnEvo");
+            Game.Frames(100);
+            Assert.NotNull(Game.Window("RoleInfoPanel"));
+            Assert.False(Lord.State.Soldiers.ContainsKey(270051));
+            Assert.Equal(crates - 1, Lord.State.Items[1].num);
+        }
     }
 }
