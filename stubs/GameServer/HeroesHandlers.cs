@@ -216,18 +216,7 @@ namespace GameServer
                 var r = Tables.Row("Equip_Break", key);
                 if (Tables.Int(r, "Id1") == equip.equip_id && Tables.Int(r, "Id2") == equip.equip_break_lv) row = r;
             }
-            if (row == null || Tables.Int(row, "Mineral") > 0 || Tables.Int(row, "Gold") > st.Gold) return;
-            List<int[]> goods = Goods(row["Break_cost"]);
-            foreach (int[] good in goods)
-            {
-                if (Held(st, good[0]) < good[1]) return;
-            }
-            foreach (int[] good in goods)
-            {
-                Take(s, st, good[0], good[1]);
-            }
-            st.Gold -= Tables.Int(row, "Gold");
-            SendCurrencies(s, st);
+            if (row == null || Tables.Int(row, "Mineral") > 0 || !PayGoods(s, st, Goods(row["Break_cost"]), Tables.Int(row, "Gold"))) return;
             equip.equip_break_lv += 1;
             s.Reply(Equip, (ushort)EQUIP_SYSTEM.SC_UPDATE_ONEDATE, equip);
         }
@@ -513,18 +502,7 @@ namespace GameServer
             if (row != null)
             {
                 List<int[]> condition = Goods(row["Condition"]);
-                if (source.soldier_level < condition[0][1] || Tables.Int(row, "Gold") > st.Gold) return;
-                List<int[]> goods = Goods(row["Goods"]);
-                foreach (int[] good in goods)
-                {
-                    if (Held(st, good[0]) < good[1]) return;
-                }
-                foreach (int[] good in goods)
-                {
-                    Take(s, st, good[0], good[1]);
-                }
-                st.Gold -= Tables.Int(row, "Gold");
-                SendCurrencies(s, st);
+                if (source.soldier_level < condition[0][1] || !PayGoods(s, st, Goods(row["Goods"]), Tables.Int(row, "Gold"))) return;
             }
             var goal = new SoldierProp { soldier_id = req.soldier_goalid, soldier_level = 1 };
             st.Soldiers[goal.soldier_id] = goal;
@@ -574,18 +552,7 @@ namespace GameServer
             var general = Tables.Row("general", hero.hero_id);
             int array = general == null ? 0 : Tables.Int(general, "Array");
             var row = array >= 1 && array <= 3 ? Tables.Row(StrengthenTables[array - 1], hero.strong_grade) : null;
-            if (row == null || Tables.Int(row, "Gold") > st.Gold) return;
-            List<int[]> goods = Goods(row["Goods"]);
-            foreach (int[] good in goods)
-            {
-                if (Held(st, good[0]) < good[1]) return;
-            }
-            foreach (int[] good in goods)
-            {
-                Take(s, st, good[0], good[1]);
-            }
-            st.Gold -= Tables.Int(row, "Gold");
-            SendCurrencies(s, st);
+            if (row == null || !PayGoods(s, st, Goods(row["Goods"]), Tables.Int(row, "Gold"))) return;
             hero.strong_grade += 1;
             s.Reply(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_STRONGDATA, new UpStrongHeroSc { uid = req.uid, strong_grade = hero.strong_grade });
         }
@@ -600,6 +567,23 @@ namespace GameServer
                 goods.Add(new[] { int.Parse(cells[0]), int.Parse(cells[1]) });
             }
             return goods;
+        }
+
+        /// <summary>Takes the goods from the bag and the gold when all are held, the new currencies sent; whether they were.</summary>
+        static bool PayGoods(Session s, HeroesState st, List<int[]> goods, int gold)
+        {
+            if (gold > st.Gold) return false;
+            foreach (int[] good in goods)
+            {
+                if (Held(st, good[0]) < good[1]) return false;
+            }
+            foreach (int[] good in goods)
+            {
+                Take(s, st, good[0], good[1]);
+            }
+            st.Gold -= gold;
+            SendCurrencies(s, st);
+            return true;
         }
 
         /// <summary>How many of an item the bag holds.</summary>
