@@ -369,14 +369,7 @@ namespace UnityEngine
         /// </summary>
         static string PrefabScript(string name)
         {
-            var file = FindFile("prefab_scripts");
-            if (file == null) return name;
-            foreach (var line in File.ReadAllLines(file))
-            {
-                var cells = line.Split('\t');
-                if (cells.Length == 2 && cells[0].Trim() == name) return cells[1].Trim();
-            }
-            return name;
+            return PrefabLines("prefab_scripts", name).FirstOrDefault() ?? name;
         }
 
         /// <summary>
@@ -385,7 +378,13 @@ namespace UnityEngine
         /// </summary>
         static IEnumerable<string> PrefabArt(string name)
         {
-            var file = FindFile("prefab_art");
+            return PrefabLines("prefab_art", name);
+        }
+
+        /// <summary>The second cells of the lines "Prefab&lt;tab&gt;value" for that prefab in a Resources file, in order.</summary>
+        static IEnumerable<string> PrefabLines(string path, string name)
+        {
+            var file = FindFile(path);
             if (file == null) yield break;
             foreach (var line in File.ReadAllLines(file))
             {
