@@ -6,7 +6,8 @@ namespace Start
 {
     /// <summary>
     /// The touch screen's stand-in: finds objects by hierarchy path, delivers NGUI's press and
-    /// click messages to them as NGUI's camera would, sets an input field's text, and prints the
+    /// click messages to them as NGUI's camera would (a tap on a scene object through the engine's
+    /// Input), sets an input field's text, and prints the
     /// active hierarchy with each label's text and each sprite's name. It decides nothing for the game.
     /// </summary>
     public static class Device
@@ -33,10 +34,22 @@ namespace Start
             return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
         }
 
+        /// <summary>
+        /// NGUI's click on a widget (an object under a UIRoot); on a scene object, a tap: the finger
+        /// down and up at its place on the main camera's screen, given through the engine's Input.
+        /// </summary>
         public static bool Click(string path)
         {
             var go = Find(path);
             if (go == null) return false;
+            UICamera.hoveredObject = go.GetComponentInParent<UIRoot>() != null ? go : null;
+            if (UICamera.hoveredObject == null)
+            {
+                var camera = Camera.main;
+                if (camera == null) return false;
+                Input.Tap(camera.WorldToScreenPoint(go.transform.position), go);
+                return true;
+            }
             // NGUI's camera reaches only objects whose collider is on (a greyed button's is off)
             var collider = go.GetComponents<Collider>().FirstOrDefault();
             if (collider != null && !collider.enabled) return false;

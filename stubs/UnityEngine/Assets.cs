@@ -314,9 +314,13 @@ namespace UnityEngine
                 var prefab = new GameObject(name, false);
                 prefab.m_IsAsset = true;
                 prefab.m_Placeholder = true;
-                var script = FindScript(name);
-                if (script != null) prefab.AddComponent(script, true);
-                foreach (var child in PrefabArt(name)) prefab.transform.Find(child);
+                foreach (var script in PrefabScripts(name)) prefab.AddComponent(script, true);
+                foreach (var art in PrefabArt(name))
+                {
+                    var child = prefab.transform.Find(art[0]).gameObject;
+                    if (art.Length > 1) child.AddComponent(typeof(Object).Assembly.GetType("UnityEngine." + art[1], true));
+                    if (art.Length > 2) child.tag = art[2];
+                }
                 if (typeof(Component).IsAssignableFrom(type)) return prefab.GetComponent(type);
                 return prefab;
             }
@@ -364,41 +368,43 @@ namespace UnityEngine
         static readonly Dictionary<string, Type> s_Scripts = new Dictionary<string, Type>();
 
         /// <summary>
-        /// The script a prefab holds when it is not named after it: a line "Prefab&lt;tab&gt;Script" of
-        /// prefab_scripts.txt in a Resources folder.
+        /// The scripts a prefab holds: the project's MonoBehaviour named after it, and each one that a
+        /// line "Prefab&lt;tab&gt;Script" of prefab_scripts.txt in a Resources folder names.
         /// </summary>
-        static string PrefabScript(string name)
+        static IEnumerable<Type> PrefabScripts(string name)
         {
-            return PrefabLines("prefab_scripts", name).FirstOrDefault() ?? name;
+            return new[] { name }.Concat(PrefabLines("prefab_scripts", name).Select(cells => cells[0]))
+                .Select(FindScript).Where(t => t != null);
         }
 
         /// <summary>
         /// The objects a prefab's art holds that its code finds by walking its children rather than
-        /// by name (a list's items): lines "Prefab&lt;tab&gt;path" of prefab_art.txt, in the art's order.
+        /// by name (a list's items), or that the engine reaches (a collider a ray hits): lines
+        /// "Prefab&lt;tab&gt;path" of prefab_art.txt, in the art's order, the latter followed by
+        /// "&lt;tab&gt;EngineComponent&lt;tab&gt;tag".
         /// </summary>
-        static IEnumerable<string> PrefabArt(string name)
+        static IEnumerable<string[]> PrefabArt(string name)
         {
             return PrefabLines("prefab_art", name);
         }
 
-        /// <summary>The second cells of the lines "Prefab&lt;tab&gt;value" for that prefab in a Resources file, in order.</summary>
-        static IEnumerable<string> PrefabLines(string path, string name)
+        /// <summary>The cells after the first of the lines "Prefab&lt;tab&gt;value..." for that prefab in a Resources file, in order.</summary>
+        static IEnumerable<string[]> PrefabLines(string path, string name)
         {
             var file = FindFile(path);
             if (file == null) yield break;
             foreach (var line in File.ReadAllLines(file))
             {
-                var cells = line.Split('\t');
-                if (cells.Length == 2 && cells[0].Trim() == name) yield return cells[1].Trim();
+                var cells = line.Split('\t').Select(c => c.Trim()).ToArray();
+                if (cells.Length >= 2 && cells[0] == name) yield return cells.Skip(1).ToArray();
             }
         }
 
         /// <summary>The project's MonoBehaviour of that name, if one is loaded.</summary>
-        internal static Type FindScript(string name)
+        internal static Type FindScript(string script)
         {
             Type found;
-            if (s_Scripts.TryGetValue(name, out found)) return found;
-            var script = PrefabScript(name);
+            if (s_Scripts.TryGetValue(script, out found)) return found;
             foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
             {
                 if (asm == typeof(Object).Assembly) continue;
@@ -421,7 +427,7 @@ namespace UnityEngine
                 }
                 if (found != null) break;
             }
-            s_Scripts[name] = found;
+            s_Scripts[script] = found;
             return found;
         }
     }

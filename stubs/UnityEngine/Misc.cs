@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using UnityEngine.SocialPlatforms;
 
 namespace UnityEngine
@@ -474,6 +475,19 @@ namespace UnityEngine
         public static Vector3 mousePosition;
         public static int touchCount;
 
+        // The object under the finger at mousePosition: nothing is drawn here, so the host names it
+        // (Physics.Raycast answers its collider).
+        internal static GameObject s_UnderFinger;
+
+        // A finger down and up at a screen point over that object, as the touch screen gives a tap.
+        public static void Tap(Vector3 position, GameObject under)
+        {
+            mousePosition = position;
+            s_UnderFinger = under;
+            SetKeyDownThisFrame(KeyCode.Mouse0);
+            SetKeyUpThisFrame(KeyCode.Mouse0);
+        }
+
         // Marks the key pressed this frame and held until SetKeyUpThisFrame.
         public static void SetKeyDownThisFrame(KeyCode key)
         {
@@ -699,19 +713,29 @@ namespace UnityEngine
 
     // -------------------------------------------------------------- Physics
 
-    // No physics world exists in the stand-in: every ray misses.
+    // No physics world exists in the stand-in, and no renderer's geometry: a ray answers the
+    // enabled collider of the object under the finger (Input.Tap), on it or on a child of it;
+    // any other ray misses.
     public static class Physics
     {
         public static bool Raycast(Ray ray, out RaycastHit hitInfo)
         {
-            hitInfo = default(RaycastHit);
-            return false;
+            return Raycast(ray, out hitInfo, Mathf.Infinity);
         }
 
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
         {
             hitInfo = default(RaycastHit);
-            return false;
+            var under = Input.s_UnderFinger;
+            if (under == null || !under.activeInHierarchy) return false;
+            var collider = new[] { under.transform }.Concat(under.transform.Children())
+                .Where(t => t.gameObject.activeInHierarchy)
+                .SelectMany(t => t.GetComponents<Collider>()).FirstOrDefault(c => c.enabled);
+            if (collider == null) return false;
+            hitInfo.m_Collider = collider;
+            hitInfo.m_Point = collider.transform.position;
+            hitInfo.m_Distance = Vector3.Distance(ray.origin, hitInfo.m_Point);
+            return hitInfo.m_Distance <= maxDistance;
         }
 
         public static bool Raycast(Vector3 origin, Vector3 direction)
