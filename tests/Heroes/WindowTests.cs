@@ -167,7 +167,7 @@ namespace Tests.Heroes
             var research = MonoSingleton<ResearchDataManage>.instance;
             var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             // the research building's tap
-            MonoSingleton<JL_BuildDataManage>.instance.OnClickBuild(15);
+            Device.Click("JL_MainScene/Map/Build_15");
             Assert.True(Game.RunUntil(() => Game.Window("JL_UIResearch") != null));
 
             string drill = Row("JL_UIResearch/" + list, "Name", "Drill Yard");
@@ -205,7 +205,7 @@ namespace Tests.Heroes
             var soldiers = MonoSingleton<ShiBingDataManage>.instance;
             var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             // the training ground's tap
-            MonoSingleton<JL_BuildDataManage>.instance.OnClickBuild(8);
+            Device.Click("JL_MainScene/Map/Build_8");
             Assert.True(Game.RunUntil(() => Game.Window("JL_UITrain") != null));
 
             int gold = lord.Gold;
@@ -242,7 +242,7 @@ namespace Tests.Heroes
             System.Func<int> sword = () => equips.EquipList.Single(e => e.equipId == 401001).equipLevel;
             Assert.True(Game.RunUntil(() => equips.EquipList.Count == 6, 60f));
             // the smithy's tap (the main panel's equipment button shows only once its module opens)
-            MonoSingleton<JL_BuildDataManage>.instance.OnClickBuild(5);
+            Device.Click("JL_MainScene/Map/Build_5");
             Assert.True(Game.RunUntil(() => Game.Window("EquipPanel") != null));
 
             // the Iron Sword is shown first; a level costs the equip_str row's gold (200 a level)
@@ -281,8 +281,11 @@ namespace Tests.Heroes
             var tree = MonoSingleton<MoneyTreeDataManager>.instance;
             var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             Assert.True(Game.RunUntil(() => tree.CanGetReward, 60f));
-            // the Town Hall's tap
-            MonoSingleton<JL_BuildDataManage>.instance.OnClickBuild(1);
+            // a tap on the map's ground (no collider) opens nothing; the Town Hall's opens its window
+            Assert.True(Device.Click("JL_MainScene/Map"));
+            Game.Frames(30);
+            Assert.Null(Game.Window("MoneyTreePanel"));
+            Device.Click("JL_MainScene/Map/Build_1");
             Assert.True(Game.RunUntil(() => Game.Window("MoneyTreePanel") != null));
             Assert.Equal("500", Text("MoneyTreePanel/Layer/Reward/Currency"));
             Assert.True(Shown("MoneyTreePanel/Layer", "CanReward"));
@@ -387,7 +390,7 @@ namespace Tests.Heroes
             var equips = MonoSingleton<EquipDataManager>.instance;
             System.Func<EquipEntity> helm = () => equips.EquipList.Single(e => e.equipId == 401002);
             Assert.True(Game.RunUntil(() => equips.EquipList.Count == 6, 60f));
-            MonoSingleton<JL_BuildDataManage>.instance.OnClickBuild(5);
+            Device.Click("JL_MainScene/Map/Build_5");
             Assert.True(Game.RunUntil(() => Game.Window("EquipPanel") != null));
 
             // the Iron Helm at level 1, its first step's top (Equip_Break 401002, 0): no more levels,

@@ -19,7 +19,7 @@ namespace Tests.Union
         public void A_visiting_general_has_a_room_and_is_sent_away()
         {
             Player.LogIn();
-            MonoSingleton<JL_BuildDataManage>.instance.OnClickBuild(4);
+            Device.Click("JL_MainScene/Map/Build_4");
             Assert.True(Game.RunUntil(() => Game.Window("HotelPanel") != null));
 
             HeroHotelData room = Heroes.HeroHotelDataList.Find(r => r.GeneralID == 100001);
