@@ -11,7 +11,7 @@ namespace Start
     /// The first scene, built in code as the scene file would hold it: the Main object with Main
     /// and the components its [RequireComponent]s name, its children CameraControl (whose first
     /// child is the main camera, as CameraControl reads it) and UIRoot/2DCamera (the cameras carry
-    /// the sound sources the game mutes), and the UIManager object that the windows hang under. Its values are set by
+    /// the sound sources the game mutes), and UIRoot/UIManager that the windows hang under. Its values are set by
     /// field name before the objects wake, as the engine sets a scene's serialized values.
     /// </summary>
     public static class Scene
@@ -64,7 +64,7 @@ namespace Start
             var camera2D = Child(uiRoot, "2DCamera");
             camera2D.AddComponent<Camera>();
             camera2D.AddComponent<AudioSource>();
-            var uiManager = Child(camera2D, "UIManager");
+            var uiManager = Child(uiRoot, "UIManager");
 
             Add(cameraControl, "CameraControl");
             Add(uiRoot, "UIRoot");

@@ -39,7 +39,7 @@ namespace Tests
         public static GameObject Window(string name)
         {
             var main = GameObject.Find("Main");
-            var win = main == null ? null : main.transform.Find("UIRoot/2DCamera/UIManager/" + name);
+            var win = main == null ? null : main.transform.Find("UIRoot/UIManager/" + name);
             return win != null && win.gameObject.activeInHierarchy ? win.gameObject : null;
         }
 

@@ -19,7 +19,7 @@ namespace Tests.Foundation
 
             var tree = output.ToString().Replace("\r", "");
             Assert.Contains("CameraControl\n    Camera\n", tree);
-            Assert.Contains("  UIRoot\n    2DCamera\n      UIManager\n", tree);
+            Assert.Contains("  UIRoot\n    2DCamera\n    UIManager\n", tree);
             Assert.NotNull(main.transform.Find("UIRoot/2DCamera").GetComponent<Camera>());
         }
     }

@@ -167,7 +167,7 @@ namespace Race
             CSystemEventManager.AddEventListener(ESystemEventType.CleanFightData, ClearFightData);
 
 			IsChangeScene = false;
-			TipUISprite = GameObject.Find ("Main").transform.Find("UIRoot").transform.Find("2DCamera/UIManager").
+			TipUISprite = GameObject.Find ("Main").transform.Find("UIRoot").transform.Find("UIManager").
 				transform.Find("JL_UIFightPanel");
 			/*初始化战场*/
 			m_iMyTeamInitTrasform = _Obj.transform.FindChild ("MyInit");
