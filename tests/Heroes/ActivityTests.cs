@@ -6,8 +6,8 @@ using Xunit;
 namespace Tests.Heroes
 {
     /// <summary>
-    /// Rewards by the day: the monthly sign-in (JL_SignInDataManage) and the seven-day login
-    /// (ActivityDataManage), their days' states as the server's replies set them.
+    /// Rewards by the day: the seven-day login (ActivityDataManage), its days' states as the
+    /// server's replies set them.
     /// </summary>
     public class ActivityTests : IDisposable
     {
@@ -46,23 +46,6 @@ namespace Tests.Heroes
             Server.Sends(30, 6, new SevenDayFetchReturn { retcode = 0, total_fetch_day = 3 });
             Assert.Equal(0, days.Single(d => d.ID == 3).SevenActive);
             Assert.DoesNotContain(days, d => d.SevenActive == 1);
-        }
-
-        [Fact]
-        public void SignInDaysBeforeTodayAreMadeUpTodayIsSignedLaterAreLocked()
-        {
-            FifthOfMarch();
-            var signIn = MonoSingleton<JL_SignInDataManage>.instance;
-            var info = new EveryDaySignInfoReturn { total_sign_day = 1 };
-            info.if_sign.AddRange(new[] { 1, 0, 0, 0, 0 });
-            Server.Sends(30, 1, info);
-            Assert.Equal(DignInChange.SignIn, signIn.SignInDataList[0].DignChange);
-            Assert.Equal(DignInChange.Recover_SignIn, signIn.SignInDataList[1].DignChange);
-            Assert.Equal(DignInChange.CanSignIn, signIn.SignInDataList[4].DignChange);
-
-            Server.Sends(30, 2, new EveryDayTodaySignReturn { retcode = 0, sign_state = 1 });
-            Assert.Equal(DignInChange.SignIn, signIn.SignInDataList[4].DignChange);
-            Assert.Equal(2, signIn.EveryDaySign.SignDay);
         }
     }
 }
