@@ -1,6 +1,6 @@
 // The game server's stand-in: the battle part's requests: starting a level's fight (it costs the
-// level's energy, sent with the role's data on entering the game), its result (the level passed on
-// a win), sweeping a passed level and buying more fights.
+// level's energy, sent with the role's data on entering the game), its result (the level passed and
+// its rewards given on a win), sweeping a passed level and buying more fights.
 using System.Collections.Generic;
 using HeroEraProto;
 using cmd;
@@ -13,6 +13,8 @@ namespace GameServer
         /// <summary>Fights a level allows a day.</summary>
         const int TimesADay = 5;
         const ushort League = (ushort)CmdRootType.CMD_ROOT_LEAGUE;
+        /// <summary>The role's experience (prestige) as a reward's item id.</summary>
+        const int Prestige = 700001;
 
         /// <summary>A player's levels: the ones passed and the fights left on each.</summary>
         public class LevelState
@@ -68,7 +70,8 @@ namespace GameServer
 
         /// <summary>
         /// The fight's end: a win (battle_rezult 1) passes the level, told first as the level's
-        /// new state; the reply counts the fight off the level's fights left.
+        /// new state, and gives the level's rewards, listed in the reply; the reply counts the
+        /// fight off the level's fights left.
         /// </summary>
         static void QuitFight(Session s, QuitFBBattleRequest req)
         {
@@ -82,23 +85,68 @@ namespace GameServer
             state.LastResult = req.battle_rezult == 1 ? 1 : 0;
             int remain = state.RemainOf(req.fb_id) - 1;
             state.Remain[req.fb_id] = remain;
-            if (req.battle_rezult == 1)
-            {
-                state.Passed.Add(req.fb_id);
-                s.Reply(Fb, (ushort)CmdMainType.ROOTFB_SC_PASS_ONE_FB_SEND, new FBProp { fb_id = req.fb_id, fb_star = 3, remain_times = remain });
-            }
-            s.Reply(Fb, (ushort)CmdMainType.ROOTFB_SC_QUIT_FB_BATTLE_RETURN, new QuitFBBattleReturn
+            var ret = new QuitFBBattleReturn
             {
                 retcode = state.LastResult,
                 area_fb_id = req.area_fb_id,
                 fb_id = req.fb_id,
                 fb_times = remain
-            });
+            };
+            if (req.battle_rezult == 1)
+            {
+                state.Passed.Add(req.fb_id);
+                s.Reply(Fb, (ushort)CmdMainType.ROOTFB_SC_PASS_ONE_FB_SEND, new FBProp { fb_id = req.fb_id, fb_star = 3, remain_times = remain });
+                ret.fb_reward.AddRange(Rewards(req.fb_id));
+                Give(s, ret.fb_reward);
+            }
+            s.Reply(Fb, (ushort)CmdMainType.ROOTFB_SC_QUIT_FB_BATTLE_RETURN, ret);
+        }
+
+        /// <summary>
+        /// A won level's rewards, as its chapter_map row gives them: the role's experience
+        /// (Reward_EXPRole1), the gold (Reward_Gold) and the goods of its reward row (Reward: the
+        /// reward table's Goods_List, Number of each).
+        /// </summary>
+        static List<PokerItem> Rewards(int levelId)
+        {
+            var rewards = new List<PokerItem>();
+            var level = Tables.Row("chapter_map", levelId);
+            if (level == null) return rewards;
+            if (Tables.Int(level, "Reward_EXPRole1") > 0) rewards.Add(new PokerItem { item_id = Prestige, num = Tables.Int(level, "Reward_EXPRole1") });
+            if (Tables.Int(level, "Reward_Gold") > 0) rewards.Add(new PokerItem { item_id = 700005, num = Tables.Int(level, "Reward_Gold") });
+            var row = Tables.Row("reward", Tables.Int(level, "Reward"));
+            if (row == null) return rewards;
+            string[] goods = row["Goods_List"].Split(','), counts = row["Number"].Split(',');
+            for (int i = 0; i < goods.Length; i++)
+            {
+                rewards.Add(new PokerItem { item_id = int.Parse(goods[i]), num = int.Parse(counts[i]) });
+            }
+            return rewards;
+        }
+
+        /// <summary>Gives rewards: the experience to the role, its level and experience then sent; the rest as the shops give their goods.</summary>
+        static void Give(Session s, List<PokerItem> rewards)
+        {
+            foreach (PokerItem reward in rewards)
+            {
+                if (reward.item_id == Prestige) s.Player.GainExp(reward.num);
+                else HeroesHandlers.Give(s, s.Player.State<HeroesState>(), reward.item_id, reward.num);
+            }
+            SendLevel(s);
+        }
+
+        /// <summary>The role's level and experience, as the league data update carries them.</summary>
+        public static void SendLevel(Session s)
+        {
+            var data = new UpdateLeagueData();
+            data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_LeagueLevel, value = s.Player.Level });
+            data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_Prestige, value = s.Player.Exp });
+            s.Reply(League, (ushort)CmdMainType.ROOTLEAGUE_SC_MAIN_CHANGE_INFO, data);
         }
 
         /// <summary>
         /// A passed level can be swept once or ten times (as many as its fights left and the
-        /// role's energy allow), each sweep costing the level's energy.
+        /// role's energy allow), each sweep costing the level's energy and giving the level's rewards.
         /// </summary>
         static void Sweep(Session s, UseCDFBBattleRequest req)
         {
@@ -120,7 +168,10 @@ namespace GameServer
                 SendEnergy(s);
                 for (int i = 0; i < times; i++)
                 {
-                    ret.sweep_reward.Add(new FBSweepRewardInfo());
+                    var sweep = new FBSweepRewardInfo();
+                    sweep.fb_sweep_reward.AddRange(Rewards(req.fb_id));
+                    Give(s, sweep.fb_sweep_reward);
+                    ret.sweep_reward.Add(sweep);
                 }
             }
             s.Reply(Fb, (ushort)CmdMainType.ROOTFB_SC_USE_CD_FB_BATTLE_RETURN, ret);

@@ -239,7 +239,7 @@ namespace GameServer
         }
 
         /// <summary>The bought goods go to the bag, stacked on a stack of the same item.</summary>
-        static void Give(Session s, HeroesState st, int itemId, int count)
+        public static void Give(Session s, HeroesState st, int itemId, int count)
         {
             if (itemId == 700005) { st.Gold += count; SendCurrencies(s, st); return; }
             if (itemId == 700006) { st.Diamond += count; SendCurrencies(s, st); return; }

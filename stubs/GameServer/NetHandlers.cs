@@ -45,7 +45,7 @@ namespace GameServer
             var ret = new LeagueLoginReturn { retcode = 0, if_have_league = p.HasRole };
             if (p.HasRole)
             {
-                ret.league_basic_info = new LeagueBasicInfo { league_name = p.Name, league_id = p.Id, league_level = p.Level, map_id = p.MapId };
+                ret.league_basic_info = new LeagueBasicInfo { league_name = p.Name, league_id = p.Id, league_level = p.Level, prestige = p.Exp, map_id = p.MapId };
             }
             return ret;
         }

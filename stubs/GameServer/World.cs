@@ -44,11 +44,29 @@ namespace GameServer
         public string Name = "";
         public int Icon;
         public int Level = 1;
+        /// <summary>The role's experience (prestige) gained in its level.</summary>
+        public int Exp;
         public int MapId = 1;
 
         public bool HasRole
         {
             get { return Name.Length > 0; }
+        }
+
+        /// <summary>
+        /// Experience gained: the role goes a level up each time it holds its level's LeaguePrestige
+        /// LevelUpPrestige, which the level takes, while the table has a row for the next level.
+        /// </summary>
+        public void GainExp(int exp)
+        {
+            Exp += exp;
+            var row = Tables.Row("LeaguePrestige", Level);
+            while (row != null && Tables.Row("LeaguePrestige", Level + 1) != null && Exp >= Tables.Int(row, "LevelUpPrestige"))
+            {
+                Exp -= Tables.Int(row, "LevelUpPrestige");
+                Level++;
+                row = Tables.Row("LeaguePrestige", Level);
+            }
         }
 
         private readonly Dictionary<Type, object> parts = new Dictionary<Type, object>();
