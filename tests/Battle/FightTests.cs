@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using com.zalvevex.conquer.model.helper;
 using Race;
 using UnityEngine;
 using Xunit;
@@ -121,6 +122,7 @@ namespace Tests.Battle
             LevelEntity level = levels.ChapterDataList[0].LevelDataList[0];
             int remain = level.RemainChanllengeTimes;
             int energy = MonoSingleton<CPlayerDataManger>.instance.AttributeData.Energy;
+            int gold = MonoSingleton<CPlayerDataManger>.instance.AttributeData.Gold;
             global::Tests.Union.Player.FirstPage();
             Assert.True(Device.Click("MainPanel/BottomFunctionModel/FirstPage/LevelBtn"));
             Assert.True(Game.RunUntil(() => Game.Window("JL_LevelChoose") != null));
@@ -132,11 +134,49 @@ namespace Tests.Battle
             Assert.True(Game.RunUntil(() => Game.Window("JL_Sweep") != null));
             Assert.Equal(remain - 1, level.RemainChanllengeTimes);
             Assert.True(Game.RunUntil(() => MonoSingleton<CPlayerDataManger>.instance.AttributeData.Energy == energy - level.EnergyCost));
+            Assert.True(Game.RunUntil(() => MonoSingleton<CPlayerDataManger>.instance.AttributeData.Gold == gold + 100));   // the level's reward gold
             Assert.True(Device.Click("JL_Sweep/Panel/CloseBtn"));
             Assert.True(Game.RunUntil(() => Game.Window("JL_Sweep") == null));
             Assert.True(Device.Click("JL_FightPrepare/Panel/CloseBtn"));
             Assert.True(Device.Click("JL_LevelChoose/Layer/CloseBtn"));
             Assert.True(Game.RunUntil(() => Game.Window("JL_LevelChoose") == null && Game.Window("JL_FightPrepare") == null));
+        }
+
+        /// <summary>
+        /// Levels won in the map's order (the guide level once the others are passed) give their
+        /// chapter_map rewards, shown in the result window, until the role goes a level up, to 5 at
+        /// least (three won levels take a new role there): the level-up window opens, the player
+        /// info shows the server's level and experience, and the page button opens the second page.
+        /// </summary>
+        [Fact]
+        public void WonLevelsGiveTheirRewardsUntilTheRoleLevelsUpAndTheSecondPageOpens()
+        {
+            global::Tests.Home.Home.LogIn();
+            LevelDataManager levels = MonoSingleton<LevelDataManager>.instance;
+            PlayerAttributeEntity role = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            int start = role.Level;
+            for (int fights = 0; role.Level <= start || role.Level < 5; fights++)
+            {
+                Assert.True(fights < 3);
+                int index = !levels.CheckPassLevel(101) ? 0 : !levels.CheckPassLevel(102) ? 1 : 2;
+                int gold = role.Gold, level = role.Level;
+                Assert.True(FightLevel(index, index == 2 ? "Drums at the border" : null).IsWin);
+                Assert.True(Game.RunUntil(() => role.Gold == gold + Config.Instance.GetColumn<int>(Config.Table.chapter_map, 101 + index, PID.Reward_Gold)));
+                Assert.Equal(3, Device.Find("FightResultPanel/UIPanel/VictoryLayer/Layer/ItemList").transform.childCount);   // experience, gold, a good
+                if (role.Level > level)
+                {
+                    Assert.Equal(role.Level.ToString(), Device.Find("RoleUpgrade/BoxLeft/LevelLabel").GetComponent<UILabel>().text);
+                }
+                LeaveTheFight();
+            }
+            GameServer.Player player = global::Tests.Home.Home.Player;
+            Assert.True(Device.Click("MainPanel/RoleInfo/Icon"));
+            Assert.True(Game.RunUntil(() => Game.Window("JL_PlayerInfo") != null));
+            Assert.Equal(player.Level.ToString(), Device.Find("JL_PlayerInfo/BG/LV").GetComponent<UILabel>().text);
+            Assert.Equal(player.Exp + "/" + Config.Instance.GetColumn<int>(Config.Table.LeaguePrestige, player.Level, PID.LevelUpPrestige), Device.Find("JL_PlayerInfo/BG/EXP_Slide/EXP").GetComponent<UILabel>().text);
+            Assert.True(Device.Click("JL_PlayerInfo/BG/CloseButton"));
+            Assert.True(Device.Click("MainPanel/BottomFunctionModel/PagBtn"));
+            Assert.NotNull(Device.Find("MainPanel/BottomFunctionModel/SecondPage"));
         }
 
         /// <summary>The guide list (TeacherFightGuide): the result shows without a server reply, then the list opens again.</summary>
