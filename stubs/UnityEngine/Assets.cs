@@ -318,7 +318,8 @@ namespace UnityEngine
                 foreach (var art in PrefabArt(name))
                 {
                     var child = prefab.transform.Find(art[0]).gameObject;
-                    if (art.Length > 1) child.AddComponent(typeof(Object).Assembly.GetType("UnityEngine." + art[1], true));
+                    if (art.Length > 1 && art[1] == "inactive") child.SetActive(false);
+                    else if (art.Length > 1) child.AddComponent(typeof(Object).Assembly.GetType("UnityEngine." + art[1], true));
                     if (art.Length > 2) child.tag = art[2];
                 }
                 if (typeof(Component).IsAssignableFrom(type)) return prefab.GetComponent(type);
@@ -381,7 +382,8 @@ namespace UnityEngine
         /// The objects a prefab's art holds that its code finds by walking its children rather than
         /// by name (a list's items), or that the engine reaches (a collider a ray hits): lines
         /// "Prefab&lt;tab&gt;path" of prefab_art.txt, in the art's order, the latter followed by
-        /// "&lt;tab&gt;EngineComponent&lt;tab&gt;tag".
+        /// "&lt;tab&gt;EngineComponent&lt;tab&gt;tag"; an object the art holds hidden until its code
+        /// shows it is followed by "&lt;tab&gt;inactive".
         /// </summary>
         static IEnumerable<string[]> PrefabArt(string name)
         {
