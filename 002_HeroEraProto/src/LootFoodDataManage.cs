@@ -58,6 +58,7 @@ public class LootFoodDataManage : MonoSingleton<LootFoodDataManage>
         MonoSingleton<NetworkManager>.Instance().RegistMessageEventHandle(30, 50, ROOTSYSTEM_SC_REQ_ROBGRAINAWARD);
         MonoSingleton<NetworkManager>.Instance().RegistMessageEventHandle(30, 51, ROOTSYSTEM_SC_REQ_BUYROBGRAINNUM);
         MonoSingleton<NetworkManager>.Instance().RegistMessageEventHandle(30, 52, ROOTSYSTEM_SC_REQ_ROBGRAINAWARDINFO);
+        InitData();
     }
     /// <summary>
     /// 初始化数据
@@ -467,6 +468,7 @@ public class LootFoodDataManage : MonoSingleton<LootFoodDataManage>
         }
         CSystemEventManager.Trigger<object>(ESystemEventType.RobMianPanelTipsShow, null);
         CSystemEventManager.Trigger(ESystemEventType.RobRevengeTipShow);
+        CSystemEventManager.Trigger(ESystemEventType.JL_UpdateRankPanal, AllRankType.Ranking_Exploit);
     }
     /// <summary>
     /// 请求领取奖励

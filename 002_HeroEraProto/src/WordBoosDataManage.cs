@@ -211,8 +211,10 @@ public class WordBoosDataManage : MonoSingleton<WordBoosDataManage>
         UIManager.Instance().OpenWindow(WinID.WorldBossPanel);
     }
 
+    /// <summary>The boss's map left: its window closes.</summary>
     private void OnOutMap(ProtobufCommand command)
     {
+        UIManager.Instance().CloseWindow(WinID.WorldBossPanel);
         Changed();
     }
 
