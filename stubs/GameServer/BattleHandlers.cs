@@ -125,7 +125,7 @@ namespace GameServer
         }
 
         /// <summary>Gives rewards: the experience to the role, its level and experience then sent; the rest as the shops give their goods.</summary>
-        static void Give(Session s, List<PokerItem> rewards)
+        public static void Give(Session s, List<PokerItem> rewards)
         {
             foreach (PokerItem reward in rewards)
             {

@@ -225,7 +225,7 @@ namespace GameServer
         /// Takes a good's price from the currency it is paid in (Discount 1: DiscountPrice percent of
         /// Price), as the shop row gives it; false, taking nothing, when the role has too little.
         /// </summary>
-        static bool Pay(Session s, HeroesState st, Dictionary<string, string> row, int count)
+        public static bool Pay(Session s, HeroesState st, Dictionary<string, string> row, int count)
         {
             int price = Tables.Int(row, "Price");
             if (Tables.Int(row, "Discount") == 1) price = price * Tables.Int(row, "DiscountPrice") / 100;
@@ -558,7 +558,7 @@ namespace GameServer
         }
 
         /// <summary>A cell of goods "id,count;id,count" as its pairs.</summary>
-        static List<int[]> Goods(string cell)
+        public static List<int[]> Goods(string cell)
         {
             var goods = new List<int[]>();
             foreach (string pair in cell.Split(';'))

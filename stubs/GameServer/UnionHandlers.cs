@@ -1,10 +1,10 @@
 // The game server's stand-in: the ui-union part's requests: alliances (list, find, create, apply,
-// details), the alliance war (enter, battle info, strongholds, score rank, reports, offices, uses,
-// rank rewards), the arena (rivals, challenges and their count, buying challenges) and robbing
-// granaries (targets, raids and their count, results, raid records, buying raids), the alliance's
-// skills and offering seats, the stairs (ladder list, challenges, results), the country battle
-// (its phase, sign-up, chat), the hotel's visitors, heroes on patrol and the level, arena and
-// ladder ranks.
+// details, notice, members' updates, shop, kits, lanterns), the alliance war (enter, battle info,
+// strongholds, score rank, reports, offices, uses, rank rewards), the arena (rivals, challenges and
+// their count, buying challenges) and robbing granaries (targets, raids and their count, results,
+// raid records, buying raids), the alliance's skills, offering seats and dungeon, the stairs (ladder
+// list, challenges, results, reports), the country battle (its phase, sign-up, chat), the world
+// boss, the hotel's visitors, heroes on patrol and the level, arena and ladder ranks.
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -73,6 +73,24 @@ namespace GameServer
             public readonly Dictionary<int, int> Skills = new Dictionary<int, int>();
             /// <summary>Offering seats (1 to 3) and the member in each.</summary>
             public readonly Dictionary<int, int> WineSeats = new Dictionary<int, int>();
+            /// <summary>The notice its members read.</summary>
+            public string Notice = "";
+            /// <summary>Wishes made at each of the four lanterns (LaternReward rows 1 to 4).</summary>
+            public readonly int[] Wishes = new int[4];
+        }
+
+        /// <summary>A member's alliance activities of the day: the kits opened, the lantern wished at (1 to 4; 0 none), the lantern rewards taken.</summary>
+        public class Activities
+        {
+            public bool Kits;
+            public int Wished;
+            public readonly int[] Taken = new int[4];
+        }
+
+        /// <summary>A member's alliance shop goods bought, by Union_shop id.</summary>
+        public class UnionShop
+        {
+            public readonly Dictionary<int, int> Bought = new Dictionary<int, int>();
         }
 
         public class War
@@ -122,7 +140,32 @@ namespace GameServer
 
         static War WarOf(Session s)
         {
-            return wars.GetValue(s.World, w => new War());
+            return wars.GetValue(s.World, NewWar);
+        }
+
+        /// <summary>
+        /// The alliances of a new world: the stand-in's own roles act in them, Dara leading Northwind
+        /// from the start and Emil asking to join each alliance a player founds while he is in none.
+        /// </summary>
+        static War NewWar(World world)
+        {
+            var war = new War();
+            Player dara = StandIn(world, "Dara");
+            StandIn(world, "Emil");
+            var u = new Union { Id = war.NextUnionId++, Name = "Northwind", Icon = 1, LeaderId = dara.Id };
+            u.Members.Add(dara.Id);
+            war.Unions.Add(u.Id, u);
+            dara.State<Fighter>().UnionId = u.Id;
+            return war;
+        }
+
+        /// <summary>One of the stand-in's own roles, a player of the world.</summary>
+        static Player StandIn(World world, string name)
+        {
+            Player p = world.Login("stand-in " + name);
+            p.Name = name;
+            p.Icon = 1;
+            return p;
         }
 
         public static void Register(Registry r)
@@ -136,10 +179,15 @@ namespace GameServer
             r.On<ReqAgreeFaction>(Faction, (ushort)CmdFactionType.SC_FACTION_AGREE_REQ, Agree);
             r.On<ReqSetViceLeader>(Faction, (ushort)CmdFactionType.SC_SET_VICE_LEADER, SetViceLeader);
             r.On<ReqKickFaction>(Faction, (ushort)CmdFactionType.SC_KICK_FACTION, Kick);
-            // What the alliance window asks for when it opens: its shop (nothing on sale, nothing
-            // bought) and its dungeon.
-            r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_FACTION_SHOP_INFO, s => s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_FACTION_SHOP_INFO, new RetFactionShopInfo()));
-            r.On((ushort)CmdRootType.CMD_ROOT_SHOP, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_FACTIONSHOP, s => s.Reply((ushort)CmdRootType.CMD_ROOT_SHOP, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_FACTIONSHOP, new FactionShopItemList()));
+            r.On<ReqSetFactionNotice>(Faction, (ushort)CmdFactionType.SC_SET_FACTION_NOTICE, SetNotice);
+            // What the alliance window asks for when it opens: its shops (the goods bought) and its dungeon.
+            r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_FACTION_SHOP_INFO, ShopInfo);
+            r.On((ushort)CmdRootType.CMD_ROOT_SHOP, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_FACTIONSHOP, RewardShop);
+            r.On<ReqFactionShopExchange>(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_FACTION_SHOP_EXCHANGE, Exchange);
+            r.On(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_KITS, Kits);
+            r.On<ReqFactionBlessMsg>(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_BLESS, Bless);
+            r.On<ReqFactionBlessMsg>(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_BLESSAWARD, BlessAward);
+            r.EnterGame.Add(s => WarOf(s));
             r.On(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_FB_INFO, DungeonInfo);
             r.On<ReqAttFactionFBMsg>(Faction, (ushort)SYSTEMCmd.SC_QEQ_ATT_FACIONT_FB, DungeonAttack);
             r.On<SubAttFactionFBRezultMsg>(Faction, (ushort)SYSTEMCmd.SC_QEQ_SUB_FACIONT_FB_REZULT, DungeonResult);
@@ -184,6 +232,7 @@ namespace GameServer
             r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_OUT_MAP, s => s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_OUT_MAP, new outBossMap()));
             r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_START_BATTLE, BossAttack);
             r.On<EndAttBossRet>((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_END_BATTLE, BossResult);
+            r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_REQ_CLEAR_CD, BossClearCD);
 
             r.EnterGame.Add(Visitors);
             r.On<ChangeVisitHeroProp>((ushort)CmdRootType.CMD_ROOT_HERO_MODEUL, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_DRIVE_HERO, Drive);
@@ -208,15 +257,21 @@ namespace GameServer
         static FactionDetailProp Detail(Session s, Union u)
         {
             Player leader = s.World.Find(u.LeaderId);
-            return new FactionDetailProp
+            var info = new FactionDetailProp
             {
                 faction_id = u.Id,
                 faction_name = u.Name,
                 member_num = u.Members.Count,
                 faction_level = u.Level,
                 icon_id = u.Icon,
-                leader_name = leader != null ? leader.Name : ""
+                leader_name = leader != null ? leader.Name : "",
+                faction_notice = u.Notice
             };
+            for (int i = 0; i < u.Wishes.Length; i++)
+            {
+                info.bless.Add(new FactionBlessProp { item_id = i + 1, pross = u.Wishes[i] });
+            }
+            return info;
         }
 
         static FactionMemberProp Member(Session s, Union u, int id)
@@ -299,6 +354,8 @@ namespace GameServer
                     u.Members.Add(s.Player.Id);
                     war.Unions.Add(u.Id, u);
                     me.UnionId = u.Id;
+                    Player emil = s.World.Login("stand-in Emil");
+                    if (emil.State<Fighter>().UnionId == 0) u.Applicants.Add(emil.Id);
                     ret.info = Detail(s, u);
                     ret.member = Member(s, u, s.Player.Id);
                 }
@@ -357,6 +414,13 @@ namespace GameServer
                     }
                     ret.my_reward = me.MyReward;
                     ret.team_reward = me.TeamReward;
+                    Activities day = s.Player.State<Activities>();
+                    ret.kits = day.Kits ? 1 : 0;
+                    ret.bless = day.Wished;
+                    ret.bless_reward1 = day.Taken[0];
+                    ret.bless_reward2 = day.Taken[1];
+                    ret.bless_reward3 = day.Taken[2];
+                    ret.bless_reward4 = day.Taken[3];
                 }
             }
             s.Reply(Faction, (ushort)CmdFactionType.SC_FACTION_DETAIL_INFO, ret);
@@ -423,11 +487,12 @@ namespace GameServer
             ApplyList(s, (ushort)CmdFactionType.SC_FACTION_AGREE_REQ, code, code == 0 ? req.league_id : 0);
         }
 
-        /// <summary>A member with the right names another member vice leader.</summary>
+        /// <summary>A member with the right names another member vice leader; the members' update carries the new ranks.</summary>
         static void SetViceLeader(Session s, ReqSetViceLeader req)
         {
             War war = WarOf(s);
             var ret = new RetSetViceLeader();
+            var update = new UpdateFactionMemberInfo { update_type = FactionUpdateType.faction_update_type_update };
             lock (war)
             {
                 Union u;
@@ -443,9 +508,151 @@ namespace GameServer
                 {
                     if (u.Positions.ContainsKey(req.old_league_id) && req.old_league_id != req.league_id) u.Positions.Remove(req.old_league_id);
                     u.Positions[req.league_id] = 2;
+                    foreach (int id in new[] { req.league_id, req.old_league_id })
+                    {
+                        if (u.Members.Contains(id)) update.update_info.Add(new FactionMemInfoItem { league_id = id, type_id = FactionMemberInfoType.faction_member_info_type_position, int_val = u.Position(id) });
+                    }
                 }
             }
             s.Reply(Faction, (ushort)CmdFactionType.SC_SET_VICE_LEADER, ret);
+            if (update.update_info.Count > 0) s.Reply(Faction, (ushort)CmdFactionType.SC_UPDATE_FACTION_MEMBER_INFO, update);
+        }
+
+        /// <summary>A member with the right (Compile_Notice) sets the notice; the alliance's update carries it.</summary>
+        static void SetNotice(Session s, ReqSetFactionNotice req)
+        {
+            War war = WarOf(s);
+            var ret = new RetSetFactionNotice();
+            lock (war)
+            {
+                Union u;
+                if (!war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u))
+                {
+                    ret.ret_code = CODE_NO_FACTION;
+                }
+                else if (!u.Right(s.Player.Id, "Compile_Notice"))
+                {
+                    ret.ret_code = CODE_NO_RIGHT;
+                }
+                else
+                {
+                    u.Notice = req.notice ?? "";
+                }
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_SET_FACTION_NOTICE, ret);
+            if (ret.ret_code != 0) return;
+            var update = new UpdateFactionInfo { update_type = FactionUpdateType.faction_update_type_update };
+            update.update_info.Add(new FactionInfoItem { type_id = FactionInfoType.faction_info_type_notice, str_val = req.notice ?? "" });
+            s.Reply(Faction, (ushort)CmdFactionType.SC_UPDATE_FACTION_INFO, update);
+        }
+
+        /// <summary>The alliance shop's goods the member bought, by Union_shop id.</summary>
+        static void ShopInfo(Session s)
+        {
+            var ret = new RetFactionShopInfo();
+            foreach (var bought in s.Player.State<UnionShop>().Bought)
+            {
+                ret.item.Add(new FactionShopItem { id = bought.Key, state = bought.Value });
+            }
+            s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_FACTION_SHOP_INFO, ret);
+        }
+
+        /// <summary>
+        /// An alliance shop good (Union_shop row) for a member: refused (none bought) past its
+        /// SingleLimited count or when the role cannot pay; else paid, given, and the count bought
+        /// sent back.
+        /// </summary>
+        static void Exchange(Session s, ReqFactionShopExchange req)
+        {
+            var bought = s.Player.State<UnionShop>().Bought;
+            HeroesState st = s.Player.State<HeroesState>();
+            var row = Tables.Row("Union_shop", req.index);
+            int had;
+            bought.TryGetValue(req.index, out had);
+            var ret = new RetFactionShopExchange { index = req.index };
+            if (row != null && req.num > 0 && s.Player.State<Fighter>().UnionId != 0 && had + req.num <= Tables.Int(row, "SingleLimited") && HeroesHandlers.Pay(s, st, row, req.num))
+            {
+                bought[req.index] = had + req.num;
+                HeroesHandlers.Give(s, st, Tables.Int(row, "GoodsID"), Tables.Int(row, "Quantity") * req.num);
+                ret.ret_code = req.num;
+            }
+            s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_FACTION_SHOP_EXCHANGE, ret);
+        }
+
+        /// <summary>The reward shop's goods (mystery_shop rows, bought as the shops buy them) and how many of each were bought.</summary>
+        static void RewardShop(Session s)
+        {
+            var ret = new FactionShopItemList();
+            foreach (var bought in s.Player.State<HeroesState>().ShopBought)
+            {
+                ret.item_unit.Add(new ShopUnit { shopid = bought.Key, already_buynum = bought.Value });
+            }
+            s.Reply((ushort)CmdRootType.CMD_ROOT_SHOP, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_FACTIONSHOP, ret);
+        }
+
+        /// <summary>The reward row the kits give.</summary>
+        const int KITS_REWARD = 10001;
+
+        /// <summary>The kits: a member opens one a day and takes the goods of its reward row (Goods_List, Number of each); a second is refused.</summary>
+        static void Kits(Session s)
+        {
+            Activities day = s.Player.State<Activities>();
+            var row = Tables.Row("reward", KITS_REWARD);
+            var ret = new ReqFactionKitsRetMsg { ret_code = CODE_NO_USES };
+            if (!day.Kits && row != null && s.Player.State<Fighter>().UnionId != 0)
+            {
+                day.Kits = true;
+                string[] goods = row["Goods_List"].Split(','), counts = row["Number"].Split(',');
+                var rewards = new List<PokerItem>();
+                for (int i = 0; i < goods.Length; i++)
+                {
+                    rewards.Add(new PokerItem { item_id = int.Parse(goods[i]), num = int.Parse(counts[i]) });
+                    ret.item_list.Add(new KitsItem { item_id = rewards[i].item_id, item_num = rewards[i].num });
+                }
+                BattleHandlers.Give(s, rewards);
+                ret.ret_code = 0;
+            }
+            s.Reply(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_KITS, ret);
+        }
+
+        /// <summary>A wish at a lantern (1 to 4), one a day for a member of an alliance, adds to that lantern's wishes.</summary>
+        static void Bless(Session s, ReqFactionBlessMsg req)
+        {
+            War war = WarOf(s);
+            Activities day = s.Player.State<Activities>();
+            var ret = new ReqFactionBlessRetMsg { ret_code = CODE_NO_USES };
+            lock (war)
+            {
+                Union u;
+                if (war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u) && day.Wished == 0 && req.index_id >= 1 && req.index_id <= u.Wishes.Length)
+                {
+                    u.Wishes[req.index_id - 1]++;
+                    day.Wished = req.index_id;
+                    ret.ret_code = 0;
+                }
+            }
+            s.Reply(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_BLESS, ret);
+        }
+
+        /// <summary>A lantern's reward (its LaternReward row's Reward, Num), taken once by a member once the alliance's wishes there reach its Completion.</summary>
+        static void BlessAward(Session s, ReqFactionBlessMsg req)
+        {
+            War war = WarOf(s);
+            Activities day = s.Player.State<Activities>();
+            var row = Tables.Row("LaternReward", req.index_id);
+            var ret = new ReqFactionBlessAwardRetMsg { index_id = req.index_id, ret_code = CODE_CLAIMED };
+            lock (war)
+            {
+                Union u;
+                if (row != null && war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u) && req.index_id >= 1 && req.index_id <= u.Wishes.Length
+                    && day.Taken[req.index_id - 1] == 0 && u.Wishes[req.index_id - 1] >= Tables.Int(row, "Completion"))
+                {
+                    day.Taken[req.index_id - 1] = 1;
+                    ret.ret_code = 0;
+                }
+            }
+            if (ret.ret_code == 0) BattleHandlers.Give(s, new List<PokerItem> { new PokerItem { item_id = Tables.Int(row, "Reward"), num = Tables.Int(row, "Num") } });
+            s.Reply(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_BLESSAWARD, ret);
         }
 
         /// <summary>A member with the right puts out a member of a lower rank.</summary>
@@ -521,13 +728,27 @@ namespace GameServer
             s.Reply(Faction, (ushort)SYSTEMCmd.SC_QEQ_ATT_FACIONT_FB, ret);
         }
 
-        /// <summary>A fight's damage lowers the boss's health; the reply tells whether it killed the boss.</summary>
+        /// <summary>
+        /// A fight's damage lowers the boss's health and gives the level's InstanceAchieve
+        /// Join_Reward, and its Kill_Reward to the fight that kills the boss; the reply tells
+        /// whether the boss is dead.
+        /// </summary>
         static void DungeonResult(Session s, SubAttFactionFBRezultMsg req)
         {
             Dungeon me = s.Player.State<Dungeon>();
             int key = req.fb_lev * 10 + req.boss_type, done;
             me.Damage.TryGetValue(key, out done);
+            bool alive = me.Hp(req.fb_lev, req.boss_type) > 0;
             me.Damage[key] = done + Math.Max(0, req.att_hp);
+            var row = Tables.Row("InstanceAchieve", req.fb_lev);
+            if (row != null)
+            {
+                var rewards = new List<PokerItem>();
+                var goods = HeroesHandlers.Goods(row["Join_Reward"]);
+                if (alive && me.Hp(req.fb_lev, req.boss_type) <= 0) goods.AddRange(HeroesHandlers.Goods(row["Kill_Reward"]));
+                foreach (int[] good in goods) rewards.Add(new PokerItem { item_id = good[0], num = good[1] });
+                BattleHandlers.Give(s, rewards);
+            }
             s.Reply(Faction, (ushort)SYSTEMCmd.SC_QEQ_SUB_FACIONT_FB_REZULT, new RetAttFactionFBRezultMsg { fb_lev = req.fb_lev, boss_type = req.boss_type, att_hp = req.att_hp, is_show = 1, is_kill = me.Hp(req.fb_lev, req.boss_type) <= 0 ? 1 : 0 });
         }
 
@@ -973,12 +1194,20 @@ namespace GameServer
         /// <summary>Points a ladder win gains and a loss costs.</summary>
         const int STAIRS_POINTS = 20;
 
-        /// <summary>A player's ladder: points, challenges used and bought, wins, losses, rivals beaten.</summary>
+        /// <summary>A player's ladder: points, challenges used and bought, wins, losses, rivals beaten, the fights' reports.</summary>
         public class Stairs
         {
             public int Score = 1000;
             public int Used, Bought, Wins, Losses;
             public readonly List<int> Beaten = new List<int>();
+            public readonly List<WeekWarReport> Reports = new List<WeekWarReport>();
+        }
+
+        /// <summary>The ladder's climber i (1 to 4), ten points a place above the player.</summary>
+        static AraneWeekRankProp Climber(Session s, Stairs me, int i)
+        {
+            int id = 700000 + i;
+            return new AraneWeekRankProp { league_id = id, league_name = "Climber " + i, lev = s.Player.Level + i, icon = 1, power = 900 * i, score = me.Score + 10 * i, rank = 10 - i, model_id = 100001, state = me.Beaten.Contains(id) ? 1 : 0 };
         }
 
         static void StairsList(Session s)
@@ -991,9 +1220,9 @@ namespace GameServer
             };
             for (int i = 1; i <= 4; i++)
             {
-                int id = 700000 + i;
-                ret.data_2.Add(new AraneWeekRankProp { league_id = id, league_name = "Climber " + i, lev = s.Player.Level + i, icon = 1, power = 900 * i, score = me.Score + 10 * i, rank = 10 - i, model_id = 100001, state = me.Beaten.Contains(id) ? 1 : 0 });
+                ret.data_2.Add(Climber(s, me, i));
             }
+            ret.data_1.AddRange(me.Reports);
             s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_GETWEEKARENA_RETURN, ret);
         }
 
@@ -1015,10 +1244,14 @@ namespace GameServer
             s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_WEEKARENACHALLENGE_RETURN, ret);
         }
 
-        /// <summary>The fight's end: retcode 1 a win (points gained, rival beaten), else a loss (points lost, not below 0).</summary>
+        /// <summary>The fight's end: retcode 1 a win (points gained, rival beaten), else a loss (points lost, not below 0); its report is kept and sent.</summary>
         static void StairsResult(Session s, SendChangeResult req)
         {
             Stairs me = s.Player.State<Stairs>();
+            AraneWeekRankProp rival = Climber(s, me, req.objectid - 700000);
+            var report = new WeekWarReport { win = req.retcode == 1 ? 1 : 0, ntime = Epoch(DateTime.UtcNow), league_id = rival.league_id, league_name = rival.league_name, lev = rival.lev, icon = rival.icon, power = rival.power };
+            me.Reports.Add(report);
+            s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_WEEKWAR_REPORT_ADD, report);
             if (req.retcode == 1)
             {
                 me.Wins++;
@@ -1038,7 +1271,7 @@ namespace GameServer
         const int BOSS_ATTACKS = 3, BOSS_CD = 60;
 
         /// <summary>The world boss (a monster row of the shipped table) and its health.</summary>
-        const int BOSS_MONSTER = 1001, BOSS_HP = 5000;
+        const int BOSS_MONSTER = 1001, BOSS_HP = 100000;
 
         public class Boss
         {
@@ -1059,11 +1292,17 @@ namespace GameServer
             }
         }
 
+        /// <summary>The world boss's state, as entering its map and the main scene ask for it.</summary>
+        public static void BossActive(Session s)
+        {
+            Boss boss = bosses.GetValue(s.World, w => new Boss());
+            s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_REQ_BOSSACTIVE_INFO, new ReqBossActiveInfo { is_active = boss.Hp > 0, boss_uid = 1, boss_model_id = BOSS_MONSTER, boss_name = "Bandit king", boss_icon = "icon_1", boss_lev = 1, boss_hp = boss.Hp, boss_max_hp = BOSS_HP });
+        }
+
         static void BossMap(Session s)
         {
             BossAttacks me = s.Player.State<BossAttacks>();
-            Boss boss = bosses.GetValue(s.World, w => new Boss());
-            s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_REQ_BOSSACTIVE_INFO, new ReqBossActiveInfo { is_active = boss.Hp > 0, boss_uid = 1, boss_model_id = BOSS_MONSTER, boss_name = "Bandit king", boss_icon = "icon_1", boss_lev = 1, boss_hp = boss.Hp, boss_max_hp = BOSS_HP });
+            BossActive(s);
             s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_ENTER_MAP, new enterBossMap { att_num = BOSS_ATTACKS - me.Used, cd_time = me.Cooldown });
         }
 
@@ -1076,6 +1315,21 @@ namespace GameServer
                 boss.Hp = Math.Max(0, boss.Hp - Math.Max(0, req.damage));
             }
             s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_END_BATTLE_RET, new EndAttBossRet { damage = req.damage, boss_hp = boss.Hp });
+        }
+
+        /// <summary>The cooldown cleared for its price (Price row 226) in diamonds, while there is one and the role has them.</summary>
+        static void BossClearCD(Session s)
+        {
+            BossAttacks me = s.Player.State<BossAttacks>();
+            HeroesState st = s.Player.State<HeroesState>();
+            var price = Tables.Row("Price", 226);
+            if (me.Cooldown > 0 && price != null && st.Diamond >= Tables.Int(price, "Price"))
+            {
+                st.Diamond -= Tables.Int(price, "Price");
+                HeroesHandlers.SendCurrencies(s, st);
+                me.Last = DateTime.MinValue;
+            }
+            s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_REQ_CLEAR_CD, new ClearBossCDRet { cd_time = me.Cooldown });
         }
 
         /// <summary>An attack uses one of the day's and starts the cooldown; with none left or in the cooldown nothing changes.</summary>
@@ -1116,13 +1370,14 @@ namespace GameServer
             s.Reply((ushort)CmdRootType.CMD_ROOT_HERO_MODEUL, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_RET_ALL_VISITHERO, ret);
         }
 
-        /// <summary>A visiting general sent away; the reply tells how many were.</summary>
+        /// <summary>A visiting general sent away: its room is cleared (its visit updated with no end time); the reply tells how many were.</summary>
         static void Drive(Session s, ChangeVisitHeroProp req)
         {
             Hotel hotel = s.Player.State<Hotel>();
             if (hotel.Visitors.Remove(req.hero_id))
             {
                 hotel.Driven++;
+                s.Reply((ushort)CmdRootType.CMD_ROOT_HERO_MODEUL, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_ADD_HERO_TASK, new UpdateOneVisitHeroData { hero_data = new OneVisitHeroData { hero_id = req.hero_id } });
             }
             s.Reply((ushort)CmdRootType.CMD_ROOT_HERO_MODEUL, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_DRIVE_HERO, new DriveHeroRet { drive_hero_num = hotel.Driven });
         }
