@@ -6,8 +6,8 @@ namespace Tests.Union
 {
     /// <summary>
     /// Robbing granaries, from the activity hall's entry: the targets come from the server, a raid
-    /// fights one in the battle engine and its end brings the grain; with no raids left a target
-    /// opens no raid.
+    /// (of the day's limit) fights one in the battle engine and its end brings the grain; with no
+    /// raids left a target opens no raid.
     /// </summary>
     public class GranaryTests
     {
@@ -35,6 +35,9 @@ namespace Tests.Union
             int raids = Loot.FightFactionData.NowAttNum;
             int grain = Loot.FightFactionData.FoodNum;
             Assert.True(raids > 0);
+            // the raids left count against the day's limit (WorldBossConfig row 3), the server's
+            Assert.Equal(5, raids + global::Tests.Home.Home.Player.State<GameServer.UnionHandlers.Granary>().Used);
+            Assert.Equal(raids.ToString(), Device.Find("RobGranary/MainContainer/MainMap/RightButton/OccupyTimes").GetComponent<UILabel>().text);
             Assert.Contains(Loot.FightData[0].Name, Device.Find("RobGranary/MainContainer/MainMap/Icon0/Name").GetComponent<UILabel>().text);
 
             Assert.True(Device.Click("RobGranary/MainContainer/MainMap/Icon0"));
@@ -46,6 +49,26 @@ namespace Tests.Union
             Fight.Leave();
             Assert.True(Game.RunUntil(() => Game.Window("RobGranary") != null));
             Assert.Equal(raids - 1, Loot.FightFactionData.NowAttNum);
+        }
+
+        /// <summary>The achievement window lists the RobAchieve rows, the rank reward window the RobReward rows, and the grain rank the role's place.</summary>
+        [Fact]
+        public void The_achievement_and_rank_windows_list_their_rows()
+        {
+            Player.LogIn();
+            OpenTheGranaries();
+            Assert.True(Device.Click("RobGranary/MainContainer/BoxBtn/BtnReward"));
+            Assert.True(Game.RunUntil(() => Game.Window("RobAchivePanel") != null));
+            Assert.Equal("Hold 2000 grain", Device.Find("RobAchivePanel/MainContainer/Control/ScrollView/warp/2/QuestName").GetComponent<UILabel>().text);
+            Assert.True(Device.Click("RobAchivePanel/MainContainer/CloseBtn"));
+            Assert.True(Device.Click("RobGranary/MainContainer/BoxBtn/BtnRankReward"));
+            Assert.True(Game.RunUntil(() => Game.Window("RobRankPanel") != null));
+            Assert.Equal("Fourth to tenth", Device.Find("RobRankPanel/RankingAward/ScrollView/WrapContent/2/Grand").GetComponent<UILabel>().text);
+            Assert.True(Device.Click("RobRankPanel/BG/Close_Button"));
+            Assert.True(Device.Click("RobGranary/MainContainer/BoxBtn/BtnRank"));
+            Assert.True(Game.RunUntil(() => Game.Window("CommonRankPanel") != null && Loot.FightFactionData.NowRank > 0));
+            Assert.EndsWith(":" + Loot.FightFactionData.NowRank, Device.Find("CommonRankPanel/MyRankData").GetComponent<UILabel>().text);
+            UIManager.Instance().CloseAll();
         }
 
         [Fact]

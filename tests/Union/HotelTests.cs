@@ -6,7 +6,7 @@ namespace Tests.Union
     /// <summary>
     /// The hotel, from its building on the main map (its click as the map's tap hands it on): the
     /// general visiting it (told on entering the game) has a room, and sent away (as its room's
-    /// leave button and its question's confirm send it) it is counted.
+    /// leave button and its question's confirm send it) it is counted and its room left empty.
     /// </summary>
     public class HotelTests
     {
@@ -30,6 +30,9 @@ namespace Tests.Union
             Assert.True(Game.RunUntil(() => Game.Window("PopupsPanel") != null));
             Assert.True(Device.Click("PopupsPanel/RightBtn"));
             Assert.True(Game.RunUntil(() => Heroes.HotelLeaveNum == driven + 1, 30f));
+            // its room is left empty
+            Assert.True(Game.RunUntil(() => Device.Find("HotelPanel/RoomContainer/ScrollView/WrapUnion/Room/empty") != null));
+            Assert.Null(Device.Find("HotelPanel/RoomContainer/ScrollView/WrapUnion/Room/Visitor"));
             UIManager.Instance().CloseAll();
         }
     }

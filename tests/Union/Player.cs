@@ -1,3 +1,4 @@
+using System.Linq;
 using Start;
 
 namespace Tests.Union
@@ -30,6 +31,13 @@ namespace Tests.Union
             SetLevel(5);
             Device.Click("MainPanel/BottomFunctionModel/PagBtn");
             SetLevel(level);
+        }
+
+        /// <summary>Whether the tip of that Prompt row shows as a floating text.</summary>
+        public static bool TipShown(int id)
+        {
+            return UITipManager.Instance().transform.Cast<UnityEngine.Transform>().Any(t => t.gameObject.activeSelf && t.GetComponent<UITipText>() != null
+                && t.Find("Label").GetComponent<UILabel>().text == Config.instance.GetTipsTextById(id));
         }
 
         static void SetLevel(int level)

@@ -6,7 +6,8 @@ namespace Tests.Union
     /// <summary>
     /// The stairs (the ladder), from the main window's stairs button: the climbers come from the
     /// server, shown by points, a challenge fights one in the battle engine, and the ladder rank
-    /// then places the role by its points (first after a win, last after a loss).
+    /// then places the role by its points (first after a win, last after a loss); the record
+    /// window lists the fight.
     /// </summary>
     public class StairsTests
     {
@@ -21,7 +22,6 @@ namespace Tests.Union
         public void A_ladder_fight_moves_the_role_to_the_top_or_the_bottom_of_the_ladder_rank()
         {
             Player.LogIn();
-            OtherPlayer.Play(Game.Port, "climber" + System.Environment.ProcessId);
             Assert.True(Device.Click(StairsButton));
             Assert.True(Game.RunUntil(() => Game.Window("JL_Stairs") != null && Pvp.StairsChallengeList.Count == 4, 30f));
             Assert.True(Pvp.StairsChallengeList[0].stairsScore < Pvp.StairsChallengeList[3].stairsScore);
@@ -34,6 +34,7 @@ namespace Tests.Union
             Assert.Equal("Bronze", Device.Find("JL_Stairs/BG/LeftLayer/NowGrand").GetComponent<UILabel>().text);
             Assert.Equal("20", Device.Find("JL_Stairs/BG/BottomLayer/PurchaseCost").GetComponent<UILabel>().text);
 
+            string rival = Pvp.StairsChallengeList[0].name;
             Assert.True(Device.Click("JL_Stairs/BG/Hero_1/WidgetBtn"));
             Assert.True(Game.RunUntil(() => Game.Window("PlayerInfoPanel") != null));
             Assert.True(Device.Click("PlayerInfoPanel/Layer/ConfirmBtn"));
@@ -44,6 +45,13 @@ namespace Tests.Union
             Assert.True(Game.RunUntil(() => Pvp.RankList_TianTi.Count > 1 && Pvp.RankList_TianTi[won ? 0 : Pvp.RankList_TianTi.Count - 1].RoleName == MonoSingleton<CPlayerDataManger>.instance.AttributeData.Name, 30f));
             Assert.Equal(won ? 1 : Pvp.RankList_TianTi.Count, Pvp.NowPlayerRank_TianTi);
             Fight.Leave();
+
+            // the fight's report heads the record window
+            Assert.True(Game.RunUntil(() => Game.Window("JL_Stairs") != null));
+            Assert.True(Device.Click("JL_Stairs/BG/BottomLayer/RecordBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("StairsRecordPanel") != null));
+            Assert.Equal(rival, Device.Find("StairsRecordPanel/Layer/ScrollView/WrapContent/0/Name/Label").GetComponent<UILabel>().text);
+            Assert.True(Device.Click("StairsRecordPanel/Layer/CloseBtn"));
         }
     }
 }

@@ -32,7 +32,8 @@ namespace Tests.Union
         /// <summary>
         /// An attack on the first boss (its icon on the level, then the level panel's start button)
         /// fights it in the battle engine, and the fight's damage reaches the server: the boss's
-        /// health that the dungeon shows next is lower by it.
+        /// health that the dungeon shows next is lower by it, and the attack's and kill's rewards
+        /// are given.
         /// </summary>
         [Fact]
         public void An_attack_fights_the_boss_and_its_damage_lowers_the_boss_health()
@@ -48,6 +49,8 @@ namespace Tests.Union
             Assert.True(Game.RunUntil(() => Game.Window("UnionEctype") != null && union.NowUnionLevelData.AttNum == 3, 30f));
             int hp = union.UnionLevelDataArr[0, 0].BossNowHP;
             Assert.True(hp > 0);
+            GameServer.Player me = global::Tests.Home.Home.Player;
+            int gold = me.State<GameServer.HeroesState>().Gold, exp = me.Exp, level = me.Level;
 
             Assert.True(Device.Click("UnionEctype/Layer/ScrollView/UIWrapContent/Level/Boss1"));
             Assert.True(Device.Click("UnionEctype/LevelInfoPanel/Layer/StartBtn"));
@@ -57,6 +60,10 @@ namespace Tests.Union
             union.ROOTSYSTEM_CS_QEQ_FACIONT_FB_INFO();
             Assert.True(Game.RunUntil(() => union.UnionLevelDataArr[0, 0].BossNowHP < hp, 30f));
             Assert.Equal(2, union.NowUnionLevelData.AttNum);
+            // the attack's reward (InstanceAchieve Join_Reward: 10 gold), and the kill's (50 gold, 5 prestige) when it killed the boss
+            bool killed = union.UnionLevelDataArr[0, 0].BossNowHP <= 0;
+            Assert.True(Game.RunUntil(() => MonoSingleton<CPlayerDataManger>.instance.AttributeData.Gold == gold + (killed ? 60 : 10), 30f));
+            Assert.True(!killed || me.Exp > exp || me.Level > level);
             Player.LogIn();
         }
     }

@@ -1,12 +1,14 @@
 using Xunit;
+using Device = Start.Device;
 
 namespace Tests.Union
 {
     /// <summary>
-    /// The world boss's map, entered from the activity hall's boss entry: its window
-    /// opens with the day's attacks from the server; an attack uses one, starts the cooldown and
-    /// fights the boss in the battle engine, whose damage lowers the boss's health on the server;
-    /// during the cooldown no attack is sent.
+    /// The world boss's map, entered from the activity hall's boss entry: its window opens with the
+    /// day's attacks from the server and shows the boss's rewards; an attack uses one, starts the
+    /// cooldown and fights the boss in the battle engine, whose damage lowers the boss's health on
+    /// the server, and the window keeps the boss after the fight; during the cooldown the attack
+    /// button asks to clear it instead; the close button leaves the map.
     /// </summary>
     public class WorldBossTests
     {
@@ -20,7 +22,7 @@ namespace Tests.Union
         {
             Player.LogIn();
             // the activity hall (opened from the main window) shows the boss running; its entry enters the map
-            Assert.True(Start.Device.Click("MainPanel/TopFunctionModel/ActivityHallBtn"));
+            Assert.True(Device.Click("MainPanel/TopFunctionModel/ActivityHallBtn"));
             Assert.True(Game.RunUntil(() => Game.Window("ActivityHallPanel") != null));
             ActivityData entry = MonoSingleton<ActivityDataManage>.instance.ActivityDataList.Find(a => a.ActivePanal == "WorldBossPanel");
             Assert.True(entry.IsActiveStart);
@@ -32,18 +34,33 @@ namespace Tests.Union
             Assert.True(hp > 0);
             Assert.True(Boss.IsAttBoss);
 
-            Assert.True(Start.Device.Click("WorldBossPanel/BoxRight/ATTButton"));
+            // its rewards: the WorldBoss row's goods
+            Assert.True(Device.Click("WorldBossPanel/BoxRight/BtnReward"));
+            Assert.True(Game.RunUntil(() => Game.Window("WorldBossRewardPanel") != null));
+            Assert.Equal(2, Device.Find("WorldBossRewardPanel/BG/Rewards").transform.childCount);
+            Assert.True(Device.Click("WorldBossRewardPanel/ColseButton"));
+
+            Assert.True(Device.Click("WorldBossPanel/BoxRight/ATTButton"));
             Assert.True(Game.RunUntil(() => Boss.Att_Num == attacks - 1, 30f));
             Assert.True(Boss.AttBoss_CDTime > 0);
             Assert.False(Boss.IsAttBoss);
             Fight.RunToTheResult();
             Assert.True(Game.RunUntil(() => Boss.Boss_Hp < hp, 30f));
             Fight.Leave();
+            Assert.True(Game.RunUntil(() => Game.Window("WorldBossPanel") != null));
+            Game.Frames(30);
+            Assert.Equal("Bandit king", Device.Find("WorldBossPanel/BoxRight/BossInformation/Name").GetComponent<UILabel>().text);
+            Assert.Equal(Boss.Boss_Hp + "/" + Boss.Boss_MaxHp, Device.Find("WorldBossPanel/BoxRight/BossInformation/Hp/EXP").GetComponent<UILabel>().text);
 
-            Boss.WORLD_BOSS_CS_START_BATTLE();
-            Game.Frames(60);
+            // in the cooldown the button asks to clear it; no attack goes
+            Assert.True(Device.Click("WorldBossPanel/BoxRight/ATTButton"));
+            Assert.True(Game.RunUntil(() => Game.Window("PopupsPanel") != null));
+            Assert.Equal(string.Format(Config.instance.GetTipsTextById(40256), 20), Device.Find("PopupsPanel/Content").GetComponent<UILabel>().text);
+            Assert.True(Device.Click("PopupsPanel/LeftBtn"));
+            Game.Frames(30);
             Assert.Equal(attacks - 1, Boss.Att_Num);
-            Boss.WORLD_BOSS_CS_OUT_MAP();
+            Assert.True(Device.Click("WorldBossPanel/BG/ColseButton"));
+            Assert.True(Game.RunUntil(() => Game.Window("WorldBossPanel") == null));
         }
     }
 }
