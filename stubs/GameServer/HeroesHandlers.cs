@@ -30,6 +30,13 @@ namespace GameServer
         public readonly Dictionary<int, int> ShopBought = new Dictionary<int, int>();
         /// <summary>Today's tasks by id with their state: 1 under way, 2 done (its reward waits), 3 reward taken.</summary>
         public readonly Dictionary<int, TaskInfoProp> TodayTasks = new Dictionary<int, TaskInfoProp>();
+        /// <summary>Today's task points (a done task's reward adds its Daily_Task Vitality) and the points boxes (Vitality rows) opened.</summary>
+        public int TaskPoints;
+        public int BoxesOpened;
+        /// <summary>The seven-day and achievement tasks whose rewards were taken.</summary>
+        public readonly HashSet<int> TasksTaken = new HashSet<int>();
+        /// <summary>When the role first entered the game: the seven-day tasks' first day.</summary>
+        public readonly DateTime FirstDay = DateTime.Now;
         /// <summary>Seven-day login rewards taken, and whether today's was.</summary>
         public int SevenDaysFetched;
         public bool SevenDayFetchedToday;
@@ -100,6 +107,7 @@ namespace GameServer
             r.On<RequestBuyItemFromShop>(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_BUY_ITEM, BuyItem);
             r.On<TaskDataRequest>(Task, 1, Tasks);
             r.On<FetchTaskRewardRequest>(Task, 2, TaskReward);
+            r.On(Task, 4, OpenPointsBox);
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_SEVENDAY_PRSENT_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_SEVENDAY_PRESNT_INFO, new SevenDayPresntInfoReturn { if_fetch = State(s).SevenDayFetchedToday, total_fetch_day = State(s).SevenDaysFetched }));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_SEVENDAY_PRESNT_FETCH, SevenDayFetch);
             r.On<Start_LuckyZhuanPan>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_STATR_LUCKY_ZHUANPAN, SpinWheel);
@@ -134,6 +142,9 @@ namespace GameServer
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_FIRST_DOUBLE, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_FIRST_DOUBLE, new RetReqFirstDouble()));
             r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_PVPSHOPDATA, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_PVPSHOPDATA, new PvpShopItemList()));
             r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_PVPARENASHOP, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_PVPARENASHOP, new PvpArenaShopItemList()));
+            // the recruit hall's hero (the Recruit table is not shipped: none) and the daily recharges' days (none paid here)
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_CRERUIT_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_CRERUIT_INFO, new Creruit_Info { record = 1 }));
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_DAYS_RECHARGE_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_DAYS_RECHARGE_INFO, new Days_Award_RetData()));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_QUESTIONS_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_QUESTIONS_INFO, new ReqQuestionsInfoMsg { team_id = 1, is_show = false }));
         }
 
@@ -255,6 +266,19 @@ namespace GameServer
             var item = new CommonItemPropp { iterm_uid = uid, item_id = itemId, num = count };
             st.Items[uid] = item;
             s.Reply(Bag, (ushort)CmdMainType.ROOTPACKETITEM_SC_COMMONITEM, item);
+        }
+
+        /// <summary>Gives goods as pairs of item id and count.</summary>
+        static void GiveAll(Session s, HeroesState st, List<int[]> goods)
+        {
+            foreach (int[] good in goods) Give(s, st, good[0], good[1]);
+        }
+
+        /// <summary>Gives a row's goods, written as two cells: the item ids "a,b" and their counts "x,y".</summary>
+        static void GiveGoods(Session s, HeroesState st, string ids, string counts)
+        {
+            string[] items = ids.Split(','), nums = counts.Split(',');
+            for (int i = 0; i < items.Length && i < nums.Length; i++) Give(s, st, int.Parse(items[i]), int.Parse(nums[i]));
         }
 
         /// <summary>
@@ -385,26 +409,96 @@ namespace GameServer
             s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_BUY_ITEM, ret);
         }
 
-        /// <summary>The tasks of a kind; only today's are kept, the other kinds list none.</summary>
+        /// <summary>
+        /// The tasks of a kind, with today's points and boxes opened: today's tasks as kept; the
+        /// seven-day tasks (Activity_SevenDaysTask, of type 1: the days logged in); the achievements
+        /// (Achieve_Task, of type 2: the role's level), each chain at its first task not taken.
+        /// </summary>
         static void Tasks(Session s, TaskDataRequest req)
         {
-            var ret = new SendAllTaskInfo { task_type = req.task_type, startsrv_time = Now() };
-            if (req.task_type == TaskType.Today_Task_Type) ret.task_info.AddRange(State(s).TodayTasks.Values);
+            HeroesState st = State(s);
+            var ret = new SendAllTaskInfo { task_type = req.task_type, startsrv_time = (int)new DateTimeOffset(st.FirstDay).ToUnixTimeSeconds(), active_num = st.TaskPoints, award_index = st.BoxesOpened };
+            if (req.task_type == TaskType.Today_Task_Type) ret.task_info.AddRange(st.TodayTasks.Values);
+            if (req.task_type == TaskType.SevenDay_Task_Type)
+            {
+                foreach (int id in Tables.Ids("Activity_SevenDaysTask")) ret.task_info.Add(TableTask(s, st, "Activity_SevenDaysTask", id));
+            }
+            if (req.task_type == TaskType.Achieve_Task_Type)
+            {
+                foreach (int id in Tables.Ids("Achieve_Task"))
+                {
+                    int task = id;
+                    while (st.TasksTaken.Contains(task) && Tables.Int(Tables.Row("Achieve_Task", task), "Behind_Id") != 0) task = Tables.Int(Tables.Row("Achieve_Task", task), "Behind_Id");
+                    if (Tables.Int(Tables.Row("Achieve_Task", id), "Initial") == 1) ret.task_info.Add(TableTask(s, st, "Achieve_Task", task));
+                }
+            }
             s.Reply(Task, 1, ret);
         }
 
-        /// <summary>A done task's reward is taken once: its state goes to 3.</summary>
+        /// <summary>A seven-day task (its progress the days logged in) or an achievement (the role's level): 1 under way, 2 done, 3 its reward taken.</summary>
+        static TaskInfoProp TableTask(Session s, HeroesState st, string table, int id)
+        {
+            int progress = table == "Achieve_Task" ? s.Player.Level : (DateTime.Now.Date - st.FirstDay.Date).Days + 1;
+            int state = st.TasksTaken.Contains(id) ? 3 : progress >= Tables.Int(Tables.Row(table, id), "Completion") ? 2 : 1;
+            return new TaskInfoProp { task_id = id, cur_num = progress, task_state = state };
+        }
+
+        /// <summary>
+        /// A done task's reward is taken once. Today's: the DailyTask_Reward row of the task (Type)
+        /// for the role's level, and the task's Vitality added to today's points. A seven-day task:
+        /// its Reward and Num; an achievement: its Reward, then the next of its chain (Behind_Id) follows.
+        /// </summary>
         static void TaskReward(Session s, FetchTaskRewardRequest req)
         {
-            TaskInfoProp task;
-            if (req.task_type != TaskType.Today_Task_Type || !State(s).TodayTasks.TryGetValue(req.task_id, out task) || task.task_state != 2) return;
-            task.task_state = 3;
+            HeroesState st = State(s);
+            TaskInfoProp task = null;
+            string table = req.task_type == TaskType.SevenDay_Task_Type ? "Activity_SevenDaysTask" : req.task_type == TaskType.Achieve_Task_Type ? "Achieve_Task" : null;
+            if (table == null && st.TodayTasks.TryGetValue(req.task_id, out task) && task.task_state == 2)
+            {
+                Dictionary<string, string> reward = null;
+                foreach (int id in Tables.Ids("DailyTask_Reward"))
+                {
+                    var r = Tables.Row("DailyTask_Reward", id);
+                    bool fits = Tables.Int(r, "Level") >= s.Player.Level && (reward == null || Tables.Int(r, "Level") < Tables.Int(reward, "Level"));
+                    if (Tables.Int(r, "Type") == req.task_id && fits) reward = r;
+                }
+                if (reward != null) GiveAll(s, st, Goods(reward["Reward"]));
+                st.TaskPoints += Tables.Int(Tables.Row("Daily_Task", req.task_id), "Vitality");
+                s.Reply(Task, 5, new UpdateTaskActiveInfo { active = st.TaskPoints });
+                task.task_state = 3;
+            }
+            else if (table != null && Tables.Row(table, req.task_id) != null && TableTask(s, st, table, req.task_id).task_state == 2)
+            {
+                var row = Tables.Row(table, req.task_id);
+                if (table == "Achieve_Task") GiveAll(s, st, Goods(row["Reward"]));
+                else GiveGoods(s, st, row["Reward"], row["Num"]);
+                st.TasksTaken.Add(req.task_id);
+                task = TableTask(s, st, table, req.task_id);
+            }
+            if (task == null || task.task_state != 3) return;
             var ret = new UpdateTaskInfo { task_type = req.task_type };
             ret.task_info.Add(task);
             s.Reply(Task, 3, ret);
+            int next = table == "Achieve_Task" ? Tables.Int(Tables.Row(table, req.task_id), "Behind_Id") : 0;
+            if (next == 0) return;
+            s.Reply(Task, 6, new DelTask { task_id = req.task_id });
+            var follow = new UpdateTaskInfo { task_type = req.task_type };
+            follow.task_info.Add(TableTask(s, st, table, next));
+            s.Reply(Task, 3, follow);
         }
 
-        /// <summary>One seven-day login reward a day; a second the same day is refused.</summary>
+        /// <summary>Opens today's next points box (Vitality row), its Reward given, when today's points reach its Vitality; refused below.</summary>
+        static void OpenPointsBox(Session s)
+        {
+            HeroesState st = State(s);
+            var box = Tables.Row("Vitality", st.BoxesOpened + 1);
+            if (box == null || st.TaskPoints < Tables.Int(box, "Vitality")) return;
+            st.BoxesOpened++;
+            GiveAll(s, st, Goods(box["Reward"]));
+            s.Reply(Task, 4, new UpdateTaskAwardInfo { award_index = st.BoxesOpened });
+        }
+
+        /// <summary>One seven-day login reward a day, the SevenDays_Login row of the next day given; a second the same day is refused.</summary>
         static void SevenDayFetch(Session s)
         {
             HeroesState st = State(s);
@@ -414,6 +508,8 @@ namespace GameServer
                 st.SevenDayFetchedToday = true;
                 st.SevenDaysFetched++;
                 ret.retcode = 0;
+                var row = Tables.Row("SevenDays_Login", st.SevenDaysFetched);
+                if (row != null) GiveGoods(s, st, row["ItemId"], row["ItemNum"]);
             }
             ret.total_fetch_day = st.SevenDaysFetched;
             s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_SEVENDAY_PRESNT_FETCH, ret);
@@ -679,11 +775,12 @@ namespace GameServer
             s.Reply(Activity, 1, ret);
         }
 
-        /// <summary>Signs today in once; a second sign-in the same day is refused.</summary>
+        /// <summary>Signs today in once, giving today's sign row's goods; a second sign-in the same day is refused.</summary>
         static void SignToday(Session s)
         {
             HeroesState st = State(s);
             var ret = new EveryDayTodaySignReturn();
+            var row = Tables.Row("sign", DateTime.Now.Day);
             if (!st.SignedDays.Add(DateTime.Now.Day))
             {
                 ret.retcode = 1;
@@ -691,6 +788,11 @@ namespace GameServer
             else
             {
                 ret.sign_state = 1;
+                if (row != null)
+                {
+                    ret.sign_reward.Add(new SignRewardItem { item_id = Tables.Int(row, "GoodsID"), item_num = Tables.Int(row, "Number") });
+                    Give(s, st, Tables.Int(row, "GoodsID"), Tables.Int(row, "Number"));
+                }
             }
             s.Reply(Activity, 2, ret);
         }
