@@ -22,6 +22,8 @@ public class JL_PopupRewardPanel : UIWin
 
     protected override void OnInit()
     {
+        // Destroyed on close, as its art sets it, so each opening starts with an empty reward grid.
+        closeType = eCloseType.ClosePrev3;
         TitleLabel = transform.Find("BG/Title").GetComponent<UILabel>();
         Content = transform.Find("BG/Content").GetComponent<UILabel>();
         _UIGrid = transform.Find("BG/Rewards").GetComponent<UIGrid>();

@@ -49,10 +49,15 @@ namespace GameServer
         public int OnlineRewardReady;
         /// <summary>Recharges ordered from the recharge windows (order id: Recharge row); none is paid here.</summary>
         public readonly Dictionary<string, int> Orders = new Dictionary<string, int>();
+        /// <summary>The reward questions' team (QuestionOpen row) the role is on.</summary>
+        public int QuestionTeam = 1;
         /// <summary>Lucky wheel spins made, free spins left, and spins bought with diamonds.</summary>
         public int WheelSpins;
         public int WheelFree = 1;
         public int WheelBought;
+        /// <summary>The wheel's luck (a spin at price 247's full luck lands on a rare slot) and its spin-count rewards (LuckyZhuanPanCount rows) taken.</summary>
+        public int WheelLuck;
+        public int WheelStagesTaken;
 
         public HeroesState()
         {
@@ -111,6 +116,7 @@ namespace GameServer
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_SEVENDAY_PRSENT_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_SEVENDAY_PRESNT_INFO, new SevenDayPresntInfoReturn { if_fetch = State(s).SevenDayFetchedToday, total_fetch_day = State(s).SevenDaysFetched }));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_SEVENDAY_PRESNT_FETCH, SevenDayFetch);
             r.On<Start_LuckyZhuanPan>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_STATR_LUCKY_ZHUANPAN, SpinWheel);
+            r.On<GetLuckyAwardMsg>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_GETLUCKY_AWARD, WheelCountReward);
             r.On<RequestSoldierLvUp>(Soldier, 4, SoldierLvUp);
             r.On<RequestEvolveSoldier>(Soldier, 5, EvolveSoldier);
             r.On<CsHeroUid>(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_GRADEDATA, HeroLvUp);
@@ -145,7 +151,8 @@ namespace GameServer
             // the recruit hall's hero (the Recruit table is not shipped: none) and the daily recharges' days (none paid here)
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_CRERUIT_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_CRERUIT_INFO, new Creruit_Info { record = 1 }));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_DAYS_RECHARGE_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_DAYS_RECHARGE_INFO, new Days_Award_RetData()));
-            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_QUESTIONS_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_QUESTIONS_INFO, new ReqQuestionsInfoMsg { team_id = 1, is_show = false }));
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_QUESTIONS_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_QUESTIONS_INFO, new ReqQuestionsInfoMsg { team_id = State(s).QuestionTeam, is_show = QuestionsOpen(s) }));
+            r.On<ReqQuestionsInfoMsg>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_FECTH_QUESTIONS_LEVAWARD, QuestionsReward);
         }
 
         static HeroesState State(Session s)
@@ -528,16 +535,33 @@ namespace GameServer
             return 0;
         }
 
-        /// <summary>The wheel's counters: free spins left, spins still to buy (price 244 less those bought), spins made.</summary>
+        /// <summary>The wheel's counters: free spins left, spins still to buy (price 244 less those bought), spins made, the luck and the spin-count rewards taken.</summary>
         static Update_LuckyZhuanPan_Num WheelNum(HeroesState st)
         {
-            return new Update_LuckyZhuanPan_Num { ncount = st.WheelFree, nbuynum = Price(244, 0) - st.WheelBought, nzhuannum = st.WheelSpins };
+            return new Update_LuckyZhuanPan_Num { ncount = st.WheelFree, nbuynum = Price(244, 0) - st.WheelBought, nzhuannum = st.WheelSpins, nlubcky = st.WheelLuck, nawardindex = st.WheelStagesTaken };
+        }
+
+        /// <summary>The next spin-count reward (LuckyZhuanPanCount row nindex), given once the spins made reach its Num; refused (ret_code 0) otherwise.</summary>
+        static void WheelCountReward(Session s, GetLuckyAwardMsg req)
+        {
+            HeroesState st = State(s);
+            var row = Tables.Row("LuckyZhuanPanCount", req.nindex);
+            var ret = new GetLuckyAwardRetMsg { nindex = st.WheelStagesTaken };
+            if (row != null && req.nindex == st.WheelStagesTaken + 1 && st.WheelSpins >= Tables.Int(row, "Num"))
+            {
+                GiveAll(s, st, Goods(row["Reward"]));
+                ret.nindex = ++st.WheelStagesTaken;
+                ret.ret_code = 1;
+            }
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_GETLUCKY_AWARD, ret);
         }
 
         /// <summary>
         /// The lucky wheel: one spin takes a free spin, else is bought with diamonds at price 243's
         /// rule for the spins bought (start, step, rise, cap); five spins are bought at price 243's
-        /// fifth value. Each spin lands on one slot of the LuckyZhuanPan table, its goods given.
+        /// fifth value. Each spin lands on one slot of the LuckyZhuanPan table, its goods given, and
+        /// adds price 247's second value to the luck; at full luck (its first value) a spin lands on
+        /// a rare slot (Type 1) and the luck starts again.
         /// Refused past the spins to buy or the diamonds held (the counters are sent back).
         /// </summary>
         static void SpinWheel(Session s, Start_LuckyZhuanPan req)
@@ -566,8 +590,11 @@ namespace GameServer
             var ret = new Notice_LuckyZhuanPan_Award();
             for (int i = 0; i < spins && slots.Count > 0; i++)
             {
+                var rare = slots.FindAll(id => Tables.Int(Tables.Row("LuckyZhuanPan", id), "Type") == 1);
+                bool lucky = st.WheelLuck >= Price(247, 0) && rare.Count > 0;
                 int slot;
-                lock (wheel) slot = slots[wheel.Next(slots.Count)];
+                lock (wheel) slot = lucky ? rare[wheel.Next(rare.Count)] : slots[wheel.Next(slots.Count)];
+                st.WheelLuck = lucky ? 0 : Math.Min(Price(247, 0), st.WheelLuck + Price(247, 1));
                 string[] goods = Tables.Row("LuckyZhuanPan", slot)["Goods"].Split(',');
                 var award = new LuckyZhuanPan_Award { item_id = int.Parse(goods[0]), item_num = int.Parse(goods[1]) };
                 ret.item_list.Add(award);
@@ -576,6 +603,27 @@ namespace GameServer
             }
             s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKY_UPDATE_NUM, WheelNum(st));
             s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKY_NOTICE_AWARD, ret);
+        }
+
+        /// <summary>Whether the role's questions team (QuestionOpen row) is there and open at the role's level.</summary>
+        static bool QuestionsOpen(Session s)
+        {
+            var team = Tables.Row("QuestionOpen", State(s).QuestionTeam);
+            return team != null && s.Player.Level >= Tables.Int(team, "Level");
+        }
+
+        /// <summary>The reward of the role's questions team, whose questions were answered: given once, and the role goes on to the next team; another team refused.</summary>
+        static void QuestionsReward(Session s, ReqQuestionsInfoMsg req)
+        {
+            HeroesState st = State(s);
+            var ret = new RetQuestionsAwardMsg { retcode = 1, team_id = st.QuestionTeam };
+            if (req.team_id == st.QuestionTeam && QuestionsOpen(s))
+            {
+                GiveAll(s, st, Goods(Tables.Row("QuestionOpen", st.QuestionTeam)["Reward"]));
+                ret.retcode = 0;
+                ret.team_id = ++st.QuestionTeam;
+            }
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_FECTH_QUESTIONS_LEVAWARD, ret);
         }
 
         static void SoldierLvUp(Session s, RequestSoldierLvUp req)
