@@ -33,6 +33,8 @@ public class C_GameTimer : MonoSingleton<C_GameTimer>
     {
         IsClearData = false;
         m_TimeCounter = 0.0f;
+        // The normal clock starts on CGameTimer's time (the client's until the server's is synced).
+        InitDateTime((int)MonoSingleton<CGameTimer>.instance.ServerUtcTime);
         CancelInvoke();
         // Fires every 0.02s, but UpdateTime throttles itself to roughly once per second of real
         // time.

@@ -49,6 +49,12 @@ namespace GameServer
         public int OnlineRewardReady;
         /// <summary>Recharges ordered from the recharge windows (order id: Recharge row); none is paid here.</summary>
         public readonly Dictionary<string, int> Orders = new Dictionary<string, int>();
+        /// <summary>The holiday's days signed (Holiday_Login rows given), the last day signed, and each exchange's (PieceChange row) times made.</summary>
+        public int HolidayDays;
+        public DateTime HolidaySigned;
+        public readonly Dictionary<int, int> HolidayExchanged = new Dictionary<int, int>();
+        /// <summary>The operate activities' challenge rewards (Enbu rows) taken, by challenge type.</summary>
+        public readonly Dictionary<int, int> ChallengesTaken = new Dictionary<int, int>();
         /// <summary>The reward questions' team (QuestionOpen row) the role is on.</summary>
         public int QuestionTeam = 1;
         /// <summary>Lucky wheel spins made, free spins left, and spins bought with diamonds.</summary>
@@ -135,7 +141,8 @@ namespace GameServer
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_FIRST_RECHARGE_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_FIRST_RECHARGE_INFO, new FirstRechargeInfoRet { is_fetch = false }));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_FETCH_FIRST_REWARD, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_FETCH_FIRST_REWARD, new FetchFirstRewardRet { ret_code = 1 }));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_SHOOT_COUNT, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_SHOOT_COUNT, new ShootCount_ret()));
-            r.On<Operation_Challeng_Count_req>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_OPERATION_CHALLENG_COUNT, (s, req) => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_OPERATION_CHALLENG_COUNT, new Operation_Challeng_Count_ret { ntype = (int)req.ntype }));
+            r.On<Operation_Challeng_Count_req>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_OPERATION_CHALLENG_COUNT, (s, req) => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_OPERATION_CHALLENG_COUNT, ChallengeCount(State(s), (int)req.ntype)));
+            r.On<Operation_Challeng_Award_Req>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_OPERATION_CHALLENG_AWARD, ChallengeReward);
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_LUCKYPA_INFO_GET, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKYPA_INFO_RETURN, new Luckpa_info_Return()));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_PREPARE_ENEMY_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_PREPARE_ENEMY_INFO_RETURN, new Prerpare_enmy_return()));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_WISHPOOL_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_WISHPOOL_INFO_RETURN, new Wishpool_info_return()));
@@ -151,6 +158,9 @@ namespace GameServer
             // the recruit hall's hero (the Recruit table is not shipped: none) and the daily recharges' days (none paid here)
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_CRERUIT_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_CRERUIT_INFO, new Creruit_Info { record = 1 }));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_DAYS_RECHARGE_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_DAYS_RECHARGE_INFO, new Days_Award_RetData()));
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_FESTIVAL_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_FESTIVAL_INFO, FestivalInfo(State(s))));
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_FESTIVAL_SIGN, FestivalSign);
+            r.On<Festival_Exchange>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_FESTIVAL_EXCHANGE, FestivalExchange);
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_QUESTIONS_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_QUESTIONS_INFO, new ReqQuestionsInfoMsg { team_id = State(s).QuestionTeam, is_show = QuestionsOpen(s) }));
             r.On<ReqQuestionsInfoMsg>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_FECTH_QUESTIONS_LEVAWARD, QuestionsReward);
         }
@@ -281,11 +291,13 @@ namespace GameServer
             foreach (int[] good in goods) Give(s, st, good[0], good[1]);
         }
 
-        /// <summary>Gives a row's goods, written as two cells: the item ids "a,b" and their counts "x,y".</summary>
-        static void GiveGoods(Session s, HeroesState st, string ids, string counts)
+        /// <summary>Goods written as two cells, the item ids "a,b" and their counts "x,y", as their pairs.</summary>
+        static List<int[]> Pairs(string ids, string counts)
         {
+            var goods = new List<int[]>();
             string[] items = ids.Split(','), nums = counts.Split(',');
-            for (int i = 0; i < items.Length && i < nums.Length; i++) Give(s, st, int.Parse(items[i]), int.Parse(nums[i]));
+            for (int i = 0; i < items.Length && i < nums.Length; i++) goods.Add(new[] { int.Parse(items[i]), int.Parse(nums[i]) });
+            return goods;
         }
 
         /// <summary>
@@ -478,7 +490,7 @@ namespace GameServer
             {
                 var row = Tables.Row(table, req.task_id);
                 if (table == "Achieve_Task") GiveAll(s, st, Goods(row["Reward"]));
-                else GiveGoods(s, st, row["Reward"], row["Num"]);
+                else GiveAll(s, st, Pairs(row["Reward"], row["Num"]));
                 st.TasksTaken.Add(req.task_id);
                 task = TableTask(s, st, table, req.task_id);
             }
@@ -516,7 +528,7 @@ namespace GameServer
                 st.SevenDaysFetched++;
                 ret.retcode = 0;
                 var row = Tables.Row("SevenDays_Login", st.SevenDaysFetched);
-                if (row != null) GiveGoods(s, st, row["ItemId"], row["ItemNum"]);
+                if (row != null) GiveAll(s, st, Pairs(row["ItemId"], row["ItemNum"]));
             }
             ret.total_fetch_day = st.SevenDaysFetched;
             s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_SEVENDAY_PRESNT_FETCH, ret);
@@ -603,6 +615,81 @@ namespace GameServer
             }
             s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKY_UPDATE_NUM, WheelNum(st));
             s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKY_NOTICE_AWARD, ret);
+        }
+
+        /// <summary>The holiday's days signed, whether today's is, and the exchanges made.</summary>
+        static Festival_Info_ret FestivalInfo(HeroesState st)
+        {
+            var ret = new Festival_Info_ret { sign_day = st.HolidayDays, is_sign = st.HolidaySigned == DateTime.Now.Date ? 1 : 0 };
+            foreach (var made in st.HolidayExchanged) ret.exchange_list.Add(new FestivalExchangeProp { item_id = made.Key, exc_num = made.Value });
+            return ret;
+        }
+
+        /// <summary>Signs the holiday's next day once a day, its Holiday_Login row given; refused (ret_code 1) a second time the same day or past the last row.</summary>
+        static void FestivalSign(Session s)
+        {
+            HeroesState st = State(s);
+            var row = Tables.Row("Holiday_Login", st.HolidayDays + 1);
+            var ret = new Festival_Sign_ret { ret_code = 1 };
+            if (row != null && st.HolidaySigned != DateTime.Now.Date)
+            {
+                GiveAll(s, st, Pairs(row["ItemId"], row["ItemNum"]));
+                st.HolidayDays++;
+                st.HolidaySigned = DateTime.Now.Date;
+                ret.ret_code = 0;
+            }
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_FESTIVAL_SIGN, ret);
+        }
+
+        /// <summary>A holiday exchange (PieceChange row): its pieces taken from the bag for its goods, up to Count times; refused (ret_code 1) when a piece is short or the times are used.</summary>
+        static void FestivalExchange(Session s, Festival_Exchange req)
+        {
+            HeroesState st = State(s);
+            var row = Tables.Row("PieceChange", req.item_id);
+            int made;
+            st.HolidayExchanged.TryGetValue(req.item_id, out made);
+            var ret = new Festival_Exchange_ret { item_id = req.item_id, ret_code = 1 };
+            if (row != null && made < Tables.Int(row, "Count"))
+            {
+                if (PayGoods(s, st, Pairs(row["PiecesId"], row["PiecesNumber"]), 0))
+                {
+                    Give(s, st, Tables.Int(row, "ItemId"), Tables.Int(row, "ItemNumber"));
+                    st.HolidayExchanged[req.item_id] = made + 1;
+                    ret.ret_code = 0;
+                }
+            }
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_FESTIVAL_EXCHANGE, ret);
+        }
+
+        /// <summary>
+        /// An operate activity's challenge: its count (the lottery challenge's, the wheel's spins; no
+        /// NewActivity row ships for the others, whose counts are not kept) and its rewards taken.
+        /// </summary>
+        static Operation_Challeng_Count_ret ChallengeCount(HeroesState st, int type)
+        {
+            int taken;
+            st.ChallengesTaken.TryGetValue(type, out taken);
+            int count = type == (int)CountActivityType.Count_Activity_Lottery ? st.WheelSpins : 0;
+            return new Operation_Challeng_Count_ret { ntype = type, challeng_count = count, award_index = taken };
+        }
+
+        /// <summary>The next reward of a challenge (the Enbu row of its Type and Id1 award_index), given once its count reaches the row's MeNum; refused (ret_code 0) otherwise.</summary>
+        static void ChallengeReward(Session s, Operation_Challeng_Award_Req req)
+        {
+            HeroesState st = State(s);
+            Operation_Challeng_Count_ret count = ChallengeCount(st, (int)req.ntype);
+            var ret = new Operation_Challeng_Award_Ret { ntype = (int)req.ntype, award_index = count.award_index };
+            foreach (int id in Tables.Ids("Enbu"))
+            {
+                var row = Tables.Row("Enbu", id);
+                if (Tables.Int(row, "Type") != (int)req.ntype || Tables.Int(row, "Id1") != req.award_index) continue;
+                if (req.award_index != count.award_index + 1 || count.challeng_count < Tables.Int(row, "MeNum")) break;
+                GiveAll(s, st, Goods(row["Reward"]));
+                st.ChallengesTaken[(int)req.ntype] = req.award_index;
+                ret.award_index = req.award_index;
+                ret.ret_code = 1;
+            }
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_OPERATION_CHALLENG_AWARD, ret);
         }
 
         /// <summary>Whether the role's questions team (QuestionOpen row) is there and open at the role's level.</summary>
