@@ -43,6 +43,10 @@ namespace GameServer
             public readonly List<int> Black = new List<int>();
             public readonly List<int> Presented = new List<int>();
             public readonly List<int> GuideSteps = new List<int>();
+            /// <summary>The mystery tree's fruits (none until it is opened), the picks made and its record.</summary>
+            public readonly List<MysteryFruitMsg> Fruits = new List<MysteryFruitMsg>();
+            public int Picks;
+            public readonly List<GrowRecord> TreeRecord = new List<GrowRecord>();
             /// <summary>The story line last read; the first story's opening line until one is read.</summary>
             public int StoryId = 1001;
 
@@ -76,8 +80,11 @@ namespace GameServer
             r.On<ReqAddBlack>(Friend, (ushort)FriendCmd.FRIEND_CMD_ADD_BLACK, AddBlack);
             r.On<ReqDelete>(Friend, (ushort)FriendCmd.FRIEND_CMD_DELETE, Delete);
 
-            // the mystery tree of a new role: not opened yet (no fruit)
-            r.On(Friend, (ushort)CmdMainType.ROOTFRIEND_CS_GET_MYSTREE, s => s.Reply(Friend, (ushort)CmdMainType.ROOTFRIEND_SC_GET_MYSTREE, new MysteryTreeDataMsg()));
+            // the mystery tree: got (a new role's not opened: no fruit), opened, picked, its record
+            r.On(Friend, (ushort)CmdMainType.ROOTFRIEND_CS_GET_MYSTREE, s => s.Reply(Friend, (ushort)CmdMainType.ROOTFRIEND_SC_GET_MYSTREE, MysteryTree(State(s))));
+            r.On(Friend, (ushort)CmdMainType.ROOTFRIEND_CS_OPEN_MYSTREE, OpenMysteryTree);
+            r.On<PickMysteryTreeFruitMsg>(Friend, (ushort)CmdMainType.ROOTFRIEND_CS_PICK_FRUIT, PickFruit);
+            r.On(Friend, (ushort)CmdMainType.ROOTFRIEND_CS_GET_GROW_RECORD, s => s.Reply(Friend, (ushort)CmdMainType.ROOTFRIEND_SC_GET_GROW_RECORD, TreeRecord(State(s))));
             // the VIP levels whose gift was taken: none
             r.On(MainSystem, (ushort)CmdMainType.ROOTSYSTEM_CS_VIP_REWARD_INFO, s => s.Reply(MainSystem, (ushort)CmdMainType.ROOTSYSTEM_SC_VIP_REWARD_INFO, new VipRewardInfoReturn()));
             // the world boss the main scene asks about as it starts: none active
@@ -481,6 +488,76 @@ namespace GameServer
             {
                 s.Reply(Friend, (ushort)FriendCmd.FRIEND_CMD_DELETE, new DeleteReturn { del_type = req.del_type, league_id = req.league_id });
             }
+        }
+
+        static MysteryTreeDataMsg MysteryTree(HomeState state)
+        {
+            var tree = new MysteryTreeDataMsg { pickfruit_num = state.Picks };
+            lock (state) tree.myfruit_list.AddRange(state.Fruits);
+            return tree;
+        }
+
+        /// <summary>A fruit of the first FruitList kind, green (quality 1), planted now.</summary>
+        static MysteryFruitMsg Plant()
+        {
+            var kinds = new List<int>(Tables.Ids("FruitList"));
+            return new MysteryFruitMsg { fruit_type = kinds.Count > 0 ? kinds[0] : 1, fruit_quality = 1, nstart_time = Now() };
+        }
+
+        /// <summary>Opens the mystery tree once: its three first slots planted.</summary>
+        static void OpenMysteryTree(Session s)
+        {
+            var state = State(s);
+            lock (state)
+            {
+                for (int i = state.Fruits.Count; i < 3; i++) state.Fruits.Add(Plant());
+            }
+            s.Reply(Friend, (ushort)CmdMainType.ROOTFRIEND_SC_OPEN_MYSTREE, MysteryTree(state));
+        }
+
+        /// <summary>
+        /// Picks a fruit (fruit_id from 1) past its first stage (MysteryTreeStage 1's minutes), while
+        /// picks are left (MysteryTreeConfig's PickInitial): its MysteryTree row (kind, quality) gives
+        /// its BaseReward, FeedAdd a feeding and GrowReward a minute grown (to stage 2's minutes), less
+        /// BugLoss a minute with a worm and StealReward once stolen from; a new fruit is planted and
+        /// the pick recorded. Refused, the tree comes back as it was.
+        /// </summary>
+        static void PickFruit(Session s, PickMysteryTreeFruitMsg req)
+        {
+            var state = State(s);
+            var config = Tables.Row("MysteryTreeConfig", 1);
+            MysteryFruitMsg fruit = req.fruit_id >= 1 && req.fruit_id <= state.Fruits.Count ? state.Fruits[req.fruit_id - 1] : null;
+            int minutes = fruit == null || config == null ? 0 : (Now() - fruit.nstart_time) / 60 + fruit.catalytic_num * Tables.Int(config, "CatalysisAddTime");
+            Dictionary<string, string> row = null;
+            foreach (int id in Tables.Ids("MysteryTree"))
+            {
+                var r = Tables.Row("MysteryTree", id);
+                if (fruit != null && Tables.Int(r, "Id1") == fruit.fruit_type && Tables.Int(r, "Id2") == fruit.fruit_quality) row = r;
+            }
+            if (row != null && state.Picks < Tables.Int(config, "PickInitial") && minutes >= Tables.Int(Tables.Row("MysteryTreeStage", 1), "Time"))
+            {
+                int grown = Math.Min(minutes, Tables.Int(Tables.Row("MysteryTreeStage", 2), "Time"));
+                int reward = Tables.Int(row, "BaseReward") + fruit.fertilization_num * Tables.Int(row, "FeedAdd")
+                    + (Tables.Int(row, "GrowReward") - (fruit.nworm_id ? Tables.Int(row, "BugLoss") : 0)) * grown - (fruit.pick_num > 0 ? Tables.Int(row, "StealReward") : 0);
+                var heroes = s.Player.State<HeroesState>();
+                HeroesHandlers.Give(s, heroes, Tables.Int(row, "CostType"), reward);
+                lock (state)
+                {
+                    state.Fruits[req.fruit_id - 1] = Plant();
+                    state.Picks++;
+                    state.TreeRecord.Add(new GrowRecord { action_id = (int)MysTreeType.TREE_PICKFRUIT, ntime = Now(), ntype = fruit.fruit_type, l_value = reward });
+                }
+            }
+            var ret = new PickMysteryTreeFruitRetMsg { pick_num = state.Picks };
+            lock (state) ret.myfruit_list.AddRange(state.Fruits);
+            s.Reply(Friend, (ushort)CmdMainType.ROOTFRIEND_SC_PICK_FRUIT, ret);
+        }
+
+        static GetGrowRecordRetMsg TreeRecord(HomeState state)
+        {
+            var ret = new GetGrowRecordRetMsg();
+            lock (state) ret.record_list.AddRange(state.TreeRecord);
+            return ret;
         }
 
         static void SaveGuide(Session s, NewGuidePropDB req)
