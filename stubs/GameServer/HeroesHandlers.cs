@@ -49,6 +49,12 @@ namespace GameServer
         public int OnlineRewardReady;
         /// <summary>Recharges ordered from the recharge windows (order id: Recharge row); none is paid here.</summary>
         public readonly Dictionary<string, int> Orders = new Dictionary<string, int>();
+        /// <summary>Archery: free arrows left, arrows bought, bubbles hit, their score and the hit-count rewards (ShootingCount rows) taken.</summary>
+        public int ShootFree = 10;
+        public int Arrows;
+        public int ShootHits;
+        public int ShootScore;
+        public int ShootStagesTaken;
         /// <summary>The holiday's days signed (Holiday_Login rows given), the last day signed, and each exchange's (PieceChange row) times made.</summary>
         public int HolidayDays;
         public DateTime HolidaySigned;
@@ -140,7 +146,10 @@ namespace GameServer
             // No purchase is ever paid here, so the first recharge reward is never due.
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_FIRST_RECHARGE_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_FIRST_RECHARGE_INFO, new FirstRechargeInfoRet { is_fetch = false }));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_FETCH_FIRST_REWARD, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_FETCH_FIRST_REWARD, new FetchFirstRewardRet { ret_code = 1 }));
-            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_SHOOT_COUNT, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_SHOOT_COUNT, new ShootCount_ret()));
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_SHOOT_COUNT, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_SHOOT_COUNT, ShootCount(State(s))));
+            r.On<ShootDataReq>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_SHOOT, Shoot);
+            r.On<GetShootAwardMsg>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_GETSHOOT_AWARD, ShootCountReward);
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_SHOOT_GETINFO, ShootRank);
             r.On<Operation_Challeng_Count_req>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_OPERATION_CHALLENG_COUNT, (s, req) => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_OPERATION_CHALLENG_COUNT, ChallengeCount(State(s), (int)req.ntype)));
             r.On<Operation_Challeng_Award_Req>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_OPERATION_CHALLENG_AWARD, ChallengeReward);
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_LUCKYPA_INFO_GET, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKYPA_INFO_RETURN, new Luckpa_info_Return()));
@@ -615,6 +624,59 @@ namespace GameServer
             }
             s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKY_UPDATE_NUM, WheelNum(st));
             s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKY_NOTICE_AWARD, ret);
+        }
+
+        static ShootCount_ret ShootCount(HeroesState st)
+        {
+            return new ShootCount_ret { free_num = st.ShootFree, shoot_count = st.Arrows, shoot_num = st.ShootHits, shoot_index = st.ShootStagesTaken };
+        }
+
+        /// <summary>
+        /// A bubble hit at the shot's multiplier: as many arrows taken (free ones first), one hit
+        /// more and the bubble's score (its ShootReward row, shoot_id counting the rows from 0) times
+        /// the multiplier; refused (ret_code 1) when the arrows are short or no row is there.
+        /// </summary>
+        static void Shoot(Session s, ShootDataReq req)
+        {
+            HeroesState st = State(s);
+            var bubbles = new List<int>(Tables.Ids("ShootReward"));
+            int mul = Math.Max(1, req.shoot_mul);
+            var ret = new ShootData_ret { ret_code = 1 };
+            if (req.shoot_id >= 0 && req.shoot_id < bubbles.Count && st.ShootFree + st.Arrows >= mul)
+            {
+                int free = Math.Min(st.ShootFree, mul);
+                st.ShootFree -= free;
+                st.Arrows -= mul - free;
+                st.ShootHits++;
+                st.ShootScore += Tables.Int(Tables.Row("ShootReward", bubbles[req.shoot_id]), "Num") * mul;
+                ret.ret_code = 0;
+            }
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_SHOOT, ret);
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_SHOOT_COUNT, ShootCount(st));
+        }
+
+        /// <summary>The next hit-count reward (ShootingCount row nindex), given once the hits reach its Num; refused (ret_code 0) otherwise.</summary>
+        static void ShootCountReward(Session s, GetShootAwardMsg req)
+        {
+            HeroesState st = State(s);
+            var row = Tables.Row("ShootingCount", req.nindex);
+            var ret = new GetShootAwardRetMsg { nindex = st.ShootStagesTaken };
+            if (row != null && req.nindex == st.ShootStagesTaken + 1 && st.ShootHits >= Tables.Int(row, "Num"))
+            {
+                GiveAll(s, st, Goods(row["Reward"]));
+                ret.nindex = ++st.ShootStagesTaken;
+                ret.ret_code = 1;
+            }
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_GETSHOOT_AWARD, ret);
+        }
+
+        /// <summary>The archery rank: the role, once it has scored (the stand-in's other roles do not shoot).</summary>
+        static void ShootRank(Session s)
+        {
+            HeroesState st = State(s);
+            var ret = new ShootGetInfoMsg();
+            if (st.ShootScore > 0) ret.rank_list.Add(new WabaoRankUnit { actor_id = s.Player.Id, actor_name = s.Player.Name, score = st.ShootScore });
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_SHOOT_GETINFORET, ret);
         }
 
         /// <summary>The holiday's days signed, whether today's is, and the exchanges made.</summary>
