@@ -1,28 +1,153 @@
 using System;
 using System.Linq;
 using HeroEraProto;
+using Start;
+using UnityEngine;
 using Xunit;
+using static Tests.Heroes.WindowTests;
 
 namespace Tests.Heroes
 {
     /// <summary>
     /// Rewards by the day: the seven-day login (ActivityDataManage), its days' states as the
-    /// server's replies set them.
+    /// server's replies set them; the activities, gifts, trees and quests as a player takes them.
     /// </summary>
     public class ActivityTests : IDisposable
     {
-        readonly double clock;
-
         public ActivityTests()
         {
             Lord.Start();
-            clock = MonoSingleton<CGameTimer>.instance.ServerUtcTime;
         }
 
-        /// <summary>The server's clock put back for the tests after these.</summary>
+        /// <summary>The server's clock put back to now for the tests after these, and the seven-day days asked again at the activity window's next opening.</summary>
         public void Dispose()
         {
-            MonoSingleton<CGameTimer>.instance.SyncServerTime(clock);
+            MonoSingleton<CGameTimer>.instance.SyncServerTime((DateTime.UtcNow - CGameTimer.ORIGINTIME).TotalSeconds);
+            MonoSingleton<ActivityDataManage>.instance.IsAskSevenData = false;
+        }
+
+        static int Gold
+        {
+            get { return MonoSingleton<CPlayerDataManger>.instance.AttributeData.Gold; }
+        }
+
+        [Fact]
+        public void The_seven_day_login_reward_and_the_first_days_task_are_taken()
+        {
+            Lord.LogIn();
+            const string gift = "GiftPanel/MainContainer/";
+            Assert.True(Lord.Click("MainPanel/TopFunctionModel/ActiveBtn", () => Game.Window("GiftPanel") != null));
+            Assert.True(Lord.Click(Row(gift + "BoxLeft/ScrollView/TabList", "TabName", "Seven-Day"), () => Row(gift + "BoxRight/ScrollView/Warp", "QuestName", "Day 1") != null, 60f));
+            // day 1's SevenDays_Login row: 1000 gold
+            int gold = Gold;
+            Assert.True(Lord.Click(Row(gift + "BoxRight/ScrollView/Warp", "QuestName", "Day 1") + "/Btn", () => Lord.State.SevenDaysFetched == 1, 60f));
+            Assert.True(Game.RunUntil(() => Gold == gold + 1000));
+            Device.Click(gift + "BtnClose");
+
+            // the seven-day window's day 1 task (logged in on day 1): its 1000 gold
+            const string task = "SevenDaysPanel/MainContainer/BG/BoxRight1/ScrollView/Warp/0";
+            Assert.True(Lord.Click("MainPanel/TopFunctionModel/SevenBtn", () => Game.Window("SevenDaysPanel") != null));
+            Assert.True(Game.RunUntil(() => Text(task + "/DESC") == "Log in on day 1" && Shown(task, "Btn"), 60f));
+            Assert.True(Lord.Click(task + "/Btn", () => Lord.State.TasksTaken.Contains(1001), 60f));
+            Assert.True(Game.RunUntil(() => Gold == gold + 2000 && Shown(task, "Finish"), 60f));
+        }
+
+        [Fact]
+        public void An_achievement_is_listed_and_taken_and_the_next_of_its_chain_follows()
+        {
+            Lord.LogIn();
+            const string list = "QuestPanel/MainContainer/Control/Achievement/AchievementList/ScrollView/warp";
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/QuestBtn", () => Game.Window("QuestPanel") != null));
+            Assert.True(Lord.Click("QuestPanel/MainContainer/TabTop/TabAchievement", () => Row(list, "QuestName", "level 1") != null && Shown(Row(list, "QuestName", "level 1"), "QuestStatus/BtnGet"), 60f));
+            int diamonds = lord.Diamond;
+            Assert.True(Lord.Click(Row(list, "QuestName", "level 1") + "/QuestStatus/BtnGet", () => Lord.State.TasksTaken.Contains(201001), 60f));
+            // its 20 diamonds; then "level 10", under way at the lord's level
+            Assert.True(Game.RunUntil(() => lord.Diamond == diamonds + 20 && Row(list, "QuestName", "level 10") != null, 60f));
+            Assert.Equal("5/10", Text(Row(list, "QuestName", "level 10") + "/Progress"));
+        }
+
+        [Fact]
+        public void The_holiday_window_shows_its_days_and_signs_the_first_once_a_day()
+        {
+            Lord.LogIn();
+            const string days = "HolidayPanel/MainContainer/BoxRight/GameObject/ScrollView/Warp";
+            Assert.True(Lord.Click("MainPanel/TopFunctionModel/HolidayBtn", () => Row(days, "QuestName", "Day 3") != null, 60f));
+            // day 1 (Holiday_Login 1): 2000 gold and 10 diamonds
+            int gold = Gold;
+            Assert.True(Lord.Click(Row(days, "QuestName", "Day 1") + "/Btn", () => Lord.State.HolidayDays == 1, 60f));
+            Assert.True(Game.RunUntil(() => Gold == gold + 2000 && Shown(Row(days, "QuestName", "Day 1"), "Finish")));
+            Device.Click(Row(days, "QuestName", "Day 2") + "/Btn");
+            Game.Frames(60);
+            Assert.Equal(1, Lord.State.HolidayDays);
+        }
+
+        [Fact]
+        public void The_activity_hall_shows_its_four_activities_named_with_their_help()
+        {
+            Lord.LogIn();
+            const string cells = "ActivityHallPanel/RoomContainer/ScrollView/WrapUnion/Generals";
+            Assert.True(Lord.Click("MainPanel/TopFunctionModel/ActivityHallBtn", () => Game.Window("ActivityHallPanel") != null));
+            var names = Enumerable.Range(1, 4).Select(i => Device.Find(cells + i + "/Name").GetComponent<UISprite>().spriteName).OrderBy(n => n);
+            Assert.Equal(new[] { "ActivityName_Country", "ActivityName_Rob", "ActivityName_UnionEctype", "ActivityName_WorldBoss" }, names);
+            Assert.NotEqual("", Text(cells + "4/DESC"));
+            Assert.True(Lord.Click(cells + "4/HelpBtn", () => Game.Window("QuestionPanel") != null));
+            Assert.NotEqual("", Text("QuestionPanel/BG/ScrollView/Content"));
+        }
+
+        [Fact]
+        public void The_reward_questions_are_answered_and_their_teams_reward_taken_once()
+        {
+            Lord.LogIn();
+            const string answer = "RewardQuestions/MainContainer/Acontent1/BoxContent";
+            Assert.True(Game.RunUntil(() => Shown("MainPanel/TopFunctionModel", "RewardQuestionBtn"), 60f));
+            Assert.True(Lord.Click("MainPanel/TopFunctionModel/RewardQuestionBtn", () => Game.Window("RewardQuestions") != null));
+            // both questions of team 1 answered (the first answer is right), then its reward taken
+            Assert.True(Lord.Click(answer, () => Text("RewardQuestions/MainContainer/BoxQuestions/Qcontent").Contains("heroes"), 30f));
+            Device.Click(answer);
+            Game.Frames(30);
+            int gold = Gold;
+            Assert.True(Lord.Click("RewardQuestions/AnswerEnd/BG/ReceiveButton", () => Lord.State.QuestionTeam == 2, 60f));
+            Assert.True(Game.RunUntil(() => Gold == gold + 1000 && !Shown("MainPanel/TopFunctionModel", "RewardQuestionBtn"), 60f));
+        }
+
+        [Fact]
+        public void The_mystery_tree_is_opened_from_its_building_and_a_fruit_picked_and_recorded()
+        {
+            Lord.LogIn();
+            const string tree = "MysteryTreePanel/";
+            var home = Lord.Player.State<GameServer.HomeHandlers.HomeState>();
+            Device.Click("JL_MainScene/Map/Build_7");
+            Assert.True(Game.RunUntil(() => Game.Window("MysteryTreePanel") != null));
+            Assert.True(Lord.Click(tree + "OpenSystem/OpenBtn", () => Shown(tree + "MainContainer/FruitList", "fruit2"), 60f));
+            Assert.Equal(3, home.Fruits.Count);
+            // a fruit picked: its MysteryTree row's 1000 gold, a new one planted, the pick recorded
+            int gold = Gold;
+            Assert.True(Lord.Click(tree + "MainContainer/FruitList/fruit0", () => Shown("MysteryTreePanel", "FruitInfo2")));
+            Assert.True(Lord.Click(tree + "FruitInfo2/PickButton", () => home.Picks == 1, 60f));
+            Assert.True(Game.RunUntil(() => Gold == gold + 1000));
+            Assert.True(Lord.Click(tree + "MainContainer/BoxRight/FunctionButton", () => Game.Window("RecordPanel") != null));
+            Assert.True(Game.RunUntil(() => Device.Find("RecordPanel/MainContainer/ScrollView/Warp/0") != null && Text("RecordPanel/MainContainer/ScrollView/Warp/0").Contains("Gold Fruit"), 60f));
+        }
+
+        [Fact]
+        public void A_bubble_hit_in_archery_counts_for_its_rewards_and_rank()
+        {
+            Lord.LogIn();
+            const string shoot = "GiftPanel/MainContainer/BoxRight/Shoot/";
+            Assert.True(Lord.Click("MainPanel/TopFunctionModel/ActiveBtn", () => Game.Window("GiftPanel") != null));
+            Assert.True(Lord.Click(Row("GiftPanel/MainContainer/BoxLeft/ScrollView/TabList", "TabName", "Archery"), () => Shown("GiftPanel/MainContainer/BoxRight", "Shoot")));
+            Assert.True(Lord.Click(shoot + "RecruitBtn", () => Game.Window("ActivityShoot") != null));
+            // shots until one meets a bubble: the arrows taken, the hit and its score kept
+            Assert.True(Game.RunUntil(() => { Device.Click("ActivityShoot/BoxTrigger"); Game.Frames(30); return Lord.State.ShootHits > 0; }, 60f));
+            Assert.True(Lord.State.ShootScore > 0 && Lord.State.ShootFree < 10);
+            Assert.True(Lord.Click("ActivityShoot/CloseBtn", () => Game.Window("GiftPanel") != null));
+            int gold = Gold;
+            Assert.True(Lord.Click(Row(shoot + "Task/ScrollView/Warp", "QuestName", "Hit a bubble") + "/Btn", () => Lord.State.ShootStagesTaken == 1, 60f));
+            Assert.True(Game.RunUntil(() => Gold == gold + 1000));
+            Assert.True(Lord.Click(shoot + "RankBtn", () => Game.Window("RewardRankPanel") != null));
+            const string rank = "RewardRankPanel/RankingList/ScrollView/Wrap/0/PrestigeValue";
+            Assert.True(Game.RunUntil(() => Device.Find(rank) != null && Text(rank) == Lord.State.ShootScore.ToString(), 60f));
         }
 
         /// <summary>The server's clock at noon of 5 March 2026 (UTC).</summary>

@@ -1,4 +1,5 @@
 using System.Linq;
+using com.zalvevex.conquer.model.helper;
 using Start;
 using UnityEngine;
 using Xunit;
@@ -11,20 +12,20 @@ namespace Tests.Heroes
     /// </summary>
     public class WindowTests
     {
-        static string Text(string path)
+        internal static string Text(string path)
         {
             return Device.Find(path).GetComponent<UILabel>().text;
         }
 
         /// <summary>Whether the object at the path under the (shown) parent is shown.</summary>
-        static bool Shown(string parent, string path)
+        internal static bool Shown(string parent, string path)
         {
             var child = Device.Find(parent).transform.Find(path);
             return child != null && child.gameObject.activeSelf;
         }
 
         /// <summary>The path of the first row of a list whose label at the row's sub-path holds the text.</summary>
-        static string Row(string list, string label, string text)
+        internal static string Row(string list, string label, string text)
         {
             foreach (Transform row in Device.Find(list).transform)
             {
@@ -77,11 +78,16 @@ namespace Tests.Heroes
             int today = MonoSingleton<CGameTimer>.instance.ServerCurDate.Day;
             Assert.True(Lord.Click("MainPanel/TopFunctionModel/SiginBtn", () => Game.Window("JL_UISignIn") != null));
             Assert.True(Game.RunUntil(() => signIn.SignInDataList[today - 1].DignChange == DignInChange.CanSignIn, 60f));
+            // today's sign row gives its goods (gold, or crates to the bag)
+            var row = Config.instance.GetRow(Config.Table.sign, today);
+            System.Func<int> held = () => row.GetProperty<int>(PID.GoodsID) == 700005 ? MonoSingleton<CPlayerDataManger>.instance.AttributeData.Gold : MonoSingleton<BagDataManager>.instance.GetPropNum(row.GetProperty<int>(PID.GoodsID));
+            int before = held();
 
             // today's day is signed (shown as signed, or as a day whose VIP part is still to take)
             Assert.True(Lord.Click("JL_UISignIn/BG/SignBtn", () => signIn.SignInDataList[today - 1].DignChange != DignInChange.CanSignIn, 60f));
             Assert.Contains(signIn.SignInDataList[today - 1].DignChange, new[] { DignInChange.SignIn, DignInChange.ContinueSignIn });
             Assert.Contains(today, Lord.State.SignedDays);
+            Assert.True(Game.RunUntil(() => held() == before + row.GetProperty<int>(PID.Number)));
             int signed = signIn.EveryDaySign.SignDay;
             // signed today: the button asks nothing more of the server
             Device.Click("JL_UISignIn/BG/SignBtn");
@@ -98,13 +104,25 @@ namespace Tests.Heroes
             var tasks = MonoSingleton<DayGuideDataManager>.instance;
             Assert.True(Game.RunUntil(() => tasks.ToDayTaskDictionary[101001].TaskIsFinish == 2, 60f));
             Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/QuestBtn", () => Game.Window("QuestPanel") != null));
+            Assert.True(Lord.Click("QuestPanel/MainContainer/TabTop/TabDailyQuest", () => Shown("QuestPanel/MainContainer/Control", "DailyQuest")));
 
             string done = Row("QuestPanel/" + list, "QuestName", "Train a soldier once");
             Assert.True(Shown(done, "QuestStatus/BtnGet"));
             Assert.False(Shown(Row("QuestPanel/" + list, "QuestName", "Buy a good"), "QuestStatus/BtnGet"));
+            // no points yet: the first points box (10) stays shut
+            const string box = "QuestPanel/MainContainer/Control/DailyQuest/DailyBonus/BtnAcquire";
+            Device.Click(box);
+            Game.Frames(60);
+            Assert.Equal(0, Lord.State.BoxesOpened);
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            int gold = lord.Gold;
             Assert.True(Lord.Click(done + "/QuestStatus/BtnGet", () => tasks.ToDayTaskDictionary[101001].TaskIsFinish == 3, 60f));
             Assert.Equal(3, Lord.State.TodayTasks[101001].task_state);
             Assert.True(Game.RunUntil(() => Shown(Row("QuestPanel/" + list, "QuestName", "Train a soldier once"), "QuestStatus/Finish")));
+            // its DailyTask_Reward row (500 gold) and its 10 points, at which the box opens (1000 gold)
+            Assert.True(Game.RunUntil(() => lord.Gold == gold + 500 && Text("QuestPanel/MainContainer/Control/DailyQuest/DailyBonus/TodayScore") == "10", 60f));
+            Assert.True(Lord.Click(box, () => lord.Gold == gold + 1500, 60f));
+            Assert.Equal(1, Lord.State.BoxesOpened);
         }
 
         [Fact]
@@ -323,12 +341,27 @@ namespace Tests.Heroes
             Assert.True(Lord.Click(wheel + "BtnMiddle", () => Lord.State.WheelSpins == 1, 60f));
             Assert.True(Game.RunUntil(() => !activities.IsLotteryDraw && activities.LuckyPanNum == 0, 120f));
             Assert.Equal(diamonds + Won(activities), lord.Diamond);
-            // then bought at price 243's rule: 20 diamonds the first
+            // then, from the popup's spin again, bought at price 243's rule: 20 diamonds the first
             diamonds = lord.Diamond;
-            Assert.True(Lord.Click(wheel + "BtnMiddle", () => Lord.State.WheelSpins == 2, 60f));
-            Assert.True(Game.RunUntil(() => !activities.IsLotteryDraw && activities.LuckyPanBuyNum == 9, 120f));
+            Assert.True(Lord.Click("JL_PopupRewardPanel/BG/BtnLeft", () => Lord.State.WheelSpins == 2, 60f));
+            Assert.True(Game.RunUntil(() => !activities.IsLotteryDraw && activities.LuckyPanBuyNum == 9 && Game.Window("JL_PopupRewardPanel") != null, 120f));
             Assert.Equal(diamonds - 20 + Won(activities), lord.Diamond);
             Assert.Equal(1, Lord.State.WheelBought);
+            // the popup, opened anew, holds this spin's item only; the luck rose by price 247's step a spin
+            Assert.Single(Device.Find("JL_PopupRewardPanel/BG/Rewards").transform.Cast<Transform>());
+            Assert.Equal("20/100", Text(wheel + "Luck/EXP"));
+
+            // the one-spin reward (LuckyZhuanPanCount 1), and the operate activities' wheel challenge of one spin
+            Device.Click("JL_PopupRewardPanel/BG/BtnRight");
+            Assert.True(Lord.Click(wheel + "BtnCountReward", () => Row(wheel + "CountReward/ScrollView/Warp", "QuestName", "once") != null));
+            Assert.True(Lord.Click(Row(wheel + "CountReward/ScrollView/Warp", "QuestName", "once") + "/Btn", () => Lord.State.WheelStagesTaken == 1, 60f));
+            Device.Click("GiftPanel/MainContainer/BtnClose");
+            Assert.True(Lord.Click("MainPanel/TopFunctionModel/OperateActBtn", () => Game.Window("OperateActPanel") != null));
+            string challenge = Row("OperateActPanel/MainContainer/BoxRight/ScrollView/Warp", "QuestName", "once");
+            Assert.True(Game.RunUntil(() => Text(challenge + "/Num") == "2/1", 60f));
+            int gold = lord.Gold;
+            Assert.True(Lord.Click(challenge + "/Btn", () => lord.Gold == gold + 1000, 60f));
+            Assert.Equal(1, Lord.State.ChallengesTaken[4]);
         }
 
         [Fact]
