@@ -395,7 +395,6 @@ public class Main : MonoBehaviour
             instance.IsRestart = true;
             CSystemEventManager.Trigger(ESystemEventType.DestroyMainPlamePrompt);
             instance.UnInit();
-            instance.DoInit();
             instance.InitData();
             instance.Start();
         }

@@ -31,6 +31,12 @@ public class MonoSingleton<T> : MonoBehaviour where T : MonoSingleton<T>
         {
             GameObject go = new GameObject(typeof(T).Name);
             DontDestroyOnLoad(go);
+            // a manager hangs under Main, which clears its managers before a new login (Main.UnInit)
+            if (Main.instance != null)
+            {
+                go.transform.SetParent(Main.instance.transform, false);
+                go.tag = Tag.Manager;
+            }
             m_Instance = go.AddComponent<T>();
             m_Instance.Init();
         }
@@ -49,5 +55,16 @@ public class MonoSingleton<T> : MonoBehaviour where T : MonoSingleton<T>
 
     protected virtual void Init()
     {
+    }
+
+    /// <summary>Main.UnInit's message: the manager leaves Main and goes; the next access builds a fresh one.</summary>
+    void Clear()
+    {
+        transform.SetParent(null);
+        if (m_Instance == this)
+        {
+            m_Instance = null;
+        }
+        Object.Destroy(gameObject);
     }
 }
