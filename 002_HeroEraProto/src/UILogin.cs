@@ -501,6 +501,7 @@ public class UILogin : UIWin
                 };
             }
             UITipManager.Instance().ShowText(Config.instance.GetTipsTextById(40227), 3f);
+            SetBtnGary();
             return;
         }
 
