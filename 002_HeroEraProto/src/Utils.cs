@@ -141,7 +141,7 @@ public partial class Utils : MonoBehaviour
 
     /// <summary>
     /// Whether a name may be used: at least two characters, none of the forbidden characters or
-    /// words; otherwise the tip label tells why.
+    /// words; otherwise the tip label shows why (it hides when the name passes).
     /// </summary>
     public static bool CheckInputStr(string name, UILabel tips)
     {
@@ -157,6 +157,7 @@ public partial class Utils : MonoBehaviour
         if (tips != null)
         {
             tips.text = tip ?? string.Empty;
+            tips.gameObject.SetActive(tip != null);
         }
         return tip == null;
     }
