@@ -316,7 +316,12 @@ namespace UnityEngine
                 prefab.m_Placeholder = true;
                 var script = FindScript(name);
                 if (script != null) prefab.AddComponent(script, true);
-                foreach (var child in PrefabArt(name)) prefab.transform.Find(child);
+                foreach (var art in PrefabArt(name))
+                {
+                    var cells = art.Split('\t');
+                    var child = prefab.transform.Find(cells[0]);
+                    if (cells.Length > 1) child.gameObject.AddComponent(FindScript(cells[1]), true);
+                }
                 if (typeof(Component).IsAssignableFrom(type)) return prefab.GetComponent(type);
                 return prefab;
             }
@@ -374,14 +379,15 @@ namespace UnityEngine
 
         /// <summary>
         /// The objects a prefab's art holds that its code finds by walking its children rather than
-        /// by name (a list's items): lines "Prefab&lt;tab&gt;path" of prefab_art.txt, in the art's order.
+        /// by name (a list's items): lines "Prefab&lt;tab&gt;path" of prefab_art.txt, in the art's order;
+        /// a third cell names the script the object holds (a list item's own script).
         /// </summary>
         static IEnumerable<string> PrefabArt(string name)
         {
             return PrefabLines("prefab_art", name);
         }
 
-        /// <summary>The second cells of the lines "Prefab&lt;tab&gt;value" for that prefab in a Resources file, in order.</summary>
+        /// <summary>The cells after the first (tab-joined) of the lines "Prefab&lt;tab&gt;value" for that prefab in a Resources file, in order.</summary>
         static IEnumerable<string> PrefabLines(string path, string name)
         {
             var file = FindFile(path);
@@ -389,7 +395,7 @@ namespace UnityEngine
             foreach (var line in File.ReadAllLines(file))
             {
                 var cells = line.Split('\t');
-                if (cells.Length == 2 && cells[0].Trim() == name) yield return cells[1].Trim();
+                if (cells.Length >= 2 && cells[0].Trim() == name) yield return string.Join("\t", cells.Skip(1).Select(c => c.Trim()));
             }
         }
 
