@@ -1,4 +1,4 @@
-// The game server's stand-in: the net part's requests: the version, login, role creation, the heartbeat.
+// The game server's stand-in: the net part's requests: the version, login, role creation, the heartbeat, the gift code.
 using HeroEraProto;
 using cmd;
 
@@ -16,6 +16,8 @@ namespace GameServer
             r.On<LeagueLoginRequest>(League, (ushort)CmdMainType.ROOTLEAGUE_CS_MAIN_LOGIN_GAME, LoginGame);
             r.On<CreateLeagueRequest>(League, (ushort)CmdMainType.ROOTLEAGUE_CS_MAIN_CREATE_LEAGUE, CreateRole);
             r.On(MainSystem, (ushort)CmdMainType.ROOTFRIEND_SC_RET_CODE, s => s.Reply(MainSystem, (ushort)CmdMainType.ROOTFRIEND_SC_RET_CODE));
+            // no gift code is issued here, so every code typed is refused as not valid
+            r.On<ChangeCDKCtoS>(MainSystem, (ushort)CmdMainType.ROOTSYSTEM_CS_EXCHANGE_CDK, (s, req) => s.Reply((ushort)CmdRootType.CMD_ROOT_TIPS, 1, new retcode.TipsData { tips_id = (int)retcode.RetCodeType.RET_CDK_WUXIAO }));
         }
 
         static void LoginGame(Session s, LeagueLoginRequest req)
@@ -45,7 +47,7 @@ namespace GameServer
             var ret = new LeagueLoginReturn { retcode = 0, if_have_league = p.HasRole };
             if (p.HasRole)
             {
-                ret.league_basic_info = new LeagueBasicInfo { league_name = p.Name, league_id = p.Id, league_level = p.Level, map_id = p.MapId };
+                ret.league_basic_info = new LeagueBasicInfo { league_name = p.Name, league_id = p.Id, league_level = p.Level, map_id = p.MapId, league_icon = p.Icon };
             }
             return ret;
         }
