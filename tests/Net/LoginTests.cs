@@ -1,0 +1,113 @@
+using System;
+using Start;
+using UnityEngine;
+using com.zalvevex.conquer.model.helper;
+using Xunit;
+
+namespace Tests.Net
+{
+    /// <summary>
+    /// Logging in as a player does it, against the game server stand-in on Game.Port: the login
+    /// and role windows, then the player info window's gift code and account switch.
+    /// </summary>
+    public class LoginTests
+    {
+        const string Login = "UILogin/Panel/Allui/";
+        const string Role = "CreatRolePanel/MainContainer/";
+        static GameServer.Server server;
+
+        static void Serve()
+        {
+            if (server == null)
+            {
+                server = new GameServer.Server(Game.Port);
+                server.Start();
+            }
+            Game.Start();
+            Assert.True(Game.RunUntil(() => MonoSingleton<ServerManager>.instance.LastServer != null));
+        }
+
+        static bool Click(string path, Func<bool> until)
+        {
+            return Device.Click(path) && Game.RunUntil(until, 30f);
+        }
+
+        static string Text(string path)
+        {
+            var go = Device.Find(path);
+            return go == null ? null : go.GetComponent<UILabel>().text;
+        }
+
+        /// <summary>The player info window's account switch, from the main panel to the login window.</summary>
+        static void SwitchAccount()
+        {
+            Assert.True(Click("MainPanel/RoleInfo/Icon", () => Game.Window("JL_PlayerInfo") != null));
+            Device.Click("JL_PlayerInfo/BG/BackButton");
+            Assert.True(Click("PopupsPanel/RightBtn", () => Game.Window("UILogin") != null && MonoSingleton<ServerManager>.instance.LastServer != null));
+        }
+
+        static void LogIn(string account)
+        {
+            Device.Type(Login + "Center/Input/User", account);
+            Device.Click(Login + "Center/BtnEnter");
+            Assert.True(Click(Login + "ServerManage/ServerEnter/PlayGameBtn", () => Game.Window("CreatRolePanel") != null || Game.Window("MainPanel") != null));
+        }
+
+        [Fact]
+        public void A_new_player_reads_the_agreement_logs_in_after_an_empty_try_and_creates_the_chosen_lord()
+        {
+            Serve();
+            if (Game.Window("MainPanel") != null) SwitchAccount();
+            Device.Click("UILogin/Panel/UserAgreement/Label");
+            Assert.Equal(Config.instance.GetColumn<string>(Config.Table.UserAgreement, 1, PID.Value, null), Text("UserAgreement/MainContainer/BoxContent/ScrollView/Content"));
+            Device.Click("UserAgreement/MainContainer/BtnConfirm");
+
+            // Start game with no account goes back to the account entry, and Start game works again after it
+            Device.Type(Login + "Center/Input/User", "");
+            Device.Click(Login + "Center/BtnEnter");
+            Device.Click(Login + "ServerManage/ServerEnter/PlayGameBtn");
+            Assert.NotNull(Device.Find(Login + "Center/BtnEnter"));
+            Device.Type(Login + "Center/Input/User", "new" + Environment.ProcessId);
+            Device.Click(Login + "Center/BtnEnter");
+            Device.Click(Login + "ServerManage/ServerEnter/BtnSelect");
+            Device.Click(Login + "ServerManage/ServerList/Servers/Grid/0/0");
+            Assert.True(Click(Login + "ServerManage/ServerEnter/PlayGameBtn", () => Game.Window("CreatRolePanel") != null));
+
+            Device.Click(Role + "SelectLord/LordList/Btn_2");
+            Device.Type(Role + "InputName/InputName", "");
+            Device.Click(Role + "InputName/RandomBtn");
+            Assert.NotEqual("", Device.Find(Role + "InputName/InputName").GetComponent<UIInput>().value);
+            Device.Type(Role + "InputName/InputName", "H");
+            Device.Click(Role + "InputName/BeginGameBtn");
+            Assert.Equal(Config.instance.GetTextById(36923), Text(Role + "InputName/ErrorTips"));
+            Device.Type(Role + "InputName/InputName", "Hero");
+            Assert.True(Click(Role + "InputName/BeginGameBtn", () => Game.Window("MainPanel") != null));
+            Assert.Equal(Config.instance.GetRoleIconInId(2), Device.Find("MainPanel/RoleInfo/Icon").GetComponent<UISprite>().spriteName);
+        }
+
+        [Fact]
+        public void The_player_info_refuses_a_wrong_gift_code_and_switches_back_into_the_same_role()
+        {
+            Serve();
+            string account = "back" + Environment.ProcessId;
+            if (Game.Window("MainPanel") != null) SwitchAccount();
+            LogIn(account);
+            if (Game.Window("CreatRolePanel") != null)
+            {
+                Device.Type(Role + "InputName/InputName", "Returner");
+                Assert.True(Click(Role + "InputName/BeginGameBtn", () => Game.Window("MainPanel") != null));
+            }
+            Assert.True(Click("MainPanel/RoleInfo/Icon", () => Text("JL_PlayerInfo/BG/WorldLv/Add") == "0%"));
+            Device.Click("JL_PlayerInfo/BG/GiftButton");
+            Device.Type("JL_PlayerInfo/BG/GiftWindow/GiftLabel", "WRONG");
+            Device.Click("JL_PlayerInfo/BG/GiftWindow/SureButton");
+            Assert.True(Game.RunUntil(() => Device.Tree().Contains(Config.instance.GetTipsTextById(37082))));
+            Device.Click("JL_PlayerInfo/BG/CloseButton");
+
+            SwitchAccount();
+            LogIn(account);
+            Assert.NotNull(Game.Window("MainPanel"));
+            Assert.Equal("Returner", Text("MainPanel/RoleInfo/NameLabel"));
+        }
+    }
+}
