@@ -352,8 +352,8 @@ public class JL_HeroControl : UIWin
 
     void UpdatePanal(object obj)
     {
-        // The event payload must be a boxed int; a long or another type throws on this unbox.
-        int UpdateGeneralUID = (int)obj;
+        // The uid comes boxed as an int or a long (the recycle reply's hero_id).
+        int UpdateGeneralUID = Convert.ToInt32(obj);
 
         //刷新头像列表
         WrapContent_General.RefreshChildData();

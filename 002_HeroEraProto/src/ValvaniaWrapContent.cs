@@ -124,6 +124,11 @@ public class ValvaniaWrapContent : MonoBehaviour
             m_panel = m_scrollView.panel;
             m_panel.onClipMove += OnMove;
         }
+        // the art lays the children out one row after another
+        for (int i = 0; i < m_childList.Count; i++)
+        {
+            m_childList[i].localPosition = RowPosition(i);
+        }
     }
 
     private void OnDestroy()

@@ -14,6 +14,8 @@ namespace GameServer
         public int Diamond = 300;
         /// <summary>Hero experience, spent on hero levels.</summary>
         public int WujiangExp = 2000;
+        /// <summary>Army experience, spent on soldier levels.</summary>
+        public int ArmyExp = 1000;
         /// <summary>Owned heroes by uid: two to begin with, the first on the battle line.</summary>
         public readonly Dictionary<long, ScSingleHero> Heroes = new Dictionary<long, ScSingleHero>();
         /// <summary>The heroes' stand position (HeroPosType) of each army type, 1 to 3.</summary>
@@ -65,6 +67,7 @@ namespace GameServer
             Items[1] = new CommonItemPropp { iterm_uid = 1, item_id = 510001, num = 5 };
             Items[2] = new CommonItemPropp { iterm_uid = 2, item_id = 520001, num = 3 };
             Items[3] = new CommonItemPropp { iterm_uid = 3, item_id = 520002, num = 2 };
+            Items[4] = new CommonItemPropp { iterm_uid = 4, item_id = 520003, num = 3 };
             for (int type = 1; type <= 6; type++)
             {
                 Research[type] = new Research_Camp_OneData { ntype = type, nlev = 0, ntime = 0 };
@@ -84,8 +87,6 @@ namespace GameServer
         const ushort Task = (ushort)CmdRootType.CMD_ROOT_TASK;
         const ushort Soldier = 37;
         const ushort Train = 39;
-        /// <summary>How long a training plan runs, in seconds.</summary>
-        const int TrainSeconds = 3600;
         /// <summary>How long a research runs, in seconds.</summary>
         const int ResearchSeconds = 600;
 
@@ -107,12 +108,14 @@ namespace GameServer
             r.On<RequestEvolveSoldier>(Soldier, 5, EvolveSoldier);
             r.On<CsHeroUid>(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_GRADEDATA, HeroLvUp);
             r.On<CsHeroUid>(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_STRONGDATA, HeroStrengthen);
+            r.On<ResolveHeroMsg>(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_HERO_RESOLVEMY, RecycleHero);
             r.On<SaveFormationData>(Hero, 13, SaveFormation);
             r.On<RequestStartTrain>(Train, 2, StartTrain);
             r.On<RequestEndTrain>(Train, 3, EndTrain);
             r.On(Activity, 1, SignInfo);
             r.On(Activity, 2, SignToday);
             r.On<Send_UseItem_ToSS>(Bag, (ushort)CmdMainType.ROOTPACKETITEM_CS_USE, UseItem);
+            r.On<Send_SellItem_ToSS>(Bag, (ushort)CmdMainType.ROOTPACKETITEM_CS_SMELL, SellItems);
             r.On<StartResearch_Camp>(MainSystem, 24, StartResearch);
             r.On<ChangeName>(MainSystem, (ushort)CmdMainType.ROOTFRIEND_CS_BATTLE, Rename);
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_ONLINE_REWARD_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_ONLINE_REWARD_INFO, OnlineRewardInfo(State(s))));
@@ -180,6 +183,7 @@ namespace GameServer
             data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_Gold, value = st.Gold });
             data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_Diamond, value = st.Diamond });
             data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_WujiangExp, value = st.WujiangExp });
+            data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_ArmyExp, value = st.ArmyExp });
             s.Reply(League, (ushort)CmdMainType.ROOTLEAGUE_SC_MAIN_CHANGE_INFO, data);
         }
 
@@ -243,6 +247,7 @@ namespace GameServer
         {
             if (itemId == 700005) { st.Gold += count; SendCurrencies(s, st); return; }
             if (itemId == 700006) { st.Diamond += count; SendCurrencies(s, st); return; }
+            if (itemId == 700002) { st.WujiangExp += count; SendCurrencies(s, st); return; }
             foreach (CommonItemPropp stack in st.Items.Values)
             {
                 if (stack.item_id != itemId) continue;
@@ -482,11 +487,31 @@ namespace GameServer
             s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKY_NOTICE_AWARD, ret);
         }
 
+        /// <summary>
+        /// Levels a soldier up_num times, each level paid in gold and army experience by the
+        /// soldier_upgrade row of its class (Id1) and the level it leaves (Id2); it stops at the
+        /// role's level, its Lv_Max or when the cost is short, and is sent back.
+        /// </summary>
         static void SoldierLvUp(Session s, RequestSoldierLvUp req)
         {
+            HeroesState st = State(s);
             SoldierProp soldier;
-            if (!State(s).Soldiers.TryGetValue(req.soldier_id, out soldier)) return;
-            soldier.soldier_level += Math.Max(1, req.up_num);
+            if (!st.Soldiers.TryGetValue(req.soldier_id, out soldier)) return;
+            var kind = Tables.Row("soldier", soldier.soldier_id);
+            for (int i = 0; i < Math.Max(1, req.up_num) && kind != null && soldier.soldier_level < Math.Min(s.Player.Level, Tables.Int(kind, "Lv_Max")); i++)
+            {
+                Dictionary<string, string> cost = null;
+                foreach (int id in Tables.Ids("soldier_upgrade"))
+                {
+                    var r = Tables.Row("soldier_upgrade", id);
+                    if (Tables.Int(r, "Id1") == Tables.Int(kind, "Class") && Tables.Int(r, "Id2") == soldier.soldier_level) cost = r;
+                }
+                if (cost == null || Tables.Int(cost, "Gold") > st.Gold || Tables.Int(cost, "Exp") > st.ArmyExp) break;
+                st.Gold -= Tables.Int(cost, "Gold");
+                st.ArmyExp -= Tables.Int(cost, "Exp");
+                soldier.soldier_level += 1;
+            }
+            SendCurrencies(s, st);
             s.Reply(Soldier, 6, soldier);
         }
 
@@ -555,6 +580,57 @@ namespace GameServer
             if (row == null || !PayGoods(s, st, Goods(row["Goods"]), Tables.Int(row, "Gold"))) return;
             hero.strong_grade += 1;
             s.Reply(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_STRONGDATA, new UpStrongHeroSc { uid = req.uid, strong_grade = hero.strong_grade });
+        }
+
+        /// <summary>
+        /// A hero goes back to level 1 and strengthen 1 for price 219's diamonds (its first value,
+        /// the second a strengthen level, the third a level), giving back price 220's percent of
+        /// each good and currency its strengthen (general_str rows) and levels (general_upgrade rows)
+        /// cost, each summed then cut to whole units; refused when the diamonds are short.
+        /// </summary>
+        static void RecycleHero(Session s, ResolveHeroMsg req)
+        {
+            HeroesState st = State(s);
+            ScSingleHero hero;
+            if (!st.Heroes.TryGetValue(req.hero_id, out hero)) return;
+            int price = Price(219, 1) + Price(219, 2) * hero.strong_grade + Price(219, 3) * hero.grade;
+            if (st.Diamond < price) return;
+            st.Diamond -= price;
+            var general = Tables.Row("general", hero.hero_id);
+            int array = general == null ? 0 : Tables.Int(general, "Array");
+            int quality = general == null ? 0 : Tables.Int(general, "Quality");
+            var back = new Dictionary<int, int>();
+            Action<string, int> add = (table, below) =>
+            {
+                for (int level = 1; level < below; level++)
+                {
+                    var row = Tables.Row(table, level);
+                    if (row == null) continue;
+                    var costs = row.ContainsKey("Goods") ? Goods(row["Goods"]) : new List<int[]>();
+                    costs.Add(new[] { 700005, Tables.Int(row, "Gold") });
+                    costs.Add(new[] { 700006, Tables.Int(row, "Gem") });
+                    costs.Add(new[] { 700002, Tables.Int(row, "Exp") });
+                    foreach (int[] cost in costs)
+                    {
+                        int sum;
+                        back.TryGetValue(cost[0], out sum);
+                        back[cost[0]] = sum + cost[1];
+                    }
+                }
+            };
+            add(StrengthenTables[Math.Max(0, Math.Min(2, array - 1))], hero.strong_grade);
+            add("general_upgrade_" + QualityNames[Math.Max(0, Math.Min(3, quality - 1))], hero.grade);
+            foreach (var good in back)
+            {
+                int count = (int)(good.Value * (Price(220, 0) / 100f));
+                if (count > 0) Give(s, st, good.Key, count);
+            }
+            hero.grade = 1;
+            hero.strong_grade = 1;
+            SendCurrencies(s, st);
+            var ret = new ResolveHeroRetMsg { hero_id = hero.hero_uid, hero_lev = hero };
+            ret.hero_strong_lev.AddRange(hero.friend_ship);
+            s.Reply(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_HERO_RESOLVEMY, ret);
         }
 
         /// <summary>A cell of goods "id,count;id,count" as its pairs.</summary>
@@ -638,8 +714,9 @@ namespace GameServer
         }
 
         /// <summary>
-        /// A soldier starts a training plan (training_model row), paid by the plan's price; refused
-        /// (rezult 0) for a soldier already training or when the role has too little.
+        /// A soldier starts a training plan (training_model row) of the row's Time in minutes, paid
+        /// by the plan's price; refused (rezult 0) for a soldier already training or when the role
+        /// has too little.
         /// </summary>
         static void StartTrain(Session s, RequestStartTrain req)
         {
@@ -649,21 +726,46 @@ namespace GameServer
             if (st.Soldiers.ContainsKey(req.soldier_id) && !st.Training.ContainsKey(req.soldier_id) && plan != null && Pay(s, st, plan, 1))
             {
                 ret.rezult = 1;
-                ret.end_time = Now() + TrainSeconds;
+                ret.end_time = Now() + Tables.Int(plan, "Time") * 60;
                 st.Training[req.soldier_id] = ret;
             }
             s.Reply(Train, 2, ret);
         }
 
-        /// <summary>Ends a training: one training level more; an end at once counts as one of today's instant finishes.</summary>
+        /// <summary>
+        /// Ends a training, giving the plan's Time x Reward training experience; each training row's
+        /// TrainingPoint reached (from the soldier's training level, up to its Training_LvMax) is one
+        /// level more. An end at once (end_type 2) is one of today's instant finishes and costs the
+        /// diamonds the window shows: Minute_Price a minute left, Completed_Price_Max at most;
+        /// refused when they are short.
+        /// </summary>
         static void EndTrain(Session s, RequestEndTrain req)
         {
             HeroesState st = State(s);
             SoldierProp soldier;
-            if (!st.Training.Remove(req.soldier_id) || !st.Soldiers.TryGetValue(req.soldier_id, out soldier)) return;
-            if (req.end_type == 2) st.ImmediatelyNum++;
-            soldier.train_level += 1;
-            soldier.train_exp += TrainSeconds / 60;
+            RequestStartTrain_Ret train;
+            if (!st.Training.TryGetValue(req.soldier_id, out train) || !st.Soldiers.TryGetValue(req.soldier_id, out soldier)) return;
+            var plan = Tables.Row("training_model", train.model_id);
+            int minutes = Tables.Int(plan, "Time");
+            if (req.end_type == 2)
+            {
+                int left = minutes - (minutes * 60 - Math.Max(0, train.end_time - Now())) / 60;
+                int price = Math.Min((int)Math.Ceiling(left * double.Parse(plan["Minute_Price"], System.Globalization.CultureInfo.InvariantCulture)), Tables.Int(plan, "Completed_Price_Max"));
+                if (st.Diamond < price) return;
+                st.Diamond -= price;
+                st.ImmediatelyNum++;
+                SendCurrencies(s, st);
+            }
+            st.Training.Remove(req.soldier_id);
+            soldier.train_exp += minutes * Tables.Int(plan, "Reward");
+            var kind = Tables.Row("soldier", soldier.soldier_id);
+            var row = Tables.Row("training", soldier.train_level);
+            while (row != null && soldier.train_level < Tables.Int(kind, "Training_LvMax") && soldier.train_exp >= Tables.Int(row, "TrainingPoint"))
+            {
+                soldier.train_exp -= Tables.Int(row, "TrainingPoint");
+                soldier.train_level += 1;
+                row = Tables.Row("training", soldier.train_level);
+            }
             s.Reply(Train, 5, new UpdateTrainingNum { soldier_id = soldier.soldier_id, train_level = soldier.train_level, train_exp = soldier.train_exp, immediately_num = st.ImmediatelyNum });
         }
 
@@ -695,20 +797,31 @@ namespace GameServer
             s.Reply(Activity, 2, ret);
         }
 
+        /// <summary>
+        /// Uses item_num of a bag stack, not more than it holds: the stack goes down and what the
+        /// item's row holds (EffectValue of EffectID each) is given.
+        /// </summary>
         static void UseItem(Session s, Send_UseItem_ToSS req)
         {
             HeroesState st = State(s);
             CommonItemPropp item;
             if (!st.Items.TryGetValue(req.item_uid, out item) || req.item_num <= 0 || req.item_num > item.num) return;
-            item.num -= req.item_num;
-            if (item.num == 0)
+            Take(s, st, item.item_id, req.item_num);
+            var row = Tables.Row("item", item.item_id);
+            if (row != null && Tables.Int(row, "EffectID") > 0) Give(s, st, Tables.Int(row, "EffectID"), Tables.Int(row, "EffectValue") * req.item_num);
+        }
+
+        /// <summary>Sells bag stacks, each not past what it holds, for the item row's Sell_Num of its Sell good each.</summary>
+        static void SellItems(Session s, Send_SellItem_ToSS req)
+        {
+            HeroesState st = State(s);
+            foreach (SellItem_New sale in req.item_sell)
             {
-                st.Items.Remove(req.item_uid);
-                s.Reply(Bag, (ushort)CmdMainType.ROOTPACKETITEM_SC_DEL, new Send_DeleteItem_ToCC { item_id = item.item_id, item_uid = item.iterm_uid });
-            }
-            else
-            {
-                s.Reply(Bag, (ushort)CmdMainType.ROOTPACKETITEM_SC_NUM, new Send_ItemChangeNum_ToCC { item_id = item.item_id, item_uid = item.iterm_uid, num = item.num });
+                CommonItemPropp item;
+                var row = st.Items.TryGetValue(sale.item_uid, out item) ? Tables.Row("item", item.item_id) : null;
+                if (row == null || Tables.Int(row, "Sell") == 0 || sale.item_num <= 0 || sale.item_num > item.num) continue;
+                Take(s, st, item.item_id, sale.item_num);
+                Give(s, st, Tables.Int(row, "Sell"), Tables.Int(row, "Sell_Num") * sale.item_num);
             }
         }
 
