@@ -28,6 +28,8 @@ namespace GameServer
         public readonly Dictionary<int, Research_Camp_OneData> Research = new Dictionary<int, Research_Camp_OneData>();
         /// <summary>Equipment by id: the six pieces (the Iron Sword first) at level 1.</summary>
         public readonly Dictionary<int, OneEquipProp> Equips = new Dictionary<int, OneEquipProp>();
+        /// <summary>A refine's rolled property, waiting to be kept or dropped.</summary>
+        public RequstEquipChangeProp_ret RolledProp;
         /// <summary>How many of each server-listed shop good (mystery_shop id) were bought.</summary>
         public readonly Dictionary<int, int> ShopBought = new Dictionary<int, int>();
         /// <summary>Today's tasks by id with their state: 1 under way, 2 done (its reward waits), 3 reward taken.</summary>
@@ -62,6 +64,7 @@ namespace GameServer
             {
                 Equips[id] = new OneEquipProp { equip_id = id, equip_lv = 1, equip_break_lv = 0 };
             }
+            Equips[401001].equip_prop.Add(new EquipProp { prop_id = 101, prop_value = 50 });
             TodayTasks[101001] = new TaskInfoProp { task_id = 101001, cur_num = 1, task_state = 2 };
             TodayTasks[101002] = new TaskInfoProp { task_id = 101002, cur_num = 0, task_state = 1 };
             Items[1] = new CommonItemPropp { iterm_uid = 1, item_id = 510001, num = 5 };
@@ -95,6 +98,9 @@ namespace GameServer
             r.EnterGame.Add(EnterGame);
             r.On<RequstEquipUpProp>(Equip, (ushort)EQUIP_SYSTEM.CS_REQUEST_UPLEV, EquipLvUp);
             r.On<RequstEquipUpProp>(Equip, (ushort)EQUIP_SYSTEM.CS_REQUEST_BREAK, EquipBreak);
+            r.On<RequstEquipUpProp>(Equip, (ushort)EQUIP_SYSTEM.CS_REQUEST_LEACH, EquipRefine);
+            r.On<RequstEquipChangeProp>(Equip, (ushort)EQUIP_SYSTEM.CS_REQUEST_CHANGEPROP, EquipRollProp);
+            r.On<RequstReplaceProp>(Equip, (ushort)EQUIP_SYSTEM.CS_REPLACE_PROP, EquipKeepProp);
             r.On<reqBuyGoods>(Shop, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_USERCREATE, BuyGoods);
             r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_MYSTERYSHOP, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_MYSTERYSHOP, ShopList<MysteryShopItemList>(s)));
             r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_MATERIALSHOP, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_MATERIALSHOP, ShopList<MaterialShopItemList>(s)));
@@ -223,6 +229,87 @@ namespace GameServer
             if (row == null || Tables.Int(row, "Mineral") > 0 || !PayGoods(s, st, Goods(row["Break_cost"]), Tables.Int(row, "Gold"))) return;
             equip.equip_break_lv += 1;
             s.Reply(Equip, (ushort)EQUIP_SYSTEM.SC_UPDATE_ONEDATE, equip);
+        }
+
+        /// <summary>
+        /// Refines an equipment's properties, each to a random value from its own up to its
+        /// equip_breed Max_Number at the break level; the refines made (n) set the price the window
+        /// shows: price 223's mineral (refused when asked, none is held here) and price 222's gold,
+        /// from the sixth refine price 224's diamonds at n - 5.
+        /// </summary>
+        static void EquipRefine(Session s, RequstEquipUpProp req)
+        {
+            HeroesState st = State(s);
+            OneEquipProp equip;
+            if (!st.Equips.TryGetValue(req.equip_id, out equip) || equip.equip_prop.Count == 0) return;
+            int n = equip.equip_leach_num;
+            int gold = n < 5 ? PriceRule(222, n) : 0;
+            int diamonds = n < 5 ? 0 : PriceRule(224, n - 5);
+            if (PriceRule(223, n) > 0 || gold > st.Gold || diamonds > st.Diamond) return;
+            st.Gold -= gold;
+            st.Diamond -= diamonds;
+            SendCurrencies(s, st);
+            foreach (EquipProp prop in equip.equip_prop)
+            {
+                prop.prop_value = Random.Shared.Next(prop.prop_value, Math.Max(prop.prop_value, BreedMax(prop.prop_id, equip.equip_break_lv)) + 1);
+            }
+            equip.equip_leach_num = n + 1;
+            s.Reply(Equip, (ushort)EQUIP_SYSTEM.SC_REQUEST_LEACH_RET, equip);
+        }
+
+        /// <summary>
+        /// Rolls a new property for one the equipment holds: one of its equip_random_attr pool at
+        /// its break level that it holds no other way, at a random value up to that one's
+        /// Max_Number. The roll waits to be kept.
+        /// </summary>
+        static void EquipRollProp(Session s, RequstEquipChangeProp req)
+        {
+            HeroesState st = State(s);
+            OneEquipProp equip;
+            EquipProp old = st.Equips.TryGetValue(req.equip_id, out equip) ? equip.equip_prop.Find(p => p.prop_id == req.prop_id) : null;
+            var pool = old == null ? null : PairRow("equip_random_attr", equip.equip_id, equip.equip_break_lv);
+            if (pool == null) return;
+            var ids = new List<int>();
+            foreach (int[] attr in Goods(pool["Random_Attr"]))
+            {
+                if (!equip.equip_prop.Exists(p => p.prop_id == attr[0] && p != old)) ids.Add(attr[0]);
+            }
+            int id = ids[Random.Shared.Next(ids.Count)];
+            st.RolledProp = new RequstEquipChangeProp_ret { equip_id = equip.equip_id, prop_id = old.prop_id, prop_value = old.prop_value, prop_id_new = id, prop_value_new = Random.Shared.Next(1, BreedMax(id, equip.equip_break_lv) + 1) };
+            s.Reply(Equip, (ushort)EQUIP_SYSTEM.SC_REQUEST_CHANGEPROP, st.RolledProp);
+        }
+
+        /// <summary>The rolled property kept (is_replace) in the old one's place, the equipment sent; or dropped.</summary>
+        static void EquipKeepProp(Session s, RequstReplaceProp req)
+        {
+            HeroesState st = State(s);
+            RequstEquipChangeProp_ret roll = st.RolledProp;
+            st.RolledProp = null;
+            OneEquipProp equip;
+            EquipProp prop = roll != null && req.is_replace && st.Equips.TryGetValue(roll.equip_id, out equip) ? equip.equip_prop.Find(p => p.prop_id == roll.prop_id) : null;
+            if (prop == null) return;
+            prop.prop_id = roll.prop_id_new;
+            prop.prop_value = roll.prop_value_new;
+            s.Reply(Equip, (ushort)EQUIP_SYSTEM.SC_UPDATE_ONEDATE, st.Equips[roll.equip_id]);
+            s.Reply(Equip, (ushort)EQUIP_SYSTEM.SC_REPLACE_PROP);
+        }
+
+        /// <summary>The most a refine gives a property at a break level: its equip_breed row's Max_Number.</summary>
+        static int BreedMax(int propId, int breakLevel)
+        {
+            var row = PairRow("equip_breed", propId, breakLevel);
+            return row == null ? 0 : Tables.Int(row, "Max_Number");
+        }
+
+        /// <summary>The row of a table looked up by two ids (its Id1 and Id2 columns), or null.</summary>
+        static Dictionary<string, string> PairRow(string table, int id1, int id2)
+        {
+            foreach (int id in Tables.Ids(table))
+            {
+                var row = Tables.Row(table, id);
+                if (Tables.Int(row, "Id1") == id1 && Tables.Int(row, "Id2") == id2) return row;
+            }
+            return null;
         }
 
         /// <summary>
@@ -437,6 +524,12 @@ namespace GameServer
             return 0;
         }
 
+        /// <summary>The price of the count-th purchase by a price id's rule: its values 1 to 4 are the start, the step, the rise a step and the cap.</summary>
+        static int PriceRule(int id, int count)
+        {
+            return Math.Min(Price(id, 1) + count / Math.Max(1, Price(id, 2)) * Price(id, 3), Price(id, 4));
+        }
+
         /// <summary>The wheel's counters: free spins left, spins still to buy (price 244 less those bought), spins made.</summary>
         static Update_LuckyZhuanPan_Num WheelNum(HeroesState st)
         {
@@ -500,12 +593,7 @@ namespace GameServer
             var kind = Tables.Row("soldier", soldier.soldier_id);
             for (int i = 0; i < Math.Max(1, req.up_num) && kind != null && soldier.soldier_level < Math.Min(s.Player.Level, Tables.Int(kind, "Lv_Max")); i++)
             {
-                Dictionary<string, string> cost = null;
-                foreach (int id in Tables.Ids("soldier_upgrade"))
-                {
-                    var r = Tables.Row("soldier_upgrade", id);
-                    if (Tables.Int(r, "Id1") == Tables.Int(kind, "Class") && Tables.Int(r, "Id2") == soldier.soldier_level) cost = r;
-                }
+                var cost = PairRow("soldier_upgrade", Tables.Int(kind, "Class"), soldier.soldier_level);
                 if (cost == null || Tables.Int(cost, "Gold") > st.Gold || Tables.Int(cost, "Exp") > st.ArmyExp) break;
                 st.Gold -= Tables.Int(cost, "Gold");
                 st.ArmyExp -= Tables.Int(cost, "Exp");
