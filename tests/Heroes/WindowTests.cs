@@ -219,18 +219,31 @@ namespace Tests.Heroes
         }
 
         [Fact]
-        public void A_bag_item_is_used_from_the_bag_window_and_its_stack_goes_down()
+        public void A_bag_item_is_chosen_in_the_grid_a_crate_used_gives_its_gold_and_one_sold_its_price()
         {
             Lord.LogIn();
+            const string grid = "BeiBao_Button/BG/ScrollView/Warp/0/";
             var bag = MonoSingleton<BagDataManager>.instance;
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             Assert.True(Game.RunUntil(() => bag.GetItemByOnlyID(1) != null, 60f));
             int crates = bag.GetItemByOnlyID(1).ItemNowNum;
             Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/BagBtn", () => Game.Window("BeiBao_Button") != null));
 
-            // the first item is chosen; more than one held, so the amount panel asks how many
+            // each stack has its cell (named by its uid): the forge stones can be neither used nor sold
+            Assert.True(Lord.Click(grid + "2", () => Text("BeiBao_Button/BG/GoodsInfo_BG/GoodsName").Contains("Forge Stone")));
+            Assert.False(Shown("BeiBao_Button/BG", "UserButton") || Shown("BeiBao_Button/BG", "SellButton"));
+            Assert.True(Lord.Click(grid + "1", () => Text("BeiBao_Button/BG/GoodsInfo_BG/GoodsName").Contains("Supply Crate")));
+
+            // more than one held, so the amount panel asks how many; a crate holds 500 gold (its EffectID and EffectValue)
+            int gold = lord.Gold;
             Assert.True(Lord.Click("BeiBao_Button/BG/UserButton", () => Device.Find("BeiBao_Button/UserPanal") != null));
-            Assert.True(Lord.Click("BeiBao_Button/UserPanal/BG/ConfirmButton", () => bag.GetItemByOnlyID(1).ItemNowNum < crates, 60f));
-            Assert.Equal(Lord.State.Items[1].num, bag.GetItemByOnlyID(1).ItemNowNum);
+            Assert.True(Lord.Click("BeiBao_Button/UserPanal/BG/ConfirmButton", () => bag.GetItemByOnlyID(1).ItemNowNum == crates - 1, 60f));
+            Assert.True(Game.RunUntil(() => lord.Gold == gold + 500));
+            // and one sold for its Sell_Num of gold
+            Assert.True(Lord.Click("BeiBao_Button/BG/SellButton", () => Shown("BeiBao_Button", "UserPanal")));
+            Assert.True(Lord.Click("BeiBao_Button/UserPanal/BG/ConfirmButton", () => bag.GetItemByOnlyID(1).ItemNowNum == crates - 2, 60f));
+            Assert.True(Game.RunUntil(() => lord.Gold == gold + 600));
+            Assert.Equal(crates - 2, Lord.State.Items[1].num);
         }
 
         [Fact]
@@ -359,6 +372,34 @@ namespace Tests.Heroes
         }
 
         [Fact]
+        public void An_archer_is_strengthened_with_her_arrays_goods_and_recycled_for_diamonds_giving_half_her_costs_back()
+        {
+            Lord.LogIn();
+            const string list = "JL_HeroControl/MainContainer/BoxLeft/RolesScrollView/HeroList";
+            const string evolve = "JL_HeroControl/MainContainer/BoxRight/RolePanel/Control/Evoluation/";
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
+            Assert.True(Lord.Click("JL_Formation/MainContainer/BoxLeft/Hero/BtnGoToHero", () => Game.Window("JL_HeroControl") != null));
+            Assert.True(Lord.Click(Row(list, "Info/Name", "Archer Lise"), () => Text("JL_HeroControl/MainContainer/BoxRight/RolePanel/RoleInfo/BaseInfo/Name").Contains("Archer Lise")));
+            Assert.True(Lord.Click("JL_HeroControl/MainContainer/BoxRight/TabTop/TabEvo", () => true));
+
+            // her general_str_Archers row: two Fletching of three held and 600 gold
+            JL_Hero lise = MonoSingleton<HeroDataManager>.instance.GetGeneralDataIn_uID(2);
+            Assert.True(Game.RunUntil(() => Text(evolve + "ItemList/0/ItemCount") == "3/2", 30f));
+            Assert.Equal("600", Text(evolve + "Price/Gold"));
+            int gold = lord.Gold;
+            Assert.True(Lord.Click(evolve + "Btn", () => lise.Hreo_StrengLV == 2, 60f));
+
+            // recycled for price 219's diamonds (20, 5 a strengthen level, 2 a level); price 220's half of the Fletching and gold back
+            Assert.True(Lord.Click("JL_HeroControl/MainContainer/BoxRight/RolePanel/ResetButton", () => Game.Window("GeneralRecycle") != null));
+            Assert.Equal("32", Text("GeneralRecycle/Recycle/Diamond"));
+            int diamonds = lord.Diamond;
+            Assert.True(Lord.Click("GeneralRecycle/Recycle/Btn", () => Row(list, "Info/Name", "Archer Lise +1") != null, 60f));
+            Assert.True(Game.RunUntil(() => lord.Diamond == diamonds - 32 && lord.Gold == gold - 300));
+            Assert.Equal(2, Lord.State.Items[4].num);
+        }
+
+        [Fact]
         public void The_main_shops_diamond_tab_sells_gold_dearer_each_time_up_to_the_vip_levels_count()
         {
             Lord.LogIn();
@@ -404,6 +445,28 @@ namespace Tests.Heroes
             Assert.True(Game.RunUntil(() => Game.Window("ImproveQualityPanel") == null));
             Assert.Equal(20, helm().maxLevel);
             Assert.True(Game.RunUntil(() => Shown("EquipPanel/EquipLayer", "UpgradeBtn")));
+        }
+
+        [Fact]
+        public void The_soldier_list_shows_the_soldiers_and_one_levels_up_to_the_lords_level_paying_its_rows()
+        {
+            Lord.LogIn();
+            const string list = "JL_SoldierControl/MainContainer/BoxLeft/RoleScrollView/SoldierList";
+            const string levelUp = "JL_SoldierControl/MainContainer/BoxRight/RolePanel/Control/LevelUp/LeveUpPanel/";
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
+            Assert.True(Lord.Click("JL_Formation/MainContainer/BoxLeft/Soldier/BtnGoToSoldier", () => Game.Window("JL_SoldierControl") != null));
+            Assert.NotNull(Row(list, "Info/Name", "Pikemen"));
+            Assert.True(Lord.Click(Row(list, "Info/Name", "Militia"), () => Text("JL_SoldierControl/MainContainer/BoxRight/RolePanel/Control/LevelUp/RoleInfo/BaseInfo/RoleName").Contains("Militia")));
+
+            // level 1 to 2 by the soldier_upgrade row of class 1 and level 1: 100 gold, 10 army experience
+            int gold = lord.Gold, exp = lord.SoldierExp;
+            Assert.Equal("100", Text(levelUp + "Price/Gold"));
+            Assert.True(Lord.Click(levelUp + "Btn1", () => lord.Gold == gold - 100 && lord.SoldierExp == exp - 10, 60f));
+            // five asked, three made: a soldier stops at the lord's level
+            Game.Frames(40);
+            Assert.True(Lord.Click(levelUp + "Btn2", () => lord.SoldierExp == exp - 100, 60f));
+            Assert.Equal(Lord.Level, Lord.State.Soldiers[270031].soldier_level);
         }
 
         [Fact]
