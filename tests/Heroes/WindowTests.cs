@@ -216,6 +216,17 @@ namespace Tests.Heroes
             Assert.True(Lord.Click("JL_UITrain/Tips/BG/Affirm_Button", () => Lord.State.Training.Count == 1, 60f));
             Assert.True(Game.RunUntil(() => soldiers.NowShiBingDrillNum_B + soldiers.NowShiBingDrillNum_G + soldiers.NowShiBingDrillNum_Q == 1));
             Assert.True(Game.RunUntil(() => lord.Gold == gold - 1000));
+            var soldier = Lord.State.Soldiers[Lord.State.Training.Keys.Single()];
+            Assert.InRange(Lord.State.Training[soldier.soldier_id].end_time - System.DateTimeOffset.UtcNow.ToUnixTimeSeconds(), 3590, 3600);
+
+            // finished at once: a diamond a minute left, 50 at most; the plan's 60 minutes x 5 points
+            // make training level 1 (100 points) and 200 over
+            int diamonds = lord.Diamond;
+            Assert.True(Lord.Click("JL_UITrain/change/stopContainer/endBut", () => Game.Window("PopupsPanel") != null));
+            Assert.True(Lord.Click("PopupsPanel/RightBtn", () => soldiers.NowShiBingDrillNum_B + soldiers.NowShiBingDrillNum_G + soldiers.NowShiBingDrillNum_Q == 0, 60f));
+            Assert.True(Game.RunUntil(() => lord.Diamond == diamonds - 50));
+            Assert.Equal(1, soldier.train_level);
+            Assert.Equal(200, soldier.train_exp);
         }
 
         [Fact]
@@ -445,6 +456,35 @@ namespace Tests.Heroes
             Assert.True(Game.RunUntil(() => Game.Window("ImproveQualityPanel") == null));
             Assert.Equal(20, helm().maxLevel);
             Assert.True(Game.RunUntil(() => Shown("EquipPanel/EquipLayer", "UpgradeBtn")));
+        }
+
+        [Fact]
+        public void The_iron_swords_property_is_refined_for_gold_and_a_new_one_rolled_and_kept()
+        {
+            Lord.LogIn();
+            const string property = "EquipPanel/EquipLayer/EquipProperty/";
+            var equips = MonoSingleton<EquipDataManager>.instance;
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            System.Func<EquipEntity> sword = () => equips.EquipList.Single(e => e.equipId == 401001);
+            Assert.True(Game.RunUntil(() => equips.EquipList.Count == 6, 60f));
+            MonoSingleton<JL_BuildDataManage>.instance.OnClickBuild(5);
+            Assert.True(Game.RunUntil(() => Game.Window("EquipPanel") != null));
+
+            // its HP, 50 of the 200 its equip_breed row allows; a first refine for price 222's 1000 gold, the next 1500
+            Assert.Equal("HP", Text(property + "Property_1/Name"));
+            Assert.Equal("(200)", Text(property + "Property_1/ProgressBar/MaxLabel"));
+            Assert.Equal("1000", Text(property + "Currency_2"));
+            int gold = lord.Gold;
+            Assert.True(Lord.Click(property + "ConfirmBtn", () => sword().extractTimes == 1, 60f));
+            Assert.True(Game.RunUntil(() => lord.Gold == gold - 1000 && Text(property + "Currency_2") == "1500"));
+            Assert.InRange(sword().equipMyAttr[0].value, 50, 200);
+
+            // a property rolled from the sword's equip_random_attr pool, kept in place of the HP
+            Assert.True(Lord.Click(property + "Property_1/ChangeBtn", () => Game.Window("RandomAbilityPanel") != null));
+            Assert.True(Lord.Click("RandomAbilityPanel/ConfirmBtn", () => Game.Window("ResetAbilityPanel") != null, 60f));
+            int rolled = Lord.State.RolledProp.prop_id_new;
+            Assert.True(Lord.Click("ResetAbilityPanel/Layer/ConfirmBtn", () => sword().equipMyAttr[0].id == rolled, 60f));
+            Assert.True(Game.RunUntil(() => Game.Window("RandomAbilityPanel") == null));
         }
 
         [Fact]
