@@ -219,12 +219,12 @@ namespace Tests.Heroes
             var soldier = Lord.State.Soldiers[Lord.State.Training.Keys.Single()];
             Assert.InRange(Lord.State.Training[soldier.soldier_id].end_time - System.DateTimeOffset.UtcNow.ToUnixTimeSeconds(), 3590, 3600);
 
-            // finished at once: a diamond a minute left, 50 at most; the plan's 60 minutes x 5 points
+            // finished at once: a diamond a minute left, 20 at most; the plan's 60 minutes x 5 points
             // make training level 1 (100 points) and 200 over
             int diamonds = lord.Diamond;
             Assert.True(Lord.Click("JL_UITrain/change/stopContainer/endBut", () => Game.Window("PopupsPanel") != null));
             Assert.True(Lord.Click("PopupsPanel/RightBtn", () => soldiers.NowShiBingDrillNum_B + soldiers.NowShiBingDrillNum_G + soldiers.NowShiBingDrillNum_Q == 0, 60f));
-            Assert.True(Game.RunUntil(() => lord.Diamond == diamonds - 50));
+            Assert.True(Game.RunUntil(() => lord.Diamond == diamonds - 20));
             Assert.Equal(1, soldier.train_level);
             Assert.Equal(200, soldier.train_exp);
         }
@@ -401,12 +401,12 @@ namespace Tests.Heroes
             int gold = lord.Gold;
             Assert.True(Lord.Click(evolve + "Btn", () => lise.Hreo_StrengLV == 2, 60f));
 
-            // recycled for price 219's diamonds (20, 5 a strengthen level, 2 a level); price 220's half of the Fletching and gold back
+            // recycled for price 219's diamonds (10, 2 a strengthen level, 1 a level); price 220's half of the Fletching and gold back
             Assert.True(Lord.Click("JL_HeroControl/MainContainer/BoxRight/RolePanel/ResetButton", () => Game.Window("GeneralRecycle") != null));
-            Assert.Equal("32", Text("GeneralRecycle/Recycle/Diamond"));
+            Assert.Equal("15", Text("GeneralRecycle/Recycle/Diamond"));
             int diamonds = lord.Diamond;
             Assert.True(Lord.Click("GeneralRecycle/Recycle/Btn", () => Row(list, "Info/Name", "Archer Lise +1") != null, 60f));
-            Assert.True(Game.RunUntil(() => lord.Diamond == diamonds - 32 && lord.Gold == gold - 300));
+            Assert.True(Game.RunUntil(() => lord.Diamond == diamonds - 15 && lord.Gold == gold - 300));
             Assert.Equal(2, Lord.State.Items[4].num);
         }
 
