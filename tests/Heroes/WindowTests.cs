@@ -470,7 +470,7 @@ namespace Tests.Heroes
             var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             System.Func<EquipEntity> sword = () => equips.EquipList.Single(e => e.equipId == 401001);
             Assert.True(Game.RunUntil(() => equips.EquipList.Count == 6, 60f));
-            MonoSingleton<JL_BuildDataManage>.instance.OnClickBuild(5);
+            Device.Click("JL_MainScene/Map/Build_5");
             Assert.True(Game.RunUntil(() => Game.Window("EquipPanel") != null));
 
             // its HP, 50 of the 200 its equip_breed row allows; a first refine for price 222's 1000 gold, the next 1500
