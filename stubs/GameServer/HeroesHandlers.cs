@@ -706,8 +706,9 @@ namespace GameServer
                     }
                 }
             };
-            add(StrengthenTables[Math.Max(0, Math.Min(2, array - 1))], hero.strong_grade);
-            add("general_upgrade_" + QualityNames[Math.Max(0, Math.Min(3, quality - 1))], hero.grade);
+            // as the window counts them: an unknown array's as infantry's, an unknown quality's as green's
+            add(StrengthenTables[array >= 1 && array <= 3 ? array - 1 : 0], hero.strong_grade);
+            add("general_upgrade_" + QualityNames[quality >= 1 && quality <= 4 ? quality - 1 : 0], hero.grade);
             foreach (var good in back)
             {
                 int count = (int)(good.Value * (Price(220, 0) / 100f));
