@@ -882,21 +882,29 @@ namespace GameServer
         }
         #endregion
         /// <summary>
-        /// A rival's army for a fight (id as the client's list has it): three lanes, each a hero of
-        /// the shipped general table at the rival's level and a stack of its first soldier.
+        /// A rival's army for a fight (id as the client's list has it): three lanes (infantry, ranged,
+        /// cavalry), each the first hero of the shipped general table standing in that lane's Array,
+        /// if one does, at the rival's level, and a stack of the lane's first soldier.
         /// </summary>
         static MatchUnitProp Opponent(int id, int level)
         {
             var unit = new MatchUnitProp { id = id };
-            int[] heroes = { 100001, 100002, 100001 };
-            for (int lane = 0; lane < 3; lane++)
+            for (int lane = 1; lane <= 3; lane++)
             {
-                var data = new WujiangData { pos = lane + 1 };
-                data.wujiang_unit.Add(new WujiangUnit { id = heroes[lane], ngrade = level, npos = lane + 1 });
+                var data = new WujiangData { pos = lane };
+                int hero = First("general", lane);
+                if (hero != 0) data.wujiang_unit.Add(new WujiangUnit { id = hero, ngrade = level, npos = lane });
                 unit.wujiang_array_data.Add(data);
-                unit.soldier_list.Add(new SoldierUnit { id = 270011, nlevel = 1 });
+                unit.soldier_list.Add(new SoldierUnit { id = First("soldier", lane), nlevel = 1 });
             }
             return unit;
+        }
+
+        /// <summary>The first row of a shipped table (general, soldier) standing in that Array (1 infantry, 2 ranged, 3 cavalry); 0 if none does.</summary>
+        static int First(string table, int array)
+        {
+            foreach (int row in Tables.Ids(table)) if (Tables.Int(Tables.Row(table, row), "Array") == array) return row;
+            return 0;
         }
 
         #region 演武场
