@@ -65,7 +65,7 @@ namespace Race
 		}
 
 		/// <summary>
-		/// Sets each entry's shares of its camp's totals and marks the camp's top damage dealer.
+		/// Sets each entry's shares of its camp's totals (in percent, 0..100) and marks the camp's top damage dealer.
 		/// </summary>
 		public void CountPercent()
 		{
@@ -91,10 +91,10 @@ namespace Race
 			}
 			foreach (StatiticsData kData in kDatas.Values)
 			{
-				kData.AttackDamagePercent = fAttack > 0 ? kData.AttackDamage / fAttack : 0;
-				kData.SkillDamgePercent = fSkill > 0 ? kData.SkillDamge / fSkill : 0;
-				kData.BearDamgePercent = fBear > 0 ? kData.BearDamge / fBear : 0;
-				kData.RecoveryHpPercent = fRecovery > 0 ? kData.RecoveryHp / fRecovery : 0;
+				kData.AttackDamagePercent = fAttack > 0 ? kData.AttackDamage * 100 / fAttack : 0;
+				kData.SkillDamgePercent = fSkill > 0 ? kData.SkillDamge * 100 / fSkill : 0;
+				kData.BearDamgePercent = fBear > 0 ? kData.BearDamge * 100 / fBear : 0;
+				kData.RecoveryHpPercent = fRecovery > 0 ? kData.RecoveryHp * 100 / fRecovery : 0;
 			}
 			if (kMvp != null)
 			{
