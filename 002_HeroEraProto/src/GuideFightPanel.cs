@@ -39,6 +39,8 @@ public class GuideFightPanel : UIWin
     protected override void OnOpen(object[] args)
     {
         base.OnOpen(args);
+        // the rows again on each open: a guide level passed since shows its mark
+        WrapContent.RefreshChildData();
     }
 
     protected override void OnClose()

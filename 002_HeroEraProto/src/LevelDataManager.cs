@@ -124,6 +124,12 @@ public class LevelDataManager : MonoSingleton<LevelDataManager>
         if (fb.fb_star > 0)
         {
             level.State = State_Pass;
+            // a guide level (its Type naming a Newly_Fight row) passes that tutorial fight in the guide list
+            GuideFightData guide = GuideFightList.Find(x => x.property.GetProperty<int>(PID.Id) == level.LevelType);
+            if (guide != null)
+            {
+                guide.IsPass = true;
+            }
             LevelEntity next = null;
             for (int i = 0; i < ChapterDataList.Count && next == null; i++)
             {
