@@ -54,6 +54,17 @@ namespace Tests.Battle
         {
             global::Tests.Home.Home.LogIn();
             LevelDataManager levels = MonoSingleton<LevelDataManager>.instance;
+            if (!levels.CheckPassLevel(102))
+            {
+                // locked until the level before it is passed: its click says so
+                global::Tests.Union.Player.FirstPage();
+                Assert.True(Device.Click("MainPanel/BottomFunctionModel/FirstPage/LevelBtn"));
+                Assert.True(Game.RunUntil(() => Game.Window("JL_LevelChoose") != null));
+                Game.Frames(1);
+                Assert.True(Device.Click(Map + 2));
+                Assert.Equal("Pass the level before this one first", Device.Find("UIManager/UITipText/Label").GetComponent<UILabel>().text);
+                Assert.True(Device.Click("JL_LevelChoose/Layer/CloseBtn"));
+            }
             for (int i = 0; i < 2; i++)
             {
                 if (!levels.CheckPassLevel(101 + i))
@@ -106,6 +117,51 @@ namespace Tests.Battle
                 Assert.Equal(main.m_akCampEnemy[i].GetTeamCurHp(), replay.m_akCampEnemy[i].GetTeamCurHp());
             }
             LeaveTheFight();
+
+            // the guide list marks the tutorial fight passed with its guide level
+            OpenTheGuideList();
+            Assert.True(Device.Find("GuideFightPanel/ScrollView/warp/Item (1)").transform.Find("Pass").gameObject.activeSelf);
+            Assert.True(Device.Click("GuideFightPanel/CloseBtn"));
+        }
+
+        /// <summary>The formation's guide list, from the level choice.</summary>
+        static void OpenTheGuideList()
+        {
+            global::Tests.Union.Player.FirstPage();
+            Assert.True(Device.Click("MainPanel/BottomFunctionModel/FirstPage/LevelBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("JL_LevelChoose") != null));
+            Assert.True(Device.Click("JL_LevelChoose/BtnFormation"));
+            Assert.True(Game.RunUntil(() => Game.Window("JL_Formation") != null));
+            Assert.True(Device.Click("JL_Formation/MainContainer/BtnGuide"));
+            Assert.True(Game.RunUntil(() => Game.Window("GuideFightPanel") != null));
+            Game.Frames(1);
+        }
+
+        /// <summary>
+        /// A level's fight with no series tip (each lane's soldiers of its series), then its statistics:
+        /// each of my units with its damage and its share of my side's in percent.
+        /// </summary>
+        [Fact]
+        public void AFightsStatisticsListEachUnitWithItsDamageAndShare()
+        {
+            global::Tests.Home.Home.LogIn();
+            GeMain main = FightLevel(0);
+            Assert.Null(Game.Window("PopupsPanel"));
+            Assert.True(Device.Click("FightResultPanel/UIPanel/BtnFightDate"));
+            Assert.True(Game.RunUntil(() => Game.Window("JL_FightDate") != null));
+            float share = 0;
+            foreach (Transform row in Device.Find("JL_FightDate/Left/ScrollView/UIWrapContent").transform)
+            {
+                if (row.gameObject.activeSelf)
+                {
+                    StatiticsData unit = main.m_kFightStatiticsData.MyStatiticsData.Values.First(x => x.Name == row.Find("Name").GetComponent<UILabel>().text);
+                    Assert.Equal(unit.AttackDamage.ToString(), row.Find("Data/Attack/Value").GetComponent<UILabel>().text);
+                    share += float.Parse(row.Find("Data/Attack/Percentage").GetComponent<UILabel>().text.TrimEnd('%'));
+                }
+            }
+            Assert.InRange(share, 99.5f, 100.5f);
+            Assert.True(Device.Click("JL_FightDate/Close_Button"));
+            LeaveTheFight();
         }
 
         [Fact]
@@ -145,13 +201,7 @@ namespace Tests.Battle
         {
             global::Tests.Home.Home.LogIn();
             global::Tests.Union.Player.FirstPage();
-            Assert.True(Device.Click("MainPanel/BottomFunctionModel/FirstPage/LevelBtn"));
-            Assert.True(Game.RunUntil(() => Game.Window("JL_LevelChoose") != null));
-            Assert.True(Device.Click("JL_LevelChoose/BtnFormation"));
-            Assert.True(Game.RunUntil(() => Game.Window("JL_Formation") != null));
-            Assert.True(Device.Click("JL_Formation/MainContainer/BtnGuide"));
-            Assert.True(Game.RunUntil(() => Game.Window("GuideFightPanel") != null));
-            Game.Frames(1);
+            OpenTheGuideList();
             Assert.Equal("Border skirmish", Device.Find("GuideFightPanel/ScrollView/warp/Item/Name").GetComponent<UILabel>().text);
             Assert.True(Device.Click("GuideFightPanel/ScrollView/warp/Item"));
             Assert.True(Game.RunUntil(() => Game.Window("FightPanel") != null, 30f));
