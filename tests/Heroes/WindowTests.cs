@@ -234,21 +234,45 @@ namespace Tests.Heroes
             Assert.True(Lord.Click("JL_UITrain/Tips/BG/Affirm_Button", () => Lord.State.Training.Count == 1, 60f));
             Assert.True(Game.RunUntil(() => soldiers.NowShiBingDrillNum_B + soldiers.NowShiBingDrillNum_G + soldiers.NowShiBingDrillNum_Q == 1));
             Assert.True(Game.RunUntil(() => lord.Gold == gold - 1000));
+            var soldier = Lord.State.Soldiers[Lord.State.Training.Keys.Single()];
+            Assert.InRange(Lord.State.Training[soldier.soldier_id].end_time - System.DateTimeOffset.UtcNow.ToUnixTimeSeconds(), 3590, 3600);
+
+            // finished at once: a diamond a minute left, 20 at most; the plan's 60 minutes x 5 points
+            // make training level 1 (100 points) and 200 over
+            int diamonds = lord.Diamond;
+            Assert.True(Lord.Click("JL_UITrain/change/stopContainer/endBut", () => Game.Window("PopupsPanel") != null));
+            Assert.True(Lord.Click("PopupsPanel/RightBtn", () => soldiers.NowShiBingDrillNum_B + soldiers.NowShiBingDrillNum_G + soldiers.NowShiBingDrillNum_Q == 0, 60f));
+            Assert.True(Game.RunUntil(() => lord.Diamond == diamonds - 20));
+            Assert.Equal(1, soldier.train_level);
+            Assert.Equal(200, soldier.train_exp);
         }
 
         [Fact]
-        public void A_bag_item_is_used_from_the_bag_window_and_its_stack_goes_down()
+        public void A_bag_item_is_chosen_in_the_grid_a_crate_used_gives_its_gold_and_one_sold_its_price()
         {
             Lord.LogIn();
+            const string grid = "BeiBao_Button/BG/ScrollView/Warp/0/";
             var bag = MonoSingleton<BagDataManager>.instance;
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             Assert.True(Game.RunUntil(() => bag.GetItemByOnlyID(1) != null, 60f));
             int crates = bag.GetItemByOnlyID(1).ItemNowNum;
             Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/BagBtn", () => Game.Window("BeiBao_Button") != null));
 
-            // the first item is chosen; more than one held, so the amount panel asks how many
+            // each stack has its cell (named by its uid): the forge stones can be neither used nor sold
+            Assert.True(Lord.Click(grid + "2", () => Text("BeiBao_Button/BG/GoodsInfo_BG/GoodsName").Contains("Forge Stone")));
+            Assert.False(Shown("BeiBao_Button/BG", "UserButton") || Shown("BeiBao_Button/BG", "SellButton"));
+            Assert.True(Lord.Click(grid + "1", () => Text("BeiBao_Button/BG/GoodsInfo_BG/GoodsName").Contains("Supply Crate")));
+
+            // more than one held, so the amount panel asks how many; a crate holds 500 gold (its EffectID and EffectValue)
+            int gold = lord.Gold;
             Assert.True(Lord.Click("BeiBao_Button/BG/UserButton", () => Device.Find("BeiBao_Button/UserPanal") != null));
-            Assert.True(Lord.Click("BeiBao_Button/UserPanal/BG/ConfirmButton", () => bag.GetItemByOnlyID(1).ItemNowNum < crates, 60f));
-            Assert.Equal(Lord.State.Items[1].num, bag.GetItemByOnlyID(1).ItemNowNum);
+            Assert.True(Lord.Click("BeiBao_Button/UserPanal/BG/ConfirmButton", () => bag.GetItemByOnlyID(1).ItemNowNum == crates - 1, 60f));
+            Assert.True(Game.RunUntil(() => lord.Gold == gold + 500));
+            // and one sold for its Sell_Num of gold
+            Assert.True(Lord.Click("BeiBao_Button/BG/SellButton", () => Shown("BeiBao_Button", "UserPanal")));
+            Assert.True(Lord.Click("BeiBao_Button/UserPanal/BG/ConfirmButton", () => bag.GetItemByOnlyID(1).ItemNowNum == crates - 2, 60f));
+            Assert.True(Game.RunUntil(() => lord.Gold == gold + 600));
+            Assert.Equal(crates - 2, Lord.State.Items[1].num);
         }
 
         [Fact]
@@ -395,6 +419,34 @@ namespace Tests.Heroes
         }
 
         [Fact]
+        public void An_archer_is_strengthened_with_her_arrays_goods_and_recycled_for_diamonds_giving_half_her_costs_back()
+        {
+            Lord.LogIn();
+            const string list = "JL_HeroControl/MainContainer/BoxLeft/RolesScrollView/HeroList";
+            const string evolve = "JL_HeroControl/MainContainer/BoxRight/RolePanel/Control/Evoluation/";
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
+            Assert.True(Lord.Click("JL_Formation/MainContainer/BoxLeft/Hero/BtnGoToHero", () => Game.Window("JL_HeroControl") != null));
+            Assert.True(Lord.Click(Row(list, "Info/Name", "Archer Lise"), () => Text("JL_HeroControl/MainContainer/BoxRight/RolePanel/RoleInfo/BaseInfo/Name").Contains("Archer Lise")));
+            Assert.True(Lord.Click("JL_HeroControl/MainContainer/BoxRight/TabTop/TabEvo", () => true));
+
+            // her general_str_Archers row: two Fletching of three held and 600 gold
+            JL_Hero lise = MonoSingleton<HeroDataManager>.instance.GetGeneralDataIn_uID(2);
+            Assert.True(Game.RunUntil(() => Text(evolve + "ItemList/0/ItemCount") == "3/2", 30f));
+            Assert.Equal("600", Text(evolve + "Price/Gold"));
+            int gold = lord.Gold;
+            Assert.True(Lord.Click(evolve + "Btn", () => lise.Hreo_StrengLV == 2, 60f));
+
+            // recycled for price 219's diamonds (10, 2 a strengthen level, 1 a level); price 220's half of the Fletching and gold back
+            Assert.True(Lord.Click("JL_HeroControl/MainContainer/BoxRight/RolePanel/ResetButton", () => Game.Window("GeneralRecycle") != null));
+            Assert.Equal("15", Text("GeneralRecycle/Recycle/Diamond"));
+            int diamonds = lord.Diamond;
+            Assert.True(Lord.Click("GeneralRecycle/Recycle/Btn", () => Row(list, "Info/Name", "Archer Lise +1") != null, 60f));
+            Assert.True(Game.RunUntil(() => lord.Diamond == diamonds - 15 && lord.Gold == gold - 300));
+            Assert.Equal(2, Lord.State.Items[4].num);
+        }
+
+        [Fact]
         public void The_main_shops_diamond_tab_sells_gold_dearer_each_time_up_to_the_vip_levels_count()
         {
             Lord.LogIn();
@@ -440,6 +492,57 @@ namespace Tests.Heroes
             Assert.True(Game.RunUntil(() => Game.Window("ImproveQualityPanel") == null));
             Assert.Equal(20, helm().maxLevel);
             Assert.True(Game.RunUntil(() => Shown("EquipPanel/EquipLayer", "UpgradeBtn")));
+        }
+
+        [Fact]
+        public void The_iron_swords_property_is_refined_for_gold_and_a_new_one_rolled_and_kept()
+        {
+            Lord.LogIn();
+            const string property = "EquipPanel/EquipLayer/EquipProperty/";
+            var equips = MonoSingleton<EquipDataManager>.instance;
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            System.Func<EquipEntity> sword = () => equips.EquipList.Single(e => e.equipId == 401001);
+            Assert.True(Game.RunUntil(() => equips.EquipList.Count == 6, 60f));
+            Device.Click("JL_MainScene/Map/Build_5");
+            Assert.True(Game.RunUntil(() => Game.Window("EquipPanel") != null));
+
+            // its HP, 50 of the 200 its equip_breed row allows; a first refine for price 222's 1000 gold, the next 1500
+            Assert.Equal("HP", Text(property + "Property_1/Name"));
+            Assert.Equal("(200)", Text(property + "Property_1/ProgressBar/MaxLabel"));
+            Assert.Equal("1000", Text(property + "Currency_2"));
+            int gold = lord.Gold;
+            Assert.True(Lord.Click(property + "ConfirmBtn", () => sword().extractTimes == 1, 60f));
+            Assert.True(Game.RunUntil(() => lord.Gold == gold - 1000 && Text(property + "Currency_2") == "1500"));
+            Assert.InRange(sword().equipMyAttr[0].value, 50, 200);
+
+            // a property rolled from the sword's equip_random_attr pool, kept in place of the HP
+            Assert.True(Lord.Click(property + "Property_1/ChangeBtn", () => Game.Window("RandomAbilityPanel") != null));
+            Assert.True(Lord.Click("RandomAbilityPanel/ConfirmBtn", () => Game.Window("ResetAbilityPanel") != null, 60f));
+            int rolled = Lord.State.RolledProp.prop_id_new;
+            Assert.True(Lord.Click("ResetAbilityPanel/Layer/ConfirmBtn", () => sword().equipMyAttr[0].id == rolled, 60f));
+            Assert.True(Game.RunUntil(() => Game.Window("RandomAbilityPanel") == null));
+        }
+
+        [Fact]
+        public void The_soldier_list_shows_the_soldiers_and_one_levels_up_to_the_lords_level_paying_its_rows()
+        {
+            Lord.LogIn();
+            const string list = "JL_SoldierControl/MainContainer/BoxLeft/RoleScrollView/SoldierList";
+            const string levelUp = "JL_SoldierControl/MainContainer/BoxRight/RolePanel/Control/LevelUp/LeveUpPanel/";
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
+            Assert.True(Lord.Click("JL_Formation/MainContainer/BoxLeft/Soldier/BtnGoToSoldier", () => Game.Window("JL_SoldierControl") != null));
+            Assert.NotNull(Row(list, "Info/Name", "Pikemen"));
+            Assert.True(Lord.Click(Row(list, "Info/Name", "Militia"), () => Text("JL_SoldierControl/MainContainer/BoxRight/RolePanel/Control/LevelUp/RoleInfo/BaseInfo/RoleName").Contains("Militia")));
+
+            // level 1 to 2 by the soldier_upgrade row of class 1 and level 1: 100 gold, 10 army experience
+            int gold = lord.Gold, exp = lord.SoldierExp;
+            Assert.Equal("100", Text(levelUp + "Price/Gold"));
+            Assert.True(Lord.Click(levelUp + "Btn1", () => lord.Gold == gold - 100 && lord.SoldierExp == exp - 10, 60f));
+            // five asked, three made: a soldier stops at the lord's level
+            Game.Frames(40);
+            Assert.True(Lord.Click(levelUp + "Btn2", () => lord.SoldierExp == exp - 100, 60f));
+            Assert.Equal(Lord.Level, Lord.State.Soldiers[270031].soldier_level);
         }
 
         [Fact]
