@@ -19,6 +19,8 @@ namespace GameServer
 
         public readonly Registry Registry = new Registry();
         public readonly World World = new World();
+        /// <summary>The announcement that the server list's announcement address serves.</summary>
+        public string Notice = "Welcome, my lords. The city gates open at dawn.";
 
         public Server(int port)
         {
@@ -95,11 +97,11 @@ namespace GameServer
         public string ServerListJson()
         {
             return "{\"servers\":[{\"ID\":1,\"name\":\"" + World.ServerName + "\",\"ip\":\"127.0.0.1\",\"port\":" + Port
-                + ",\"state\":1}],\"last\":1}";
+                + ",\"state\":1,\"annoceAddres\":\"http://127.0.0.1:" + Port + "/notice\"}],\"last\":1}";
         }
     }
 
-    /// <summary>A minimal HTTP/1.1 answer: GET /serverlist gives the server list, anything else 404.</summary>
+    /// <summary>A minimal HTTP/1.1 answer: GET /serverlist gives the server list, /notice the announcement, anything else 404.</summary>
     static class Http
     {
         public static void Serve(Server server, NetworkStream stream, byte[] first)
@@ -116,6 +118,11 @@ namespace GameServer
             {
                 status = 200;
                 body = server.ServerListJson();
+            }
+            else if (path.StartsWith("/notice"))
+            {
+                status = 200;
+                body = server.Notice;
             }
             byte[] bytes = Encoding.UTF8.GetBytes(body);
             string header = "HTTP/1.1 " + status + (status == 200 ? " OK" : " Not Found") + "\r\nContent-Type: application/json; charset=utf-8\r\nContent-Length: "
