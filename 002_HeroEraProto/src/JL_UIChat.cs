@@ -75,6 +75,7 @@ public class JL_UIChat : UIWin
         League_Button = base.transform.Find("BG/Button_3");
         System_Button = base.transform.Find("BG/Button_2");
         _TweenPosition = base.transform.Find("BG").GetComponent<TweenPosition>();
+        EventDelegate.Add(_TweenPosition.onFinished, ClosePanal);
 
         _WrapContent = base.transform.Find("BG/ScrollView/Container").GetComponent<ValvaniaWrapContent>();
         // Kept disabled until OpenSetDefault has attached the item callback, so items are not
