@@ -62,6 +62,9 @@ public class CProtoBufferDecode_MainSystem : ProtobufTransform
                 
 			case CmdMainType.ROOTFRIEND_CS_BUY_ACTIONNUM:
                 return new ProtobufCommand(head, Serializer.Deserialize<HeroEraProto.Fb_TalkInfoReturn>(stream));
+
+			case CmdMainType.ROOTFB_SC_MAIN_TALK:
+                return new ProtobufCommand(head, Serializer.Deserialize<HeroEraProto.Fb_TalkInfoReturn>(stream));
                 
 			case CmdMainType.ROOTLOGIN_CS_MAIN_USERLOGIN:
                 return new ProtobufCommand(head, Serializer.Deserialize<HeroEraProto.UpdateInstallStoC>(stream));
