@@ -238,8 +238,8 @@ namespace GameServer
             return true;
         }
 
-        /// <summary>The bought goods go to the bag, stacked on a stack of the same item.</summary>
-        static void Give(Session s, HeroesState st, int itemId, int count)
+        /// <summary>The goods given (bought or rewarded) go to the bag, stacked on a stack of the same item.</summary>
+        public static void Give(Session s, HeroesState st, int itemId, int count)
         {
             if (itemId == 700005) { st.Gold += count; SendCurrencies(s, st); return; }
             if (itemId == 700006) { st.Diamond += count; SendCurrencies(s, st); return; }
@@ -558,7 +558,7 @@ namespace GameServer
         }
 
         /// <summary>A cell of goods "id,count;id,count" as its pairs.</summary>
-        static List<int[]> Goods(string cell)
+        public static List<int[]> Goods(string cell)
         {
             var goods = new List<int[]>();
             foreach (string pair in cell.Split(';'))

@@ -16,6 +16,7 @@ namespace GameServer
         const ushort Friend = (ushort)CmdRootType.CMD_ROOT_FRIEND;
         const ushort MainSystem = (ushort)CmdRootType.CMD_ROOT_MAINSYSTEM;
         const ushort Build = 32;
+        const ushort Rank = (ushort)CmdRootType.CMD_ROOT_RANK;
 
         /// <summary>The other roles of the stand-in's world: Bob has asked the player to be a friend.</summary>
         static readonly Role[] Others =
@@ -45,13 +46,22 @@ namespace GameServer
             public readonly List<int> GuideSteps = new List<int>();
             /// <summary>The story line last read; the first story's opening line until one is read.</summary>
             public int StoryId = 1001;
+            /// <summary>The rewards waiting in each building (by building id), found by heroes who entered it.</summary>
+            public readonly Dictionary<int, int> BuildAwards = new Dictionary<int, int>();
+            /// <summary>Whether the King statue's king was liked (ntype 1) or worshipped (2) by the player.</summary>
+            public readonly List<int> KingLiked = new List<int>();
+            /// <summary>The story lines whose reward was given.</summary>
+            public readonly List<int> StoryRewarded = new List<int>();
 
             public HomeState()
             {
-                Mails.Add(NewMail(1, "Welcome", "Welcome, my lord. A gift for your first steps.", 1001, 5));
+                Mails.Add(NewMail(1, "Welcome", "Welcome, my lord. A gift for your first steps.", 700005, 1000));
                 Mails.Add(NewMail(2, "Notice", "The city gates open at dawn.", 0, 0));
             }
         }
+
+        /// <summary>The lines sent to the King statue's bullet screen, the last twenty kept.</summary>
+        static readonly List<SendDanMuRetMsg> bullets = new List<SendDanMuRetMsg> { new SendDanMuRetMsg { league_name = "Ann", msg_content = "Long live the king!", ntime = Now() } };
 
         /// <summary>Sessions that have had what the server sends on entering the game.</summary>
         static readonly ConditionalWeakTable<Session, object> welcomed = new ConditionalWeakTable<Session, object>();
@@ -82,16 +92,14 @@ namespace GameServer
             r.On(MainSystem, (ushort)CmdMainType.ROOTSYSTEM_CS_VIP_REWARD_INFO, s => s.Reply(MainSystem, (ushort)CmdMainType.ROOTSYSTEM_SC_VIP_REWARD_INFO, new VipRewardInfoReturn()));
             // the world boss the main scene asks about as it starts: none active
             r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_REQ_BOSSACTIVE_INFO, s => s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_REQ_BOSSACTIVE_INFO, new ReqBossActiveInfo()));
-            r.On(Build, (ushort)CmdMainType.ROOTSYSTEM_CS_MAJOR_REQUEST, s =>
-            {
-                Welcome(s);
-                s.Reply(Build, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_USERCREATE, new BuildAWardItem());
-            });
+            r.On(Build, (ushort)CmdMainType.ROOTSYSTEM_CS_MAJOR_REQUEST, BuildAwards);
+            r.On<BuildIdLimitRequest>(Build, (ushort)CmdMainType.ROOTLOGIN_SC_FORBID_ENDTIME, EnterBuilding);
+            r.On<BuildAward_Get>(Build, (ushort)CmdMainType.ROOTSYSTEM_CS_MAJOR_GETITEM, TakeBuildAward);
+            r.On(Rank, (ushort)CmdMainType.ROOTRANK_CS_LEAGUEWEEKAREAN_LIKEGET, KingStatue);
+            r.On<WeekArena_Like_ToS>(Rank, (ushort)CmdMainType.ROOTRANK_CS_LEAGUEWEEKAREAN_LIKE, LikeKing);
+            r.On<SendDanMuMsg>(Rank, (ushort)CmdMainType.ROOTRANK_CS_LEAGUEDANMU_SEND, SendBullet);
             r.On<NewGuidePropDB>(MainSystem, 10, SaveGuide);
-            r.On<Fb_TalkInfo>(MainSystem, (ushort)CmdMainType.ROOTFB_CS_MAIN_TALK, (s, req) =>
-            {
-                if (s.Player != null) State(s).StoryId = req.talk_id;
-            });
+            r.On<Fb_TalkInfo>(MainSystem, (ushort)CmdMainType.ROOTFB_CS_MAIN_TALK, ReadStory);
             r.On(MainSystem, (ushort)CmdMainType.ROOTFB_CS_MAIN_TALK_REQUEST, s =>
             {
                 if (s.Player == null) return;
@@ -133,9 +141,9 @@ namespace GameServer
             }
             welcomed.Add(s, s);
             var builds = new InitBuildIdLimitDataReturn();
-            for (int id = 1; id <= 3; id++)
+            foreach (int id in Tables.Ids("building"))
             {
-                builds.BuildStatueArray.Add(new LeagueMajorInfoReturn { buildid = id, Statue = 1 });
+                if (BuildOpen(s, Tables.Row("building", id))) builds.BuildStatueArray.Add(new LeagueMajorInfoReturn { buildid = id, Statue = 1 });
             }
             s.Reply(Build, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_USERLOGIN, builds);
             var history = new SendHistoryMsgStoC();
@@ -150,12 +158,92 @@ namespace GameServer
             s.Reply(MainSystem, 9, guide);
         }
 
+        /// <summary>A building opens from the start (Initialize) or at its Level of the role.</summary>
+        static bool BuildOpen(Session s, Dictionary<string, string> row)
+        {
+            return row != null && (Tables.Int(row, "Initialize") == 1 || Tables.Int(row, "Level") <= s.Player.Level);
+        }
+
+        /// <summary>The goods one reward of a building gives (its row's Reward: item id, count), or null.</summary>
+        static int[] BuildReward(Dictionary<string, string> row)
+        {
+            string cell;
+            return row != null && row.TryGetValue("Reward", out cell) && cell.Trim().Length > 0 ? HeroesHandlers.Goods(cell)[0] : null;
+        }
+
+        /// <summary>The rewards waiting in the buildings, each as its goods' total.</summary>
+        static void BuildAwards(Session s)
+        {
+            if (s.Player == null) return;
+            Welcome(s);
+            var ret = new BuildAWardItem();
+            lock (State(s))
+            {
+                foreach (var waiting in State(s).BuildAwards)
+                {
+                    int[] reward = BuildReward(Tables.Row("building", waiting.Key));
+                    ret.award_item_array.Add(new BuildAwardItemProp { item_list = new BuildAwardItemUnit { buildid = waiting.Key, itemID = reward[0], itemCount = reward[1] * waiting.Value } });
+                }
+            }
+            s.Reply(Build, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_USERCREATE, ret);
+        }
+
+        static readonly Random chance = new Random();
+
+        /// <summary>
+        /// Heroes entering an open building find one of its rewards at its Reward_Weight in 10000,
+        /// while fewer than its Reward_Limit wait there.
+        /// </summary>
+        static void EnterBuilding(Session s, BuildIdLimitRequest req)
+        {
+            if (s.Player == null) return;
+            var row = Tables.Row("building", req.buildid);
+            int[] reward = BuildReward(row);
+            var state = State(s);
+            lock (state)
+            {
+                int waiting;
+                state.BuildAwards.TryGetValue(req.buildid, out waiting);
+                if (reward == null || !BuildOpen(s, row) || waiting >= Tables.Int(row, "Reward_Limit")) return;
+                lock (chance)
+                {
+                    if (chance.Next(10000) >= Tables.Int(row, "Reward_Weight")) return;
+                }
+                state.BuildAwards[req.buildid] = waiting + 1;
+            }
+            var ret = new ScBuildWardItem { buildid = req.buildid };
+            ret.hero_id.AddRange(req.hero_id);
+            ret.award_item_array.Add(new BuildAwardItemUnit { buildid = req.buildid, itemID = reward[0], itemCount = reward[1] });
+            s.Reply(Build, (ushort)CmdMainType.ROOTLOGIN_SC_FORBID_ENDTIME, ret);
+        }
+
+        /// <summary>The rewards waiting in a building are given; a building with none answers result 1.</summary>
+        static void TakeBuildAward(Session s, BuildAward_Get req)
+        {
+            if (s.Player == null) return;
+            var state = State(s);
+            int waiting;
+            lock (state)
+            {
+                if (state.BuildAwards.TryGetValue(req.buildid, out waiting)) state.BuildAwards.Remove(req.buildid);
+            }
+            if (waiting > 0)
+            {
+                int[] reward = BuildReward(Tables.Row("building", req.buildid));
+                HeroesHandlers.Give(s, s.Player.State<HeroesState>(), reward[0], reward[1] * waiting);
+            }
+            s.Reply(Build, (ushort)CmdMainType.ROOTLOGIN_SC_MAIN_LISTNUM, new BuildAward_Return { buildID = req.buildid, result = waiting > 0 ? 0 : 1 });
+        }
+
         static ChatMsgStoC ChatLine(Role role, string text)
         {
             return new ChatMsgStoC { nChannel = (int)ChatChannel.CHAT_CHANNEL_WORLD, uidSender = role.Id, szSender = role.Name, szContent = text, sender_lev = role.Level, sender_icon = role.Icon, ntime = Now() };
         }
 
-        /// <summary>A line comes back to its sender on the channel it was sent to.</summary>
+        /// <summary>
+        /// A line comes back to its sender on the channel it was sent to; a whisper goes to its
+        /// receiver instead, when that role is in the game.
+        /// </summary>
         static void SendChat(Session s, ChatMsgCtoS req)
         {
             if (s.Player == null)
@@ -164,7 +252,15 @@ namespace GameServer
             }
             Welcome(s);
             var line = new ChatMsgStoC { nChannel = req.nChannel, uidSender = s.Player.Id, szSender = s.Player.Name, szContent = req.szContent, sender_lev = s.Player.Level, sender_icon = s.Player.Icon, ntime = Now() };
-            s.Reply(Chat, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_USERLOGIN, line);
+            if (req.nChannel != (int)ChatChannel.CHAT_CHANNEL_PRIVATE)
+            {
+                s.Reply(Chat, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_USERLOGIN, line);
+                return;
+            }
+            foreach (var other in welcomed)
+            {
+                if (other.Key != s && other.Key.Player.Name == req.szReceiver) other.Key.Reply(Chat, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_USERLOGIN, line);
+            }
         }
 
         static MailSystem FindMail(HomeState state, int id)
@@ -203,12 +299,14 @@ namespace GameServer
             }
         }
 
+        /// <summary>A mail's attachment is given (gold or diamonds to the role, goods to the bag) and leaves the mail.</summary>
         static void TakeAttachment(Session s, MailGetAttachCtoS req)
         {
             if (s.Player == null)
             {
                 return;
             }
+            var taken = new List<MailAttach>();
             lock (State(s).Mails)
             {
                 var mail = FindMail(State(s), req.mail_id);
@@ -216,7 +314,12 @@ namespace GameServer
                 {
                     return;
                 }
+                taken.AddRange(mail.mail_attach);
                 mail.mail_attach.Clear();
+            }
+            foreach (var attach in taken)
+            {
+                HeroesHandlers.Give(s, s.Player.State<HeroesState>(), attach.goods_id, attach.goods_num);
             }
             s.Reply(Mail, (ushort)CmdMainType.ROOTFRIEND_CS_REQ_FRIEND, new MailGetAttachCtoS { mail_id = req.mail_id });
         }
@@ -481,6 +584,66 @@ namespace GameServer
             {
                 s.Reply(Friend, (ushort)FriendCmd.FRIEND_CMD_DELETE, new DeleteReturn { del_type = req.del_type, league_id = req.league_id });
             }
+        }
+
+        /// <summary>The story line read is kept, its MapStoryList Reward given once, and the line answered.</summary>
+        static void ReadStory(Session s, Fb_TalkInfo req)
+        {
+            if (s.Player == null) return;
+            var state = State(s);
+            var row = Tables.Row("MapStoryList", req.talk_id);
+            string reward;
+            bool rewarded;
+            lock (state)
+            {
+                state.StoryId = req.talk_id;
+                rewarded = row != null && row.TryGetValue("Reward", out reward) && reward.Trim().Length > 0 && !state.StoryRewarded.Contains(req.talk_id);
+                if (rewarded) state.StoryRewarded.Add(req.talk_id);
+            }
+            if (rewarded)
+            {
+                foreach (int[] good in HeroesHandlers.Goods(row["Reward"])) HeroesHandlers.Give(s, s.Player.State<HeroesState>(), good[0], good[1]);
+            }
+            s.Reply(MainSystem, (ushort)CmdMainType.ROOTFB_SC_MAIN_TALK, new Fb_TalkInfoReturn { talk_id = req.talk_id });
+        }
+
+        /// <summary>Whether the player has liked and worshipped the king, and the bullet screen's lines.</summary>
+        static void KingStatue(Session s)
+        {
+            if (s.Player == null) return;
+            var ret = new WeekArena_Like_InfoToC();
+            lock (State(s))
+            {
+                ret.state = State(s).KingLiked.Contains(1) ? 1 : 0;
+                ret.state2 = State(s).KingLiked.Contains(2) ? 1 : 0;
+            }
+            lock (bullets) ret.msg_list.AddRange(bullets);
+            s.Reply(Rank, (ushort)CmdMainType.ROOTRANK_SC_LEAGUEWEEKARENA_LIKEGET, ret);
+        }
+
+        /// <summary>A role is liked (ntype 1) or worshipped (2), each once.</summary>
+        static void LikeKing(Session s, WeekArena_Like_ToS req)
+        {
+            if (s.Player == null) return;
+            var role = FindRole(s, req.league_id);
+            lock (State(s))
+            {
+                if (role == null || State(s).KingLiked.Contains(req.ntype)) return;
+                State(s).KingLiked.Add(req.ntype);
+            }
+            s.Reply(Rank, (ushort)CmdMainType.ROOTRANK_SC_LEAGUEWEEKARENA_LIKE, new WeekArena_Like_ToC { league_name_o = role.Name, league_name = s.Player.Name, ntype = req.ntype });
+        }
+
+        static void SendBullet(Session s, SendDanMuMsg req)
+        {
+            if (s.Player == null) return;
+            var line = new SendDanMuRetMsg { league_name = s.Player.Name, msg_content = req.msg_content, ntime = Now() };
+            lock (bullets)
+            {
+                bullets.Add(line);
+                if (bullets.Count > 20) bullets.RemoveAt(0);
+            }
+            s.Reply(Rank, (ushort)CmdMainType.ROOTRANK_SC_LEAGUEDANMU_SEND, line);
         }
 
         static void SaveGuide(Session s, NewGuidePropDB req)

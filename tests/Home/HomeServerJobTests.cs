@@ -16,7 +16,7 @@ namespace Tests.Home
             Home.LogIn();
 
             Assert.NotNull(JL_MainScene.instance);
-            Assert.True(Game.RunUntil(() => MonoSingleton<JL_BuildDataManage>.instance.NowOpenBuildDictionary.Count == 3));
+            Assert.True(Game.RunUntil(() => MonoSingleton<JL_BuildDataManage>.instance.NowOpenBuildDictionary.Count == 2));
             Assert.Equal("Town Hall", MonoSingleton<JL_BuildDataManage>.instance.BuildDataDictionary[1].Build_Name);
             Assert.Equal(1, MonoSingleton<JL_BuildDataManage>.instance.BuildDataDictionary[1].Build_IsOpen);
             // the scene draws the buildings the server opened, each on its own scene object
