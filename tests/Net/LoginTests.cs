@@ -1,66 +1,113 @@
-using System.IO;
+using System;
+using Start;
 using UnityEngine;
+using com.zalvevex.conquer.model.helper;
 using Xunit;
 
 namespace Tests.Net
 {
     /// <summary>
-    /// The login job as the program runs it, against the game server's stand-in on a free loopback
-    /// port: the login window lists the server, logs in, the role window creates the role, the game
-    /// is entered with the role's data, and the heartbeat answers.
+    /// Logging in as a player does it, against the game server stand-in on Game.Port: the login
+    /// and role windows, then the player info window's gift code and account switch.
     /// </summary>
     public class LoginTests
     {
-        [Fact]
-        public void The_login_window_logs_in_creates_the_role_and_enters_the_game()
+        const string Login = "UILogin/Panel/Allui/";
+        const string Role = "CreatRolePanel/MainContainer/";
+        static GameServer.Server server;
+
+        static void Serve()
         {
-            var server = new GameServer.Server(0);
-            server.Start();
-            bool entered = false;
-            System.Action onEnterGame = NetworkManager.onEnterGame;
-            int gamePort = CGlobleConfig.iGameServerPort_;
-            string listAddress = null;
-            try
+            if (server == null)
             {
-                if (GameObject.Find("Main") != null && Game.Window("UILogin") == null)
-                {
-                    Main.instance.SetCurretStage(StageType.Login);
-                }
-                Game.Start();
-                listAddress = Main.instance.ServerRuestAddress;
-                CGlobleConfig.iGameServerPort_ = server.Port;
-                Main.instance.ServerRuestAddress = "http://127.0.0.1:" + server.Port + "/serverlist";
-                NetworkManager.onEnterGame = () => { entered = true; if (onEnterGame != null) onEnterGame(); };
-                MonoSingleton<ServerManager>.instance.servers.Clear();
-                MonoSingleton<ServerManager>.instance.GetServerList(null);
-                var servers = MonoSingleton<ServerManager>.instance;
-                Assert.True(Game.RunUntil(() => servers.LastServer != null && servers.LastServer.port == server.Port));
-
-                var output = new StringWriter();
-                global::Start.Program.Run("type UILogin/Panel/Allui/Center/Input/User tester" + server.Port, output);
-                global::Start.Program.Run("click UILogin/Panel/Allui/Center/BtnEnter", output);
-                global::Start.Program.Run("click UILogin/Panel/Allui/ServerManage/ServerEnter/PlayGameBtn", output);
-                Assert.True(Game.RunUntil(() => Game.Window("CreatRolePanel") != null), output.ToString());
-
-                MonoSingleton<LoginDataManager>.instance.ROOTLEAGUE_CS_MAIN_CREATE_LEAGUE(1, "Hero");
-                var player = MonoSingleton<CPlayerDataManger>.instance;
-                Assert.True(Game.RunUntil(() => player.AttributeData != null && player.AttributeData.Name == "Hero"));
-                Assert.True(entered);
-                var net = MonoSingleton<NetworkManager>.instance;
-                Assert.True(Game.RunUntil(() => net.nNetState == NetWorkState.CONNECTED));
+                server = new GameServer.Server(Game.Port);
+                server.Start();
             }
-            finally
+            Game.Start();
+            Assert.True(Game.RunUntil(() => MonoSingleton<ServerManager>.instance.LastServer != null));
+        }
+
+        static bool Click(string path, Func<bool> until)
+        {
+            return Device.Click(path) && Game.RunUntil(until, 30f);
+        }
+
+        static string Text(string path)
+        {
+            var go = Device.Find(path);
+            return go == null ? null : go.GetComponent<UILabel>().text;
+        }
+
+        /// <summary>The player info window's account switch, from the main panel to the login window.</summary>
+        static void SwitchAccount()
+        {
+            Assert.True(Click("MainPanel/RoleInfo/Icon", () => Game.Window("JL_PlayerInfo") != null));
+            Device.Click("JL_PlayerInfo/BG/BackButton");
+            Assert.True(Click("PopupsPanel/RightBtn", () => Game.Window("UILogin") != null && MonoSingleton<ServerManager>.instance.LastServer != null));
+        }
+
+        static void LogIn(string account)
+        {
+            Device.Type(Login + "Center/Input/User", account);
+            Device.Click(Login + "Center/BtnEnter");
+            Assert.True(Click(Login + "ServerManage/ServerEnter/PlayGameBtn", () => Game.Window("CreatRolePanel") != null || Game.Window("MainPanel") != null));
+        }
+
+        [Fact]
+        public void A_new_player_reads_the_agreement_logs_in_after_an_empty_try_and_creates_the_chosen_lord()
+        {
+            Serve();
+            if (Game.Window("MainPanel") != null) SwitchAccount();
+            Device.Click("UILogin/Panel/UserAgreement/Label");
+            Assert.Equal(Config.instance.GetColumn<string>(Config.Table.UserAgreement, 1, PID.Value, null), Text("UserAgreement/MainContainer/BoxContent/ScrollView/Content"));
+            Device.Click("UserAgreement/MainContainer/BtnConfirm");
+
+            // Start game with no account goes back to the account entry, and Start game works again after it
+            Device.Type(Login + "Center/Input/User", "");
+            Device.Click(Login + "Center/BtnEnter");
+            Device.Click(Login + "ServerManage/ServerEnter/PlayGameBtn");
+            Assert.NotNull(Device.Find(Login + "Center/BtnEnter"));
+            Device.Type(Login + "Center/Input/User", "new" + Environment.ProcessId);
+            Device.Click(Login + "Center/BtnEnter");
+            Device.Click(Login + "ServerManage/ServerEnter/BtnSelect");
+            Device.Click(Login + "ServerManage/ServerList/Servers/Grid/0/0");
+            Assert.True(Click(Login + "ServerManage/ServerEnter/PlayGameBtn", () => Game.Window("CreatRolePanel") != null));
+
+            Device.Click(Role + "SelectLord/LordList/Btn_2");
+            Device.Type(Role + "InputName/InputName", "");
+            Device.Click(Role + "InputName/RandomBtn");
+            Assert.NotEqual("", Device.Find(Role + "InputName/InputName").GetComponent<UIInput>().value);
+            Device.Type(Role + "InputName/InputName", "H");
+            Device.Click(Role + "InputName/BeginGameBtn");
+            Assert.Equal(Config.instance.GetTextById(36923), Text(Role + "InputName/ErrorTips"));
+            Device.Type(Role + "InputName/InputName", "Hero");
+            Assert.True(Click(Role + "InputName/BeginGameBtn", () => Game.Window("MainPanel") != null));
+            Assert.Equal(Config.instance.GetRoleIconInId(2), Device.Find("MainPanel/RoleInfo/Icon").GetComponent<UISprite>().spriteName);
+        }
+
+        [Fact]
+        public void The_player_info_refuses_a_wrong_gift_code_and_switches_back_into_the_same_role()
+        {
+            Serve();
+            string account = "back" + Environment.ProcessId;
+            if (Game.Window("MainPanel") != null) SwitchAccount();
+            LogIn(account);
+            if (Game.Window("CreatRolePanel") != null)
             {
-                NetworkManager.onEnterGame = onEnterGame;
-                MonoSingleton<NetworkManager>.instance.IsCheckHeart = false;
-                MonoSingleton<NetworkManager>.instance.DisposeConnect();
-                server.Stop();
-                // Back to the login window and the scene's addresses, where the other tests find the game.
-                CGlobleConfig.iGameServerPort_ = gamePort;
-                if (listAddress != null) Main.instance.ServerRuestAddress = listAddress;
-                Main.instance.SetCurretStage(StageType.Login);
-                Game.Start();
+                Device.Type(Role + "InputName/InputName", "Returner");
+                Assert.True(Click(Role + "InputName/BeginGameBtn", () => Game.Window("MainPanel") != null));
             }
+            Assert.True(Click("MainPanel/RoleInfo/Icon", () => Text("JL_PlayerInfo/BG/WorldLv/Add") == "0%"));
+            Device.Click("JL_PlayerInfo/BG/GiftButton");
+            Device.Type("JL_PlayerInfo/BG/GiftWindow/GiftLabel", "WRONG");
+            Device.Click("JL_PlayerInfo/BG/GiftWindow/SureButton");
+            Assert.True(Game.RunUntil(() => Device.Tree().Contains(Config.instance.GetTipsTextById(37082))));
+            Device.Click("JL_PlayerInfo/BG/CloseButton");
+
+            SwitchAccount();
+            LogIn(account);
+            Assert.NotNull(Game.Window("MainPanel"));
+            Assert.Equal("Returner", Text("MainPanel/RoleInfo/NameLabel"));
         }
     }
 }
