@@ -190,7 +190,7 @@ public class JL_FriendDatamanage : MonoSingleton<JL_FriendDatamanage>
         // For example, had_fetch_list [5, 9] gives 2 even if 9 is no longer a friend.
         ResidueToken_Num = data.had_fetch_list.Count;
         SendTokenLimit_Num = data.present_list.Count;
-        CSystemEventManager.Trigger<object>(ESystemEventType.EN_FRIEND_LIST_UPDATE, num);
+        CSystemEventManager.Trigger<object>(ESystemEventType.EN_FRIEND_LIST_UPDATE, 1);
         // These side effects run on every full refresh: the tree data request, clearing the
         // stamina prompt, and refreshing the main panel badge.
         MysteryTreeDataManage.instance.ROOTFRIEND_CS_GET_MYSTREE();
@@ -632,7 +632,7 @@ public class JL_FriendDatamanage : MonoSingleton<JL_FriendDatamanage>
                     MyLineAllFriendsDictionary[hydata.LineData.LinePlayerMD5] = hydata;
                 }
                 LineManage.instance.TimeLine();
-                CSystemEventManager.Trigger<object>(ESystemEventType.EN_FRIEND_LIST_UPDATE, num);
+                CSystemEventManager.Trigger<object>(ESystemEventType.EN_FRIEND_LIST_UPDATE, 1);
                 break;
             case HeroEraProto.UpdateType.UPDATE_REQ_TYPE_CLEAR:
                 break;
