@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Net.Sockets;
 using Start;
 using UnityEngine;
@@ -98,6 +99,12 @@ namespace Tests.Home
                 }
             }
             Game.Frames(2);
+        }
+
+        /// <summary>How many tips of that text show.</summary>
+        public static int Tips(string text)
+        {
+            return UITipManager.Instance().transform.Cast<Transform>().Count(t => t.gameObject.activeSelf && t.GetComponent<UITipText>() != null && t.Find("Label").GetComponent<UILabel>().text == text);
         }
 
         /// <summary>Clicks and runs frames until the condition holds.</summary>

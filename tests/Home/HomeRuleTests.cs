@@ -124,11 +124,6 @@ namespace Tests.Home
             return list;
         }
 
-        static int Tips(string text)
-        {
-            return UITipManager.Instance().transform.Cast<UnityEngine.Transform>().Count(t => t.gameObject.activeSelf && t.GetComponent<UITipText>() != null && t.Find("Label").GetComponent<UILabel>().text == text);
-        }
-
         [Fact]
         public void Taking_and_sending_friend_gifts_are_refused_at_the_vip_levels_daily_limits()
         {
@@ -147,11 +142,11 @@ namespace Tests.Home
             Assert.Equal("0", left.text);
             Assert.True(Device.Find(card + "/BtnIconGet/BtnIcon").activeSelf);
             Assert.True(Device.Find(card + "/BtnIconGive/BtnIcon").activeSelf);
-            int taken = Tips("No collections left today"), sent = Tips("No gifts left today");
+            int taken = Home.Tips("No collections left today"), sent = Home.Tips("No gifts left today");
             Device.Click(card + "/BtnIconGet/BtnIcon");
             Device.Click(card + "/BtnIconGive/BtnIcon");
-            Assert.Equal(taken + 1, Tips("No collections left today"));
-            Assert.Equal(sent + 1, Tips("No gifts left today"));
+            Assert.Equal(taken + 1, Home.Tips("No collections left today"));
+            Assert.Equal(sent + 1, Home.Tips("No gifts left today"));
             UIManager.Instance().CloseWindow(WinID.LineFriendsPanel);
         }
 

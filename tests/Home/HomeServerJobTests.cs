@@ -27,6 +27,59 @@ namespace Tests.Home
             Assert.True(Home.Click("Email_Button/BG/Close_Button", () => Game.Window("Email_Button") == null));
         }
 
+        /// <summary>The text of an active label, or null.</summary>
+        static string Text(string path)
+        {
+            var label = Device.Find(path);
+            return label == null ? null : label.GetComponent<UILabel>().text;
+        }
+
+        /// <summary>The Market (level 3) shows its information, Build_18 the bulletin, Build_19 the King statue's lists; the notice window opens with the stand-in's announcement.</summary>
+        [Fact]
+        public void Building_taps_open_the_building_info_the_bulletin_and_the_King_statue_and_AnoceBtn_the_notice()
+        {
+            Home.LogIn();
+            Home.BackToMain();
+            Assert.True(Home.Click("JL_MainScene/Map/Build_3", () => Game.Window("JL_BuildingInformation") != null));
+            Assert.Equal("Market", Text("JL_BuildingInformation/Panel/Panel/BuildNameLabel"));
+            Assert.True(Home.Click("JL_MainScene/Map/Build_18", () => Game.Window("JL_MainBulletinInFo") != null));
+            Assert.Equal("The Plains", Text("JL_MainBulletinInFo/BG/Title"));
+            Assert.Equal("0/3", Text("JL_MainBulletinInFo/BG/Slider_1/Label"));
+            Home.BackToMain();
+
+            Assert.True(Home.Click("JL_MainScene/Map/Build_19", () => Device.Find("KingStatue/RankingList/ScrollView/Wrap/0/Name") != null));
+            Assert.Equal(Home.RoleName + " Lv.1", Text("KingStatue/RankingList/ScrollView/Wrap/0/Name"));
+            Assert.True(Game.RunUntil(() => Text("KingStatue/BulletScreen/0") == "Ann: Long live the king!"));
+            Assert.True(Home.Click("KingStatue/RankingList/BtnList/Btn2", () => Text("KingStatue/RankingList/ScrollView/Wrap/0/Zan/Value") == "1"));
+            Home.BackToMain();
+
+            UIManager.Instance().CloseWindow(WinID.NoticePanel);
+            Assert.True(Home.Click("MainPanel/AnoceBtn", () => Game.Window("NoticePanel") != null));
+            Assert.Equal("Welcome, my lords. The city gates open at dawn.", MonoSingleton<ServerManager>.instance.AnnoceInfo);
+            Home.BackToMain();
+        }
+
+        /// <summary>A hero sent on patrol finds the Town Hall's reward (its row: 100 gold a find); the bubble over it shows the gold waiting, and its click gives it.</summary>
+        [Fact]
+        public void A_patrolling_hero_finds_a_buildings_reward_and_its_bubble_claims_it()
+        {
+            Home.LogIn();
+            Home.BackToMain();
+            global::Tests.Union.Player.FirstPage();
+            JL_Hero hero = MonoSingleton<HeroDataManager>.instance.MyHeroDataList[0];
+            Assert.True(Home.Click("MainPanel/BottomFunctionModel/FirstPage/SoldierBtn", () => Game.Window("PatrolPanel") != null));
+            Assert.True(hero.Hero_IsPatrol == 1 || Home.Click("PatrolPanel/LeftLayer/ScrollView/WrapContent/General", () => hero.Hero_IsPatrol == 1, 30f));
+            Assert.True(Home.Click("PatrolPanel/RightLayer/CloseBtn", () => Game.Window("PatrolPanel") == null));
+
+            JL_BuildInfo town = MonoSingleton<JL_BuildDataManage>.instance.BuildDataDictionary[1];
+            Assert.True(Game.RunUntil(() => town.BuildRewardNum > 0, 300f));
+            // clicked as it shows: its follow target hides it next, the placeholder scene holding the camera on the buildings
+            Assert.Equal(town.BuildRewardNum.ToString(), Text("JL_UIMainEvent/1/bc/Num"));
+            var role = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            int gold = role.Gold, waiting = town.BuildRewardNum;
+            Assert.True(Home.Click("JL_UIMainEvent/1/bc", () => town.BuildRewardNum == 0 && role.Gold == gold + waiting));
+        }
+
         [Fact]
         public void The_mail_list_opens_its_first_mail_read_and_its_attachment_is_taken()
         {
@@ -38,36 +91,63 @@ namespace Tests.Home
             Assert.True(Home.Click("MainPanel/EmailBtn", () => Game.Window("Email_Button") != null));
             Assert.True(Game.RunUntil(() => mail.MailDataDictionary[1].Mail_IsRead == 1));
             Assert.Single(mail.MailDataDictionary[1].Mail_AttachList);
+            Assert.Equal("Notice", Text("Email_Button/BG/ScrollView/WrapContent/MailGrid_2/MailTitle"));
+            Assert.Equal("1000", Text("Email_Button/BG/MailContent/Goods/0/Num"));
 
-            Assert.True(Home.Click("Email_Button/BG/MailContent/GetGoods_Button", () => mail.MailDataDictionary[1].Mail_AttachList.Count == 0, 60f));
+            var role = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            int gold = role.Gold;
+            Assert.True(Home.Click("Email_Button/BG/MailContent/GetGoods_Button", () => mail.MailDataDictionary[1].Mail_AttachList.Count == 0 && role.Gold == gold + 1000, 60f));
             Assert.True(Home.Click("Email_Button/BG/Close_Button", () => Game.Window("Email_Button") == null));
         }
 
+        const string ChatRows = "Talk_Button/BG/ScrollView/Container";
+
+        /// <summary>The chat window's row showing a line of that text (rows show the newest line first).</summary>
+        static string ChatRow(string text)
+        {
+            UnityEngine.Transform row = null;
+            Assert.True(Game.RunUntil(() => (row = Device.Find(ChatRows).transform.Cast<UnityEngine.Transform>().FirstOrDefault(r => r.gameObject.activeSelf && r.Find("Content").GetComponent<UILabel>().text.Contains(text))) != null));
+            return Device.PathOf(row);
+        }
+
         [Fact]
-        public void A_world_chat_line_comes_back_and_an_empty_one_is_refused()
+        public void Chat_lines_are_listed_an_empty_one_refused_a_whisper_shows_in_the_private_tab_and_the_window_closes()
         {
             Home.LogIn();
             var chat = MonoSingleton<ChatDataManager>.instance;
             Assert.True(Home.Click("MainPanel/ChatBtn", () => Game.Window("Talk_Button") != null));
-
-            Device.Type("Talk_Button/BG/Content", "Hello, my lords");
-            Device.Click("Talk_Button/BG/SendButton");
-
-            Assert.True(Game.RunUntil(() => chat.ChatDataList_World.Any(c => c.NowChatContent == "Hello, my lords"), 240f), string.Join("|", chat.ChatDataList_World.Select(c => c.NowChatName + ":" + c.NowChatContent)) + " input=" + Device.Find("Talk_Button/BG/Content").GetComponent<UILabel>().text);
-            var line = chat.ChatDataList_World.Last(c => c.NowChatContent == "Hello, my lords");
-            Assert.Equal(ChatType.My_Chat, line.NowChatType);
-            Assert.Equal(Home.RoleName, line.NowChatName);
-
-            // the world channel takes one line in five seconds; an empty line is refused before that
-            Game.Frames(200);
-            Device.Type("Talk_Button/BG/Content", string.Empty);
-            Device.Click("Talk_Button/BG/SendButton");
-            Game.Frames(200);
+            foreach (string text in new[] { "Hello, my lords", string.Empty, "Good day" })
+            {
+                Device.Type("Talk_Button/BG/Content", text);
+                Device.Click("Talk_Button/BG/SendButton");
+                Game.Frames(200);   // the world channel takes one line in five seconds
+            }
+            Assert.True(Game.RunUntil(() => Text(ChatRows + "/0/Content") == "[270a01]Good day[-]" && Text(ChatRows + "/1/Content") == "[270a01]Hello, my lords[-]", 60f));
+            Assert.Equal("[ffffff]" + Home.RoleName + "[-]", Text(ChatRows + "/0/Name"));
             Assert.DoesNotContain(chat.ChatDataList_World, c => c.NowChatType == ChatType.My_Chat && c.NowChatContent.Length == 0);
+
+            // a whisper to Ann from her line's card; it does not come back as a line from the player
+            Assert.True(Home.Click(ChatRow("Good morning"), () => Device.Find("Talk_Button/PlayerInfo") != null));
+            Assert.True(Home.Click("Talk_Button/PlayerInfo/BG/SiLiaoButtom", () => Game.Window("PrivateTalkPanel") != null));
+            Device.Type("PrivateTalkPanel/BG/BoxRight/Content", "Hello Ann");
+            Assert.True(Home.Click("PrivateTalkPanel/BG/BoxRight/SendButton", () => Text("PrivateTalkPanel/BG/BoxRight/ScrollView/Warp/0/Content") == "Hello Ann"));
+            Assert.True(Home.Click("PrivateTalkPanel/CloseBtn", () => Game.Window("PrivateTalkPanel") == null));
+            Assert.True(Home.Click("Talk_Button/BG/1", () => Game.Window("PrivateTalkPanel") != null));
+            Assert.Equal("Ann", Text("PrivateTalkPanel/BG/BoxLeft/ScrollView/Warp/0/Icon/Name"));
+            Game.Frames(30);
+            Assert.DoesNotContain(chat.RoleSecretChatList, c => c.RoleName == Home.RoleName);
+            Assert.True(Home.Click("PrivateTalkPanel/CloseBtn", () => Game.Window("PrivateTalkPanel") == null));
+
+            Assert.True(Home.Click("Talk_Button/BG/Close_Button", () => Game.Window("Talk_Button") == null));
         }
 
+        /// <summary>
+        /// From the friends window: a role found by name (an empty name refused) and asked, Bob's
+        /// request accepted, a present given and the friend removed, each by its row's button; Cid
+        /// blacklisted from the chat's card and taken off the blacklist by its row.
+        /// </summary>
         [Fact]
-        public void Find_ask_accept_give_and_blacklist_friends()
+        public void Find_ask_accept_give_remove_and_blacklist_friends_by_their_rows()
         {
             Home.LogIn();
             var friends = MonoSingleton<JL_FriendDatamanage>.instance;
@@ -76,25 +156,36 @@ namespace Tests.Home
             Assert.True(Home.Click("LineFriendsPanel/MainLayer/BtnList/BtnAdd", () => friends.CanAddFriendsList.Count > 0, 240f));
 
             const string find = "LineFriendsPanel/FriendsAddPanel/Layer/FindFriend";
-            Device.Type(find + "/Input/FindLabel", "Cid");
-            Assert.True(Home.Click(find + "/BtnFind", () => friends.CanAddFriendsList.Count == 1 && friends.CanAddFriendsList[0].RoleName == "Cid", 60f));
             Device.Type(find + "/Input/FindLabel", string.Empty);
+            int refused = Home.Tips(Config.instance.GetTipsTextById(40122));
             Device.Click(find + "/BtnFind");
-            Game.Frames(100);
-            Assert.Equal("Cid", friends.CanAddFriendsList.Single().RoleName);
+            Assert.Equal(refused + 1, Home.Tips(Config.instance.GetTipsTextById(40122)));
+            Device.Type(find + "/Input/FindLabel", "Cid");
+            const string found = "LineFriendsPanel/FriendsAddPanel/Layer/AddList/ScrollView/WrapContent/0";
+            Assert.True(Home.Click(find + "/BtnFind", () => friends.CanAddFriendsList.Count == 1 && Text(found + "/Info/Name") == "Cid", 60f));
+            Assert.True(Home.Click(found + "/BtnAdd", () => friends.MyAskFriendsApplyList.Any(f => f.RoleID == 20003), 60f));
+            Assert.True(Home.Click("LineFriendsPanel/FriendsAddPanel/Mask", () => Device.Find("LineFriendsPanel/FriendsAddPanel") == null));
 
-            friends.AskAddFriends(20003, string.Empty);
-            Assert.True(Game.RunUntil(() => friends.MyAskFriendsApplyList.Any(f => f.RoleID == 20003), 60f));
+            const string applicant = "FriendsApplyPanel/Layer/ApplyList/ScrollView/WrapContent/0";
+            Assert.True(Home.Click("LineFriendsPanel/MainLayer/BtnList/BtnApply", () => Text(applicant + "/Info/Name") == "Bob", 60f));
+            Assert.True(Home.Click(applicant + "/BtnAccept", () => friends.MyAllFriendsDictionary.ContainsKey(20002) && friends.FriendsApplyList.Count == 0, 60f));
+            Assert.True(Home.Click("FriendsApplyPanel/Mask", () => Game.Window("FriendsApplyPanel") == null));
 
-            Assert.True(Home.Click("LineFriendsPanel/MainLayer/BtnList/BtnApply", () => friends.FriendsApplyList.Any(f => f.RoleName == "Bob"), 60f));
-            friends.AskAgreeAddFriends(20002, (int)ReplyType.REPLY_TYPE_AGREE);
-            Assert.True(Game.RunUntil(() => friends.MyAllFriendsDictionary.ContainsKey(20002) && friends.FriendsApplyList.Count == 0, 60f));
+            Assert.True(Game.RunUntil(() => Text(Home.FriendCard + "/Info/Name") == "Bob"));
+            Assert.True(Home.Click(Home.FriendCard + "/BtnIconGive/BtnIcon", () => friends.MyAllFriendsDictionary[20002].RoleGiveFetch == 0, 60f));
+            Assert.True(Home.Click(Home.FriendCard, () => Device.Find("LineFriendsPanel/FriendsInfoPanel") != null));
+            Assert.True(Home.Click("LineFriendsPanel/FriendsInfoPanel/Layer/BtnRemove", () => !friends.MyAllFriendsDictionary.ContainsKey(20002), 60f));
+            Home.BackToMain();
 
-            friends.AskGiveFriendFetch(20002);
-            Assert.True(Game.RunUntil(() => friends.MyAllFriendsDictionary.ContainsKey(20002) && friends.MyAllFriendsDictionary[20002].RoleGiveFetch == 0, 60f));
-
-            friends.AskBlackFriends(20002);
-            Assert.True(Game.RunUntil(() => friends.BlackFriendsListDictionary.ContainsKey(20002) && !friends.MyAllFriendsDictionary.ContainsKey(20002), 60f));
+            Assert.True(Home.Click("MainPanel/ChatBtn", () => Game.Window("Talk_Button") != null));
+            Assert.True(Home.Click(ChatRow("arena"), () => Device.Find("Talk_Button/PlayerInfo") != null));
+            Assert.True(Home.Click("Talk_Button/PlayerInfo/BG/CancelButtom", () => friends.BlackFriendsListDictionary.ContainsKey(20003), 60f));
+            Home.BackToMain();
+            Assert.True(Home.Click("MainPanel/BottomFunctionModel/SecondPage/FriendBtn", () => Game.Window("LineFriendsPanel") != null));
+            const string black = "FriendsBlackPanel/Layer/ApplyList/ScrollView/WrapContent/0";
+            Assert.True(Home.Click("LineFriendsPanel/MainLayer/BtnList/BtnBlack", () => Text(black + "/Info/Name") == "Cid", 60f));
+            Assert.True(Home.Click(black + "/BtnRemove", () => !friends.BlackFriendsListDictionary.ContainsKey(20003), 60f));
+            Home.BackToMain();
         }
 
         [Fact]
@@ -152,8 +243,13 @@ namespace Tests.Home
             Device.Click("StoryPanel/BtnList/Option2");
             Game.Frames(2);
             Assert.Equal("Trade will fill our coffers.", Device.Find("StoryPanel/StoryRole/Label").GetComponent<UILabel>().text);
+            Assert.Equal("Gold Pouch", Text("StoryPanel/ItemList/0/NameLabel"));
+            Assert.Equal("10", Text("StoryPanel/ItemList/0/NumLabel"));
+            var bag = MonoSingleton<BagDataManager>.instance;
+            int pouches = bag.GetPropNum(510002);
             Assert.True(Home.Click("StoryPanel/Mask", () => Game.Window("StoryPanel") == null));
             Assert.Equal(1004, MonoSingleton<UserDataManager>.instance.NowStoryId);
+            Assert.True(Game.RunUntil(() => bag.GetPropNum(510002) == pouches + 10));
         }
     }
 }
