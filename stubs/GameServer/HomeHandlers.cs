@@ -1,6 +1,6 @@
 // The game server's stand-in: the ui-home part's requests: chat, mail, friends, the mystery tree,
-// the VIP gifts taken, the world boss asked about by the main scene, the buildings and the
-// new-player guide's and the story's progress.
+// the VIP gifts taken, the world boss asked about by the main scene, the buildings and their
+// rewards, the King statue, the new-player guide's and the story's progress.
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
