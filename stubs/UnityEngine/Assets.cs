@@ -319,7 +319,12 @@ namespace UnityEngine
                 {
                     var child = prefab.transform.Find(art[0]).gameObject;
                     if (art.Length > 1) child.AddComponent(typeof(Object).Assembly.GetType("UnityEngine." + art[1]) ?? FindScript(art[1]));
-                    if (art.Length > 2) child.tag = art[2];
+                    if (art.Length > 2 && art[2] != "") child.tag = art[2];
+                    if (art.Length > 3)
+                    {
+                        var xyz = art[3].Split(',').Select(v => float.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+                        child.transform.localPosition = new Vector3(xyz[0], xyz[1], xyz[2]);
+                    }
                 }
                 if (typeof(Component).IsAssignableFrom(type)) return prefab.GetComponent(type);
                 return prefab;
@@ -381,7 +386,8 @@ namespace UnityEngine
         /// The objects a prefab's art holds that its code finds by walking its children rather than
         /// by name (a list's items), or that the engine reaches (a collider a ray hits): lines
         /// "Prefab&lt;tab&gt;path" of prefab_art.txt, in the art's order, the latter followed by
-        /// "&lt;tab&gt;EngineComponent&lt;tab&gt;tag"; a list item's own script is named in that cell too.
+        /// "&lt;tab&gt;EngineComponent&lt;tab&gt;tag"; a list item's own script is named in that cell too,
+        /// and an object the art places (a scene's camera) has its local position "x,y,z" after them.
         /// </summary>
         static IEnumerable<string[]> PrefabArt(string name)
         {

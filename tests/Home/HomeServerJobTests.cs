@@ -73,7 +73,7 @@ namespace Tests.Home
 
             JL_BuildInfo town = MonoSingleton<JL_BuildDataManage>.instance.BuildDataDictionary[1];
             Assert.True(Game.RunUntil(() => town.BuildRewardNum > 0, 300f));
-            // clicked as it shows: its follow target hides it next, the placeholder scene holding the camera on the buildings
+            Game.Frames(5);
             Assert.Equal(town.BuildRewardNum.ToString(), Text("JL_UIMainEvent/1/bc/Num"));
             var role = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             int gold = role.Gold, waiting = town.BuildRewardNum;
