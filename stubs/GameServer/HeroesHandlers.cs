@@ -26,8 +26,10 @@ namespace GameServer
         public readonly Dictionary<int, Research_Camp_OneData> Research = new Dictionary<int, Research_Camp_OneData>();
         /// <summary>Equipment by id: the six pieces (the Iron Sword first) at level 1.</summary>
         public readonly Dictionary<int, OneEquipProp> Equips = new Dictionary<int, OneEquipProp>();
-        /// <summary>How many of each server-listed shop good (mystery_shop id) were bought.</summary>
-        public readonly Dictionary<int, int> ShopBought = new Dictionary<int, int>();
+        /// <summary>How many of each server-listed shop good (mystery_shop id) were bought, by shop (the mystery and material shops list the same rows).</summary>
+        public readonly Dictionary<ShopType, Dictionary<int, int>> ShopBought = new Dictionary<ShopType, Dictionary<int, int>>();
+        /// <summary>The server-listed shops' refreshes made, by shop.</summary>
+        public readonly Dictionary<ShopType, int> ShopRefreshes = new Dictionary<ShopType, int>();
         /// <summary>Today's tasks by id with their state: 1 under way, 2 done (its reward waits), 3 reward taken.</summary>
         public readonly Dictionary<int, TaskInfoProp> TodayTasks = new Dictionary<int, TaskInfoProp>();
         /// <summary>Seven-day login rewards taken, and whether today's was.</summary>
@@ -46,6 +48,10 @@ namespace GameServer
         public int WheelSpins;
         public int WheelFree = 1;
         public int WheelBought;
+        /// <summary>The role's VIP level: 0, as no recharge is ever paid here.</summary>
+        public int VipLevel;
+        /// <summary>The VIP levels whose gift was bought.</summary>
+        public readonly HashSet<int> VipGifts = new HashSet<int>();
 
         public HeroesState()
         {
@@ -95,8 +101,10 @@ namespace GameServer
             r.On<RequstEquipUpProp>(Equip, (ushort)EQUIP_SYSTEM.CS_REQUEST_UPLEV, EquipLvUp);
             r.On<RequstEquipUpProp>(Equip, (ushort)EQUIP_SYSTEM.CS_REQUEST_BREAK, EquipBreak);
             r.On<reqBuyGoods>(Shop, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_USERCREATE, BuyGoods);
-            r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_MYSTERYSHOP, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_MYSTERYSHOP, ShopList<MysteryShopItemList>(s)));
-            r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_MATERIALSHOP, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_MATERIALSHOP, ShopList<MaterialShopItemList>(s)));
+            r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_MYSTERYSHOP, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_MYSTERYSHOP, ShopList<MysteryShopItemList>(s, ShopType.MYSTERY_SHOP)));
+            r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_MATERIALSHOP, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_MATERIALSHOP, ShopList<MaterialShopItemList>(s, ShopType.MATERIAL_SHOP)));
+            r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_DIAMONDREQUEST_MYSTERYSHOP, s => RefreshShop<MysteryShopItemList>(s, ShopType.MYSTERY_SHOP, (ushort)CmdMainType.ROOTSHOP_SC_DIAMONDREQUEST_MYSTERYSHOP));
+            r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_DIAMONDREQUEST_MATERIALSHOP, s => RefreshShop<MaterialShopItemList>(s, ShopType.MATERIAL_SHOP, (ushort)CmdMainType.ROOTSHOP_SC_DIAMONDREQUEST_MATERIALSHOP));
             r.On<RequestBuyItemFromShop>(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_BUY_ITEM, BuyItem);
             r.On<TaskDataRequest>(Task, 1, Tasks);
             r.On<FetchTaskRewardRequest>(Task, 2, TaskReward);
@@ -130,6 +138,7 @@ namespace GameServer
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_GET_EVERYCHANGEINFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_GET_EVERYCHANGEINFO, new GetEveryChangeInfoRetMsg()));
             r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_SHOPINFO_REQUEST, ShopInfo);
             r.On<ReqBuyDiamondFromTecent>(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_BUYDIAMOND, OrderRecharge);
+            r.On<FetchVipRewardRequest>(MainSystem, (ushort)CmdMainType.ROOTSYSTEM_CS_FETCH_VIP_REWARD, VipGift);
             // The recharges whose first purchase was paid (its double used up): none, as none is paid here.
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_FIRST_DOUBLE, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_FIRST_DOUBLE, new RetReqFirstDouble()));
             r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_PVPSHOPDATA, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_PVPSHOPDATA, new PvpShopItemList()));
@@ -272,8 +281,7 @@ namespace GameServer
             {
                 // a main shop good (ShopGoods): each one bought dearer by its price rule (price row of its id)
                 row = new Dictionary<string, string>(Tables.Row("ShopGoods", req.shopid));
-                int step = Math.Max(1, Price(req.shopid, 2));
-                row["Price"] = Math.Min(Price(req.shopid, 1) + bought / step * Price(req.shopid, 3), Price(req.shopid, 4)).ToString();
+                row["Price"] = PriceAt(req.shopid, bought).ToString();
                 row["Discount"] = "0";
             }
             int limit = row == null ? 0 : Tables.Int(row, "SingleLimited");
@@ -301,6 +309,30 @@ namespace GameServer
             float price;
             float.TryParse(row["Show"], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out price);
             s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_RET_BUYDIAMOND, new ReqBuyDiamondRet { shopid = req.shopid, orderid = order, nrmb = (int)Math.Round(price * 100) });
+        }
+
+        /// <summary>
+        /// A VIP level's gift (VIP_gifts row) bought once for its Price in diamonds, its goods given;
+        /// refused with the tip of the reason: 37154 above the role's VIP level, 37155 bought
+        /// already, 9 too few diamonds.
+        /// </summary>
+        static void VipGift(Session s, FetchVipRewardRequest req)
+        {
+            HeroesState st = State(s);
+            var row = Tables.Row("VIP_gifts", req.lvl);
+            var ret = new FetchVipRewardReturn { lvl = req.lvl };
+            if (row == null || req.lvl > st.VipLevel) ret.ret_code = 37154;
+            else if (st.VipGifts.Contains(req.lvl)) ret.ret_code = 37155;
+            else if (st.Diamond < Tables.Int(row, "Price")) ret.ret_code = 9;
+            else
+            {
+                st.Diamond -= Tables.Int(row, "Price");
+                SendCurrencies(s, st);
+                st.VipGifts.Add(req.lvl);
+                string[] goods = row["GoodsID"].Split(','), counts = row["Number"].Split(',');
+                for (int i = 0; i < goods.Length; i++) Give(s, st, int.Parse(goods[i]), int.Parse(counts[i]));
+            }
+            s.Reply(MainSystem, (ushort)CmdMainType.ROOTSYSTEM_SC_FETCH_VIP_REWARD, ret);
         }
 
         /// <summary>The diamond shop's counts bought, and the server's clock.</summary>
@@ -349,35 +381,77 @@ namespace GameServer
             s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_ONLINE_REWARD_FETCH, ret);
         }
 
-        /// <summary>The goods a server-listed shop shows (every mystery_shop row) and how many of each were bought.</summary>
-        static T ShopList<T>(Session s) where T : new()
+        /// <summary>How many goods a server-listed shop shows.</summary>
+        const int ShopListSize = 4;
+
+        /// <summary>The counts bought of a server-listed shop's goods.</summary>
+        static Dictionary<int, int> ShopBought(HeroesState st, ShopType shop)
+        {
+            Dictionary<int, int> bought;
+            if (!st.ShopBought.TryGetValue(shop, out bought)) st.ShopBought[shop] = bought = new Dictionary<int, int>();
+            return bought;
+        }
+
+        /// <summary>
+        /// The goods a server-listed shop shows and how many of each were bought: ShopListSize
+        /// mystery_shop rows in the table's order, the next ones after each of the shop's refreshes.
+        /// </summary>
+        static T ShopList<T>(Session s, ShopType shop) where T : new()
         {
             HeroesState st = State(s);
+            int refreshes;
+            st.ShopRefreshes.TryGetValue(shop, out refreshes);
+            var ids = new List<int>(Tables.Ids("mystery_shop"));
             var units = new List<ShopUnit>();
-            foreach (int id in Tables.Ids("mystery_shop"))
+            for (int i = 0; i < Math.Min(ShopListSize, ids.Count); i++)
             {
+                int id = ids[(refreshes * ShopListSize + i) % ids.Count];
                 int bought;
-                st.ShopBought.TryGetValue(id, out bought);
+                ShopBought(st, shop).TryGetValue(id, out bought);
                 units.Add(new ShopUnit { shopid = id, already_buynum = bought });
             }
             object list = new T();
-            if (list is MysteryShopItemList mystery) { mystery.fresh_time = Now(); mystery.item_unit.AddRange(units); }
-            if (list is MaterialShopItemList material) { material.fresh_time = Now(); material.item_unit.AddRange(units); }
+            if (list is MysteryShopItemList mystery) { mystery.fresh_time = Now(); mystery.fresh_num = refreshes; mystery.item_unit.AddRange(units); }
+            if (list is MaterialShopItemList material) { material.fresh_time = Now(); material.fresh_num = refreshes; material.item_unit.AddRange(units); }
             return (T)list;
         }
 
-        /// <summary>A mystery or material shop good: once each; refused (recode 1) when bought already or unpaid.</summary>
+        /// <summary>
+        /// A server-listed shop refreshed for diamonds at its price rule for the refreshes made (price
+        /// 227 the mystery shop's, 226 the material shop's; the first free), up to the role's VIP row's
+        /// count (SSDLimit, CLDLimit): its new goods, none bought, go back; refused, the list unchanged.
+        /// </summary>
+        static void RefreshShop<T>(Session s, ShopType shop, ushort command) where T : new()
+        {
+            HeroesState st = State(s);
+            int refreshes;
+            st.ShopRefreshes.TryGetValue(shop, out refreshes);
+            int price = PriceAt(shop == ShopType.MYSTERY_SHOP ? 227 : 226, refreshes);
+            var vip = Tables.Row("VIP", st.VipLevel);
+            int limit = vip == null ? 0 : Tables.Int(vip, shop == ShopType.MYSTERY_SHOP ? "SSDLimit" : "CLDLimit");
+            if (refreshes < limit && st.Diamond >= price)
+            {
+                st.Diamond -= price;
+                SendCurrencies(s, st);
+                st.ShopRefreshes[shop] = refreshes + 1;
+                ShopBought(st, shop).Clear();
+            }
+            s.Reply(Shop, command, ShopList<T>(s, shop));
+        }
+
+        /// <summary>A mystery or material shop good: once each in each shop; refused (recode 1) when bought already there or unpaid.</summary>
         static void BuyItem(Session s, RequestBuyItemFromShop req)
         {
             HeroesState st = State(s);
             var row = Tables.Row("mystery_shop", req.shop_item_id);
+            Dictionary<int, int> shopBought = ShopBought(st, req.shop_type);
             int bought;
-            st.ShopBought.TryGetValue(req.shop_item_id, out bought);
+            shopBought.TryGetValue(req.shop_item_id, out bought);
             var ret = new RequestBuyItemFromShopReturn { shop_type = req.shop_type, shop_item_id = req.shop_item_id, recode = 1 };
             if (row != null && bought == 0 && Pay(s, st, row, 1))
             {
                 bought = 1;
-                st.ShopBought[req.shop_item_id] = bought;
+                shopBought[req.shop_item_id] = bought;
                 Give(s, st, Tables.Int(row, "GoodsID"), Tables.Int(row, "Quantity"));
                 ret.recode = 0;
             }
@@ -430,6 +504,12 @@ namespace GameServer
                 if (Tables.Int(row, "Id1") == id && Tables.Int(row, "Id2") == index) return Tables.Int(row, "Price");
             }
             return 0;
+        }
+
+        /// <summary>The price of a thing bought times times before, by its price id's rule (indexes 1 to 4: start, step, rise, cap).</summary>
+        static int PriceAt(int id, int times)
+        {
+            return Math.Min(Price(id, 1) + times / Math.Max(1, Price(id, 2)) * Price(id, 3), Price(id, 4));
         }
 
         /// <summary>The wheel's counters: free spins left, spins still to buy (price 244 less those bought), spins made.</summary>
@@ -618,13 +698,21 @@ namespace GameServer
             }
         }
 
-        /// <summary>The formation as saved: the reply carries it back whole, the soldiers listed being the ones on the battle line.</summary>
+        /// <summary>
+        /// The formation as saved: the reply carries it back whole, the heroes listed standing in
+        /// their slots (on_fight_satue, 0 off the line) and the soldiers listed being the ones on the battle line.
+        /// </summary>
         static void SaveFormation(Session s, SaveFormationData req)
         {
             HeroesState st = State(s);
             foreach (SoldierProp soldier in st.Soldiers.Values)
             {
                 soldier.on_battle = req.soldier_id.Contains(soldier.soldier_id) ? 1 : 0;
+            }
+            foreach (ScSingleHero hero in st.Heroes.Values)
+            {
+                HeroPostion pos = req.hero_pos.Find(p => p.uid == hero.hero_uid);
+                hero.on_fight_satue = pos == null ? 0 : pos.postion;
             }
             foreach (ChangeHeroPosCS pos in req.arr_pos)
             {

@@ -78,8 +78,8 @@ namespace GameServer
 
             // the mystery tree of a new role: not opened yet (no fruit)
             r.On(Friend, (ushort)CmdMainType.ROOTFRIEND_CS_GET_MYSTREE, s => s.Reply(Friend, (ushort)CmdMainType.ROOTFRIEND_SC_GET_MYSTREE, new MysteryTreeDataMsg()));
-            // the VIP levels whose gift was taken: none
-            r.On(MainSystem, (ushort)CmdMainType.ROOTSYSTEM_CS_VIP_REWARD_INFO, s => s.Reply(MainSystem, (ushort)CmdMainType.ROOTSYSTEM_SC_VIP_REWARD_INFO, new VipRewardInfoReturn()));
+            // the VIP levels whose gift was taken
+            r.On(MainSystem, (ushort)CmdMainType.ROOTSYSTEM_CS_VIP_REWARD_INFO, s => { var ret = new VipRewardInfoReturn(); ret.lvl.AddRange(s.Player.State<HeroesState>().VipGifts); s.Reply(MainSystem, (ushort)CmdMainType.ROOTSYSTEM_SC_VIP_REWARD_INFO, ret); });
             // the world boss the main scene asks about as it starts: none active
             r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_REQ_BOSSACTIVE_INFO, s => s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_REQ_BOSSACTIVE_INFO, new ReqBossActiveInfo()));
             r.On(Build, (ushort)CmdMainType.ROOTSYSTEM_CS_MAJOR_REQUEST, s =>

@@ -316,7 +316,13 @@ namespace UnityEngine
                 prefab.m_Placeholder = true;
                 var script = FindScript(name);
                 if (script != null) prefab.AddComponent(script, true);
-                foreach (var child in PrefabArt(name)) prefab.transform.Find(child);
+                foreach (var child in PrefabArt(name))
+                {
+                    // a path, and the tag its object carries where the art gives it one
+                    var cells = child.Split('\t');
+                    var go = prefab.transform.Find(cells[0]).gameObject;
+                    if (cells.Length > 1) go.tag = cells[1];
+                }
                 if (typeof(Component).IsAssignableFrom(type)) return prefab.GetComponent(type);
                 return prefab;
             }
@@ -374,14 +380,15 @@ namespace UnityEngine
 
         /// <summary>
         /// The objects a prefab's art holds that its code finds by walking its children rather than
-        /// by name (a list's items): lines "Prefab&lt;tab&gt;path" of prefab_art.txt, in the art's order.
+        /// by name (a list's items): lines "Prefab&lt;tab&gt;path" of prefab_art.txt, in the art's order,
+        /// "Prefab&lt;tab&gt;path&lt;tab&gt;tag" for an object the art tags.
         /// </summary>
         static IEnumerable<string> PrefabArt(string name)
         {
             return PrefabLines("prefab_art", name);
         }
 
-        /// <summary>The second cells of the lines "Prefab&lt;tab&gt;value" for that prefab in a Resources file, in order.</summary>
+        /// <summary>The cells after the first of the lines "Prefab&lt;tab&gt;value" for that prefab in a Resources file, in order.</summary>
         static IEnumerable<string> PrefabLines(string path, string name)
         {
             var file = FindFile(path);
@@ -389,7 +396,7 @@ namespace UnityEngine
             foreach (var line in File.ReadAllLines(file))
             {
                 var cells = line.Split('\t');
-                if (cells.Length == 2 && cells[0].Trim() == name) yield return cells[1].Trim();
+                if (cells.Length >= 2 && cells[0].Trim() == name) yield return string.Join("\t", cells, 1, cells.Length - 1).Trim();
             }
         }
 

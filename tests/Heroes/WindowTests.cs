@@ -9,7 +9,7 @@ namespace Tests.Heroes
     /// The heroes part's jobs as a player does them: from the main panel's buttons, through the
     /// windows, to the game server stand-in and back.
     /// </summary>
-    public class WindowTests
+    public partial class WindowTests
     {
         static string Text(string path)
         {
@@ -155,7 +155,7 @@ namespace Tests.Heroes
             Device.Click(cells + "1/BottomItem/ConfirmBtn");
             Game.Frames(100);
             Assert.Equal(1, shops.MysteryShopData[3].RemainNum);
-            Assert.False(Lord.State.ShopBought.ContainsKey(304));
+            Assert.False(Lord.State.ShopBought[HeroEraProto.ShopType.MYSTERY_SHOP].ContainsKey(304));
             Assert.Equal(diamonds - 60, lord.Diamond);
         }
 
@@ -190,7 +190,10 @@ namespace Tests.Heroes
 
             string pack = "JL_VIPPanal/" + list + "/0/VIPChongZhi_1";
             Assert.Equal("60 Diamonds", Text(pack + "/GemNum"));
+            Assert.Equal("$0.99", Text(pack + "/RMBNum"));
             Assert.True(Lord.Click(pack, () => Lord.State.Orders.Count == 1, 60f));
+            // no payment service here: the order ends in a popup saying so
+            Assert.True(Game.RunUntil(() => Game.Window("PopupsPanel") != null && Text("PopupsPanel/Content").Contains("nothing was charged")));
             Game.Frames(100);
             Assert.Equal(1, Lord.State.Orders.Values.Single());
             Assert.Equal(diamonds, lord.Diamond);
@@ -269,6 +272,7 @@ namespace Tests.Heroes
             Assert.True(Game.RunUntil(() => signIn.IsGetData, 60f));
             Assert.False(signIn.isGetAward);
             Assert.Equal(0, MonoSingleton<CPlayerDataManger>.instance.AttributeData.CumulativeDiamond);
+            Assert.Equal("x60", Text("FirstChargePanel/MainContainer/ItemList/0/NumLabel"));
 
             // nothing paid, nothing to claim: the button leads to the recharges
             Assert.True(Lord.Click("FirstChargePanel/MainContainer/BtnConfirm", () => Game.Window("JL_VIPPanal") != null));
