@@ -14,6 +14,7 @@ namespace Tests.Heroes
             const string window = "JL_Formation/MainContainer/";
             const string slots = window + "BoxRight/RoleSelect/";
             System.Func<string> soldier = () => Device.Find(slots + "Soldier/Icon").GetComponent<UISprite>().spriteName;
+            Assert.True(Game.RunUntil(() => MonoSingleton<HeroDataManager>.instance.HeroFormationStandPosList.Count == 1, 60f));
             Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
 
             // the infantry's Militia takes the Pikemen's place on the line
@@ -30,6 +31,7 @@ namespace Tests.Heroes
             Assert.Equal(1, Lord.State.Heroes[1].on_fight_satue);
             Assert.Equal(1, Lord.State.Soldiers[270031].on_battle);
             Assert.Equal(0, Lord.State.Soldiers[270011].on_battle);
+            Assert.Equal(FightTab.UPSTATUALE_NO, MonoSingleton<ShiBingDataManage>.instance.ShiBingData[270011].ShiBing_ShangZheng);
 
             Assert.True(Lord.Click(window + "BtnClose", () => Game.Window("JL_Formation") == null));
             Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
