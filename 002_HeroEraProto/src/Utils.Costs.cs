@@ -3,13 +3,16 @@ using UnityEngine;
 /// <summary>Utils' checks of what the player holds (BagDataManager counts items and currencies).</summary>
 public partial class Utils
 {
-    /// <summary>Whether the player holds cost of the currency; if not and showTip, a tip tells held/needed.</summary>
-    public static bool CheckCostCondition(CurrencyType type, long cost, bool showTip = false)
+    /// <summary>
+    /// Whether the player holds cost of the currency; if not and showTip (unless the caller passes
+    /// false, as the silent prompt checks do), a tip tells held/needed.
+    /// </summary>
+    public static bool CheckCostCondition(CurrencyType type, long cost, bool showTip = true)
     {
         return CheckHeld((int)type, cost, showTip);
     }
 
-    public static bool CheckCostCondition(CurrencyEntity cost, bool showTip = false)
+    public static bool CheckCostCondition(CurrencyEntity cost, bool showTip = true)
     {
         return CheckHeld(cost.Id, cost.Count, showTip);
     }

@@ -801,14 +801,15 @@ namespace GameServer
         }
 
         /// <summary>
-        /// A research goes one level up, done after ResearchSeconds, paid by the research row of
-        /// that type (Id1) and level (Id2); refused, taking nothing, when the role has too little.
+        /// A research goes one level up, paid by the research row of that type (Id1) and level (Id2),
+        /// and runs ResearchSeconds (its end, ntime, sent); refused, taking nothing, while that type's
+        /// research still runs or when the role has too little.
         /// </summary>
         static void StartResearch(Session s, StartResearch_Camp req)
         {
             HeroesState st = State(s);
             Research_Camp_OneData research;
-            if (!st.Research.TryGetValue(req.ntype, out research)) return;
+            if (!st.Research.TryGetValue(req.ntype, out research) || research.ntime > Now()) return;
             Dictionary<string, string> row = null;
             foreach (int id in Tables.Ids("research"))
             {
