@@ -42,6 +42,7 @@ namespace Tests.Heroes
             Lord.LogIn();
             const string list = "JL_HeroControl/MainContainer/BoxLeft/RolesScrollView/HeroList";
             Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
+            Device.Click("JL_Formation/MainContainer/BoxLeft/TabLeft/TabHero");
             Assert.True(Lord.Click("JL_Formation/MainContainer/BoxLeft/Hero/BtnGoToHero", () => Game.Window("JL_HeroControl") != null));
 
             string marshal = Row(list, "Info/Name", "Marshal Ardan");
@@ -167,7 +168,7 @@ namespace Tests.Heroes
             var research = MonoSingleton<ResearchDataManage>.instance;
             var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             // the research building's tap
-            MonoSingleton<JL_BuildDataManage>.instance.OnClickBuild(15);
+            Device.Click("JL_MainScene/Map/Build_15");
             Assert.True(Game.RunUntil(() => Game.Window("JL_UIResearch") != null));
 
             string drill = Row("JL_UIResearch/" + list, "Name", "Drill Yard");
@@ -194,6 +195,7 @@ namespace Tests.Heroes
             Assert.True(Lord.Click(pack, () => Lord.State.Orders.Count == 1, 60f));
             // no payment service here: the order ends in a popup saying so
             Assert.True(Game.RunUntil(() => Game.Window("PopupsPanel") != null && Text("PopupsPanel/Content").Contains("nothing was charged")));
+            Assert.True(Lord.Click("PopupsPanel/MiddleBtn", () => Game.Window("PopupsPanel") == null));
             Game.Frames(100);
             Assert.Equal(1, Lord.State.Orders.Values.Single());
             Assert.Equal(diamonds, lord.Diamond);
@@ -208,7 +210,7 @@ namespace Tests.Heroes
             var soldiers = MonoSingleton<ShiBingDataManage>.instance;
             var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             // the training ground's tap
-            MonoSingleton<JL_BuildDataManage>.instance.OnClickBuild(8);
+            Device.Click("JL_MainScene/Map/Build_8");
             Assert.True(Game.RunUntil(() => Game.Window("JL_UITrain") != null));
 
             int gold = lord.Gold;
@@ -219,21 +221,45 @@ namespace Tests.Heroes
             Assert.True(Lord.Click("JL_UITrain/Tips/BG/Affirm_Button", () => Lord.State.Training.Count == 1, 60f));
             Assert.True(Game.RunUntil(() => soldiers.NowShiBingDrillNum_B + soldiers.NowShiBingDrillNum_G + soldiers.NowShiBingDrillNum_Q == 1));
             Assert.True(Game.RunUntil(() => lord.Gold == gold - 1000));
+            var soldier = Lord.State.Soldiers[Lord.State.Training.Keys.Single()];
+            Assert.InRange(Lord.State.Training[soldier.soldier_id].end_time - System.DateTimeOffset.UtcNow.ToUnixTimeSeconds(), 3590, 3600);
+
+            // finished at once: a diamond a minute left, 20 at most; the plan's 60 minutes x 5 points
+            // make training level 1 (100 points) and 200 over
+            int diamonds = lord.Diamond;
+            Assert.True(Lord.Click("JL_UITrain/change/stopContainer/endBut", () => Game.Window("PopupsPanel") != null));
+            Assert.True(Lord.Click("PopupsPanel/RightBtn", () => soldiers.NowShiBingDrillNum_B + soldiers.NowShiBingDrillNum_G + soldiers.NowShiBingDrillNum_Q == 0, 60f));
+            Assert.True(Game.RunUntil(() => lord.Diamond == diamonds - 20));
+            Assert.Equal(1, soldier.train_level);
+            Assert.Equal(200, soldier.train_exp);
         }
 
         [Fact]
-        public void A_bag_item_is_used_from_the_bag_window_and_its_stack_goes_down()
+        public void A_bag_item_is_chosen_in_the_grid_a_crate_used_gives_its_gold_and_one_sold_its_price()
         {
             Lord.LogIn();
+            const string grid = "BeiBao_Button/BG/ScrollView/Warp/0/";
             var bag = MonoSingleton<BagDataManager>.instance;
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             Assert.True(Game.RunUntil(() => bag.GetItemByOnlyID(1) != null, 60f));
             int crates = bag.GetItemByOnlyID(1).ItemNowNum;
             Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/BagBtn", () => Game.Window("BeiBao_Button") != null));
 
-            // the first item is chosen; more than one held, so the amount panel asks how many
+            // each stack has its cell (named by its uid): the forge stones can be neither used nor sold
+            Assert.True(Lord.Click(grid + "2", () => Text("BeiBao_Button/BG/GoodsInfo_BG/GoodsName").Contains("Forge Stone")));
+            Assert.False(Shown("BeiBao_Button/BG", "UserButton") || Shown("BeiBao_Button/BG", "SellButton"));
+            Assert.True(Lord.Click(grid + "1", () => Text("BeiBao_Button/BG/GoodsInfo_BG/GoodsName").Contains("Supply Crate")));
+
+            // more than one held, so the amount panel asks how many; a crate holds 500 gold (its EffectID and EffectValue)
+            int gold = lord.Gold;
             Assert.True(Lord.Click("BeiBao_Button/BG/UserButton", () => Device.Find("BeiBao_Button/UserPanal") != null));
-            Assert.True(Lord.Click("BeiBao_Button/UserPanal/BG/ConfirmButton", () => bag.GetItemByOnlyID(1).ItemNowNum < crates, 60f));
-            Assert.Equal(Lord.State.Items[1].num, bag.GetItemByOnlyID(1).ItemNowNum);
+            Assert.True(Lord.Click("BeiBao_Button/UserPanal/BG/ConfirmButton", () => bag.GetItemByOnlyID(1).ItemNowNum == crates - 1, 60f));
+            Assert.True(Game.RunUntil(() => lord.Gold == gold + 500));
+            // and one sold for its Sell_Num of gold
+            Assert.True(Lord.Click("BeiBao_Button/BG/SellButton", () => Shown("BeiBao_Button", "UserPanal")));
+            Assert.True(Lord.Click("BeiBao_Button/UserPanal/BG/ConfirmButton", () => bag.GetItemByOnlyID(1).ItemNowNum == crates - 2, 60f));
+            Assert.True(Game.RunUntil(() => lord.Gold == gold + 600));
+            Assert.Equal(crates - 2, Lord.State.Items[1].num);
         }
 
         [Fact]
@@ -245,7 +271,7 @@ namespace Tests.Heroes
             System.Func<int> sword = () => equips.EquipList.Single(e => e.equipId == 401001).equipLevel;
             Assert.True(Game.RunUntil(() => equips.EquipList.Count == 6, 60f));
             // the smithy's tap (the main panel's equipment button shows only once its module opens)
-            MonoSingleton<JL_BuildDataManage>.instance.OnClickBuild(5);
+            Device.Click("JL_MainScene/Map/Build_5");
             Assert.True(Game.RunUntil(() => Game.Window("EquipPanel") != null));
 
             // the Iron Sword is shown first; a level costs the equip_str row's gold (200 a level)
@@ -285,8 +311,11 @@ namespace Tests.Heroes
             var tree = MonoSingleton<MoneyTreeDataManager>.instance;
             var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             Assert.True(Game.RunUntil(() => tree.CanGetReward, 60f));
-            // the Town Hall's tap
-            MonoSingleton<JL_BuildDataManage>.instance.OnClickBuild(1);
+            // a tap on the map's ground (no collider) opens nothing; the Town Hall's opens its window
+            Assert.True(Device.Click("JL_MainScene/Map"));
+            Game.Frames(30);
+            Assert.Null(Game.Window("MoneyTreePanel"));
+            Device.Click("JL_MainScene/Map/Build_1");
             Assert.True(Game.RunUntil(() => Game.Window("MoneyTreePanel") != null));
             Assert.Equal("500", Text("MoneyTreePanel/Layer/Reward/Currency"));
             Assert.True(Shown("MoneyTreePanel/Layer", "CanReward"));
@@ -340,6 +369,7 @@ namespace Tests.Heroes
             const string evolve = "MainContainer/BoxRight/RolePanel/Control/Evoluation/";
             var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
+            Device.Click("JL_Formation/MainContainer/BoxLeft/TabLeft/TabHero");
             Assert.True(Lord.Click("JL_Formation/MainContainer/BoxLeft/Hero/BtnGoToHero", () => Game.Window("JL_HeroControl") != null));
             string marshal = Row(list, "Info/Name", "Marshal Ardan");
             Assert.True(Lord.Click(marshal, () => Text("JL_HeroControl/MainContainer/BoxRight/RolePanel/RoleInfo/BaseInfo/Name").Contains("Marshal Ardan")));
@@ -360,6 +390,35 @@ namespace Tests.Heroes
             Device.Click("JL_HeroControl/" + evolve + "Btn");
             Game.Frames(100);
             Assert.Equal(2, Lord.State.Heroes[1].strong_grade);
+        }
+
+        [Fact]
+        public void An_archer_is_strengthened_with_her_arrays_goods_and_recycled_for_diamonds_giving_half_her_costs_back()
+        {
+            Lord.LogIn();
+            const string list = "JL_HeroControl/MainContainer/BoxLeft/RolesScrollView/HeroList";
+            const string evolve = "JL_HeroControl/MainContainer/BoxRight/RolePanel/Control/Evoluation/";
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
+            Device.Click("JL_Formation/MainContainer/BoxLeft/TabLeft/TabHero");
+            Assert.True(Lord.Click("JL_Formation/MainContainer/BoxLeft/Hero/BtnGoToHero", () => Game.Window("JL_HeroControl") != null));
+            Assert.True(Lord.Click(Row(list, "Info/Name", "Archer Lise"), () => Text("JL_HeroControl/MainContainer/BoxRight/RolePanel/RoleInfo/BaseInfo/Name").Contains("Archer Lise")));
+            Assert.True(Lord.Click("JL_HeroControl/MainContainer/BoxRight/TabTop/TabEvo", () => true));
+
+            // her general_str_Archers row: two Fletching of three held and 600 gold
+            JL_Hero lise = MonoSingleton<HeroDataManager>.instance.GetGeneralDataIn_uID(2);
+            Assert.True(Game.RunUntil(() => Text(evolve + "ItemList/0/ItemCount") == "3/2", 30f));
+            Assert.Equal("600", Text(evolve + "Price/Gold"));
+            int gold = lord.Gold;
+            Assert.True(Lord.Click(evolve + "Btn", () => lise.Hreo_StrengLV == 2, 60f));
+
+            // recycled for price 219's diamonds (10, 2 a strengthen level, 1 a level); price 220's half of the Fletching and gold back
+            Assert.True(Lord.Click("JL_HeroControl/MainContainer/BoxRight/RolePanel/ResetButton", () => Game.Window("GeneralRecycle") != null));
+            Assert.Equal("15", Text("GeneralRecycle/Recycle/Diamond"));
+            int diamonds = lord.Diamond;
+            Assert.True(Lord.Click("GeneralRecycle/Recycle/Btn", () => Row(list, "Info/Name", "Archer Lise +1") != null, 60f));
+            Assert.True(Game.RunUntil(() => lord.Diamond == diamonds - 15 && lord.Gold == gold - 300));
+            Assert.Equal(2, Lord.State.Items[4].num);
         }
 
         [Fact]
@@ -391,7 +450,7 @@ namespace Tests.Heroes
             var equips = MonoSingleton<EquipDataManager>.instance;
             System.Func<EquipEntity> helm = () => equips.EquipList.Single(e => e.equipId == 401002);
             Assert.True(Game.RunUntil(() => equips.EquipList.Count == 6, 60f));
-            MonoSingleton<JL_BuildDataManage>.instance.OnClickBuild(5);
+            Device.Click("JL_MainScene/Map/Build_5");
             Assert.True(Game.RunUntil(() => Game.Window("EquipPanel") != null));
 
             // the Iron Helm at level 1, its first step's top (Equip_Break 401002, 0): no more levels,
@@ -411,6 +470,58 @@ namespace Tests.Heroes
         }
 
         [Fact]
+        public void The_iron_swords_property_is_refined_for_gold_and_a_new_one_rolled_and_kept()
+        {
+            Lord.LogIn();
+            const string property = "EquipPanel/EquipLayer/EquipProperty/";
+            var equips = MonoSingleton<EquipDataManager>.instance;
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            System.Func<EquipEntity> sword = () => equips.EquipList.Single(e => e.equipId == 401001);
+            Assert.True(Game.RunUntil(() => equips.EquipList.Count == 6, 60f));
+            Device.Click("JL_MainScene/Map/Build_5");
+            Assert.True(Game.RunUntil(() => Game.Window("EquipPanel") != null));
+
+            // its HP, 50 of the 200 its equip_breed row allows; a first refine for price 222's 1000 gold, the next 1500
+            Assert.Equal("HP", Text(property + "Property_1/Name"));
+            Assert.Equal("(200)", Text(property + "Property_1/ProgressBar/MaxLabel"));
+            Assert.Equal("1000", Text(property + "Currency_2"));
+            int gold = lord.Gold;
+            Assert.True(Lord.Click(property + "ConfirmBtn", () => sword().extractTimes == 1, 60f));
+            Assert.True(Game.RunUntil(() => lord.Gold == gold - 1000 && Text(property + "Currency_2") == "1500"));
+            Assert.InRange(sword().equipMyAttr[0].value, 50, 200);
+
+            // a property rolled from the sword's equip_random_attr pool, kept in place of the HP
+            Assert.True(Lord.Click(property + "Property_1/ChangeBtn", () => Game.Window("RandomAbilityPanel") != null));
+            Assert.True(Lord.Click("RandomAbilityPanel/ConfirmBtn", () => Game.Window("ResetAbilityPanel") != null, 60f));
+            int rolled = Lord.State.RolledProp.prop_id_new;
+            Assert.True(Lord.Click("ResetAbilityPanel/Layer/ConfirmBtn", () => sword().equipMyAttr[0].id == rolled, 60f));
+            Assert.True(Game.RunUntil(() => Game.Window("RandomAbilityPanel") == null));
+        }
+
+        [Fact]
+        public void The_soldier_list_shows_the_soldiers_and_one_levels_up_to_the_lords_level_paying_its_rows()
+        {
+            Lord.LogIn();
+            const string list = "JL_SoldierControl/MainContainer/BoxLeft/RoleScrollView/SoldierList";
+            const string levelUp = "JL_SoldierControl/MainContainer/BoxRight/RolePanel/Control/LevelUp/LeveUpPanel/";
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
+            Device.Click("JL_Formation/MainContainer/BoxLeft/TabLeft/TabSoldier");
+            Assert.True(Lord.Click("JL_Formation/MainContainer/BoxLeft/Soldier/BtnGoToSoldier", () => Game.Window("JL_SoldierControl") != null));
+            Assert.NotNull(Row(list, "Info/Name", "Pikemen"));
+            Assert.True(Lord.Click(Row(list, "Info/Name", "Militia"), () => Text("JL_SoldierControl/MainContainer/BoxRight/RolePanel/Control/LevelUp/RoleInfo/BaseInfo/RoleName").Contains("Militia")));
+
+            // level 1 to 2 by the soldier_upgrade row of class 1 and level 1: 100 gold, 10 army experience
+            int gold = lord.Gold, exp = lord.SoldierExp;
+            Assert.Equal("100", Text(levelUp + "Price/Gold"));
+            Assert.True(Lord.Click(levelUp + "Btn1", () => lord.Gold == gold - 100 && lord.SoldierExp == exp - 10, 60f));
+            // five asked, three made: a soldier stops at the lord's level
+            Game.Frames(40);
+            Assert.True(Lord.Click(levelUp + "Btn2", () => lord.SoldierExp == exp - 100, 60f));
+            Assert.Equal(Lord.Level, Lord.State.Soldiers[270031].soldier_level);
+        }
+
+        [Fact]
         public void A_soldier_evolves_from_its_info_window_in_the_evolution_tree_paid_in_its_rows_goods_and_gold()
         {
             Lord.LogIn();
@@ -419,6 +530,7 @@ namespace Tests.Heroes
             var soldiers = MonoSingleton<ShiBingDataManage>.instance;
             var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
+            Device.Click("JL_Formation/MainContainer/BoxLeft/TabLeft/TabSoldier");
             Assert.True(Lord.Click("JL_Formation/MainContainer/BoxLeft/Soldier/BtnGoToSoldier", () => Game.Window("JL_SoldierControl") != null));
             Assert.True(Lord.Click("JL_SoldierControl/MainContainer/BoxRight/TabTop/TabEvo", () => Shown("JL_SoldierControl/MainContainer/BoxRight/RolePanel/Control", "Evoluation")));
 
