@@ -161,7 +161,7 @@ namespace Tests.Heroes
         }
 
         [Fact]
-        public void A_research_is_started_from_the_research_building_and_paid_in_gold()
+        public void A_research_is_started_from_the_research_building_paid_in_gold_and_its_next_level_waits_for_its_time()
         {
             Lord.LogIn();
             const string list = "BG/ScrollView/WarpContent";
@@ -177,6 +177,24 @@ namespace Tests.Heroes
             Assert.True(Lord.Click(drill + "/Button", () => research.WaitResearchDictionary.ContainsKey(1) && research.WaitResearchDictionary[1].ResearchLv == 1, 60f));
             Assert.True(Game.RunUntil(() => lord.Gold == gold - 500));
             Assert.Equal(1, Lord.State.Research[1].nlev);
+            System.Func<string, bool> tip = text => UITipManager.Instance().transform.Cast<Transform>().Any(t => t.gameObject.activeSelf && t.GetComponent<UITipText>() != null && t.Find("Label").GetComponent<UILabel>().text.Contains(text));
+            Assert.True(Game.RunUntil(() => tip("it runs 10 minutes")));
+
+            // the next level (1000 gold) is refused while the research runs, started once it has run
+            Assert.Equal("1000", Text(drill + "/Money"));
+            Game.Frames(100);
+            Device.Click(drill + "/Button");
+            Game.Frames(100);
+            Assert.Equal(1, Lord.State.Research[1].nlev);
+            Lord.State.Research[1].ntime -= 600;
+            Assert.True(Lord.Click(drill + "/Button", () => Lord.State.Research[1].nlev == 2, 60f));
+
+            // too little gold for the next (1500): refused in the window, with a tip saying so
+            Game.RunUntil(() => lord.Gold == gold - 1500);
+            lord.Gold = 100;
+            Device.Click(drill + "/Button");
+            Assert.True(Game.RunUntil(() => tip("Gold 100/1500")));
+            lord.Gold = gold - 1500;
         }
 
         [Fact]
