@@ -36,6 +36,13 @@ namespace GameServer
         public readonly Dictionary<ShopType, int> ShopRefreshes = new Dictionary<ShopType, int>();
         /// <summary>Today's tasks by id with their state: 1 under way, 2 done (its reward waits), 3 reward taken.</summary>
         public readonly Dictionary<int, TaskInfoProp> TodayTasks = new Dictionary<int, TaskInfoProp>();
+        /// <summary>Today's task points (a done task's reward adds its Daily_Task Vitality) and the points boxes (Vitality rows) opened.</summary>
+        public int TaskPoints;
+        public int BoxesOpened;
+        /// <summary>The seven-day and achievement tasks whose rewards were taken.</summary>
+        public readonly HashSet<int> TasksTaken = new HashSet<int>();
+        /// <summary>When the role first entered the game: the seven-day tasks' first day.</summary>
+        public readonly DateTime FirstDay = DateTime.Now;
         /// <summary>Seven-day login rewards taken, and whether today's was.</summary>
         public int SevenDaysFetched;
         public bool SevenDayFetchedToday;
@@ -48,10 +55,27 @@ namespace GameServer
         public int OnlineRewardReady;
         /// <summary>Recharges ordered from the recharge windows (order id: Recharge row); none is paid here.</summary>
         public readonly Dictionary<string, int> Orders = new Dictionary<string, int>();
+        /// <summary>Archery: free arrows left, arrows bought, bubbles hit, their score and the hit-count rewards (ShootingCount rows) taken.</summary>
+        public int ShootFree = 10;
+        public int Arrows;
+        public int ShootHits;
+        public int ShootScore;
+        public int ShootStagesTaken;
+        /// <summary>The holiday's days signed (Holiday_Login rows given), the last day signed, and each exchange's (PieceChange row) times made.</summary>
+        public int HolidayDays;
+        public DateTime HolidaySigned;
+        public readonly Dictionary<int, int> HolidayExchanged = new Dictionary<int, int>();
+        /// <summary>The operate activities' challenge rewards (Enbu rows) taken, by challenge type.</summary>
+        public readonly Dictionary<int, int> ChallengesTaken = new Dictionary<int, int>();
+        /// <summary>The reward questions' team (QuestionOpen row) the role is on.</summary>
+        public int QuestionTeam = 1;
         /// <summary>Lucky wheel spins made, free spins left, and spins bought with diamonds.</summary>
         public int WheelSpins;
         public int WheelFree = 1;
         public int WheelBought;
+        /// <summary>The wheel's luck (a spin at price 247's full luck lands on a rare slot) and its spin-count rewards (LuckyZhuanPanCount rows) taken.</summary>
+        public int WheelLuck;
+        public int WheelStagesTaken;
         /// <summary>The role's VIP level: 0, as no recharge is ever paid here.</summary>
         public int VipLevel;
         /// <summary>The VIP levels whose gift was bought.</summary>
@@ -115,9 +139,11 @@ namespace GameServer
             r.On<RequestBuyItemFromShop>(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_BUY_ITEM, BuyItem);
             r.On<TaskDataRequest>(Task, 1, Tasks);
             r.On<FetchTaskRewardRequest>(Task, 2, TaskReward);
+            r.On(Task, 4, OpenPointsBox);
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_SEVENDAY_PRSENT_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_SEVENDAY_PRESNT_INFO, new SevenDayPresntInfoReturn { if_fetch = State(s).SevenDayFetchedToday, total_fetch_day = State(s).SevenDaysFetched }));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_SEVENDAY_PRESNT_FETCH, SevenDayFetch);
             r.On<Start_LuckyZhuanPan>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_STATR_LUCKY_ZHUANPAN, SpinWheel);
+            r.On<GetLuckyAwardMsg>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_GETLUCKY_AWARD, WheelCountReward);
             r.On<RequestSoldierLvUp>(Soldier, 4, SoldierLvUp);
             r.On<RequestEvolveSoldier>(Soldier, 5, EvolveSoldier);
             r.On<CsHeroUid>(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_GRADEDATA, HeroLvUp);
@@ -137,8 +163,12 @@ namespace GameServer
             // No purchase is ever paid here, so the first recharge reward is never due.
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_FIRST_RECHARGE_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_FIRST_RECHARGE_INFO, new FirstRechargeInfoRet { is_fetch = false }));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_FETCH_FIRST_REWARD, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_FETCH_FIRST_REWARD, new FetchFirstRewardRet { ret_code = 1 }));
-            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_SHOOT_COUNT, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_SHOOT_COUNT, new ShootCount_ret()));
-            r.On<Operation_Challeng_Count_req>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_OPERATION_CHALLENG_COUNT, (s, req) => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_OPERATION_CHALLENG_COUNT, new Operation_Challeng_Count_ret { ntype = (int)req.ntype }));
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_SHOOT_COUNT, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_SHOOT_COUNT, ShootCount(State(s))));
+            r.On<ShootDataReq>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_SHOOT, Shoot);
+            r.On<GetShootAwardMsg>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_GETSHOOT_AWARD, ShootCountReward);
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_SHOOT_GETINFO, ShootRank);
+            r.On<Operation_Challeng_Count_req>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_OPERATION_CHALLENG_COUNT, (s, req) => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_OPERATION_CHALLENG_COUNT, ChallengeCount(State(s), (int)req.ntype)));
+            r.On<Operation_Challeng_Award_Req>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_OPERATION_CHALLENG_AWARD, ChallengeReward);
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_LUCKYPA_INFO_GET, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKYPA_INFO_RETURN, new Luckpa_info_Return()));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_PREPARE_ENEMY_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_PREPARE_ENEMY_INFO_RETURN, new Prerpare_enmy_return()));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_WISHPOOL_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_WISHPOOL_INFO_RETURN, new Wishpool_info_return()));
@@ -152,7 +182,14 @@ namespace GameServer
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_FIRST_DOUBLE, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_FIRST_DOUBLE, new RetReqFirstDouble()));
             r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_PVPSHOPDATA, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_PVPSHOPDATA, new PvpShopItemList()));
             r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_PVPARENASHOP, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_PVPARENASHOP, new PvpArenaShopItemList()));
-            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_QUESTIONS_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_QUESTIONS_INFO, new ReqQuestionsInfoMsg { team_id = 1, is_show = false }));
+            // the recruit hall's hero (the Recruit table is not shipped: none) and the daily recharges' days (none paid here)
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_CRERUIT_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_CRERUIT_INFO, new Creruit_Info { record = 1 }));
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_DAYS_RECHARGE_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_DAYS_RECHARGE_INFO, new Days_Award_RetData()));
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_FESTIVAL_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_FESTIVAL_INFO, FestivalInfo(State(s))));
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_FESTIVAL_SIGN, FestivalSign);
+            r.On<Festival_Exchange>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_FESTIVAL_EXCHANGE, FestivalExchange);
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_QUESTIONS_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_QUESTIONS_INFO, new ReqQuestionsInfoMsg { team_id = State(s).QuestionTeam, is_show = QuestionsOpen(s) }));
+            r.On<ReqQuestionsInfoMsg>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_FECTH_QUESTIONS_LEVAWARD, QuestionsReward);
         }
 
         static HeroesState State(Session s)
@@ -338,7 +375,7 @@ namespace GameServer
             return true;
         }
 
-        /// <summary>The bought goods go to the bag, stacked on a stack of the same item.</summary>
+        /// <summary>The goods given (bought or rewarded) go to the bag, stacked on a stack of the same item.</summary>
         public static void Give(Session s, HeroesState st, int itemId, int count)
         {
             if (itemId == 700005) { st.Gold += count; SendCurrencies(s, st); return; }
@@ -356,6 +393,21 @@ namespace GameServer
             var item = new CommonItemPropp { iterm_uid = uid, item_id = itemId, num = count };
             st.Items[uid] = item;
             s.Reply(Bag, (ushort)CmdMainType.ROOTPACKETITEM_SC_COMMONITEM, item);
+        }
+
+        /// <summary>Gives goods as pairs of item id and count.</summary>
+        static void GiveAll(Session s, HeroesState st, List<int[]> goods)
+        {
+            foreach (int[] good in goods) Give(s, st, good[0], good[1]);
+        }
+
+        /// <summary>Goods written as two cells, the item ids "a,b" and their counts "x,y", as their pairs.</summary>
+        static List<int[]> Pairs(string ids, string counts)
+        {
+            var goods = new List<int[]>();
+            string[] items = ids.Split(','), nums = counts.Split(',');
+            for (int i = 0; i < items.Length && i < nums.Length; i++) goods.Add(new[] { int.Parse(items[i]), int.Parse(nums[i]) });
+            return goods;
         }
 
         /// <summary>
@@ -551,26 +603,96 @@ namespace GameServer
             s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_BUY_ITEM, ret);
         }
 
-        /// <summary>The tasks of a kind; only today's are kept, the other kinds list none.</summary>
+        /// <summary>
+        /// The tasks of a kind, with today's points and boxes opened: today's tasks as kept; the
+        /// seven-day tasks (Activity_SevenDaysTask, of type 1: the days logged in); the achievements
+        /// (Achieve_Task, of type 2: the role's level), each chain at its first task not taken.
+        /// </summary>
         static void Tasks(Session s, TaskDataRequest req)
         {
-            var ret = new SendAllTaskInfo { task_type = req.task_type, startsrv_time = Now() };
-            if (req.task_type == TaskType.Today_Task_Type) ret.task_info.AddRange(State(s).TodayTasks.Values);
+            HeroesState st = State(s);
+            var ret = new SendAllTaskInfo { task_type = req.task_type, startsrv_time = (int)new DateTimeOffset(st.FirstDay).ToUnixTimeSeconds(), active_num = st.TaskPoints, award_index = st.BoxesOpened };
+            if (req.task_type == TaskType.Today_Task_Type) ret.task_info.AddRange(st.TodayTasks.Values);
+            if (req.task_type == TaskType.SevenDay_Task_Type)
+            {
+                foreach (int id in Tables.Ids("Activity_SevenDaysTask")) ret.task_info.Add(TableTask(s, st, "Activity_SevenDaysTask", id));
+            }
+            if (req.task_type == TaskType.Achieve_Task_Type)
+            {
+                foreach (int id in Tables.Ids("Achieve_Task"))
+                {
+                    int task = id;
+                    while (st.TasksTaken.Contains(task) && Tables.Int(Tables.Row("Achieve_Task", task), "Behind_Id") != 0) task = Tables.Int(Tables.Row("Achieve_Task", task), "Behind_Id");
+                    if (Tables.Int(Tables.Row("Achieve_Task", id), "Initial") == 1) ret.task_info.Add(TableTask(s, st, "Achieve_Task", task));
+                }
+            }
             s.Reply(Task, 1, ret);
         }
 
-        /// <summary>A done task's reward is taken once: its state goes to 3.</summary>
+        /// <summary>A seven-day task (its progress the days logged in) or an achievement (the role's level): 1 under way, 2 done, 3 its reward taken.</summary>
+        static TaskInfoProp TableTask(Session s, HeroesState st, string table, int id)
+        {
+            int progress = table == "Achieve_Task" ? s.Player.Level : (DateTime.Now.Date - st.FirstDay.Date).Days + 1;
+            int state = st.TasksTaken.Contains(id) ? 3 : progress >= Tables.Int(Tables.Row(table, id), "Completion") ? 2 : 1;
+            return new TaskInfoProp { task_id = id, cur_num = progress, task_state = state };
+        }
+
+        /// <summary>
+        /// A done task's reward is taken once. Today's: the DailyTask_Reward row of the task (Type)
+        /// for the role's level, and the task's Vitality added to today's points. A seven-day task:
+        /// its Reward and Num; an achievement: its Reward, then the next of its chain (Behind_Id) follows.
+        /// </summary>
         static void TaskReward(Session s, FetchTaskRewardRequest req)
         {
-            TaskInfoProp task;
-            if (req.task_type != TaskType.Today_Task_Type || !State(s).TodayTasks.TryGetValue(req.task_id, out task) || task.task_state != 2) return;
-            task.task_state = 3;
+            HeroesState st = State(s);
+            TaskInfoProp task = null;
+            string table = req.task_type == TaskType.SevenDay_Task_Type ? "Activity_SevenDaysTask" : req.task_type == TaskType.Achieve_Task_Type ? "Achieve_Task" : null;
+            if (table == null && st.TodayTasks.TryGetValue(req.task_id, out task) && task.task_state == 2)
+            {
+                Dictionary<string, string> reward = null;
+                foreach (int id in Tables.Ids("DailyTask_Reward"))
+                {
+                    var r = Tables.Row("DailyTask_Reward", id);
+                    bool fits = Tables.Int(r, "Level") >= s.Player.Level && (reward == null || Tables.Int(r, "Level") < Tables.Int(reward, "Level"));
+                    if (Tables.Int(r, "Type") == req.task_id && fits) reward = r;
+                }
+                if (reward != null) GiveAll(s, st, Goods(reward["Reward"]));
+                st.TaskPoints += Tables.Int(Tables.Row("Daily_Task", req.task_id), "Vitality");
+                s.Reply(Task, 5, new UpdateTaskActiveInfo { active = st.TaskPoints });
+                task.task_state = 3;
+            }
+            else if (table != null && Tables.Row(table, req.task_id) != null && TableTask(s, st, table, req.task_id).task_state == 2)
+            {
+                var row = Tables.Row(table, req.task_id);
+                if (table == "Achieve_Task") GiveAll(s, st, Goods(row["Reward"]));
+                else GiveAll(s, st, Pairs(row["Reward"], row["Num"]));
+                st.TasksTaken.Add(req.task_id);
+                task = TableTask(s, st, table, req.task_id);
+            }
+            if (task == null || task.task_state != 3) return;
             var ret = new UpdateTaskInfo { task_type = req.task_type };
             ret.task_info.Add(task);
             s.Reply(Task, 3, ret);
+            int next = table == "Achieve_Task" ? Tables.Int(Tables.Row(table, req.task_id), "Behind_Id") : 0;
+            if (next == 0) return;
+            s.Reply(Task, 6, new DelTask { task_id = req.task_id });
+            var follow = new UpdateTaskInfo { task_type = req.task_type };
+            follow.task_info.Add(TableTask(s, st, table, next));
+            s.Reply(Task, 3, follow);
         }
 
-        /// <summary>One seven-day login reward a day; a second the same day is refused.</summary>
+        /// <summary>Opens today's next points box (Vitality row), its Reward given, when today's points reach its Vitality; refused below.</summary>
+        static void OpenPointsBox(Session s)
+        {
+            HeroesState st = State(s);
+            var box = Tables.Row("Vitality", st.BoxesOpened + 1);
+            if (box == null || st.TaskPoints < Tables.Int(box, "Vitality")) return;
+            st.BoxesOpened++;
+            GiveAll(s, st, Goods(box["Reward"]));
+            s.Reply(Task, 4, new UpdateTaskAwardInfo { award_index = st.BoxesOpened });
+        }
+
+        /// <summary>One seven-day login reward a day, the SevenDays_Login row of the next day given; a second the same day is refused.</summary>
         static void SevenDayFetch(Session s)
         {
             HeroesState st = State(s);
@@ -580,6 +702,8 @@ namespace GameServer
                 st.SevenDayFetchedToday = true;
                 st.SevenDaysFetched++;
                 ret.retcode = 0;
+                var row = Tables.Row("SevenDays_Login", st.SevenDaysFetched);
+                if (row != null) GiveAll(s, st, Pairs(row["ItemId"], row["ItemNum"]));
             }
             ret.total_fetch_day = st.SevenDaysFetched;
             s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_SEVENDAY_PRESNT_FETCH, ret);
@@ -604,16 +728,33 @@ namespace GameServer
             return Math.Min(Price(id, 1) + count / Math.Max(1, Price(id, 2)) * Price(id, 3), Price(id, 4));
         }
 
-        /// <summary>The wheel's counters: free spins left, spins still to buy (price 244 less those bought), spins made.</summary>
+        /// <summary>The wheel's counters: free spins left, spins still to buy (price 244 less those bought), spins made, the luck and the spin-count rewards taken.</summary>
         static Update_LuckyZhuanPan_Num WheelNum(HeroesState st)
         {
-            return new Update_LuckyZhuanPan_Num { ncount = st.WheelFree, nbuynum = Price(244, 0) - st.WheelBought, nzhuannum = st.WheelSpins };
+            return new Update_LuckyZhuanPan_Num { ncount = st.WheelFree, nbuynum = Price(244, 0) - st.WheelBought, nzhuannum = st.WheelSpins, nlubcky = st.WheelLuck, nawardindex = st.WheelStagesTaken };
+        }
+
+        /// <summary>The next spin-count reward (LuckyZhuanPanCount row nindex), given once the spins made reach its Num; refused (ret_code 0) otherwise.</summary>
+        static void WheelCountReward(Session s, GetLuckyAwardMsg req)
+        {
+            HeroesState st = State(s);
+            var row = Tables.Row("LuckyZhuanPanCount", req.nindex);
+            var ret = new GetLuckyAwardRetMsg { nindex = st.WheelStagesTaken };
+            if (row != null && req.nindex == st.WheelStagesTaken + 1 && st.WheelSpins >= Tables.Int(row, "Num"))
+            {
+                GiveAll(s, st, Goods(row["Reward"]));
+                ret.nindex = ++st.WheelStagesTaken;
+                ret.ret_code = 1;
+            }
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_GETLUCKY_AWARD, ret);
         }
 
         /// <summary>
         /// The lucky wheel: one spin takes a free spin, else is bought with diamonds at price 243's
         /// rule for the spins bought (start, step, rise, cap); five spins are bought at price 243's
-        /// fifth value. Each spin lands on one slot of the LuckyZhuanPan table, its goods given.
+        /// fifth value. Each spin lands on one slot of the LuckyZhuanPan table, its goods given, and
+        /// adds price 247's second value to the luck; at full luck (its first value) a spin lands on
+        /// a rare slot (Type 1) and the luck starts again.
         /// Refused past the spins to buy or the diamonds held (the counters are sent back).
         /// </summary>
         static void SpinWheel(Session s, Start_LuckyZhuanPan req)
@@ -642,8 +783,11 @@ namespace GameServer
             var ret = new Notice_LuckyZhuanPan_Award();
             for (int i = 0; i < spins && slots.Count > 0; i++)
             {
+                var rare = slots.FindAll(id => Tables.Int(Tables.Row("LuckyZhuanPan", id), "Type") == 1);
+                bool lucky = st.WheelLuck >= Price(247, 0) && rare.Count > 0;
                 int slot;
-                lock (wheel) slot = slots[wheel.Next(slots.Count)];
+                lock (wheel) slot = lucky ? rare[wheel.Next(rare.Count)] : slots[wheel.Next(slots.Count)];
+                st.WheelLuck = lucky ? 0 : Math.Min(Price(247, 0), st.WheelLuck + Price(247, 1));
                 string[] goods = Tables.Row("LuckyZhuanPan", slot)["Goods"].Split(',');
                 var award = new LuckyZhuanPan_Award { item_id = int.Parse(goods[0]), item_num = int.Parse(goods[1]) };
                 ret.item_list.Add(award);
@@ -652,6 +796,155 @@ namespace GameServer
             }
             s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKY_UPDATE_NUM, WheelNum(st));
             s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKY_NOTICE_AWARD, ret);
+        }
+
+        static ShootCount_ret ShootCount(HeroesState st)
+        {
+            return new ShootCount_ret { free_num = st.ShootFree, shoot_count = st.Arrows, shoot_num = st.ShootHits, shoot_index = st.ShootStagesTaken };
+        }
+
+        /// <summary>
+        /// A bubble hit at the shot's multiplier: as many arrows taken (free ones first), one hit
+        /// more and the bubble's score (its ShootReward row, shoot_id counting the rows from 0) times
+        /// the multiplier; refused (ret_code 1) when the arrows are short or no row is there.
+        /// </summary>
+        static void Shoot(Session s, ShootDataReq req)
+        {
+            HeroesState st = State(s);
+            var bubbles = new List<int>(Tables.Ids("ShootReward"));
+            int mul = Math.Max(1, req.shoot_mul);
+            var ret = new ShootData_ret { ret_code = 1 };
+            if (req.shoot_id >= 0 && req.shoot_id < bubbles.Count && st.ShootFree + st.Arrows >= mul)
+            {
+                int free = Math.Min(st.ShootFree, mul);
+                st.ShootFree -= free;
+                st.Arrows -= mul - free;
+                st.ShootHits++;
+                st.ShootScore += Tables.Int(Tables.Row("ShootReward", bubbles[req.shoot_id]), "Num") * mul;
+                ret.ret_code = 0;
+            }
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_SHOOT, ret);
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_SHOOT_COUNT, ShootCount(st));
+        }
+
+        /// <summary>The next hit-count reward (ShootingCount row nindex), given once the hits reach its Num; refused (ret_code 0) otherwise.</summary>
+        static void ShootCountReward(Session s, GetShootAwardMsg req)
+        {
+            HeroesState st = State(s);
+            var row = Tables.Row("ShootingCount", req.nindex);
+            var ret = new GetShootAwardRetMsg { nindex = st.ShootStagesTaken };
+            if (row != null && req.nindex == st.ShootStagesTaken + 1 && st.ShootHits >= Tables.Int(row, "Num"))
+            {
+                GiveAll(s, st, Goods(row["Reward"]));
+                ret.nindex = ++st.ShootStagesTaken;
+                ret.ret_code = 1;
+            }
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_GETSHOOT_AWARD, ret);
+        }
+
+        /// <summary>The archery rank: the role, once it has scored (the stand-in's other roles do not shoot).</summary>
+        static void ShootRank(Session s)
+        {
+            HeroesState st = State(s);
+            var ret = new ShootGetInfoMsg();
+            if (st.ShootScore > 0) ret.rank_list.Add(new WabaoRankUnit { actor_id = s.Player.Id, actor_name = s.Player.Name, score = st.ShootScore });
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_SHOOT_GETINFORET, ret);
+        }
+
+        /// <summary>The holiday's days signed, whether today's is, and the exchanges made.</summary>
+        static Festival_Info_ret FestivalInfo(HeroesState st)
+        {
+            var ret = new Festival_Info_ret { sign_day = st.HolidayDays, is_sign = st.HolidaySigned == DateTime.Now.Date ? 1 : 0 };
+            foreach (var made in st.HolidayExchanged) ret.exchange_list.Add(new FestivalExchangeProp { item_id = made.Key, exc_num = made.Value });
+            return ret;
+        }
+
+        /// <summary>Signs the holiday's next day once a day, its Holiday_Login row given; refused (ret_code 1) a second time the same day or past the last row.</summary>
+        static void FestivalSign(Session s)
+        {
+            HeroesState st = State(s);
+            var row = Tables.Row("Holiday_Login", st.HolidayDays + 1);
+            var ret = new Festival_Sign_ret { ret_code = 1 };
+            if (row != null && st.HolidaySigned != DateTime.Now.Date)
+            {
+                GiveAll(s, st, Pairs(row["ItemId"], row["ItemNum"]));
+                st.HolidayDays++;
+                st.HolidaySigned = DateTime.Now.Date;
+                ret.ret_code = 0;
+            }
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_FESTIVAL_SIGN, ret);
+        }
+
+        /// <summary>A holiday exchange (PieceChange row): its pieces taken from the bag for its goods, up to Count times; refused (ret_code 1) when a piece is short or the times are used.</summary>
+        static void FestivalExchange(Session s, Festival_Exchange req)
+        {
+            HeroesState st = State(s);
+            var row = Tables.Row("PieceChange", req.item_id);
+            int made;
+            st.HolidayExchanged.TryGetValue(req.item_id, out made);
+            var ret = new Festival_Exchange_ret { item_id = req.item_id, ret_code = 1 };
+            if (row != null && made < Tables.Int(row, "Count"))
+            {
+                if (PayGoods(s, st, Pairs(row["PiecesId"], row["PiecesNumber"]), 0))
+                {
+                    Give(s, st, Tables.Int(row, "ItemId"), Tables.Int(row, "ItemNumber"));
+                    st.HolidayExchanged[req.item_id] = made + 1;
+                    ret.ret_code = 0;
+                }
+            }
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_FESTIVAL_EXCHANGE, ret);
+        }
+
+        /// <summary>
+        /// An operate activity's challenge: its count (the lottery challenge's, the wheel's spins; no
+        /// NewActivity row ships for the others, whose counts are not kept) and its rewards taken.
+        /// </summary>
+        static Operation_Challeng_Count_ret ChallengeCount(HeroesState st, int type)
+        {
+            int taken;
+            st.ChallengesTaken.TryGetValue(type, out taken);
+            int count = type == (int)CountActivityType.Count_Activity_Lottery ? st.WheelSpins : 0;
+            return new Operation_Challeng_Count_ret { ntype = type, challeng_count = count, award_index = taken };
+        }
+
+        /// <summary>The next reward of a challenge (the Enbu row of its Type and Id1 award_index), given once its count reaches the row's MeNum; refused (ret_code 0) otherwise.</summary>
+        static void ChallengeReward(Session s, Operation_Challeng_Award_Req req)
+        {
+            HeroesState st = State(s);
+            Operation_Challeng_Count_ret count = ChallengeCount(st, (int)req.ntype);
+            var ret = new Operation_Challeng_Award_Ret { ntype = (int)req.ntype, award_index = count.award_index };
+            foreach (int id in Tables.Ids("Enbu"))
+            {
+                var row = Tables.Row("Enbu", id);
+                if (Tables.Int(row, "Type") != (int)req.ntype || Tables.Int(row, "Id1") != req.award_index) continue;
+                if (req.award_index != count.award_index + 1 || count.challeng_count < Tables.Int(row, "MeNum")) break;
+                GiveAll(s, st, Goods(row["Reward"]));
+                st.ChallengesTaken[(int)req.ntype] = req.award_index;
+                ret.award_index = req.award_index;
+                ret.ret_code = 1;
+            }
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_OPERATION_CHALLENG_AWARD, ret);
+        }
+
+        /// <summary>Whether the role's questions team (QuestionOpen row) is there and open at the role's level.</summary>
+        static bool QuestionsOpen(Session s)
+        {
+            var team = Tables.Row("QuestionOpen", State(s).QuestionTeam);
+            return team != null && s.Player.Level >= Tables.Int(team, "Level");
+        }
+
+        /// <summary>The reward of the role's questions team, whose questions were answered: given once, and the role goes on to the next team; another team refused.</summary>
+        static void QuestionsReward(Session s, ReqQuestionsInfoMsg req)
+        {
+            HeroesState st = State(s);
+            var ret = new RetQuestionsAwardMsg { retcode = 1, team_id = st.QuestionTeam };
+            if (req.team_id == st.QuestionTeam && QuestionsOpen(s))
+            {
+                GiveAll(s, st, Goods(Tables.Row("QuestionOpen", st.QuestionTeam)["Reward"]));
+                ret.retcode = 0;
+                ret.team_id = ++st.QuestionTeam;
+            }
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_FECTH_QUESTIONS_LEVAWARD, ret);
         }
 
         /// <summary>
@@ -797,7 +1090,7 @@ namespace GameServer
         }
 
         /// <summary>A cell of goods "id,count;id,count" as its pairs.</summary>
-        static List<int[]> Goods(string cell)
+        public static List<int[]> Goods(string cell)
         {
             var goods = new List<int[]>();
             foreach (string pair in cell.Split(';'))
@@ -952,11 +1245,12 @@ namespace GameServer
             s.Reply(Activity, 1, ret);
         }
 
-        /// <summary>Signs today in once; a second sign-in the same day is refused.</summary>
+        /// <summary>Signs today in once, giving today's sign row's goods; a second sign-in the same day is refused.</summary>
         static void SignToday(Session s)
         {
             HeroesState st = State(s);
             var ret = new EveryDayTodaySignReturn();
+            var row = Tables.Row("sign", DateTime.Now.Day);
             if (!st.SignedDays.Add(DateTime.Now.Day))
             {
                 ret.retcode = 1;
@@ -964,6 +1258,11 @@ namespace GameServer
             else
             {
                 ret.sign_state = 1;
+                if (row != null)
+                {
+                    ret.sign_reward.Add(new SignRewardItem { item_id = Tables.Int(row, "GoodsID"), item_num = Tables.Int(row, "Number") });
+                    Give(s, st, Tables.Int(row, "GoodsID"), Tables.Int(row, "Number"));
+                }
             }
             s.Reply(Activity, 2, ret);
         }
