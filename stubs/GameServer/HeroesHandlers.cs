@@ -14,6 +14,8 @@ namespace GameServer
         public int Diamond = 300;
         /// <summary>Hero experience, spent on hero levels.</summary>
         public int WujiangExp = 2000;
+        /// <summary>Army experience, spent on soldier levels.</summary>
+        public int ArmyExp = 1000;
         /// <summary>Owned heroes by uid: two to begin with, the first on the battle line.</summary>
         public readonly Dictionary<long, ScSingleHero> Heroes = new Dictionary<long, ScSingleHero>();
         /// <summary>The heroes' stand position (HeroPosType) of each army type, 1 to 3.</summary>
@@ -26,10 +28,21 @@ namespace GameServer
         public readonly Dictionary<int, Research_Camp_OneData> Research = new Dictionary<int, Research_Camp_OneData>();
         /// <summary>Equipment by id: the six pieces (the Iron Sword first) at level 1.</summary>
         public readonly Dictionary<int, OneEquipProp> Equips = new Dictionary<int, OneEquipProp>();
-        /// <summary>How many of each server-listed shop good (mystery_shop id) were bought.</summary>
-        public readonly Dictionary<int, int> ShopBought = new Dictionary<int, int>();
+        /// <summary>A refine's rolled property, waiting to be kept or dropped.</summary>
+        public RequstEquipChangeProp_ret RolledProp;
+        /// <summary>How many of each server-listed shop good (mystery_shop id) were bought, by shop (the mystery and material shops list the same rows).</summary>
+        public readonly Dictionary<ShopType, Dictionary<int, int>> ShopBought = new Dictionary<ShopType, Dictionary<int, int>>();
+        /// <summary>The server-listed shops' refreshes made, by shop.</summary>
+        public readonly Dictionary<ShopType, int> ShopRefreshes = new Dictionary<ShopType, int>();
         /// <summary>Today's tasks by id with their state: 1 under way, 2 done (its reward waits), 3 reward taken.</summary>
         public readonly Dictionary<int, TaskInfoProp> TodayTasks = new Dictionary<int, TaskInfoProp>();
+        /// <summary>Today's task points (a done task's reward adds its Daily_Task Vitality) and the points boxes (Vitality rows) opened.</summary>
+        public int TaskPoints;
+        public int BoxesOpened;
+        /// <summary>The seven-day and achievement tasks whose rewards were taken.</summary>
+        public readonly HashSet<int> TasksTaken = new HashSet<int>();
+        /// <summary>When the role first entered the game: the seven-day tasks' first day.</summary>
+        public readonly DateTime FirstDay = DateTime.Now;
         /// <summary>Seven-day login rewards taken, and whether today's was.</summary>
         public int SevenDaysFetched;
         public bool SevenDayFetchedToday;
@@ -42,10 +55,31 @@ namespace GameServer
         public int OnlineRewardReady;
         /// <summary>Recharges ordered from the recharge windows (order id: Recharge row); none is paid here.</summary>
         public readonly Dictionary<string, int> Orders = new Dictionary<string, int>();
+        /// <summary>Archery: free arrows left, arrows bought, bubbles hit, their score and the hit-count rewards (ShootingCount rows) taken.</summary>
+        public int ShootFree = 10;
+        public int Arrows;
+        public int ShootHits;
+        public int ShootScore;
+        public int ShootStagesTaken;
+        /// <summary>The holiday's days signed (Holiday_Login rows given), the last day signed, and each exchange's (PieceChange row) times made.</summary>
+        public int HolidayDays;
+        public DateTime HolidaySigned;
+        public readonly Dictionary<int, int> HolidayExchanged = new Dictionary<int, int>();
+        /// <summary>The operate activities' challenge rewards (Enbu rows) taken, by challenge type.</summary>
+        public readonly Dictionary<int, int> ChallengesTaken = new Dictionary<int, int>();
+        /// <summary>The reward questions' team (QuestionOpen row) the role is on.</summary>
+        public int QuestionTeam = 1;
         /// <summary>Lucky wheel spins made, free spins left, and spins bought with diamonds.</summary>
         public int WheelSpins;
         public int WheelFree = 1;
         public int WheelBought;
+        /// <summary>The wheel's luck (a spin at price 247's full luck lands on a rare slot) and its spin-count rewards (LuckyZhuanPanCount rows) taken.</summary>
+        public int WheelLuck;
+        public int WheelStagesTaken;
+        /// <summary>The role's VIP level: 0, as no recharge is ever paid here.</summary>
+        public int VipLevel;
+        /// <summary>The VIP levels whose gift was bought.</summary>
+        public readonly HashSet<int> VipGifts = new HashSet<int>();
 
         public HeroesState()
         {
@@ -60,11 +94,13 @@ namespace GameServer
             {
                 Equips[id] = new OneEquipProp { equip_id = id, equip_lv = 1, equip_break_lv = 0 };
             }
+            Equips[401001].equip_prop.Add(new EquipProp { prop_id = 101, prop_value = 50 });
             TodayTasks[101001] = new TaskInfoProp { task_id = 101001, cur_num = 1, task_state = 2 };
             TodayTasks[101002] = new TaskInfoProp { task_id = 101002, cur_num = 0, task_state = 1 };
             Items[1] = new CommonItemPropp { iterm_uid = 1, item_id = 510001, num = 5 };
             Items[2] = new CommonItemPropp { iterm_uid = 2, item_id = 520001, num = 3 };
             Items[3] = new CommonItemPropp { iterm_uid = 3, item_id = 520002, num = 2 };
+            Items[4] = new CommonItemPropp { iterm_uid = 4, item_id = 520003, num = 3 };
             for (int type = 1; type <= 6; type++)
             {
                 Research[type] = new Research_Camp_OneData { ntype = type, nlev = 0, ntime = 0 };
@@ -84,8 +120,6 @@ namespace GameServer
         const ushort Task = (ushort)CmdRootType.CMD_ROOT_TASK;
         const ushort Soldier = 37;
         const ushort Train = 39;
-        /// <summary>How long a training plan runs, in seconds.</summary>
-        const int TrainSeconds = 3600;
         /// <summary>How long a research runs, in seconds.</summary>
         const int ResearchSeconds = 600;
 
@@ -94,25 +128,34 @@ namespace GameServer
             r.EnterGame.Add(EnterGame);
             r.On<RequstEquipUpProp>(Equip, (ushort)EQUIP_SYSTEM.CS_REQUEST_UPLEV, EquipLvUp);
             r.On<RequstEquipUpProp>(Equip, (ushort)EQUIP_SYSTEM.CS_REQUEST_BREAK, EquipBreak);
+            r.On<RequstEquipUpProp>(Equip, (ushort)EQUIP_SYSTEM.CS_REQUEST_LEACH, EquipRefine);
+            r.On<RequstEquipChangeProp>(Equip, (ushort)EQUIP_SYSTEM.CS_REQUEST_CHANGEPROP, EquipRollProp);
+            r.On<RequstReplaceProp>(Equip, (ushort)EQUIP_SYSTEM.CS_REPLACE_PROP, EquipKeepProp);
             r.On<reqBuyGoods>(Shop, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_USERCREATE, BuyGoods);
-            r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_MYSTERYSHOP, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_MYSTERYSHOP, ShopList<MysteryShopItemList>(s)));
-            r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_MATERIALSHOP, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_MATERIALSHOP, ShopList<MaterialShopItemList>(s)));
+            r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_MYSTERYSHOP, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_MYSTERYSHOP, ShopList<MysteryShopItemList>(s, ShopType.MYSTERY_SHOP)));
+            r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_MATERIALSHOP, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_MATERIALSHOP, ShopList<MaterialShopItemList>(s, ShopType.MATERIAL_SHOP)));
+            r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_DIAMONDREQUEST_MYSTERYSHOP, s => RefreshShop<MysteryShopItemList>(s, ShopType.MYSTERY_SHOP, (ushort)CmdMainType.ROOTSHOP_SC_DIAMONDREQUEST_MYSTERYSHOP));
+            r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_DIAMONDREQUEST_MATERIALSHOP, s => RefreshShop<MaterialShopItemList>(s, ShopType.MATERIAL_SHOP, (ushort)CmdMainType.ROOTSHOP_SC_DIAMONDREQUEST_MATERIALSHOP));
             r.On<RequestBuyItemFromShop>(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_BUY_ITEM, BuyItem);
             r.On<TaskDataRequest>(Task, 1, Tasks);
             r.On<FetchTaskRewardRequest>(Task, 2, TaskReward);
+            r.On(Task, 4, OpenPointsBox);
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_SEVENDAY_PRSENT_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_SEVENDAY_PRESNT_INFO, new SevenDayPresntInfoReturn { if_fetch = State(s).SevenDayFetchedToday, total_fetch_day = State(s).SevenDaysFetched }));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_SEVENDAY_PRESNT_FETCH, SevenDayFetch);
             r.On<Start_LuckyZhuanPan>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_STATR_LUCKY_ZHUANPAN, SpinWheel);
+            r.On<GetLuckyAwardMsg>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_GETLUCKY_AWARD, WheelCountReward);
             r.On<RequestSoldierLvUp>(Soldier, 4, SoldierLvUp);
             r.On<RequestEvolveSoldier>(Soldier, 5, EvolveSoldier);
             r.On<CsHeroUid>(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_GRADEDATA, HeroLvUp);
             r.On<CsHeroUid>(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_STRONGDATA, HeroStrengthen);
+            r.On<ResolveHeroMsg>(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_HERO_RESOLVEMY, RecycleHero);
             r.On<SaveFormationData>(Hero, 13, SaveFormation);
             r.On<RequestStartTrain>(Train, 2, StartTrain);
             r.On<RequestEndTrain>(Train, 3, EndTrain);
             r.On(Activity, 1, SignInfo);
             r.On(Activity, 2, SignToday);
             r.On<Send_UseItem_ToSS>(Bag, (ushort)CmdMainType.ROOTPACKETITEM_CS_USE, UseItem);
+            r.On<Send_SellItem_ToSS>(Bag, (ushort)CmdMainType.ROOTPACKETITEM_CS_SMELL, SellItems);
             r.On<StartResearch_Camp>(MainSystem, 24, StartResearch);
             r.On<ChangeName>(MainSystem, (ushort)CmdMainType.ROOTFRIEND_CS_BATTLE, Rename);
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_ONLINE_REWARD_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_ONLINE_REWARD_INFO, OnlineRewardInfo(State(s))));
@@ -120,8 +163,12 @@ namespace GameServer
             // No purchase is ever paid here, so the first recharge reward is never due.
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_FIRST_RECHARGE_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_FIRST_RECHARGE_INFO, new FirstRechargeInfoRet { is_fetch = false }));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_FETCH_FIRST_REWARD, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_FETCH_FIRST_REWARD, new FetchFirstRewardRet { ret_code = 1 }));
-            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_SHOOT_COUNT, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_SHOOT_COUNT, new ShootCount_ret()));
-            r.On<Operation_Challeng_Count_req>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_OPERATION_CHALLENG_COUNT, (s, req) => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_OPERATION_CHALLENG_COUNT, new Operation_Challeng_Count_ret { ntype = (int)req.ntype }));
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_SHOOT_COUNT, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_SHOOT_COUNT, ShootCount(State(s))));
+            r.On<ShootDataReq>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_SHOOT, Shoot);
+            r.On<GetShootAwardMsg>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_GETSHOOT_AWARD, ShootCountReward);
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_SHOOT_GETINFO, ShootRank);
+            r.On<Operation_Challeng_Count_req>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_OPERATION_CHALLENG_COUNT, (s, req) => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_OPERATION_CHALLENG_COUNT, ChallengeCount(State(s), (int)req.ntype)));
+            r.On<Operation_Challeng_Award_Req>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_OPERATION_CHALLENG_AWARD, ChallengeReward);
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_LUCKYPA_INFO_GET, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKYPA_INFO_RETURN, new Luckpa_info_Return()));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_PREPARE_ENEMY_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_PREPARE_ENEMY_INFO_RETURN, new Prerpare_enmy_return()));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_WISHPOOL_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_WISHPOOL_INFO_RETURN, new Wishpool_info_return()));
@@ -130,11 +177,19 @@ namespace GameServer
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_GET_EVERYCHANGEINFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_GET_EVERYCHANGEINFO, new GetEveryChangeInfoRetMsg()));
             r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_SHOPINFO_REQUEST, ShopInfo);
             r.On<ReqBuyDiamondFromTecent>(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_BUYDIAMOND, OrderRecharge);
+            r.On<FetchVipRewardRequest>(MainSystem, (ushort)CmdMainType.ROOTSYSTEM_CS_FETCH_VIP_REWARD, VipGift);
             // The recharges whose first purchase was paid (its double used up): none, as none is paid here.
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_FIRST_DOUBLE, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_FIRST_DOUBLE, new RetReqFirstDouble()));
             r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_PVPSHOPDATA, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_PVPSHOPDATA, new PvpShopItemList()));
             r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_PVPARENASHOP, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_PVPARENASHOP, new PvpArenaShopItemList()));
-            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_QUESTIONS_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_QUESTIONS_INFO, new ReqQuestionsInfoMsg { team_id = 1, is_show = false }));
+            // the recruit hall's hero (the Recruit table is not shipped: none) and the daily recharges' days (none paid here)
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_CRERUIT_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_CRERUIT_INFO, new Creruit_Info { record = 1 }));
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_DAYS_RECHARGE_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_DAYS_RECHARGE_INFO, new Days_Award_RetData()));
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_FESTIVAL_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_FESTIVAL_INFO, FestivalInfo(State(s))));
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_FESTIVAL_SIGN, FestivalSign);
+            r.On<Festival_Exchange>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_FESTIVAL_EXCHANGE, FestivalExchange);
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_QUESTIONS_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_QUESTIONS_INFO, new ReqQuestionsInfoMsg { team_id = State(s).QuestionTeam, is_show = QuestionsOpen(s) }));
+            r.On<ReqQuestionsInfoMsg>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_FECTH_QUESTIONS_LEVAWARD, QuestionsReward);
         }
 
         static HeroesState State(Session s)
@@ -180,6 +235,7 @@ namespace GameServer
             data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_Gold, value = st.Gold });
             data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_Diamond, value = st.Diamond });
             data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_WujiangExp, value = st.WujiangExp });
+            data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_ArmyExp, value = st.ArmyExp });
             s.Reply(League, (ushort)CmdMainType.ROOTLEAGUE_SC_MAIN_CHANGE_INFO, data);
         }
 
@@ -222,6 +278,87 @@ namespace GameServer
         }
 
         /// <summary>
+        /// Refines an equipment's properties, each to a random value from its own up to its
+        /// equip_breed Max_Number at the break level; the refines made (n) set the price the window
+        /// shows: price 223's mineral (refused when asked, none is held here) and price 222's gold,
+        /// from the sixth refine price 224's diamonds at n - 5.
+        /// </summary>
+        static void EquipRefine(Session s, RequstEquipUpProp req)
+        {
+            HeroesState st = State(s);
+            OneEquipProp equip;
+            if (!st.Equips.TryGetValue(req.equip_id, out equip) || equip.equip_prop.Count == 0) return;
+            int n = equip.equip_leach_num;
+            int gold = n < 5 ? PriceRule(222, n) : 0;
+            int diamonds = n < 5 ? 0 : PriceRule(224, n - 5);
+            if (PriceRule(223, n) > 0 || gold > st.Gold || diamonds > st.Diamond) return;
+            st.Gold -= gold;
+            st.Diamond -= diamonds;
+            SendCurrencies(s, st);
+            foreach (EquipProp prop in equip.equip_prop)
+            {
+                prop.prop_value = Random.Shared.Next(prop.prop_value, Math.Max(prop.prop_value, BreedMax(prop.prop_id, equip.equip_break_lv)) + 1);
+            }
+            equip.equip_leach_num = n + 1;
+            s.Reply(Equip, (ushort)EQUIP_SYSTEM.SC_REQUEST_LEACH_RET, equip);
+        }
+
+        /// <summary>
+        /// Rolls a new property for one the equipment holds: one of its equip_random_attr pool at
+        /// its break level that it holds no other way, at a random value up to that one's
+        /// Max_Number. The roll waits to be kept.
+        /// </summary>
+        static void EquipRollProp(Session s, RequstEquipChangeProp req)
+        {
+            HeroesState st = State(s);
+            OneEquipProp equip;
+            EquipProp old = st.Equips.TryGetValue(req.equip_id, out equip) ? equip.equip_prop.Find(p => p.prop_id == req.prop_id) : null;
+            var pool = old == null ? null : PairRow("equip_random_attr", equip.equip_id, equip.equip_break_lv);
+            if (pool == null) return;
+            var ids = new List<int>();
+            foreach (int[] attr in Goods(pool["Random_Attr"]))
+            {
+                if (!equip.equip_prop.Exists(p => p.prop_id == attr[0] && p != old)) ids.Add(attr[0]);
+            }
+            int id = ids[Random.Shared.Next(ids.Count)];
+            st.RolledProp = new RequstEquipChangeProp_ret { equip_id = equip.equip_id, prop_id = old.prop_id, prop_value = old.prop_value, prop_id_new = id, prop_value_new = Random.Shared.Next(1, BreedMax(id, equip.equip_break_lv) + 1) };
+            s.Reply(Equip, (ushort)EQUIP_SYSTEM.SC_REQUEST_CHANGEPROP, st.RolledProp);
+        }
+
+        /// <summary>The rolled property kept (is_replace) in the old one's place, the equipment sent; or dropped.</summary>
+        static void EquipKeepProp(Session s, RequstReplaceProp req)
+        {
+            HeroesState st = State(s);
+            RequstEquipChangeProp_ret roll = st.RolledProp;
+            st.RolledProp = null;
+            OneEquipProp equip;
+            EquipProp prop = roll != null && req.is_replace && st.Equips.TryGetValue(roll.equip_id, out equip) ? equip.equip_prop.Find(p => p.prop_id == roll.prop_id) : null;
+            if (prop == null) return;
+            prop.prop_id = roll.prop_id_new;
+            prop.prop_value = roll.prop_value_new;
+            s.Reply(Equip, (ushort)EQUIP_SYSTEM.SC_UPDATE_ONEDATE, st.Equips[roll.equip_id]);
+            s.Reply(Equip, (ushort)EQUIP_SYSTEM.SC_REPLACE_PROP);
+        }
+
+        /// <summary>The most a refine gives a property at a break level: its equip_breed row's Max_Number.</summary>
+        static int BreedMax(int propId, int breakLevel)
+        {
+            var row = PairRow("equip_breed", propId, breakLevel);
+            return row == null ? 0 : Tables.Int(row, "Max_Number");
+        }
+
+        /// <summary>The row of a table looked up by two ids (its Id1 and Id2 columns), or null.</summary>
+        static Dictionary<string, string> PairRow(string table, int id1, int id2)
+        {
+            foreach (int id in Tables.Ids(table))
+            {
+                var row = Tables.Row(table, id);
+                if (Tables.Int(row, "Id1") == id1 && Tables.Int(row, "Id2") == id2) return row;
+            }
+            return null;
+        }
+
+        /// <summary>
         /// Takes a good's price from the currency it is paid in (Discount 1: DiscountPrice percent of
         /// Price), as the shop row gives it; false, taking nothing, when the role has too little.
         /// </summary>
@@ -238,11 +375,12 @@ namespace GameServer
             return true;
         }
 
-        /// <summary>The bought goods go to the bag, stacked on a stack of the same item.</summary>
+        /// <summary>The goods given (bought or rewarded) go to the bag, stacked on a stack of the same item.</summary>
         public static void Give(Session s, HeroesState st, int itemId, int count)
         {
             if (itemId == 700005) { st.Gold += count; SendCurrencies(s, st); return; }
             if (itemId == 700006) { st.Diamond += count; SendCurrencies(s, st); return; }
+            if (itemId == 700002) { st.WujiangExp += count; SendCurrencies(s, st); return; }
             foreach (CommonItemPropp stack in st.Items.Values)
             {
                 if (stack.item_id != itemId) continue;
@@ -255,6 +393,21 @@ namespace GameServer
             var item = new CommonItemPropp { iterm_uid = uid, item_id = itemId, num = count };
             st.Items[uid] = item;
             s.Reply(Bag, (ushort)CmdMainType.ROOTPACKETITEM_SC_COMMONITEM, item);
+        }
+
+        /// <summary>Gives goods as pairs of item id and count.</summary>
+        public static void GiveAll(Session s, HeroesState st, List<int[]> goods)
+        {
+            foreach (int[] good in goods) Give(s, st, good[0], good[1]);
+        }
+
+        /// <summary>Goods written as two cells, the item ids "a,b" and their counts "x,y", as their pairs.</summary>
+        public static List<int[]> Pairs(string ids, string counts)
+        {
+            var goods = new List<int[]>();
+            string[] items = ids.Split(','), nums = counts.Split(',');
+            for (int i = 0; i < items.Length && i < nums.Length; i++) goods.Add(new[] { int.Parse(items[i]), int.Parse(nums[i]) });
+            return goods;
         }
 
         /// <summary>
@@ -272,8 +425,7 @@ namespace GameServer
             {
                 // a main shop good (ShopGoods): each one bought dearer by its price rule (price row of its id)
                 row = new Dictionary<string, string>(Tables.Row("ShopGoods", req.shopid));
-                int step = Math.Max(1, Price(req.shopid, 2));
-                row["Price"] = Math.Min(Price(req.shopid, 1) + bought / step * Price(req.shopid, 3), Price(req.shopid, 4)).ToString();
+                row["Price"] = PriceRule(req.shopid, bought).ToString();
                 row["Discount"] = "0";
             }
             int limit = row == null ? 0 : Tables.Int(row, "SingleLimited");
@@ -301,6 +453,30 @@ namespace GameServer
             float price;
             float.TryParse(row["Show"], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out price);
             s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_RET_BUYDIAMOND, new ReqBuyDiamondRet { shopid = req.shopid, orderid = order, nrmb = (int)Math.Round(price * 100) });
+        }
+
+        /// <summary>
+        /// A VIP level's gift (VIP_gifts row) bought once for its Price in diamonds, its goods given;
+        /// refused with the tip of the reason: 37154 above the role's VIP level, 37155 bought
+        /// already, 9 too few diamonds.
+        /// </summary>
+        static void VipGift(Session s, FetchVipRewardRequest req)
+        {
+            HeroesState st = State(s);
+            var row = Tables.Row("VIP_gifts", req.lvl);
+            var ret = new FetchVipRewardReturn { lvl = req.lvl };
+            if (row == null || req.lvl > st.VipLevel) ret.ret_code = 37154;
+            else if (st.VipGifts.Contains(req.lvl)) ret.ret_code = 37155;
+            else if (st.Diamond < Tables.Int(row, "Price")) ret.ret_code = 9;
+            else
+            {
+                st.Diamond -= Tables.Int(row, "Price");
+                SendCurrencies(s, st);
+                st.VipGifts.Add(req.lvl);
+                string[] goods = row["GoodsID"].Split(','), counts = row["Number"].Split(',');
+                for (int i = 0; i < goods.Length; i++) Give(s, st, int.Parse(goods[i]), int.Parse(counts[i]));
+            }
+            s.Reply(MainSystem, (ushort)CmdMainType.ROOTSYSTEM_SC_FETCH_VIP_REWARD, ret);
         }
 
         /// <summary>The diamond shop's counts bought, and the server's clock.</summary>
@@ -349,35 +525,77 @@ namespace GameServer
             s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_ONLINE_REWARD_FETCH, ret);
         }
 
-        /// <summary>The goods a server-listed shop shows (every mystery_shop row) and how many of each were bought.</summary>
-        static T ShopList<T>(Session s) where T : new()
+        /// <summary>How many goods a server-listed shop shows.</summary>
+        const int ShopListSize = 4;
+
+        /// <summary>The counts bought of a server-listed shop's goods.</summary>
+        static Dictionary<int, int> ShopBought(HeroesState st, ShopType shop)
+        {
+            Dictionary<int, int> bought;
+            if (!st.ShopBought.TryGetValue(shop, out bought)) st.ShopBought[shop] = bought = new Dictionary<int, int>();
+            return bought;
+        }
+
+        /// <summary>
+        /// The goods a server-listed shop shows and how many of each were bought: ShopListSize
+        /// mystery_shop rows in the table's order, the next ones after each of the shop's refreshes.
+        /// </summary>
+        static T ShopList<T>(Session s, ShopType shop) where T : new()
         {
             HeroesState st = State(s);
+            int refreshes;
+            st.ShopRefreshes.TryGetValue(shop, out refreshes);
+            var ids = new List<int>(Tables.Ids("mystery_shop"));
             var units = new List<ShopUnit>();
-            foreach (int id in Tables.Ids("mystery_shop"))
+            for (int i = 0; i < Math.Min(ShopListSize, ids.Count); i++)
             {
+                int id = ids[(refreshes * ShopListSize + i) % ids.Count];
                 int bought;
-                st.ShopBought.TryGetValue(id, out bought);
+                ShopBought(st, shop).TryGetValue(id, out bought);
                 units.Add(new ShopUnit { shopid = id, already_buynum = bought });
             }
             object list = new T();
-            if (list is MysteryShopItemList mystery) { mystery.fresh_time = Now(); mystery.item_unit.AddRange(units); }
-            if (list is MaterialShopItemList material) { material.fresh_time = Now(); material.item_unit.AddRange(units); }
+            if (list is MysteryShopItemList mystery) { mystery.fresh_time = Now(); mystery.fresh_num = refreshes; mystery.item_unit.AddRange(units); }
+            if (list is MaterialShopItemList material) { material.fresh_time = Now(); material.fresh_num = refreshes; material.item_unit.AddRange(units); }
             return (T)list;
         }
 
-        /// <summary>A mystery or material shop good: once each; refused (recode 1) when bought already or unpaid.</summary>
+        /// <summary>
+        /// A server-listed shop refreshed for diamonds at its price rule for the refreshes made (price
+        /// 227 the mystery shop's, 226 the material shop's; the first free), up to the role's VIP row's
+        /// count (SSDLimit, CLDLimit): its new goods, none bought, go back; refused, the list unchanged.
+        /// </summary>
+        static void RefreshShop<T>(Session s, ShopType shop, ushort command) where T : new()
+        {
+            HeroesState st = State(s);
+            int refreshes;
+            st.ShopRefreshes.TryGetValue(shop, out refreshes);
+            int price = PriceRule(shop == ShopType.MYSTERY_SHOP ? 227 : 226, refreshes);
+            var vip = Tables.Row("VIP", st.VipLevel);
+            int limit = vip == null ? 0 : Tables.Int(vip, shop == ShopType.MYSTERY_SHOP ? "SSDLimit" : "CLDLimit");
+            if (refreshes < limit && st.Diamond >= price)
+            {
+                st.Diamond -= price;
+                SendCurrencies(s, st);
+                st.ShopRefreshes[shop] = refreshes + 1;
+                ShopBought(st, shop).Clear();
+            }
+            s.Reply(Shop, command, ShopList<T>(s, shop));
+        }
+
+        /// <summary>A mystery or material shop good: once each in each shop; refused (recode 1) when bought already there or unpaid.</summary>
         static void BuyItem(Session s, RequestBuyItemFromShop req)
         {
             HeroesState st = State(s);
             var row = Tables.Row("mystery_shop", req.shop_item_id);
+            Dictionary<int, int> shopBought = ShopBought(st, req.shop_type);
             int bought;
-            st.ShopBought.TryGetValue(req.shop_item_id, out bought);
+            shopBought.TryGetValue(req.shop_item_id, out bought);
             var ret = new RequestBuyItemFromShopReturn { shop_type = req.shop_type, shop_item_id = req.shop_item_id, recode = 1 };
             if (row != null && bought == 0 && Pay(s, st, row, 1))
             {
                 bought = 1;
-                st.ShopBought[req.shop_item_id] = bought;
+                shopBought[req.shop_item_id] = bought;
                 Give(s, st, Tables.Int(row, "GoodsID"), Tables.Int(row, "Quantity"));
                 ret.recode = 0;
             }
@@ -385,26 +603,96 @@ namespace GameServer
             s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_BUY_ITEM, ret);
         }
 
-        /// <summary>The tasks of a kind; only today's are kept, the other kinds list none.</summary>
+        /// <summary>
+        /// The tasks of a kind, with today's points and boxes opened: today's tasks as kept; the
+        /// seven-day tasks (Activity_SevenDaysTask, of type 1: the days logged in); the achievements
+        /// (Achieve_Task, of type 2: the role's level), each chain at its first task not taken.
+        /// </summary>
         static void Tasks(Session s, TaskDataRequest req)
         {
-            var ret = new SendAllTaskInfo { task_type = req.task_type, startsrv_time = Now() };
-            if (req.task_type == TaskType.Today_Task_Type) ret.task_info.AddRange(State(s).TodayTasks.Values);
+            HeroesState st = State(s);
+            var ret = new SendAllTaskInfo { task_type = req.task_type, startsrv_time = (int)new DateTimeOffset(st.FirstDay).ToUnixTimeSeconds(), active_num = st.TaskPoints, award_index = st.BoxesOpened };
+            if (req.task_type == TaskType.Today_Task_Type) ret.task_info.AddRange(st.TodayTasks.Values);
+            if (req.task_type == TaskType.SevenDay_Task_Type)
+            {
+                foreach (int id in Tables.Ids("Activity_SevenDaysTask")) ret.task_info.Add(TableTask(s, st, "Activity_SevenDaysTask", id));
+            }
+            if (req.task_type == TaskType.Achieve_Task_Type)
+            {
+                foreach (int id in Tables.Ids("Achieve_Task"))
+                {
+                    int task = id;
+                    while (st.TasksTaken.Contains(task) && Tables.Int(Tables.Row("Achieve_Task", task), "Behind_Id") != 0) task = Tables.Int(Tables.Row("Achieve_Task", task), "Behind_Id");
+                    if (Tables.Int(Tables.Row("Achieve_Task", id), "Initial") == 1) ret.task_info.Add(TableTask(s, st, "Achieve_Task", task));
+                }
+            }
             s.Reply(Task, 1, ret);
         }
 
-        /// <summary>A done task's reward is taken once: its state goes to 3.</summary>
+        /// <summary>A seven-day task (its progress the days logged in) or an achievement (the role's level): 1 under way, 2 done, 3 its reward taken.</summary>
+        static TaskInfoProp TableTask(Session s, HeroesState st, string table, int id)
+        {
+            int progress = table == "Achieve_Task" ? s.Player.Level : (DateTime.Now.Date - st.FirstDay.Date).Days + 1;
+            int state = st.TasksTaken.Contains(id) ? 3 : progress >= Tables.Int(Tables.Row(table, id), "Completion") ? 2 : 1;
+            return new TaskInfoProp { task_id = id, cur_num = progress, task_state = state };
+        }
+
+        /// <summary>
+        /// A done task's reward is taken once. Today's: the DailyTask_Reward row of the task (Type)
+        /// for the role's level, and the task's Vitality added to today's points. A seven-day task:
+        /// its Reward and Num; an achievement: its Reward, then the next of its chain (Behind_Id) follows.
+        /// </summary>
         static void TaskReward(Session s, FetchTaskRewardRequest req)
         {
-            TaskInfoProp task;
-            if (req.task_type != TaskType.Today_Task_Type || !State(s).TodayTasks.TryGetValue(req.task_id, out task) || task.task_state != 2) return;
-            task.task_state = 3;
+            HeroesState st = State(s);
+            TaskInfoProp task = null;
+            string table = req.task_type == TaskType.SevenDay_Task_Type ? "Activity_SevenDaysTask" : req.task_type == TaskType.Achieve_Task_Type ? "Achieve_Task" : null;
+            if (table == null && st.TodayTasks.TryGetValue(req.task_id, out task) && task.task_state == 2)
+            {
+                Dictionary<string, string> reward = null;
+                foreach (int id in Tables.Ids("DailyTask_Reward"))
+                {
+                    var r = Tables.Row("DailyTask_Reward", id);
+                    bool fits = Tables.Int(r, "Level") >= s.Player.Level && (reward == null || Tables.Int(r, "Level") < Tables.Int(reward, "Level"));
+                    if (Tables.Int(r, "Type") == req.task_id && fits) reward = r;
+                }
+                if (reward != null) GiveAll(s, st, Goods(reward["Reward"]));
+                st.TaskPoints += Tables.Int(Tables.Row("Daily_Task", req.task_id), "Vitality");
+                s.Reply(Task, 5, new UpdateTaskActiveInfo { active = st.TaskPoints });
+                task.task_state = 3;
+            }
+            else if (table != null && Tables.Row(table, req.task_id) != null && TableTask(s, st, table, req.task_id).task_state == 2)
+            {
+                var row = Tables.Row(table, req.task_id);
+                if (table == "Achieve_Task") GiveAll(s, st, Goods(row["Reward"]));
+                else GiveAll(s, st, Pairs(row["Reward"], row["Num"]));
+                st.TasksTaken.Add(req.task_id);
+                task = TableTask(s, st, table, req.task_id);
+            }
+            if (task == null || task.task_state != 3) return;
             var ret = new UpdateTaskInfo { task_type = req.task_type };
             ret.task_info.Add(task);
             s.Reply(Task, 3, ret);
+            int next = table == "Achieve_Task" ? Tables.Int(Tables.Row(table, req.task_id), "Behind_Id") : 0;
+            if (next == 0) return;
+            s.Reply(Task, 6, new DelTask { task_id = req.task_id });
+            var follow = new UpdateTaskInfo { task_type = req.task_type };
+            follow.task_info.Add(TableTask(s, st, table, next));
+            s.Reply(Task, 3, follow);
         }
 
-        /// <summary>One seven-day login reward a day; a second the same day is refused.</summary>
+        /// <summary>Opens today's next points box (Vitality row), its Reward given, when today's points reach its Vitality; refused below.</summary>
+        static void OpenPointsBox(Session s)
+        {
+            HeroesState st = State(s);
+            var box = Tables.Row("Vitality", st.BoxesOpened + 1);
+            if (box == null || st.TaskPoints < Tables.Int(box, "Vitality")) return;
+            st.BoxesOpened++;
+            GiveAll(s, st, Goods(box["Reward"]));
+            s.Reply(Task, 4, new UpdateTaskAwardInfo { award_index = st.BoxesOpened });
+        }
+
+        /// <summary>One seven-day login reward a day, the SevenDays_Login row of the next day given; a second the same day is refused.</summary>
         static void SevenDayFetch(Session s)
         {
             HeroesState st = State(s);
@@ -414,6 +702,8 @@ namespace GameServer
                 st.SevenDayFetchedToday = true;
                 st.SevenDaysFetched++;
                 ret.retcode = 0;
+                var row = Tables.Row("SevenDays_Login", st.SevenDaysFetched);
+                if (row != null) GiveAll(s, st, Pairs(row["ItemId"], row["ItemNum"]));
             }
             ret.total_fetch_day = st.SevenDaysFetched;
             s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_SEVENDAY_PRESNT_FETCH, ret);
@@ -432,16 +722,39 @@ namespace GameServer
             return 0;
         }
 
-        /// <summary>The wheel's counters: free spins left, spins still to buy (price 244 less those bought), spins made.</summary>
+        /// <summary>The price of the count-th purchase by a price id's rule: its values 1 to 4 are the start, the step, the rise a step and the cap.</summary>
+        static int PriceRule(int id, int count)
+        {
+            return Math.Min(Price(id, 1) + count / Math.Max(1, Price(id, 2)) * Price(id, 3), Price(id, 4));
+        }
+
+        /// <summary>The wheel's counters: free spins left, spins still to buy (price 244 less those bought), spins made, the luck and the spin-count rewards taken.</summary>
         static Update_LuckyZhuanPan_Num WheelNum(HeroesState st)
         {
-            return new Update_LuckyZhuanPan_Num { ncount = st.WheelFree, nbuynum = Price(244, 0) - st.WheelBought, nzhuannum = st.WheelSpins };
+            return new Update_LuckyZhuanPan_Num { ncount = st.WheelFree, nbuynum = Price(244, 0) - st.WheelBought, nzhuannum = st.WheelSpins, nlubcky = st.WheelLuck, nawardindex = st.WheelStagesTaken };
+        }
+
+        /// <summary>The next spin-count reward (LuckyZhuanPanCount row nindex), given once the spins made reach its Num; refused (ret_code 0) otherwise.</summary>
+        static void WheelCountReward(Session s, GetLuckyAwardMsg req)
+        {
+            HeroesState st = State(s);
+            var row = Tables.Row("LuckyZhuanPanCount", req.nindex);
+            var ret = new GetLuckyAwardRetMsg { nindex = st.WheelStagesTaken };
+            if (row != null && req.nindex == st.WheelStagesTaken + 1 && st.WheelSpins >= Tables.Int(row, "Num"))
+            {
+                GiveAll(s, st, Goods(row["Reward"]));
+                ret.nindex = ++st.WheelStagesTaken;
+                ret.ret_code = 1;
+            }
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_GETLUCKY_AWARD, ret);
         }
 
         /// <summary>
         /// The lucky wheel: one spin takes a free spin, else is bought with diamonds at price 243's
         /// rule for the spins bought (start, step, rise, cap); five spins are bought at price 243's
-        /// fifth value. Each spin lands on one slot of the LuckyZhuanPan table, its goods given.
+        /// fifth value. Each spin lands on one slot of the LuckyZhuanPan table, its goods given, and
+        /// adds price 247's second value to the luck; at full luck (its first value) a spin lands on
+        /// a rare slot (Type 1) and the luck starts again.
         /// Refused past the spins to buy or the diamonds held (the counters are sent back).
         /// </summary>
         static void SpinWheel(Session s, Start_LuckyZhuanPan req)
@@ -470,8 +783,11 @@ namespace GameServer
             var ret = new Notice_LuckyZhuanPan_Award();
             for (int i = 0; i < spins && slots.Count > 0; i++)
             {
+                var rare = slots.FindAll(id => Tables.Int(Tables.Row("LuckyZhuanPan", id), "Type") == 1);
+                bool lucky = st.WheelLuck >= Price(247, 0) && rare.Count > 0;
                 int slot;
-                lock (wheel) slot = slots[wheel.Next(slots.Count)];
+                lock (wheel) slot = lucky ? rare[wheel.Next(rare.Count)] : slots[wheel.Next(slots.Count)];
+                st.WheelLuck = lucky ? 0 : Math.Min(Price(247, 0), st.WheelLuck + Price(247, 1));
                 string[] goods = Tables.Row("LuckyZhuanPan", slot)["Goods"].Split(',');
                 var award = new LuckyZhuanPan_Award { item_id = int.Parse(goods[0]), item_num = int.Parse(goods[1]) };
                 ret.item_list.Add(award);
@@ -482,11 +798,175 @@ namespace GameServer
             s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKY_NOTICE_AWARD, ret);
         }
 
+        static ShootCount_ret ShootCount(HeroesState st)
+        {
+            return new ShootCount_ret { free_num = st.ShootFree, shoot_count = st.Arrows, shoot_num = st.ShootHits, shoot_index = st.ShootStagesTaken };
+        }
+
+        /// <summary>
+        /// A bubble hit at the shot's multiplier: as many arrows taken (free ones first), one hit
+        /// more and the bubble's score (its ShootReward row, shoot_id counting the rows from 0) times
+        /// the multiplier; refused (ret_code 1) when the arrows are short or no row is there.
+        /// </summary>
+        static void Shoot(Session s, ShootDataReq req)
+        {
+            HeroesState st = State(s);
+            var bubbles = new List<int>(Tables.Ids("ShootReward"));
+            int mul = Math.Max(1, req.shoot_mul);
+            var ret = new ShootData_ret { ret_code = 1 };
+            if (req.shoot_id >= 0 && req.shoot_id < bubbles.Count && st.ShootFree + st.Arrows >= mul)
+            {
+                int free = Math.Min(st.ShootFree, mul);
+                st.ShootFree -= free;
+                st.Arrows -= mul - free;
+                st.ShootHits++;
+                st.ShootScore += Tables.Int(Tables.Row("ShootReward", bubbles[req.shoot_id]), "Num") * mul;
+                ret.ret_code = 0;
+            }
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_SHOOT, ret);
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_SHOOT_COUNT, ShootCount(st));
+        }
+
+        /// <summary>The next hit-count reward (ShootingCount row nindex), given once the hits reach its Num; refused (ret_code 0) otherwise.</summary>
+        static void ShootCountReward(Session s, GetShootAwardMsg req)
+        {
+            HeroesState st = State(s);
+            var row = Tables.Row("ShootingCount", req.nindex);
+            var ret = new GetShootAwardRetMsg { nindex = st.ShootStagesTaken };
+            if (row != null && req.nindex == st.ShootStagesTaken + 1 && st.ShootHits >= Tables.Int(row, "Num"))
+            {
+                GiveAll(s, st, Goods(row["Reward"]));
+                ret.nindex = ++st.ShootStagesTaken;
+                ret.ret_code = 1;
+            }
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_GETSHOOT_AWARD, ret);
+        }
+
+        /// <summary>The archery rank: the role, once it has scored (the stand-in's other roles do not shoot).</summary>
+        static void ShootRank(Session s)
+        {
+            HeroesState st = State(s);
+            var ret = new ShootGetInfoMsg();
+            if (st.ShootScore > 0) ret.rank_list.Add(new WabaoRankUnit { actor_id = s.Player.Id, actor_name = s.Player.Name, score = st.ShootScore });
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_SHOOT_GETINFORET, ret);
+        }
+
+        /// <summary>The holiday's days signed, whether today's is, and the exchanges made.</summary>
+        static Festival_Info_ret FestivalInfo(HeroesState st)
+        {
+            var ret = new Festival_Info_ret { sign_day = st.HolidayDays, is_sign = st.HolidaySigned == DateTime.Now.Date ? 1 : 0 };
+            foreach (var made in st.HolidayExchanged) ret.exchange_list.Add(new FestivalExchangeProp { item_id = made.Key, exc_num = made.Value });
+            return ret;
+        }
+
+        /// <summary>Signs the holiday's next day once a day, its Holiday_Login row given; refused (ret_code 1) a second time the same day or past the last row.</summary>
+        static void FestivalSign(Session s)
+        {
+            HeroesState st = State(s);
+            var row = Tables.Row("Holiday_Login", st.HolidayDays + 1);
+            var ret = new Festival_Sign_ret { ret_code = 1 };
+            if (row != null && st.HolidaySigned != DateTime.Now.Date)
+            {
+                GiveAll(s, st, Pairs(row["ItemId"], row["ItemNum"]));
+                st.HolidayDays++;
+                st.HolidaySigned = DateTime.Now.Date;
+                ret.ret_code = 0;
+            }
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_FESTIVAL_SIGN, ret);
+        }
+
+        /// <summary>A holiday exchange (PieceChange row): its pieces taken from the bag for its goods, up to Count times; refused (ret_code 1) when a piece is short or the times are used.</summary>
+        static void FestivalExchange(Session s, Festival_Exchange req)
+        {
+            HeroesState st = State(s);
+            var row = Tables.Row("PieceChange", req.item_id);
+            int made;
+            st.HolidayExchanged.TryGetValue(req.item_id, out made);
+            var ret = new Festival_Exchange_ret { item_id = req.item_id, ret_code = 1 };
+            if (row != null && made < Tables.Int(row, "Count"))
+            {
+                if (PayGoods(s, st, Pairs(row["PiecesId"], row["PiecesNumber"]), 0))
+                {
+                    Give(s, st, Tables.Int(row, "ItemId"), Tables.Int(row, "ItemNumber"));
+                    st.HolidayExchanged[req.item_id] = made + 1;
+                    ret.ret_code = 0;
+                }
+            }
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_FESTIVAL_EXCHANGE, ret);
+        }
+
+        /// <summary>
+        /// An operate activity's challenge: its count (the lottery challenge's, the wheel's spins; no
+        /// NewActivity row ships for the others, whose counts are not kept) and its rewards taken.
+        /// </summary>
+        static Operation_Challeng_Count_ret ChallengeCount(HeroesState st, int type)
+        {
+            int taken;
+            st.ChallengesTaken.TryGetValue(type, out taken);
+            int count = type == (int)CountActivityType.Count_Activity_Lottery ? st.WheelSpins : 0;
+            return new Operation_Challeng_Count_ret { ntype = type, challeng_count = count, award_index = taken };
+        }
+
+        /// <summary>The next reward of a challenge (the Enbu row of its Type and Id1 award_index), given once its count reaches the row's MeNum; refused (ret_code 0) otherwise.</summary>
+        static void ChallengeReward(Session s, Operation_Challeng_Award_Req req)
+        {
+            HeroesState st = State(s);
+            Operation_Challeng_Count_ret count = ChallengeCount(st, (int)req.ntype);
+            var ret = new Operation_Challeng_Award_Ret { ntype = (int)req.ntype, award_index = count.award_index };
+            foreach (int id in Tables.Ids("Enbu"))
+            {
+                var row = Tables.Row("Enbu", id);
+                if (Tables.Int(row, "Type") != (int)req.ntype || Tables.Int(row, "Id1") != req.award_index) continue;
+                if (req.award_index != count.award_index + 1 || count.challeng_count < Tables.Int(row, "MeNum")) break;
+                GiveAll(s, st, Goods(row["Reward"]));
+                st.ChallengesTaken[(int)req.ntype] = req.award_index;
+                ret.award_index = req.award_index;
+                ret.ret_code = 1;
+            }
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_OPERATION_CHALLENG_AWARD, ret);
+        }
+
+        /// <summary>Whether the role's questions team (QuestionOpen row) is there and open at the role's level.</summary>
+        static bool QuestionsOpen(Session s)
+        {
+            var team = Tables.Row("QuestionOpen", State(s).QuestionTeam);
+            return team != null && s.Player.Level >= Tables.Int(team, "Level");
+        }
+
+        /// <summary>The reward of the role's questions team, whose questions were answered: given once, and the role goes on to the next team; another team refused.</summary>
+        static void QuestionsReward(Session s, ReqQuestionsInfoMsg req)
+        {
+            HeroesState st = State(s);
+            var ret = new RetQuestionsAwardMsg { retcode = 1, team_id = st.QuestionTeam };
+            if (req.team_id == st.QuestionTeam && QuestionsOpen(s))
+            {
+                GiveAll(s, st, Goods(Tables.Row("QuestionOpen", st.QuestionTeam)["Reward"]));
+                ret.retcode = 0;
+                ret.team_id = ++st.QuestionTeam;
+            }
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_FECTH_QUESTIONS_LEVAWARD, ret);
+        }
+
+        /// <summary>
+        /// Levels a soldier up_num times, each level paid in gold and army experience by the
+        /// soldier_upgrade row of its class (Id1) and the level it leaves (Id2); it stops at the
+        /// role's level, its Lv_Max or when the cost is short, and is sent back.
+        /// </summary>
         static void SoldierLvUp(Session s, RequestSoldierLvUp req)
         {
+            HeroesState st = State(s);
             SoldierProp soldier;
-            if (!State(s).Soldiers.TryGetValue(req.soldier_id, out soldier)) return;
-            soldier.soldier_level += Math.Max(1, req.up_num);
+            if (!st.Soldiers.TryGetValue(req.soldier_id, out soldier)) return;
+            var kind = Tables.Row("soldier", soldier.soldier_id);
+            for (int i = 0; i < Math.Max(1, req.up_num) && kind != null && soldier.soldier_level < Math.Min(s.Player.Level, Tables.Int(kind, "Lv_Max")); i++)
+            {
+                var cost = PairRow("soldier_upgrade", Tables.Int(kind, "Class"), soldier.soldier_level);
+                if (cost == null || Tables.Int(cost, "Gold") > st.Gold || Tables.Int(cost, "Exp") > st.ArmyExp) break;
+                st.Gold -= Tables.Int(cost, "Gold");
+                st.ArmyExp -= Tables.Int(cost, "Exp");
+                soldier.soldier_level += 1;
+            }
+            SendCurrencies(s, st);
             s.Reply(Soldier, 6, soldier);
         }
 
@@ -557,6 +1037,58 @@ namespace GameServer
             s.Reply(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_STRONGDATA, new UpStrongHeroSc { uid = req.uid, strong_grade = hero.strong_grade });
         }
 
+        /// <summary>
+        /// A hero goes back to level 1 and strengthen 1 for price 219's diamonds (its first value,
+        /// the second a strengthen level, the third a level), giving back price 220's percent of
+        /// each good and currency its strengthen (general_str rows) and levels (general_upgrade rows)
+        /// cost, each summed then cut to whole units; refused when the diamonds are short.
+        /// </summary>
+        static void RecycleHero(Session s, ResolveHeroMsg req)
+        {
+            HeroesState st = State(s);
+            ScSingleHero hero;
+            if (!st.Heroes.TryGetValue(req.hero_id, out hero)) return;
+            int price = Price(219, 1) + Price(219, 2) * hero.strong_grade + Price(219, 3) * hero.grade;
+            if (st.Diamond < price) return;
+            st.Diamond -= price;
+            var general = Tables.Row("general", hero.hero_id);
+            int array = general == null ? 0 : Tables.Int(general, "Array");
+            int quality = general == null ? 0 : Tables.Int(general, "Quality");
+            var back = new Dictionary<int, int>();
+            Action<string, int> add = (table, below) =>
+            {
+                for (int level = 1; level < below; level++)
+                {
+                    var row = Tables.Row(table, level);
+                    if (row == null) continue;
+                    var costs = row.ContainsKey("Goods") ? Goods(row["Goods"]) : new List<int[]>();
+                    costs.Add(new[] { 700005, Tables.Int(row, "Gold") });
+                    costs.Add(new[] { 700006, Tables.Int(row, "Gem") });
+                    costs.Add(new[] { 700002, Tables.Int(row, "Exp") });
+                    foreach (int[] cost in costs)
+                    {
+                        int sum;
+                        back.TryGetValue(cost[0], out sum);
+                        back[cost[0]] = sum + cost[1];
+                    }
+                }
+            };
+            // as the window counts them: an unknown array's as infantry's, an unknown quality's as green's
+            add(StrengthenTables[array >= 1 && array <= 3 ? array - 1 : 0], hero.strong_grade);
+            add("general_upgrade_" + QualityNames[quality >= 1 && quality <= 4 ? quality - 1 : 0], hero.grade);
+            foreach (var good in back)
+            {
+                int count = (int)(good.Value * (Price(220, 0) / 100f));
+                if (count > 0) Give(s, st, good.Key, count);
+            }
+            hero.grade = 1;
+            hero.strong_grade = 1;
+            SendCurrencies(s, st);
+            var ret = new ResolveHeroRetMsg { hero_id = hero.hero_uid, hero_lev = hero };
+            ret.hero_strong_lev.AddRange(hero.friend_ship);
+            s.Reply(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_HERO_RESOLVEMY, ret);
+        }
+
         /// <summary>A cell of goods "id,count;id,count" as its pairs.</summary>
         public static List<int[]> Goods(string cell)
         {
@@ -618,13 +1150,21 @@ namespace GameServer
             }
         }
 
-        /// <summary>The formation as saved: the reply carries it back whole, the soldiers listed being the ones on the battle line.</summary>
+        /// <summary>
+        /// The formation as saved: the reply carries it back whole, the heroes listed standing in
+        /// their slots (on_fight_satue, 0 off the line) and the soldiers listed being the ones on the battle line.
+        /// </summary>
         static void SaveFormation(Session s, SaveFormationData req)
         {
             HeroesState st = State(s);
             foreach (SoldierProp soldier in st.Soldiers.Values)
             {
                 soldier.on_battle = req.soldier_id.Contains(soldier.soldier_id) ? 1 : 0;
+            }
+            foreach (ScSingleHero hero in st.Heroes.Values)
+            {
+                HeroPostion pos = req.hero_pos.Find(p => p.uid == hero.hero_uid);
+                hero.on_fight_satue = pos == null ? 0 : pos.postion;
             }
             foreach (ChangeHeroPosCS pos in req.arr_pos)
             {
@@ -638,8 +1178,9 @@ namespace GameServer
         }
 
         /// <summary>
-        /// A soldier starts a training plan (training_model row), paid by the plan's price; refused
-        /// (rezult 0) for a soldier already training or when the role has too little.
+        /// A soldier starts a training plan (training_model row) of the row's Time in minutes, paid
+        /// by the plan's price; refused (rezult 0) for a soldier already training or when the role
+        /// has too little.
         /// </summary>
         static void StartTrain(Session s, RequestStartTrain req)
         {
@@ -649,21 +1190,46 @@ namespace GameServer
             if (st.Soldiers.ContainsKey(req.soldier_id) && !st.Training.ContainsKey(req.soldier_id) && plan != null && Pay(s, st, plan, 1))
             {
                 ret.rezult = 1;
-                ret.end_time = Now() + TrainSeconds;
+                ret.end_time = Now() + Tables.Int(plan, "Time") * 60;
                 st.Training[req.soldier_id] = ret;
             }
             s.Reply(Train, 2, ret);
         }
 
-        /// <summary>Ends a training: one training level more; an end at once counts as one of today's instant finishes.</summary>
+        /// <summary>
+        /// Ends a training, giving the plan's Time x Reward training experience; each training row's
+        /// TrainingPoint reached (from the soldier's training level, up to its Training_LvMax) is one
+        /// level more. An end at once (end_type 2) is one of today's instant finishes and costs the
+        /// diamonds the window shows: Minute_Price a minute left, Completed_Price_Max at most;
+        /// refused when they are short.
+        /// </summary>
         static void EndTrain(Session s, RequestEndTrain req)
         {
             HeroesState st = State(s);
             SoldierProp soldier;
-            if (!st.Training.Remove(req.soldier_id) || !st.Soldiers.TryGetValue(req.soldier_id, out soldier)) return;
-            if (req.end_type == 2) st.ImmediatelyNum++;
-            soldier.train_level += 1;
-            soldier.train_exp += TrainSeconds / 60;
+            RequestStartTrain_Ret train;
+            if (!st.Training.TryGetValue(req.soldier_id, out train) || !st.Soldiers.TryGetValue(req.soldier_id, out soldier)) return;
+            var plan = Tables.Row("training_model", train.model_id);
+            int minutes = Tables.Int(plan, "Time");
+            if (req.end_type == 2)
+            {
+                int left = minutes - (minutes * 60 - Math.Max(0, train.end_time - Now())) / 60;
+                int price = Math.Min((int)Math.Ceiling(left * double.Parse(plan["Minute_Price"], System.Globalization.CultureInfo.InvariantCulture)), Tables.Int(plan, "Completed_Price_Max"));
+                if (st.Diamond < price) return;
+                st.Diamond -= price;
+                st.ImmediatelyNum++;
+                SendCurrencies(s, st);
+            }
+            st.Training.Remove(req.soldier_id);
+            soldier.train_exp += minutes * Tables.Int(plan, "Reward");
+            var kind = Tables.Row("soldier", soldier.soldier_id);
+            var row = Tables.Row("training", soldier.train_level);
+            while (row != null && soldier.train_level < Tables.Int(kind, "Training_LvMax") && soldier.train_exp >= Tables.Int(row, "TrainingPoint"))
+            {
+                soldier.train_exp -= Tables.Int(row, "TrainingPoint");
+                soldier.train_level += 1;
+                row = Tables.Row("training", soldier.train_level);
+            }
             s.Reply(Train, 5, new UpdateTrainingNum { soldier_id = soldier.soldier_id, train_level = soldier.train_level, train_exp = soldier.train_exp, immediately_num = st.ImmediatelyNum });
         }
 
@@ -679,11 +1245,12 @@ namespace GameServer
             s.Reply(Activity, 1, ret);
         }
 
-        /// <summary>Signs today in once; a second sign-in the same day is refused.</summary>
+        /// <summary>Signs today in once, giving today's sign row's goods; a second sign-in the same day is refused.</summary>
         static void SignToday(Session s)
         {
             HeroesState st = State(s);
             var ret = new EveryDayTodaySignReturn();
+            var row = Tables.Row("sign", DateTime.Now.Day);
             if (!st.SignedDays.Add(DateTime.Now.Day))
             {
                 ret.retcode = 1;
@@ -691,36 +1258,53 @@ namespace GameServer
             else
             {
                 ret.sign_state = 1;
+                if (row != null)
+                {
+                    ret.sign_reward.Add(new SignRewardItem { item_id = Tables.Int(row, "GoodsID"), item_num = Tables.Int(row, "Number") });
+                    Give(s, st, Tables.Int(row, "GoodsID"), Tables.Int(row, "Number"));
+                }
             }
             s.Reply(Activity, 2, ret);
         }
 
+        /// <summary>
+        /// Uses item_num of a bag stack, not more than it holds: the stack goes down and what the
+        /// item's row holds (EffectValue of EffectID each) is given.
+        /// </summary>
         static void UseItem(Session s, Send_UseItem_ToSS req)
         {
             HeroesState st = State(s);
             CommonItemPropp item;
             if (!st.Items.TryGetValue(req.item_uid, out item) || req.item_num <= 0 || req.item_num > item.num) return;
-            item.num -= req.item_num;
-            if (item.num == 0)
+            Take(s, st, item.item_id, req.item_num);
+            var row = Tables.Row("item", item.item_id);
+            if (row != null && Tables.Int(row, "EffectID") > 0) Give(s, st, Tables.Int(row, "EffectID"), Tables.Int(row, "EffectValue") * req.item_num);
+        }
+
+        /// <summary>Sells bag stacks, each not past what it holds, for the item row's Sell_Num of its Sell good each.</summary>
+        static void SellItems(Session s, Send_SellItem_ToSS req)
+        {
+            HeroesState st = State(s);
+            foreach (SellItem_New sale in req.item_sell)
             {
-                st.Items.Remove(req.item_uid);
-                s.Reply(Bag, (ushort)CmdMainType.ROOTPACKETITEM_SC_DEL, new Send_DeleteItem_ToCC { item_id = item.item_id, item_uid = item.iterm_uid });
-            }
-            else
-            {
-                s.Reply(Bag, (ushort)CmdMainType.ROOTPACKETITEM_SC_NUM, new Send_ItemChangeNum_ToCC { item_id = item.item_id, item_uid = item.iterm_uid, num = item.num });
+                CommonItemPropp item;
+                var row = st.Items.TryGetValue(sale.item_uid, out item) ? Tables.Row("item", item.item_id) : null;
+                if (row == null || Tables.Int(row, "Sell") == 0 || sale.item_num <= 0 || sale.item_num > item.num) continue;
+                Take(s, st, item.item_id, sale.item_num);
+                Give(s, st, Tables.Int(row, "Sell"), Tables.Int(row, "Sell_Num") * sale.item_num);
             }
         }
 
         /// <summary>
-        /// A research goes one level up, done after ResearchSeconds, paid by the research row of
-        /// that type (Id1) and level (Id2); refused, taking nothing, when the role has too little.
+        /// A research goes one level up, paid by the research row of that type (Id1) and level (Id2),
+        /// and runs ResearchSeconds (its end, ntime, sent); refused, taking nothing, while that type's
+        /// research still runs or when the role has too little.
         /// </summary>
         static void StartResearch(Session s, StartResearch_Camp req)
         {
             HeroesState st = State(s);
             Research_Camp_OneData research;
-            if (!st.Research.TryGetValue(req.ntype, out research)) return;
+            if (!st.Research.TryGetValue(req.ntype, out research) || research.ntime > Now()) return;
             Dictionary<string, string> row = null;
             foreach (int id in Tables.Ids("research"))
             {

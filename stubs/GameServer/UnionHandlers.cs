@@ -583,9 +583,10 @@ namespace GameServer
         static void RewardShop(Session s)
         {
             var ret = new FactionShopItemList();
-            foreach (var bought in s.Player.State<HeroesState>().ShopBought)
+            Dictionary<int, int> bought;
+            if (s.Player.State<HeroesState>().ShopBought.TryGetValue(ShopType.FACTION_SHOP, out bought))
             {
-                ret.item_unit.Add(new ShopUnit { shopid = bought.Key, already_buynum = bought.Value });
+                foreach (var good in bought) ret.item_unit.Add(new ShopUnit { shopid = good.Key, already_buynum = good.Value });
             }
             s.Reply((ushort)CmdRootType.CMD_ROOT_SHOP, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_FACTIONSHOP, ret);
         }
@@ -602,14 +603,9 @@ namespace GameServer
             if (!day.Kits && row != null && s.Player.State<Fighter>().UnionId != 0)
             {
                 day.Kits = true;
-                string[] goods = row["Goods_List"].Split(','), counts = row["Number"].Split(',');
-                var rewards = new List<PokerItem>();
-                for (int i = 0; i < goods.Length; i++)
-                {
-                    rewards.Add(new PokerItem { item_id = int.Parse(goods[i]), num = int.Parse(counts[i]) });
-                    ret.item_list.Add(new KitsItem { item_id = rewards[i].item_id, item_num = rewards[i].num });
-                }
-                BattleHandlers.Give(s, rewards);
+                List<int[]> goods = HeroesHandlers.Pairs(row["Goods_List"], row["Number"]);
+                HeroesHandlers.GiveAll(s, s.Player.State<HeroesState>(), goods);
+                foreach (int[] good in goods) ret.item_list.Add(new KitsItem { item_id = good[0], item_num = good[1] });
                 ret.ret_code = 0;
             }
             s.Reply(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_KITS, ret);
@@ -1103,21 +1099,29 @@ namespace GameServer
         }
         #endregion
         /// <summary>
-        /// A rival's army for a fight (id as the client's list has it): three lanes, each a hero of
-        /// the shipped general table at the rival's level and a stack of its first soldier.
+        /// A rival's army for a fight (id as the client's list has it): three lanes (infantry, ranged,
+        /// cavalry), each the first hero of the shipped general table standing in that lane's Array,
+        /// if one does, at the rival's level, and a stack of the lane's first soldier.
         /// </summary>
         static MatchUnitProp Opponent(int id, int level)
         {
             var unit = new MatchUnitProp { id = id };
-            int[] heroes = { 100001, 100002, 100001 };
-            for (int lane = 0; lane < 3; lane++)
+            for (int lane = 1; lane <= 3; lane++)
             {
-                var data = new WujiangData { pos = lane + 1 };
-                data.wujiang_unit.Add(new WujiangUnit { id = heroes[lane], ngrade = level, npos = lane + 1 });
+                var data = new WujiangData { pos = lane };
+                int hero = First("general", lane);
+                if (hero != 0) data.wujiang_unit.Add(new WujiangUnit { id = hero, ngrade = level, npos = lane });
                 unit.wujiang_array_data.Add(data);
-                unit.soldier_list.Add(new SoldierUnit { id = 270011, nlevel = 1 });
+                unit.soldier_list.Add(new SoldierUnit { id = First("soldier", lane), nlevel = 1 });
             }
             return unit;
+        }
+
+        /// <summary>The first row of a shipped table (general, soldier) standing in that Array (1 infantry, 2 ranged, 3 cavalry); 0 if none does.</summary>
+        static int First(string table, int array)
+        {
+            foreach (int row in Tables.Ids(table)) if (Tables.Int(Tables.Row(table, row), "Array") == array) return row;
+            return 0;
         }
 
         #region 演武场

@@ -1,4 +1,5 @@
 using System.Linq;
+using com.zalvevex.conquer.model.helper;
 using Start;
 using UnityEngine;
 using Xunit;
@@ -9,22 +10,22 @@ namespace Tests.Heroes
     /// The heroes part's jobs as a player does them: from the main panel's buttons, through the
     /// windows, to the game server stand-in and back.
     /// </summary>
-    public class WindowTests
+    public partial class WindowTests
     {
-        static string Text(string path)
+        internal static string Text(string path)
         {
             return Device.Find(path).GetComponent<UILabel>().text;
         }
 
         /// <summary>Whether the object at the path under the (shown) parent is shown.</summary>
-        static bool Shown(string parent, string path)
+        internal static bool Shown(string parent, string path)
         {
             var child = Device.Find(parent).transform.Find(path);
             return child != null && child.gameObject.activeSelf;
         }
 
         /// <summary>The path of the first row of a list whose label at the row's sub-path holds the text.</summary>
-        static string Row(string list, string label, string text)
+        internal static string Row(string list, string label, string text)
         {
             foreach (Transform row in Device.Find(list).transform)
             {
@@ -42,6 +43,7 @@ namespace Tests.Heroes
             Lord.LogIn();
             const string list = "JL_HeroControl/MainContainer/BoxLeft/RolesScrollView/HeroList";
             Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
+            Device.Click("JL_Formation/MainContainer/BoxLeft/TabLeft/TabHero");
             Assert.True(Lord.Click("JL_Formation/MainContainer/BoxLeft/Hero/BtnGoToHero", () => Game.Window("JL_HeroControl") != null));
 
             string marshal = Row(list, "Info/Name", "Marshal Ardan");
@@ -77,11 +79,16 @@ namespace Tests.Heroes
             int today = MonoSingleton<CGameTimer>.instance.ServerCurDate.Day;
             Assert.True(Lord.Click("MainPanel/TopFunctionModel/SiginBtn", () => Game.Window("JL_UISignIn") != null));
             Assert.True(Game.RunUntil(() => signIn.SignInDataList[today - 1].DignChange == DignInChange.CanSignIn, 60f));
+            // today's sign row gives its goods (gold, or crates to the bag)
+            var row = Config.instance.GetRow(Config.Table.sign, today);
+            System.Func<int> held = () => row.GetProperty<int>(PID.GoodsID) == 700005 ? MonoSingleton<CPlayerDataManger>.instance.AttributeData.Gold : MonoSingleton<BagDataManager>.instance.GetPropNum(row.GetProperty<int>(PID.GoodsID));
+            int before = held();
 
             // today's day is signed (shown as signed, or as a day whose VIP part is still to take)
             Assert.True(Lord.Click("JL_UISignIn/BG/SignBtn", () => signIn.SignInDataList[today - 1].DignChange != DignInChange.CanSignIn, 60f));
             Assert.Contains(signIn.SignInDataList[today - 1].DignChange, new[] { DignInChange.SignIn, DignInChange.ContinueSignIn });
             Assert.Contains(today, Lord.State.SignedDays);
+            Assert.True(Game.RunUntil(() => held() == before + row.GetProperty<int>(PID.Number)));
             int signed = signIn.EveryDaySign.SignDay;
             // signed today: the button asks nothing more of the server
             Device.Click("JL_UISignIn/BG/SignBtn");
@@ -98,13 +105,25 @@ namespace Tests.Heroes
             var tasks = MonoSingleton<DayGuideDataManager>.instance;
             Assert.True(Game.RunUntil(() => tasks.ToDayTaskDictionary[101001].TaskIsFinish == 2, 60f));
             Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/QuestBtn", () => Game.Window("QuestPanel") != null));
+            Assert.True(Lord.Click("QuestPanel/MainContainer/TabTop/TabDailyQuest", () => Shown("QuestPanel/MainContainer/Control", "DailyQuest")));
 
             string done = Row("QuestPanel/" + list, "QuestName", "Train a soldier once");
             Assert.True(Shown(done, "QuestStatus/BtnGet"));
             Assert.False(Shown(Row("QuestPanel/" + list, "QuestName", "Buy a good"), "QuestStatus/BtnGet"));
+            // no points yet: the first points box (10) stays shut
+            const string box = "QuestPanel/MainContainer/Control/DailyQuest/DailyBonus/BtnAcquire";
+            Device.Click(box);
+            Game.Frames(60);
+            Assert.Equal(0, Lord.State.BoxesOpened);
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            int gold = lord.Gold;
             Assert.True(Lord.Click(done + "/QuestStatus/BtnGet", () => tasks.ToDayTaskDictionary[101001].TaskIsFinish == 3, 60f));
             Assert.Equal(3, Lord.State.TodayTasks[101001].task_state);
             Assert.True(Game.RunUntil(() => Shown(Row("QuestPanel/" + list, "QuestName", "Train a soldier once"), "QuestStatus/Finish")));
+            // its DailyTask_Reward row (500 gold) and its 10 points, at which the box opens (1000 gold)
+            Assert.True(Game.RunUntil(() => lord.Gold == gold + 500 && Text("QuestPanel/MainContainer/Control/DailyQuest/DailyBonus/TodayScore") == "10", 60f));
+            Assert.True(Lord.Click(box, () => lord.Gold == gold + 1500, 60f));
+            Assert.Equal(1, Lord.State.BoxesOpened);
         }
 
         [Fact]
@@ -155,12 +174,12 @@ namespace Tests.Heroes
             Device.Click(cells + "1/BottomItem/ConfirmBtn");
             Game.Frames(100);
             Assert.Equal(1, shops.MysteryShopData[3].RemainNum);
-            Assert.False(Lord.State.ShopBought.ContainsKey(304));
+            Assert.False(Lord.State.ShopBought[HeroEraProto.ShopType.MYSTERY_SHOP].ContainsKey(304));
             Assert.Equal(diamonds - 60, lord.Diamond);
         }
 
         [Fact]
-        public void A_research_is_started_from_the_research_building_and_paid_in_gold()
+        public void A_research_is_started_from_the_research_building_paid_in_gold_and_its_next_level_waits_for_its_time()
         {
             Lord.LogIn();
             const string list = "BG/ScrollView/WarpContent";
@@ -176,6 +195,24 @@ namespace Tests.Heroes
             Assert.True(Lord.Click(drill + "/Button", () => research.WaitResearchDictionary.ContainsKey(1) && research.WaitResearchDictionary[1].ResearchLv == 1, 60f));
             Assert.True(Game.RunUntil(() => lord.Gold == gold - 500));
             Assert.Equal(1, Lord.State.Research[1].nlev);
+            System.Func<string, bool> tip = text => UITipManager.Instance().transform.Cast<Transform>().Any(t => t.gameObject.activeSelf && t.GetComponent<UITipText>() != null && t.Find("Label").GetComponent<UILabel>().text.Contains(text));
+            Assert.True(Game.RunUntil(() => tip("it runs 10 minutes")));
+
+            // the next level (1000 gold) is refused while the research runs, started once it has run
+            Assert.Equal("1000", Text(drill + "/Money"));
+            Game.Frames(100);
+            Device.Click(drill + "/Button");
+            Game.Frames(100);
+            Assert.Equal(1, Lord.State.Research[1].nlev);
+            Lord.State.Research[1].ntime -= 600;
+            Assert.True(Lord.Click(drill + "/Button", () => Lord.State.Research[1].nlev == 2, 60f));
+
+            // too little gold for the next (1500): refused in the window, with a tip saying so
+            Game.RunUntil(() => lord.Gold == gold - 1500);
+            lord.Gold = 100;
+            Device.Click(drill + "/Button");
+            Assert.True(Game.RunUntil(() => tip("Gold 100/1500")));
+            lord.Gold = gold - 1500;
         }
 
         [Fact]
@@ -190,7 +227,11 @@ namespace Tests.Heroes
 
             string pack = "JL_VIPPanal/" + list + "/0/VIPChongZhi_1";
             Assert.Equal("60 Diamonds", Text(pack + "/GemNum"));
+            Assert.Equal("$0.99", Text(pack + "/RMBNum"));
             Assert.True(Lord.Click(pack, () => Lord.State.Orders.Count == 1, 60f));
+            // no payment service here: the order ends in a popup saying so
+            Assert.True(Game.RunUntil(() => Game.Window("PopupsPanel") != null && Text("PopupsPanel/Content").Contains("nothing was charged")));
+            Assert.True(Lord.Click("PopupsPanel/MiddleBtn", () => Game.Window("PopupsPanel") == null));
             Game.Frames(100);
             Assert.Equal(1, Lord.State.Orders.Values.Single());
             Assert.Equal(diamonds, lord.Diamond);
@@ -216,21 +257,45 @@ namespace Tests.Heroes
             Assert.True(Lord.Click("JL_UITrain/Tips/BG/Affirm_Button", () => Lord.State.Training.Count == 1, 60f));
             Assert.True(Game.RunUntil(() => soldiers.NowShiBingDrillNum_B + soldiers.NowShiBingDrillNum_G + soldiers.NowShiBingDrillNum_Q == 1));
             Assert.True(Game.RunUntil(() => lord.Gold == gold - 1000));
+            var soldier = Lord.State.Soldiers[Lord.State.Training.Keys.Single()];
+            Assert.InRange(Lord.State.Training[soldier.soldier_id].end_time - System.DateTimeOffset.UtcNow.ToUnixTimeSeconds(), 3590, 3600);
+
+            // finished at once: a diamond a minute left, 20 at most; the plan's 60 minutes x 5 points
+            // make training level 1 (100 points) and 200 over
+            int diamonds = lord.Diamond;
+            Assert.True(Lord.Click("JL_UITrain/change/stopContainer/endBut", () => Game.Window("PopupsPanel") != null));
+            Assert.True(Lord.Click("PopupsPanel/RightBtn", () => soldiers.NowShiBingDrillNum_B + soldiers.NowShiBingDrillNum_G + soldiers.NowShiBingDrillNum_Q == 0, 60f));
+            Assert.True(Game.RunUntil(() => lord.Diamond == diamonds - 20));
+            Assert.Equal(1, soldier.train_level);
+            Assert.Equal(200, soldier.train_exp);
         }
 
         [Fact]
-        public void A_bag_item_is_used_from_the_bag_window_and_its_stack_goes_down()
+        public void A_bag_item_is_chosen_in_the_grid_a_crate_used_gives_its_gold_and_one_sold_its_price()
         {
             Lord.LogIn();
+            const string grid = "BeiBao_Button/BG/ScrollView/Warp/0/";
             var bag = MonoSingleton<BagDataManager>.instance;
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             Assert.True(Game.RunUntil(() => bag.GetItemByOnlyID(1) != null, 60f));
             int crates = bag.GetItemByOnlyID(1).ItemNowNum;
             Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/BagBtn", () => Game.Window("BeiBao_Button") != null));
 
-            // the first item is chosen; more than one held, so the amount panel asks how many
+            // each stack has its cell (named by its uid): the forge stones can be neither used nor sold
+            Assert.True(Lord.Click(grid + "2", () => Text("BeiBao_Button/BG/GoodsInfo_BG/GoodsName").Contains("Forge Stone")));
+            Assert.False(Shown("BeiBao_Button/BG", "UserButton") || Shown("BeiBao_Button/BG", "SellButton"));
+            Assert.True(Lord.Click(grid + "1", () => Text("BeiBao_Button/BG/GoodsInfo_BG/GoodsName").Contains("Supply Crate")));
+
+            // more than one held, so the amount panel asks how many; a crate holds 500 gold (its EffectID and EffectValue)
+            int gold = lord.Gold;
             Assert.True(Lord.Click("BeiBao_Button/BG/UserButton", () => Device.Find("BeiBao_Button/UserPanal") != null));
-            Assert.True(Lord.Click("BeiBao_Button/UserPanal/BG/ConfirmButton", () => bag.GetItemByOnlyID(1).ItemNowNum < crates, 60f));
-            Assert.Equal(Lord.State.Items[1].num, bag.GetItemByOnlyID(1).ItemNowNum);
+            Assert.True(Lord.Click("BeiBao_Button/UserPanal/BG/ConfirmButton", () => bag.GetItemByOnlyID(1).ItemNowNum == crates - 1, 60f));
+            Assert.True(Game.RunUntil(() => lord.Gold == gold + 500));
+            // and one sold for its Sell_Num of gold
+            Assert.True(Lord.Click("BeiBao_Button/BG/SellButton", () => Shown("BeiBao_Button", "UserPanal")));
+            Assert.True(Lord.Click("BeiBao_Button/UserPanal/BG/ConfirmButton", () => bag.GetItemByOnlyID(1).ItemNowNum == crates - 2, 60f));
+            Assert.True(Game.RunUntil(() => lord.Gold == gold + 600));
+            Assert.Equal(crates - 2, Lord.State.Items[1].num);
         }
 
         [Fact]
@@ -269,6 +334,7 @@ namespace Tests.Heroes
             Assert.True(Game.RunUntil(() => signIn.IsGetData, 60f));
             Assert.False(signIn.isGetAward);
             Assert.Equal(0, MonoSingleton<CPlayerDataManger>.instance.AttributeData.CumulativeDiamond);
+            Assert.Equal("x60", Text("FirstChargePanel/MainContainer/ItemList/0/NumLabel"));
 
             // nothing paid, nothing to claim: the button leads to the recharges
             Assert.True(Lord.Click("FirstChargePanel/MainContainer/BtnConfirm", () => Game.Window("JL_VIPPanal") != null));
@@ -323,12 +389,27 @@ namespace Tests.Heroes
             Assert.True(Lord.Click(wheel + "BtnMiddle", () => Lord.State.WheelSpins == 1, 60f));
             Assert.True(Game.RunUntil(() => !activities.IsLotteryDraw && activities.LuckyPanNum == 0, 120f));
             Assert.Equal(diamonds + Won(activities), lord.Diamond);
-            // then bought at price 243's rule: 20 diamonds the first
+            // then, from the popup's spin again, bought at price 243's rule: 20 diamonds the first
             diamonds = lord.Diamond;
-            Assert.True(Lord.Click(wheel + "BtnMiddle", () => Lord.State.WheelSpins == 2, 60f));
-            Assert.True(Game.RunUntil(() => !activities.IsLotteryDraw && activities.LuckyPanBuyNum == 9, 120f));
+            Assert.True(Lord.Click("JL_PopupRewardPanel/BG/BtnLeft", () => Lord.State.WheelSpins == 2, 60f));
+            Assert.True(Game.RunUntil(() => !activities.IsLotteryDraw && activities.LuckyPanBuyNum == 9 && Game.Window("JL_PopupRewardPanel") != null, 120f));
             Assert.Equal(diamonds - 20 + Won(activities), lord.Diamond);
             Assert.Equal(1, Lord.State.WheelBought);
+            // the popup, opened anew, holds this spin's item only; the luck rose by price 247's step a spin
+            Assert.Single(Device.Find("JL_PopupRewardPanel/BG/Rewards").transform.Cast<Transform>());
+            Assert.Equal("20/100", Text(wheel + "Luck/EXP"));
+
+            // the one-spin reward (LuckyZhuanPanCount 1), and the operate activities' wheel challenge of one spin
+            Device.Click("JL_PopupRewardPanel/BG/BtnRight");
+            Assert.True(Lord.Click(wheel + "BtnCountReward", () => Row(wheel + "CountReward/ScrollView/Warp", "QuestName", "once") != null));
+            Assert.True(Lord.Click(Row(wheel + "CountReward/ScrollView/Warp", "QuestName", "once") + "/Btn", () => Lord.State.WheelStagesTaken == 1, 60f));
+            Device.Click("GiftPanel/MainContainer/BtnClose");
+            Assert.True(Lord.Click("MainPanel/TopFunctionModel/OperateActBtn", () => Game.Window("OperateActPanel") != null));
+            string challenge = Row("OperateActPanel/MainContainer/BoxRight/ScrollView/Warp", "QuestName", "once");
+            Assert.True(Game.RunUntil(() => Text(challenge + "/Num") == "2/1", 60f));
+            int gold = lord.Gold;
+            Assert.True(Lord.Click(challenge + "/Btn", () => lord.Gold == gold + 1000, 60f));
+            Assert.Equal(1, Lord.State.ChallengesTaken[4]);
         }
 
         [Fact]
@@ -339,6 +420,7 @@ namespace Tests.Heroes
             const string evolve = "MainContainer/BoxRight/RolePanel/Control/Evoluation/";
             var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
+            Device.Click("JL_Formation/MainContainer/BoxLeft/TabLeft/TabHero");
             Assert.True(Lord.Click("JL_Formation/MainContainer/BoxLeft/Hero/BtnGoToHero", () => Game.Window("JL_HeroControl") != null));
             string marshal = Row(list, "Info/Name", "Marshal Ardan");
             Assert.True(Lord.Click(marshal, () => Text("JL_HeroControl/MainContainer/BoxRight/RolePanel/RoleInfo/BaseInfo/Name").Contains("Marshal Ardan")));
@@ -359,6 +441,35 @@ namespace Tests.Heroes
             Device.Click("JL_HeroControl/" + evolve + "Btn");
             Game.Frames(100);
             Assert.Equal(2, Lord.State.Heroes[1].strong_grade);
+        }
+
+        [Fact]
+        public void An_archer_is_strengthened_with_her_arrays_goods_and_recycled_for_diamonds_giving_half_her_costs_back()
+        {
+            Lord.LogIn();
+            const string list = "JL_HeroControl/MainContainer/BoxLeft/RolesScrollView/HeroList";
+            const string evolve = "JL_HeroControl/MainContainer/BoxRight/RolePanel/Control/Evoluation/";
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
+            Device.Click("JL_Formation/MainContainer/BoxLeft/TabLeft/TabHero");
+            Assert.True(Lord.Click("JL_Formation/MainContainer/BoxLeft/Hero/BtnGoToHero", () => Game.Window("JL_HeroControl") != null));
+            Assert.True(Lord.Click(Row(list, "Info/Name", "Archer Lise"), () => Text("JL_HeroControl/MainContainer/BoxRight/RolePanel/RoleInfo/BaseInfo/Name").Contains("Archer Lise")));
+            Assert.True(Lord.Click("JL_HeroControl/MainContainer/BoxRight/TabTop/TabEvo", () => true));
+
+            // her general_str_Archers row: two Fletching of three held and 600 gold
+            JL_Hero lise = MonoSingleton<HeroDataManager>.instance.GetGeneralDataIn_uID(2);
+            Assert.True(Game.RunUntil(() => Text(evolve + "ItemList/0/ItemCount") == "3/2", 30f));
+            Assert.Equal("600", Text(evolve + "Price/Gold"));
+            int gold = lord.Gold;
+            Assert.True(Lord.Click(evolve + "Btn", () => lise.Hreo_StrengLV == 2, 60f));
+
+            // recycled for price 219's diamonds (10, 2 a strengthen level, 1 a level); price 220's half of the Fletching and gold back
+            Assert.True(Lord.Click("JL_HeroControl/MainContainer/BoxRight/RolePanel/ResetButton", () => Game.Window("GeneralRecycle") != null));
+            Assert.Equal("15", Text("GeneralRecycle/Recycle/Diamond"));
+            int diamonds = lord.Diamond;
+            Assert.True(Lord.Click("GeneralRecycle/Recycle/Btn", () => Row(list, "Info/Name", "Archer Lise +1") != null, 60f));
+            Assert.True(Game.RunUntil(() => lord.Diamond == diamonds - 15 && lord.Gold == gold - 300));
+            Assert.Equal(2, Lord.State.Items[4].num);
         }
 
         [Fact]
@@ -410,6 +521,58 @@ namespace Tests.Heroes
         }
 
         [Fact]
+        public void The_iron_swords_property_is_refined_for_gold_and_a_new_one_rolled_and_kept()
+        {
+            Lord.LogIn();
+            const string property = "EquipPanel/EquipLayer/EquipProperty/";
+            var equips = MonoSingleton<EquipDataManager>.instance;
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            System.Func<EquipEntity> sword = () => equips.EquipList.Single(e => e.equipId == 401001);
+            Assert.True(Game.RunUntil(() => equips.EquipList.Count == 6, 60f));
+            Device.Click("JL_MainScene/Map/Build_5");
+            Assert.True(Game.RunUntil(() => Game.Window("EquipPanel") != null));
+
+            // its HP, 50 of the 200 its equip_breed row allows; a first refine for price 222's 1000 gold, the next 1500
+            Assert.Equal("HP", Text(property + "Property_1/Name"));
+            Assert.Equal("(200)", Text(property + "Property_1/ProgressBar/MaxLabel"));
+            Assert.Equal("1000", Text(property + "Currency_2"));
+            int gold = lord.Gold;
+            Assert.True(Lord.Click(property + "ConfirmBtn", () => sword().extractTimes == 1, 60f));
+            Assert.True(Game.RunUntil(() => lord.Gold == gold - 1000 && Text(property + "Currency_2") == "1500"));
+            Assert.InRange(sword().equipMyAttr[0].value, 50, 200);
+
+            // a property rolled from the sword's equip_random_attr pool, kept in place of the HP
+            Assert.True(Lord.Click(property + "Property_1/ChangeBtn", () => Game.Window("RandomAbilityPanel") != null));
+            Assert.True(Lord.Click("RandomAbilityPanel/ConfirmBtn", () => Game.Window("ResetAbilityPanel") != null, 60f));
+            int rolled = Lord.State.RolledProp.prop_id_new;
+            Assert.True(Lord.Click("ResetAbilityPanel/Layer/ConfirmBtn", () => sword().equipMyAttr[0].id == rolled, 60f));
+            Assert.True(Game.RunUntil(() => Game.Window("RandomAbilityPanel") == null));
+        }
+
+        [Fact]
+        public void The_soldier_list_shows_the_soldiers_and_one_levels_up_to_the_lords_level_paying_its_rows()
+        {
+            Lord.LogIn();
+            const string list = "JL_SoldierControl/MainContainer/BoxLeft/RoleScrollView/SoldierList";
+            const string levelUp = "JL_SoldierControl/MainContainer/BoxRight/RolePanel/Control/LevelUp/LeveUpPanel/";
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
+            Device.Click("JL_Formation/MainContainer/BoxLeft/TabLeft/TabSoldier");
+            Assert.True(Lord.Click("JL_Formation/MainContainer/BoxLeft/Soldier/BtnGoToSoldier", () => Game.Window("JL_SoldierControl") != null));
+            Assert.NotNull(Row(list, "Info/Name", "Pikemen"));
+            Assert.True(Lord.Click(Row(list, "Info/Name", "Militia"), () => Text("JL_SoldierControl/MainContainer/BoxRight/RolePanel/Control/LevelUp/RoleInfo/BaseInfo/RoleName").Contains("Militia")));
+
+            // level 1 to 2 by the soldier_upgrade row of class 1 and level 1: 100 gold, 10 army experience
+            int gold = lord.Gold, exp = lord.SoldierExp;
+            Assert.Equal("100", Text(levelUp + "Price/Gold"));
+            Assert.True(Lord.Click(levelUp + "Btn1", () => lord.Gold == gold - 100 && lord.SoldierExp == exp - 10, 60f));
+            // five asked, three made: a soldier stops at the lord's level
+            Game.Frames(40);
+            Assert.True(Lord.Click(levelUp + "Btn2", () => lord.SoldierExp == exp - 100, 60f));
+            Assert.Equal(Lord.Level, Lord.State.Soldiers[270031].soldier_level);
+        }
+
+        [Fact]
         public void A_soldier_evolves_from_its_info_window_in_the_evolution_tree_paid_in_its_rows_goods_and_gold()
         {
             Lord.LogIn();
@@ -418,6 +581,7 @@ namespace Tests.Heroes
             var soldiers = MonoSingleton<ShiBingDataManage>.instance;
             var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
+            Device.Click("JL_Formation/MainContainer/BoxLeft/TabLeft/TabSoldier");
             Assert.True(Lord.Click("JL_Formation/MainContainer/BoxLeft/Soldier/BtnGoToSoldier", () => Game.Window("JL_SoldierControl") != null));
             Assert.True(Lord.Click("JL_SoldierControl/MainContainer/BoxRight/TabTop/TabEvo", () => Shown("JL_SoldierControl/MainContainer/BoxRight/RolePanel/Control", "Evoluation")));
 

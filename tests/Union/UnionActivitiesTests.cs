@@ -35,8 +35,7 @@ namespace Tests.Union
             Assert.True(Game.RunUntil(() => Game.Window("UnionShopPanel") != null));
             Assert.True(Device.Click("UnionShopPanel/MainContainer/ScrollView/WrapContent/0/TopItem/ConfirmBtn"));
             Assert.True(Device.Click("BuyPanal/BG/ConfirmButton"));
-            Assert.True(Game.RunUntil(() => role.Gold == gold - 500 && MonoSingleton<BagDataManager>.instance.GetPropNum(510001) == crates + 1, 30f));
-            Assert.Equal(4, MonoSingleton<ShopDataManager>.instance.LeagueShopData.Find(g => g.Id == 601).RemainNum);
+            Assert.True(Game.RunUntil(() => MonoSingleton<ShopDataManager>.instance.LeagueShopData.Find(g => g.Id == 601).RemainNum == 4 && role.Gold == gold - 500 && MonoSingleton<BagDataManager>.instance.GetPropNum(510001) == crates + 1, 30f));
             Assert.True(Device.Click("UnionShopPanel/MainContainer/BtnClose"));
             Assert.True(Game.RunUntil(() => Game.Window("UnionShopPanel") == null));
 
@@ -77,7 +76,7 @@ namespace Tests.Union
             Assert.True(Device.Click(Hall + "Generals1"));
             Assert.True(Game.RunUntil(() => Game.Window("UnionActivityBrocade") != null));
             Assert.True(Device.Click("UnionActivityBrocade/BG/Bags/Bag1/Lock"));
-            Assert.True(Game.RunUntil(() => MonoSingleton<BagDataManager>.instance.GetPropNum(520001) == stones + 1, 30f));
+            Assert.True(Game.RunUntil(() => MonoSingleton<BagDataManager>.instance.GetPropNum(520001) == stones + 1 && Device.Find("UnionActivityBrocade/BG/Bags/Bag1/Open/Reward1") != null, 30f));
             Assert.Equal("1", Device.Find("UnionActivityBrocade/BG/Bags/Bag1/Open/Reward1").GetComponent<UILabel>().text);
             Assert.True(Device.Click("UnionActivityBrocade/CloseBtn"));
             // the lanterns: a wish fills the first (Completion 1), whose reward is then taken
