@@ -723,7 +723,7 @@ namespace GameServer
         }
 
         /// <summary>The price of the count-th purchase by a price id's rule: its values 1 to 4 are the start, the step, the rise a step and the cap.</summary>
-        static int PriceRule(int id, int count)
+        public static int PriceRule(int id, int count)
         {
             return Math.Min(Price(id, 1) + count / Math.Max(1, Price(id, 2)) * Price(id, 3), Price(id, 4));
         }

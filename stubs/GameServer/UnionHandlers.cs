@@ -1275,7 +1275,7 @@ namespace GameServer
         const int BOSS_ATTACKS = 3, BOSS_CD = 60;
 
         /// <summary>The world boss (a monster row of the shipped table) and its health.</summary>
-        const int BOSS_MONSTER = 1001, BOSS_HP = 100000;
+        const int BOSS_MONSTER = 1001, BOSS_HP = 5000;
 
         public class Boss
         {
@@ -1374,12 +1374,21 @@ namespace GameServer
             s.Reply((ushort)CmdRootType.CMD_ROOT_HERO_MODEUL, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_RET_ALL_VISITHERO, ret);
         }
 
-        /// <summary>A visiting general sent away: its room is cleared (its visit updated with no end time); the reply tells how many were.</summary>
+        /// <summary>
+        /// A visiting general sent away, paid in diamonds by price rule 190 at the count sent
+        /// before (refused when short): its room is cleared (its visit updated with no end time);
+        /// the reply tells how many were.
+        /// </summary>
         static void Drive(Session s, ChangeVisitHeroProp req)
         {
             Hotel hotel = s.Player.State<Hotel>();
-            if (hotel.Visitors.Remove(req.hero_id))
+            HeroesState st = s.Player.State<HeroesState>();
+            int price = HeroesHandlers.PriceRule(190, hotel.Driven);
+            if (hotel.Visitors.ContainsKey(req.hero_id) && st.Diamond >= price)
             {
+                hotel.Visitors.Remove(req.hero_id);
+                st.Diamond -= price;
+                HeroesHandlers.SendCurrencies(s, st);
                 hotel.Driven++;
                 s.Reply((ushort)CmdRootType.CMD_ROOT_HERO_MODEUL, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_ADD_HERO_TASK, new UpdateOneVisitHeroData { hero_data = new OneVisitHeroData { hero_id = req.hero_id } });
             }

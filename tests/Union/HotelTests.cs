@@ -6,7 +6,8 @@ namespace Tests.Union
     /// <summary>
     /// The hotel, from its building on the main map (its click as the map's tap hands it on): the
     /// general visiting it (told on entering the game) has a room, and sent away (as its room's
-    /// leave button and its question's confirm send it) it is counted and its room left empty.
+    /// leave button and its question's confirm send it) it is paid for, counted and its room left
+    /// empty.
     /// </summary>
     public class HotelTests
     {
@@ -24,12 +25,13 @@ namespace Tests.Union
 
             HeroHotelData room = Heroes.HeroHotelDataList.Find(r => r.GeneralID == 100001);
             Assert.NotNull(room);
-            int driven = Heroes.HotelLeaveNum;
+            int driven = Heroes.HotelLeaveNum, diamonds = MonoSingleton<CPlayerDataManger>.instance.AttributeData.Diamond;
             Assert.Same(room, Heroes.HeroHotelDataList[0]);
             Assert.True(Device.Click("HotelPanel/RoomContainer/ScrollView/WrapUnion/Room/LeaveBtn"));
             Assert.True(Game.RunUntil(() => Game.Window("PopupsPanel") != null));
             Assert.True(Device.Click("PopupsPanel/RightBtn"));
             Assert.True(Game.RunUntil(() => Heroes.HotelLeaveNum == driven + 1, 30f));
+            Assert.Equal(diamonds - MonoSingleton<ShopUIManage>.instance.GetBuyPrice(190, driven), MonoSingleton<CPlayerDataManger>.instance.AttributeData.Diamond);
             // its room is left empty
             Assert.True(Game.RunUntil(() => Device.Find("HotelPanel/RoomContainer/ScrollView/WrapUnion/Room/empty") != null));
             Assert.Null(Device.Find("HotelPanel/RoomContainer/ScrollView/WrapUnion/Room/Visitor"));
