@@ -187,6 +187,7 @@ namespace GameServer
             r.On(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_KITS, Kits);
             r.On<ReqFactionBlessMsg>(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_BLESS, Bless);
             r.On<ReqFactionBlessMsg>(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_BLESSAWARD, BlessAward);
+            // the alliances (and the stand-in's own roles in them) from the first entry
             r.EnterGame.Add(s => WarOf(s));
             r.On(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_FB_INFO, DungeonInfo);
             r.On<ReqAttFactionFBMsg>(Faction, (ushort)SYSTEMCmd.SC_QEQ_ATT_FACIONT_FB, DungeonAttack);
