@@ -85,6 +85,7 @@ public class CommonRankPanel : UIWin
             {
                 OnClick((int)(args[1]));
             }
+            m_AllRankData.SetRankData(m_AllRankType);
         }
         else
         {

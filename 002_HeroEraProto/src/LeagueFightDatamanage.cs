@@ -539,7 +539,7 @@ public class LeagueFightDatamanage : MonoSingleton<LeagueFightDatamanage>
         LeagueFightData data = list.Find((x) => { return x.StrongholdID == unit.nindex; });
         if (data == null)
         {
-            data = new LeagueFightData();
+            data = new LeagueFightData { StrongholdID = unit.nindex };
             list.Add(data);
             list.Sort((a, b) => { return a.StrongholdID.CompareTo(b.StrongholdID); });
         }
