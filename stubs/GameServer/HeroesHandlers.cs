@@ -272,8 +272,7 @@ namespace GameServer
             {
                 // a main shop good (ShopGoods): each one bought dearer by its price rule (price row of its id)
                 row = new Dictionary<string, string>(Tables.Row("ShopGoods", req.shopid));
-                int step = Math.Max(1, Price(req.shopid, 2));
-                row["Price"] = Math.Min(Price(req.shopid, 1) + bought / step * Price(req.shopid, 3), Price(req.shopid, 4)).ToString();
+                row["Price"] = BuyPrice(req.shopid, bought).ToString();
                 row["Discount"] = "0";
             }
             int limit = row == null ? 0 : Tables.Int(row, "SingleLimited");
@@ -432,6 +431,12 @@ namespace GameServer
             return 0;
         }
 
+        /// <summary>The price of a buy after those already bought, by its price rule (rows 1 to 4: start, step, rise, cap).</summary>
+        public static int BuyPrice(int id, int bought)
+        {
+            return Math.Min(Price(id, 1) + bought / Math.Max(1, Price(id, 2)) * Price(id, 3), Price(id, 4));
+        }
+
         /// <summary>The wheel's counters: free spins left, spins still to buy (price 244 less those bought), spins made.</summary>
         static Update_LuckyZhuanPan_Num WheelNum(HeroesState st)
         {
@@ -455,8 +460,7 @@ namespace GameServer
             }
             else
             {
-                int step = Math.Max(1, Price(243, 2));
-                int price = spins == 5 ? Price(243, 5) : Math.Min(Price(243, 1) + st.WheelBought / step * Price(243, 3), Price(243, 4));
+                int price = spins == 5 ? Price(243, 5) : BuyPrice(243, st.WheelBought);
                 if (left < spins || st.Diamond < price)
                 {
                     s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKY_UPDATE_NUM, WheelNum(st));
@@ -558,7 +562,7 @@ namespace GameServer
         }
 
         /// <summary>A cell of goods "id,count;id,count" as its pairs.</summary>
-        static List<int[]> Goods(string cell)
+        public static List<int[]> Goods(string cell)
         {
             var goods = new List<int[]>();
             foreach (string pair in cell.Split(';'))

@@ -27,6 +27,9 @@ namespace GameServer
 
         /// <summary>Arena challenges a day; the client shows this less the count used.</summary>
         const int ARENA_TIMES = 8;
+        /// <summary>The arena prestige's item id.</summary>
+        const int ARENA_PRESTIGE = 700007;
+        const int CODE_NO_DIAMONDS = 40167;     //钻石不足
 
         /// <summary>Seconds from a player's first entry until the alliance war opens.</summary>
         public static int WarOpensIn = 60;
@@ -159,6 +162,7 @@ namespace GameServer
             r.On<ArenaChallengeRequest>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_ARENACHALLENGE_REQ, ArenaChallenge);
             r.On<SendChangeResult>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_ARENACHALLENGE_RESULT, ArenaResult);
             r.On(Pvp, (ushort)CmdMainType.ROOTLOGIN_SC_MAIN_LISTNUM, ArenaBuy);
+            r.EnterGame.Add(SendPrestige);
 
             r.On(Activity, 43, GrainList);
             r.On<ReqStartGrainMsg>(Activity, 44, StartRob);
@@ -191,6 +195,7 @@ namespace GameServer
 
             r.On(Cross, 4, CrossInfo);
             r.On(Cross, 3, SignUp);
+            r.On<ReqCrossRankListMsg>(Cross, 14, CountryRank);
             r.On<ReqCrossCityInfo>(Cross, 5, (s, req) => s.Reply(Cross, 5, new RetCrossCityInfo { city_id = req.city_id, npc_hp = 100 }));     // a city at peace, its npc whole
             r.On<ReqCrossCityBattle>(Cross, 6, CityBattle);
             r.On<SubCrossBattleRezult>(Cross, 7, CityBattleResult);
@@ -777,8 +782,7 @@ namespace GameServer
             var ret = new BattleScoreRankMsg();
             lock (war)
             {
-                var unions = new List<Union>(war.Unions.Values);
-                unions.Sort((a, b) => b.Score.CompareTo(a.Score));
+                List<Union> unions = UnionsByScore(war);
                 for (int i = 0; i < unions.Count; i++)
                 {
                     ret.unit.Add(new BattleScoreRankUnit { ntype = 1, nscore = unions[i].Score, sname = unions[i].Name, nfaction_id = unions[i].Id, nrank = i + 1 });
@@ -786,13 +790,7 @@ namespace GameServer
                 Union mine;
                 if (war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out mine))
                 {
-                    var members = new List<Player>();
-                    foreach (int id in mine.Members)
-                    {
-                        Player p = s.World.Find(id);
-                        if (p != null) members.Add(p);
-                    }
-                    members.Sort((a, b) => b.State<Fighter>().Score.CompareTo(a.State<Fighter>().Score));
+                    List<Player> members = MembersByScore(s, mine);
                     for (int i = 0; i < members.Count; i++)
                     {
                         ret.unit.Add(new BattleScoreRankUnit { ntype = 2, nscore = members[i].State<Fighter>().Score, sname = members[i].Name, nfaction_id = members[i].Id, nrank = i + 1 });
@@ -800,6 +798,27 @@ namespace GameServer
                 }
             }
             s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_RET_BATTLE_SCORERANK, ret);
+        }
+
+        /// <summary>The alliances by war score, most first.</summary>
+        static List<Union> UnionsByScore(War war)
+        {
+            var unions = new List<Union>(war.Unions.Values);
+            unions.Sort((a, b) => b.Score.CompareTo(a.Score));
+            return unions;
+        }
+
+        /// <summary>An alliance's members by their war score, most first.</summary>
+        static List<Player> MembersByScore(Session s, Union u)
+        {
+            var members = new List<Player>();
+            foreach (int id in u.Members)
+            {
+                Player p = s.World.Find(id);
+                if (p != null) members.Add(p);
+            }
+            members.Sort((a, b) => b.State<Fighter>().Score.CompareTo(a.State<Fighter>().Score));
+            return members;
         }
 
         static void BattleRecord(Session s, ReqBattleRecord req)
@@ -865,9 +884,14 @@ namespace GameServer
             });
         }
 
-        /// <summary>Type 1 the player's rank reward, 2 the alliance's; each once.</summary>
+        /// <summary>
+        /// Type 1 the player's rank reward (the UnionBattleReward rows of type 2, by the player's
+        /// place in its alliance's score rank), 2 the alliance's (rows of type 1, by the alliance's
+        /// place); each once, the goods of the row holding the place given.
+        /// </summary>
         static void GetRankAward(Session s, ReqGetAward req)
         {
+            War war = WarOf(s);
             Fighter me = s.Player.State<Fighter>();
             var ret = new ReqGetAwardRet { ntype = req.ntype };
             if (req.ntype == 1)
@@ -877,6 +901,18 @@ namespace GameServer
             else
             {
                 if (me.TeamReward != 0) ret.ret_code = CODE_CLAIMED; else me.TeamReward = 1;
+            }
+            int place = 0;
+            lock (war)
+            {
+                Union u;
+                if (war.Unions.TryGetValue(me.UnionId, out u)) place = req.ntype == 1 ? MembersByScore(s, u).IndexOf(s.Player) + 1 : UnionsByScore(war).IndexOf(u) + 1;
+            }
+            foreach (int id in Tables.Ids("UnionBattleReward"))
+            {
+                var row = Tables.Row("UnionBattleReward", id);
+                if (ret.ret_code != 0 || Tables.Int(row, "Type") != 3 - req.ntype || place < Tables.Int(row, "Rewardleft") || place > Tables.Int(row, "RewardRight")) continue;
+                foreach (int[] good in HeroesHandlers.Goods(row["Reward"])) HeroesHandlers.Give(s, s.Player.State<HeroesState>(), good[0], good[1]);
             }
             s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_RET_GET_RANKAWARD, ret);
         }
@@ -900,10 +936,10 @@ namespace GameServer
         }
 
         #region 演武场
-        /// <summary>A player's arena day: challenges used and bought, rivals beaten.</summary>
+        /// <summary>A player's arena day: challenges used and bought, rivals beaten; and the arena prestige.</summary>
         public class Arena
         {
-            public int Used, Bought, Wins;
+            public int Used, Bought, Wins, Prestige;
             public readonly List<int> Beaten = new List<int>();
         }
 
@@ -946,7 +982,11 @@ namespace GameServer
             s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENACHALLENGE_RETURN, ret);
         }
 
-        /// <summary>The fight's end: retcode 1 is a win, which marks the rival beaten.</summary>
+        /// <summary>
+        /// The fight's end: retcode 1 is a win, which marks the rival beaten. Won or lost, it gives
+        /// the arena prestige that the Officer row of the player's post gives (Win_active,
+        /// Fail_active), shown as the result's reward.
+        /// </summary>
         static void ArenaResult(Session s, SendChangeResult req)
         {
             Arena me = s.Player.State<Arena>();
@@ -955,16 +995,50 @@ namespace GameServer
                 me.Beaten.Add(req.objectid);
                 me.Wins++;
             }
-            s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENACHALLENGE_RESULT_RET, new RezultReturn { retcode = req.retcode, objectid = req.objectid });
+            Dictionary<string, string> post = null;
+            foreach (int id in Tables.Ids("Officer"))
+            {
+                var row = Tables.Row("Officer", id);
+                if (Tables.Int(row, "Fame") <= me.Prestige && (post == null || Tables.Int(row, "Fame") > Tables.Int(post, "Fame"))) post = row;
+            }
+            int prestige = post == null ? 0 : Tables.Int(post, req.retcode == 1 ? "Win_active" : "Fail_active");
+            me.Prestige += prestige;
+            SendPrestige(s);
+            s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENACHALLENGE_RESULT_RET, new RezultReturn { retcode = req.retcode, objectid = req.objectid, reward_id = ARENA_PRESTIGE, reward_num = prestige });
         }
 
-        /// <summary>A bought challenge gives one used back.</summary>
+        /// <summary>The role's arena prestige, as the league data update carries it.</summary>
+        static void SendPrestige(Session s)
+        {
+            var update = new UpdateLeagueData();
+            update.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_TitleLevel, value = s.Player.State<Arena>().Prestige });
+            s.Reply((ushort)CmdRootType.CMD_ROOT_LEAGUE, (ushort)CmdMainType.ROOTLEAGUE_SC_MAIN_CHANGE_INFO, update);
+        }
+
+        /// <summary>
+        /// A bought challenge gives one used back, for the diamonds of its price rule (price 172 at
+        /// the count bought); refused when the diamonds are short.
+        /// </summary>
         static void ArenaBuy(Session s)
         {
             Arena me = s.Player.State<Arena>();
-            me.Bought++;
-            me.Used = Math.Max(0, me.Used - 1);
-            s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_BUYARENACOUNT_RETURN, new BuyArenaCountReturn { remain_count = me.Used, had_buy_count = me.Bought });
+            HeroesState st = s.Player.State<HeroesState>();
+            int price = HeroesHandlers.BuyPrice(172, me.Bought);
+            var ret = new BuyArenaCountReturn();
+            if (st.Diamond < price)
+            {
+                ret.retcode = CODE_NO_DIAMONDS;
+            }
+            else
+            {
+                st.Diamond -= price;
+                HeroesHandlers.SendCurrencies(s, st);
+                me.Bought++;
+                me.Used = Math.Max(0, me.Used - 1);
+            }
+            ret.remain_count = me.Used;
+            ret.had_buy_count = me.Bought;
+            s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_BUYARENACOUNT_RETURN, ret);
         }
         #endregion
         #region 天梯
@@ -1173,6 +1247,7 @@ namespace GameServer
         public class Citizen
         {
             public bool Signed;
+            public int Exploit;
         }
 
         static readonly ConditionalWeakTable<World, CountryWar> countryWars = new ConditionalWeakTable<World, CountryWar>();
@@ -1199,9 +1274,10 @@ namespace GameServer
             s.Reply(Cross, 6, ret);
         }
 
-        /// <summary>A fight's result is taken (ret_code 1): the damage done, and exploit of a hundredth of it.</summary>
+        /// <summary>A fight's result is taken (ret_code 1): the damage done, and exploit of a hundredth of it, which the player keeps.</summary>
         static void CityBattleResult(Session s, SubCrossBattleRezult req)
         {
+            s.Player.State<Citizen>().Exploit += req.diamage / 100;
             s.Reply(Cross, 7, new RetCrossBattleRezult
             {
                 ret_code = 1, object_type = req.object_type, battle_type = req.battle_type, server_id = req.server_id, object_id = req.object_id, diamage = req.diamage, exploit = req.diamage / 100
@@ -1219,6 +1295,7 @@ namespace GameServer
                 state = phase,
                 remaining_time = Math.Max(0, (int)Math.Ceiling((next - now).TotalSeconds)),
                 is_sign_up = s.Player.State<Citizen>().Signed ? 1 : 0,
+                feats = s.Player.State<Citizen>().Exploit,
                 server_id = 1,
                 country = 1,        // this server's players are of the first country
                 server_time = Epoch(now),
@@ -1244,6 +1321,23 @@ namespace GameServer
                 me.Signed = true;
             }
             s.Reply(Cross, 3, ret);
+        }
+
+        /// <summary>
+        /// Type 1, the country's rank: the players with a role by exploit, most first (all of this
+        /// server, of the first country). The cities' ranks (types 2 to 4) hold no one: no city
+        /// keeps its fighters here.
+        /// </summary>
+        static void CountryRank(Session s, ReqCrossRankListMsg req)
+        {
+            var ret = new RetCrossRankListMsg { ntype = req.ntype };
+            List<Player> players = req.ntype == 1 ? Roles(s) : new List<Player>();
+            players.Sort((a, b) => b.State<Citizen>().Exploit != a.State<Citizen>().Exploit ? b.State<Citizen>().Exploit.CompareTo(a.State<Citizen>().Exploit) : a.Id.CompareTo(b.Id));
+            foreach (Player p in players)
+            {
+                ret.rank_list.Add(new CrossRankUnit { country = 1, server_id = 1, s_name = p.Name, n_lev = p.Level, n_value = p.State<Citizen>().Exploit });
+            }
+            s.Reply(Cross, 14, ret);
         }
         #endregion
         #region 抢粮
@@ -1324,10 +1418,9 @@ namespace GameServer
         }
         #endregion
         #region 排行
-        /// <summary>The players with a role, highest level first; rank is the asker's place from 1.</summary>
-        static void LevelRank(Session s)
+        /// <summary>The players with a role, the earliest first.</summary>
+        static List<Player> Roles(Session s)
         {
-            var ret = new Send_RankLev_List_ToC();
             var players = new List<Player>();
             for (int id = 10001; ; id++)
             {
@@ -1335,10 +1428,29 @@ namespace GameServer
                 if (p == null) break;
                 if (p.HasRole) players.Add(p);
             }
+            return players;
+        }
+
+        /// <summary>The name of the player's alliance; empty when it has none.</summary>
+        static string AllianceName(Session s, Player p)
+        {
+            War war = WarOf(s);
+            lock (war)
+            {
+                Union u;
+                return war.Unions.TryGetValue(p.State<Fighter>().UnionId, out u) ? u.Name : "";
+            }
+        }
+
+        /// <summary>The players with a role, highest level first; rank is the asker's place from 1.</summary>
+        static void LevelRank(Session s)
+        {
+            var ret = new Send_RankLev_List_ToC();
+            List<Player> players = Roles(s);
             players.Sort((a, b) => b.Level != a.Level ? b.Level.CompareTo(a.Level) : a.Id.CompareTo(b.Id));
             for (int i = 0; i < players.Count; i++)
             {
-                ret.elem.Add(new RankLev { lev = players[i].Level, icon_id = Math.Max(1, players[i].Icon), league_name = players[i].Name });
+                ret.elem.Add(new RankLev { lev = players[i].Level, icon_id = Math.Max(1, players[i].Icon), league_name = players[i].Name, league_yihui = AllianceName(s, players[i]) });
                 if (players[i] == s.Player) ret.rank = i + 1;
             }
             s.Reply((ushort)CmdRootType.CMD_ROOT_RANK, (ushort)CmdMainType.GAMESERVER_SC_ROOTRANK_LEV_ARENAAWARD_RET, ret);
@@ -1346,16 +1458,16 @@ namespace GameServer
         }
 
         /// <summary>
-        /// The arena board, by arena wins, most first: the answer under the request's own id (the
+        /// The arena board, by arena prestige, most first: the answer under the request's own id (the
         /// arena board's request has the level board's id, so one request gets both boards).
         /// </summary>
         static void ArenaRank(Session s, List<Player> players)
         {
-            players.Sort((a, b) => a.State<Arena>().Wins != b.State<Arena>().Wins ? b.State<Arena>().Wins.CompareTo(a.State<Arena>().Wins) : a.Id.CompareTo(b.Id));
-            var ret = new Send_Arena_List_ToC { prestige = s.Player.State<Arena>().Wins };
+            players.Sort((a, b) => a.State<Arena>().Prestige != b.State<Arena>().Prestige ? b.State<Arena>().Prestige.CompareTo(a.State<Arena>().Prestige) : a.Id.CompareTo(b.Id));
+            var ret = new Send_Arena_List_ToC { prestige = s.Player.State<Arena>().Prestige };
             for (int i = 0; i < players.Count; i++)
             {
-                ret.elem.Add(new RankErena { lev = players[i].Level, icon_id = Math.Max(1, players[i].Icon), league_name = players[i].Name, prestige = players[i].State<Arena>().Wins });
+                ret.elem.Add(new RankErena { lev = players[i].Level, icon_id = Math.Max(1, players[i].Icon), league_name = players[i].Name, league_yihui = AllianceName(s, players[i]), prestige = players[i].State<Arena>().Prestige });
                 if (players[i] == s.Player) ret.rank = i + 1;
             }
             s.Reply((ushort)CmdRootType.CMD_ROOT_RANK, (ushort)CmdMainType.GAMESERVER_SC_ROOTRANK_ROOTRANK_WEAPONRANK_RET, ret);
@@ -1386,7 +1498,7 @@ namespace GameServer
             List<Player> players = Ladder(s);
             for (int i = 0; i < players.Count; i++)
             {
-                ret.elem.Add(new WeekRankErena { league_id = players[i].Id, lev = players[i].Level, icon_id = Math.Max(1, players[i].Icon), league_name = players[i].Name, npower = players[i].State<Stairs>().Score });
+                ret.elem.Add(new WeekRankErena { league_id = players[i].Id, lev = players[i].Level, icon_id = Math.Max(1, players[i].Icon), league_name = players[i].Name, league_yihui = AllianceName(s, players[i]), npower = players[i].State<Stairs>().Score });
                 if (players[i] == s.Player) ret.rank = i + 1;
             }
             s.Reply((ushort)CmdRootType.CMD_ROOT_RANK, (ushort)CmdMainType.GAMESERVER_SC_ROOTRANK_LEAGUEARENA_RET, ret);
