@@ -1023,7 +1023,7 @@ namespace GameServer
         {
             Arena me = s.Player.State<Arena>();
             HeroesState st = s.Player.State<HeroesState>();
-            int price = HeroesHandlers.BuyPrice(172, me.Bought);
+            int price = HeroesHandlers.PriceRule(172, me.Bought);
             var ret = new BuyArenaCountReturn();
             if (st.Diamond < price)
             {
