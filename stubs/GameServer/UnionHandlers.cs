@@ -1227,6 +1227,8 @@ namespace GameServer
 
         const int CODE_NOT_SIGNUP_TIME = 48617;    //不在报名时间
         const int CODE_SIGNED = 48616;             //已报名
+        /// <summary>Small attacks on a city a player has.</summary>
+        const int COUNTRY_ATTACKS = 3;
 
         /// <summary>The country battle's schedule, set by the first player to ask.</summary>
         public class CountryWar
@@ -1247,7 +1249,7 @@ namespace GameServer
         public class Citizen
         {
             public bool Signed;
-            public int Exploit;
+            public int Exploit, Attacks;
         }
 
         static readonly ConditionalWeakTable<World, CountryWar> countryWars = new ConditionalWeakTable<World, CountryWar>();
@@ -1274,23 +1276,38 @@ namespace GameServer
             s.Reply(Cross, 6, ret);
         }
 
-        /// <summary>A fight's result is taken (ret_code 1): the damage done, and exploit of a hundredth of it, which the player keeps.</summary>
+        /// <summary>
+        /// A fight's result is taken (ret_code 1) while the player has an attack left, which it
+        /// uses: the damage done, and exploit of a hundredth of it, which the player keeps.
+        /// </summary>
         static void CityBattleResult(Session s, SubCrossBattleRezult req)
         {
-            s.Player.State<Citizen>().Exploit += req.diamage / 100;
+            Citizen me = s.Player.State<Citizen>();
+            if (me.Attacks >= COUNTRY_ATTACKS)
+            {
+                s.Reply(Cross, 7, new RetCrossBattleRezult { ret_code = CODE_NO_USES });
+                return;
+            }
+            me.Attacks++;
+            me.Exploit += req.diamage / 100;
             s.Reply(Cross, 7, new RetCrossBattleRezult
             {
                 ret_code = 1, object_type = req.object_type, battle_type = req.battle_type, server_id = req.server_id, object_id = req.object_id, diamage = req.diamage, exploit = req.diamage / 100
             });
         }
 
+        /// <summary>
+        /// The phase and its time left, the player's sign-up, exploit and attacks left, and each
+        /// city's country as the CountryBattleCity rows give it (no city held for a time: no city
+        /// reward is due).
+        /// </summary>
         static void CrossInfo(Session s)
         {
             CountryWar war = CountryWarOf(s);
             DateTime now = DateTime.UtcNow;
             int phase = war.Phase(now);
             DateTime next = war.SignUpFrom.AddSeconds(phase == 1 ? SignUpLasts : phase == 2 ? SignUpLasts + PrepareLasts : SignUpLasts + PrepareLasts + BattleLasts);
-            s.Reply(Cross, 4, new RetCrossInfo
+            var ret = new RetCrossInfo
             {
                 state = phase,
                 remaining_time = Math.Max(0, (int)Math.Ceiling((next - now).TotalSeconds)),
@@ -1299,8 +1316,15 @@ namespace GameServer
                 server_id = 1,
                 country = 1,        // this server's players are of the first country
                 server_time = Epoch(now),
-                average_lev = s.Player.Level
-            });
+                average_lev = s.Player.Level,
+                n_small_num = COUNTRY_ATTACKS - s.Player.State<Citizen>().Attacks
+            };
+            foreach (int id in Tables.Ids("CountryBattleCity"))
+            {
+                ret.ascription.Add(Tables.Int(Tables.Row("CountryBattleCity", id), "Country"));
+                ret.city_time.Add(0);
+            }
+            s.Reply(Cross, 4, ret);
         }
 
         /// <summary>Sign-up is taken once, in the sign-up phase only.</summary>
