@@ -1,3 +1,4 @@
+using com.zalvevex.conquer.model.helper;
 using Sellelio.Unity.Net.Client;
 using Xunit;
 using Device = Start.Device;
@@ -32,8 +33,15 @@ namespace Tests.Union
             Assert.True(Device.Click("ArenaPanel/MiddleRightLayer/Challenge/Rival_1"));
             Assert.True(Game.RunUntil(() => Game.Window("PlayerInfoPanel") != null));
             Assert.True(Device.Click("PlayerInfoPanel/Layer/ConfirmBtn"));
+            int prestige = MonoSingleton<CPlayerDataManger>.instance.AttributeData.ArenaPrestige;
             bool won = Fight.RunToTheResult();
             Assert.Equal(times - 1, Pvp.ArenaChallengeTimes);
+            // won or lost, the prestige that the role's post gives, shown as the result's reward
+            Property post, next;
+            Utils.GetPostByFame(prestige, out post, out next);
+            int gain = post.GetProperty<int>(won ? PID.Win_active : PID.Fail_active);
+            Assert.True(Game.RunUntil(() => MonoSingleton<CPlayerDataManger>.instance.AttributeData.ArenaPrestige == prestige + gain, 30f));
+            Assert.Equal(gain.ToString(), Device.Find("FightResultPanel/UIPanel/" + (won ? "VictoryLayer" : "FailureLayer") + "/Layer/ItemList/ReWardItem(Clone)").GetComponent<UILabel>().text);
             // the server's answer to the fight's end marks a beaten rival
             RoleEntity rival = Pvp.ArenaChallengeList[0];
             Assert.True(Game.RunUntil(() => rival.arenaIsPass == won && Pvp.ArenaWinTimes == (won ? 1 : 0), 30f));

@@ -6,8 +6,9 @@ namespace Tests.Union
 {
     /// <summary>
     /// The country battle, from the activity hall's entry: in the sign-up phase the preparation
-    /// window takes one sign-up; once sign-up closes (the server's phase moves on) it shows the
-    /// preparing phase with no sign-up button.
+    /// window counts down and takes one sign-up; once sign-up closes (the server's phase moves on)
+    /// it shows the preparing phase with no sign-up button. In the fighting phase a city tapped on
+    /// the map is fought, and its exploit ranks the role.
     /// </summary>
     public class CountryBattleTests
     {
@@ -18,29 +19,37 @@ namespace Tests.Union
             get { return MonoSingleton<CountryBattleManage>.instance; }
         }
 
-        static void OpenTheCountryBattle()
+        static string Label(string path)
+        {
+            return Device.Find(path).GetComponent<UILabel>().text;
+        }
+
+        static void OpenTheCountryBattle(string window)
         {
             ActivityData country = MonoSingleton<ActivityDataManage>.instance.ActivityDataList.Find(a => a.ActivePanal == "CountryBattlePanel");
             MonoSingleton<ActivityDataManage>.instance.OpenWindInName(country, true);
-            Assert.True(Game.RunUntil(() => Game.Window("CountryPrepar") != null, 30f));
+            Assert.True(Game.RunUntil(() => Game.Window(window) != null, 30f));
         }
 
         [Fact]
-        public void Sign_up_is_taken_once_in_its_phase_and_closes_with_it()
+        public void Sign_up_counts_down_is_taken_once_in_its_phase_and_closes_with_it()
         {
             int signUpLasts = UnionHandlers.SignUpLasts;
             try
             {
                 Player.LogIn();
                 Assert.True(Game.RunUntil(() => Country.MyData.State == 1, 30f));
-                OpenTheCountryBattle();
+                OpenTheCountryBattle("CountryPrepar");
                 Assert.True(Device.Find(SignUp).activeSelf);
                 Assert.Equal(0, Country.MyData.IsSign);
+                Assert.Equal("Sign up", Label(SignUp + "/BtnName"));
+                Assert.True(Game.RunUntil(() => System.Text.RegularExpressions.Regex.IsMatch(Label("CountryPrepar/ColdDownTime"), @"^\d\d:\d\d:\d\d$")));
 
                 Assert.True(Device.Click(SignUp));
                 Assert.True(Game.RunUntil(() => Country.MyData.IsSign == 1, 30f));
-                // the button stays, greyed; a second click sends nothing
+                // the button stays, greyed and named so; a second click sends nothing
                 Assert.True(Device.Find(SignUp).activeSelf);
+                Assert.Equal("Signed up", Label(SignUp + "/BtnName"));
                 Assert.True(Device.Click(SignUp));
 
                 // sign-up closes: the server's next answer is the preparing phase, without the button
@@ -48,7 +57,7 @@ namespace Tests.Union
                 // (asked again until the request's cooldown lets it go)
                 Assert.True(Game.RunUntil(() => { Country.CROSS_SERVER_CS_REQCROSSINFO(); return Country.MyData.State == 2; }, 30f));
                 UIManager.Instance().CloseWindow(WinID.CountryPrepar);
-                OpenTheCountryBattle();
+                OpenTheCountryBattle("CountryPrepar");
                 Assert.False(Game.Window("CountryPrepar").transform.Find("ColdDownTime/BtnEnter").gameObject.activeSelf);
                 Assert.Equal(1, Country.MyData.IsSign);
                 UIManager.Instance().CloseWindow(WinID.CountryPrepar);
@@ -60,33 +69,49 @@ namespace Tests.Union
         }
 
         /// <summary>
-        /// A city's fight (as the city window's attack asks for it) runs in the battle engine and
-        /// its result reaches the server: the answer takes one small attack and carries the
-        /// damage the fight did.
+        /// With the phases set short the battle is on: Xuchang, of the second country beside the
+        /// first's Luoyang, tapped on the map opens its window, whose attack fights it in the
+        /// battle engine; the result uses an attack and gives exploit, which the rank list shows.
         /// </summary>
         [Fact]
-        public void A_city_fight_sends_its_result_and_uses_an_attack()
+        public void A_city_tapped_on_the_map_is_fought_and_its_exploit_ranks_the_role()
         {
-            Player.LogIn();
-            Assert.True(Game.RunUntil(() => { Country.CROSS_SERVER_CS_REQCROSSINFO(); return Country.MyData.State == 1; }, 30f));
-            int attacks = Country.MyData.SmallAttackNum;
-            HeroEraProto.RetCrossBattleRezult answer = null;
-            CSystemEventManager.EventCallBack<HeroEraProto.RetCrossBattleRezult> got = m => answer = m;
-            CSystemEventManager.AddEventListener(ESystemEventType.BattleRezultBack, got);
+            int signUpLasts = UnionHandlers.SignUpLasts, prepareLasts = UnionHandlers.PrepareLasts;
             try
             {
-                Country.CROSS_SERVER_CS_REQCITYBATTLE(1, 0);
+                UnionHandlers.SignUpLasts = 0;
+                UnionHandlers.PrepareLasts = 0;
+                Player.LogIn();
+                Assert.True(Game.RunUntil(() => { Country.CROSS_SERVER_CS_REQCROSSINFO(); return Country.MyData.State == 0; }, 30f));
+                OpenTheCountryBattle("CountryBattlePanel");
+                Assert.True(Device.Click("CountryBattleMap(Clone)/2"));
+                Assert.True(Game.RunUntil(() => Game.Window("HarryPanel") != null, 30f));
+                int attacks = Country.MyData.SmallAttackNum;
+                Assert.True(attacks > 0);
+                Assert.True(Device.Click("HarryPanel/ATT/ATTButton"));
                 Fight.RunToTheResult();
-                Assert.True(Game.RunUntil(() => answer != null, 30f));
-                Assert.Equal(1, answer.ret_code);
-                Assert.Equal(800001, answer.object_id);
-                Assert.True(answer.diamage > 0);
-                Assert.Equal(attacks - 1, Country.MyData.SmallAttackNum);
+                Assert.True(Game.RunUntil(() => Country.MyData.SmallAttackNum == attacks - 1, 30f));
+                int exploit = global::Tests.Home.Home.Player.State<UnionHandlers.Citizen>().Exploit;
+                Assert.True(exploit > 0);
+                Assert.StartsWith("Damage: ", Label("FightResultPanel/UIPanel/Damage"));
                 Fight.Leave();
+
+                // back on the map from the city's window
+                Assert.True(Game.RunUntil(() => Game.Window("FightPanel") == null && Game.Window("HarryPanel") != null, 30f));
+                Assert.True(Device.Click("HarryPanel/CurrencyLayer(Clone)/CloseBtn"));
+                Assert.True(Game.RunUntil(() => Game.Window("CountryBattlePanel") != null, 30f));
+                Assert.True(Device.Click("CountryBattlePanel/BoxBtn/BtnRank"));
+                string row = "CountryRankPanel/MainContainer/ScoreRank/ScrollView/Warp/0/";
+                Assert.True(Game.RunUntil(() => Game.Window("CountryRankPanel") != null && Country.ExploitRankList.Count > 0, 30f));
+                Assert.Equal(exploit.ToString(), Label(row + "Score"));
+                Assert.Equal(MonoSingleton<CPlayerDataManger>.instance.AttributeData.Name + "[S1]", Label(row + "Name"));
+                Assert.True(Device.Click("CountryRankPanel/CloseBtn"));
+                UIManager.Instance().CloseAll();
             }
             finally
             {
-                CSystemEventManager.RemoveEventListener(ESystemEventType.BattleRezultBack, got);
+                UnionHandlers.SignUpLasts = signUpLasts;
+                UnionHandlers.PrepareLasts = prepareLasts;
             }
         }
     }

@@ -1,3 +1,4 @@
+using com.zalvevex.conquer.model.helper;
 using Xunit;
 using Device = Start.Device;
 
@@ -5,7 +6,8 @@ namespace Tests.Union
 {
     /// <summary>
     /// The rank window, from the main window's rank button: each tab asks the server for its
-    /// board and shows the role's place on it.
+    /// board and shows the role's place on it, under the tab's own description, and the board's
+    /// rows named.
     /// </summary>
     public class RankTests
     {
@@ -17,6 +19,11 @@ namespace Tests.Union
         static string MyPlace()
         {
             return Device.Find("CommonRankPanel/MyRankData").GetComponent<UILabel>().text;
+        }
+
+        static string FirstRow()
+        {
+            return Device.Find("CommonRankPanel/RankingList/ScrollView/Wrap/0/Name").GetComponent<UILabel>().text;
         }
 
         [Fact]
@@ -33,7 +40,8 @@ namespace Tests.Union
             {
                 Assert.True(Pvp.RankList_LV[i - 1].Ranking_Value >= Pvp.RankList_LV[i].Ranking_Value);
             }
-            Assert.EndsWith(":" + Pvp.NowPlayerRank_LV, MyPlace());
+            Assert.Equal(Config.Instance.GetColumn<string>(Config.Table.Rank, 1, PID.Description) + ":" + Pvp.NowPlayerRank_LV, MyPlace());
+            Assert.Equal(Pvp.RankList_LV[0].RoleName + " Lv." + Pvp.RankList_LV[0].Ranking_Value, FirstRow());
 
             // the ladder board: most points first
             Assert.True(Device.Click("CommonRankPanel/BG/BtnList/4"));
@@ -53,6 +61,7 @@ namespace Tests.Union
                 Assert.True(Pvp.RankList_YanWu[i - 1].Ranking_Value >= Pvp.RankList_YanWu[i].Ranking_Value);
             }
             Assert.EndsWith(":" + Pvp.NowPlayerRank_YanWu, MyPlace());
+            Assert.StartsWith(Pvp.RankList_YanWu[0].RoleName + " Lv.", FirstRow());
             Assert.True(Device.Click("CommonRankPanel/Close_Button"));
         }
     }

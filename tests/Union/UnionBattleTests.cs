@@ -6,8 +6,9 @@ namespace Tests.Union
 {
     /// <summary>
     /// The alliance war, from the alliance window's battle button: before the war opens the
-    /// preparation window shows the time left; once it opens its enter button opens the battle
-    /// window, an empty stronghold taken uses an occupation and scores for the alliance.
+    /// preparation window shows the time left, and the rank reward of the role's place is taken
+    /// once; once it opens its enter button opens the battle window, an empty stronghold taken
+    /// uses an occupation, scores for the alliance and shows in its own cell.
     /// </summary>
     public class UnionBattleTests
     {
@@ -31,6 +32,17 @@ namespace Tests.Union
                 Assert.Equal(0, War.IsOpenLeagueFight);
                 Assert.InRange(War.OpenLeagueFightTime, 1, 3600);
 
+                // the role's rank reward: the goods of its place's row reach the bag
+                Assert.True(Game.RunUntil(() => War.LeagueRankData_My.RankLv > 0, 30f));
+                int[] reward = War.GetGiftReward(2, War.LeagueRankData_My.RankLv)[0];
+                long held = MonoSingleton<BagDataManager>.instance.GetPropNum(reward[0]);
+                string mine = "UnionBattleRewardPanel/MainContainer/GetGift/PerReward/IsGift/";
+                Assert.True(Device.Click("UnionPreparPanel/MainContainer/BoxLock/BoxBtn/BtnReward"));
+                Assert.True(Game.RunUntil(() => Game.Window("UnionBattleRewardPanel") != null));
+                Assert.True(Device.Click(mine + "BtnGet"));
+                Assert.True(Game.RunUntil(() => MonoSingleton<BagDataManager>.instance.GetPropNum(reward[0]) == held + reward[1] && Device.Find(mine + "Finish").activeSelf, 30f));
+                Assert.True(Device.Click("UnionBattleRewardPanel/CloseBtn"));
+
                 // the war's time comes: the enter button opens the battle
                 UnionHandlers.WarOpensIn = 0;
                 // (clicked again until the request's cooldown lets it go)
@@ -44,8 +56,10 @@ namespace Tests.Union
                 Assert.True(Game.RunUntil(() => Game.Window("UBCityPanel") != null && War.GetStrongholdData(LeagueFightCity.LuoYang).Count > 0, 30f));
                 Assert.True(Device.Click("UBCityPanel/MainContainer/ScrollView/Warp/Stronghold(Clone)/Stronghold_1"));
                 Assert.True(Game.RunUntil(() => War.MyFightData.OccupantNum == uses - 1 && War.LeagueRankData_All.RankScore == 10, 30f));
-                LeagueFightData held = War.GetStrongholdData(LeagueFightCity.LuoYang).Find(d => d.StrongholdID == 1);
-                Assert.Equal(MonoSingleton<CPlayerDataManger>.instance.AttributeData.Id, held.OccupyRoleID);
+                LeagueFightData taken = War.GetStrongholdData(LeagueFightCity.LuoYang).Find(d => d.StrongholdID == 1);
+                Assert.Equal(MonoSingleton<CPlayerDataManger>.instance.AttributeData.Id, taken.OccupyRoleID);
+                Assert.True(Game.RunUntil(() => Device.Find("UBCityPanel/MainContainer/ScrollView/Warp/Stronghold(Clone)/Stronghold_1/Occupy/RoleName") != null));
+                Assert.Equal(MonoSingleton<CPlayerDataManger>.instance.AttributeData.Name, Device.Find("UBCityPanel/MainContainer/ScrollView/Warp/Stronghold(Clone)/Stronghold_1/Occupy/RoleName").GetComponent<UILabel>().text);
                 Assert.Equal(1, War.MyFightData.HaveCityNum);
                 Player.LogIn();
             }
