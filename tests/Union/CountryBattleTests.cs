@@ -24,11 +24,15 @@ namespace Tests.Union
             return Device.Find(path).GetComponent<UILabel>().text;
         }
 
+        /// <summary>The activity hall's country battle card: it asks for the phase and opens by the one held, so it is clicked until the window opens.</summary>
         static void OpenTheCountryBattle(string window)
         {
-            ActivityData country = MonoSingleton<ActivityDataManage>.instance.ActivityDataList.Find(a => a.ActivePanal == "CountryBattlePanel");
-            MonoSingleton<ActivityDataManage>.instance.OpenWindInName(country, true);
-            Assert.True(Game.RunUntil(() => Game.Window(window) != null, 30f));
+            const string cells = "ActivityHallPanel/RoomContainer/ScrollView/WrapUnion/Generals";
+            Assert.True(Device.Click("MainPanel/TopFunctionModel/ActivityHallBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("ActivityHallPanel") != null));
+            int card = System.Linq.Enumerable.First(new[] { 1, 2, 3, 4 }, i => Device.Find(cells + i + "/Name").GetComponent<UISprite>().spriteName == "ActivityName_Country");
+            Assert.True(Game.RunUntil(() => Game.Window(window) != null || !Device.Click(cells + card + "/BtnBG"), 30f));
+            Assert.NotNull(Game.Window(window));
         }
 
         [Fact]
