@@ -366,7 +366,7 @@ namespace GameServer
             return true;
         }
 
-        /// <summary>The bought goods go to the bag, stacked on a stack of the same item.</summary>
+        /// <summary>The goods given (bought or rewarded) go to the bag, stacked on a stack of the same item.</summary>
         public static void Give(Session s, HeroesState st, int itemId, int count)
         {
             if (itemId == 700005) { st.Gold += count; SendCurrencies(s, st); return; }
