@@ -3,7 +3,7 @@
 // rank rewards), the arena (rivals, challenges and their count, buying challenges) and robbing
 // granaries (targets, raids and their count, results, raid records, buying raids), the alliance's
 // skills and offering seats, the stairs (ladder list, challenges, results), the country battle
-// (its phase, sign-up, chat), the hotel's visitors, heroes on patrol and the level, arena and
+// (its phase, sign-up, chat, city fights, rank), the hotel's visitors, heroes on patrol and the level, arena and
 // ladder ranks.
 using System;
 using System.Collections.Generic;
