@@ -263,7 +263,7 @@ public partial class Config : MonoBehaviour
     {
         Property row = GetRow(table, id);
         PID first;
-        if (row == null || !m_FirstValue.TryGetValue(table, out first))
+        if (row == null || !m_FirstValue.TryGetValue(PairKey((int)table, id), out first))
         {
             return default(T);
         }
@@ -461,7 +461,8 @@ public partial class Config : MonoBehaviour
         return string.IsNullOrEmpty(text) ? new string[0] : text.Replace("\r\n", "\n").Split('\n');
     }
 
-    private Dictionary<Table, PID> m_FirstValue = new Dictionary<Table, PID>();
+    /// <summary>Each row's first column after its id, by PairKey(table, id).</summary>
+    private Dictionary<long, PID> m_FirstValue = new Dictionary<long, PID>();
 
     static long PairKey(int id1, int id2)
     {
@@ -499,10 +500,6 @@ public partial class Config : MonoBehaviour
                     if (Enum.TryParse(cells[i].Trim(), false, out id) && Enum.IsDefined(typeof(PID), id))
                     {
                         columns[i] = id;
-                        if (i == 1 && !m_FirstValue.ContainsKey(table))
-                        {
-                            m_FirstValue[table] = id;
-                        }
                     }
                     else if (i > 0)
                     {
@@ -526,6 +523,10 @@ public partial class Config : MonoBehaviour
             }
             var row = new Property(values);
             rows[key] = row;
+            if (columns.Length > 1 && columns[1].HasValue)
+            {
+                m_FirstValue[PairKey((int)table, key)] = columns[1].Value;
+            }
             if (row.HasProperty(PID.Id1) && row.HasProperty(PID.Id2))
             {
                 pairs[PairKey(row.GetProperty<int>(PID.Id1), row.GetProperty<int>(PID.Id2))] = row;

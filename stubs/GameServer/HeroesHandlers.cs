@@ -16,6 +16,8 @@ namespace GameServer
         public int WujiangExp = 2000;
         /// <summary>Army experience, spent on soldier levels.</summary>
         public int ArmyExp = 1000;
+        /// <summary>General souls, which a recruited hero already held becomes, spent on exchanged heroes.</summary>
+        public int GeneralSoul;
         /// <summary>Owned heroes by uid: two to begin with, the first on the battle line.</summary>
         public readonly Dictionary<long, ScSingleHero> Heroes = new Dictionary<long, ScSingleHero>();
         /// <summary>The heroes' stand position (HeroPosType) of each army type, 1 to 3.</summary>
@@ -190,6 +192,7 @@ namespace GameServer
             data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_Diamond, value = st.Diamond });
             data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_WujiangExp, value = st.WujiangExp });
             data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_ArmyExp, value = st.ArmyExp });
+            data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_GeneralSoul, value = st.GeneralSoul });
             s.Reply(League, (ushort)CmdMainType.ROOTLEAGUE_SC_MAIN_CHANGE_INFO, data);
         }
 
@@ -316,7 +319,7 @@ namespace GameServer
         /// Takes a good's price from the currency it is paid in (Discount 1: DiscountPrice percent of
         /// Price), as the shop row gives it; false, taking nothing, when the role has too little.
         /// </summary>
-        static bool Pay(Session s, HeroesState st, Dictionary<string, string> row, int count)
+        public static bool Pay(Session s, HeroesState st, Dictionary<string, string> row, int count)
         {
             int price = Tables.Int(row, "Price");
             if (Tables.Int(row, "Discount") == 1) price = price * Tables.Int(row, "DiscountPrice") / 100;
@@ -324,17 +327,29 @@ namespace GameServer
             int currency = Tables.Int(row, "CostType");
             if (currency == 700005 && st.Gold >= price) st.Gold -= price;
             else if (currency == 700006 && st.Diamond >= price) st.Diamond -= price;
+            else if (currency == 700008 && st.GeneralSoul >= price) st.GeneralSoul -= price;
             else return false;
             SendCurrencies(s, st);
             return true;
         }
 
-        /// <summary>The bought goods go to the bag, stacked on a stack of the same item.</summary>
+        /// <summary>The bought goods go to the bag, stacked on a stack of the same item; a general (general table) joins the role's heroes.</summary>
         public static void Give(Session s, HeroesState st, int itemId, int count)
         {
             if (itemId == 700005) { st.Gold += count; SendCurrencies(s, st); return; }
             if (itemId == 700006) { st.Diamond += count; SendCurrencies(s, st); return; }
             if (itemId == 700002) { st.WujiangExp += count; SendCurrencies(s, st); return; }
+            if (itemId == 700008) { st.GeneralSoul += count; SendCurrencies(s, st); return; }
+            if (Tables.Row("general", itemId) != null)
+            {
+                long heroUid = 1;
+                foreach (long key in st.Heroes.Keys) heroUid = Math.Max(heroUid, key + 1);
+                var hero = new ScSingleHero { hero_uid = heroUid, hero_id = itemId, grade = 1, strong_grade = 1 };
+                st.Heroes[heroUid] = hero;
+                s.Reply(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTHERO_SC_ADD_HEROMES, hero);
+                s.Reply(MainSystem, (ushort)SCPackMSG_SYSTEM_SUB.ROOTSYSTEM_SC_SENDONEHEROTEMP, new SendOneHeroTempStoC { hero_temp = itemId });
+                return;
+            }
             foreach (CommonItemPropp stack in st.Items.Values)
             {
                 if (stack.item_id != itemId) continue;
@@ -735,7 +750,7 @@ namespace GameServer
         }
 
         /// <summary>Takes the goods from the bag and the gold when all are held, the new currencies sent; whether they were.</summary>
-        static bool PayGoods(Session s, HeroesState st, List<int[]> goods, int gold)
+        public static bool PayGoods(Session s, HeroesState st, List<int[]> goods, int gold)
         {
             if (gold > st.Gold) return false;
             foreach (int[] good in goods)
