@@ -1,6 +1,7 @@
 // The game server's stand-in: the battle part's requests: starting a level's fight (it costs the
 // level's energy, sent with the role's data on entering the game), its result (the level passed and
-// its rewards given on a win), sweeping a passed level and buying more fights.
+// its rewards given on a win), sweeping a passed level and buying more fights; the main map's wild
+// monsters (sent on entering the game) and their fights, which give the monster's rewards.
 using System.Collections.Generic;
 using HeroEraProto;
 using cmd;
@@ -15,6 +16,15 @@ namespace GameServer
         const ushort League = (ushort)CmdRootType.CMD_ROOT_LEAGUE;
         /// <summary>The role's experience (prestige) as a reward's item id.</summary>
         const int Prestige = 700001;
+        const ushort Wild = (ushort)CmdRootType.CMD_ROOT_WILD_MONSTER;
+
+        /// <summary>A player's wild monsters on its map (their wildevent id by uid) and the ones under attack.</summary>
+        public class WildState
+        {
+            public readonly Dictionary<int, int> Monsters = new Dictionary<int, int>();
+            public readonly HashSet<int> Attacked = new HashSet<int>();
+            public int NextUid = 1;
+        }
 
         /// <summary>A player's levels: the ones passed and the fights left on each.</summary>
         public class LevelState
@@ -38,6 +48,9 @@ namespace GameServer
         public static void Register(Registry r)
         {
             r.EnterGame.Add(SendEnergy);
+            r.EnterGame.Add(SendWild);
+            r.On<AttackMonster_ToS>(Wild, (ushort)CmdMainType.ROOTLOGIN_SC_MAIN_LISTNUM, AttackMonster);
+            r.On<KillMonster_ToS>(Wild, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_USERCREATE, KillMonster);
             r.On<FBBattleRequest>(Fb, (ushort)CmdMainType.ROOTFB_CS_FB_BATTLE, StartFight);
             r.On<QuitFBBattleRequest>(Fb, (ushort)CmdMainType.ROOTFB_CS_QUIT_FB_BATTLE_REQUEST, QuitFight);
             r.On<UseCDFBBattleRequest>(Fb, (ushort)CmdMainType.ROOTFB_CS_USE_CD_FB_BATTLE_REQUEST, Sweep);
@@ -114,7 +127,15 @@ namespace GameServer
             if (level == null) return rewards;
             if (Tables.Int(level, "Reward_EXPRole1") > 0) rewards.Add(new PokerItem { item_id = Prestige, num = Tables.Int(level, "Reward_EXPRole1") });
             if (Tables.Int(level, "Reward_Gold") > 0) rewards.Add(new PokerItem { item_id = 700005, num = Tables.Int(level, "Reward_Gold") });
-            var row = Tables.Row("reward", Tables.Int(level, "Reward"));
+            rewards.AddRange(RewardGoods(Tables.Int(level, "Reward")));
+            return rewards;
+        }
+
+        /// <summary>The goods of a reward row: the reward table's Goods_List, Number of each.</summary>
+        static List<PokerItem> RewardGoods(int rewardId)
+        {
+            var rewards = new List<PokerItem>();
+            var row = Tables.Row("reward", rewardId);
             if (row == null) return rewards;
             string[] goods = row["Goods_List"].Split(','), counts = row["Number"].Split(',');
             for (int i = 0; i < goods.Length; i++)
@@ -187,6 +208,58 @@ namespace GameServer
             state.Bought[req.fb_id] = bought + num;
             state.Remain[req.fb_id] = state.RemainOf(req.fb_id) + num;
             s.Reply(Fb, (ushort)CmdMainType.ROOTFB_SC_FB_BUYNUMRET, new UserFBNumBuyReturn { area_fb_id = req.area_fb_id, fb_id = req.fb_id, remain_times = state.Remain[req.fb_id], buy_times = bought + num });
+        }
+
+        /// <summary>
+        /// The role's wild monsters on its map; when none is left, the map's events (its wildmap
+        /// row's Event list) come anew, each a monster of its own uid.
+        /// </summary>
+        static void SendWild(Session s)
+        {
+            var wild = s.Player.State<WildState>();
+            var map = Tables.Row("wildmap", s.Player.MapId);
+            string events;
+            if (wild.Monsters.Count == 0 && map != null && map.TryGetValue("Event", out events))
+            {
+                foreach (string id in events.Split(',')) wild.Monsters[wild.NextUid++] = int.Parse(id);
+            }
+            var data = new SendAllWildData { map_id = s.Player.MapId };
+            foreach (var monster in wild.Monsters) data.all_monster_data.Add(new WildMonsterProp { WildMonster_uid = monster.Key, WildMonster_id = monster.Value });
+            s.Reply(Wild, 1, data);
+        }
+
+        /// <summary>The role's generals reach a wild monster: its fight starts (told back) while the monster stands.</summary>
+        static void AttackMonster(Session s, AttackMonster_ToS req)
+        {
+            var wild = s.Player.State<WildState>();
+            if (!wild.Monsters.ContainsKey(req.WildMonster_uid)) return;
+            wild.Attacked.Add(req.WildMonster_uid);
+            s.Reply(Wild, (ushort)CmdMainType.ROOTLOGIN_SC_MAIN_LISTNUM, new AttackMonster_ToC { WildMonster_uid = req.WildMonster_uid });
+        }
+
+        /// <summary>
+        /// A wild monster's fight ends, won by the role's generals that fought it: the monster goes
+        /// (told as its removal) and gives its monster row's Reward_certain goods, told as the
+        /// fight's reward and the map's record. Nothing for a monster not under attack or with
+        /// none of the role's generals.
+        /// </summary>
+        static void KillMonster(Session s, KillMonster_ToS req)
+        {
+            var wild = s.Player.State<WildState>();
+            int eventId;
+            if (!wild.Attacked.Contains(req.WildMonster_uid) || !wild.Monsters.TryGetValue(req.WildMonster_uid, out eventId)
+                || !req.hero_id.Exists(id => s.Player.State<HeroesState>().Heroes.ContainsKey(id))) return;
+            wild.Monsters.Remove(req.WildMonster_uid);
+            wild.Attacked.Remove(req.WildMonster_uid);
+            var wildEvent = Tables.Row("wildevent", eventId);
+            var monster = wildEvent == null ? null : Tables.Row("monster", Tables.Int(wildEvent, "Monster_Id"));
+            List<PokerItem> rewards = monster == null ? new List<PokerItem>() : RewardGoods(Tables.Int(monster, "Reward_certain"));
+            Give(s, rewards);
+            var ret = new KillMonster_ToC { WildMonster_uid = req.WildMonster_uid };
+            foreach (PokerItem reward in rewards) ret.item_list.Add(new MonsterReward { item_id = reward.item_id, item_num = reward.num });
+            s.Reply(Wild, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_USERCREATE, ret);
+            s.Reply(Wild, 14, ret);
+            s.Reply(Wild, 3, new DelMonster { WildMonster_uid = req.WildMonster_uid });
         }
     }
 }

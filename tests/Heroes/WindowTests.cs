@@ -549,5 +549,46 @@ namespace Tests.Heroes
             Assert.False(Lord.State.Soldiers.ContainsKey(270051));
             Assert.Equal(crates - 1, Lord.State.Items[1].num);
         }
+
+        [Fact]
+        public void The_recruit_buildings_free_draw_gives_a_showcase_general_or_its_souls_and_souls_exchange_a_general()
+        {
+            Lord.LogIn();
+            const string arena = "JL_GeneralsArena/Panel/";
+            var heroes = MonoSingleton<HeroDataManager>.instance;
+            // the generals' handbook building's tap
+            Device.Click("JL_MainScene/Map/Build_14");
+            Assert.True(Game.RunUntil(() => Game.Window("JL_GeneralsArena") != null));
+            // its showcase of the generals a draw gives (Roll_General_Show)
+            Assert.Equal("Hero_100001", Device.Find(arena + "Lottery/ScrollView/HeroList/Grid (1)/Icon").GetComponent<UISprite>().spriteName);
+            var held = Lord.State.Heroes.Values.Select(h => h.hero_id).ToList();
+            int souls = Lord.State.GeneralSoul, diamonds = Lord.State.Diamond;
+
+            // the day's first diamond draw is free: one showcase general, new or turned into its quality's souls
+            Assert.Equal("Free", Text(arena + "Lottery/RightPanel/OneBtn/Sprite"));
+            Assert.True(Lord.Click(arena + "Lottery/RightPanel/OneBtn", () => Device.Find(arena + "GetGoodsPanel/OnceGoods") != null, 30f));
+            string icon = Device.Find(arena + "GetGoodsPanel/OnceGoods").GetComponent<UISprite>().spriteName;
+            JL_Hero drawn = heroes.HeroDataList.Single(h => h.Hero_Icon == icon);
+            Assert.Equal(diamonds, Lord.State.Diamond);
+            if (held.Contains(drawn.ID))
+            {
+                Assert.Equal(souls + Config.instance.GetColumn<int>(Config.Table.divide, drawn.Hero_Quality, com.zalvevex.conquer.model.helper.PID.Number), Lord.State.GeneralSoul);
+            }
+            else
+            {
+                Assert.True(Game.RunUntil(() => heroes.MyHeroDataList.Any(h => h.ID == drawn.ID)));
+            }
+
+            // the exchange tab: Lady Mei, not in the showcase, for her 40 souls (the role given them, as the server tells it)
+            Lord.State.GeneralSoul = 40;
+            var update = new HeroEraProto.UpdateLeagueData();
+            update.update_info.Add(new HeroEraProto.UpdateLeagueInfo { type_id = HeroEraProto.LeagueInfoType.league_basic_info_type_GeneralSoul, value = 40 });
+            Server.Sends(3, 3, update);
+            Assert.True(Device.Click(arena + "GeneralBtn"));
+            string mei = arena + "General/ScrollView/WrapContent/GeneralItem(Clone)0/TopItem";
+            Assert.Contains("Lady Mei", Text(mei + "/Name"));
+            Assert.True(Lord.Click(mei + "/ConfirmBtn", () => heroes.MyHeroDataList.Any(h => h.ID == 100005) && Shown(mei, "HasGet"), 30f));
+            Assert.Equal(0, Lord.State.GeneralSoul);
+        }
     }
 }
