@@ -16,6 +16,8 @@ namespace GameServer
         public int WujiangExp = 2000;
         /// <summary>Army experience, spent on soldier levels.</summary>
         public int ArmyExp = 1000;
+        /// <summary>General souls, which a recruited hero already held becomes, spent on exchanged heroes.</summary>
+        public int GeneralSoul;
         /// <summary>Owned heroes by uid: two to begin with, the first on the battle line.</summary>
         public readonly Dictionary<long, ScSingleHero> Heroes = new Dictionary<long, ScSingleHero>();
         /// <summary>The heroes' stand position (HeroPosType) of each army type, 1 to 3.</summary>
@@ -30,8 +32,10 @@ namespace GameServer
         public readonly Dictionary<int, OneEquipProp> Equips = new Dictionary<int, OneEquipProp>();
         /// <summary>A refine's rolled property, waiting to be kept or dropped.</summary>
         public RequstEquipChangeProp_ret RolledProp;
-        /// <summary>How many of each server-listed shop good (mystery_shop id) were bought.</summary>
-        public readonly Dictionary<int, int> ShopBought = new Dictionary<int, int>();
+        /// <summary>How many of each server-listed shop good (mystery_shop id) were bought, by shop (the mystery and material shops list the same rows).</summary>
+        public readonly Dictionary<ShopType, Dictionary<int, int>> ShopBought = new Dictionary<ShopType, Dictionary<int, int>>();
+        /// <summary>The server-listed shops' refreshes made, by shop.</summary>
+        public readonly Dictionary<ShopType, int> ShopRefreshes = new Dictionary<ShopType, int>();
         /// <summary>Today's tasks by id with their state: 1 under way, 2 done (its reward waits), 3 reward taken.</summary>
         public readonly Dictionary<int, TaskInfoProp> TodayTasks = new Dictionary<int, TaskInfoProp>();
         /// <summary>Today's task points (a done task's reward adds its Daily_Task Vitality) and the points boxes (Vitality rows) opened.</summary>
@@ -74,6 +78,10 @@ namespace GameServer
         /// <summary>The wheel's luck (a spin at price 247's full luck lands on a rare slot) and its spin-count rewards (LuckyZhuanPanCount rows) taken.</summary>
         public int WheelLuck;
         public int WheelStagesTaken;
+        /// <summary>The role's VIP level: 0, as no recharge is ever paid here.</summary>
+        public int VipLevel;
+        /// <summary>The VIP levels whose gift was bought.</summary>
+        public readonly HashSet<int> VipGifts = new HashSet<int>();
 
         public HeroesState()
         {
@@ -126,8 +134,10 @@ namespace GameServer
             r.On<RequstEquipChangeProp>(Equip, (ushort)EQUIP_SYSTEM.CS_REQUEST_CHANGEPROP, EquipRollProp);
             r.On<RequstReplaceProp>(Equip, (ushort)EQUIP_SYSTEM.CS_REPLACE_PROP, EquipKeepProp);
             r.On<reqBuyGoods>(Shop, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_USERCREATE, BuyGoods);
-            r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_MYSTERYSHOP, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_MYSTERYSHOP, ShopList<MysteryShopItemList>(s)));
-            r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_MATERIALSHOP, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_MATERIALSHOP, ShopList<MaterialShopItemList>(s)));
+            r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_MYSTERYSHOP, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_MYSTERYSHOP, ShopList<MysteryShopItemList>(s, ShopType.MYSTERY_SHOP)));
+            r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_MATERIALSHOP, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_MATERIALSHOP, ShopList<MaterialShopItemList>(s, ShopType.MATERIAL_SHOP)));
+            r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_DIAMONDREQUEST_MYSTERYSHOP, s => RefreshShop<MysteryShopItemList>(s, ShopType.MYSTERY_SHOP, (ushort)CmdMainType.ROOTSHOP_SC_DIAMONDREQUEST_MYSTERYSHOP));
+            r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_DIAMONDREQUEST_MATERIALSHOP, s => RefreshShop<MaterialShopItemList>(s, ShopType.MATERIAL_SHOP, (ushort)CmdMainType.ROOTSHOP_SC_DIAMONDREQUEST_MATERIALSHOP));
             r.On<RequestBuyItemFromShop>(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_BUY_ITEM, BuyItem);
             r.On<TaskDataRequest>(Task, 1, Tasks);
             r.On<FetchTaskRewardRequest>(Task, 2, TaskReward);
@@ -169,6 +179,7 @@ namespace GameServer
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_GET_EVERYCHANGEINFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_GET_EVERYCHANGEINFO, new GetEveryChangeInfoRetMsg()));
             r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_SHOPINFO_REQUEST, ShopInfo);
             r.On<ReqBuyDiamondFromTecent>(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_BUYDIAMOND, OrderRecharge);
+            r.On<FetchVipRewardRequest>(MainSystem, (ushort)CmdMainType.ROOTSYSTEM_CS_FETCH_VIP_REWARD, VipGift);
             // The recharges whose first purchase was paid (its double used up): none, as none is paid here.
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_FIRST_DOUBLE, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_FIRST_DOUBLE, new RetReqFirstDouble()));
             r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_PVPSHOPDATA, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_PVPSHOPDATA, new PvpShopItemList()));
@@ -227,6 +238,7 @@ namespace GameServer
             data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_Diamond, value = st.Diamond });
             data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_WujiangExp, value = st.WujiangExp });
             data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_ArmyExp, value = st.ArmyExp });
+            data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_GeneralSoul, value = st.GeneralSoul });
             s.Reply(League, (ushort)CmdMainType.ROOTLEAGUE_SC_MAIN_CHANGE_INFO, data);
         }
 
@@ -353,7 +365,7 @@ namespace GameServer
         /// Takes a good's price from the currency it is paid in (Discount 1: DiscountPrice percent of
         /// Price), as the shop row gives it; false, taking nothing, when the role has too little.
         /// </summary>
-        static bool Pay(Session s, HeroesState st, Dictionary<string, string> row, int count)
+        public static bool Pay(Session s, HeroesState st, Dictionary<string, string> row, int count)
         {
             int price = Tables.Int(row, "Price");
             if (Tables.Int(row, "Discount") == 1) price = price * Tables.Int(row, "DiscountPrice") / 100;
@@ -361,17 +373,29 @@ namespace GameServer
             int currency = Tables.Int(row, "CostType");
             if (currency == 700005 && st.Gold >= price) st.Gold -= price;
             else if (currency == 700006 && st.Diamond >= price) st.Diamond -= price;
+            else if (currency == 700008 && st.GeneralSoul >= price) st.GeneralSoul -= price;
             else return false;
             SendCurrencies(s, st);
             return true;
         }
 
-        /// <summary>The goods given (bought or rewarded) go to the bag, stacked on a stack of the same item.</summary>
+        /// <summary>The goods given (bought or rewarded) go to the bag, stacked on a stack of the same item; a general (general table) joins the role's heroes.</summary>
         public static void Give(Session s, HeroesState st, int itemId, int count)
         {
             if (itemId == 700005) { st.Gold += count; SendCurrencies(s, st); return; }
             if (itemId == 700006) { st.Diamond += count; SendCurrencies(s, st); return; }
             if (itemId == 700002) { st.WujiangExp += count; SendCurrencies(s, st); return; }
+            if (itemId == 700008) { st.GeneralSoul += count; SendCurrencies(s, st); return; }
+            if (Tables.Row("general", itemId) != null)
+            {
+                long heroUid = 1;
+                foreach (long key in st.Heroes.Keys) heroUid = Math.Max(heroUid, key + 1);
+                var hero = new ScSingleHero { hero_uid = heroUid, hero_id = itemId, grade = 1, strong_grade = 1 };
+                st.Heroes[heroUid] = hero;
+                s.Reply(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTHERO_SC_ADD_HEROMES, hero);
+                s.Reply(MainSystem, (ushort)SCPackMSG_SYSTEM_SUB.ROOTSYSTEM_SC_SENDONEHEROTEMP, new SendOneHeroTempStoC { hero_temp = itemId });
+                return;
+            }
             foreach (CommonItemPropp stack in st.Items.Values)
             {
                 if (stack.item_id != itemId) continue;
@@ -446,6 +470,30 @@ namespace GameServer
             s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_RET_BUYDIAMOND, new ReqBuyDiamondRet { shopid = req.shopid, orderid = order, nrmb = (int)Math.Round(price * 100) });
         }
 
+        /// <summary>
+        /// A VIP level's gift (VIP_gifts row) bought once for its Price in diamonds, its goods given;
+        /// refused with the tip of the reason: 37154 above the role's VIP level, 37155 bought
+        /// already, 9 too few diamonds.
+        /// </summary>
+        static void VipGift(Session s, FetchVipRewardRequest req)
+        {
+            HeroesState st = State(s);
+            var row = Tables.Row("VIP_gifts", req.lvl);
+            var ret = new FetchVipRewardReturn { lvl = req.lvl };
+            if (row == null || req.lvl > st.VipLevel) ret.ret_code = 37154;
+            else if (st.VipGifts.Contains(req.lvl)) ret.ret_code = 37155;
+            else if (st.Diamond < Tables.Int(row, "Price")) ret.ret_code = 9;
+            else
+            {
+                st.Diamond -= Tables.Int(row, "Price");
+                SendCurrencies(s, st);
+                st.VipGifts.Add(req.lvl);
+                string[] goods = row["GoodsID"].Split(','), counts = row["Number"].Split(',');
+                for (int i = 0; i < goods.Length; i++) Give(s, st, int.Parse(goods[i]), int.Parse(counts[i]));
+            }
+            s.Reply(MainSystem, (ushort)CmdMainType.ROOTSYSTEM_SC_FETCH_VIP_REWARD, ret);
+        }
+
         /// <summary>The diamond shop's counts bought, and the server's clock.</summary>
         static void ShopInfo(Session s)
         {
@@ -492,35 +540,77 @@ namespace GameServer
             s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_ONLINE_REWARD_FETCH, ret);
         }
 
-        /// <summary>The goods a server-listed shop shows (every mystery_shop row) and how many of each were bought.</summary>
-        static T ShopList<T>(Session s) where T : new()
+        /// <summary>How many goods a server-listed shop shows.</summary>
+        const int ShopListSize = 4;
+
+        /// <summary>The counts bought of a server-listed shop's goods.</summary>
+        static Dictionary<int, int> ShopBought(HeroesState st, ShopType shop)
+        {
+            Dictionary<int, int> bought;
+            if (!st.ShopBought.TryGetValue(shop, out bought)) st.ShopBought[shop] = bought = new Dictionary<int, int>();
+            return bought;
+        }
+
+        /// <summary>
+        /// The goods a server-listed shop shows and how many of each were bought: ShopListSize
+        /// mystery_shop rows in the table's order, the next ones after each of the shop's refreshes.
+        /// </summary>
+        static T ShopList<T>(Session s, ShopType shop) where T : new()
         {
             HeroesState st = State(s);
+            int refreshes;
+            st.ShopRefreshes.TryGetValue(shop, out refreshes);
+            var ids = new List<int>(Tables.Ids("mystery_shop"));
             var units = new List<ShopUnit>();
-            foreach (int id in Tables.Ids("mystery_shop"))
+            for (int i = 0; i < Math.Min(ShopListSize, ids.Count); i++)
             {
+                int id = ids[(refreshes * ShopListSize + i) % ids.Count];
                 int bought;
-                st.ShopBought.TryGetValue(id, out bought);
+                ShopBought(st, shop).TryGetValue(id, out bought);
                 units.Add(new ShopUnit { shopid = id, already_buynum = bought });
             }
             object list = new T();
-            if (list is MysteryShopItemList mystery) { mystery.fresh_time = Now(); mystery.item_unit.AddRange(units); }
-            if (list is MaterialShopItemList material) { material.fresh_time = Now(); material.item_unit.AddRange(units); }
+            if (list is MysteryShopItemList mystery) { mystery.fresh_time = Now(); mystery.fresh_num = refreshes; mystery.item_unit.AddRange(units); }
+            if (list is MaterialShopItemList material) { material.fresh_time = Now(); material.fresh_num = refreshes; material.item_unit.AddRange(units); }
             return (T)list;
         }
 
-        /// <summary>A mystery or material shop good: once each; refused (recode 1) when bought already or unpaid.</summary>
+        /// <summary>
+        /// A server-listed shop refreshed for diamonds at its price rule for the refreshes made (price
+        /// 227 the mystery shop's, 226 the material shop's; the first free), up to the role's VIP row's
+        /// count (SSDLimit, CLDLimit): its new goods, none bought, go back; refused, the list unchanged.
+        /// </summary>
+        static void RefreshShop<T>(Session s, ShopType shop, ushort command) where T : new()
+        {
+            HeroesState st = State(s);
+            int refreshes;
+            st.ShopRefreshes.TryGetValue(shop, out refreshes);
+            int price = PriceRule(shop == ShopType.MYSTERY_SHOP ? 227 : 226, refreshes);
+            var vip = Tables.Row("VIP", st.VipLevel);
+            int limit = vip == null ? 0 : Tables.Int(vip, shop == ShopType.MYSTERY_SHOP ? "SSDLimit" : "CLDLimit");
+            if (refreshes < limit && st.Diamond >= price)
+            {
+                st.Diamond -= price;
+                SendCurrencies(s, st);
+                st.ShopRefreshes[shop] = refreshes + 1;
+                ShopBought(st, shop).Clear();
+            }
+            s.Reply(Shop, command, ShopList<T>(s, shop));
+        }
+
+        /// <summary>A mystery or material shop good: once each in each shop; refused (recode 1) when bought already there or unpaid.</summary>
         static void BuyItem(Session s, RequestBuyItemFromShop req)
         {
             HeroesState st = State(s);
             var row = Tables.Row("mystery_shop", req.shop_item_id);
+            Dictionary<int, int> shopBought = ShopBought(st, req.shop_type);
             int bought;
-            st.ShopBought.TryGetValue(req.shop_item_id, out bought);
+            shopBought.TryGetValue(req.shop_item_id, out bought);
             var ret = new RequestBuyItemFromShopReturn { shop_type = req.shop_type, shop_item_id = req.shop_item_id, recode = 1 };
             if (row != null && bought == 0 && Pay(s, st, row, 1))
             {
                 bought = 1;
-                st.ShopBought[req.shop_item_id] = bought;
+                shopBought[req.shop_item_id] = bought;
                 Give(s, st, Tables.Int(row, "GoodsID"), Tables.Int(row, "Quantity"));
                 ret.recode = 0;
             }
@@ -1026,7 +1116,7 @@ namespace GameServer
         }
 
         /// <summary>Takes the goods from the bag and the gold when all are held, the new currencies sent; whether they were.</summary>
-        static bool PayGoods(Session s, HeroesState st, List<int[]> goods, int gold)
+        public static bool PayGoods(Session s, HeroesState st, List<int[]> goods, int gold)
         {
             if (gold > st.Gold) return false;
             foreach (int[] good in goods)
@@ -1074,13 +1164,21 @@ namespace GameServer
             }
         }
 
-        /// <summary>The formation as saved: the reply carries it back whole, the soldiers listed being the ones on the battle line.</summary>
+        /// <summary>
+        /// The formation as saved: the reply carries it back whole, the heroes listed standing in
+        /// their slots (on_fight_satue, 0 off the line) and the soldiers listed being the ones on the battle line.
+        /// </summary>
         static void SaveFormation(Session s, SaveFormationData req)
         {
             HeroesState st = State(s);
             foreach (SoldierProp soldier in st.Soldiers.Values)
             {
                 soldier.on_battle = req.soldier_id.Contains(soldier.soldier_id) ? 1 : 0;
+            }
+            foreach (ScSingleHero hero in st.Heroes.Values)
+            {
+                HeroPostion pos = req.hero_pos.Find(p => p.uid == hero.hero_uid);
+                hero.on_fight_satue = pos == null ? 0 : pos.postion;
             }
             foreach (ChangeHeroPosCS pos in req.arr_pos)
             {
@@ -1212,14 +1310,15 @@ namespace GameServer
         }
 
         /// <summary>
-        /// A research goes one level up, done after ResearchSeconds, paid by the research row of
-        /// that type (Id1) and level (Id2); refused, taking nothing, when the role has too little.
+        /// A research goes one level up, paid by the research row of that type (Id1) and level (Id2),
+        /// and runs ResearchSeconds (its end, ntime, sent); refused, taking nothing, while that type's
+        /// research still runs or when the role has too little.
         /// </summary>
         static void StartResearch(Session s, StartResearch_Camp req)
         {
             HeroesState st = State(s);
             Research_Camp_OneData research;
-            if (!st.Research.TryGetValue(req.ntype, out research)) return;
+            if (!st.Research.TryGetValue(req.ntype, out research) || research.ntime > Now()) return;
             Dictionary<string, string> row = null;
             foreach (int id in Tables.Ids("research"))
             {

@@ -10,7 +10,7 @@ namespace Tests.Heroes
     /// The heroes part's jobs as a player does them: from the main panel's buttons, through the
     /// windows, to the game server stand-in and back.
     /// </summary>
-    public class WindowTests
+    public partial class WindowTests
     {
         internal static string Text(string path)
         {
@@ -43,6 +43,7 @@ namespace Tests.Heroes
             Lord.LogIn();
             const string list = "JL_HeroControl/MainContainer/BoxLeft/RolesScrollView/HeroList";
             Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
+            Device.Click("JL_Formation/MainContainer/BoxLeft/TabLeft/TabHero");
             Assert.True(Lord.Click("JL_Formation/MainContainer/BoxLeft/Hero/BtnGoToHero", () => Game.Window("JL_HeroControl") != null));
 
             string marshal = Row(list, "Info/Name", "Marshal Ardan");
@@ -173,12 +174,12 @@ namespace Tests.Heroes
             Device.Click(cells + "1/BottomItem/ConfirmBtn");
             Game.Frames(100);
             Assert.Equal(1, shops.MysteryShopData[3].RemainNum);
-            Assert.False(Lord.State.ShopBought.ContainsKey(304));
+            Assert.False(Lord.State.ShopBought[HeroEraProto.ShopType.MYSTERY_SHOP].ContainsKey(304));
             Assert.Equal(diamonds - 60, lord.Diamond);
         }
 
         [Fact]
-        public void A_research_is_started_from_the_research_building_and_paid_in_gold()
+        public void A_research_is_started_from_the_research_building_paid_in_gold_and_its_next_level_waits_for_its_time()
         {
             Lord.LogIn();
             const string list = "BG/ScrollView/WarpContent";
@@ -194,6 +195,24 @@ namespace Tests.Heroes
             Assert.True(Lord.Click(drill + "/Button", () => research.WaitResearchDictionary.ContainsKey(1) && research.WaitResearchDictionary[1].ResearchLv == 1, 60f));
             Assert.True(Game.RunUntil(() => lord.Gold == gold - 500));
             Assert.Equal(1, Lord.State.Research[1].nlev);
+            System.Func<string, bool> tip = text => UITipManager.Instance().transform.Cast<Transform>().Any(t => t.gameObject.activeSelf && t.GetComponent<UITipText>() != null && t.Find("Label").GetComponent<UILabel>().text.Contains(text));
+            Assert.True(Game.RunUntil(() => tip("it runs 10 minutes")));
+
+            // the next level (1000 gold) is refused while the research runs, started once it has run
+            Assert.Equal("1000", Text(drill + "/Money"));
+            Game.Frames(100);
+            Device.Click(drill + "/Button");
+            Game.Frames(100);
+            Assert.Equal(1, Lord.State.Research[1].nlev);
+            Lord.State.Research[1].ntime -= 600;
+            Assert.True(Lord.Click(drill + "/Button", () => Lord.State.Research[1].nlev == 2, 60f));
+
+            // too little gold for the next (1500): refused in the window, with a tip saying so
+            Game.RunUntil(() => lord.Gold == gold - 1500);
+            lord.Gold = 100;
+            Device.Click(drill + "/Button");
+            Assert.True(Game.RunUntil(() => tip("Gold 100/1500")));
+            lord.Gold = gold - 1500;
         }
 
         [Fact]
@@ -208,7 +227,11 @@ namespace Tests.Heroes
 
             string pack = "JL_VIPPanal/" + list + "/0/VIPChongZhi_1";
             Assert.Equal("60 Diamonds", Text(pack + "/GemNum"));
+            Assert.Equal("$0.99", Text(pack + "/RMBNum"));
             Assert.True(Lord.Click(pack, () => Lord.State.Orders.Count == 1, 60f));
+            // no payment service here: the order ends in a popup saying so
+            Assert.True(Game.RunUntil(() => Game.Window("PopupsPanel") != null && Text("PopupsPanel/Content").Contains("nothing was charged")));
+            Assert.True(Lord.Click("PopupsPanel/MiddleBtn", () => Game.Window("PopupsPanel") == null));
             Game.Frames(100);
             Assert.Equal(1, Lord.State.Orders.Values.Single());
             Assert.Equal(diamonds, lord.Diamond);
@@ -311,6 +334,7 @@ namespace Tests.Heroes
             Assert.True(Game.RunUntil(() => signIn.IsGetData, 60f));
             Assert.False(signIn.isGetAward);
             Assert.Equal(0, MonoSingleton<CPlayerDataManger>.instance.AttributeData.CumulativeDiamond);
+            Assert.Equal("x60", Text("FirstChargePanel/MainContainer/ItemList/0/NumLabel"));
 
             // nothing paid, nothing to claim: the button leads to the recharges
             Assert.True(Lord.Click("FirstChargePanel/MainContainer/BtnConfirm", () => Game.Window("JL_VIPPanal") != null));
@@ -396,6 +420,7 @@ namespace Tests.Heroes
             const string evolve = "MainContainer/BoxRight/RolePanel/Control/Evoluation/";
             var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
+            Device.Click("JL_Formation/MainContainer/BoxLeft/TabLeft/TabHero");
             Assert.True(Lord.Click("JL_Formation/MainContainer/BoxLeft/Hero/BtnGoToHero", () => Game.Window("JL_HeroControl") != null));
             string marshal = Row(list, "Info/Name", "Marshal Ardan");
             Assert.True(Lord.Click(marshal, () => Text("JL_HeroControl/MainContainer/BoxRight/RolePanel/RoleInfo/BaseInfo/Name").Contains("Marshal Ardan")));
@@ -426,6 +451,7 @@ namespace Tests.Heroes
             const string evolve = "JL_HeroControl/MainContainer/BoxRight/RolePanel/Control/Evoluation/";
             var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
+            Device.Click("JL_Formation/MainContainer/BoxLeft/TabLeft/TabHero");
             Assert.True(Lord.Click("JL_Formation/MainContainer/BoxLeft/Hero/BtnGoToHero", () => Game.Window("JL_HeroControl") != null));
             Assert.True(Lord.Click(Row(list, "Info/Name", "Archer Lise"), () => Text("JL_HeroControl/MainContainer/BoxRight/RolePanel/RoleInfo/BaseInfo/Name").Contains("Archer Lise")));
             Assert.True(Lord.Click("JL_HeroControl/MainContainer/BoxRight/TabTop/TabEvo", () => true));
@@ -531,6 +557,7 @@ namespace Tests.Heroes
             const string levelUp = "JL_SoldierControl/MainContainer/BoxRight/RolePanel/Control/LevelUp/LeveUpPanel/";
             var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
+            Device.Click("JL_Formation/MainContainer/BoxLeft/TabLeft/TabSoldier");
             Assert.True(Lord.Click("JL_Formation/MainContainer/BoxLeft/Soldier/BtnGoToSoldier", () => Game.Window("JL_SoldierControl") != null));
             Assert.NotNull(Row(list, "Info/Name", "Pikemen"));
             Assert.True(Lord.Click(Row(list, "Info/Name", "Militia"), () => Text("JL_SoldierControl/MainContainer/BoxRight/RolePanel/Control/LevelUp/RoleInfo/BaseInfo/RoleName").Contains("Militia")));
@@ -554,6 +581,7 @@ namespace Tests.Heroes
             var soldiers = MonoSingleton<ShiBingDataManage>.instance;
             var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
+            Device.Click("JL_Formation/MainContainer/BoxLeft/TabLeft/TabSoldier");
             Assert.True(Lord.Click("JL_Formation/MainContainer/BoxLeft/Soldier/BtnGoToSoldier", () => Game.Window("JL_SoldierControl") != null));
             Assert.True(Lord.Click("JL_SoldierControl/MainContainer/BoxRight/TabTop/TabEvo", () => Shown("JL_SoldierControl/MainContainer/BoxRight/RolePanel/Control", "Evoluation")));
 
@@ -581,6 +609,47 @@ namespace Tests.Heroes
             Assert.NotNull(Game.Window("RoleInfoPanel"));
             Assert.False(Lord.State.Soldiers.ContainsKey(270051));
             Assert.Equal(crates - 1, Lord.State.Items[1].num);
+        }
+
+        [Fact]
+        public void The_recruit_buildings_free_draw_gives_a_showcase_general_or_its_souls_and_souls_exchange_a_general()
+        {
+            Lord.LogIn();
+            const string arena = "JL_GeneralsArena/Panel/";
+            var heroes = MonoSingleton<HeroDataManager>.instance;
+            // the generals' handbook building's tap
+            Device.Click("JL_MainScene/Map/Build_14");
+            Assert.True(Game.RunUntil(() => Game.Window("JL_GeneralsArena") != null));
+            // its showcase of the generals a draw gives (Roll_General_Show)
+            Assert.Equal("Hero_100001", Device.Find(arena + "Lottery/ScrollView/HeroList/Grid (1)/Icon").GetComponent<UISprite>().spriteName);
+            var held = Lord.State.Heroes.Values.Select(h => h.hero_id).ToList();
+            int souls = Lord.State.GeneralSoul, diamonds = Lord.State.Diamond;
+
+            // the day's first diamond draw is free: one showcase general, new or turned into its quality's souls
+            Assert.Equal("Free", Text(arena + "Lottery/RightPanel/OneBtn/Sprite"));
+            Assert.True(Lord.Click(arena + "Lottery/RightPanel/OneBtn", () => Device.Find(arena + "GetGoodsPanel/OnceGoods") != null, 30f));
+            string icon = Device.Find(arena + "GetGoodsPanel/OnceGoods").GetComponent<UISprite>().spriteName;
+            JL_Hero drawn = heroes.HeroDataList.Single(h => h.Hero_Icon == icon);
+            Assert.Equal(diamonds, Lord.State.Diamond);
+            if (held.Contains(drawn.ID))
+            {
+                Assert.Equal(souls + Config.instance.GetColumn<int>(Config.Table.divide, drawn.Hero_Quality, com.zalvevex.conquer.model.helper.PID.Number), Lord.State.GeneralSoul);
+            }
+            else
+            {
+                Assert.True(Game.RunUntil(() => heroes.MyHeroDataList.Any(h => h.ID == drawn.ID)));
+            }
+
+            // the exchange tab: Lady Mei, not in the showcase, for her 40 souls (the role given them, as the server tells it)
+            Lord.State.GeneralSoul = 40;
+            var update = new HeroEraProto.UpdateLeagueData();
+            update.update_info.Add(new HeroEraProto.UpdateLeagueInfo { type_id = HeroEraProto.LeagueInfoType.league_basic_info_type_GeneralSoul, value = 40 });
+            Server.Sends(3, 3, update);
+            Assert.True(Device.Click(arena + "GeneralBtn"));
+            string mei = arena + "General/ScrollView/WrapContent/GeneralItem(Clone)0/TopItem";
+            Assert.Contains("Lady Mei", Text(mei + "/Name"));
+            Assert.True(Lord.Click(mei + "/ConfirmBtn", () => heroes.MyHeroDataList.Any(h => h.ID == 100005) && Shown(mei, "HasGet"), 30f));
+            Assert.Equal(0, Lord.State.GeneralSoul);
         }
     }
 }
