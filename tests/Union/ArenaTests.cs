@@ -53,6 +53,35 @@ namespace Tests.Union
             Assert.Null(Game.Window("ArenaPanel"));
         }
 
+        /// <summary>
+        /// The purchase button buys a challenge for the diamonds its label shows (price 172 at the
+        /// count bought), taken on the server; with fewer diamonds than that nothing is bought.
+        /// </summary>
+        [Fact]
+        public void A_challenge_is_bought_for_its_price_and_not_without_the_diamonds()
+        {
+            const string buy = "ArenaPanel/BottomLayer/BtnPurchase/BtnPurchase";
+            Player.LogIn();
+            Assert.True(Device.Click(ArenaButton));
+            Assert.True(Game.RunUntil(() => Game.Window("ArenaPanel") != null && Pvp.ArenaChallengeList.Count == 4, 30f));
+            var role = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            var held = global::Tests.Home.Home.Player.State<GameServer.HeroesState>();
+            int bought = Pvp.ArenaBuyTimes, diamonds = role.Diamond;
+            int price = int.Parse(Device.Find("ArenaPanel/BottomLayer/BtnPurchase/CostPurchase").GetComponent<UILabel>().text);
+
+            held.Diamond = role.Diamond = price - 1;
+            Assert.True(Device.Click(buy));
+            Game.Frames(30);
+            Assert.Equal(bought, Pvp.ArenaBuyTimes);
+            Assert.Equal(price - 1, held.Diamond);
+            held.Diamond = role.Diamond = diamonds;
+
+            Assert.True(Device.Click(buy));
+            Assert.True(Game.RunUntil(() => Pvp.ArenaBuyTimes == bought + 1 && role.Diamond == diamonds - price, 30f));
+            Assert.Equal(diamonds - price, held.Diamond);
+            UIManager.Instance().CloseAll();
+        }
+
         [Fact]
         public void With_no_challenge_left_a_rival_is_not_fought()
         {
