@@ -628,7 +628,8 @@ public class DayGuideDataManager : MonoSingleton<DayGuideDataManager>
         FetchTaskRewardRequest request = new FetchTaskRewardRequest();
         request.task_type = _TaskType;
         request.task_id = _TaskID;
-        MonoSingleton<NetworkManager>.Instance().SendMessage(request, (ushort)20, (ushort)2);
+        // The fetch has no reply of its own number: the task's new state (20/3) answers it.
+        MonoSingleton<NetworkManager>.Instance().SendMessage(request, (ushort)20, (ushort)2, null, cmd.CmdMainType.ROOTTASK_SC_UPDATE_TASK_INFO);
     }
 
     /// <summary>

@@ -74,6 +74,8 @@ namespace GameServer
         /// <summary>The wheel's luck (a spin at price 247's full luck lands on a rare slot) and its spin-count rewards (LuckyZhuanPanCount rows) taken.</summary>
         public int WheelLuck;
         public int WheelStagesTaken;
+        /// <summary>Since when (unix seconds) the role stands by: its standby reward's last taking, or its first entry.</summary>
+        public int StandbySince = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 
         public HeroesState()
         {
@@ -112,6 +114,7 @@ namespace GameServer
         const ushort Equip = (ushort)CmdRootType.CMD_ROOT_Equip_System;
         const ushort Shop = (ushort)CmdRootType.CMD_ROOT_SHOP;
         const ushort Task = (ushort)CmdRootType.CMD_ROOT_TASK;
+        const ushort Wild = (ushort)CmdRootType.CMD_ROOT_WILD_MONSTER;
         const ushort Soldier = 37;
         const ushort Train = 39;
         /// <summary>How long a research runs, in seconds.</summary>
@@ -120,6 +123,7 @@ namespace GameServer
         public static void Register(Registry r)
         {
             r.EnterGame.Add(EnterGame);
+            r.EnterGame.Add(Standby);
             r.On<RequstEquipUpProp>(Equip, (ushort)EQUIP_SYSTEM.CS_REQUEST_UPLEV, EquipLvUp);
             r.On<RequstEquipUpProp>(Equip, (ushort)EQUIP_SYSTEM.CS_REQUEST_BREAK, EquipBreak);
             r.On<RequstEquipUpProp>(Equip, (ushort)EQUIP_SYSTEM.CS_REQUEST_LEACH, EquipRefine);
@@ -132,6 +136,8 @@ namespace GameServer
             r.On<TaskDataRequest>(Task, 1, Tasks);
             r.On<FetchTaskRewardRequest>(Task, 2, TaskReward);
             r.On(Task, 4, OpenPointsBox);
+            r.On(Wild, 15, Standby);
+
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_SEVENDAY_PRSENT_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_SEVENDAY_PRESNT_INFO, new SevenDayPresntInfoReturn { if_fetch = State(s).SevenDayFetchedToday, total_fetch_day = State(s).SevenDaysFetched }));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_SEVENDAY_PRESNT_FETCH, SevenDayFetch);
             r.On<Start_LuckyZhuanPan>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_STATR_LUCKY_ZHUANPAN, SpinWheel);
@@ -372,6 +378,7 @@ namespace GameServer
             if (itemId == 700005) { st.Gold += count; SendCurrencies(s, st); return; }
             if (itemId == 700006) { st.Diamond += count; SendCurrencies(s, st); return; }
             if (itemId == 700002) { st.WujiangExp += count; SendCurrencies(s, st); return; }
+            if (itemId == 700003) { st.ArmyExp += count; SendCurrencies(s, st); return; }
             foreach (CommonItemPropp stack in st.Items.Values)
             {
                 if (stack.item_id != itemId) continue;
@@ -616,6 +623,40 @@ namespace GameServer
             st.BoxesOpened++;
             GiveAll(s, st, Goods(box["Reward"]));
             s.Reply(Task, 4, new UpdateTaskAwardInfo { award_index = st.BoxesOpened });
+        }
+
+        /// <summary>
+        /// The standby reward, on entering the game and when taken: for each whole minute since the
+        /// role stood by (a day at most), the gold, hero and soldier experience (Gold, Exp,
+        /// Exp_Soldier) of its map's wildmap row and of the squad's wild_reward_add row (the first:
+        /// the stand-in does not reckon the squad's power), raised by the map's YWCoinAdd, WJExpAdd
+        /// and SBExpAdd percents and researches 1 to 3's Addition percents, as the standby window
+        /// reckons them; given, and the role stands by from now. Under a minute gives nothing.
+        /// </summary>
+        static void Standby(Session s)
+        {
+            HeroesState st = State(s);
+            int away = Math.Min(Now() - st.StandbySince, 24 * 3600);
+            var ret = new Request_HangUp_Reward_Ret { continue_time = away / 60 * 60, last_reward_tiem = st.StandbySince };
+            var map = Tables.Row("wildmap", s.Player.MapId);
+            var squad = Tables.Row("wild_reward_add", 1);
+            if (away >= 60 && map != null && squad != null)
+            {
+                st.StandbySince = ret.last_reward_tiem = Now();
+                string[] kinds = { "Gold", "Exp", "Exp_Soldier" }, adds = { "YWCoinAdd", "WJExpAdd", "SBExpAdd" };
+                int[] goods = { 700005, 700002, 700003 };
+                for (int i = 0; i < 3; i++)
+                {
+                    float research = 0;
+                    var row = PairRow("research", i + 1, st.Research[i + 1].nlev);
+                    if (row != null) float.TryParse(row["Addition"], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out research);
+                    int num = (int)((Tables.Int(map, kinds[i]) + Tables.Int(squad, kinds[i])) * (1f + Tables.Int(map, adds[i]) / 100f + research / 100f) * (away / 60));
+                    if (num <= 0) continue;
+                    Give(s, st, goods[i], num);
+                    ret.item_list.Add(new MonsterReward { item_id = goods[i], item_num = num });
+                }
+            }
+            s.Reply(Wild, 15, ret);
         }
 
         /// <summary>One seven-day login reward a day, the SevenDays_Login row of the next day given; a second the same day is refused.</summary>

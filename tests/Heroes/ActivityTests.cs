@@ -150,6 +150,21 @@ namespace Tests.Heroes
             Assert.True(Game.RunUntil(() => Device.Find(rank) != null && Text(rank) == Lord.State.ShootScore.ToString(), 60f));
         }
 
+        [Fact]
+        public void The_idle_reward_is_taken_from_the_bulletin_for_the_minutes_idle()
+        {
+            Lord.LogIn();
+            // ten minutes more idle, on the server's clock and the client's
+            Lord.State.StandbySince -= 600;
+            MonoSingleton<CGameTimer>.instance.SyncServerTime(MonoSingleton<CGameTimer>.instance.ServerUtcTime + 600);
+            Assert.True(Lord.Click("JL_MainScene/Map/Build_18", () => Game.Window("JL_MainBulletinInFo") != null));
+            Assert.True(Lord.Click("JL_MainBulletinInFo/BG/ShowRewardsButton", () => Game.Window("JL_UIStandbyReward") != null));
+            // wildmap's 120 and wild_reward_add's 100 gold a minute, 10% more
+            int gold = Gold, total = int.Parse(Text("JL_UIStandbyReward/BG/Content4/Gold"));
+            Assert.True(total >= 2420);
+            Assert.True(Lord.Click("JL_UIStandbyReward/BG/GetRewardsButton", () => Gold == gold + total, 60f));
+        }
+
         /// <summary>The server's clock at noon of 5 March 2026 (UTC).</summary>
         static void FifthOfMarch()
         {

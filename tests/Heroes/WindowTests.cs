@@ -119,8 +119,9 @@ namespace Tests.Heroes
             Assert.True(Lord.Click(done + "/QuestStatus/BtnGet", () => tasks.ToDayTaskDictionary[101001].TaskIsFinish == 3, 60f));
             Assert.Equal(3, Lord.State.TodayTasks[101001].task_state);
             Assert.True(Game.RunUntil(() => Shown(Row("QuestPanel/" + list, "QuestName", "Train a soldier once"), "QuestStatus/Finish")));
-            // its DailyTask_Reward row (500 gold) and its 10 points, at which the box opens (1000 gold)
-            Assert.True(Game.RunUntil(() => lord.Gold == gold + 500 && Text("QuestPanel/MainContainer/Control/DailyQuest/DailyBonus/TodayScore") == "10", 60f));
+            // its DailyTask_Reward row (500 gold) and its 10 points, at which the box opens (1000 gold);
+            // the points shown at once, as the reward's request no longer holds the send queue for 3 s
+            Assert.True(Game.RunUntil(() => lord.Gold == gold + 500 && Text("QuestPanel/MainContainer/Control/DailyQuest/DailyBonus/TodayScore") == "10", 2f));
             Assert.True(Lord.Click(box, () => lord.Gold == gold + 1500, 60f));
             Assert.Equal(1, Lord.State.BoxesOpened);
         }
