@@ -339,7 +339,8 @@ namespace UnityEngine
         /// Fills a placeholder's project script as its art would: each serialized field (public or
         /// [SerializeField]) left null that references a GameObject or an engine or plug-in component
         /// gets a child named after the field holding it; arrays, lists and strings come empty, as
-        /// the engine's deserialization leaves them.
+        /// the engine's deserialization leaves them, but a list of engine or plug-in components left
+        /// empty holds that component of each child the art holds under the object (prefab_art.txt).
         /// </summary>
         internal static void FillFields(Component c)
         {
@@ -349,20 +350,32 @@ namespace UnityEngine
             {
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsInitOnly || f.IsNotSerialized || f.GetValue(c) != null) continue;
+                    if (f.IsInitOnly || f.IsNotSerialized) continue;
                     if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
+                    if (f.GetValue(c) is System.Collections.IList held && held.Count == 0 && f.FieldType.IsGenericType
+                        && IsArtComponent(f.FieldType.GetGenericArguments()[0]))
+                    {
+                        foreach (var child in c.transform.Children()) held.Add(child.GetComponent(f.FieldType.GetGenericArguments()[0]));
+                    }
+                    if (f.GetValue(c) != null) continue;
                     var type = f.FieldType;
                     if (type == typeof(string)) f.SetValue(c, string.Empty);
                     else if (type.IsArray && type.GetArrayRank() == 1) f.SetValue(c, Array.CreateInstance(type.GetElementType(), 0));
                     else if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(type));
                     else if (type == typeof(GameObject)) f.SetValue(c, c.transform.Find(f.Name).gameObject);
-                    else if (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract
-                        && (type.Assembly == typeof(Object).Assembly || type.Assembly.GetName().Name == "Plugins"))
+                    else if (IsArtComponent(type))
                     {
                         f.SetValue(c, c.transform.Find(f.Name).GetComponent(type));
                     }
                 }
             }
+        }
+
+        /// <summary>An engine or plug-in component that the art can hold.</summary>
+        static bool IsArtComponent(Type type)
+        {
+            return typeof(Component).IsAssignableFrom(type) && !type.IsAbstract
+                && (type.Assembly == typeof(Object).Assembly || type.Assembly.GetName().Name == "Plugins");
         }
 
         static readonly Dictionary<string, Type> s_Scripts = new Dictionary<string, Type>();
