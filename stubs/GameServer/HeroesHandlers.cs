@@ -76,6 +76,9 @@ namespace GameServer
         public int WheelStagesTaken;
         /// <summary>Since when (unix seconds) the role stands by: its standby reward's last taking, or its first entry.</summary>
         public int StandbySince = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        /// <summary>The treasure dig's score and the role's digs, the latest first.</summary>
+        public int DigScore;
+        public readonly List<WabaoRecordUnit> Digs = new List<WabaoRecordUnit>();
 
         public HeroesState()
         {
@@ -97,6 +100,7 @@ namespace GameServer
             Items[2] = new CommonItemPropp { iterm_uid = 2, item_id = 520001, num = 3 };
             Items[3] = new CommonItemPropp { iterm_uid = 3, item_id = 520002, num = 2 };
             Items[4] = new CommonItemPropp { iterm_uid = 4, item_id = 520003, num = 3 };
+            Items[5] = new CommonItemPropp { iterm_uid = 5, item_id = 519001, num = 3 };
             for (int type = 1; type <= 6; type++)
             {
                 Research[type] = new Research_Camp_OneData { ntype = type, nlev = 0, ntime = 0 };
@@ -171,7 +175,7 @@ namespace GameServer
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_PREPARE_ENEMY_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_PREPARE_ENEMY_INFO_RETURN, new Prerpare_enmy_return()));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_WISHPOOL_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_WISHPOOL_INFO_RETURN, new Wishpool_info_return()));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_LUCKY_GETNUM, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKY_UPDATE_NUM, WheelNum(State(s))));
-            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_WABAO_GETINFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_WABAO_GETINFORET, new WabaoGetInfoMsg()));
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_WABAO_GETINFO, DigInfo);
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_GET_EVERYCHANGEINFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_GET_EVERYCHANGEINFO, new GetEveryChangeInfoRetMsg()));
             r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_SHOPINFO_REQUEST, ShopInfo);
             r.On<ReqBuyDiamondFromTecent>(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_BUYDIAMOND, OrderRecharge);
@@ -1238,6 +1242,29 @@ namespace GameServer
             Take(s, st, item.item_id, req.item_num);
             var row = Tables.Row("item", item.item_id);
             if (row != null && Tables.Int(row, "EffectID") > 0) Give(s, st, Tables.Int(row, "EffectID"), Tables.Int(row, "EffectValue") * req.item_num);
+            if (row != null && item.item_id >= 519001 && item.item_id <= 519004) Dig(s, st, row, req.item_num);
+        }
+
+        /// <summary>
+        /// A dig with a shovel (the dig tab's 519001 to 519004): what its row holds was found (given
+        /// above), its Quality scored for each shovel, the dig kept in the role's records and sent.
+        /// </summary>
+        static void Dig(Session s, HeroesState st, Dictionary<string, string> shovel, int count)
+        {
+            st.DigScore += Tables.Int(shovel, "Quality") * count;
+            var dig = new WabaoRecordUnit { actor_name = s.Player.Name, item_id = Tables.Int(shovel, "Id"), award_id = Tables.Int(shovel, "EffectID"), award_num = Tables.Int(shovel, "EffectValue") * count };
+            st.Digs.Insert(0, dig);
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_START_WABAORET, dig);
+        }
+
+        /// <summary>The treasure dig's score, its rank (the role, once it has scored: the stand-in's other roles do not dig) and the role's digs.</summary>
+        static void DigInfo(Session s)
+        {
+            HeroesState st = State(s);
+            var ret = new WabaoGetInfoMsg { my_score = st.DigScore };
+            if (st.DigScore > 0) ret.rank_list.Add(new WabaoRankUnit { actor_id = s.Player.Id, actor_name = s.Player.Name, score = st.DigScore });
+            ret.record_list.AddRange(st.Digs);
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_WABAO_GETINFORET, ret);
         }
 
         /// <summary>Sells bag stacks, each not past what it holds, for the item row's Sell_Num of its Sell good each.</summary>

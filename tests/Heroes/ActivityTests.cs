@@ -165,6 +165,24 @@ namespace Tests.Heroes
             Assert.True(Lord.Click("JL_UIStandbyReward/BG/GetRewardsButton", () => Gold == gold + total, 60f));
         }
 
+        [Fact]
+        public void A_dig_with_a_shovel_finds_its_gold_and_is_recorded_and_ranked()
+        {
+            Lord.LogIn();
+            const string dig = "GiftPanel/MainContainer/BoxRight/WaBao/main/";
+            Assert.True(Lord.Click("MainPanel/TopFunctionModel/ActiveBtn", () => Game.Window("GiftPanel") != null));
+            Assert.True(Lord.Click(Row("GiftPanel/MainContainer/BoxLeft/ScrollView/TabList", "TabName", "Treasure Dig"), () => Shown("GiftPanel/MainContainer/BoxRight", "WaBao")));
+            // (the dig's info, asked at the opening, is asked again after a dig at most once in 1.5 s)
+            Game.Frames(45);
+            // an Iron Shovel: its row's 300 gold found, its quality (1) scored, the dig recorded
+            int gold = Gold, score = Lord.State.DigScore + 1;
+            Assert.True(Lord.Click(dig + "ConfirmBtn", () => Gold == gold + 300 && Lord.State.DigScore == score, 60f));
+            Assert.True(Game.RunUntil(() => Text(dig + "BoxRank/RankList/me/Point") == score.ToString() && Text(dig + "WarpScrollView/Warp/0/Name2").Contains("Iron Shovel"), 60f));
+            Assert.True(Lord.Click(dig + "RankBtn", () => Game.Window("RewardRankPanel") != null));
+            const string rank = "RewardRankPanel/RankingList/ScrollView/Wrap/0/PrestigeValue";
+            Assert.True(Game.RunUntil(() => Device.Find(rank) != null && Text(rank) == score.ToString(), 60f));
+        }
+
         /// <summary>The server's clock at noon of 5 March 2026 (UTC).</summary>
         static void FifthOfMarch()
         {
