@@ -379,10 +379,10 @@ namespace GameServer
         /// <summary>The goods given (bought or rewarded) go to the bag, stacked on a stack of the same item.</summary>
         public static void Give(Session s, HeroesState st, int itemId, int count)
         {
+            if (itemId == 700003) { st.ArmyExp += count; SendCurrencies(s, st); return; }
             if (itemId == 700005) { st.Gold += count; SendCurrencies(s, st); return; }
             if (itemId == 700006) { st.Diamond += count; SendCurrencies(s, st); return; }
             if (itemId == 700002) { st.WujiangExp += count; SendCurrencies(s, st); return; }
-            if (itemId == 700003) { st.ArmyExp += count; SendCurrencies(s, st); return; }
             foreach (CommonItemPropp stack in st.Items.Values)
             {
                 if (stack.item_id != itemId) continue;
