@@ -59,6 +59,11 @@ namespace GameServer
         public int ShootHits;
         public int ShootScore;
         public int ShootStagesTaken;
+        /// <summary>Since when (unix seconds) the role stands by: its standby reward's last taking, or its first entry.</summary>
+        public int StandbySince = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        /// <summary>The treasure dig's score and the role's digs, the latest first.</summary>
+        public int DigScore;
+        public readonly List<WabaoRecordUnit> Digs = new List<WabaoRecordUnit>();
         /// <summary>The holiday's days signed (Holiday_Login rows given), the last day signed, and each exchange's (PieceChange row) times made.</summary>
         public int HolidayDays;
         public DateTime HolidaySigned;
@@ -74,11 +79,6 @@ namespace GameServer
         /// <summary>The wheel's luck (a spin at price 247's full luck lands on a rare slot) and its spin-count rewards (LuckyZhuanPanCount rows) taken.</summary>
         public int WheelLuck;
         public int WheelStagesTaken;
-        /// <summary>Since when (unix seconds) the role stands by: its standby reward's last taking, or its first entry.</summary>
-        public int StandbySince = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-        /// <summary>The treasure dig's score and the role's digs, the latest first.</summary>
-        public int DigScore;
-        public readonly List<WabaoRecordUnit> Digs = new List<WabaoRecordUnit>();
 
         public HeroesState()
         {
