@@ -95,8 +95,8 @@ namespace GameServer
             r.On(Friend, (ushort)CmdMainType.ROOTFRIEND_CS_OPEN_MYSTREE, OpenMysteryTree);
             r.On<PickMysteryTreeFruitMsg>(Friend, (ushort)CmdMainType.ROOTFRIEND_CS_PICK_FRUIT, PickFruit);
             r.On(Friend, (ushort)CmdMainType.ROOTFRIEND_CS_GET_GROW_RECORD, s => s.Reply(Friend, (ushort)CmdMainType.ROOTFRIEND_SC_GET_GROW_RECORD, TreeRecord(State(s))));
-            // the VIP levels whose gift was taken: none
-            r.On(MainSystem, (ushort)CmdMainType.ROOTSYSTEM_CS_VIP_REWARD_INFO, s => s.Reply(MainSystem, (ushort)CmdMainType.ROOTSYSTEM_SC_VIP_REWARD_INFO, new VipRewardInfoReturn()));
+            // the VIP levels whose gift was taken
+            r.On(MainSystem, (ushort)CmdMainType.ROOTSYSTEM_CS_VIP_REWARD_INFO, s => { var ret = new VipRewardInfoReturn(); ret.lvl.AddRange(s.Player.State<HeroesState>().VipGifts); s.Reply(MainSystem, (ushort)CmdMainType.ROOTSYSTEM_SC_VIP_REWARD_INFO, ret); });
             // the world boss the main scene asks about as it starts: none active
             r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_REQ_BOSSACTIVE_INFO, s => s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_REQ_BOSSACTIVE_INFO, new ReqBossActiveInfo()));
             r.On(Build, (ushort)CmdMainType.ROOTSYSTEM_CS_MAJOR_REQUEST, BuildAwards);
