@@ -63,6 +63,11 @@ namespace GameServer
         public int ShootHits;
         public int ShootScore;
         public int ShootStagesTaken;
+        /// <summary>Since when (unix seconds) the role stands by: its standby reward's last taking, or its first entry.</summary>
+        public int StandbySince = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        /// <summary>The treasure dig's score and the role's digs, the latest first.</summary>
+        public int DigScore;
+        public readonly List<WabaoRecordUnit> Digs = new List<WabaoRecordUnit>();
         /// <summary>The holiday's days signed (Holiday_Login rows given), the last day signed, and each exchange's (PieceChange row) times made.</summary>
         public int HolidayDays;
         public DateTime HolidaySigned;
@@ -103,6 +108,7 @@ namespace GameServer
             Items[2] = new CommonItemPropp { iterm_uid = 2, item_id = 520001, num = 3 };
             Items[3] = new CommonItemPropp { iterm_uid = 3, item_id = 520002, num = 2 };
             Items[4] = new CommonItemPropp { iterm_uid = 4, item_id = 520003, num = 3 };
+            Items[5] = new CommonItemPropp { iterm_uid = 5, item_id = 519001, num = 3 };
             for (int type = 1; type <= 6; type++)
             {
                 Research[type] = new Research_Camp_OneData { ntype = type, nlev = 0, ntime = 0 };
@@ -120,6 +126,7 @@ namespace GameServer
         const ushort Equip = (ushort)CmdRootType.CMD_ROOT_Equip_System;
         const ushort Shop = (ushort)CmdRootType.CMD_ROOT_SHOP;
         const ushort Task = (ushort)CmdRootType.CMD_ROOT_TASK;
+        const ushort Wild = (ushort)CmdRootType.CMD_ROOT_WILD_MONSTER;
         const ushort Soldier = 37;
         const ushort Train = 39;
         /// <summary>How long a research runs, in seconds.</summary>
@@ -128,6 +135,7 @@ namespace GameServer
         public static void Register(Registry r)
         {
             r.EnterGame.Add(EnterGame);
+            r.EnterGame.Add(Standby);
             r.On<RequstEquipUpProp>(Equip, (ushort)EQUIP_SYSTEM.CS_REQUEST_UPLEV, EquipLvUp);
             r.On<RequstEquipUpProp>(Equip, (ushort)EQUIP_SYSTEM.CS_REQUEST_BREAK, EquipBreak);
             r.On<RequstEquipUpProp>(Equip, (ushort)EQUIP_SYSTEM.CS_REQUEST_LEACH, EquipRefine);
@@ -142,6 +150,7 @@ namespace GameServer
             r.On<TaskDataRequest>(Task, 1, Tasks);
             r.On<FetchTaskRewardRequest>(Task, 2, TaskReward);
             r.On(Task, 4, OpenPointsBox);
+            r.On(Wild, 15, Standby);
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_SEVENDAY_PRSENT_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_SEVENDAY_PRESNT_INFO, new SevenDayPresntInfoReturn { if_fetch = State(s).SevenDayFetchedToday, total_fetch_day = State(s).SevenDaysFetched }));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_SEVENDAY_PRESNT_FETCH, SevenDayFetch);
             r.On<Start_LuckyZhuanPan>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_STATR_LUCKY_ZHUANPAN, SpinWheel);
@@ -175,7 +184,7 @@ namespace GameServer
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_PREPARE_ENEMY_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_PREPARE_ENEMY_INFO_RETURN, new Prerpare_enmy_return()));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_WISHPOOL_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_WISHPOOL_INFO_RETURN, new Wishpool_info_return()));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_LUCKY_GETNUM, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKY_UPDATE_NUM, WheelNum(State(s))));
-            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_WABAO_GETINFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_WABAO_GETINFORET, new WabaoGetInfoMsg()));
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_WABAO_GETINFO, DigInfo);
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_GET_EVERYCHANGEINFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_GET_EVERYCHANGEINFO, new GetEveryChangeInfoRetMsg()));
             r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_SHOPINFO_REQUEST, ShopInfo);
             r.On<ReqBuyDiamondFromTecent>(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_BUYDIAMOND, OrderRecharge);
@@ -382,6 +391,7 @@ namespace GameServer
         /// <summary>The goods given (bought or rewarded) go to the bag, stacked on a stack of the same item; a general (general table) joins the role's heroes.</summary>
         public static void Give(Session s, HeroesState st, int itemId, int count)
         {
+            if (itemId == 700003) { st.ArmyExp += count; SendCurrencies(s, st); return; }
             if (itemId == 700005) { st.Gold += count; SendCurrencies(s, st); return; }
             if (itemId == 700006) { st.Diamond += count; SendCurrencies(s, st); return; }
             if (itemId == 700002) { st.WujiangExp += count; SendCurrencies(s, st); return; }
@@ -705,6 +715,40 @@ namespace GameServer
             st.BoxesOpened++;
             GiveAll(s, st, Goods(box["Reward"]));
             s.Reply(Task, 4, new UpdateTaskAwardInfo { award_index = st.BoxesOpened });
+        }
+
+        /// <summary>
+        /// The standby reward, on entering the game and when taken: for each whole minute since the
+        /// role stood by (a day at most), the gold, hero and soldier experience (Gold, Exp,
+        /// Exp_Soldier) of its map's wildmap row and of the squad's wild_reward_add row (the first:
+        /// the stand-in does not reckon the squad's power), raised by the map's YWCoinAdd, WJExpAdd
+        /// and SBExpAdd percents and researches 1 to 3's Addition percents, as the standby window
+        /// reckons them; given, and the role stands by from now. Under a minute gives nothing.
+        /// </summary>
+        static void Standby(Session s)
+        {
+            HeroesState st = State(s);
+            int away = Math.Min(Now() - st.StandbySince, 24 * 3600);
+            var ret = new Request_HangUp_Reward_Ret { continue_time = away / 60 * 60, last_reward_tiem = st.StandbySince };
+            var map = Tables.Row("wildmap", s.Player.MapId);
+            var squad = Tables.Row("wild_reward_add", 1);
+            if (away >= 60 && map != null && squad != null)
+            {
+                st.StandbySince = ret.last_reward_tiem = Now();
+                string[] kinds = { "Gold", "Exp", "Exp_Soldier" }, adds = { "YWCoinAdd", "WJExpAdd", "SBExpAdd" };
+                int[] goods = { 700005, 700002, 700003 };
+                for (int i = 0; i < 3; i++)
+                {
+                    float research = 0;
+                    var row = PairRow("research", i + 1, st.Research[i + 1].nlev);
+                    if (row != null) float.TryParse(row["Addition"], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out research);
+                    int num = (int)((Tables.Int(map, kinds[i]) + Tables.Int(squad, kinds[i])) * (1f + Tables.Int(map, adds[i]) / 100f + research / 100f) * (away / 60));
+                    if (num <= 0) continue;
+                    Give(s, st, goods[i], num);
+                    ret.item_list.Add(new MonsterReward { item_id = goods[i], item_num = num });
+                }
+            }
+            s.Reply(Wild, 15, ret);
         }
 
         /// <summary>One seven-day login reward a day, the SevenDays_Login row of the next day given; a second the same day is refused.</summary>
@@ -1293,6 +1337,29 @@ namespace GameServer
             Take(s, st, item.item_id, req.item_num);
             var row = Tables.Row("item", item.item_id);
             if (row != null && Tables.Int(row, "EffectID") > 0) Give(s, st, Tables.Int(row, "EffectID"), Tables.Int(row, "EffectValue") * req.item_num);
+            if (row != null && item.item_id >= 519001 && item.item_id <= 519004) Dig(s, st, row, req.item_num);
+        }
+
+        /// <summary>
+        /// A dig with a shovel (the dig tab's 519001 to 519004): what its row holds was found (given
+        /// above), its Quality scored for each shovel, the dig kept in the role's records and sent.
+        /// </summary>
+        static void Dig(Session s, HeroesState st, Dictionary<string, string> shovel, int count)
+        {
+            st.DigScore += Tables.Int(shovel, "Quality") * count;
+            var dig = new WabaoRecordUnit { actor_name = s.Player.Name, item_id = Tables.Int(shovel, "Id"), award_id = Tables.Int(shovel, "EffectID"), award_num = Tables.Int(shovel, "EffectValue") * count };
+            st.Digs.Insert(0, dig);
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_START_WABAORET, dig);
+        }
+
+        /// <summary>The treasure dig's score, its rank (the role, once it has scored: the stand-in's other roles do not dig) and the role's digs.</summary>
+        static void DigInfo(Session s)
+        {
+            HeroesState st = State(s);
+            var ret = new WabaoGetInfoMsg { my_score = st.DigScore };
+            if (st.DigScore > 0) ret.rank_list.Add(new WabaoRankUnit { actor_id = s.Player.Id, actor_name = s.Player.Name, score = st.DigScore });
+            ret.record_list.AddRange(st.Digs);
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_WABAO_GETINFORET, ret);
         }
 
         /// <summary>Sells bag stacks, each not past what it holds, for the item row's Sell_Num of its Sell good each.</summary>

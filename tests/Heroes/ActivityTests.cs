@@ -150,6 +150,39 @@ namespace Tests.Heroes
             Assert.True(Game.RunUntil(() => Device.Find(rank) != null && Text(rank) == Lord.State.ShootScore.ToString(), 60f));
         }
 
+        [Fact]
+        public void The_idle_reward_is_taken_from_the_bulletin_for_the_minutes_idle()
+        {
+            Lord.LogIn();
+            // ten minutes more idle, on the server's clock and the client's
+            Lord.State.StandbySince -= 600;
+            MonoSingleton<CGameTimer>.instance.SyncServerTime(MonoSingleton<CGameTimer>.instance.ServerUtcTime + 600);
+            Assert.True(Lord.Click("JL_MainScene/Map/Build_18", () => Game.Window("JL_MainBulletinInFo") != null));
+            Assert.True(Lord.Click("JL_MainBulletinInFo/BG/ShowRewardsButton", () => Game.Window("JL_UIStandbyReward") != null));
+            // wildmap's 120 and wild_reward_add's 100 gold a minute, 10% more
+            int gold = Gold, total = int.Parse(Text("JL_UIStandbyReward/BG/Content4/Gold"));
+            Assert.True(total >= 2420);
+            Assert.True(Lord.Click("JL_UIStandbyReward/BG/GetRewardsButton", () => Gold == gold + total, 60f));
+        }
+
+        [Fact]
+        public void A_dig_with_a_shovel_finds_its_gold_and_is_recorded_and_ranked()
+        {
+            Lord.LogIn();
+            const string dig = "GiftPanel/MainContainer/BoxRight/WaBao/main/";
+            Assert.True(Lord.Click("MainPanel/TopFunctionModel/ActiveBtn", () => Game.Window("GiftPanel") != null));
+            Assert.True(Lord.Click(Row("GiftPanel/MainContainer/BoxLeft/ScrollView/TabList", "TabName", "Treasure Dig"), () => Shown("GiftPanel/MainContainer/BoxRight", "WaBao")));
+            // (the dig's info, asked at the opening, is asked again after a dig at most once in 1.5 s)
+            Game.Frames(45);
+            // an Iron Shovel: its row's 300 gold found, its quality (1) scored, the dig recorded
+            int gold = Gold, score = Lord.State.DigScore + 1;
+            Assert.True(Lord.Click(dig + "ConfirmBtn", () => Gold == gold + 300 && Lord.State.DigScore == score, 60f));
+            Assert.True(Game.RunUntil(() => Text(dig + "BoxRank/RankList/me/Point") == score.ToString() && Text(dig + "WarpScrollView/Warp/0/Name2").Contains("Iron Shovel"), 60f));
+            Assert.True(Lord.Click(dig + "RankBtn", () => Game.Window("RewardRankPanel") != null));
+            const string rank = "RewardRankPanel/RankingList/ScrollView/Wrap/0/PrestigeValue";
+            Assert.True(Game.RunUntil(() => Device.Find(rank) != null && Text(rank) == score.ToString(), 60f));
+        }
+
         /// <summary>The server's clock at noon of 5 March 2026 (UTC).</summary>
         static void FifthOfMarch()
         {
