@@ -1,3 +1,4 @@
+using com.zalvevex.conquer.model.helper;
 using Sellelio.Unity.Net.Client;
 using Xunit;
 using Device = Start.Device;
@@ -32,8 +33,15 @@ namespace Tests.Union
             Assert.True(Device.Click("ArenaPanel/MiddleRightLayer/Challenge/Rival_1"));
             Assert.True(Game.RunUntil(() => Game.Window("PlayerInfoPanel") != null));
             Assert.True(Device.Click("PlayerInfoPanel/Layer/ConfirmBtn"));
+            int prestige = MonoSingleton<CPlayerDataManger>.instance.AttributeData.ArenaPrestige;
             bool won = Fight.RunToTheResult();
             Assert.Equal(times - 1, Pvp.ArenaChallengeTimes);
+            // won or lost, the prestige that the role's post gives, shown as the result's reward
+            Property post, next;
+            Utils.GetPostByFame(prestige, out post, out next);
+            int gain = post.GetProperty<int>(won ? PID.Win_active : PID.Fail_active);
+            Assert.True(Game.RunUntil(() => MonoSingleton<CPlayerDataManger>.instance.AttributeData.ArenaPrestige == prestige + gain, 30f));
+            Assert.Equal(gain.ToString(), Device.Find("FightResultPanel/UIPanel/" + (won ? "VictoryLayer" : "FailureLayer") + "/Layer/ItemList/ReWardItem(Clone)").GetComponent<UILabel>().text);
             // the server's answer to the fight's end marks a beaten rival
             RoleEntity rival = Pvp.ArenaChallengeList[0];
             Assert.True(Game.RunUntil(() => rival.arenaIsPass == won && Pvp.ArenaWinTimes == (won ? 1 : 0), 30f));
@@ -43,6 +51,35 @@ namespace Tests.Union
             Assert.True(Game.RunUntil(() => Game.Window("ArenaPanel") != null));
             Assert.True(Device.Click("ArenaPanel/CurrencyLayer(Clone)/CloseBtn"));
             Assert.Null(Game.Window("ArenaPanel"));
+        }
+
+        /// <summary>
+        /// The purchase button buys a challenge for the diamonds its label shows (price 172 at the
+        /// count bought), taken on the server; with fewer diamonds than that nothing is bought.
+        /// </summary>
+        [Fact]
+        public void A_challenge_is_bought_for_its_price_and_not_without_the_diamonds()
+        {
+            const string buy = "ArenaPanel/BottomLayer/BtnPurchase/BtnPurchase";
+            Player.LogIn();
+            Assert.True(Device.Click(ArenaButton));
+            Assert.True(Game.RunUntil(() => Game.Window("ArenaPanel") != null && Pvp.ArenaChallengeList.Count == 4, 30f));
+            var role = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            var held = global::Tests.Home.Home.Player.State<GameServer.HeroesState>();
+            int bought = Pvp.ArenaBuyTimes, diamonds = role.Diamond;
+            int price = int.Parse(Device.Find("ArenaPanel/BottomLayer/BtnPurchase/CostPurchase").GetComponent<UILabel>().text);
+
+            held.Diamond = role.Diamond = price - 1;
+            Assert.True(Device.Click(buy));
+            Game.Frames(30);
+            Assert.Equal(bought, Pvp.ArenaBuyTimes);
+            Assert.Equal(price - 1, held.Diamond);
+            held.Diamond = role.Diamond = diamonds;
+
+            Assert.True(Device.Click(buy));
+            Assert.True(Game.RunUntil(() => Pvp.ArenaBuyTimes == bought + 1 && role.Diamond == diamonds - price, 30f));
+            Assert.Equal(diamonds - price, held.Diamond);
+            UIManager.Instance().CloseAll();
         }
 
         [Fact]
