@@ -614,7 +614,7 @@ public class JL_UITrain : UIWin
             {
                 // The diamond check runs before the free-use check, and the request is sent only
                 // when both pass.
-                if (Utils.CheckCostCondition(CurrencyType.Diamond, Price, true))
+                if (Utils.CheckCostCondition(CurrencyType.Diamond, Price > MaxPrice ? MaxPrice : Price, true))
                 {
                     //免费次数
                     if (Times <= 0)
