@@ -1242,8 +1242,8 @@ namespace GameServer
         }
 
         /// <summary>
-        /// A bought challenge gives one used back, for the diamonds of its price rule (price 172 at
-        /// the count bought); refused when the diamonds are short.
+        /// A bought challenge gives one more for the day (past the day's eight when none is used),
+        /// for the diamonds of price rule 172 at the count bought; refused when they are short.
         /// </summary>
         static void ArenaBuy(Session s)
         {
@@ -1260,7 +1260,7 @@ namespace GameServer
                 st.Diamond -= price;
                 HeroesHandlers.SendCurrencies(s, st);
                 me.Bought++;
-                me.Used = Math.Max(0, me.Used - 1);
+                me.Used--;
             }
             ret.remain_count = me.Used;
             ret.had_buy_count = me.Bought;

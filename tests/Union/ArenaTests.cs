@@ -76,9 +76,11 @@ namespace Tests.Union
             Assert.Equal(price - 1, held.Diamond);
             held.Diamond = role.Diamond = diamonds;
 
+            global::Tests.Home.Home.Player.State<GameServer.UnionHandlers.Arena>().Used = 0;
             Assert.True(Device.Click(buy));
             Assert.True(Game.RunUntil(() => Pvp.ArenaBuyTimes == bought + 1 && role.Diamond == diamonds - price, 30f));
             Assert.Equal(diamonds - price, held.Diamond);
+            Assert.Equal(9, Pvp.ArenaChallengeTimes);   // the day's eight and the one bought
             UIManager.Instance().CloseAll();
         }
 
