@@ -40,7 +40,7 @@ namespace Tests.Union
                 Assert.True(Device.Click("UnionPreparPanel/MainContainer/BoxLock/BoxBtn/BtnReward"));
                 Assert.True(Game.RunUntil(() => Game.Window("UnionBattleRewardPanel") != null));
                 Assert.True(Device.Click(mine + "BtnGet"));
-                Assert.True(Game.RunUntil(() => MonoSingleton<BagDataManager>.instance.GetPropNum(reward[0]) == held + reward[1] && Device.Find(mine + "Finish").activeSelf, 30f));
+                Assert.True(Game.RunUntil(() => MonoSingleton<BagDataManager>.instance.GetPropNum(reward[0]) == held + reward[1] && Device.Find(mine + "Finish") is UnityEngine.GameObject finish && finish.activeSelf, 30f));
                 Assert.True(Device.Click("UnionBattleRewardPanel/CloseBtn"));
 
                 // the war's time comes: the enter button opens the battle
