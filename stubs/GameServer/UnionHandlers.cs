@@ -80,6 +80,8 @@ namespace GameServer
             public string Notice = "";
             /// <summary>Wishes made at each of the four lanterns (LaternReward rows 1 to 4).</summary>
             public readonly int[] Wishes = new int[4];
+            /// <summary>Its log: members let in (39241) and totems researched (39245).</summary>
+            public readonly List<FactionRecordUnit> Records = new List<FactionRecordUnit>();
         }
 
         /// <summary>A member's alliance activities of the day: the kits opened, the lantern wished at (1 to 4; 0 none), the lantern rewards taken.</summary>
@@ -183,6 +185,7 @@ namespace GameServer
             r.On<ReqSetViceLeader>(Faction, (ushort)CmdFactionType.SC_SET_VICE_LEADER, SetViceLeader);
             r.On<ReqKickFaction>(Faction, (ushort)CmdFactionType.SC_KICK_FACTION, Kick);
             r.On<ReqSetFactionNotice>(Faction, (ushort)CmdFactionType.SC_SET_FACTION_NOTICE, SetNotice);
+            r.On(Faction, (ushort)CmdFactionType.SC_QEQ_FACIONT_RECORD, Records);
             // What the alliance window asks for when it opens: its shops (the goods bought) and its dungeon.
             r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_FACTION_SHOP_INFO, ShopInfo);
             r.On((ushort)CmdRootType.CMD_ROOT_SHOP, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_FACTIONSHOP, RewardShop);
@@ -487,6 +490,7 @@ namespace GameServer
                     {
                         u.Members.Add(req.league_id);
                         p.State<Fighter>().UnionId = u.Id;
+                        u.Records.Add(new FactionRecordUnit { record_id = 39241, ntime = Epoch(DateTime.UtcNow), sname = p.Name });
                     }
                 }
             }
@@ -522,6 +526,19 @@ namespace GameServer
             }
             s.Reply(Faction, (ushort)CmdFactionType.SC_SET_VICE_LEADER, ret);
             if (update.update_info.Count > 0) s.Reply(Faction, (ushort)CmdFactionType.SC_UPDATE_FACTION_MEMBER_INFO, update);
+        }
+
+        /// <summary>The alliance's log.</summary>
+        static void Records(Session s)
+        {
+            War war = WarOf(s);
+            var ret = new ReqFactionRecordRetMsg();
+            lock (war)
+            {
+                Union u;
+                if (war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u)) ret.record_list.AddRange(u.Records);
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_QEQ_FACIONT_RECORD, ret);
         }
 
         /// <summary>A member with the right (Compile_Notice) sets the notice; the alliance's update carries it.</summary>
@@ -801,6 +818,7 @@ namespace GameServer
                     {
                         level++;
                         u.Skills[req.faction_skill_id] = level;
+                        u.Records.Add(new FactionRecordUnit { record_id = 39245, ntime = Epoch(DateTime.UtcNow), nparam1 = req.faction_skill_id, nparam2 = level });
                     }
                     ret.faction_skill_lev = level;
                 }

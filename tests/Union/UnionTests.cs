@@ -9,7 +9,7 @@ namespace Tests.Union
     /// Alliances, from the main window's alliance button: the founding window refuses an empty
     /// name with its tip, the stand-in's alliance is found by name and applied to, and one is
     /// founded; its leader then sees the manage button, lets the stand-in's applicant in, names
-    /// him vice leader (shown at once) and saves the notice; the roster lists both.
+    /// him vice leader (shown at once) and saves the notice; the roster lists both, the log his joining.
     /// </summary>
     public class AllianceTests
     {
@@ -101,6 +101,11 @@ namespace Tests.Union
             Assert.True(Device.Click("UnionPanel/BG/MyUnionPanel/MainContainer/BtnMain/BtnUnionMember"));
             const string Roster = "UnionPanel/BG/MyUnionPanel/UnionMemberPanel/MainContainer/BoxRight/ScrollView/WrapMember/";
             Assert.Equal("Emil", Device.Find(Roster + "Member1/MemberInfo/Name").GetComponent<UILabel>().text);
+
+            // the log tells of Emil let in
+            Assert.True(Device.Click("UnionPanel/BG/MyUnionPanel/MainContainer/BtnLeft/BtnLog"));
+            Assert.True(Game.RunUntil(() => League.LeagueLogDataList.Any(l => l.Contains("Emil joined")), 30f));
+            UIManager.Instance().CloseWindow(WinID.RecordPanel);
             UIManager.Instance().CloseWindow(WinID.UnionPanel);
         }
     }
