@@ -1653,7 +1653,7 @@ namespace GameServer
             };
             for (int i = 1; i <= 3; i++)
             {
-                ret.grain_list.Add(new RobGrainUnitMsg { object_id = 800000 + i, object_name = "Granary " + i, object_lev = s.Player.Level + i, object_icon = 1, object_power = 800 * i, num = 200 * i });
+                ret.grain_list.Add(new RobGrainUnitMsg { object_id = 800000 + i, object_name = "Granary " + i, object_lev = s.Player.Level + i, object_icon = 1, model_id = 100001, object_power = 800 * i, num = 200 * i });
             }
             s.Reply(Activity, 43, ret);
         }
