@@ -16,12 +16,10 @@ namespace Tests.Union
             get { return MonoSingleton<LootFoodDataManage>.instance; }
         }
 
-        /// <summary>The activity hall's granary entry, as its button opens it.</summary>
+        /// <summary>The activity hall's granary card.</summary>
         static void OpenTheGranaries()
         {
-            ActivityData granaries = MonoSingleton<ActivityDataManage>.instance.ActivityDataList.Find(a => a.ActivePanal == "RobGranary");
-            MonoSingleton<ActivityDataManage>.instance.OpenWindInName(granaries, true);
-            Assert.True(Game.RunUntil(() => Game.Window("RobGranary") != null));
+            Player.OpenActivity("ActivityName_Rob", "RobGranary");
             // the server's targets (asked again until the request's cooldown lets it go: a test
             // before may have handed the window another list)
             Assert.True(Game.RunUntil(() => { Loot.ROOTSYSTEM_CS_REQ_ROBGRAINLIST(); return Loot.FightData.Count == 3 && Loot.IsOpenActive; }, 30f));

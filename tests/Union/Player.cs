@@ -1,5 +1,6 @@
 using System.Linq;
 using Start;
+using Xunit;
 
 namespace Tests.Union
 {
@@ -31,6 +32,17 @@ namespace Tests.Union
             SetLevel(5);
             Device.Click("MainPanel/BottomFunctionModel/PagBtn");
             SetLevel(level);
+        }
+
+        /// <summary>The activity hall's card showing that name sprite, clicked as the player clicks it, and the window it opens.</summary>
+        public static void OpenActivity(string name, string window)
+        {
+            const string cells = "ActivityHallPanel/RoomContainer/ScrollView/WrapUnion/Generals";
+            Assert.True(Device.Click("MainPanel/TopFunctionModel/ActivityHallBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("ActivityHallPanel") != null));
+            int card = new[] { 1, 2, 3, 4 }.First(i => Device.Find(cells + i + "/Name").GetComponent<UISprite>().spriteName == name);
+            Assert.True(Device.Click(cells + card + "/BtnBG"));
+            Assert.True(Game.RunUntil(() => Game.Window(window) != null, 30f));
         }
 
         /// <summary>Whether the tip of that Prompt row shows as a floating text.</summary>

@@ -21,13 +21,9 @@ namespace Tests.Union
         public void An_attack_uses_one_of_the_day_and_none_goes_during_the_cooldown()
         {
             Player.LogIn();
-            // the activity hall (opened from the main window) shows the boss running; its entry enters the map
-            Assert.True(Device.Click("MainPanel/TopFunctionModel/ActivityHallBtn"));
-            Assert.True(Game.RunUntil(() => Game.Window("ActivityHallPanel") != null));
-            ActivityData entry = MonoSingleton<ActivityDataManage>.instance.ActivityDataList.Find(a => a.ActivePanal == "WorldBossPanel");
-            Assert.True(entry.IsActiveStart);
-            MonoSingleton<ActivityDataManage>.instance.OpenWindInName(entry, true);
-            Assert.True(Game.RunUntil(() => Boss.Att_Num > 0 && Game.Window("WorldBossPanel") != null, 30f));
+            // the activity hall's boss card enters the map
+            Player.OpenActivity("ActivityName_WorldBoss", "WorldBossPanel");
+            Assert.True(Game.RunUntil(() => Boss.Att_Num > 0, 30f));
             UIManager.Instance().CloseWindow(WinID.ActivityHallPanel);
             int attacks = Boss.Att_Num;
             int hp = Boss.Boss_Hp;
