@@ -56,7 +56,7 @@ namespace Tests.Heroes
             int gold = lord.Gold;
             const string levelUp = "JL_HeroControl/MainContainer/BoxRight/RolePanel/Control/LeveUp/LeveUpPanel/";
             Assert.True(Lord.Click(levelUp + "Btn1", () => hero.Hreo_LV == 2, 60f));
-            Assert.True(Game.RunUntil(() => Text("JL_HeroControl/MainContainer/BoxRight/RolePanel/RoleInfo/BaseInfo/Name").Contains("Marshal Ardan  2")));
+            Assert.True(Game.RunUntil(() => Text("JL_HeroControl/MainContainer/BoxRight/RolePanel/RoleInfo/BaseInfo/Name").Contains("Marshal Ardan  Lv.2")));
 
             // five levels asked, three made: a hero stops at the lord's level (5); each level costs
             // its row's gold (100 a level of the level left)
