@@ -1075,9 +1075,10 @@ namespace Race
 					}
 					MonoSingleton<CountryBattleManage>.Instance().CROSS_SERVER_CS_SUBBATTLEREZULT(data.BattaleType, data.FightType, data.ServerId, data.RoleId, data.NowCountryID, hp[0], hp[1], hp[2], hp[3], hp[4], hp[5], damage);
 				}
-				else if (NoSingleton<BeRaceData>.Instance().Race_Type == RaceType.TeacherFight)
+				else if (NoSingleton<BeRaceData>.Instance().Race_Type == RaceType.TeacherFight || NoSingleton<BeRaceData>.Instance().Race_Type == RaceType.FriendLearn || NoSingleton<BeRaceData>.Instance().Race_Type == RaceType.FriendLearn_Hero)
 				{
-					// a tutorial fight replayed from the guide list has no server side: its result shows at once
+					// a tutorial fight replayed from the guide list, or a spar with a friend or a ranked
+					// player, has no server side: its result shows at once
 					UIManager.Instance().OpenWindow(WinID.FightResultPanel, null, new object[] { m_bWin ? 1 : 0 });
 					CSystemEventManager.Trigger<List<FightReward>>(ESystemEventType.LevelResultShow, new List<FightReward>());
 				}

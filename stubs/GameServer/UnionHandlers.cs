@@ -4,7 +4,8 @@
 // their count, buying challenges) and robbing granaries (targets, raids and their count, results,
 // raid records, buying raids), the alliance's skills, offering seats and dungeon, the stairs (ladder
 // list, challenges, results, reports), the country battle (its phase, sign-up, chat, city fights, rank), the world
-// boss, the hotel's visitors, heroes on patrol and the level, arena and ladder ranks.
+// boss, the hotel's visitors, heroes on patrol and the level, arena and ladder ranks, and a ranked role's army asked
+// by its name (the King statue, a rank row's spar).
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -212,6 +213,7 @@ namespace GameServer
             r.On<SendChangeResult>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_ARENACHALLENGE_RESULT, ArenaResult);
             r.On(Pvp, (ushort)CmdMainType.ROOTLOGIN_SC_MAIN_LISTNUM, ArenaBuy);
             r.EnterGame.Add(SendPrestige);
+            r.On<ReqRankChange>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_RANKPVPCHALLENGE_REQ, RankChallenge);
 
             r.On(Activity, 43, GrainList);
             r.On<ReqStartGrainMsg>(Activity, 44, StartRob);
@@ -1265,6 +1267,52 @@ namespace GameServer
             ret.remain_count = me.Used;
             ret.had_buy_count = me.Bought;
             s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_BUYARENACOUNT_RETURN, ret);
+        }
+        #endregion
+        #region 排行切磋
+        /// <summary>
+        /// A ranked role's data, asked by its name (the King statue's type 401, else a rank board's
+        /// spar): its army as it stands; refused (retcode 1) when no role has that name.
+        /// </summary>
+        static void RankChallenge(Session s, ReqRankChange req)
+        {
+            var ret = new ArenaChallengeReturn { object_type = req.object_type };
+            Player role = Roles(s).Find(p => p.Name == req.object_name);
+            if (role == null) ret.retcode = 1; else ret.unit_data.Add(Army(role));
+            s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_RANKPVPCHALLENGE_RETURN, ret);
+        }
+
+        /// <summary>
+        /// A role's army as its state holds it: in each lane (general and soldier Array) its heroes on
+        /// the battle line at their stand position, and its soldier on the battle line (id 0 when
+        /// none); its equipment with their properties.
+        /// </summary>
+        static MatchUnitProp Army(Player role)
+        {
+            HeroesState st = role.State<HeroesState>();
+            var unit = new MatchUnitProp { id = role.Id, lev = role.Level, icon = Math.Max(1, role.Icon), sname = role.Name };
+            for (int lane = 1; lane <= 3; lane++)
+            {
+                var data = new WujiangData { pos = st.ArrayPos[lane - 1] };
+                foreach (ScSingleHero hero in st.Heroes.Values)
+                {
+                    if (hero.on_fight_satue > 0 && Tables.Int(Tables.Row("general", hero.hero_id), "Array") == lane) data.wujiang_unit.Add(new WujiangUnit { id = hero.hero_id, ngrade = hero.grade, nstrong_grade = hero.strong_grade, npos = hero.on_fight_satue });
+                }
+                unit.wujiang_array_data.Add(data);
+                var soldier = new SoldierUnit();
+                foreach (SoldierProp prop in st.Soldiers.Values)
+                {
+                    if (prop.on_battle == 1 && Tables.Int(Tables.Row("soldier", prop.soldier_id), "Array") == lane) soldier = new SoldierUnit { id = prop.soldier_id, nlevel = prop.soldier_level, ntrain_lev = prop.train_level };
+                }
+                unit.soldier_list.Add(soldier);
+            }
+            foreach (OneEquipProp equip in st.Equips.Values)
+            {
+                var data = new WujiangEquipUnitData { nequip_id = equip.equip_id, nstrong_grade = equip.equip_lv, nbreak_grade = equip.equip_break_lv };
+                foreach (EquipProp prop in equip.equip_prop) data.ness_array.Add(new RandomNessData { TypePro = prop.prop_id, Property = prop.prop_value });
+                unit.equip_data.Add(data);
+            }
+            return unit;
         }
         #endregion
         #region 天梯

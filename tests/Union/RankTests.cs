@@ -64,5 +64,27 @@ namespace Tests.Union
             Assert.StartsWith(Pvp.RankList_YanWu[0].RoleName + " Lv.", FirstRow());
             Assert.True(Device.Click("CommonRankPanel/Close_Button"));
         }
+
+        /// <summary>
+        /// A level board row's spar fights that player's army as the server holds it, to the result,
+        /// and back in the main scene the rank window opens again.
+        /// </summary>
+        [Fact]
+        public void A_rows_spar_fights_that_player_and_comes_back_to_the_ranks()
+        {
+            Player.LogIn();
+            string me = MonoSingleton<CPlayerDataManger>.instance.AttributeData.Name;
+            Assert.True(Device.Click("MainPanel/TopFunctionModel/RankBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("CommonRankPanel") != null && Pvp.RankList_LV.Count > 1, 30f));
+            int row = Pvp.RankList_LV.FindIndex(r => r.RoleName != me);
+            string path = "CommonRankPanel/RankingList/ScrollView/Wrap/" + row;
+            Assert.True(Device.Click(path));
+            Assert.True(Device.Click(path + "/BtnBox/BtnKickOut"));
+            Fight.RunToTheResult();
+            Assert.Equal(Pvp.RankList_LV[row].RoleName, Device.Find("FightPanel/Container/TopLayer/RivalInfo/Name").GetComponent<UILabel>().text);
+            Fight.Leave();
+            Assert.True(Game.RunUntil(() => Game.Window("CommonRankPanel") != null));
+            Assert.True(Device.Click("CommonRankPanel/Close_Button"));
+        }
     }
 }
