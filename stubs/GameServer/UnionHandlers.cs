@@ -81,6 +81,8 @@ namespace GameServer
             public string Notice = "";
             /// <summary>Wishes made at each of the four lanterns (LaternReward rows 1 to 4).</summary>
             public readonly int[] Wishes = new int[4];
+            /// <summary>Its log: members let in (39241) and totems researched (39245).</summary>
+            public readonly List<FactionRecordUnit> Records = new List<FactionRecordUnit>();
         }
 
         /// <summary>A member's alliance activities of the day: the kits opened, the lantern wished at (1 to 4; 0 none), the lantern rewards taken.</summary>
@@ -184,6 +186,7 @@ namespace GameServer
             r.On<ReqSetViceLeader>(Faction, (ushort)CmdFactionType.SC_SET_VICE_LEADER, SetViceLeader);
             r.On<ReqKickFaction>(Faction, (ushort)CmdFactionType.SC_KICK_FACTION, Kick);
             r.On<ReqSetFactionNotice>(Faction, (ushort)CmdFactionType.SC_SET_FACTION_NOTICE, SetNotice);
+            r.On(Faction, (ushort)CmdFactionType.SC_QEQ_FACIONT_RECORD, Records);
             // What the alliance window asks for when it opens: its shops (the goods bought) and its dungeon.
             r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_FACTION_SHOP_INFO, ShopInfo);
             r.On((ushort)CmdRootType.CMD_ROOT_SHOP, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_FACTIONSHOP, RewardShop);
@@ -489,6 +492,7 @@ namespace GameServer
                     {
                         u.Members.Add(req.league_id);
                         p.State<Fighter>().UnionId = u.Id;
+                        u.Records.Add(new FactionRecordUnit { record_id = 39241, ntime = Epoch(DateTime.UtcNow), sname = p.Name });
                     }
                 }
             }
@@ -524,6 +528,19 @@ namespace GameServer
             }
             s.Reply(Faction, (ushort)CmdFactionType.SC_SET_VICE_LEADER, ret);
             if (update.update_info.Count > 0) s.Reply(Faction, (ushort)CmdFactionType.SC_UPDATE_FACTION_MEMBER_INFO, update);
+        }
+
+        /// <summary>The alliance's log.</summary>
+        static void Records(Session s)
+        {
+            War war = WarOf(s);
+            var ret = new ReqFactionRecordRetMsg();
+            lock (war)
+            {
+                Union u;
+                if (war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u)) ret.record_list.AddRange(u.Records);
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_QEQ_FACIONT_RECORD, ret);
         }
 
         /// <summary>A member with the right (Compile_Notice) sets the notice; the alliance's update carries it.</summary>
@@ -803,6 +820,7 @@ namespace GameServer
                     {
                         level++;
                         u.Skills[req.faction_skill_id] = level;
+                        u.Records.Add(new FactionRecordUnit { record_id = 39245, ntime = Epoch(DateTime.UtcNow), nparam1 = req.faction_skill_id, nparam2 = level });
                     }
                     ret.faction_skill_lev = level;
                 }
@@ -1244,8 +1262,8 @@ namespace GameServer
         }
 
         /// <summary>
-        /// A bought challenge gives one used back, for the diamonds of its price rule (price 172 at
-        /// the count bought); refused when the diamonds are short.
+        /// A bought challenge gives one more for the day (past the day's eight when none is used),
+        /// for the diamonds of price rule 172 at the count bought; refused when they are short.
         /// </summary>
         static void ArenaBuy(Session s)
         {
@@ -1262,7 +1280,7 @@ namespace GameServer
                 st.Diamond -= price;
                 HeroesHandlers.SendCurrencies(s, st);
                 me.Bought++;
-                me.Used = Math.Max(0, me.Used - 1);
+                me.Used--;
             }
             ret.remain_count = me.Used;
             ret.had_buy_count = me.Bought;
@@ -1701,7 +1719,7 @@ namespace GameServer
             };
             for (int i = 1; i <= 3; i++)
             {
-                ret.grain_list.Add(new RobGrainUnitMsg { object_id = 800000 + i, object_name = "Granary " + i, object_lev = s.Player.Level + i, object_icon = 1, object_power = 800 * i, num = 200 * i });
+                ret.grain_list.Add(new RobGrainUnitMsg { object_id = 800000 + i, object_name = "Granary " + i, object_lev = s.Player.Level + i, object_icon = 1, model_id = 100001, object_power = 800 * i, num = 200 * i });
             }
             s.Reply(Activity, 43, ret);
         }
