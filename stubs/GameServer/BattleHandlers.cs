@@ -1,7 +1,8 @@
 // The game server's stand-in: the battle part's requests: starting a level's fight (it costs the
 // level's energy, sent with the role's data on entering the game), its result (the level passed and
 // its rewards given on a win), sweeping a passed level and buying more fights; the main map's wild
-// monsters (sent on entering the game) and their fights, which give the monster's rewards.
+// monsters (sent on entering the game) and their fights, which give the monster's rewards, and the
+// map's progress (its small and great legions beaten).
 using System.Collections.Generic;
 using HeroEraProto;
 using cmd;
@@ -23,6 +24,8 @@ namespace GameServer
         {
             public readonly Dictionary<int, int> Monsters = new Dictionary<int, int>();
             public readonly HashSet<int> Attacked = new HashSet<int>();
+            /// <summary>The monsters beaten, counted by their wildevent row's Event_Type.</summary>
+            public readonly Dictionary<int, int> Beaten = new Dictionary<int, int>();
             public int NextUid = 1;
         }
 
@@ -51,6 +54,7 @@ namespace GameServer
             r.EnterGame.Add(SendWild);
             r.On<AttackMonster_ToS>(Wild, (ushort)CmdMainType.ROOTLOGIN_SC_MAIN_LISTNUM, AttackMonster);
             r.On<KillMonster_ToS>(Wild, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_USERCREATE, KillMonster);
+            r.On(Wild, (ushort)CmdMainType.ROOTFRIEND_CS_FETCH, SendProgress);
             r.On<FBBattleRequest>(Fb, (ushort)CmdMainType.ROOTFB_CS_FB_BATTLE, StartFight);
             r.On<QuitFBBattleRequest>(Fb, (ushort)CmdMainType.ROOTFB_CS_QUIT_FB_BATTLE_REQUEST, QuitFight);
             r.On<UseCDFBBattleRequest>(Fb, (ushort)CmdMainType.ROOTFB_CS_USE_CD_FB_BATTLE_REQUEST, Sweep);
@@ -252,6 +256,7 @@ namespace GameServer
             wild.Monsters.Remove(req.WildMonster_uid);
             wild.Attacked.Remove(req.WildMonster_uid);
             var wildEvent = Tables.Row("wildevent", eventId);
+            if (wildEvent != null) { int type = Tables.Int(wildEvent, "Event_Type"), beaten; wild.Beaten.TryGetValue(type, out beaten); wild.Beaten[type] = beaten + 1; }
             var monster = wildEvent == null ? null : Tables.Row("monster", Tables.Int(wildEvent, "Monster_Id"));
             List<PokerItem> rewards = monster == null ? new List<PokerItem>() : RewardGoods(Tables.Int(monster, "Reward_certain"));
             Give(s, rewards);
@@ -260,6 +265,16 @@ namespace GameServer
             s.Reply(Wild, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_USERCREATE, ret);
             s.Reply(Wild, 14, ret);
             s.Reply(Wild, 3, new DelMonster { WildMonster_uid = req.WildMonster_uid });
+        }
+
+        /// <summary>The map's progress: the small legions (Event_Type 2) and great legions (3) beaten.</summary>
+        static void SendProgress(Session s)
+        {
+            var wild = s.Player.State<WildState>();
+            int small, big;
+            wild.Beaten.TryGetValue(2, out small);
+            wild.Beaten.TryGetValue(3, out big);
+            s.Reply(Wild, (ushort)CmdMainType.ROOTFRIEND_CS_FETCH, new WildNotice_Info_ToC { small_wild = small, big_wild = big });
         }
     }
 }

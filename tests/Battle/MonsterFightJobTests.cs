@@ -7,7 +7,7 @@ namespace Tests.Battle
     /// <summary>
     /// A wild monster's fight on the main map: a general sent on patrol, the bandits the server put
     /// on the map tapped, the general sent against them; once the fight's time is up they are gone
-    /// and their reward row's goods are in the bag.
+    /// and their reward row's goods are in the bag, and the bulletin's small legions count them.
     /// </summary>
     public class MonsterFightJobTests
     {
@@ -37,6 +37,8 @@ namespace Tests.Battle
             Assert.True(Device.Click("JL_ATTMonsterUI/BG/StaticObject/ATTButton"));
             Assert.Null(Game.Window("JL_ATTMonsterUI"));
             Assert.True(Game.RunUntil(() => bag.GetPropNum(504001) == tokens + 2 && !units.RoleUnitListMonster.Contains(monster), 60f));
+            Assert.True(Device.Click("JL_MainScene/Map/Build_18"));
+            Assert.True(Game.RunUntil(() => Device.Find("JL_MainBulletinInFo/BG/Slider_1/Label")?.GetComponent<UILabel>().text == "1/3"));
         }
     }
 }
