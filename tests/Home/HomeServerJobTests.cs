@@ -34,7 +34,7 @@ namespace Tests.Home
             return label == null ? null : label.GetComponent<UILabel>().text;
         }
 
-        /// <summary>The Market (level 3) shows its information, Build_18 the bulletin, Build_19 the King statue's lists; the notice window opens with the stand-in's announcement.</summary>
+        /// <summary>The Market (level 3) shows its information, Build_18 the bulletin (its maps' function list), Build_19 the King statue's lists; the notice window opens with the stand-in's announcement.</summary>
         [Fact]
         public void Building_taps_open_the_building_info_the_bulletin_and_the_King_statue_and_AnoceBtn_the_notice()
         {
@@ -45,6 +45,7 @@ namespace Tests.Home
             Assert.True(Home.Click("JL_MainScene/Map/Build_18", () => Game.Window("JL_MainBulletinInFo") != null));
             Assert.Equal("The Plains", Text("JL_MainBulletinInFo/BG/Title"));
             Assert.Equal("0/3", Text("JL_MainBulletinInFo/BG/Slider_1/Label"));
+            Assert.True(Home.Click("JL_MainBulletinInFo/FunctionBtn", () => Text("FuncNoticePanel/ScrollView/Warp/0") == "The Plains: the city and its buildings"));
             Home.BackToMain();
 
             Assert.True(Home.Click("JL_MainScene/Map/Build_19", () => Device.Find("KingStatue/RankingList/ScrollView/Wrap/0/Name") != null));
