@@ -830,7 +830,7 @@ namespace GameServer
 
         /// <summary>
         /// The offering: index 0 asks for the seats; 1 to 3 takes that seat, for a member of an
-        /// alliance not seated yet, while it is free. is_wine tells that this request took one.
+        /// alliance not seated yet, while it is free, and gives the mail row 8's goods the window shows. is_wine tells that this request took one.
         /// </summary>
         static void Wine(Session s, ReqFactionWineMsg req)
         {
@@ -845,6 +845,7 @@ namespace GameServer
                     {
                         u.WineSeats[req.index_id] = s.Player.Id;
                         ret.is_wine = true;
+                        HeroesHandlers.GiveAll(s, s.Player.State<HeroesState>(), HeroesHandlers.Goods(Tables.Row("mail", 8)["Attach"]));
                     }
                     foreach (var seat in u.WineSeats)
                     {

@@ -7,8 +7,9 @@ namespace Tests.Battle
 {
     /// <summary>
     /// The fight window's buttons in a level's fight: the speed steps on, auto skill switches,
-    /// and retreating loses the fight, which the server counts as the level's fight (a team's
-    /// skill button is clicked in the guide level's fight, FightTests).
+    /// and retreating loses the fight, which the server counts as the level's fight, and then
+    /// opens the help to grow stronger (a team's skill button is clicked in the guide level's
+    /// fight, FightTests).
     /// </summary>
     public class FightWindowTests
     {
@@ -50,6 +51,12 @@ namespace Tests.Battle
             Assert.True(Game.RunUntil(() => Device.Find("FightResultPanel/UIPanel/FailureLayer").GetComponent<BoxCollider>().enabled));
             Assert.True(Device.Click("FightResultPanel/UIPanel/FailureLayer"));
             Assert.True(Game.RunUntil(() => Game.Window("MainPanel") != null && GameObject.Find("FightScene") == null && Game.Window("FightPanel") == null, 30f));
+            // back in the main scene the lost fight's help lists the ways to grow stronger; a row opens its window
+            Assert.True(Game.RunUntil(() => Game.Window("HelpStrengthenPanel") != null));
+            Assert.True(Device.Click("HelpStrengthenPanel/MainContainer/ScrollView/ItemList/1"));
+            Assert.True(Game.RunUntil(() => Game.Window("EquipPanel") != null));
+            UIManager.Instance().CloseWindow(WinID.EquipPanel);
+            Assert.True(Device.Click("HelpStrengthenPanel/MainContainer/BtnConfirm"));
         }
     }
 }

@@ -7,7 +7,7 @@ namespace Tests.Union
     /// <summary>
     /// The alliance window's buttons: its shop (a good bought), its totems (researched a level, and
     /// no higher than the alliance's level allows) and its activities: at the offering a member
-    /// takes one seat, and no second; the kits give their goods, a lantern wished at to its
+    /// takes one seat, and its rewards, and no second; the kits give their goods, a lantern wished at to its
     /// completion gives its reward; the brocade hunt is not open.
     /// </summary>
     public class UnionActivitiesTests
@@ -61,8 +61,11 @@ namespace Tests.Union
             Assert.True(Game.RunUntil(() => Game.Window("UnionActivityHall") != null));
             Assert.True(Device.Click(Hall + "Generals3"));
             Assert.True(Game.RunUntil(() => Game.Window("UnionActivityWine") != null && League.LeagueActiveData != null));
+            // its reward list (mail row 8: 200 gold, a forge stone) is what the seat gives
+            Assert.Equal("200", Device.Find("UnionActivityWine/BG/Reward/0").GetComponent<UILabel>().text);
+            gold = role.Gold;
             Assert.True(Device.Click("UnionActivityWine/BG/Btn1"));
-            Assert.True(Game.RunUntil(() => League.LeagueActiveData.wine_unit.Any(u => u.league_id == me), 30f));
+            Assert.True(Game.RunUntil(() => League.LeagueActiveData.wine_unit.Any(u => u.league_id == me) && role.Gold == gold + 200, 30f));
             Assert.True(League.LeagueActiveData.is_wine);
             // a second seat is refused before anything is sent
             Assert.True(Device.Click("UnionActivityWine/BG/Btn2"));
