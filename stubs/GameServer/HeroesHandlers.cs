@@ -278,12 +278,7 @@ namespace GameServer
             HeroesState st = State(s);
             OneEquipProp equip;
             if (!st.Equips.TryGetValue(req.equip_id, out equip)) return;
-            Dictionary<string, string> row = null;
-            foreach (int key in Tables.Ids("Equip_Break"))
-            {
-                var r = Tables.Row("Equip_Break", key);
-                if (Tables.Int(r, "Id1") == equip.equip_id && Tables.Int(r, "Id2") == equip.equip_break_lv) row = r;
-            }
+            var row = Tables.PairRow("Equip_Break", equip.equip_id, equip.equip_break_lv);
             if (row == null || Tables.Int(row, "Mineral") > 0 || !PayGoods(s, st, Goods(row["Break_cost"]), Tables.Int(row, "Gold"))) return;
             equip.equip_break_lv += 1;
             s.Reply(Equip, (ushort)EQUIP_SYSTEM.SC_UPDATE_ONEDATE, equip);
@@ -325,7 +320,7 @@ namespace GameServer
             HeroesState st = State(s);
             OneEquipProp equip;
             EquipProp old = st.Equips.TryGetValue(req.equip_id, out equip) ? equip.equip_prop.Find(p => p.prop_id == req.prop_id) : null;
-            var pool = old == null ? null : PairRow("equip_random_attr", equip.equip_id, equip.equip_break_lv);
+            var pool = old == null ? null : Tables.PairRow("equip_random_attr", equip.equip_id, equip.equip_break_lv);
             if (pool == null) return;
             var ids = new List<int>();
             foreach (int[] attr in Goods(pool["Random_Attr"]))
@@ -355,19 +350,8 @@ namespace GameServer
         /// <summary>The most a refine gives a property at a break level: its equip_breed row's Max_Number.</summary>
         static int BreedMax(int propId, int breakLevel)
         {
-            var row = PairRow("equip_breed", propId, breakLevel);
+            var row = Tables.PairRow("equip_breed", propId, breakLevel);
             return row == null ? 0 : Tables.Int(row, "Max_Number");
-        }
-
-        /// <summary>The row of a table looked up by two ids (its Id1 and Id2 columns), or null.</summary>
-        static Dictionary<string, string> PairRow(string table, int id1, int id2)
-        {
-            foreach (int id in Tables.Ids(table))
-            {
-                var row = Tables.Row(table, id);
-                if (Tables.Int(row, "Id1") == id1 && Tables.Int(row, "Id2") == id2) return row;
-            }
-            return null;
         }
 
         /// <summary>
@@ -498,8 +482,7 @@ namespace GameServer
                 st.Diamond -= Tables.Int(row, "Price");
                 SendCurrencies(s, st);
                 st.VipGifts.Add(req.lvl);
-                string[] goods = row["GoodsID"].Split(','), counts = row["Number"].Split(',');
-                for (int i = 0; i < goods.Length; i++) Give(s, st, int.Parse(goods[i]), int.Parse(counts[i]));
+                GiveAll(s, st, Pairs(row["GoodsID"], row["Number"]));
             }
             s.Reply(MainSystem, (ushort)CmdMainType.ROOTSYSTEM_SC_FETCH_VIP_REWARD, ret);
         }
@@ -740,7 +723,7 @@ namespace GameServer
                 for (int i = 0; i < 3; i++)
                 {
                     float research = 0;
-                    var row = PairRow("research", i + 1, st.Research[i + 1].nlev);
+                    var row = Tables.PairRow("research", i + 1, st.Research[i + 1].nlev);
                     if (row != null) float.TryParse(row["Addition"], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out research);
                     int num = (int)((Tables.Int(map, kinds[i]) + Tables.Int(squad, kinds[i])) * (1f + Tables.Int(map, adds[i]) / 100f + research / 100f) * (away / 60));
                     if (num <= 0) continue;
@@ -773,12 +756,8 @@ namespace GameServer
         /// <summary>A price row's value: the Price table's row of price id Id1 at index Id2.</summary>
         static int Price(int id, int index)
         {
-            foreach (int key in Tables.Ids("Price"))
-            {
-                var row = Tables.Row("Price", key);
-                if (Tables.Int(row, "Id1") == id && Tables.Int(row, "Id2") == index) return Tables.Int(row, "Price");
-            }
-            return 0;
+            var row = Tables.PairRow("Price", id, index);
+            return row == null ? 0 : Tables.Int(row, "Price");
         }
 
         /// <summary>The price of the count-th purchase by a price id's rule: its values 1 to 4 are the start, the step, the rise a step and the cap.</summary>
@@ -1018,7 +997,7 @@ namespace GameServer
             var kind = Tables.Row("soldier", soldier.soldier_id);
             for (int i = 0; i < Math.Max(1, req.up_num) && kind != null && soldier.soldier_level < Math.Min(s.Player.Level, Tables.Int(kind, "Lv_Max")); i++)
             {
-                var cost = PairRow("soldier_upgrade", Tables.Int(kind, "Class"), soldier.soldier_level);
+                var cost = Tables.PairRow("soldier_upgrade", Tables.Int(kind, "Class"), soldier.soldier_level);
                 if (cost == null || Tables.Int(cost, "Gold") > st.Gold || Tables.Int(cost, "Exp") > st.ArmyExp) break;
                 st.Gold -= Tables.Int(cost, "Gold");
                 st.ArmyExp -= Tables.Int(cost, "Exp");
@@ -1386,12 +1365,7 @@ namespace GameServer
             HeroesState st = State(s);
             Research_Camp_OneData research;
             if (!st.Research.TryGetValue(req.ntype, out research) || research.ntime > Now()) return;
-            Dictionary<string, string> row = null;
-            foreach (int id in Tables.Ids("research"))
-            {
-                var r = Tables.Row("research", id);
-                if (Tables.Int(r, "Id1") == req.ntype && Tables.Int(r, "Id2") == research.nlev + 1) row = r;
-            }
+            var row = Tables.PairRow("research", req.ntype, research.nlev + 1);
             if (row == null || !Pay(s, st, row, 1)) return;
             research.nlev += 1;
             research.ntime = Now() + ResearchSeconds;

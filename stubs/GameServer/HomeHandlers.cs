@@ -631,12 +631,7 @@ namespace GameServer
             var config = Tables.Row("MysteryTreeConfig", 1);
             MysteryFruitMsg fruit = req.fruit_id >= 1 && req.fruit_id <= state.Fruits.Count ? state.Fruits[req.fruit_id - 1] : null;
             int minutes = fruit == null || config == null ? 0 : (Now() - fruit.nstart_time) / 60 + fruit.catalytic_num * Tables.Int(config, "CatalysisAddTime");
-            Dictionary<string, string> row = null;
-            foreach (int id in Tables.Ids("MysteryTree"))
-            {
-                var r = Tables.Row("MysteryTree", id);
-                if (fruit != null && Tables.Int(r, "Id1") == fruit.fruit_type && Tables.Int(r, "Id2") == fruit.fruit_quality) row = r;
-            }
+            var row = fruit == null ? null : Tables.PairRow("MysteryTree", fruit.fruit_type, fruit.fruit_quality);
             if (row != null && state.Picks < Tables.Int(config, "PickInitial") && minutes >= Tables.Int(Tables.Row("MysteryTreeStage", 1), "Time"))
             {
                 int grown = Math.Min(minutes, Tables.Int(Tables.Row("MysteryTreeStage", 2), "Time"));

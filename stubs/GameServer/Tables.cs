@@ -57,6 +57,17 @@ namespace GameServer
             return Table(table).TryGetValue(id, out row) ? row : null;
         }
 
+        /// <summary>The row of a table looked up by two ids (its Id1 and Id2 columns), or null.</summary>
+        public static Dictionary<string, string> PairRow(string table, int id1, int id2)
+        {
+            foreach (int id in Ids(table))
+            {
+                var row = Row(table, id);
+                if (Int(row, "Id1") == id1 && Int(row, "Id2") == id2) return row;
+            }
+            return null;
+        }
+
         public static IEnumerable<int> Ids(string table)
         {
             return new List<int>(Table(table).Keys);

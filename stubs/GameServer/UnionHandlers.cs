@@ -716,12 +716,8 @@ namespace GameServer
             {
                 int done;
                 Damage.TryGetValue(lev * 10 + type, out done);
-                foreach (int id in Tables.Ids("UnionInstance"))
-                {
-                    var row = Tables.Row("UnionInstance", id);
-                    if (Tables.Int(row, "Id1") == lev && Tables.Int(row, "Id2") == type) return Math.Max(0, Tables.Int(row, "BossHp") - done);
-                }
-                return 0;
+                var row = Tables.PairRow("UnionInstance", lev, type);
+                return row == null ? 0 : Math.Max(0, Tables.Int(row, "BossHp") - done);
             }
         }
 
