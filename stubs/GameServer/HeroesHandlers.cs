@@ -109,6 +109,7 @@ namespace GameServer
             Items[3] = new CommonItemPropp { iterm_uid = 3, item_id = 520002, num = 2 };
             Items[4] = new CommonItemPropp { iterm_uid = 4, item_id = 520003, num = 3 };
             Items[5] = new CommonItemPropp { iterm_uid = 5, item_id = 519001, num = 3 };
+            Items[6] = new CommonItemPropp { iterm_uid = 6, item_id = 520004, num = 3 };
             for (int type = 1; type <= 6; type++)
             {
                 Research[type] = new Research_Camp_OneData { ntype = type, nlev = 0, ntime = 0 };
