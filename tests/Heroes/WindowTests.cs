@@ -192,6 +192,11 @@ namespace Tests.Heroes
 
             string drill = Row("JL_UIResearch/" + list, "Name", "Drill Yard");
             Assert.Equal("500", Text(drill + "/Money"));
+            Assert.Contains("Lord level 1", Text(drill + "/Content2"));
+            // its detail: a line for each level
+            Assert.True(Lord.Click(drill, () => Shown("JL_UIResearch/BG", "ResearchDataPanel")));
+            Assert.Equal("Drill Yard level 3", Text("JL_UIResearch/BG/ResearchDataPanel/BG/ScrollView/WarpContent/2"));
+            Device.Click("JL_UIResearch/BG/ResearchDataPanel/BG/CloseButton");
             int gold = lord.Gold;
             Assert.True(Lord.Click(drill + "/Button", () => research.WaitResearchDictionary.ContainsKey(1) && research.WaitResearchDictionary[1].ResearchLv == 1, 60f));
             Assert.True(Game.RunUntil(() => lord.Gold == gold - 500));
@@ -249,6 +254,9 @@ namespace Tests.Heroes
             // the training ground's tap
             Device.Click("JL_MainScene/Map/Build_8");
             Assert.True(Game.RunUntil(() => Game.Window("JL_UITrain") != null));
+            // the infantry tab lists Pikemen and Militia; Militia, the second, chosen from its row
+            Device.Click("JL_UITrain/tags/Button_1");
+            Assert.True(Lord.Click(Row("JL_UITrain/ScrollView/UIWrapContent", "Name", "Militia"), () => true));
 
             int gold = lord.Gold;
             Assert.True(Lord.Click("JL_UITrain/change/startBut", () => Device.Find("JL_UITrain/TrainSelect") != null));
@@ -259,6 +267,7 @@ namespace Tests.Heroes
             Assert.True(Game.RunUntil(() => soldiers.NowShiBingDrillNum_B + soldiers.NowShiBingDrillNum_G + soldiers.NowShiBingDrillNum_Q == 1));
             Assert.True(Game.RunUntil(() => lord.Gold == gold - 1000));
             var soldier = Lord.State.Soldiers[Lord.State.Training.Keys.Single()];
+            Assert.Equal(270031, soldier.soldier_id);
             Assert.InRange(Lord.State.Training[soldier.soldier_id].end_time - System.DateTimeOffset.UtcNow.ToUnixTimeSeconds(), 3590, 3600);
 
             // finished at once: a diamond a minute left, 20 at most; the plan's 60 minutes x 5 points
@@ -420,6 +429,10 @@ namespace Tests.Heroes
             const string list = "JL_HeroControl/MainContainer/BoxLeft/RolesScrollView/HeroList";
             const string evolve = "MainContainer/BoxRight/RolePanel/Control/Evoluation/";
             var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            // Rider Cato, the cavalry general, joins as a draw gives him (unless a draw did)
+            var cato = Lord.State.Heroes.Values.FirstOrDefault(h => h.hero_id == 100003) ?? new HeroEraProto.ScSingleHero { hero_uid = 9, hero_id = 100003, grade = 1, strong_grade = 1 };
+            Lord.State.Heroes[cato.hero_uid] = cato;
+            Server.Sends((ushort)MsgSpace.SCMSG_ROOT_HERO, (ushort)SCPackSCMSG_ROOT_HERO.ROOTHERO_SC_ADD_HEROMES, cato);
             Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
             Device.Click("JL_Formation/MainContainer/BoxLeft/TabLeft/TabHero");
             Assert.True(Lord.Click("JL_Formation/MainContainer/BoxLeft/Hero/BtnGoToHero", () => Game.Window("JL_HeroControl") != null));
@@ -442,6 +455,19 @@ namespace Tests.Heroes
             Device.Click("JL_HeroControl/" + evolve + "Btn");
             Game.Frames(100);
             Assert.Equal(2, Lord.State.Heroes[1].strong_grade);
+
+            // Cato from the rider tab: his general_str_cavalry row, two horseshoes of three and 700 gold; Marshal stays +2
+            Assert.True(Lord.Click("JL_HeroControl/MainContainer/BoxLeft/TabLeft/TabRider", () => Text("JL_HeroControl/MainContainer/BoxRight/RolePanel/RoleInfo/BaseInfo/Name").Contains("Rider Cato")));
+            Assert.True(Game.RunUntil(() => Text("JL_HeroControl/" + evolve + "ItemList/0/ItemCount") == "3/2", 30f));
+            Assert.Equal("700", Text("JL_HeroControl/" + evolve + "Price/Gold"));
+            gold = lord.Gold;
+            Assert.True(Lord.Click("JL_HeroControl/" + evolve + "Btn", () => cato.strong_grade == 2 && lord.Gold == gold - 700, 60f));
+            Assert.Equal(1, Lord.State.Items[6].num);
+            Assert.Equal(2, Lord.State.Heroes[1].strong_grade);
+            Game.Frames(60);
+            Device.Click("JL_HeroControl/" + evolve + "Btn");
+            Game.Frames(100);
+            Assert.Equal(2, cato.strong_grade);
         }
 
         [Fact]
