@@ -87,9 +87,13 @@ namespace Tests.Home
 
         static readonly string[] MainWindows = { "MainPanel", "JL_UIMainEvent", "EventUIPanel_JL", "UIHome", "JL_GuiDePanel" };
 
-        /// <summary>Closes the windows other tests left open over the main screen (the guide's stays).</summary>
+        /// <summary>Closes the windows other tests left open over the main screen (the guide's stays), the notice by its close button.</summary>
         public static void BackToMain()
         {
+            if (Game.Window("NoticePanel") != null)
+            {
+                Device.Click("NoticePanel/CloseBtn");
+            }
             foreach (Transform win in UIManager.Instance().transform)
             {
                 WinID id;

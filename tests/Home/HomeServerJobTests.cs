@@ -34,9 +34,9 @@ namespace Tests.Home
             return label == null ? null : label.GetComponent<UILabel>().text;
         }
 
-        /// <summary>The Market (level 3) shows its information, Build_18 the bulletin (its maps' function list), Build_19 the King statue's lists; the notice window opens with the stand-in's announcement.</summary>
+        /// <summary>The Market (level 3) shows its information, Build_18 the bulletin (its maps' function list), Build_19 the King statue's lists.</summary>
         [Fact]
-        public void Building_taps_open_the_building_info_the_bulletin_and_the_King_statue_and_AnoceBtn_the_notice()
+        public void Building_taps_open_the_building_info_the_bulletin_and_the_King_statue()
         {
             Home.LogIn();
             Home.BackToMain();
@@ -58,11 +58,6 @@ namespace Tests.Home
             Assert.True(Home.Click("KingStatue/RankingList/BtnList/Btn2", () => Text("KingStatue/RankingList/ScrollView/Wrap/1/Zan/Value") == "1"
                 && (Text("KingStatue/PanelModel/ModelPosition/NameList/KingName(Clone)/Label") ?? "").Contains("Marshal Ardan")));
             Assert.True(UnityEngine.Time.time - asked < 3f);
-            Home.BackToMain();
-
-            UIManager.Instance().CloseWindow(WinID.NoticePanel);
-            Assert.True(Home.Click("MainPanel/AnoceBtn", () => Game.Window("NoticePanel") != null));
-            Assert.Equal("Welcome, my lords. The city gates open at dawn.", MonoSingleton<ServerManager>.instance.AnnoceInfo);
             Home.BackToMain();
         }
 
@@ -196,11 +191,13 @@ namespace Tests.Home
         }
 
         [Fact]
-        public void The_guide_leads_a_new_role_to_the_mail_and_back_and_its_next_step_waits_for_level_five()
+        public void The_notice_shows_the_announcement_and_closes_and_the_guide_leads_a_new_role_to_the_mail_and_back_and_its_next_step_waits_for_level_five()
         {
             Home.LogIn();
-            // the first step shows on the bare main screen (the first map's story holds it back)
+            // the first step shows on the bare main screen (the first map's story and the notice hold it back)
             Home.BackToMain();
+            Assert.True(Home.Click("MainPanel/AnoceBtn", () => Text("NoticePanel/ScrollView/Label") == "Welcome, my lords. The city gates open at dawn."));
+            Assert.True(Home.Click("NoticePanel/CloseBtn", () => Game.Window("NoticePanel") == null));
             Assert.True(Game.RunUntil(() => Device.Find("JL_GuiDePanel/EmailBtn") != null, 240f));
             // the mail opened past the guide's highlighted copy does not end the step
             Assert.True(Home.Click("MainPanel/EmailBtn", () => Game.Window("Email_Button") != null));
