@@ -102,7 +102,7 @@ namespace GameServer
                 Equips[id] = new OneEquipProp { equip_id = id, equip_lv = 1, equip_break_lv = 0 };
             }
             Equips[401001].equip_prop.Add(new EquipProp { prop_id = 101, prop_value = 50 });
-            TodayTasks[101001] = new TaskInfoProp { task_id = 101001, cur_num = 1, task_state = 2 };
+            TodayTasks[101001] = new TaskInfoProp { task_id = 101001, cur_num = 0, task_state = 1 };
             TodayTasks[101002] = new TaskInfoProp { task_id = 101002, cur_num = 0, task_state = 1 };
             Items[1] = new CommonItemPropp { iterm_uid = 1, item_id = 510001, num = 5 };
             Items[2] = new CommonItemPropp { iterm_uid = 2, item_id = 520001, num = 3 };
@@ -129,6 +129,8 @@ namespace GameServer
         const ushort Wild = (ushort)CmdRootType.CMD_ROOT_WILD_MONSTER;
         const ushort Soldier = 37;
         const ushort Train = 39;
+        /// <summary>The Daily_Task Types counted: a good bought in a shop (its row jumps to the shop), a soldier's training (to the training window).</summary>
+        const int BuyTask = 8, TrainTask = 12;
         /// <summary>How long a research runs, in seconds.</summary>
         const int ResearchSeconds = 600;
 
@@ -444,6 +446,7 @@ namespace GameServer
                 st.DiamondShopBought[req.shopid] = bought + req.num;
                 Give(s, st, Tables.Int(row, "GoodsID"), Tables.Int(row, "Quantity") * req.num);
                 s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_UPDATE_LIMITNUM, new updateLimitNumInfo { type = (int)LimitType.MYSELF_LIMIT, shopid = req.shopid, num = bought + req.num });
+                CountTasks(s, st, BuyTask);
             }
             s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_RET_BUYGOODS, new retBuyGoods { type = paid ? 1 : 0 });
         }
@@ -606,6 +609,7 @@ namespace GameServer
                 shopBought[req.shop_item_id] = bought;
                 Give(s, st, Tables.Int(row, "GoodsID"), Tables.Int(row, "Quantity"));
                 ret.recode = 0;
+                CountTasks(s, st, BuyTask);
             }
             ret.shop_item_num = bought;
             s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_BUY_ITEM, ret);
@@ -635,6 +639,25 @@ namespace GameServer
                 }
             }
             s.Reply(Task, 1, ret);
+        }
+
+        /// <summary>
+        /// Today's tasks of the Daily_Task Type that an action names (the window its row jumps to)
+        /// count it once, up to their Times; at their Completion they are done (2). The changed
+        /// tasks are sent.
+        /// </summary>
+        static void CountTasks(Session s, HeroesState st, int type)
+        {
+            var ret = new UpdateTaskInfo { task_type = TaskType.Today_Task_Type };
+            foreach (TaskInfoProp task in st.TodayTasks.Values)
+            {
+                var row = Tables.Row("Daily_Task", task.task_id);
+                if (Tables.Int(row, "Type") != type || task.cur_num >= Tables.Int(row, "Times")) continue;
+                task.cur_num++;
+                if (task.task_state == 1 && task.cur_num >= Tables.Int(row, "Completion")) task.task_state = 2;
+                ret.task_info.Add(task);
+            }
+            if (ret.task_info.Count > 0) s.Reply(Task, 3, ret);
         }
 
         /// <summary>A seven-day task (its progress the days logged in) or an achievement (the role's level): 1 under way, 2 done, 3 its reward taken.</summary>
@@ -1231,6 +1254,7 @@ namespace GameServer
                 st.Training[req.soldier_id] = ret;
             }
             s.Reply(Train, 2, ret);
+            if (ret.rezult == 1) CountTasks(s, st, TrainTask);
         }
 
         /// <summary>

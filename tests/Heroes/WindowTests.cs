@@ -103,9 +103,24 @@ namespace Tests.Heroes
             Lord.LogIn();
             const string list = "MainContainer/Control/DailyQuest/QuestList/ScrollView/Warp";
             var tasks = MonoSingleton<DayGuideDataManager>.instance;
-            Assert.True(Game.RunUntil(() => tasks.ToDayTaskDictionary[101001].TaskIsFinish == 2, 60f));
+            // today's tasks as a new role's, whatever an earlier test trained or bought: none counted
+            foreach (var task in Lord.State.TodayTasks.Values) { task.cur_num = 0; task.task_state = 1; }
             Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/QuestBtn", () => Game.Window("QuestPanel") != null));
-            Assert.True(Lord.Click("QuestPanel/MainContainer/TabTop/TabDailyQuest", () => Shown("QuestPanel/MainContainer/Control", "DailyQuest")));
+            Assert.True(Lord.Click("QuestPanel/MainContainer/TabTop/TabDailyQuest", () => Shown("QuestPanel/MainContainer/Control", "DailyQuest") && tasks.ToDayTaskDictionary[101001].TaskIsFinish == 1, 60f));
+            string train = Row("QuestPanel/" + list, "QuestName", "Train a soldier once");
+            Assert.Equal("0/1", Text(train + "/Progress"));
+            Assert.False(Shown(train, "QuestStatus/BtnGet"));
+
+            // a soldier's training on the training ground counts it, its update sent at once
+            Assert.True(Lord.Click("QuestPanel/MainContainer/CloseBtn", () => Game.Window("QuestPanel") == null));
+            Device.Click("JL_MainScene/Map/Build_8");
+            Assert.True(Game.RunUntil(() => Game.Window("JL_UITrain") != null));
+            Assert.True(Lord.Click("JL_UITrain/change/startBut", () => Device.Find("JL_UITrain/TrainSelect") != null));
+            Assert.True(Lord.Click("JL_UITrain/TrainSelect/BG/ScrollView/Grid/0/Button", () => Device.Find("JL_UITrain/Tips") != null));
+            Assert.True(Lord.Click("JL_UITrain/Tips/BG/Affirm_Button", () => tasks.ToDayTaskDictionary[101001].TaskIsFinish == 2, 60f));
+            Assert.True(Lord.Click("JL_UITrain/Close_Button", () => Game.Window("JL_UITrain") == null));
+            Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/QuestBtn", () => Game.Window("QuestPanel") != null));
+            Assert.True(Lord.Click("QuestPanel/MainContainer/TabTop/TabDailyQuest", () => Shown("QuestPanel/MainContainer/Control", "DailyQuest") && Text(Row("QuestPanel/" + list, "QuestName", "Train a soldier once") + "/Progress") == "1/1", 60f));
 
             string done = Row("QuestPanel/" + list, "QuestName", "Train a soldier once");
             Assert.True(Shown(done, "QuestStatus/BtnGet"));
@@ -169,6 +184,8 @@ namespace Tests.Heroes
             Assert.True(Lord.Click(cells + "0/BottomItem/ConfirmBtn", () => shops.MysteryShopData[1].RemainNum == 0, 60f));
             Assert.True(Game.RunUntil(() => lord.Diamond == diamonds - 60 && bag.GetItemByOnlyID(1).ItemNowNum == tokens + 5));
             Assert.False(Shown(cells + "0/BottomItem", "ConfirmBtn"));
+            // today's task "Buy a good in a shop" done by it
+            Assert.True(Game.RunUntil(() => MonoSingleton<DayGuideDataManager>.instance.ToDayTaskDictionary[101002].TaskIsFinish == 2));
 
             // 500 diamonds asked, fewer held: refused before any request
             Assert.EndsWith("x10", Text(cells + "1/BottomItem/Item/Label"));
