@@ -149,15 +149,17 @@ namespace GameServer
             return rewards;
         }
 
-        /// <summary>Gives rewards: the experience to the role, its level and experience then sent; the rest as the shops give their goods.</summary>
+        /// <summary>Gives rewards: the experience to the role, its level and experience then sent (and the buildings it opened); the rest as the shops give their goods.</summary>
         public static void Give(Session s, List<PokerItem> rewards)
         {
+            int before = s.Player.Level;
             foreach (PokerItem reward in rewards)
             {
                 if (reward.item_id == Prestige) s.Player.GainExp(reward.num);
                 else HeroesHandlers.Give(s, s.Player.State<HeroesState>(), reward.item_id, reward.num);
             }
             SendLevel(s);
+            HomeHandlers.SendOpened(s, before);
         }
 
         /// <summary>The role's level and experience, as the league data update carries them.</summary>

@@ -150,7 +150,7 @@ namespace GameServer
             var builds = new InitBuildIdLimitDataReturn();
             foreach (int id in Tables.Ids("building"))
             {
-                if (BuildOpen(s, Tables.Row("building", id))) builds.BuildStatueArray.Add(new LeagueMajorInfoReturn { buildid = id, Statue = 1 });
+                if (BuildOpen(s.Player.Level, Tables.Row("building", id))) builds.BuildStatueArray.Add(new LeagueMajorInfoReturn { buildid = id, Statue = 1 });
             }
             s.Reply(Build, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_USERLOGIN, builds);
             var history = new SendHistoryMsgStoC();
@@ -166,9 +166,19 @@ namespace GameServer
         }
 
         /// <summary>A building opens from the start (Initialize) or at its Level of the role.</summary>
-        static bool BuildOpen(Session s, Dictionary<string, string> row)
+        static bool BuildOpen(int level, Dictionary<string, string> row)
         {
-            return row != null && (Tables.Int(row, "Initialize") == 1 || Tables.Int(row, "Level") <= s.Player.Level);
+            return row != null && (Tables.Int(row, "Initialize") == 1 || Tables.Int(row, "Level") <= level);
+        }
+
+        /// <summary>Each building the role's level opened on rising from before goes out as its opening.</summary>
+        public static void SendOpened(Session s, int before)
+        {
+            foreach (int id in Tables.Ids("building"))
+            {
+                var row = Tables.Row("building", id);
+                if (BuildOpen(s.Player.Level, row) && !BuildOpen(before, row)) s.Reply(Build, (ushort)CmdMainType.ROOTLOGIN_SC_MAIN_SERVERVER, new LeagueMajorInfoReturn { buildid = id, Statue = 1 });
+            }
         }
 
         /// <summary>The goods one reward of a building gives (its row's Reward: item id, count), or null.</summary>
@@ -211,7 +221,7 @@ namespace GameServer
             {
                 int waiting;
                 state.BuildAwards.TryGetValue(req.buildid, out waiting);
-                if (reward == null || !BuildOpen(s, row) || waiting >= Tables.Int(row, "Reward_Limit")) return;
+                if (reward == null || !BuildOpen(s.Player.Level, row) || waiting >= Tables.Int(row, "Reward_Limit")) return;
                 lock (chance)
                 {
                     if (chance.Next(10000) >= Tables.Int(row, "Reward_Weight")) return;

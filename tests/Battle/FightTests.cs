@@ -202,7 +202,8 @@ namespace Tests.Battle
         /// Levels won in the map's order (the guide level once the others are passed) give their
         /// chapter_map rewards, shown in the result window, until the role goes a level up, to 5 at
         /// least (three won levels take a new role there): the level-up window opens, the player
-        /// info shows the server's level and experience, and the page button opens the second page.
+        /// info shows the server's level and experience, the page button opens the second page and the
+        /// Market (opened at level 3) the arena.
         /// </summary>
         [Fact]
         public void WonLevelsGiveTheirRewardsUntilTheRoleLevelsUpAndTheSecondPageOpens()
@@ -233,6 +234,10 @@ namespace Tests.Battle
             Assert.True(Device.Click("JL_PlayerInfo/BG/CloseButton"));
             Assert.True(Device.Click("MainPanel/BottomFunctionModel/PagBtn"));
             Assert.NotNull(Device.Find("MainPanel/BottomFunctionModel/SecondPage"));
+            // the Market opens at its level 3 in the same session, not on entering anew: its tap opens the arena
+            Assert.True(Device.Click("JL_MainScene/Map/Build_3"));
+            Assert.True(Game.RunUntil(() => Game.Window("ArenaPanel") != null));
+            global::Tests.Home.Home.BackToMain();
         }
 
         /// <summary>The guide list (TeacherFightGuide): the result shows without a server reply, then the list opens again.</summary>
