@@ -90,7 +90,7 @@ public class LeagueFightDatamanage : MonoSingleton<LeagueFightDatamanage>
         }
         return info;
     }
-    private const int CITY_NAME_TEXT = 48720;   //城池名称文本ID = 48720 + 城池类型
+    private const int CITY_NAME_TEXT = 49000;   //城池名称文本ID = 49000 + 城池类型
 
     /// <summary>
     /// The strongholds of a city loaded so far, in position order.

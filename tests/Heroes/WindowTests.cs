@@ -67,6 +67,7 @@ namespace Tests.Heroes
             Assert.Equal((gold - 1000).ToString(), Text("JL_HeroControl/CurrencyLayer(Clone)/Grid/Currency_1/Label"));
             Game.Frames(40);
             Device.Click(levelUp + "Btn1");
+            Assert.True(Game.RunUntil(() => global::Tests.Home.Home.Tips("Cannot pass the lord's level") > 0));
             Game.Frames(100);
             Assert.Equal(Lord.Level, Lord.State.Heroes[1].grade);
         }

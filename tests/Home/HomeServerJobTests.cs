@@ -175,6 +175,7 @@ namespace Tests.Home
 
             const string applicant = "FriendsApplyPanel/Layer/ApplyList/ScrollView/WrapContent/0";
             Assert.True(Home.Click("LineFriendsPanel/MainLayer/BtnList/BtnApply", () => Text(applicant + "/Info/Name") == "Bob", 60f));
+            Assert.Equal("Reject", Text(applicant + "/BtnReject/BtnName"));
             Assert.True(Home.Click(applicant + "/BtnAccept", () => friends.MyAllFriendsDictionary.ContainsKey(20002) && friends.FriendsApplyList.Count == 0, 60f));
             Assert.True(Home.Click("FriendsApplyPanel/Mask", () => Game.Window("FriendsApplyPanel") == null));
 

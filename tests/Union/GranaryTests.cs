@@ -37,6 +37,7 @@ namespace Tests.Union
             Assert.Equal(5, raids + global::Tests.Home.Home.Player.State<GameServer.UnionHandlers.Granary>().Used);
             Assert.Equal(raids.ToString(), Device.Find("RobGranary/MainContainer/MainMap/RightButton/OccupyTimes").GetComponent<UILabel>().text);
             Assert.Contains(Loot.FightData[0].Name, Device.Find("RobGranary/MainContainer/MainMap/Icon0/Name").GetComponent<UILabel>().text);
+            Assert.Equal("Granary Raids", Device.Find("RobGranary/CurrencyLayer(Clone)/Title").GetComponent<UILabel>().text);
 
             Assert.True(Device.Click("RobGranary/MainContainer/MainMap/Icon0"));
             Assert.True(Game.RunUntil(() => Game.Window("PlayerInfoPanel") != null));

@@ -52,6 +52,7 @@ namespace Tests.Union
 
                 // an empty stronghold taken: the city on the map, its first stronghold
                 int uses = War.MyFightData.OccupantNum;
+                Assert.Equal("Luoyang", Device.Find("UnionBattlePanel/MainContainer/MainPanel/MainMap/City1/Name").GetComponent<UILabel>().text);
                 Assert.True(Device.Click("UnionBattlePanel/MainContainer/MainPanel/MainMap/City" + (int)LeagueFightCity.LuoYang));
                 Assert.True(Game.RunUntil(() => Game.Window("UBCityPanel") != null && War.GetStrongholdData(LeagueFightCity.LuoYang).Count > 0, 30f));
                 Assert.True(Device.Click("UBCityPanel/MainContainer/ScrollView/Warp/Stronghold(Clone)/Stronghold_1"));

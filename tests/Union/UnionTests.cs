@@ -77,6 +77,7 @@ namespace Tests.Union
             Assert.True(Device.Click("UnionPanel/BG/MyUnionPanel/MainContainer/BtnLeft/BtnManage"));
             Assert.True(Game.RunUntil(() => League.ApplyMyLeagueMemberList.Any(m => m.RoleName == "Emil"), 30f));
             int emil = League.ApplyMyLeagueMemberList.First(m => m.RoleName == "Emil").RoleID;
+            Assert.Equal("Agree", Device.Find(Manage + "Function0/ScrollView/WrapMember/Member/BtnAgree/BtnName").GetComponent<UILabel>().text);
             Assert.True(Device.Click(Manage + "Function0/ScrollView/WrapMember/Member/BtnAgree"));
             Assert.True(Game.RunUntil(() => League.LeagueMemberDictionary.ContainsKey(emil) && League.ApplyMyLeagueMemberList.All(m => m.RoleID != emil), 30f));
             Assert.Equal(4, League.LeagueMemberDictionary[emil].RolePosType);
