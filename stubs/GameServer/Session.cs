@@ -31,6 +31,8 @@ namespace GameServer
         /// <summary>Sends every part's data of the role that entered the game.</summary>
         public void EnteredGame()
         {
+            Player.Session = this;
+            Player.LastLogin = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
             foreach (var send in server.Registry.EnterGame) send(this);
         }
 
@@ -40,9 +42,16 @@ namespace GameServer
             var data = new byte[GlobalData.NET_BUFFER_RECEIVE_LEN];
             Handle(decoder.Put(first, 0, first.Length));
             int n;
-            while ((n = stream.Read(data, 0, data.Length)) > 0)
+            try
             {
-                Handle(decoder.Put(data, 0, n));
+                while ((n = stream.Read(data, 0, data.Length)) > 0)
+                {
+                    Handle(decoder.Put(data, 0, n));
+                }
+            }
+            finally
+            {
+                if (Player != null && Player.Session == this) Player.Session = null;
             }
         }
 

@@ -199,6 +199,8 @@ namespace GameServer
             r.On(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_FB_INFO, DungeonInfo);
             r.On<ReqAttFactionFBMsg>(Faction, (ushort)SYSTEMCmd.SC_QEQ_ATT_FACIONT_FB, DungeonAttack);
             r.On<SubAttFactionFBRezultMsg>(Faction, (ushort)SYSTEMCmd.SC_QEQ_SUB_FACIONT_FB_REZULT, DungeonResult);
+            r.On<ReqFactionBossAeardInfoMsg>(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_FBAWARD_INFO, DungeonChest);
+            r.On<ReqFactionBossAeardMsg>(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_FB_GETAWARD, DungeonBox);
 
             r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_ENTER_FACTION_MAP, EnterMap);
             r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_LEAVE_FACTION_MAP, s => s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_LEAVE_FACTION_MAP, new leaveMapRet()));
@@ -297,7 +299,8 @@ namespace GameServer
                 league_level = p != null ? p.Level : 1,
                 league_icon = p != null ? p.Icon : 0,
                 pos = u.Position(id),
-                office = office
+                office = office,
+                last_login_time = p == null ? 0 : p.Session != null ? -1 : p.LastLogin      // -1 online
             };
         }
 
@@ -706,11 +709,13 @@ namespace GameServer
         /// <summary>Attacks on the alliance dungeon's bosses a day.</summary>
         const int DUNGEON_ATTACKS = 3;
 
-        /// <summary>A player's alliance dungeon: attacks used today and the damage done to each boss (by level * 10 + boss type).</summary>
+        /// <summary>A player's alliance dungeon: attacks used today, the damage done to each boss (by level * 10 + boss type), its killer and the box taken from its chest.</summary>
         public class Dungeon
         {
             public int Used;
             public readonly Dictionary<int, int> Damage = new Dictionary<int, int>();
+            public readonly Dictionary<int, int> Killers = new Dictionary<int, int>();
+            public readonly Dictionary<int, BossBoxInfoUnit> Boxes = new Dictionary<int, BossBoxInfoUnit>();
 
             public int Hp(int lev, int type)
             {
@@ -721,7 +726,7 @@ namespace GameServer
             }
         }
 
-        /// <summary>The alliance dungeon: its first level, open today, the day's attacks left and its bosses' health.</summary>
+        /// <summary>The alliance dungeon: its first level, open today, the day's attacks left, its bosses' health and killers, and the chests not yet taken from.</summary>
         static void DungeonInfo(Session s)
         {
             var now = DateTime.UtcNow;
@@ -731,6 +736,12 @@ namespace GameServer
             {
                 var row = Tables.Row("UnionInstance", id);
                 if (Tables.Int(row, "Id1") == 1) ret.boss_hp.Add(me.Hp(1, Tables.Int(row, "Id2")));
+            }
+            foreach (var kill in me.Killers)
+            {
+                int code = kill.Key % 10 * 100 + kill.Key / 10;      // boss type * 100 + level
+                ret.kill_id.Add(new Kill_listMsg { chapt_id = code, kill_id = kill.Value });
+                if (!me.Boxes.ContainsKey(kill.Key)) ret.fb_award.Add(code);
             }
             s.Reply(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_FB_INFO, ret);
         }
@@ -748,7 +759,7 @@ namespace GameServer
         /// <summary>
         /// A fight's damage lowers the boss's health and gives the level's InstanceAchieve
         /// Join_Reward, and its Kill_Reward to the fight that kills the boss; the reply tells
-        /// whether the boss is dead.
+        /// whether the boss is dead, and a kill is pushed with its killer.
         /// </summary>
         static void DungeonResult(Session s, SubAttFactionFBRezultMsg req)
         {
@@ -757,16 +768,53 @@ namespace GameServer
             me.Damage.TryGetValue(key, out done);
             bool alive = me.Hp(req.fb_lev, req.boss_type) > 0;
             me.Damage[key] = done + Math.Max(0, req.att_hp);
+            bool killed = alive && me.Hp(req.fb_lev, req.boss_type) <= 0;
+            if (killed) me.Killers[key] = s.Player.Id;
             var row = Tables.Row("InstanceAchieve", req.fb_lev);
             if (row != null)
             {
                 var rewards = new List<PokerItem>();
                 var goods = HeroesHandlers.Goods(row["Join_Reward"]);
-                if (alive && me.Hp(req.fb_lev, req.boss_type) <= 0) goods.AddRange(HeroesHandlers.Goods(row["Kill_Reward"]));
+                if (killed) goods.AddRange(HeroesHandlers.Goods(row["Kill_Reward"]));
                 foreach (int[] good in goods) rewards.Add(new PokerItem { item_id = good[0], num = good[1] });
                 BattleHandlers.Give(s, rewards);
             }
             s.Reply(Faction, (ushort)SYSTEMCmd.SC_QEQ_SUB_FACIONT_FB_REZULT, new RetAttFactionFBRezultMsg { fb_lev = req.fb_lev, boss_type = req.boss_type, att_hp = req.att_hp, is_show = 1, is_kill = me.Hp(req.fb_lev, req.boss_type) <= 0 ? 1 : 0 });
+            if (killed) s.Reply(Faction, (ushort)SYSTEMCmd.SC_QEQ_UPDATE_FACIONT_FB_INFO, new UpdateFactionBossInfoMsg { fb_lev = req.fb_lev, boss_type = req.boss_type, boss_hp = 0, kill_id = s.Player.Id });
+        }
+
+        /// <summary>A killed boss's chest: the box taken from it, if one was.</summary>
+        static void DungeonChest(Session s, ReqFactionBossAeardInfoMsg req)
+        {
+            var ret = new RetFactionBossAeardInfoMsg { fb_lev = req.fb_lev, boss_type = req.boss_type };
+            BossBoxInfoUnit box;
+            if (s.Player.State<Dungeon>().Boxes.TryGetValue(req.fb_lev * 10 + req.boss_type, out box)) ret.box_info.Add(box);
+            s.Reply(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_FBAWARD_INFO, ret);
+        }
+
+        /// <summary>
+        /// A box opened at a killed boss's chest (award type 2), once a boss: one of its UnionInstance
+        /// BoxType boxes (InstanceBox rows, each as many times as its count) drawn, its Reward and Num
+        /// given; refused (38030) when taken, or the boss is alive. The progress rewards (type 1) are not answered.
+        /// </summary>
+        static void DungeonBox(Session s, ReqFactionBossAeardMsg req)
+        {
+            if (req.award_type != 2) return;
+            Dungeon me = s.Player.State<Dungeon>();
+            int key = req.fb_lev * 10 + req.boss_type;
+            var ret = new RetFactionBossAeardMsg { recode = CODE_CLAIMED, award_type = req.award_type, fb_lev = req.fb_lev, boss_type = req.boss_type, box_index = req.box_index };
+            var boss = Tables.PairRow("UnionInstance", req.fb_lev, req.boss_type);
+            if (boss != null && me.Killers.ContainsKey(key) && !me.Boxes.ContainsKey(key))
+            {
+                var boxes = new List<int>();
+                foreach (int[] box in HeroesHandlers.Goods(boss["BoxType"])) for (int i = 0; i < box[1]; i++) boxes.Add(box[0]);
+                ret.award_id = boxes[Random.Shared.Next(boxes.Count)];
+                var row = Tables.Row("InstanceBox", ret.award_id);
+                ret.recode = 0;
+                me.Boxes[key] = new BossBoxInfoUnit { league_id = s.Player.Id, award_id = ret.award_id, boss_index = req.box_index };
+                HeroesHandlers.Give(s, s.Player.State<HeroesState>(), Tables.Int(row, "Reward"), Tables.Int(row, "Num"));
+            }
+            s.Reply(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_FB_GETAWARD, ret);
         }
 
         /// <summary>The alliance's researched skills.</summary>
@@ -1412,12 +1460,14 @@ namespace GameServer
         /// <summary>Attacks on the world boss a day, and the seconds between two.</summary>
         const int BOSS_ATTACKS = 3, BOSS_CD = 60;
 
-        /// <summary>The world boss (a monster row of the shipped table) and its health.</summary>
-        const int BOSS_MONSTER = 1001, BOSS_HP = 5000;
+        /// <summary>The world boss (a monster row of the shipped table), its level (its WorldBoss row) and its health.</summary>
+        const int BOSS_MONSTER = 1001, BOSS_LEV = 1, BOSS_HP = 5000;
 
         public class Boss
         {
             public int Hp = BOSS_HP;
+            /// <summary>The damage each attacker has done, by role.</summary>
+            public readonly Dictionary<int, int> Damage = new Dictionary<int, int>();
         }
 
         static readonly ConditionalWeakTable<World, Boss> bosses = new ConditionalWeakTable<World, Boss>();
@@ -1438,7 +1488,7 @@ namespace GameServer
         public static void BossActive(Session s)
         {
             Boss boss = bosses.GetValue(s.World, w => new Boss());
-            s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_REQ_BOSSACTIVE_INFO, new ReqBossActiveInfo { is_active = boss.Hp > 0, boss_uid = 1, boss_model_id = BOSS_MONSTER, boss_name = "Bandit king", boss_icon = "icon_1", boss_lev = 1, boss_hp = boss.Hp, boss_max_hp = BOSS_HP });
+            s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_REQ_BOSSACTIVE_INFO, new ReqBossActiveInfo { is_active = boss.Hp > 0, boss_uid = 1, boss_model_id = BOSS_MONSTER, boss_name = "Bandit king", boss_icon = "icon_1", boss_lev = BOSS_LEV, boss_hp = boss.Hp, boss_max_hp = BOSS_HP });
         }
 
         static void BossMap(Session s)
@@ -1446,17 +1496,62 @@ namespace GameServer
             BossAttacks me = s.Player.State<BossAttacks>();
             BossActive(s);
             s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_ENTER_MAP, new enterBossMap { att_num = BOSS_ATTACKS - me.Used, cd_time = me.Cooldown });
+            BossRank(s);
         }
 
-        /// <summary>A fight's damage lowers the boss's health; the answer carries both.</summary>
+        /// <summary>The damage rank: the attackers by their damage, most first, and the player's own line and place.</summary>
+        static void BossRank(Session s)
+        {
+            Boss boss = bosses.GetValue(s.World, w => new Boss());
+            var ret = new UpdateBossDamageRank();
+            War war = WarOf(s);
+            lock (boss)
+            {
+                var ids = new List<int>(boss.Damage.Keys);
+                ids.Sort((a, b) => boss.Damage[b].CompareTo(boss.Damage[a]));
+                foreach (int id in ids)
+                {
+                    Player p = s.World.Find(id);
+                    Union u;
+                    lock (war) war.Unions.TryGetValue(p.State<Fighter>().UnionId, out u);
+                    var line = new WorldBossRankUnit { s_name = p.Name, faction_name = u != null ? u.Name : "", nvalue = boss.Damage[id] };
+                    ret.rank_list.Add(line);
+                    if (id == s.Player.Id)
+                    {
+                        ret.my_rank = line;
+                        ret.my_rank_lv = ret.rank_list.Count;
+                    }
+                }
+            }
+            s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_UPDATE_KILL_RANK, ret);
+        }
+
+        /// <summary>
+        /// A fight's damage lowers the boss's health and counts to the attacker's; the answer carries
+        /// both, then the damage rank; the fight that kills the boss gets its WorldBoss row's Kill_Reward.
+        /// </summary>
         static void BossResult(Session s, EndAttBossRet req)
         {
             Boss boss = bosses.GetValue(s.World, w => new Boss());
+            bool killed;
             lock (boss)
             {
+                int done;
+                boss.Damage.TryGetValue(s.Player.Id, out done);
+                boss.Damage[s.Player.Id] = done + Math.Max(0, req.damage);
+                killed = boss.Hp > 0 && boss.Hp <= req.damage;
                 boss.Hp = Math.Max(0, boss.Hp - Math.Max(0, req.damage));
             }
             s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_END_BATTLE_RET, new EndAttBossRet { damage = req.damage, boss_hp = boss.Hp });
+            BossRank(s);
+            var row = Tables.Row("WorldBoss", BOSS_LEV);
+            if (killed && row != null)
+            {
+                var award = new KillBossAwardTips { boss_lev = BOSS_LEV, kill_name = s.Player.Name };
+                foreach (int[] good in HeroesHandlers.Goods(row["Kill_Reward"])) award.award.Add(new ShowItem { item_id = good[0], item_num = good[1] });
+                HeroesHandlers.GiveAll(s, s.Player.State<HeroesState>(), HeroesHandlers.Goods(row["Kill_Reward"]));
+                s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_SEND_KILL_AWARD, award);
+            }
         }
 
         /// <summary>The cooldown cleared for its price (Price row 226) in diamonds, while there is one and the role has them.</summary>

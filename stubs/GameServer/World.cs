@@ -47,6 +47,10 @@ namespace GameServer
         /// <summary>The role's experience (prestige) gained in its level.</summary>
         public int Exp;
         public int MapId = 1;
+        /// <summary>The connection the role is in the game on; null while it is not.</summary>
+        public Session Session;
+        /// <summary>When the role last entered the game (seconds since 1970; 0 never).</summary>
+        public int LastLogin;
 
         public bool HasRole
         {

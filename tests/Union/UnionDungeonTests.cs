@@ -33,7 +33,7 @@ namespace Tests.Union
         /// An attack on the first boss (its icon on the level, then the level panel's start button)
         /// fights it in the battle engine, and the fight's damage reaches the server: the boss's
         /// health that the dungeon shows next is lower by it, and the attack's and kill's rewards
-        /// are given.
+        /// are given; the killed boss shows its killer, and its chest gives a box once.
         /// </summary>
         [Fact]
         public void An_attack_fights_the_boss_and_its_damage_lowers_the_boss_health()
@@ -64,6 +64,22 @@ namespace Tests.Union
             bool killed = union.UnionLevelDataArr[0, 0].BossNowHP <= 0;
             Assert.True(Game.RunUntil(() => MonoSingleton<CPlayerDataManger>.instance.AttributeData.Gold == gold + (killed ? 60 : 10), 30f));
             Assert.True(!killed || me.Exp > exp || me.Level > level);
+
+            // the kill names its killer, and its chest gives one box (an InstanceBox row's gold), a second refused
+            Assert.True(killed);
+            const string Boss1 = "UnionEctype/Layer/ScrollView/UIWrapContent/Level/Boss1/Kill/", Page = "UnionEctype/RewardPreview/ScrollViewDrag/ScrollView/WrapContent/Page/Row1/";
+            Assert.True(Game.RunUntil(() => Device.Find(Boss1 + "Name")?.GetComponent<UILabel>().text == global::Tests.Home.Home.RoleName, 30f));
+            gold = me.State<GameServer.HeroesState>().Gold;
+            Assert.True(Device.Click(Boss1 + "Box"));
+            Assert.True(Game.RunUntil(() => Device.Find(Page + "Box1/Num/RewardBox") != null, 30f));
+            Assert.True(Device.Click(Page + "Box1/Num/RewardBox"));
+            Assert.True(Game.RunUntil(() => Device.Find(Page + "Box1/Open/Name")?.GetComponent<UILabel>().text == global::Tests.Home.Home.RoleName, 30f));
+            int box = me.State<GameServer.HeroesState>().Gold - gold;
+            Assert.Contains(box, new[] { 100, 200, 300, 400 });
+            Assert.True(Device.Click(Page + "Box2/Num/RewardBox"));
+            Game.Frames(30);
+            Assert.Equal(gold + box, me.State<GameServer.HeroesState>().Gold);
+            Assert.NotNull(Device.Find(Page + "Box2/Num/RewardBox"));
             Player.LogIn();
         }
     }

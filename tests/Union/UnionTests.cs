@@ -9,7 +9,7 @@ namespace Tests.Union
     /// Alliances, from the main window's alliance button: the founding window refuses an empty
     /// name with its tip, the stand-in's alliance is found by name and applied to, and one is
     /// founded; its leader then sees the manage button, lets the stand-in's applicant in, names
-    /// him vice leader (shown at once) and saves the notice; the roster lists both, the log his joining.
+    /// him vice leader (shown at once) and saves the notice; the roster lists both, the leader online, the log his joining.
     /// </summary>
     public class AllianceTests
     {
@@ -101,6 +101,9 @@ namespace Tests.Union
             Assert.True(Device.Click("UnionPanel/BG/MyUnionPanel/MainContainer/BtnMain/BtnUnionMember"));
             const string Roster = "UnionPanel/BG/MyUnionPanel/UnionMemberPanel/MainContainer/BoxRight/ScrollView/WrapMember/";
             Assert.Equal("Emil", Device.Find(Roster + "Member1/MemberInfo/Name").GetComponent<UILabel>().text);
+            // the leader, logged in, online and not to be impeached
+            Assert.Equal(Config.instance.GetTextById(4063), Device.Find(Roster + "Member/TimeOnLine").GetComponent<UILabel>().text);
+            Assert.Null(Device.Find("UnionPanel/BG/MyUnionPanel/UnionMemberPanel/MainContainer/BoxLeft/BtnAccuse"));
 
             // the log tells of Emil let in
             Assert.True(Device.Click("UnionPanel/BG/MyUnionPanel/MainContainer/BtnLeft/BtnLog"));

@@ -7,7 +7,7 @@ namespace Tests.Union
     /// The world boss's map, entered from the activity hall's boss entry: its window opens with the
     /// day's attacks from the server and shows the boss's rewards; an attack uses one, starts the
     /// cooldown and fights the boss in the battle engine, whose damage lowers the boss's health on
-    /// the server, and the window keeps the boss after the fight; during the cooldown the attack
+    /// the server, killing it gives its award, the window keeps the boss and shows the damage rank after the fight; during the cooldown the attack
     /// button asks to clear it instead; the close button leaves the map.
     /// </summary>
     public class WorldBossTests
@@ -40,13 +40,24 @@ namespace Tests.Union
             Assert.True(Game.RunUntil(() => Boss.Att_Num == attacks - 1, 30f));
             Assert.True(Boss.AttBoss_CDTime > 0);
             Assert.False(Boss.IsAttBoss);
+            GameServer.HeroesState me = global::Tests.Home.Home.Player.State<GameServer.HeroesState>();
+            int gold = me.Gold;
             Fight.RunToTheResult();
             Assert.True(Game.RunUntil(() => Boss.Boss_Hp < hp, 30f));
+            // the kill's award (WorldBoss row 1's Kill_Reward: 5 of item 510001, 2000 gold) shown and given
+            Assert.Equal(0, Boss.Boss_Hp);
+            Assert.True(Game.RunUntil(() => Game.Window("WorldBossRewardPanel") != null, 30f));
+            Assert.Equal(2, Device.Find("WorldBossRewardPanel/BG/Rewards").transform.childCount);
+            Assert.Equal(gold + 2000, me.Gold);
+            Assert.True(Device.Click("WorldBossRewardPanel/BG/ReceiveButton"));
             Fight.Leave();
             Assert.True(Game.RunUntil(() => Game.Window("WorldBossPanel") != null));
             Game.Frames(30);
             Assert.Equal("Bandit king", Device.Find("WorldBossPanel/BoxRight/BossInformation/Name").GetComponent<UILabel>().text);
             Assert.Equal(Boss.Boss_Hp + "/" + Boss.Boss_MaxHp, Device.Find("WorldBossPanel/BoxRight/BossInformation/Hp/EXP").GetComponent<UILabel>().text);
+            // the damage rank: the player first, with the fight's damage
+            Assert.Equal(global::Tests.Home.Home.RoleName, Device.Find("WorldBossPanel/BoxLeft/Damage_ranking/ScrollView/Warp/0/Name").GetComponent<UILabel>().text);
+            Assert.Equal(hp.ToString(), Device.Find("WorldBossPanel/BoxLeft/Damage_ranking/rank_Me/Number").GetComponent<UILabel>().text);
 
             // in the cooldown the button asks to clear it; no attack goes
             Assert.True(Device.Click("WorldBossPanel/BoxRight/ATTButton"));
