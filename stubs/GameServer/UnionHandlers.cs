@@ -1554,7 +1554,7 @@ namespace GameServer
         }
         #endregion
         #region 国战
-        /// <summary>Seconds from the first ask until sign-up closes, then until the battle starts, then until it ends.</summary>
+        /// <summary>Seconds from the first ask until sign-up closes, then until the battle starts, then until it ends (each no longer than the Time row that CountryBattleConfig row 1 names for it).</summary>
         public static int SignUpLasts = 600, PrepareLasts = 600, BattleLasts = 3600;
 
         const int CODE_NOT_SIGNUP_TIME = 48617;    //不在报名时间
@@ -1629,9 +1629,10 @@ namespace GameServer
         }
 
         /// <summary>
-        /// The phase and its time left, the player's sign-up, exploit and attacks left, and each
-        /// city's country as the CountryBattleCity rows give it (no city held for a time: no city
-        /// reward is due).
+        /// The phase and its time left, the clock at which the phase's Time row (CountryBattleConfig
+        /// row 1's Apply, Prepare or Battle) ends as far ahead, the player's sign-up, exploit and
+        /// attacks left, and each city's country as the CountryBattleCity rows give it (no city
+        /// held for a time: no city reward is due).
         /// </summary>
         static void CrossInfo(Session s)
         {
@@ -1639,6 +1640,9 @@ namespace GameServer
             DateTime now = DateTime.UtcNow;
             int phase = war.Phase(now);
             DateTime next = war.SignUpFrom.AddSeconds(phase == 1 ? SignUpLasts : phase == 2 ? SignUpLasts + PrepareLasts : SignUpLasts + PrepareLasts + BattleLasts);
+            // the row's end is a minute of today, local as the client reads it
+            int time = Tables.Int(Tables.Row("CountryBattleConfig", 1), phase == 1 ? "Apply" : phase == 2 ? "Prepare" : "Battle");
+            DateTime clock = DateTime.Today.AddMinutes(Tables.Int(Tables.Row("Time", time), "EndTime")).ToUniversalTime() - (next - now);
             var ret = new RetCrossInfo
             {
                 state = phase,
@@ -1647,7 +1651,7 @@ namespace GameServer
                 feats = s.Player.State<Citizen>().Exploit,
                 server_id = 1,
                 country = 1,        // this server's players are of the first country
-                server_time = Epoch(now),
+                server_time = Epoch(clock),
                 average_lev = s.Player.Level,
                 n_small_num = COUNTRY_ATTACKS - s.Player.State<Citizen>().Attacks
             };

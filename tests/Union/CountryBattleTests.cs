@@ -6,8 +6,9 @@ namespace Tests.Union
 {
     /// <summary>
     /// The country battle, from the activity hall's entry: in the sign-up phase the preparation
-    /// window counts down and takes one sign-up; once sign-up closes (the server's phase moves on)
-    /// it shows the preparing phase with no sign-up button. In the fighting phase a city tapped on
+    /// window counts down to the server's close of it and takes one sign-up; once sign-up closes
+    /// (the server's phase moves on) it shows the preparing phase with no sign-up button, counting
+    /// down to the battle's start. In the fighting phase a city tapped on
     /// the map is fought, and its exploit ranks the role.
     /// </summary>
     public class CountryBattleTests
@@ -22,6 +23,13 @@ namespace Tests.Union
         static string Label(string path)
         {
             return Device.Find(path).GetComponent<UILabel>().text;
+        }
+
+        /// <summary>The preparation window counts down the stand-in's time left of its phase (within a few seconds).</summary>
+        static bool CountsTheStandInsTime()
+        {
+            System.TimeSpan left;
+            return System.TimeSpan.TryParse(Label("CountryPrepar/ColdDownTime"), out left) && System.Math.Abs(left.TotalSeconds - Country.MyData.RemainingTime) <= 3;
         }
 
         /// <summary>The activity hall's country battle card: it asks for the phase and opens by the one held, so it is clicked until the window opens.</summary>
@@ -47,7 +55,7 @@ namespace Tests.Union
                 Assert.True(Device.Find(SignUp).activeSelf);
                 Assert.Equal(0, Country.MyData.IsSign);
                 Assert.Equal("Sign up", Label(SignUp + "/BtnName"));
-                Assert.True(Game.RunUntil(() => System.Text.RegularExpressions.Regex.IsMatch(Label("CountryPrepar/ColdDownTime"), @"^\d\d:\d\d:\d\d$")));
+                Assert.True(Game.RunUntil(CountsTheStandInsTime));
 
                 Assert.True(Device.Click(SignUp));
                 Assert.True(Game.RunUntil(() => Country.MyData.IsSign == 1, 30f));
@@ -63,6 +71,7 @@ namespace Tests.Union
                 UIManager.Instance().CloseWindow(WinID.CountryPrepar);
                 OpenTheCountryBattle("CountryPrepar");
                 Assert.False(Game.Window("CountryPrepar").transform.Find("ColdDownTime/BtnEnter").gameObject.activeSelf);
+                Assert.True(Game.RunUntil(CountsTheStandInsTime));
                 Assert.Equal(1, Country.MyData.IsSign);
                 UIManager.Instance().CloseWindow(WinID.CountryPrepar);
             }
