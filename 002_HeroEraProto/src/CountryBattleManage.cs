@@ -863,6 +863,12 @@ public class CountryBattleManage : MonoSingleton<CountryBattleManage>
         }
 
         CSystemEventManager.Trigger(ESystemEventType.UpdateCountryMainpanel);           //刷新国战面板
+        // The preparation window asks again when its count ends: it moves on to the phase now told.
+        if (UIManager.Instance().IsOpen(WinID.CountryPrepar))
+        {
+            UIManager.Instance().CloseWindow(WinID.CountryPrepar);
+            CountryState();
+        }
         IsOpenCountryBattle = true;
     }
 

@@ -51,6 +51,11 @@ namespace Tests.Union
             {
                 Player.LogIn();
                 Assert.True(Game.RunUntil(() => Country.MyData.State == 1, 30f));
+                // sign-up closes in a few seconds
+                UnionHandlers.SignUpLasts -= Country.MyData.RemainingTime - 20;
+                Game.Frames(45);    // (the ask's cooldown)
+                Assert.True(Device.Click("MainPanel/TopFunctionModel/ActivityHallBtn"));
+                Assert.True(Game.RunUntil(() => Country.MyData.RemainingTime <= 20, 30f));
                 OpenTheCountryBattle("CountryPrepar");
                 Assert.True(Device.Find(SignUp).activeSelf);
                 Assert.Equal(0, Country.MyData.IsSign);
@@ -64,16 +69,15 @@ namespace Tests.Union
                 Assert.Equal("Signed up", Label(SignUp + "/BtnName"));
                 Assert.True(Device.Click(SignUp));
 
-                // sign-up closes: the server's next answer is the preparing phase, without the button
-                UnionHandlers.SignUpLasts = 0;
-                // (asked again until the request's cooldown lets it go)
-                Assert.True(Game.RunUntil(() => { Country.CROSS_SERVER_CS_REQCROSSINFO(); return Country.MyData.State == 2; }, 30f));
-                UIManager.Instance().CloseWindow(WinID.CountryPrepar);
-                OpenTheCountryBattle("CountryPrepar");
-                Assert.False(Game.Window("CountryPrepar").transform.Find("ColdDownTime/BtnEnter").gameObject.activeSelf);
+                // at the count's end the window moves on by itself to the preparing phase, without the
+                // button, counting down to the battle
+                Assert.True(Game.RunUntil(() => Label("CountryPrepar/ColdDownTime") == "00:00:00", 30f));
+                System.Threading.Thread.Sleep(1500);    // the second the window waits before it asks, as a device's frames take it
+                Assert.True(Game.RunUntil(() => Country.MyData.State == 2 && Game.Window("CountryPrepar") != null && Device.Find(SignUp) == null, 30f));
+                Assert.Equal("The battle begins in", Label("CountryPrepar/ColdDownTime/Tips"));
                 Assert.True(Game.RunUntil(CountsTheStandInsTime));
                 Assert.Equal(1, Country.MyData.IsSign);
-                UIManager.Instance().CloseWindow(WinID.CountryPrepar);
+                Assert.True(Device.Click("CountryPrepar/BtnBack"));
             }
             finally
             {
