@@ -6,8 +6,9 @@ namespace Tests.Union
 {
     /// <summary>
     /// The country battle, from the activity hall's entry: in the sign-up phase the preparation
-    /// window counts down and takes one sign-up; once sign-up closes (the server's phase moves on)
-    /// it shows the preparing phase with no sign-up button. In the fighting phase a city tapped on
+    /// window counts down to the server's close of it and takes one sign-up; once sign-up closes
+    /// (the server's phase moves on) it shows the preparing phase with no sign-up button, counting
+    /// down to the battle's start. In the fighting phase a city tapped on
     /// the map is fought, and its exploit ranks the role.
     /// </summary>
     public class CountryBattleTests
@@ -22,6 +23,13 @@ namespace Tests.Union
         static string Label(string path)
         {
             return Device.Find(path).GetComponent<UILabel>().text;
+        }
+
+        /// <summary>The preparation window counts down the stand-in's time left of its phase (within a few seconds).</summary>
+        static bool CountsTheStandInsTime()
+        {
+            System.TimeSpan left;
+            return System.TimeSpan.TryParse(Label("CountryPrepar/ColdDownTime"), out left) && System.Math.Abs(left.TotalSeconds - Country.MyData.RemainingTime) <= 3;
         }
 
         /// <summary>The activity hall's country battle card: it asks for the phase and opens by the one held, so it is clicked until the window opens.</summary>
@@ -43,11 +51,16 @@ namespace Tests.Union
             {
                 Player.LogIn();
                 Assert.True(Game.RunUntil(() => Country.MyData.State == 1, 30f));
+                // sign-up closes in a few seconds
+                UnionHandlers.SignUpLasts -= Country.MyData.RemainingTime - 20;
+                Game.Frames(45);    // (the ask's cooldown)
+                Assert.True(Device.Click("MainPanel/TopFunctionModel/ActivityHallBtn"));
+                Assert.True(Game.RunUntil(() => Country.MyData.RemainingTime <= 20, 30f));
                 OpenTheCountryBattle("CountryPrepar");
                 Assert.True(Device.Find(SignUp).activeSelf);
                 Assert.Equal(0, Country.MyData.IsSign);
                 Assert.Equal("Sign up", Label(SignUp + "/BtnName"));
-                Assert.True(Game.RunUntil(() => System.Text.RegularExpressions.Regex.IsMatch(Label("CountryPrepar/ColdDownTime"), @"^\d\d:\d\d:\d\d$")));
+                Assert.True(Game.RunUntil(CountsTheStandInsTime));
 
                 Assert.True(Device.Click(SignUp));
                 Assert.True(Game.RunUntil(() => Country.MyData.IsSign == 1, 30f));
@@ -56,15 +69,15 @@ namespace Tests.Union
                 Assert.Equal("Signed up", Label(SignUp + "/BtnName"));
                 Assert.True(Device.Click(SignUp));
 
-                // sign-up closes: the server's next answer is the preparing phase, without the button
-                UnionHandlers.SignUpLasts = 0;
-                // (asked again until the request's cooldown lets it go)
-                Assert.True(Game.RunUntil(() => { Country.CROSS_SERVER_CS_REQCROSSINFO(); return Country.MyData.State == 2; }, 30f));
-                UIManager.Instance().CloseWindow(WinID.CountryPrepar);
-                OpenTheCountryBattle("CountryPrepar");
-                Assert.False(Game.Window("CountryPrepar").transform.Find("ColdDownTime/BtnEnter").gameObject.activeSelf);
+                // at the count's end the window moves on by itself to the preparing phase, without the
+                // button, counting down to the battle
+                Assert.True(Game.RunUntil(() => Label("CountryPrepar/ColdDownTime") == "00:00:00", 30f));
+                System.Threading.Thread.Sleep(1500);    // the second the window waits before it asks, as a device's frames take it
+                Assert.True(Game.RunUntil(() => Country.MyData.State == 2 && Game.Window("CountryPrepar") != null && Device.Find(SignUp) == null, 30f));
+                Assert.Equal("The battle begins in", Label("CountryPrepar/ColdDownTime/Tips"));
+                Assert.True(Game.RunUntil(CountsTheStandInsTime));
                 Assert.Equal(1, Country.MyData.IsSign);
-                UIManager.Instance().CloseWindow(WinID.CountryPrepar);
+                Assert.True(Device.Click("CountryPrepar/BtnBack"));
             }
             finally
             {
