@@ -1735,9 +1735,10 @@ namespace GameServer
             DateTime now = DateTime.UtcNow;
             int phase = war.Phase(now);
             DateTime next = war.SignUpFrom.AddSeconds(phase == 1 ? SignUpLasts : phase == 2 ? SignUpLasts + PrepareLasts : SignUpLasts + PrepareLasts + BattleLasts);
-            // the row's end is a minute of today, local as the client reads it
+            // the row's end is a minute of today, local as the client reads it; the clock a second behind, as the
+            // client's count ticks whole seconds and may end one early: its ask at the end then finds the next phase
             int time = Tables.Int(Tables.Row("CountryBattleConfig", 1), phase == 1 ? "Apply" : phase == 2 ? "Prepare" : "Battle");
-            DateTime clock = DateTime.Today.AddMinutes(Tables.Int(Tables.Row("Time", time), "EndTime")).ToUniversalTime() - (next - now);
+            DateTime clock = DateTime.Today.AddMinutes(Tables.Int(Tables.Row("Time", time), "EndTime")).ToUniversalTime() - (next - now) - TimeSpan.FromSeconds(1);
             var ret = new RetCrossInfo
             {
                 state = phase,
