@@ -57,7 +57,7 @@ namespace Tests.Union
             Assert.True(Game.RunUntil(() => Game.Window("UnionTotems") == null));
 
             // the activity hall; its offering, by the hall's offering item
-            Assert.True(Device.Click(Main + "BtnUnionActivity"));
+            Assert.True(Game.RunUntil(() => Device.Click(Main + "BtnUnionActivity")));
             Assert.True(Game.RunUntil(() => Game.Window("UnionActivityHall") != null));
             Assert.True(Device.Click(Hall + "Generals3"));
             Assert.True(Game.RunUntil(() => Game.Window("UnionActivityWine") != null && League.LeagueActiveData != null));

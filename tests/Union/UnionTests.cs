@@ -98,7 +98,7 @@ namespace Tests.Union
             Assert.True(Game.RunUntil(() => League.MySelfLeagueData.LeagueNotice == "Drill at dawn", 30f));
 
             // the roster lists the leader and Emil
-            Assert.True(Device.Click("UnionPanel/BG/MyUnionPanel/UnionManagePanel/BtnClose"));
+            Assert.True(Game.RunUntil(() => Device.Click("UnionPanel/BG/MyUnionPanel/UnionManagePanel/BtnClose")));
             Assert.True(Device.Click("UnionPanel/BG/MyUnionPanel/MainContainer/BtnMain/BtnUnionMember"));
             const string Roster = "UnionPanel/BG/MyUnionPanel/UnionMemberPanel/MainContainer/BoxRight/ScrollView/WrapMember/";
             Assert.Equal("Emil", Device.Find(Roster + "Member1/MemberInfo/Name").GetComponent<UILabel>().text);
