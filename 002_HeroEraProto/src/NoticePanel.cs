@@ -1,4 +1,3 @@
-using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -22,16 +21,6 @@ public class NoticePanel : UIWin
     protected override void OnOpen(params object[] args)
     {
         base.OnOpen(args);
-        StartCoroutine(RequestNotice((string)args[0]));
-    }
-
-    IEnumerator RequestNotice(string address)
-    {
-        WWW www = new WWW(address);
-        yield return www;
-        if (string.IsNullOrEmpty(www.error))
-        {
-            NoticeText.text = www.text;
-        }
+        MonoSingleton<ServerManager>.instance.GetAnnoceInfo((string)args[0], text => NoticeText.text = text);
     }
 }

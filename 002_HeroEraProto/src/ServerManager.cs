@@ -140,22 +140,27 @@ public class ServerManager : MonoSingleton<ServerManager>
         text = state.ToString();
     }
 
-    public void GetAnnoceInfo(string address)
+    /// <summary>Fetches the announcement at the address into AnnoceInfo, then hands it to shown (if given).</summary>
+    public void GetAnnoceInfo(string address, Action<string> shown = null)
     {
         if (string.IsNullOrEmpty(address))
         {
             return;
         }
-        StartCoroutine(RequestAnnoceInfo(address));
+        StartCoroutine(RequestAnnoceInfo(address, shown));
     }
 
-    IEnumerator RequestAnnoceInfo(string address)
+    IEnumerator RequestAnnoceInfo(string address, Action<string> shown)
     {
         WWW www = new WWW(address);
         yield return www;
         if (string.IsNullOrEmpty(www.error))
         {
             AnnoceInfo = www.text;
+            if (shown != null)
+            {
+                shown(AnnoceInfo);
+            }
         }
     }
 }
