@@ -1548,8 +1548,9 @@ namespace GameServer
             if (killed && row != null)
             {
                 var award = new KillBossAwardTips { boss_lev = BOSS_LEV, kill_name = s.Player.Name };
-                foreach (int[] good in HeroesHandlers.Goods(row["Kill_Reward"])) award.award.Add(new ShowItem { item_id = good[0], item_num = good[1] });
-                HeroesHandlers.GiveAll(s, s.Player.State<HeroesState>(), HeroesHandlers.Goods(row["Kill_Reward"]));
+                var goods = HeroesHandlers.Goods(row["Kill_Reward"]);
+                foreach (int[] good in goods) award.award.Add(new ShowItem { item_id = good[0], item_num = good[1] });
+                HeroesHandlers.GiveAll(s, s.Player.State<HeroesState>(), goods);
                 s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_SEND_KILL_AWARD, award);
             }
         }
