@@ -50,10 +50,15 @@ namespace Tests.Union
             try
             {
                 Player.LogIn();
-                Assert.True(Game.RunUntil(() => Country.MyData.State == 1, 30f));
-                // sign-up closes in a few seconds
-                UnionHandlers.SignUpLasts -= Country.MyData.RemainingTime - 20;
+                // the activity hall asks for the phase as it opens: sign-up is then set to close in a few
+                // seconds, and the hall opened again is told so
                 Game.Frames(45);    // (the ask's cooldown)
+                Country.MyData.State = -1;    // (the hall's answer awaited, not one a test before had)
+                Assert.True(Device.Click("MainPanel/TopFunctionModel/ActivityHallBtn"));
+                Assert.True(Game.RunUntil(() => Country.MyData.State == 1, 30f));
+                UnionHandlers.SignUpLasts -= Country.MyData.RemainingTime - 20;
+                Assert.True(Device.Click("ActivityHallPanel/ColseButton"));
+                Game.Frames(45);
                 Assert.True(Device.Click("MainPanel/TopFunctionModel/ActivityHallBtn"));
                 Assert.True(Game.RunUntil(() => Country.MyData.RemainingTime <= 20, 30f));
                 OpenTheCountryBattle("CountryPrepar");
