@@ -89,7 +89,8 @@ public static class AttributeCompute
     /// <summary>
     /// Attack, defence and HP of soldier ID (its table row) or of TempSoldier's row at level Lv and
     /// training level DrillLv: each training level counts as one more level of growth. IsCurrent
-    /// writes the fight power into the owned soldier.
+    /// writes the fight power into the owned soldier; it, or TempSoldier, also takes the training
+    /// row's damage bonus and reduction at DrillLv (0 without a row).
     /// </summary>
     public static void ComputeSoldierAttribute(int ID, BaseSoldier TempSoldier, ref float Att, ref float Def, ref float Hp, int Lv, int DrillLv, bool IsCurrent)
     {
@@ -102,14 +103,20 @@ public static class AttributeCompute
         Att = row.GetProperty<float>(PID.Atk, 0f) + row.GetProperty<float>(PID.Atk_Growth, 0f) * steps;
         Def = row.GetProperty<float>(PID.Def, 0f) + row.GetProperty<float>(PID.Def_Growth, 0f) * steps;
         Hp = row.GetProperty<float>(PID.Hp, 0f) + row.GetProperty<float>(PID.Hp_Growth, 0f) * steps;
+        BaseSoldier soldier = TempSoldier;
         if (IsCurrent)
         {
-            BaseSoldier soldier = null;
             ShiBingDataManage manage = MonoSingleton<ShiBingDataManage>.instance;
             if (manage != null && manage.ShiBingData.TryGetValue(ID, out soldier))
             {
                 soldier.ShiBing_FightATT = FightPower(Att, Def, Hp, 0f, 0f);
             }
+        }
+        if (soldier != null)
+        {
+            Property training = Config.instance.GetRow(Config.Table.training, DrillLv);
+            soldier.ShiBing_ATT_ADD = training != null ? training.GetProperty<float>(PID.Amplify_Damage, 0f) : 0f;
+            soldier.ShiBing_ATT_DEL = training != null ? training.GetProperty<float>(PID.Damage_Reduction, 0f) : 0f;
         }
     }
 

@@ -120,8 +120,8 @@ public class ShiBingDataManage : MonoSingleton<ShiBingDataManage>
             BaseSoldier soldier = new BaseSoldier(row.Key);
             soldier.ShiBing_Typ = row.Value.GetProperty<int>(PID.Type, 0);
             soldier.ShiBing_LastLv = soldier.ShiBing_Lv;
-            soldier.UpdateSoldierAttribute();
             m_ShiBingData.Add(row.Key, soldier);
+            soldier.UpdateSoldierAttribute();
         }
         BuildEvolution(1, m_SoldierEvolution_B);
         BuildEvolution(2, m_SoldierEvolution_G);

@@ -45,6 +45,8 @@ namespace Tests.Battle
             Assert.Equal(101, levels.NowLevelId);
             Assert.True(Game.RunUntil(() => MonoSingleton<CPlayerDataManger>.instance.AttributeData.Energy == energy - 6));
             Assert.Contains(fight.m_akCampMy[1].UnitList.Cast<BeUnit>(), unit => unit != null && unit.IsWuJiang && unit.TypeID == 100002);
+            // its soldiers untrained (training row 0), with no base nor equipment bonus: no damage bonus nor reduction
+            Assert.All(fight.m_akCampMy[1].UnitList.Cast<BeUnit>().Where(unit => unit != null && !unit.IsWuJiang), unit => Assert.Equal((0f, 0f), (unit.DamageAdd, unit.DamageSub)));
 
             Assert.True(Game.RunUntil(() => fight.GameIsOver, 60f));
             Assert.True(fight.IsWin);

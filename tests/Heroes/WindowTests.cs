@@ -275,6 +275,8 @@ namespace Tests.Heroes
             // the infantry tab lists Pikemen and Militia; Militia, the second, chosen from its row
             Device.Click("JL_UITrain/tags/Button_1");
             Assert.True(Lord.Click(Row("JL_UITrain/ScrollView/UIWrapContent", "Name", "Militia"), () => true));
+            // at training level 0 no bonus nor reduction yet, and the first training row's 1% to gain
+            Assert.Equal(new[] { "0%", "1%", "0%", "1%" }, TrainBonus());
 
             int gold = lord.Gold;
             Assert.True(Lord.Click("JL_UITrain/change/startBut", () => Device.Find("JL_UITrain/TrainSelect") != null));
@@ -296,6 +298,14 @@ namespace Tests.Heroes
             Assert.True(Game.RunUntil(() => lord.Diamond == diamonds - 20));
             Assert.Equal(1, soldier.train_level);
             Assert.Equal(200, soldier.train_exp);
+            // training level 1 holds its row's 1% each, and row 2's 2% is 1% more
+            Assert.True(Game.RunUntil(() => Text("JL_UITrain/change/changeBG/TrainLv") == "1"));
+            Assert.Equal(new[] { "1%", "1%", "1%", "1%" }, TrainBonus());
+        }
+
+        static string[] TrainBonus()
+        {
+            return new[] { "Amplify_Damage_old", "Amplify_Damage_new", "Damage_Reduction_old", "Damage_Reduction_new" }.Select(l => Text("JL_UITrain/change/" + l)).ToArray();
         }
 
         [Fact]
