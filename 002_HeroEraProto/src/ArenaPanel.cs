@@ -302,11 +302,12 @@ public class ArenaPanel : UIWin
 
     void PVP_ArenaData()
     {
-        // Same three steps as the cached branch of OnOpen. The view and timer label are filled
-        // before base.OnOpen runs.
+        // Same steps as the cached branch of OnOpen. The view and timer label are filled
+        // before base.OnOpen runs; the red marks then follow the answer's award flag.
         RefreshState();
         MonoSingleton<CGameTimer>.instance.AddSchedulerLabel(m_refreshTime, MonoSingleton<PvpDataManager>.instance.SchedulerID);
         base.OnOpen(null);
+        PromptArena();
     }
 
     void PVP_GetReward()

@@ -84,6 +84,7 @@ public partial class Config : MonoBehaviour
         PieceChange,
         Price,
         Prompt,
+        Pvp_rank,
         Pvp_victory,
         Rank,
         RankUIConfig,

@@ -1,7 +1,7 @@
 // The game server's stand-in: the ui-union part's requests: alliances (list, find, create, apply,
 // details, notice, members' updates, shop, kits, lanterns), the alliance war (enter, battle info,
 // strongholds, score rank, reports, offices, uses, rank rewards), the arena (rivals, challenges and
-// their count, buying challenges) and robbing granaries (targets, raids and their count, results,
+// their count, buying challenges, reports, the rank reward) and robbing granaries (targets, raids and their count, results,
 // raid records, buying raids), the alliance's skills, offering seats and dungeon, the stairs (ladder
 // list, challenges, results, reports), the country battle (its phase, sign-up, chat, city fights, rank), the world
 // boss, the hotel's visitors, heroes on patrol and the level, arena and ladder ranks, and a ranked role's army asked
@@ -216,6 +216,7 @@ namespace GameServer
             r.On(Pvp, (ushort)CmdMainType.ROOTPVP_CS_ARENACHALLENGELIST_REQ, ArenaList);
             r.On<ArenaChallengeRequest>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_ARENACHALLENGE_REQ, ArenaChallenge);
             r.On<SendChangeResult>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_ARENACHALLENGE_RESULT, ArenaResult);
+            r.On<GetArenaAwardRequest>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_GETARENAAWARD_REQ, ArenaAward);
             r.On(Pvp, (ushort)CmdMainType.ROOTLOGIN_SC_MAIN_LISTNUM, ArenaBuy);
             r.EnterGame.Add(SendPrestige);
             r.On<ReqRankChange>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_RANKPVPCHALLENGE_REQ, RankChallenge);
@@ -1227,11 +1228,33 @@ namespace GameServer
         }
 
         #region 演武场
-        /// <summary>A player's arena day: challenges used and bought, rivals beaten; and the arena prestige.</summary>
+        /// <summary>A player's arena day: challenges used and bought, rivals beaten, the fights' reports, the rank reward taken; and the arena prestige.</summary>
         public class Arena
         {
             public int Used, Bought, Wins, Prestige;
+            public bool Awarded;
             public readonly List<int> Beaten = new List<int>();
+            public readonly List<WarReport> Reports = new List<WarReport>();
+        }
+
+        /// <summary>The role's place on the arena board (by arena prestige, as ArenaRank sorts it), from 1.</summary>
+        static int ArenaPlace(Session s)
+        {
+            List<Player> players = Roles(s);
+            players.Sort((a, b) => a.State<Arena>().Prestige != b.State<Arena>().Prestige ? b.State<Arena>().Prestige.CompareTo(a.State<Arena>().Prestige) : a.Id.CompareTo(b.Id));
+            return players.IndexOf(s.Player) + 1;
+        }
+
+        /// <summary>The Pvp_rank row whose places (Rewardleft to RewardRight) hold the role's place, or null.</summary>
+        static Dictionary<string, string> ArenaRankRow(Session s)
+        {
+            int place = ArenaPlace(s);
+            foreach (int id in Tables.Ids("Pvp_rank"))
+            {
+                var row = Tables.Row("Pvp_rank", id);
+                if (place >= Tables.Int(row, "Rewardleft") && place <= Tables.Int(row, "RewardRight")) return row;
+            }
+            return null;
         }
 
         /// <summary>Four rivals, one rank apart above the player's.</summary>
@@ -1251,6 +1274,9 @@ namespace GameServer
         {
             Arena me = s.Player.State<Arena>();
             var ret = new ArenaChallengeListReturn { remain_count = me.Used, buy_count = me.Bought, win_num = me.Wins, create_time = Epoch(DateTime.UtcNow) };
+            ret.award_rank = ArenaPlace(s);
+            ret.award_flag = me.Awarded || ArenaRankRow(s) == null ? 1 : 0;      // 0: a rank reward to take
+            ret.data_1.AddRange(me.Reports);
             ret.data_2.AddRange(Rivals(s));
             s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENACHALLENGELIST_RETURN, ret);
         }
@@ -1281,6 +1307,13 @@ namespace GameServer
         static void ArenaResult(Session s, SendChangeResult req)
         {
             Arena me = s.Player.State<Arena>();
+            AraneRankProp rival = Rivals(s).Find(r => r.league_id == req.objectid);
+            if (rival != null)
+            {
+                var report = new WarReport { win = req.retcode == 1 ? 1 : 0, ntime = Epoch(DateTime.UtcNow), league_id = rival.league_id, league_name = rival.league_name, lev = rival.lev, icon = rival.icon, power = rival.power };
+                me.Reports.Add(report);
+                s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_WAR_REPORT_ADD, report);
+            }
             if (req.retcode == 1 && !me.Beaten.Contains(req.objectid))
             {
                 me.Beaten.Add(req.objectid);
@@ -1296,6 +1329,24 @@ namespace GameServer
             me.Prestige += prestige;
             SendPrestige(s);
             s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENACHALLENGE_RESULT_RET, new RezultReturn { retcode = req.retcode, objectid = req.objectid, reward_id = ARENA_PRESTIGE, reward_num = prestige });
+        }
+
+        /// <summary>The rank reward: the goods of the Pvp_rank row holding the role's place, given once; refused (retcode 38030) after.</summary>
+        static void ArenaAward(Session s, GetArenaAwardRequest req)
+        {
+            Arena me = s.Player.State<Arena>();
+            var row = ArenaRankRow(s);
+            var ret = new GetArenaAwardReturn();
+            if (me.Awarded || row == null)
+            {
+                ret.retcode = CODE_CLAIMED;
+            }
+            else
+            {
+                me.Awarded = true;
+                HeroesHandlers.GiveAll(s, s.Player.State<HeroesState>(), HeroesHandlers.Goods(row["Reward"]));
+            }
+            s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_GETARENAAWARD_RETURN, ret);
         }
 
         /// <summary>The role's arena prestige, as the league data update carries it.</summary>

@@ -7,7 +7,8 @@ namespace Tests.Union
 {
     /// <summary>
     /// The arena, from the main window's arena button: the rivals come from the server, a
-    /// challenge starts a fight in the battle engine, and its end tells the server the result.
+    /// challenge starts a fight in the battle engine, and its end tells the server the result,
+    /// which the records list; the rank reward is taken from its window.
     /// </summary>
     public class ArenaTests
     {
@@ -47,10 +48,50 @@ namespace Tests.Union
             Assert.True(Game.RunUntil(() => rival.arenaIsPass == won && Pvp.ArenaWinTimes == (won ? 1 : 0), 30f));
             Fight.Leave();
 
-            // back in the main scene the arena window opens again; its currency bar's back closes it
+            // back in the main scene the arena window opens again; its records list the fight first, its rival and result
             Assert.True(Game.RunUntil(() => Game.Window("ArenaPanel") != null));
+            const string report = "ArenaRecordPanel/Layer/ScrollView/WrapContent/0/";
+            Assert.True(Device.Click("ArenaPanel/BottomLayer/BtnRecord"));
+            Assert.True(Game.RunUntil(() => Game.Window("ArenaRecordPanel") != null));
+            Assert.Equal("Rival 1", Device.Find(report + "Name/Label").GetComponent<UILabel>().text);
+            Assert.Equal(won ? "TianTi_IconShengLi" : "TianTi_ShiBai", Device.Find(report + "IsWinFlag").GetComponent<UISprite>().spriteName);
+            Assert.True(Device.Click("ArenaRecordPanel/Layer/CloseBtn"));
+            Assert.Null(Game.Window("ArenaRecordPanel"));
+            // its currency bar's back closes it
             Assert.True(Device.Click("ArenaPanel/CurrencyLayer(Clone)/CloseBtn"));
             Assert.Null(Game.Window("ArenaPanel"));
+        }
+
+        /// <summary>
+        /// The reward button's window shows the role's place on the arena board and the goods of
+        /// the Pvp_rank row holding it; its take gives them, once: the button goes, the taken mark
+        /// shows and the arena's red mark on the button goes when the window closes.
+        /// </summary>
+        [Fact]
+        public void The_rank_reward_of_the_roles_place_is_taken_once()
+        {
+            const string mine = "ArenaRulePanel/Layer/MyReward/";
+            Player.LogIn();
+            Assert.True(Device.Click(ArenaButton));
+            Assert.True(Game.RunUntil(() => Game.Window("ArenaPanel") != null && Pvp.ArenaChallengeList.Count == 4, 30f));
+            Assert.NotNull(Device.Find("ArenaPanel/BottomLayer/BtnRule/Prompt"));
+            Assert.True(Device.Click("ArenaPanel/BottomLayer/BtnRule"));
+            Assert.True(Game.RunUntil(() => Game.Window("ArenaRulePanel") != null));
+            int rank = Pvp.AwardRank;
+            Property row = System.Linq.Enumerable.First(Config.instance.GetTable(Config.Table.Pvp_rank).Values, r => rank >= r.GetProperty<int>(PID.Rewardleft) && rank <= r.GetProperty<int>(PID.RewardRight));
+            int[] good = row.GetProperty<System.Collections.Generic.List<int[]>>(PID.Reward)[0];
+            Assert.Equal("My rank: " + rank, Device.Find(mine + "Rank").GetComponent<UILabel>().text);
+            Assert.Equal("x" + good[1], Device.Find(mine + "RewardList/RewardItem(Clone)/Num").GetComponent<UILabel>().text);
+
+            var bag = MonoSingleton<BagDataManager>.instance;
+            int held = bag.GetPropNum(good[0]);
+            Assert.True(Device.Click(mine + "BtnGet"));
+            Assert.True(Game.RunUntil(() => bag.GetPropNum(good[0]) == held + good[1] && Device.Find(mine + "Finish") != null, 30f));
+            Assert.Null(Device.Find(mine + "BtnGet"));
+            Assert.True(Device.Click("ArenaRulePanel/Layer/CloseBtn"));
+            Assert.Null(Game.Window("ArenaRulePanel"));
+            Assert.Null(Device.Find("ArenaPanel/BottomLayer/BtnRule/Prompt"));
+            UIManager.Instance().CloseAll();
         }
 
         /// <summary>

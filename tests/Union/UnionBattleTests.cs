@@ -7,7 +7,8 @@ namespace Tests.Union
     /// <summary>
     /// The alliance war, from the alliance window's battle button: before the war opens the
     /// preparation window shows the time left, and the rank reward of the role's place is taken
-    /// once; once it opens its enter button opens the battle window, an empty stronghold taken
+    /// once; once it opens its enter button opens the battle window, whose bar's rewards list each
+    /// rank's goods, an empty stronghold taken
     /// uses an occupation, scores for the alliance and shows in its own cell.
     /// </summary>
     public class UnionBattleTests
@@ -49,6 +50,25 @@ namespace Tests.Union
                 Assert.True(Game.RunUntil(() => Game.Window("UnionBattlePanel") != null || !Device.Click("UnionPreparPanel/MainContainer/BoxLock/BtnEnter"), 30f));
                 Assert.True(Game.RunUntil(() => Game.Window("UnionBattlePanel") != null && War.MyFightData.OccupantNum > 0, 30f));
                 Assert.Equal(1, War.IsOpenLeagueFight);
+
+                // the war bar's rewards list each rank bracket's goods: the alliance's, then by its tab the player's
+                const string rows = "UBRankRewardPanel/MainContainer/ScrollView/Warp/";
+                Assert.True(Device.Click("UnionBattlePanel/MainContainer/UBBoxButtom(Clone)/BoxBtn/BtnReward"));
+                Assert.True(Game.RunUntil(() => Game.Window("UBRankRewardPanel") != null));
+                foreach (int type in new[] { 1, 2 })
+                {
+                    Assert.True(type == 1 || Device.Click("UBRankRewardPanel/MainContainer/BtnList/BtnMy"));
+                    var brackets = War.GetALLGiftReward(type);
+                    brackets.Sort((a, b) => a.Rewardleft.CompareTo(b.Rewardleft));
+                    Assert.Equal("1", Device.Find(rows + "0/Rank").GetComponent<UILabel>().text);
+                    Assert.Equal(brackets[1].Rewardleft + "-" + brackets[1].RewardRight, Device.Find(rows + "1/Rank").GetComponent<UILabel>().text);
+                    for (int i = 0; i < brackets.Count; i++)
+                    {
+                        Assert.Equal("x" + brackets[i].RewardsData[0][1], Device.Find(rows + i + "/RewardList/RewardItem(Clone)/Num").GetComponent<UILabel>().text);
+                    }
+                }
+                Assert.True(Device.Click("UBRankRewardPanel/CloseBtn"));
+                Assert.Null(Game.Window("UBRankRewardPanel"));
 
                 // an empty stronghold taken: the city on the map, its first stronghold
                 int uses = War.MyFightData.OccupantNum;
