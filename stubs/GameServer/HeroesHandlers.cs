@@ -110,6 +110,8 @@ namespace GameServer
             Items[4] = new CommonItemPropp { iterm_uid = 4, item_id = 520003, num = 3 };
             Items[5] = new CommonItemPropp { iterm_uid = 5, item_id = 519001, num = 3 };
             Items[6] = new CommonItemPropp { iterm_uid = 6, item_id = 520004, num = 3 };
+            Items[7] = new CommonItemPropp { iterm_uid = 7, item_id = 530001, num = 4 };
+            Items[8] = new CommonItemPropp { iterm_uid = 8, item_id = 530002, num = 2 };
             for (int type = 1; type <= 6; type++)
             {
                 Research[type] = new Research_Camp_OneData { ntype = type, nlev = 0, ntime = 0 };
@@ -234,8 +236,14 @@ namespace GameServer
             s.Reply(Train, 1, train);
             s.Reply(Train, 4, new OneTrainData { immediately_num = st.ImmediatelyNum });
             var items = new Send_CommonItem_ToCC();
-            items.common_item_arr.AddRange(st.Items.Values);
+            var foods = new Send_Food_ToCC();
+            foreach (CommonItemPropp item in st.Items.Values)
+            {
+                if (IsFood(item.item_id)) foods.food_arr.Add(new FoodPropss { item_id = item.item_id, item_uid = item.iterm_uid, num = item.num });
+                else items.common_item_arr.Add(item);
+            }
             s.Reply(Bag, (ushort)CmdMainType.ROOTPACKETITEMDD_SC_COMMONITEM, items);
+            s.Reply(Bag, (ushort)CmdMainType.ROOTPACKETITEMDD_SC_FOOD, foods);
             var research = new Research_Camp_AllData();
             research.research_data.AddRange(st.Research.Values);
             s.Reply(MainSystem, 25, research);
@@ -404,7 +412,14 @@ namespace GameServer
             foreach (long key in st.Items.Keys) uid = Math.Max(uid, key + 1);
             var item = new CommonItemPropp { iterm_uid = uid, item_id = itemId, num = count };
             st.Items[uid] = item;
-            s.Reply(Bag, (ushort)CmdMainType.ROOTPACKETITEM_SC_COMMONITEM, item);
+            if (IsFood(itemId)) s.Reply(Bag, (ushort)CmdMainType.ROOTPACKETITEM_SC_FOOD, new FoodPropss { item_id = itemId, item_uid = uid, num = count });
+            else s.Reply(Bag, (ushort)CmdMainType.ROOTPACKETITEM_SC_COMMONITEM, item);
+        }
+
+        /// <summary>Whether the item is a food (ids 6xxxxx), which the bag keeps apart from its goods.</summary>
+        static bool IsFood(int itemId)
+        {
+            return itemId / 100000 == 6;
         }
 
         /// <summary>Gives goods as pairs of item id and count.</summary>

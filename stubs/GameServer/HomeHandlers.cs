@@ -1,6 +1,6 @@
 // The game server's stand-in: the ui-home part's requests: chat, mail, friends, the mystery tree,
 // the VIP gifts taken, the world boss asked about by the main scene, the buildings and their
-// rewards, the King statue, the new-player guide's and the story's progress.
+// rewards, the kitchen's cooking, the King statue, the new-player guide's and the story's progress.
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -17,6 +17,12 @@ namespace GameServer
         const ushort MainSystem = (ushort)CmdRootType.CMD_ROOT_MAINSYSTEM;
         const ushort Build = 32;
         const ushort Rank = (ushort)CmdRootType.CMD_ROOT_RANK;
+        const ushort Cook = (ushort)CmdRootType.CMD_ROOT_Cook;
+        /// <summary>The steps a food is on the fire for (each a click of the kitchen's button) before it is served.</summary>
+        const int COOK_STEPS = 3;
+        const int CODE_NO_MATERIALS = 40187;    //材料不足
+        const int CODE_NO_GOLD = 1002;          //金币不足
+        const int CODE_NO_DIAMONDS = 1003;      //钻石不足
 
         /// <summary>The other roles of the stand-in's world: Bob has asked the player to be a friend.</summary>
         static readonly Role[] Others =
@@ -102,6 +108,9 @@ namespace GameServer
             r.On(Build, (ushort)CmdMainType.ROOTSYSTEM_CS_MAJOR_REQUEST, BuildAwards);
             r.On<BuildIdLimitRequest>(Build, (ushort)CmdMainType.ROOTLOGIN_SC_FORBID_ENDTIME, EnterBuilding);
             r.On<BuildAward_Get>(Build, (ushort)CmdMainType.ROOTSYSTEM_CS_MAJOR_GETITEM, TakeBuildAward);
+            r.On(Cook, (ushort)CmdMainType.COOK_SC_ALL_DATA, s => s.Reply(Cook, (ushort)CmdMainType.COOK_SC_ALL_DATA, CookAll(s)));
+            r.On<CS_CookBegin>(Cook, (ushort)CmdMainType.COOK_CS_BEGIN_COOKFOOD, BeginCook);
+            r.On<CS_CookFooDtatu>(Cook, (ushort)CmdMainType.COOK_CS_DOFOOD_STATUE, CookStep);
             r.On(Rank, (ushort)CmdMainType.ROOTRANK_CS_LEAGUEWEEKAREAN_LIKEGET, KingStatue);
             r.On<WeekArena_Like_ToS>(Rank, (ushort)CmdMainType.ROOTRANK_CS_LEAGUEWEEKAREAN_LIKE, LikeKing);
             r.On<SendDanMuMsg>(Rank, (ushort)CmdMainType.ROOTRANK_CS_LEAGUEDANMU_SEND, SendBullet);
@@ -666,6 +675,106 @@ namespace GameServer
             var ret = new GetGrowRecordRetMsg();
             lock (state) ret.record_list.AddRange(state.TreeRecord);
             return ret;
+        }
+
+        /// <summary>The kitchen's foods on the fire, by food id: its step, and how many are cooked.</summary>
+        public class Kitchen
+        {
+            public readonly Dictionary<int, SC_CookStepFood> Cooking = new Dictionary<int, SC_CookStepFood>();
+            public readonly Dictionary<int, int> Counts = new Dictionary<int, int>();
+        }
+
+        /// <summary>The kitchen: each recipe (an item row with Material), on the fire (1) or not, and the steps of those on it.</summary>
+        static SC_CookALLData CookAll(Session s)
+        {
+            Kitchen kitchen = s.Player.State<Kitchen>();
+            var ret = new SC_CookALLData();
+            lock (kitchen)
+            {
+                foreach (int id in Tables.Ids("item"))
+                {
+                    string material;
+                    if (!Tables.Row("item", id).TryGetValue("Material", out material) || material.Trim().Length == 0) continue;
+                    ret.CookMenu.Add(new SC_CookFooDStatu { Cookid = id, CookStatue = kitchen.Cooking.ContainsKey(id) ? 1 : 0 });
+                }
+                ret.CookFood.AddRange(kitchen.Cooking.Values);
+            }
+            return ret;
+        }
+
+        /// <summary>
+        /// A food begun (CookNum of it): its item row's Material goods and NeedGold gold (its Diamond
+        /// diamonds instead, when set) a food taken, and it is on the fire at its first step. Refused
+        /// (what is short told as the finish's code) when not all are held; one on the fire answers its step.
+        /// </summary>
+        static void BeginCook(Session s, CS_CookBegin req)
+        {
+            Kitchen kitchen = s.Player.State<Kitchen>();
+            HeroesState st = s.Player.State<HeroesState>();
+            var row = Tables.Row("item", req.CookId);
+            string material = null;
+            SC_CookStepFood step;
+            lock (kitchen)
+            {
+                if (!kitchen.Cooking.TryGetValue(req.CookId, out step) && row != null && row.TryGetValue("Material", out material) && material.Trim().Length > 0)
+                {
+                    int num = Math.Max(1, req.CookNum), gem = Tables.Int(row, "Diamond") * num, gold = gem > 0 ? 0 : Tables.Int(row, "NeedGold") * num;
+                    var goods = HeroesHandlers.Goods(material);
+                    foreach (int[] good in goods) good[1] *= num;
+                    int code = gem > st.Diamond ? CODE_NO_DIAMONDS : gold > st.Gold ? CODE_NO_GOLD : 0;
+                    if (code == 0 && !HeroesHandlers.PayGoods(s, st, goods, gold)) code = CODE_NO_MATERIALS;
+                    if (code != 0)
+                    {
+                        s.Reply(Cook, (ushort)CmdMainType.COOK_SC_DOFINISH_FOOD, new SC_CookFoodFinish { cook_ret = code, cook_id = req.CookId });
+                    }
+                    else
+                    {
+                        if (gem > 0)
+                        {
+                            st.Diamond -= gem;
+                            HeroesHandlers.SendCurrencies(s, st);
+                        }
+                        step = new SC_CookStepFood { Cookid = req.CookId, CookStep = 1, CookFinish = COOK_STEPS };
+                        kitchen.Cooking[req.CookId] = step;
+                        kitchen.Counts[req.CookId] = num;
+                    }
+                }
+            }
+            s.Reply(Cook, (ushort)CmdMainType.COOK_SC_BEGIN_COOKFOOD, step ?? new SC_CookStepFood { Cookid = req.CookId });
+        }
+
+        /// <summary>
+        /// A step done (CookStatue the step the food is at) moves it on; after its last step it is
+        /// served: off the fire (step 0), its foods given and the finish sent. Any other step answers
+        /// the food's step as it stands.
+        /// </summary>
+        static void CookStep(Session s, CS_CookFooDtatu req)
+        {
+            Kitchen kitchen = s.Player.State<Kitchen>();
+            SC_CookStepFood step;
+            int served = 0;
+            lock (kitchen)
+            {
+                if (kitchen.Cooking.TryGetValue(req.Cookid, out step) && req.CookStatue == step.CookStep)
+                {
+                    if (step.CookStep < step.CookFinish)
+                    {
+                        step.CookStep++;
+                    }
+                    else
+                    {
+                        kitchen.Cooking.Remove(req.Cookid);
+                        served = kitchen.Counts[req.Cookid];
+                        step = null;
+                    }
+                }
+            }
+            s.Reply(Cook, (ushort)CmdMainType.COOK_SC_DOFOOD_STATUE, step ?? new SC_CookStepFood { Cookid = req.Cookid });
+            if (served > 0)
+            {
+                HeroesHandlers.Give(s, s.Player.State<HeroesState>(), req.Cookid, served);
+                s.Reply(Cook, (ushort)CmdMainType.COOK_SC_DOFINISH_FOOD, new SC_CookFoodFinish { cook_id = req.Cookid, cook_num = served, award_num = served });
+            }
         }
 
         /// <summary>The story line read is kept, its MapStoryList Reward given once, and the line answered.</summary>

@@ -82,6 +82,36 @@ namespace Tests.Home
             Assert.True(Home.Click("JL_UIMainEvent/1/bc", () => town.BuildRewardNum == 0 && role.Gold == gold + waiting));
         }
 
+        /// <summary>
+        /// Building 9 opens the kitchen: its recipe's Cook takes the materials and gold its item row
+        /// names, the food is stirred through the server's steps and served into the bag; the close
+        /// button closes the window.
+        /// </summary>
+        [Fact]
+        public void The_kitchen_cooks_a_food_from_its_recipe_into_the_bag()
+        {
+            const string slot = "CreatFoodPanal/BG/ScrollView/Warp/0/";
+            Home.LogIn();
+            Home.BackToMain();
+            Assert.True(Home.Click("JL_MainScene/Map/Build_9", () => Game.Window("CreatFoodPanal") != null));
+            var bag = MonoSingleton<BagDataManager>.instance;
+            var role = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            JL_CreatFood recipe = MonoSingleton<FoodPanalDataManage>.instance.CookbookDataDictionary[600001];
+            int gold = role.Gold, food = bag.GetPropNum(600001);
+            int[] held = recipe.FoodCreatMaterial.Select(m => bag.GetPropNum(m[0])).ToArray();
+            Assert.Equal("Meat Bun", Text(slot + "Name"));
+            Assert.Equal("Flour " + held[0] + "/2  Pork " + held[1] + "/1", Text(slot + "Material"));
+
+            Assert.True(Home.Click(slot + "BtnCook", () => Text(slot + "BtnCook/Label") == "Stir 1/3" && role.Gold == gold - recipe.FoodCreatGold));
+            Assert.Equal(recipe.FoodCreatMaterial.Select((m, i) => held[i] - m[1]), recipe.FoodCreatMaterial.Select(m => bag.GetPropNum(m[0])));
+            foreach (string label in new[] { "Stir 2/3", "Stir 3/3", "Cook" })
+            {
+                Assert.True(Home.Click(slot + "BtnCook", () => Text(slot + "BtnCook/Label") == label));
+            }
+            Assert.True(Game.RunUntil(() => bag.GetPropNum(600001) == food + 1 && Text(slot + "Num") == "Held: " + (food + 1)));
+            Assert.True(Home.Click("CreatFoodPanal/CloseBtn", () => Game.Window("CreatFoodPanal") == null));
+        }
+
         [Fact]
         public void The_mail_list_opens_its_first_mail_read_and_its_attachment_is_taken()
         {
