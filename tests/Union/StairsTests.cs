@@ -53,5 +53,37 @@ namespace Tests.Union
             Assert.Equal(rival, Device.Find("StairsRecordPanel/Layer/ScrollView/WrapContent/0/Name/Label").GetComponent<UILabel>().text);
             Assert.True(Device.Click("StairsRecordPanel/Layer/CloseBtn"));
         }
+
+        [Fact]
+        public void Each_climber_of_a_level_5_role_is_fought_to_a_result_for_one_challenge()
+        {
+            // a role at the second page's level: its climbers stand up to four levels above, each
+            // lane's army sized by its climber's level (the battle lays out no more than it can)
+            Player.LogIn();
+            GameServer.Player me = global::Tests.Home.Home.Player;
+            int level = me.Level;
+            me.Level = 5;
+            // the day's ladder as the role starts it: no challenge used, no climber beaten
+            GameServer.UnionHandlers.Stairs stairs = me.State<GameServer.UnionHandlers.Stairs>();
+            stairs.Used = 0;
+            stairs.Beaten.Clear();
+            // the window asks for the list anew on opening, once the ask's cool-down (a second and
+            // a half) since an earlier test's ask is over
+            float since = UnityEngine.Time.time;
+            Assert.True(Game.RunUntil(() => UnityEngine.Time.time > since + 1.5f));
+            Assert.True(Device.Click(StairsButton));
+            int times = Pvp.STAIRSCHANLLENGETIMES;
+            for (int i = 1; i <= 4; i++)
+            {
+                Assert.True(Game.RunUntil(() => Game.Window("JL_Stairs") != null && Pvp.StairsChallengeTimes == times, 30f));
+                Assert.True(Device.Click("JL_Stairs/BG/Hero_" + i + "/WidgetBtn"));
+                Assert.True(Game.RunUntil(() => Game.Window("PlayerInfoPanel") != null));
+                Assert.True(Device.Click("PlayerInfoPanel/Layer/ConfirmBtn"));
+                Fight.RunToTheResult();
+                Assert.Equal(--times, Pvp.StairsChallengeTimes);
+                Fight.Leave();
+            }
+            me.Level = level;
+        }
     }
 }
