@@ -83,6 +83,9 @@ namespace Tests.Union
                 Assert.Equal(--times, Pvp.StairsChallengeTimes);
                 Fight.Leave();
             }
+            // the ladder left as the role starts it, for the other stairs test
+            stairs.Used = 0;
+            stairs.Beaten.Clear();
             me.Level = level;
         }
     }
