@@ -47,6 +47,8 @@ namespace Tests.Battle
             Assert.Contains(fight.m_akCampMy[1].UnitList.Cast<BeUnit>(), unit => unit != null && unit.IsWuJiang && unit.TypeID == 100002);
             // its soldiers untrained (training row 0), with no base nor equipment bonus: no damage bonus nor reduction
             Assert.All(fight.m_akCampMy[1].UnitList.Cast<BeUnit>().Where(unit => unit != null && !unit.IsWuJiang), unit => Assert.Equal((0f, 0f), (unit.DamageAdd, unit.DamageSub)));
+            // and the bonus of their generals' Middle row (heroPosPRM 21, branch 1): defence up 25%
+            Assert.All(fight.m_akCampMy[1].UnitList.Cast<BeUnit>().Where(unit => unit != null && !unit.IsWuJiang), unit => Assert.Equal(MonoSingleton<ShiBingDataManage>.instance.ShiBingData[unit.TypeID].ShiBing_DEF * 1.25f, unit.Defense));
 
             Assert.True(Game.RunUntil(() => fight.GameIsOver, 60f));
             Assert.True(fight.IsWin);

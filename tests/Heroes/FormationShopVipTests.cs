@@ -41,6 +41,42 @@ namespace Tests.Heroes
         }
 
         [Fact]
+        public void A_lanes_generals_row_shows_its_bonus_for_the_lanes_soldier_and_another_row_its_own()
+        {
+            Lord.LogIn();
+            const string lane = "JL_Formation/MainContainer/BoxRight/Formation/ArmsType_";
+            System.Func<int, int, string> bonus = (arms, n) =>
+            {
+                string add = lane + arms + "/PosAddTips/Add_" + n + "/";
+                return Device.Find(add + "PosAddIcon").GetComponent<UISprite>().spriteName + " " + Device.Find(add + "UpOrDown").GetComponent<UISprite>().spriteName + " " + Text(add + "Tips");
+            };
+            Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
+
+            // the infantry's generals in the Middle row (heroPosPRM 21, its soldier's branch 1): defence and hp up 25%
+            Assert.Equal("HeroInformation_ShuXingIcon_FangYu train_JianTou 25%", bonus(1, 1));
+            Assert.Equal("HeroInformation_ShuXingIcon_ShengMing train_JianTou 25%", bonus(1, 2));
+            Assert.True(Lord.Click(lane + "2", () => Shown(lane + "2", "PosAddTips") && !Shown(lane + "1", "PosAddTips")));
+            Assert.Equal("HeroInformation_ShuXingIcon_FangYu train_JianTou 25%", bonus(2, 1));
+
+            // from level 20 the archers' generals go to the Front row (heroPosPRM 11): attack up 25%, damage reduction down 10%
+            global::Tests.Home.Home.SetLevel(20);
+            try
+            {
+                Assert.True(Lord.Click("JL_Formation/MainContainer/BoxRight/HeroPos/HeroPosBtn_1", () => bonus(2, 1) == "HeroInformation_ShuXingIcon_GongJi train_JianTou 25%"));
+                Assert.Equal("HeroInformation_ShuXingIcon_ShangHaiJianMian train_JianTou2 10%", bonus(2, 2));
+                // the Rear row (heroPosPRM 31) gives none
+                Assert.True(Lord.Click("JL_Formation/MainContainer/BoxRight/HeroPos/HeroPosBtn_3", () => !Shown(lane + "2/PosAddTips", "Add_1") && !Shown(lane + "2/PosAddTips", "Add_2")));
+                Assert.True(Lord.Click("JL_Formation/MainContainer/BoxRight/HeroPos/HeroPosBtn_2", () => bonus(2, 2) == "HeroInformation_ShuXingIcon_ShengMing train_JianTou 25%"));
+            }
+            finally
+            {
+                global::Tests.Home.Home.SetLevel(Lord.Level);
+                UIManager.Instance().CloseWindow(WinID.RoleUpgrade);
+            }
+            Device.Click(lane + "1");   // the window opens again on the lane it was left on
+        }
+
+        [Fact]
         public void A_mystery_shop_refresh_takes_its_price_for_new_goods_and_a_good_bought_there_still_sells_in_the_material_shop()
         {
             Lord.LogIn();
