@@ -3,7 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// The base of every window that UIManager opens: UIManager gives it its ID, calls Create once
-/// (OnInit), Show on each open (OnOpen with the open's arguments) and Close (OnClose). closeType
+/// (OnInit), Show on each open (OnOpen with the open's arguments) and Close (OnClose), each handed
+/// on to ShopUIManage, which builds the shop windows (ids 1 to 15). closeType
 /// tells UIManager what to do with the window below it on open and close.
 /// </summary>
 public partial class UIWin : MonoBehaviour
@@ -32,6 +33,7 @@ public partial class UIWin : MonoBehaviour
         }
         m_Created = true;
         OnInit();
+        MonoSingleton<ShopUIManage>.instance.OnInit(ID);
     }
 
     public void Show(Action<object> onCallback, params object[] args)
@@ -39,6 +41,7 @@ public partial class UIWin : MonoBehaviour
         m_Args = args ?? new object[0];
         gameObject.SetActive(true);
         OnOpen(m_Args);
+        MonoSingleton<ShopUIManage>.instance.OnOpen(ID);
         if (onCallback != null)
         {
             onCallback(this);
@@ -48,6 +51,7 @@ public partial class UIWin : MonoBehaviour
     public void Close(object message = null)
     {
         OnClose();
+        MonoSingleton<ShopUIManage>.instance.OnClose(ID);
         gameObject.SetActive(false);
     }
 

@@ -197,7 +197,7 @@ namespace GameServer
             // The recharges whose first purchase was paid (its double used up): none, as none is paid here.
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_FIRST_DOUBLE, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_FIRST_DOUBLE, new RetReqFirstDouble()));
             r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_PVPSHOPDATA, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_PVPSHOPDATA, new PvpShopItemList()));
-            r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_PVPARENASHOP, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_PVPARENASHOP, new PvpArenaShopItemList()));
+            r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_PVPARENASHOP, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_PVPARENASHOP, ShopList<PvpArenaShopItemList>(s, ShopType.PVPARENA_SHOP)));
             // the recruit hall's hero (the Recruit table is not shipped: none) and the daily recharges' days (none paid here)
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_CRERUIT_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_CRERUIT_INFO, new Creruit_Info { record = 1 }));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_DAYS_RECHARGE_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_DAYS_RECHARGE_INFO, new Days_Award_RetData()));
@@ -438,8 +438,8 @@ namespace GameServer
         }
 
         /// <summary>
-        /// A diamond shop good (shop table, or the main shop's ShopGoods bought one at a time at its
-        /// price rule): refused past its SingleLimited count (0: no limit), else paid, then given,
+        /// A diamond shop good (shop table, or a ShopGoods good: the main shop's bought one at a time at
+        /// its price rule): refused past its SingleLimited count (0: no limit), else paid, then given,
         /// and the count bought sent back.
         /// </summary>
         static void BuyGoods(Session s, reqBuyGoods req)
@@ -450,9 +450,9 @@ namespace GameServer
             st.DiamondShopBought.TryGetValue(req.shopid, out bought);
             if (row == null && Tables.Row("ShopGoods", req.shopid) != null)
             {
-                // a main shop good (ShopGoods): each one bought dearer by its price rule (price row of its id)
+                // a ShopGoods good at its DiscountPrice; the main shop's (101) each one dearer by its price rule (price row of its id)
                 row = new Dictionary<string, string>(Tables.Row("ShopGoods", req.shopid));
-                row["Price"] = PriceRule(req.shopid, bought).ToString();
+                row["Price"] = (Tables.Int(row, "Shop_Id") == 101 ? PriceRule(req.shopid, bought) : Tables.Int(row, "DiscountPrice")).ToString();
                 row["Discount"] = "0";
             }
             int limit = row == null ? 0 : Tables.Int(row, "SingleLimited");
@@ -555,6 +555,9 @@ namespace GameServer
         /// <summary>How many goods a server-listed shop shows.</summary>
         const int ShopListSize = 4;
 
+        /// <summary>The mystery_shop rows' Type of the arena's goods; the mystery and material shops list the rows of none.</summary>
+        const int ArenaGoods = 3;
+
         /// <summary>The counts bought of a server-listed shop's goods.</summary>
         static Dictionary<int, int> ShopBought(HeroesState st, ShopType shop)
         {
@@ -565,7 +568,7 @@ namespace GameServer
 
         /// <summary>
         /// The goods a server-listed shop shows and how many of each were bought: ShopListSize
-        /// mystery_shop rows in the table's order, the next ones after each of the shop's refreshes.
+        /// mystery_shop rows of the shop's Type in the table's order, the next ones after each of the shop's refreshes.
         /// </summary>
         static T ShopList<T>(Session s, ShopType shop) where T : new()
         {
@@ -573,6 +576,7 @@ namespace GameServer
             int refreshes;
             st.ShopRefreshes.TryGetValue(shop, out refreshes);
             var ids = new List<int>(Tables.Ids("mystery_shop"));
+            ids.RemoveAll(id => Tables.Int(Tables.Row("mystery_shop", id), "Type") != (shop == ShopType.PVPARENA_SHOP ? ArenaGoods : 0));
             var units = new List<ShopUnit>();
             for (int i = 0; i < Math.Min(ShopListSize, ids.Count); i++)
             {
@@ -584,6 +588,7 @@ namespace GameServer
             object list = new T();
             if (list is MysteryShopItemList mystery) { mystery.fresh_time = Now(); mystery.fresh_num = refreshes; mystery.item_unit.AddRange(units); }
             if (list is MaterialShopItemList material) { material.fresh_time = Now(); material.fresh_num = refreshes; material.item_unit.AddRange(units); }
+            if (list is PvpArenaShopItemList arena) arena.item_unit.AddRange(units);
             return (T)list;
         }
 
@@ -610,7 +615,7 @@ namespace GameServer
             s.Reply(Shop, command, ShopList<T>(s, shop));
         }
 
-        /// <summary>A mystery or material shop good: once each in each shop; refused (recode 1) when bought already there or unpaid.</summary>
+        /// <summary>A mystery, material or arena shop good: once each in each shop; refused (recode 1) when bought already there or unpaid.</summary>
         static void BuyItem(Session s, RequestBuyItemFromShop req)
         {
             HeroesState st = State(s);

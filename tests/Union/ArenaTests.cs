@@ -125,6 +125,46 @@ namespace Tests.Union
             UIManager.Instance().CloseAll();
         }
 
+        /// <summary>
+        /// The shop button's window lists the arena's goods (the server's mystery_shop rows) with
+        /// their prices; one is bought for its price (the server takes it, the bag gets the good,
+        /// its buys left drop to none), one dearer than the gold held is refused; its button closes it.
+        /// </summary>
+        [Fact]
+        public void An_arena_good_is_bought_for_its_price_and_one_past_the_gold_held_is_refused()
+        {
+            const string goods = "ArenaShopPanel/Layer/ScrollView/WrapContent/";
+            var shops = MonoSingleton<ShopDataManager>.instance;
+            Player.LogIn();
+            Assert.True(Device.Click(ArenaButton));
+            Assert.True(Game.RunUntil(() => Game.Window("ArenaPanel") != null && shops.ArenaShopData.Count == 4, 30f));
+            Assert.True(Device.Click("ArenaPanel/BottomLayer/BtnShop"));
+            Assert.True(Game.RunUntil(() => Game.Window("ArenaShopPanel") != null));
+            ShopItemEntity good = shops.ArenaShopData[0], dear = shops.ArenaShopData[2];
+            Assert.Equal(good.Price.ToString(), Device.Find(goods + "0/ConfirmBtn/Label").GetComponent<UILabel>().text);
+            Assert.Equal("x" + good.ItemEntity.Count, Device.Find(goods + "0/Item/Label").GetComponent<UILabel>().text);
+
+            var role = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            var held = global::Tests.Home.Home.Player.State<GameServer.HeroesState>();
+            var bag = MonoSingleton<BagDataManager>.instance;
+            int gold = role.Gold, count = bag.GetPropNum(good.ItemEntity.Id);
+            Assert.True(Device.Click(goods + "0/ConfirmBtn"));
+            Assert.True(Game.RunUntil(() => role.Gold == gold - good.Price && bag.GetPropNum(good.ItemEntity.Id) == count + good.ItemEntity.Count, 30f));
+            Assert.Equal(gold - good.Price, held.Gold);
+            Assert.Equal("Buys left today: 0", Device.Find(goods + "0/RemainTimes").GetComponent<UILabel>().text);
+            Assert.Null(Device.Find(goods + "0/ConfirmBtn"));
+
+            Assert.True(role.Gold < dear.Price);
+            Assert.True(Device.Click(goods + "2/ConfirmBtn"));
+            Game.Frames(30);
+            Assert.Equal(0, dear.RemainNum);
+            Assert.Equal(gold - good.Price, held.Gold);
+            Assert.False(held.ShopBought[HeroEraProto.ShopType.PVPARENA_SHOP].ContainsKey(dear.Id));
+            Assert.True(Device.Click("ArenaShopPanel/Layer/CloseBtn"));
+            Assert.Null(Game.Window("ArenaShopPanel"));
+            UIManager.Instance().CloseAll();
+        }
+
         [Fact]
         public void With_no_challenge_left_a_rival_is_not_fought()
         {

@@ -53,5 +53,38 @@ namespace Tests.Union
             Assert.Equal(rival, Device.Find("StairsRecordPanel/Layer/ScrollView/WrapContent/0/Name/Label").GetComponent<UILabel>().text);
             Assert.True(Device.Click("StairsRecordPanel/Layer/CloseBtn"));
         }
+
+        /// <summary>
+        /// The shop button opens the ladder's shop window (ShopUIManage builds it in UIShop_2): its
+        /// tab and its ShopGoods goods; one is bought for its price, taken on the server, its buys
+        /// left one fewer; its close button closes it, back to the stairs.
+        /// </summary>
+        [Fact]
+        public void A_ladder_shop_good_is_bought_for_its_price_and_the_shop_closes()
+        {
+            const string panel = "UIShop_2/ShopCommonPanel(Clone)/MainContainer/";
+            const string good = panel + "ShopGoods/GoodsContent/ShopCommonItem(Clone)/TopItem/";
+            Player.LogIn();
+            Assert.True(Device.Click(StairsButton));
+            Assert.True(Game.RunUntil(() => Game.Window("JL_Stairs") != null && Pvp.StairsChallengeList.Count == 4, 30f));
+            Assert.True(Device.Click("JL_Stairs/BG/BottomLayer/ShopBtn"));
+            Assert.True(Game.RunUntil(() => Device.Find(good + "ConfirmBtn") != null));
+            Assert.Equal("Ladder Shop", Device.Find(panel + "TabsList/TabsContent/0/Label").GetComponent<UILabel>().text);
+            ShopItem item = new ShopItem(6001);
+            Assert.Equal(item.GoodsDiscountPrice.ToString(), Device.Find(good + "ConfirmBtn/Label").GetComponent<UILabel>().text);
+            Assert.Equal("Buys left today: " + item.GoodsSingleLimited, Device.Find(good + "RemainTimes").GetComponent<UILabel>().text);
+
+            var role = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            var held = global::Tests.Home.Home.Player.State<GameServer.HeroesState>();
+            int gold = role.Gold;
+            Assert.True(Device.Click(good + "ConfirmBtn"));
+            Assert.True(Game.RunUntil(() => role.Gold == gold - item.GoodsDiscountPrice, 30f));
+            Assert.Equal(gold - item.GoodsDiscountPrice, held.Gold);
+            Assert.True(Game.RunUntil(() => Device.Find(good + "RemainTimes").GetComponent<UILabel>().text == "Buys left today: " + (item.GoodsSingleLimited - 1)));
+            Assert.True(Device.Click(panel + "CloseBtn"));
+            Assert.Null(Game.Window("UIShop_2"));
+            Assert.NotNull(Game.Window("JL_Stairs"));
+            UIManager.Instance().CloseAll();
+        }
     }
 }
