@@ -3,7 +3,7 @@
 // strongholds, score rank, reports, offices, uses, rank rewards), the arena (rivals, challenges and
 // their count, buying challenges) and robbing granaries (targets, raids and their count, results,
 // raid records, buying raids), the alliance's skills, offering seats and dungeon, the stairs (ladder
-// list, challenges, results, reports), the country battle (its phase, sign-up, chat, city fights, rank), the world
+// list, challenges, results, reports), the country battle (its phase, sign-up, chat, city fights, rank, records, award, notice, defended and held-up cities), the world
 // boss, the hotel's visitors, heroes on patrol and the level, arena and ladder ranks, and a ranked role's army asked
 // by its name (the King statue, a rank row's spar).
 using System;
@@ -245,6 +245,9 @@ namespace GameServer
             r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_START_BATTLE, BossAttack);
             r.On<EndAttBossRet>((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_END_BATTLE, BossResult);
             r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_REQ_CLEAR_CD, BossClearCD);
+            r.On<GetWorldBossAward>((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_GET_BOSS_AWARD, BossAward);
+            r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_ADD_BOSS_DAMAGE, BossInspire);
+            r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_BUY_BOSS_ATTNUM, BossBuy);
 
             r.EnterGame.Add(Visitors);
             r.On<ChangeVisitHeroProp>((ushort)CmdRootType.CMD_ROOT_HERO_MODEUL, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_DRIVE_HERO, Drive);
@@ -258,7 +261,13 @@ namespace GameServer
             r.On<SubCrossBattleRezult>(Cross, 7, CityBattleResult);
             r.On(Cross, 23, s => s.Reply(Cross, 23, new Req_CrossTaskList_Msg_Ret()));      // no country tasks
             r.On(Cross, 19, s => s.Reply(Cross, 19, new GetNoticeRetMsg { state = CountryWarOf(s).Phase(DateTime.UtcNow) }));
-            r.On<ReqCrossChatInfoList>(Cross, 11, (s, req) => s.Reply(Cross, 11, new RetCrossChatInfoList { chat_type = req.chat_type }));
+            r.On<ReqCrossChatInfoList>(Cross, 11, CountryChatList);
+            r.On<SendCrossChatInfo>(Cross, 12, CountryChat);
+            r.On<ReqChangeDefCity>(Cross, 9, ChangeDefCity);
+            r.On<SetHoledUpMsg>(Cross, 17, HoleUp);
+            r.On(Cross, 13, s => s.Reply(Cross, 13, CountryRecords(s)));
+            r.On<GetCrossAwardMsg>(Cross, 16, CountryAward);
+            r.On<Change_Notice_Msg>(Cross, 22, CountryNotice);
         }
 
         #region 联盟
@@ -1459,13 +1468,19 @@ namespace GameServer
         #region 世界Boss
         /// <summary>Attacks on the world boss a day, and the seconds between two.</summary>
         const int BOSS_ATTACKS = 3, BOSS_CD = 60;
+        /// <summary>Attacks a player may buy a day (price rule 192), inspires (price rule 191) and the damage each adds.</summary>
+        const int BOSS_BUYS = 5, BOSS_INSPIRES = 5;
+        const float BOSS_INSPIRE = 0.05f;
 
-        /// <summary>The world boss (a monster row of the shipped table), its level (its WorldBoss row) and its health.</summary>
+        /// <summary>The world boss (a monster row of the shipped table), its first level (its WorldBoss row) and its health.</summary>
         const int BOSS_MONSTER = 1001, BOSS_LEV = 1, BOSS_HP = 5000;
 
+        /// <summary>The world boss: its level, health and last killer; once killed the next level's boss comes, while a WorldBoss row has it.</summary>
         public class Boss
         {
+            public int Level = BOSS_LEV;
             public int Hp = BOSS_HP;
+            public string Killer = "";
             /// <summary>The damage each attacker has done, by role.</summary>
             public readonly Dictionary<int, int> Damage = new Dictionary<int, int>();
         }
@@ -1475,7 +1490,9 @@ namespace GameServer
         /// <summary>A player's attacks on the world boss: used, and when the last one was.</summary>
         public class BossAttacks
         {
-            public int Used;
+            public int Used, Bought, Inspires;
+            /// <summary>The boss levels whose Join_Reward the player has taken.</summary>
+            public int Awards;
             public DateTime Last = DateTime.MinValue;
 
             public int Cooldown
@@ -1488,14 +1505,19 @@ namespace GameServer
         public static void BossActive(Session s)
         {
             Boss boss = bosses.GetValue(s.World, w => new Boss());
-            s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_REQ_BOSSACTIVE_INFO, new ReqBossActiveInfo { is_active = boss.Hp > 0, boss_uid = 1, boss_model_id = BOSS_MONSTER, boss_name = "Bandit king", boss_icon = "icon_1", boss_lev = BOSS_LEV, boss_hp = boss.Hp, boss_max_hp = BOSS_HP });
+            s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_REQ_BOSSACTIVE_INFO, new ReqBossActiveInfo { is_active = boss.Hp > 0, boss_uid = 1, boss_model_id = BOSS_MONSTER, boss_name = "Bandit king", boss_icon = "icon_1", boss_lev = boss.Level, boss_hp = boss.Hp, boss_max_hp = BOSS_HP });
         }
 
         static void BossMap(Session s)
         {
             BossAttacks me = s.Player.State<BossAttacks>();
             BossActive(s);
-            s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_ENTER_MAP, new enterBossMap { att_num = BOSS_ATTACKS - me.Used, cd_time = me.Cooldown });
+            s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_ENTER_MAP, new enterBossMap
+            {
+                att_num = BOSS_ATTACKS + me.Bought - me.Used, cd_time = me.Cooldown, buy_att_num = me.Bought, buy_att_max_num = BOSS_BUYS,
+                add_lev = me.Inspires, add_inspire_data = BOSS_INSPIRE, add_inspire_max_num = BOSS_INSPIRES, award_index = me.Awards,
+                kill_name = bosses.GetValue(s.World, w => new Boss()).Killer
+            });
             BossRank(s);
         }
 
@@ -1528,26 +1550,38 @@ namespace GameServer
 
         /// <summary>
         /// A fight's damage lowers the boss's health and counts to the attacker's; the answer carries
-        /// both, then the damage rank; the fight that kills the boss gets its WorldBoss row's Kill_Reward.
+        /// both, then the damage rank; the fight that kills the boss gets its WorldBoss row's Kill_Reward,
+        /// and the next level's boss comes (at its full health, asked for with the boss's state).
         /// </summary>
         static void BossResult(Session s, EndAttBossRet req)
         {
             Boss boss = bosses.GetValue(s.World, w => new Boss());
             bool killed;
+            int level, hp;
             lock (boss)
             {
                 int done;
                 boss.Damage.TryGetValue(s.Player.Id, out done);
                 boss.Damage[s.Player.Id] = done + Math.Max(0, req.damage);
                 killed = boss.Hp > 0 && boss.Hp <= req.damage;
-                boss.Hp = Math.Max(0, boss.Hp - Math.Max(0, req.damage));
+                boss.Hp = hp = Math.Max(0, boss.Hp - Math.Max(0, req.damage));
+                level = boss.Level;
+                if (killed)
+                {
+                    boss.Killer = s.Player.Name;
+                    if (Tables.Row("WorldBoss", level + 1) != null)
+                    {
+                        boss.Level++;
+                        boss.Hp = BOSS_HP;
+                    }
+                }
             }
-            s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_END_BATTLE_RET, new EndAttBossRet { damage = req.damage, boss_hp = boss.Hp });
+            s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_END_BATTLE_RET, new EndAttBossRet { damage = req.damage, boss_hp = hp });
             BossRank(s);
-            var row = Tables.Row("WorldBoss", BOSS_LEV);
+            var row = Tables.Row("WorldBoss", level);
             if (killed && row != null)
             {
-                var award = new KillBossAwardTips { boss_lev = BOSS_LEV, kill_name = s.Player.Name };
+                var award = new KillBossAwardTips { boss_lev = level, kill_name = s.Player.Name };
                 var goods = HeroesHandlers.Goods(row["Kill_Reward"]);
                 foreach (int[] good in goods) award.award.Add(new ShowItem { item_id = good[0], item_num = good[1] });
                 HeroesHandlers.GiveAll(s, s.Player.State<HeroesState>(), goods);
@@ -1574,12 +1608,66 @@ namespace GameServer
         static void BossAttack(Session s)
         {
             BossAttacks me = s.Player.State<BossAttacks>();
-            if (me.Used < BOSS_ATTACKS && me.Cooldown == 0)
+            if (me.Used < BOSS_ATTACKS + me.Bought && me.Cooldown == 0)
             {
                 me.Used++;
                 me.Last = DateTime.UtcNow;
             }
-            s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_START_BATTLE_RET, new StartAttBoss { att_num = BOSS_ATTACKS - me.Used, cd_time = me.Cooldown });
+            s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_START_BATTLE_RET, new StartAttBoss { att_num = BOSS_ATTACKS + me.Bought - me.Used, cd_time = me.Cooldown });
+        }
+
+        /// <summary>
+        /// An attack bought, up to BOSS_BUYS a day, for the diamonds of price rule 192 at the count
+        /// bought before; refused (the counts unchanged) past the limit or when short.
+        /// </summary>
+        static void BossBuy(Session s)
+        {
+            BossAttacks me = s.Player.State<BossAttacks>();
+            HeroesState st = s.Player.State<HeroesState>();
+            int price = HeroesHandlers.PriceRule(192, me.Bought);
+            if (me.Bought < BOSS_BUYS && st.Diamond >= price)
+            {
+                st.Diamond -= price;
+                HeroesHandlers.SendCurrencies(s, st);
+                me.Bought++;
+            }
+            s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_BUY_BOSS_ATTNUM, new BuyAttBossNumRet { att_num = BOSS_ATTACKS + me.Bought - me.Used, buy_att_num = me.Bought });
+        }
+
+        /// <summary>
+        /// An inspire (each adds BOSS_INSPIRE of the damage), up to BOSS_INSPIRES, for the diamonds of
+        /// price rule 191 at the count before; the client counts one on any answer, so a refused one
+        /// (past the limit or short) gets none.
+        /// </summary>
+        static void BossInspire(Session s)
+        {
+            BossAttacks me = s.Player.State<BossAttacks>();
+            HeroesState st = s.Player.State<HeroesState>();
+            int price = HeroesHandlers.PriceRule(191, me.Inspires);
+            if (me.Inspires < BOSS_INSPIRES && st.Diamond >= price)
+            {
+                st.Diamond -= price;
+                HeroesHandlers.SendCurrencies(s, st);
+                me.Inspires++;
+                s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_ADD_BOSS_DAMAGE);
+            }
+        }
+
+        /// <summary>
+        /// The next level's Join_Reward (its WorldBoss row), given once that level's boss is beaten
+        /// (the boss now of a higher level); the answer tells the levels taken, unchanged when refused.
+        /// </summary>
+        static void BossAward(Session s, GetWorldBossAward req)
+        {
+            BossAttacks me = s.Player.State<BossAttacks>();
+            Boss boss = bosses.GetValue(s.World, w => new Boss());
+            var row = Tables.Row("WorldBoss", me.Awards + 1);
+            if (row != null && me.Awards + 1 < boss.Level)
+            {
+                me.Awards++;
+                HeroesHandlers.GiveAll(s, s.Player.State<HeroesState>(), HeroesHandlers.Goods(row["Join_Reward"]));
+            }
+            s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_GET_BOSS_AWARD, new GetWorldBossAward { award_index = me.Awards });
         }
         #endregion
         #region 客栈
@@ -1662,6 +1750,9 @@ namespace GameServer
         public class CountryWar
         {
             public DateTime SignUpFrom = DateTime.MaxValue;
+            /// <summary>The commander's notice, and the chat's lines: all countries' (type 0), the country's (type 1).</summary>
+            public string Notice = "";
+            public readonly List<ChatInfoStoC>[] Chat = { new List<ChatInfoStoC>(), new List<ChatInfoStoC>() };
 
             /// <summary>1 sign-up, 2 preparing, 0 fighting, 5 over.</summary>
             public int Phase(DateTime now)
@@ -1678,6 +1769,54 @@ namespace GameServer
         {
             public bool Signed;
             public int Exploit, Attacks;
+            /// <summary>The cities defended (the player, from the first ask its country's first city, and a clone), held up (two) and last fought.</summary>
+            public int DefCity, ImageCity, Holed1, Holed2, FightCity;
+            public bool OfficeAwardTaken;
+            /// <summary>The player's fights, as the records list them.</summary>
+            public readonly List<CrossBattleRecordProp> Records = new List<CrossBattleRecordProp>();
+        }
+
+        /// <summary>A record's text (Language): {0} the time, {1} the city fought, {2} the damage.</summary>
+        const int RECORD_CITY_FIGHT = 39270;
+
+        /// <summary>Whether a city is of the first country, the players' (its CountryBattleCity row).</summary>
+        static bool Ours(int city)
+        {
+            var row = Tables.Row("CountryBattleCity", city);
+            return row != null && Tables.Int(row, "Country") == 1;
+        }
+
+        /// <summary>The commander: first in the country's exploit rank (the earlier role on a tie).</summary>
+        static Player Leader(Session s)
+        {
+            Player leader = null;
+            foreach (Player p in Roles(s))
+            {
+                if (leader == null || p.State<Citizen>().Exploit > leader.State<Citizen>().Exploit) leader = p;
+            }
+            return leader;
+        }
+
+        /// <summary>
+        /// A player's office: the first CountryBattleOffice row whose ConditionExploit the player's
+        /// exploit reaches and whose ConditionRank (0: any) its place in the exploit rank is within.
+        /// </summary>
+        static int Office(Session s, Player p)
+        {
+            Citizen me = p.State<Citizen>();
+            int place = 1;
+            foreach (Player q in Roles(s))
+            {
+                Citizen other = q.State<Citizen>();
+                if (other.Exploit > me.Exploit || (other.Exploit == me.Exploit && q.Id < p.Id)) place++;
+            }
+            foreach (int id in Tables.Ids("CountryBattleOffice"))
+            {
+                var row = Tables.Row("CountryBattleOffice", id);
+                int rank = Tables.Int(row, "ConditionRank");
+                if (me.Exploit >= Tables.Int(row, "ConditionExploit") && (rank == 0 || place <= rank)) return id;
+            }
+            return 0;
         }
 
         static readonly ConditionalWeakTable<World, CountryWar> countryWars = new ConditionalWeakTable<World, CountryWar>();
@@ -1695,6 +1834,7 @@ namespace GameServer
         /// <summary>A city's fight: a player holding it, its teams and the attacker's at full hp (in hundredths).</summary>
         static void CityBattle(Session s, ReqCrossCityBattle req)
         {
+            s.Player.State<Citizen>().FightCity = req.city_id;
             var ret = new RetCrossCityBattle
             {
                 object_type = 2, battle_type = req.battle_type, server_id = 1, object_id = 800000 + req.city_id, country_id = 1,
@@ -1718,6 +1858,10 @@ namespace GameServer
             }
             me.Attacks++;
             me.Exploit += req.diamage / 100;
+            var record = new CrossBattleRecordProp { record_id = RECORD_CITY_FIGHT, ntime = Epoch(DateTime.UtcNow), record_uid = me.Records.Count + 1 };
+            record.param_list.Add(new CrossBattlePrarm { ntype = 1, ntransform = 1, nvalue = me.FightCity });
+            record.param_list.Add(new CrossBattlePrarm { ntype = 1, ntransform = 0, nvalue = req.diamage });
+            me.Records.Add(record);
             s.Reply(Cross, 7, new RetCrossBattleRezult
             {
                 ret_code = 1, object_type = req.object_type, battle_type = req.battle_type, server_id = req.server_id, object_id = req.object_id, diamage = req.diamage, exploit = req.diamage / 100
@@ -1735,6 +1879,11 @@ namespace GameServer
             CountryWar war = CountryWarOf(s);
             DateTime now = DateTime.UtcNow;
             int phase = war.Phase(now);
+            Citizen me = s.Player.State<Citizen>();
+            foreach (int id in Tables.Ids("CountryBattleCity"))
+            {
+                if (me.DefCity == 0 && Ours(id)) me.DefCity = id;
+            }
             DateTime next = war.SignUpFrom.AddSeconds(phase == 1 ? SignUpLasts : phase == 2 ? SignUpLasts + PrepareLasts : SignUpLasts + PrepareLasts + BattleLasts);
             // the row's end is a minute of today, local as the client reads it; the clock a second behind, as the
             // client's count ticks whole seconds and may end one early: its ask at the end then finds the next phase
@@ -1750,8 +1899,22 @@ namespace GameServer
                 country = 1,        // this server's players are of the first country
                 server_time = Epoch(clock),
                 average_lev = s.Player.Level,
-                n_small_num = COUNTRY_ATTACKS - s.Player.State<Citizen>().Attacks
+                n_small_num = COUNTRY_ATTACKS - s.Player.State<Citizen>().Attacks,
+                office = Office(s, s.Player),
+                every_award = me.OfficeAwardTaken ? 1 : 0,
+                myself_pos = me.DefCity,
+                image_pos = me.ImageCity,
+                holed_one = me.Holed1,
+                holed_two = me.Holed2,
+                notice = war.Notice
             };
+            Player leader = Leader(s);
+            if (leader != null)
+            {
+                ret.leader_server = 1;
+                ret.leader_actor = leader.Id;
+                ret.leader_name = leader.Name;
+            }
             foreach (int id in Tables.Ids("CountryBattleCity"))
             {
                 ret.ascription.Add(Tables.Int(Tables.Row("CountryBattleCity", id), "Country"));
@@ -1795,6 +1958,116 @@ namespace GameServer
                 ret.rank_list.Add(new CrossRankUnit { country = 1, server_id = 1, s_name = p.Name, n_lev = p.Level, n_value = p.State<Citizen>().Exploit });
             }
             s.Reply(Cross, 14, ret);
+        }
+
+        /// <summary>
+        /// The player (type 2) or its clone (3) moves to defend a city of its country, in the
+        /// fighting phase; refused (ret_code 0) for another country's city or the one it defends.
+        /// </summary>
+        static void ChangeDefCity(Session s, ReqChangeDefCity req)
+        {
+            Citizen me = s.Player.State<Citizen>();
+            var ret = new RetChangeDefCity { city_id = req.city_id, object_type = req.object_type };
+            int now = req.object_type == 2 ? me.DefCity : req.object_type == 3 ? me.ImageCity : -1;
+            if (CountryWarOf(s).Phase(DateTime.UtcNow) == 0 && Ours(req.city_id) && now >= 0 && now != req.city_id)
+            {
+                if (req.object_type == 2) me.DefCity = req.city_id; else me.ImageCity = req.city_id;
+                ret.ret_code = 1;
+            }
+            s.Reply(Cross, 9, ret);
+        }
+
+        /// <summary>
+        /// A hold-up city (type 1 or 2) set to a pass or capital of the player's country that it
+        /// neither defends nor holds up already, or cleared (city 0); refused (nret_code 0) otherwise.
+        /// </summary>
+        static void HoleUp(Session s, SetHoledUpMsg req)
+        {
+            Citizen me = s.Player.State<Citizen>();
+            var city = Tables.Row("CountryBattleCity", req.nvalue);
+            bool fits = req.nvalue == 0 || (Ours(req.nvalue) && Tables.Int(city, "Type") != 3 && req.nvalue != me.DefCity && req.nvalue != me.Holed1 && req.nvalue != me.Holed2);
+            var ret = new SetHoledUpRetMsg { ntype = req.ntype, nvalue = req.nvalue };
+            if ((req.ntype == 1 || req.ntype == 2) && fits)
+            {
+                if (req.ntype == 1) me.Holed1 = req.nvalue; else me.Holed2 = req.nvalue;
+                ret.nret_code = 1;
+            }
+            s.Reply(Cross, 17, ret);
+        }
+
+        /// <summary>The country chat's lines of a type (0 all countries, 1 the country's).</summary>
+        static void CountryChatList(Session s, ReqCrossChatInfoList req)
+        {
+            CountryWar war = CountryWarOf(s);
+            var ret = new RetCrossChatInfoList { chat_type = req.chat_type };
+            lock (war)
+            {
+                if (req.chat_type == 0 || req.chat_type == 1) ret.chat_list.AddRange(war.Chat[req.chat_type]);
+            }
+            s.Reply(Cross, 11, ret);
+        }
+
+        /// <summary>A country chat line (type 0 or 1), kept and sent to every role in the game (all of the first country).</summary>
+        static void CountryChat(Session s, SendCrossChatInfo req)
+        {
+            if (req.chat_type != 0 && req.chat_type != 1) return;
+            CountryWar war = CountryWarOf(s);
+            var line = new ChatInfoStoC { server_id = 1, szSender = s.Player.Name, county = 1, sender_office = Office(s, s.Player), szContent = req.chat_info, ntime = Epoch(DateTime.UtcNow) };
+            lock (war) war.Chat[req.chat_type].Add(line);
+            var add = new AddCrossChatInfo { chat_type = req.chat_type };
+            add.chat_info.Add(line);
+            foreach (Player p in Roles(s))
+            {
+                Session other = p.Session;
+                if (other != null) other.Reply(Cross, 12, add);
+            }
+        }
+
+        static RetCrossBattleRecord CountryRecords(Session s)
+        {
+            var ret = new RetCrossBattleRecord();
+            ret.record_list.AddRange(s.Player.State<Citizen>().Records);
+            return ret;
+        }
+
+        /// <summary>
+        /// The office's reward (type 1: its CountryBattleOffice row's Reward), given once; no city is
+        /// held for a time nor has a battle ended, so the other awards are refused (nret_code 0).
+        /// </summary>
+        static void CountryAward(Session s, GetCrossAwardMsg req)
+        {
+            Citizen me = s.Player.State<Citizen>();
+            var ret = new GetCrossAwardRetMsg { ntype = req.ntype };
+            var row = Tables.Row("CountryBattleOffice", Office(s, s.Player));
+            if (req.ntype == 1 && row != null && !me.OfficeAwardTaken)
+            {
+                me.OfficeAwardTaken = true;
+                HeroesHandlers.GiveAll(s, s.Player.State<HeroesState>(), HeroesHandlers.Goods(row["Reward"]));
+                ret.nret_code = 1;
+            }
+            else if (req.ntype == 1 && me.OfficeAwardTaken)
+            {
+                ret.nret_code = CODE_CLAIMED;
+            }
+            s.Reply(Cross, 16, ret);
+        }
+
+        /// <summary>The commander's notice, set (ret 0) and sent to every role in the game; refused to others.</summary>
+        static void CountryNotice(Session s, Change_Notice_Msg req)
+        {
+            CountryWar war = CountryWarOf(s);
+            if (Leader(s) != s.Player)
+            {
+                s.Reply(Cross, 22, new Change_Notice_Msg_ret { ret = CODE_NO_RIGHT });
+                return;
+            }
+            lock (war) war.Notice = req.msg;
+            s.Reply(Cross, 22, new Change_Notice_Msg_ret());
+            foreach (Player p in Roles(s))
+            {
+                Session other = p.Session;
+                if (other != null) other.Reply(Cross, 21, new Update_Notice_Msg { msg = req.msg });
+            }
         }
         #endregion
         #region 抢粮

@@ -9,7 +9,9 @@ namespace Tests.Union
     /// window counts down to the server's close of it and takes one sign-up; once sign-up closes
     /// (the server's phase moves on) it shows the preparing phase with no sign-up button, counting
     /// down to the battle's start. In the fighting phase a city tapped on
-    /// the map is fought, and its exploit ranks the role.
+    /// the map is fought, its exploit ranks the role and the records list it; the player holds up a
+    /// pass and moves to defend it, and the country chat, the office's award and the commander's
+    /// notice are answered.
     /// </summary>
     public class CountryBattleTests
     {
@@ -93,7 +95,8 @@ namespace Tests.Union
         /// <summary>
         /// With the phases set short the battle is on: Xuchang, of the second country beside the
         /// first's Luoyang, tapped on the map opens its window, whose attack fights it in the
-        /// battle engine; the result uses an attack and gives exploit, which the rank list shows.
+        /// battle engine; the result uses an attack and gives exploit, which the rank list shows, and
+        /// the city's records list the fight.
         /// </summary>
         [Fact]
         public void A_city_tapped_on_the_map_is_fought_and_its_exploit_ranks_the_role()
@@ -116,10 +119,17 @@ namespace Tests.Union
                 int exploit = global::Tests.Home.Home.Player.State<UnionHandlers.Citizen>().Exploit;
                 Assert.True(exploit > 0);
                 Assert.StartsWith("Damage: ", Label("FightResultPanel/UIPanel/Damage"));
+                string damage = Label("FightResultPanel/UIPanel/Damage").Split(' ')[1];
                 Fight.Leave();
 
-                // back on the map from the city's window
+                // the city's records list the fight
                 Assert.True(Game.RunUntil(() => Game.Window("FightPanel") == null && Game.Window("HarryPanel") != null, 30f));
+                Assert.True(Device.Click("HarryPanel/BoxBtn/BtnRecord"));
+                Assert.True(Game.RunUntil(() => Device.Find("RecordPanel/MainContainer/ScrollView/Warp/0") != null && Country.CountryLogDataList.Count == 1, 30f));
+                Assert.EndsWith("You attacked Xuchang and did " + damage + " damage", Label("RecordPanel/MainContainer/ScrollView/Warp/0"));
+                Assert.True(Device.Click("RecordPanel/CloseBtn"));
+
+                // back on the map from the city's window
                 Assert.True(Device.Click("HarryPanel/CurrencyLayer(Clone)/CloseBtn"));
                 Assert.True(Game.RunUntil(() => Game.Window("CountryBattlePanel") != null, 30f));
                 Assert.True(Device.Click("CountryBattlePanel/BoxBtn/BtnRank"));
@@ -128,6 +138,81 @@ namespace Tests.Union
                 Assert.Equal(exploit.ToString(), Label(row + "Score"));
                 Assert.Equal(MonoSingleton<CPlayerDataManger>.instance.AttributeData.Name + "[S1]", Label(row + "Name"));
                 Assert.True(Device.Click("CountryRankPanel/CloseBtn"));
+                UIManager.Instance().CloseAll();
+            }
+            finally
+            {
+                UnionHandlers.SignUpLasts = signUpLasts;
+                UnionHandlers.PrepareLasts = prepareLasts;
+            }
+        }
+
+        /// <summary>
+        /// In the battle the country chat carries a line, the office's award is taken once, the
+        /// commander (the role, first in the exploit rank) sets the notice; the player, defending its
+        /// country's first city Luoyang, holds up the pass Hulao there and moves to defend it.
+        /// </summary>
+        [Fact]
+        public void The_chat_award_notice_hold_up_and_defended_city_are_answered()
+        {
+            int signUpLasts = UnionHandlers.SignUpLasts, prepareLasts = UnionHandlers.PrepareLasts;
+            try
+            {
+                UnionHandlers.SignUpLasts = 0;
+                UnionHandlers.PrepareLasts = 0;
+                Player.LogIn();
+                Assert.True(Game.RunUntil(() => { Country.CROSS_SERVER_CS_REQCROSSINFO(); return Country.MyData.State == 0; }, 30f));
+                OpenTheCountryBattle("CountryBattlePanel");
+
+                Assert.True(Device.Click("CountryBattlePanel/BtnChat"));
+                Assert.True(Game.RunUntil(() => Game.Window("Talk_Button") != null));
+                Device.Type("Talk_Button/BG/Content", "For the country!");
+                Assert.True(Device.Click("Talk_Button/BG/SendButton"));
+                Assert.True(Game.RunUntil(() => Device.Find("Talk_Button/BG/ScrollView/Container/0/Content") != null
+                    && Label("Talk_Button/BG/ScrollView/Container/0/Content").Contains("For the country!"), 30f));
+                Assert.True(Device.Click("Talk_Button/BG/Close_Button"));
+                Assert.True(Game.RunUntil(() => Game.Window("Talk_Button") == null));
+
+                Assert.True(Device.Click("CountryBattlePanel/NoticeBtn"));
+                Assert.True(Device.Click("CountryBattlePanel/AffichePanel/AmendBtn"));
+                Device.Type("CountryBattlePanel/UnionManagePanel/MainContainer/BoxRight/InputContent", "Hold Luoyang");
+                Assert.True(Device.Click("CountryBattlePanel/UnionManagePanel/MainContainer/BoxRight/BtnConfirm"));
+                Assert.True(Game.RunUntil(() => Label("CountryBattlePanel/AffichePanel/Label") == "Hold Luoyang", 30f));
+                Assert.True(Device.Click("CountryBattlePanel/AffichePanel/BtnBack"));
+
+                // the office's reward (its CountryBattleOffice row's gold) given once
+                GameServer.HeroesState me = global::Tests.Home.Home.Player.State<GameServer.HeroesState>();
+                int gold = me.Gold;
+                int reward = Country.GetCountryOfficeData(Country.MyData.OfficeId).RewardsData.Find(r => r[0] == 700005)[1];
+                Assert.True(Device.Click("CountryBattlePanel/BoxBtn/BtnOffice"));
+                Assert.True(Device.Click("CountryBattlePanel/Office/MainContainer/OfficeMy/BtnGet"));
+                Assert.True(Game.RunUntil(() => Country.MyData.IsGetOfficeReward == 1, 30f));
+                Assert.Equal(gold + reward, me.Gold);
+                Assert.False(Device.Click("CountryBattlePanel/Office/MainContainer/OfficeMy/BtnGet"));
+                Assert.True(Device.Click("CountryBattlePanel/Office/CloseBtn"));
+
+                // Luoyang's defence setup: the pass Hulao held up
+                Assert.True(Device.Click("CountryBattleMap(Clone)/1"));
+                Assert.True(Game.RunUntil(() => Game.Window("HarryPanel") != null, 30f));
+                Assert.True(Device.Click("HarryPanel/BoxBtn/BtnShop"));
+                Assert.Equal("Luoyang", Label("HarryPanel/Set/MainContainer/City"));
+                Assert.True(Device.Click("HarryPanel/Set/MainContainer/Choose1/BtnChange"));
+                Assert.True(Game.RunUntil(() => Device.Find("HarryPanel/SetChoose/Scroll View/Warp/0/City") != null));
+                Assert.Equal("Hulao", Label("HarryPanel/SetChoose/Scroll View/Warp/0/City"));
+                Assert.True(Device.Click("HarryPanel/SetChoose/Scroll View/Warp/0/BtnChoose"));
+                Assert.True(Game.RunUntil(() => Country.MyData.FirHoledCity == 3, 30f));
+
+                // Hulao defended
+                Assert.True(Device.Click("HarryPanel/CurrencyLayer(Clone)/CloseBtn"));
+                Assert.True(Game.RunUntil(() => Game.Window("CountryBattlePanel") != null, 30f));
+                Assert.True(Device.Click("CountryBattleMap(Clone)/3"));
+                Assert.True(Game.RunUntil(() => Game.Window("HarryPanel") != null && Label("HarryPanel/Info/CityName") == "Hulao", 30f));
+                Country.MyData.DefNum = 1;      // (the defence count: the stand-in does not send it yet)
+                Assert.True(Device.Click("HarryPanel/ATT/ATTButton"));
+                Assert.True(Game.RunUntil(() => Country.MyData.OccupyReallyID == 3, 30f));
+                Assert.True(Device.Click("HarryPanel/BoxBtn/BtnShop"));
+                Assert.Equal("Hulao", Label("HarryPanel/Set/MainContainer/City"));
+                Assert.Equal("Hulao", Label("HarryPanel/Set/MainContainer/Choose1/City"));
                 UIManager.Instance().CloseAll();
             }
             finally

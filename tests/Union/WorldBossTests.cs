@@ -5,10 +5,12 @@ namespace Tests.Union
 {
     /// <summary>
     /// The world boss's map, entered from the activity hall's boss entry: its window opens with the
-    /// day's attacks from the server and shows the boss's rewards; an attack uses one, starts the
+    /// day's attacks from the server and shows the boss's rewards; an inspire and an attack are
+    /// bought for their price rules' diamonds; an attack uses one, starts the
     /// cooldown and fights the boss in the battle engine, whose damage lowers the boss's health on
     /// the server, killing it gives its award, the window keeps the boss and shows the damage rank after the fight; during the cooldown the attack
-    /// button asks to clear it instead; the close button leaves the map.
+    /// button asks to clear it instead; the close button leaves the map. Entered again, the next
+    /// level's boss is there and the beaten level's reward is taken once.
     /// </summary>
     public class WorldBossTests
     {
@@ -36,11 +38,25 @@ namespace Tests.Union
             Assert.Equal(2, Device.Find("WorldBossRewardPanel/BG/Rewards").transform.childCount);
             Assert.True(Device.Click("WorldBossRewardPanel/ColseButton"));
 
+            // an inspire and an attack bought, each for its price rule's (191, 192) first price: 20 diamonds
+            GameServer.HeroesState me = global::Tests.Home.Home.Player.State<GameServer.HeroesState>();
+            int diamonds = me.Diamond;
+            Assert.True(Device.Click("WorldBossPanel/BoxRight/BtnInspire"));
+            Assert.True(Game.RunUntil(() => Game.Window("PopupsPanel") != null));
+            Assert.True(Device.Click("PopupsPanel/RightBtn"));
+            Assert.True(Game.RunUntil(() => Boss.Add_Lev == 1, 30f));
+            Assert.Equal("5%", Device.Find("WorldBossPanel/BoxRight/InspireTips/Add").GetComponent<UILabel>().text);
+            Assert.True(Device.Click("WorldBossPanel/BoxRight/ATTTimes"));
+            Assert.True(Game.RunUntil(() => Game.Window("PopupsPanel") != null));
+            Assert.True(Device.Click("PopupsPanel/RightBtn"));
+            Assert.True(Game.RunUntil(() => Boss.Att_Num == attacks + 1, 30f));
+            Assert.Equal(diamonds - 40, me.Diamond);
+            attacks++;
+
             Assert.True(Device.Click("WorldBossPanel/BoxRight/ATTButton"));
             Assert.True(Game.RunUntil(() => Boss.Att_Num == attacks - 1, 30f));
             Assert.True(Boss.AttBoss_CDTime > 0);
             Assert.False(Boss.IsAttBoss);
-            GameServer.HeroesState me = global::Tests.Home.Home.Player.State<GameServer.HeroesState>();
             int gold = me.Gold;
             Fight.RunToTheResult();
             Assert.True(Game.RunUntil(() => Boss.Boss_Hp < hp, 30f));
@@ -66,6 +82,24 @@ namespace Tests.Union
             Assert.True(Device.Click("PopupsPanel/LeftBtn"));
             Game.Frames(30);
             Assert.Equal(attacks - 1, Boss.Att_Num);
+            Assert.True(Device.Click("WorldBossPanel/BG/ColseButton"));
+            Assert.True(Game.RunUntil(() => Game.Window("WorldBossPanel") == null));
+
+            // the level 2 boss came; level 1's Join_Reward (2 of item 510001, 500 gold) taken, and only once
+            Player.OpenActivity("ActivityName_WorldBoss", "WorldBossPanel");
+            Assert.True(Game.RunUntil(() => Boss.Boss_Lev == 2 && Boss.Boss_Hp == Boss.Boss_MaxHp, 30f));
+            UIManager.Instance().CloseWindow(WinID.ActivityHallPanel);
+            gold = me.Gold;
+            Assert.True(Device.Click("WorldBossPanel/BoxRight/BtnReward"));
+            Assert.True(Game.RunUntil(() => Game.Window("WorldBossRewardPanel") != null));
+            Assert.True(Device.Click("WorldBossRewardPanel/BG/ReceiveButton"));
+            Assert.True(Game.RunUntil(() => Boss.Award_Index == 1, 30f));
+            Assert.Equal(gold + 500, me.Gold);
+            Assert.True(Device.Click("WorldBossRewardPanel/BG/ReceiveButton"));
+            Assert.True(Game.RunUntil(() => Player.TipShown(3136)));
+            Game.Frames(30);
+            Assert.Equal(gold + 500, me.Gold);
+            Assert.True(Device.Click("WorldBossRewardPanel/ColseButton"));
             Assert.True(Device.Click("WorldBossPanel/BG/ColseButton"));
             Assert.True(Game.RunUntil(() => Game.Window("WorldBossPanel") == null));
         }
