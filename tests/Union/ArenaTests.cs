@@ -151,7 +151,7 @@ namespace Tests.Union
             Assert.True(Device.Click(goods + "0/ConfirmBtn"));
             Assert.True(Game.RunUntil(() => role.Gold == gold - good.Price && bag.GetPropNum(good.ItemEntity.Id) == count + good.ItemEntity.Count, 30f));
             Assert.Equal(gold - good.Price, held.Gold);
-            Assert.Equal("Buys left today: 0", Device.Find(goods + "0/RemainTimes").GetComponent<UILabel>().text);
+            Assert.True(Game.RunUntil(() => Device.Find(goods + "0/RemainTimes").GetComponent<UILabel>().text == "Buys left today: 0"));
             Assert.Null(Device.Find(goods + "0/ConfirmBtn"));
 
             Assert.True(role.Gold < dear.Price);
