@@ -1,6 +1,7 @@
 // The game server's stand-in: the battle part's requests: starting a level's fight (it costs the
-// level's energy, sent with the role's data on entering the game), its result (the level passed and
-// its rewards given on a win), sweeping a passed level and buying more fights; the main map's wild
+// level's energy, sent with the role's data and the levels passed on entering the game), its result (the level passed and
+// its rewards given on a win), sweeping a passed level and buying more fights, the fight panel's
+// attack states (kept, sent in the role's info); the main map's wild
 // monsters (sent on entering the game) and their fights, which give the monster's rewards, and the
 // map's progress (its small and great legions beaten).
 using System.Collections.Generic;
@@ -18,6 +19,7 @@ namespace GameServer
         /// <summary>The role's experience (prestige) as a reward's item id.</summary>
         const int Prestige = 700001;
         const ushort Wild = (ushort)CmdRootType.CMD_ROOT_WILD_MONSTER;
+        const ushort MainSystem = (ushort)CmdRootType.CMD_ROOT_MAINSYSTEM;
 
         /// <summary>A player's wild monsters on its map (their wildevent id by uid) and the ones under attack.</summary>
         public class WildState
@@ -48,9 +50,20 @@ namespace GameServer
             }
         }
 
+        /// <summary>
+        /// A player's attack states, one a battle skill kind the fight panel offers (BeBattleSkillType
+        /// 1 to 6, kept at its number less one) as the panel last set it (0 while never set); sent
+        /// in the role's info, whence each fight starts its battle skills.
+        /// </summary>
+        public class SkillState
+        {
+            public readonly List<int> States = new List<int>(new int[System.Enum.GetValues(typeof(Race.BeBattleSkillType)).Length]);
+        }
+
         public static void Register(Registry r)
         {
             r.EnterGame.Add(SendEnergy);
+            r.EnterGame.Add(SendLevels);
             r.EnterGame.Add(SendWild);
             r.On<AttackMonster_ToS>(Wild, (ushort)CmdMainType.ROOTLOGIN_SC_MAIN_LISTNUM, AttackMonster);
             r.On<KillMonster_ToS>(Wild, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_USERCREATE, KillMonster);
@@ -59,6 +72,7 @@ namespace GameServer
             r.On<QuitFBBattleRequest>(Fb, (ushort)CmdMainType.ROOTFB_CS_QUIT_FB_BATTLE_REQUEST, QuitFight);
             r.On<UseCDFBBattleRequest>(Fb, (ushort)CmdMainType.ROOTFB_CS_USE_CD_FB_BATTLE_REQUEST, Sweep);
             r.On<UserFBNumBuyRequest>(Fb, (ushort)CmdMainType.ROOTFB_CS_FB_BUYNUM, BuyFights);
+            r.On<Request_Change_Skill>(MainSystem, (ushort)CmdMainType.ROOTSYSTEM_CS_MAIN_CHANGE_SKILL, ChangeSkill);
         }
 
         /// <summary>The role's energy, as the league data update carries it.</summary>
@@ -67,6 +81,25 @@ namespace GameServer
             var data = new UpdateLeagueData();
             data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_PVEEnergy, value = s.Player.State<LevelState>().Energy });
             s.Reply(League, (ushort)CmdMainType.ROOTLEAGUE_SC_MAIN_CHANGE_INFO, data);
+        }
+
+        /// <summary>The levels the role has passed, each in its chapter (Map_Id) with its fights left and bought, so that logging in again shows them passed.</summary>
+        static void SendLevels(Session s)
+        {
+            var state = s.Player.State<LevelState>();
+            var data = new AreaFBDataReturn();
+            var passed = new List<int>(state.Passed);
+            passed.Sort();
+            foreach (int id in passed)
+            {
+                int area = Tables.Int(Tables.Row("chapter_map", id), "Map_Id");
+                var chapter = data.all_area_fb_data.Find(a => a.area_fb_id == area);
+                if (chapter == null) data.all_area_fb_data.Add(chapter = new AreaFBDetailProp { area_fb_id = area });
+                int bought;
+                state.Bought.TryGetValue(id, out bought);
+                chapter.fb.Add(new FBProp { fb_id = id, fb_star = 3, remain_times = state.RemainOf(id), buy_times = bought });
+            }
+            s.Reply(Fb, (ushort)CmdMainType.ROOTFB_SC_AREA_FB_DATA_SEND, data);
         }
 
         /// <summary>A fight starts (retcode 0) while the level has fights left and the role the level's energy (Vit_Cost).</summary>
@@ -214,6 +247,13 @@ namespace GameServer
             state.Bought[req.fb_id] = bought + num;
             state.Remain[req.fb_id] = state.RemainOf(req.fb_id) + num;
             s.Reply(Fb, (ushort)CmdMainType.ROOTFB_SC_FB_BUYNUMRET, new UserFBNumBuyReturn { area_fb_id = req.area_fb_id, fb_id = req.fb_id, remain_times = state.Remain[req.fb_id], buy_times = bought + num });
+        }
+
+        /// <summary>An attack state switched on the fight panel (skill_type its battle skill's kind), kept for the role's next fights; the protocol has no answer to it.</summary>
+        static void ChangeSkill(Session s, Request_Change_Skill req)
+        {
+            var states = s.Player.State<SkillState>().States;
+            if (req.skill_type >= 1 && req.skill_type <= states.Count) states[req.skill_type - 1] = req.skill_state;
         }
 
         /// <summary>

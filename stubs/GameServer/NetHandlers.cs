@@ -48,6 +48,7 @@ namespace GameServer
             if (p.HasRole)
             {
                 ret.league_basic_info = new LeagueBasicInfo { league_name = p.Name, league_id = p.Id, league_level = p.Level, prestige = p.Exp, map_id = p.MapId, league_icon = p.Icon };
+                ret.league_basic_info.skill_list.AddRange(p.State<BattleHandlers.SkillState>().States);
             }
             return ret;
         }

@@ -258,5 +258,62 @@ namespace Tests.Battle
             Assert.True(Game.RunUntil(() => Game.Window("GuideFightPanel") != null));
             Assert.True(Device.Click("GuideFightPanel/CloseBtn"));
         }
+
+        const string DrumsButton = "FightPanel/Container/BottomLayer/InfantryTargetBtn";
+
+        /// <summary>The drums tutorial fight from the guide list, started with its drummers' battle skill button.</summary>
+        static GeMain FightTheDrums()
+        {
+            global::Tests.Union.Player.FirstPage();
+            OpenTheGuideList();
+            Assert.True(Device.Click("GuideFightPanel/ScrollView/warp/Item (1)"));
+            Assert.True(Game.RunUntil(() => Game.Window("FightPanel") != null && Device.Find(DrumsButton) != null, 30f));
+            return JL_FightScene.instance.GetGeMain;
+        }
+
+        static void EndTheDrums(GeMain main)
+        {
+            Assert.True(Game.RunUntil(() => main.GameIsOver, 60f));
+            LeaveTheFight();
+            Assert.True(Game.RunUntil(() => Game.Window("GuideFightPanel") != null));
+            Assert.True(Device.Click("GuideFightPanel/CloseBtn"));
+        }
+
+        /// <summary>
+        /// The drummers' attack state switched (at least once) until closed: the next fight starts
+        /// with it closed, and so does one after the player info's account switch and logging in again
+        /// (which keeps the levels passed).
+        /// </summary>
+        [Fact]
+        public void AnAttackStateSwitchedInAFightIsTheOneTheNextFightsStartWithAlsoAfterLoggingInAgain()
+        {
+            global::Tests.Home.Home.LogIn();
+            GeMain main = FightTheDrums();
+            do
+            {
+                int frame = main.FrameCount;
+                Assert.True(Device.Click(DrumsButton));
+                Assert.True(Game.RunUntil(() => main.FrameCount > frame + 1));   // the battle has taken the switch
+            } while (MonoSingleton<CPlayerDataManger>.instance.AttributeData.SkillList[0] != (int)BeOpenState.Close);
+            EndTheDrums(main);
+
+            main = FightTheDrums();
+            Assert.Equal("battle_JiNeng_BZJ_ZhuZ", Device.Find(DrumsButton + "/Button").GetComponent<UISprite>().spriteName);
+            EndTheDrums(main);
+
+            int[] levels = { 101, 102, 103 };
+            int[] passed = levels.Where(MonoSingleton<LevelDataManager>.instance.CheckPassLevel).ToArray();
+            Game.Frames(60);   // the main screen's requests answered: a reply landing as the account switch closes the connection stops the client
+            Assert.True(Device.Click("MainPanel/RoleInfo/Icon"));
+            Assert.True(Game.RunUntil(() => Game.Window("JL_PlayerInfo") != null));
+            Assert.True(Device.Click("JL_PlayerInfo/BG/BackButton"));
+            Assert.True(Device.Click("PopupsPanel/RightBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("UILogin") != null));
+            global::Tests.Home.Home.LogIn();
+            Assert.Equal(passed, levels.Where(MonoSingleton<LevelDataManager>.instance.CheckPassLevel));   // the levels passed before stay passed
+            main = FightTheDrums();
+            Assert.Equal("battle_JiNeng_BZJ_ZhuZ", Device.Find(DrumsButton + "/Button").GetComponent<UISprite>().spriteName);
+            EndTheDrums(main);
+        }
     }
 }

@@ -886,11 +886,11 @@ namespace Race
             var kBuilder = new HeroEraProto.Request_Change_Skill();
             kBuilder.skill_type = iIndex;
             kBuilder.skill_state = iState;
-            // Sends the new state to the server, then updates the local copy. The UI index starts
-            // at 1, so it is shifted to the 0-based skill list, and an index out of range is
-            // ignored locally.
+            // Sends the new state to the server (which answers nothing: no reply is waited for),
+            // then updates the local copy. The UI index starts at 1, so it is shifted to the 0-based
+            // skill list, and an index out of range is ignored locally.
             MonoSingleton<NetworkManager>.Instance().SendMessage(kBuilder, (ushort) 23,
-                (ushort) 27);
+                (ushort) 27, null, (cmd.CmdMainType)0, false);
 
             iIndex -= 1;
             var player = MonoSingleton<CPlayerDataManger>.Instance().AttributeData;
