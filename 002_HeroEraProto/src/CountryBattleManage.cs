@@ -1975,7 +1975,20 @@ public class CountryBattleManage : MonoSingleton<CountryBattleManage>
         OverTask = mMsg.task_id;
         TaskState = mMsg.task_state;
         TaskNum = mMsg.task_num;
-        CSystemEventManager.Trigger(ESystemEventType.CountryTask);
+        // The task's entry in the server list (which the tasks window shows) and its sort key take the new state.
+        CrossTaskUnitDB task = CountryTask.Find(delegate (CrossTaskUnitDB data_) { return data_.task_id == mMsg.task_id; });
+        CountryTask shown = CountryTaskList.Find(delegate (CountryTask data_) { return data_.Id == mMsg.task_id; });
+        if (task != null)
+        {
+            task.task_num = mMsg.task_num;
+            task.task_state = mMsg.task_state;
+        }
+        if (shown != null)
+        {
+            shown.IsGet = mMsg.task_state == 2 ? 1 : mMsg.task_state == 1 ? 2 : 3;
+        }
+        RewardSort();
+        CSystemEventManager.Trigger(ESystemEventType.CountryPrompt);
     }
 
     #endregion

@@ -260,8 +260,9 @@ namespace GameServer
             r.On<ReqCrossCityInfo>(Cross, 5, (s, req) => s.Reply(Cross, 5, new RetCrossCityInfo { city_id = req.city_id, npc_hp = 100 }));     // a city at peace, its npc whole
             r.On<ReqCrossCityBattle>(Cross, 6, CityBattle);
             r.On<SubCrossBattleRezult>(Cross, 7, CityBattleResult);
-            r.On(Cross, 23, s => s.Reply(Cross, 23, new Req_CrossTaskList_Msg_Ret()));      // no country tasks
-            r.On(Cross, 19, s => s.Reply(Cross, 19, new GetNoticeRetMsg { state = CountryWarOf(s).Phase(DateTime.UtcNow) }));
+            r.On(Cross, 23, CountryTaskList);
+            r.On<Req_CrossTaskAward_Msg>(Cross, 24, CountryTaskAward);
+            r.On(Cross, 19, s => s.Reply(Cross, 19, new GetNoticeRetMsg { state = CountryWarOf(s).Phase(DateTime.UtcNow), country = 1 }));
             r.On<ReqCrossChatInfoList>(Cross, 11, CountryChatList);
             r.On<SendCrossChatInfo>(Cross, 12, CountryChat);
             r.On<ReqChangeDefCity>(Cross, 9, ChangeDefCity);
@@ -1917,6 +1918,7 @@ namespace GameServer
             {
                 ret_code = 1, object_type = req.object_type, battle_type = req.battle_type, server_id = req.server_id, object_id = req.object_id, diamage = req.diamage, exploit = req.diamage / 100
             });
+            CountTaskFight(s, me.FightCity);
         }
 
         /// <summary>
@@ -2101,6 +2103,82 @@ namespace GameServer
                 ret.nret_code = CODE_CLAIMED;
             }
             s.Reply(Cross, 16, ret);
+        }
+
+        /// <summary>A player's country tasks: the fights counted for each, and those whose reward is taken.</summary>
+        public class CountryTasks
+        {
+            public readonly Dictionary<int, int> Counts = new Dictionary<int, int>();
+            public readonly HashSet<int> Taken = new HashSet<int>();
+        }
+
+        /// <summary>A Country_Task row's Type: a city fight on one of its City cells.</summary>
+        const int TASK_CITY_FIGHT = 1;
+        const int CODE_TASK_NOT_DONE = 1;       //任务未完成
+
+        /// <summary>The Country_Task rows of the players' country (1) and of every country (0).</summary>
+        static List<int> OurTasks()
+        {
+            var ids = new List<int>();
+            foreach (int id in Tables.Ids("Country_Task"))
+            {
+                int country = Tables.Int(Tables.Row("Country_Task", id), "Country");
+                if (country == 0 || country == 1) ids.Add(id);
+            }
+            return ids;
+        }
+
+        /// <summary>A task's count and state: 1 under way, 2 done (its Times reached), 3 its reward taken.</summary>
+        static CrossTaskUnitDB TaskOf(Player p, int id)
+        {
+            CountryTasks tasks = p.State<CountryTasks>();
+            int num;
+            tasks.Counts.TryGetValue(id, out num);
+            int state = tasks.Taken.Contains(id) ? 3 : num >= Tables.Int(Tables.Row("Country_Task", id), "Times") ? 2 : 1;
+            return new CrossTaskUnitDB { task_id = id, task_num = num, task_state = state };
+        }
+
+        static void CountryTaskList(Session s)
+        {
+            var ret = new Req_CrossTaskList_Msg_Ret();
+            foreach (int id in OurTasks()) ret.task_list.Add(TaskOf(s.Player, id));
+            s.Reply(Cross, 23, ret);
+        }
+
+        /// <summary>A city fight counted by each city fight task naming the city, up to its Times; each task moved is sent.</summary>
+        static void CountTaskFight(Session s, int city)
+        {
+            CountryTasks tasks = s.Player.State<CountryTasks>();
+            foreach (int id in OurTasks())
+            {
+                var row = Tables.Row("Country_Task", id);
+                CrossTaskUnitDB task = TaskOf(s.Player, id);
+                if (Tables.Int(row, "Type") != TASK_CITY_FIGHT || task.task_state != 1 || Array.IndexOf(row["City"].Split(','), city.ToString()) < 0) continue;
+                tasks.Counts[id] = task.task_num + 1;
+                task = TaskOf(s.Player, id);
+                s.Reply(Cross, 25, new Update_CrossTaskState_Msg { task_id = id, task_num = task.task_num, task_state = task.task_state });
+            }
+        }
+
+        /// <summary>A done task's Reward given once (nret_code 0); refused while under way or once taken.</summary>
+        static void CountryTaskAward(Session s, Req_CrossTaskAward_Msg req)
+        {
+            var ret = new Req_CrossTaskAward_Msg_Ret { ntask_id = req.task_id, nret_code = CODE_TASK_NOT_DONE };
+            if (OurTasks().Contains(req.task_id))
+            {
+                int state = TaskOf(s.Player, req.task_id).task_state;
+                if (state == 2)
+                {
+                    s.Player.State<CountryTasks>().Taken.Add(req.task_id);
+                    HeroesHandlers.GiveAll(s, s.Player.State<HeroesState>(), HeroesHandlers.Goods(Tables.Row("Country_Task", req.task_id)["Reward"]));
+                    ret.nret_code = 0;
+                }
+                else if (state == 3)
+                {
+                    ret.nret_code = CODE_CLAIMED;
+                }
+            }
+            s.Reply(Cross, 24, ret);
         }
 
         /// <summary>The commander's notice, set (ret 0) and sent to every role in the game; refused to others.</summary>

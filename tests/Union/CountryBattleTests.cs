@@ -11,7 +11,8 @@ namespace Tests.Union
     /// down to the battle's start. In the fighting phase a city tapped on
     /// the map is fought, its exploit ranks the role and the records list it; the player holds up a
     /// pass and moves to defend it, and the country chat, the office's award and the commander's
-    /// notice are answered.
+    /// notice are answered; the tasks window lists the country's tasks, a city fight counts them
+    /// and a done task's reward is taken once.
     /// </summary>
     public class CountryBattleTests
     {
@@ -43,6 +44,14 @@ namespace Tests.Union
             int card = System.Linq.Enumerable.First(new[] { 1, 2, 3, 4 }, i => Device.Find(cells + i + "/Name").GetComponent<UISprite>().spriteName == "ActivityName_Country");
             Assert.True(Game.RunUntil(() => Game.Window(window) != null || !Device.Click(cells + card + "/BtnBG"), 30f));
             Assert.NotNull(Game.Window(window));
+        }
+
+        /// <summary>The tasks window's row showing a task, by its description.</summary>
+        static string TaskRow(string description)
+        {
+            const string rows = "TaskPanel/MainContainer/Control/AchievementList/ScrollView/warp/";
+            string row = System.Linq.Enumerable.FirstOrDefault(new[] { rows + 0, rows + 1 }, r => Device.Find(r + "/QuestName") != null && Label(r + "/QuestName") == description);
+            return row == null ? null : row + "/";
         }
 
         [Fact]
@@ -213,6 +222,66 @@ namespace Tests.Union
                 Assert.True(Device.Click("HarryPanel/BoxBtn/BtnShop"));
                 Assert.Equal("Hulao", Label("HarryPanel/Set/MainContainer/City"));
                 Assert.Equal("Hulao", Label("HarryPanel/Set/MainContainer/Choose1/City"));
+                UIManager.Instance().CloseAll();
+            }
+            finally
+            {
+                UnionHandlers.SignUpLasts = signUpLasts;
+                UnionHandlers.PrepareLasts = prepareLasts;
+            }
+        }
+
+        /// <summary>
+        /// In the battle the tasks window lists the Country_Task rows of the role's country and of every
+        /// country with their progress; a fight on Xuchang counts both of its tasks (sent as it ends), the
+        /// one done gives its 20 gold once: its button goes and the server refuses a second take.
+        /// </summary>
+        [Fact]
+        public void The_country_tasks_are_listed_counted_by_a_city_fight_and_their_reward_taken_once()
+        {
+            int signUpLasts = UnionHandlers.SignUpLasts, prepareLasts = UnionHandlers.PrepareLasts;
+            try
+            {
+                UnionHandlers.SignUpLasts = 0;
+                UnionHandlers.PrepareLasts = 0;
+                Player.LogIn();
+                Assert.True(Game.RunUntil(() => { Country.CROSS_SERVER_CS_REQCROSSINFO(); return Country.MyData.State == 0; }, 30f));
+                OpenTheCountryBattle("CountryBattlePanel");
+                var counts = global::Tests.Home.Home.Player.State<UnionHandlers.CountryTasks>().Counts;
+                int once, thrice;
+                counts.TryGetValue(1, out once);
+                counts.TryGetValue(2, out thrice);
+                Assert.True(Device.Click("CountryBattlePanel/BoxBtn/BtnTask"));
+                Assert.True(Game.RunUntil(() => TaskRow("Attack Xuchang three times") != null, 30f));
+                Assert.Equal(thrice + "/3", Label(TaskRow("Attack Xuchang three times") + "Progress"));
+                Assert.Equal(once + "/1", Label(TaskRow("Attack Xuchang once") + "Progress"));
+                Assert.True(Device.Click("TaskPanel/MainContainer/CloseBtn"));
+
+                // a fight on Xuchang: the tasks' new counts come with its result
+                Assert.True(Device.Click("CountryBattleMap(Clone)/2"));
+                Assert.True(Game.RunUntil(() => Game.Window("HarryPanel") != null, 30f));
+                Assert.True(Device.Click("HarryPanel/ATT/ATTButton"));
+                Fight.RunToTheResult();
+                Assert.True(Game.RunUntil(() => Country.CountryTask.Exists(t => t.task_id == 2 && t.task_num == thrice + 1), 30f));
+                Assert.Equal(2, Country.CountryTask.Find(t => t.task_id == 1).task_state);
+                Fight.Leave();
+                Assert.True(Game.RunUntil(() => Game.Window("FightPanel") == null && Game.Window("HarryPanel") != null, 30f));
+                Assert.True(Device.Click("HarryPanel/CurrencyLayer(Clone)/CloseBtn"));
+                Assert.True(Game.RunUntil(() => Game.Window("CountryBattlePanel") != null, 30f));
+
+                // the done task's 20 gold taken once
+                GameServer.HeroesState me = global::Tests.Home.Home.Player.State<GameServer.HeroesState>();
+                int gold = me.Gold;
+                Assert.True(Device.Click("CountryBattlePanel/BoxBtn/BtnTask"));
+                Assert.True(Game.RunUntil(() => TaskRow("Attack Xuchang once") != null && Device.Find(TaskRow("Attack Xuchang once") + "QuestStatus/BtnGet") != null, 30f));
+                Assert.Equal((thrice + 1) + "/3", Label(TaskRow("Attack Xuchang three times") + "Progress"));
+                Assert.True(Device.Click(TaskRow("Attack Xuchang once") + "QuestStatus/BtnGet"));
+                Assert.True(Game.RunUntil(() => Device.Find(TaskRow("Attack Xuchang once") + "QuestStatus/Finish") != null, 30f));
+                Assert.Equal(gold + 20, me.Gold);
+                Assert.False(Device.Click(TaskRow("Attack Xuchang once") + "QuestStatus/BtnGet"));
+                Country.CROSS_SERVER_CS_REQ_TASK_AWARD(1);      // (the take asked again, as a second tap before the answer would)
+                Game.Frames(30);
+                Assert.Equal(gold + 20, me.Gold);
                 UIManager.Instance().CloseAll();
             }
             finally
