@@ -50,6 +50,9 @@ namespace GameServer
         public bool SevenDayFetchedToday;
         /// <summary>Days of this month signed in.</summary>
         public readonly HashSet<int> SignedDays = new HashSet<int>();
+        /// <summary>The accrued sign-in rewards taken (their Accrued_sign days: 3, 7, 15, 28) and the missed days made up.</summary>
+        public readonly HashSet<int> SignRewards = new HashSet<int>();
+        public int SignMadeUp;
         /// <summary>How many of each diamond shop good (shop table) were bought, for its limit.</summary>
         public readonly Dictionary<int, int> DiamondShopBought = new Dictionary<int, int>();
         /// <summary>Online (money tree) rewards taken, and when the next is ready (unix seconds).</summary>
@@ -168,6 +171,8 @@ namespace GameServer
             r.On<RequestEndTrain>(Train, 3, EndTrain);
             r.On(Activity, 1, SignInfo);
             r.On(Activity, 2, SignToday);
+            r.On<EveryDayFetchRewardRequest>(Activity, 3, SignReward);
+            r.On<EveryDayAddSignRequest>(Activity, 4, MakeUpSign);
             r.On<Send_UseItem_ToSS>(Bag, (ushort)CmdMainType.ROOTPACKETITEM_CS_USE, UseItem);
             r.On<Send_SellItem_ToSS>(Bag, (ushort)CmdMainType.ROOTPACKETITEM_CS_SMELL, SellItems);
             r.On<StartResearch_Camp>(MainSystem, 24, StartResearch);
@@ -1299,7 +1304,11 @@ namespace GameServer
         static void SignInfo(Session s)
         {
             HeroesState st = State(s);
-            var ret = new EveryDaySignInfoReturn { total_sign_day = st.SignedDays.Count };
+            var ret = new EveryDaySignInfoReturn { total_sign_day = st.SignedDays.Count, total_buysign_day = st.SignMadeUp };
+            ret.reward_3 = st.SignRewards.Contains(3);
+            ret.reward_7 = st.SignRewards.Contains(7);
+            ret.reward_15 = st.SignRewards.Contains(15);
+            ret.reward_28 = st.SignRewards.Contains(28);
             for (int day = 1; day <= DateTime.Now.Day; day++)
             {
                 ret.if_sign.Add(st.SignedDays.Contains(day) ? 1 : 0);
@@ -1327,6 +1336,52 @@ namespace GameServer
                 }
             }
             s.Reply(Activity, 2, ret);
+        }
+
+        /// <summary>
+        /// An accrued sign-in reward (fetch_type 1 to 4: 3, 7, 15 or 28 days signed this month), its
+        /// Accrued_sign row's goods given once; refused (tip 37156) short of its days or taken before.
+        /// </summary>
+        static void SignReward(Session s, EveryDayFetchRewardRequest req)
+        {
+            HeroesState st = State(s);
+            int[] days = { 0, 3, 7, 15, 28 };
+            int day = req.fetch_type >= 1 && req.fetch_type <= 4 ? days[req.fetch_type] : 0;
+            var row = Tables.Row("Accrued_sign", day);
+            var ret = new EveryDayFetchRewardReturn { fetch_type = req.fetch_type, retcode = 37156 };
+            if (row != null && st.SignedDays.Count >= day && st.SignRewards.Add(day))
+            {
+                ret.retcode = 0;
+                ret.fetch_state = 2;
+                GiveAll(s, st, Pairs(row["GoodsID"], row["Number"]));
+            }
+            s.Reply(Activity, 3, ret);
+        }
+
+        /// <summary>
+        /// A missed day of this month (before today, not signed) made up at VIP 1 and up, for price
+        /// 127's diamonds by the make-ups made (its rule), giving the day's sign row goods; refused
+        /// below VIP 1 (tip 37152), short of the diamonds (9) or for a day that is not missed (37156).
+        /// </summary>
+        static void MakeUpSign(Session s, EveryDayAddSignRequest req)
+        {
+            HeroesState st = State(s);
+            int price = PriceRule(127, st.SignMadeUp);
+            var row = Tables.Row("sign", req.sign_day);
+            var ret = new EveryDayAddSignReturn { sign_day = req.sign_day, total_buysign_day = st.SignMadeUp };
+            if (st.VipLevel < 1) ret.retcode = 37152;
+            else if (row == null || req.sign_day < 1 || req.sign_day >= DateTime.Now.Day || st.SignedDays.Contains(req.sign_day)) ret.retcode = 37156;
+            else if (st.Diamond < price) ret.retcode = 9;
+            else
+            {
+                st.Diamond -= price;
+                SendCurrencies(s, st);
+                st.SignedDays.Add(req.sign_day);
+                ret.total_buysign_day = ++st.SignMadeUp;
+                ret.sign_reward.Add(new SignRewardItem { item_id = Tables.Int(row, "GoodsID"), item_num = Tables.Int(row, "Number") });
+                Give(s, st, Tables.Int(row, "GoodsID"), Tables.Int(row, "Number"));
+            }
+            s.Reply(Activity, 4, ret);
         }
 
         /// <summary>

@@ -98,6 +98,65 @@ namespace Tests.Heroes
             Assert.Single(Lord.State.SignedDays);
         }
 
+        /// <summary>The role's VIP level, as the server's league update tells it (a test's own call: nothing is paid here).</summary>
+        static void SetVip(int level)
+        {
+            Lord.State.VipLevel = level;
+            var update = new HeroEraProto.UpdateLeagueData();
+            update.update_info.Add(new HeroEraProto.UpdateLeagueInfo { type_id = HeroEraProto.LeagueInfoType.league_basic_info_type_VIPLevel, value = level });
+            Lord.Player.Session.Reply((ushort)cmd.CmdRootType.CMD_ROOT_LEAGUE, (ushort)cmd.CmdMainType.ROOTLEAGUE_SC_MAIN_CHANGE_INFO, update);
+            Game.RunUntil(() => MonoSingleton<CPlayerDataManger>.instance.AttributeData.VipLevel == level);
+        }
+
+        [Fact]
+        public void Missed_days_are_made_up_for_diamonds_and_the_three_days_reward_taken()
+        {
+            Lord.LogIn();
+            int today = MonoSingleton<CGameTimer>.instance.ServerCurDate.Day;
+            if (today < 4) return; // days 1 to 3 are not missed yet
+            var st = Lord.State;
+            var signIn = MonoSingleton<JL_SignInDataManage>.instance;
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            const string grid = "JL_UISignIn/BG/ScrollView/Grid";
+            SetVip(1);
+            try
+            {
+                Assert.True(Lord.Click("MainPanel/TopFunctionModel/SiginBtn", () => Game.Window("JL_UISignIn") != null));
+                int signed = signIn.EveryDaySign.SignDay;
+                // short of three days: the reward is refused
+                Device.Click("JL_UISignIn/BG/BG/SignButton");
+                Game.Frames(30);
+                Assert.Empty(st.SignRewards);
+
+                // days 1 to 3 made up (their rows), for price 127's rising price (10, 20, 30 diamonds); day 1's row gives 1000 gold
+                int gold = lord.Gold, diamonds = lord.Diamond;
+                for (int day = 1; day <= 3; day++)
+                {
+                    Device.Find(grid).transform.GetChild(day - 1).gameObject.SendMessage("OnClick");
+                    Assert.True(Game.RunUntil(() => Device.Find("JL_UISignIn/GoodsTips/BuQianTips") != null));
+                    Assert.Equal("Make up a missed sign-in for " + day * 10 + " diamonds? Make-ups used: " + (day - 1), Text("JL_UISignIn/GoodsTips/BuQianTips/TipsInfo"));
+                    int d = day;
+                    Assert.True(Lord.Click("JL_UISignIn/GoodsTips/BuQianTips/YesButton", () => signIn.SignInDataList[d - 1].DignChange == DignInChange.SignIn, 60f));
+                    Lord.Click("JL_UISignIn/GoodsTips/GetGoodsTips/YesButton", () => Device.Find("JL_UISignIn/GoodsTips") == null);
+                }
+                Assert.Equal(diamonds - 60, lord.Diamond);
+                Assert.True(Game.RunUntil(() => lord.Gold == gold + 2000));
+                Assert.Equal(signed + 3, signIn.EveryDaySign.SignDay);
+
+                // three days: Accrued_sign row 3's 1000 gold, once
+                Assert.True(Lord.Click("JL_UISignIn/BG/BG/SignButton", () => signIn.EveryDaySign.reward_3, 60f));
+                Assert.True(Game.RunUntil(() => lord.Gold == gold + 3000));
+                Assert.Contains(3, st.SignRewards);
+            }
+            finally
+            {
+                SetVip(0);
+                st.SignedDays.ExceptWith(new[] { 1, 2, 3 });
+                st.SignRewards.Clear();
+                st.SignMadeUp = 0;
+            }
+        }
+
         [Fact]
         public void A_done_tasks_reward_is_taken_from_the_quest_window()
         {
