@@ -62,7 +62,7 @@ namespace GameServer
         }
 
         /// <summary>The role's energy, as the league data update carries it.</summary>
-        static void SendEnergy(Session s)
+        public static void SendEnergy(Session s)
         {
             var data = new UpdateLeagueData();
             data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_PVEEnergy, value = s.Player.State<LevelState>().Energy });

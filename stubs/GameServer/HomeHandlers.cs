@@ -43,6 +43,8 @@ namespace GameServer
             public readonly List<int> Asked = new List<int>();
             public readonly List<int> Black = new List<int>();
             public readonly List<int> Presented = new List<int>();
+            /// <summary>The friends whose gift of the day (each friend gives one) the player collected.</summary>
+            public readonly List<int> Fetched = new List<int>();
             public readonly List<int> GuideSteps = new List<int>();
             /// <summary>The mystery tree's fruits (none until it is opened), the picks made and its record.</summary>
             public readonly List<MysteryFruitMsg> Fruits = new List<MysteryFruitMsg>();
@@ -89,6 +91,10 @@ namespace GameServer
             r.On<ReqPresent>(Friend, (ushort)FriendCmd.FRIEND_CMD_PRESENT, Present);
             r.On<ReqAddBlack>(Friend, (ushort)FriendCmd.FRIEND_CMD_ADD_BLACK, AddBlack);
             r.On<ReqDelete>(Friend, (ushort)FriendCmd.FRIEND_CMD_DELETE, Delete);
+            r.On<ReqFetch>(Friend, (ushort)FriendCmd.FRIEND_CMD_FETCH, (s, req) => Fetch(s, req.league_id));
+            r.On(Friend, (ushort)FriendCmd.FRIEND_CMD_EASY_SHUTTLE, FetchAll);
+            r.On(Friend, (ushort)FriendCmd.FRIEND_CMD_REFUCE_ALL, RefuseAll);
+            r.On<ReqBattleFriend>(Friend, (ushort)FriendCmd.FRIEND_CMD_BATTLE_FRIEND, FightFriend);
 
             // the mystery tree: got (a new role's not opened: no fruit), opened, picked, its record
             r.On(Friend, (ushort)CmdMainType.ROOTFRIEND_CS_GET_MYSTREE, s => s.Reply(Friend, (ushort)CmdMainType.ROOTFRIEND_SC_GET_MYSTREE, MysteryTree(State(s))));
@@ -405,6 +411,8 @@ namespace GameServer
                     if (role != null) ret.friend_info.Add(FriendInfo(role));
                 }
                 ret.present_list.AddRange(state.Presented);
+                ret.had_fetch_list.AddRange(state.Fetched);
+                ret.can_fetch_list.AddRange(state.Friends.FindAll(id => !state.Fetched.Contains(id)));
             }
             s.Reply(Friend, (ushort)FriendCmd.FRIEND_CMD_FRIEND_LIST, ret);
         }
@@ -555,6 +563,82 @@ namespace GameServer
                 state.Presented.Add(req.league_id);
             }
             s.Reply(Friend, (ushort)FriendCmd.FRIEND_CMD_PRESENT, new ReqPresentReturn { gift_type = GiftType.GIFT_TYPE_PRESENT, league_id = req.league_id, update_type = UpdateType.UPDATE_REQ_TYPE_UPDATE });
+        }
+
+        /// <summary>Energy a friend's gift gives when collected (the friends' own tables are not shipped).</summary>
+        const int GiftEnergy = 1;
+
+        /// <summary>
+        /// A friend's gift of the day collected: the role's energy grows by GiftEnergy; a friend's gift
+        /// only, once a day, while fewer than the VIP row's GetTokenLimit were collected. Whether it was.
+        /// </summary>
+        static bool Collect(Session s, int friend)
+        {
+            var state = State(s);
+            var vip = Tables.Row("VIP", s.Player.State<HeroesState>().VipLevel);
+            lock (state)
+            {
+                if (!state.Friends.Contains(friend) || state.Fetched.Contains(friend) || vip == null || state.Fetched.Count >= Tables.Int(vip, "GetTokenLimit")) return false;
+                state.Fetched.Add(friend);
+            }
+            s.Player.State<BattleHandlers.LevelState>().Energy += GiftEnergy;
+            BattleHandlers.SendEnergy(s);
+            return true;
+        }
+
+        static void Fetch(Session s, int friend)
+        {
+            if (s.Player == null || !Collect(s, friend)) return;
+            s.Reply(Friend, (ushort)FriendCmd.FRIEND_CMD_FETCH, new ReqFetchReturn { league_id = friend });
+        }
+
+        /// <summary>Every friend's waiting gift collected, up to the day's limit; ret 0 when none was.</summary>
+        static void FetchAll(Session s)
+        {
+            if (s.Player == null) return;
+            var ret = new ReqEasyShuttleRet();
+            List<int> friends;
+            lock (State(s)) friends = new List<int>(State(s).Friends);
+            foreach (int friend in friends)
+            {
+                if (Collect(s, friend)) ret.league_id.Add(friend);
+            }
+            ret.ret = ret.league_id.Count > 0 ? 1 : 0;
+            s.Reply(Friend, (ushort)FriendCmd.FRIEND_CMD_EASY_SHUTTLE, ret);
+        }
+
+        /// <summary>Every request to be the player's friend refused: each leaves the list.</summary>
+        static void RefuseAll(Session s)
+        {
+            if (s.Player == null) return;
+            var gone = new UpdateReqInfo { type = UpdateType.UPDATE_REQ_TYPE_DELETE, req_type = ReqType.REQ_TYPE_FROM };
+            lock (State(s))
+            {
+                foreach (int id in State(s).AskedBy)
+                {
+                    var role = FindRole(s, id);
+                    if (role != null) gone.info.Add(ReqInfo(role));
+                }
+                State(s).AskedBy.Clear();
+            }
+            s.Reply(Friend, (ushort)FriendCmd.FRIEND_CMD_UPDATE_APPLY_INFO, gone);
+        }
+
+        /// <summary>A friend's army to fight (a player's as it stands, a stand-in role's by its level); refused (retcode 1) for one who is not a friend.</summary>
+        static void FightFriend(Session s, ReqBattleFriend req)
+        {
+            if (s.Player == null) return;
+            var ret = new ArenaChallengeReturn { retcode = 1 };
+            var role = FindRole(s, req.league_id);
+            bool friend;
+            lock (State(s)) friend = State(s).Friends.Contains(req.league_id);
+            if (role != null && friend)
+            {
+                var player = s.World.Find(role.Id);
+                ret.retcode = 0;
+                ret.unit_data.Add(player != null ? UnionHandlers.Army(player) : UnionHandlers.Opponent(role.Id, role.Level));
+            }
+            s.Reply(Friend, (ushort)FriendCmd.FRIEND_CMD_BATTLE_FRIEND, ret);
         }
 
         /// <summary>A blacklisted role stops being a friend.</summary>

@@ -1205,7 +1205,7 @@ namespace GameServer
         /// cavalry), each the first hero of the shipped general table standing in that lane's Array,
         /// if one does, at the rival's level, and a stack of the lane's first soldier.
         /// </summary>
-        static MatchUnitProp Opponent(int id, int level)
+        internal static MatchUnitProp Opponent(int id, int level)
         {
             var unit = new MatchUnitProp { id = id };
             for (int lane = 1; lane <= 3; lane++)
@@ -1350,7 +1350,7 @@ namespace GameServer
         /// the battle line at their stand position, and its soldier on the battle line (id 0 when
         /// none); its equipment with their properties.
         /// </summary>
-        static MatchUnitProp Army(Player role)
+        internal static MatchUnitProp Army(Player role)
         {
             HeroesState st = role.State<HeroesState>();
             var unit = new MatchUnitProp { id = role.Id, lev = role.Level, icon = Math.Max(1, role.Icon), sname = role.Name };

@@ -191,6 +191,65 @@ namespace Tests.Home
             Home.BackToMain();
         }
 
+        /// <summary>
+        /// With Ann and Bob for friends and Cid asking: a friend's gift collected from its card (an
+        /// energy), the other's by collect all (then nothing is left to collect), Cid's request refused
+        /// by refuse all, and a friend fought from its card (its army, named after it).
+        /// </summary>
+        [Fact]
+        public void Friends_gifts_are_collected_requests_refused_and_a_friend_fought()
+        {
+            Home.LogIn();
+            Home.BackToMain();
+            var friends = MonoSingleton<JL_FriendDatamanage>.instance;
+            var home = Home.Player.State<GameServer.HomeHandlers.HomeState>();
+            var before = new[] { home.Friends.ToList(), home.AskedBy.ToList(), home.Black.ToList() };
+            lock (home)
+            {
+                home.Friends.Clear();
+                home.Friends.AddRange(new[] { 20001, 20002 });
+                home.Fetched.Clear();
+                home.AskedBy.Clear();
+                home.AskedBy.Add(20003);
+                home.Black.Clear();
+            }
+            var role = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            int energy = role.Energy;
+            Home.SecondPage();
+            Assert.True(Home.Click("MainPanel/BottomFunctionModel/SecondPage/FriendBtn", () => friends.MyAllFriendsList.Count == 2 && friends.MyAllFriendsList.All(f => f.RoleGetFetch == 1), 60f));
+            Assert.True(Game.RunUntil(() => Text("LineFriendsPanel/MainLayer/CountGet") == "5"));
+            Assert.True(Home.Click(Home.FriendCard + "/BtnIconGet/BtnIcon", () => role.Energy == energy + 1 && Text("LineFriendsPanel/MainLayer/CountGet") == "4", 60f));
+            Assert.True(Home.Click("LineFriendsPanel/MainLayer/BtnList/BtnGetAll", () => role.Energy == energy + 2 && friends.MyAllFriendsList.All(f => f.RoleGetFetch == 2), 60f));
+            int collected = Home.Tips("Nothing to collect");
+            Assert.True(Home.Click("LineFriendsPanel/MainLayer/BtnList/BtnGetAll", () => Home.Tips("Nothing to collect") > collected, 60f));
+            Assert.Equal(energy + 2, role.Energy);
+
+            const string applicant = "FriendsApplyPanel/Layer/ApplyList/ScrollView/WrapContent/0";
+            Assert.True(Home.Click("LineFriendsPanel/MainLayer/BtnList/BtnApply", () => Text(applicant + "/Info/Name") == "Cid", 60f));
+            Assert.True(Home.Click("FriendsApplyPanel/Layer/BtnRejectAll", () => friends.FriendsApplyList.Count == 0, 60f));
+            Assert.Empty(home.AskedBy);
+            Assert.True(Home.Click("FriendsApplyPanel/Mask", () => Game.Window("FriendsApplyPanel") == null));
+
+            string name = Text(Home.FriendCard + "/Info/Name");
+            Assert.True(Home.Click(Home.FriendCard, () => Device.Find("LineFriendsPanel/FriendsInfoPanel") != null));
+            Assert.True(Home.Click("LineFriendsPanel/FriendsInfoPanel/Layer/BtnFight", () => Text("FightPanel/Container/TopLayer/RivalInfo/Name") == name, 60f));
+            Assert.True(Game.RunUntil(() => Game.Window("FightResultPanel") != null, 120f));
+            const string won = "FightResultPanel/UIPanel/VictoryLayer/Layer/BtnConfirm", lost = "FightResultPanel/UIPanel/FailureLayer";
+            Assert.True(Game.RunUntil(() => Device.Find(won) != null || Device.Find(lost) != null));
+            Assert.True(Home.Click(Device.Find(won) != null ? won : lost, () => Game.Window("MainPanel") != null && Game.Window("FightPanel") == null, 30f));
+            Home.BackToMain();
+            lock (home)
+            {
+                home.Friends.Clear();
+                home.Friends.AddRange(before[0]);
+                home.AskedBy.Clear();
+                home.AskedBy.AddRange(before[1]);
+                home.Black.Clear();
+                home.Black.AddRange(before[2]);
+                home.Fetched.Clear();
+            }
+        }
+
         [Fact]
         public void The_notice_shows_the_announcement_and_closes_and_the_guide_leads_a_new_role_to_the_mail_and_back_and_its_next_step_waits_for_level_five()
         {
