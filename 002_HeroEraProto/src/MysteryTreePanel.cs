@@ -124,8 +124,7 @@ public class MysteryTreePanel : UIWin
         //展示好友列表
         WrapContent = FunctionPanal1.Find("BoxRight/Control/ScrollView/warp").GetComponent<ValvaniaWrapContent>();
         WrapContent.onInitializeItem = InitializeItem;
-        // The item count is read once here. A later change in the friend count only shows up if
-        // the content is initialised again.
+        // The item count is read here and again on each open, so friends made since show then.
         WrapContent.Init(0, MonoSingleton<MysteryTreeDataManage>.instance.FriendDataList.Count);
 
         //果实树提示界面
@@ -205,6 +204,7 @@ public class MysteryTreePanel : UIWin
         base.OnOpen(args);
         //默认加载我的果实树
         IsMeData = true;
+        WrapContent.Init(0, MonoSingleton<MysteryTreeDataManage>.instance.FriendDataList.Count);
         //刷新使用次数
         UpdateFunctionTims();
         //刷新果实树

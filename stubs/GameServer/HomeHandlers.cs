@@ -50,6 +50,11 @@ namespace GameServer
             public readonly List<MysteryFruitMsg> Fruits = new List<MysteryFruitMsg>();
             public int Picks;
             public readonly List<GrowRecord> TreeRecord = new List<GrowRecord>();
+            /// <summary>The tree's uses made and bought today, by MysTreeType (the picks are Picks).</summary>
+            public readonly Dictionary<int, int> TreeUsed = new Dictionary<int, int>();
+            public readonly Dictionary<int, int> TreeBought = new Dictionary<int, int>();
+            /// <summary>The stand-in roles' trees the player visited, by role id.</summary>
+            public readonly Dictionary<int, List<MysteryFruitMsg>> FriendTrees = new Dictionary<int, List<MysteryFruitMsg>>();
             /// <summary>The story line last read; the first story's opening line until one is read.</summary>
             public int StoryId = 1001;
             /// <summary>The rewards waiting in each building (by building id), found by heroes who entered it.</summary>
@@ -97,10 +102,15 @@ namespace GameServer
             r.On<ReqBattleFriend>(Friend, (ushort)FriendCmd.FRIEND_CMD_BATTLE_FRIEND, FightFriend);
 
             // the mystery tree: got (a new role's not opened: no fruit), opened, picked, its record
-            r.On(Friend, (ushort)CmdMainType.ROOTFRIEND_CS_GET_MYSTREE, s => s.Reply(Friend, (ushort)CmdMainType.ROOTFRIEND_SC_GET_MYSTREE, MysteryTree(State(s))));
+            r.On(Friend, (ushort)CmdMainType.ROOTFRIEND_CS_GET_MYSTREE, s => s.Reply(Friend, (ushort)CmdMainType.ROOTFRIEND_SC_GET_MYSTREE, MysteryTree(s)));
             r.On(Friend, (ushort)CmdMainType.ROOTFRIEND_CS_OPEN_MYSTREE, OpenMysteryTree);
             r.On<PickMysteryTreeFruitMsg>(Friend, (ushort)CmdMainType.ROOTFRIEND_CS_PICK_FRUIT, PickFruit);
             r.On(Friend, (ushort)CmdMainType.ROOTFRIEND_CS_GET_GROW_RECORD, s => s.Reply(Friend, (ushort)CmdMainType.ROOTFRIEND_SC_GET_GROW_RECORD, TreeRecord(State(s))));
+            r.On<UnlockFruitMsg>(Friend, (ushort)CmdMainType.ROOTFRIEND_CS_OPEN_MYSFRUIT, UnlockFruit);
+            r.On<FriendActionTreeMsg>(Friend, (ushort)CmdMainType.ROOTFRIEND_CS_ACTIVE_FRUIT, TreeAction);
+            r.On<GetOtherMysteryFruitMsg>(Friend, (ushort)CmdMainType.ROOTFRIEND_CS_GET_OTHERMYSTREE, VisitTree);
+            r.On<BuyMysteryTreeActionMsg>(Friend, (ushort)CmdMainType.ROOTFRIEND_CS_BUY_ACTIONNUM, BuyTreeUses);
+            r.On<ChangeFruitTypeMsg>(Friend, (ushort)CmdMainType.ROOTFRIEND_CS_CHANGE_FRUIT, ChangeFruit);
             // the VIP levels whose gift was taken
             r.On(MainSystem, (ushort)CmdMainType.ROOTSYSTEM_CS_VIP_REWARD_INFO, s => { var ret = new VipRewardInfoReturn(); ret.lvl.AddRange(s.Player.State<HeroesState>().VipGifts); s.Reply(MainSystem, (ushort)CmdMainType.ROOTSYSTEM_SC_VIP_REWARD_INFO, ret); });
             // the world boss the main scene asks about as it starts: the union part's boss
@@ -687,29 +697,244 @@ namespace GameServer
             }
         }
 
-        static MysteryTreeDataMsg MysteryTree(HomeState state)
+        /// <summary>The player's tree: its fruits, the uses made and bought, and the friends whose trees may be visited.</summary>
+        static MysteryTreeDataMsg MysteryTree(Session s)
         {
+            var state = State(s);
             var tree = new MysteryTreeDataMsg { pickfruit_num = state.Picks };
-            lock (state) tree.myfruit_list.AddRange(state.Fruits);
+            lock (state)
+            {
+                tree.myfruit_list.AddRange(state.Fruits);
+                tree.putworm_num = Used(state, MysTreeType.TREE_PUT_WORM);
+                tree.driveworm_num = Used(state, MysTreeType.TREE_DRIVE_WORM);
+                tree.catalytic_num = Used(state, MysTreeType.TREE_CATALYTIC);
+                tree.fertilization_num = Used(state, MysTreeType.TREE_FERTILIZATION);
+                tree.upquality_num = Used(state, MysTreeType.TREE_UPQUALITY);
+                tree.upmyquality_num = Used(state, MysTreeType.TREE_UPMYQUALITY);
+                tree.pickotherfruit_num = Used(state, MysTreeType.TREE_PICKOTHERFRUIT);
+                tree.putworm_buynum = Bought(state, MysTreeType.TREE_PUT_WORM);
+                tree.driveworm_buynum = Bought(state, MysTreeType.TREE_DRIVE_WORM);
+                tree.catalytic_buynum = Bought(state, MysTreeType.TREE_CATALYTIC);
+                tree.fertilization_buynum = Bought(state, MysTreeType.TREE_FERTILIZATION);
+                tree.upquality_buynum = Bought(state, MysTreeType.TREE_UPQUALITY);
+                tree.upmyquality_buynum = Bought(state, MysTreeType.TREE_UPMYQUALITY);
+                tree.pickfruit_buynum = Bought(state, MysTreeType.TREE_PICKFRUIT);
+                tree.pickotherfruit_buynum = Bought(state, MysTreeType.TREE_PICKOTHERFRUIT);
+                if (state.Fruits.Count > 0)
+                {
+                    foreach (int id in state.Friends)
+                    {
+                        var role = FindRole(s, id);
+                        if (role != null) tree.friend_list.Add(new MysteryFriendMsg { league_id = id, league_name = role.Name, is_open = true });
+                    }
+                }
+            }
             return tree;
         }
 
-        /// <summary>A fruit of the first FruitList kind, green (quality 1), planted now.</summary>
-        static MysteryFruitMsg Plant()
+        static int Used(HomeState state, MysTreeType type)
         {
-            var kinds = new List<int>(Tables.Ids("FruitList"));
-            return new MysteryFruitMsg { fruit_type = kinds.Count > 0 ? kinds[0] : 1, fruit_quality = 1, nstart_time = Now() };
+            int n;
+            return state.TreeUsed.TryGetValue((int)type, out n) ? n : 0;
         }
 
-        /// <summary>Opens the mystery tree once: its three first slots planted.</summary>
+        static int Bought(HomeState state, MysTreeType type)
+        {
+            int n;
+            return state.TreeBought.TryGetValue((int)type, out n) ? n : 0;
+        }
+
+        /// <summary>A fruit of the first FruitList kind, green (quality 1), planted the minutes ago given.</summary>
+        static MysteryFruitMsg Plant(int minutesAgo = 0)
+        {
+            var kinds = new List<int>(Tables.Ids("FruitList"));
+            return new MysteryFruitMsg { fruit_type = kinds.Count > 0 ? kinds[0] : 1, fruit_quality = 1, nstart_time = Now() - minutesAgo * 60 };
+        }
+
+        /// <summary>Minutes a fruit has grown: since its planting, and CatalysisAddTime more for each catalysis.</summary>
+        static int Grown(MysteryFruitMsg fruit)
+        {
+            return (Now() - fruit.nstart_time) / 60 + fruit.catalytic_num * Tables.Int(Tables.Row("MysteryTreeConfig", 1), "CatalysisAddTime");
+        }
+
+        /// <summary>Opens the mystery tree once: its three first slots planted with fruits past their first stage (MysteryTreeStage 1's minutes), ripe to pick.</summary>
         static void OpenMysteryTree(Session s)
         {
             var state = State(s);
             lock (state)
             {
-                for (int i = state.Fruits.Count; i < 3; i++) state.Fruits.Add(Plant());
+                for (int i = state.Fruits.Count; i < 3; i++) state.Fruits.Add(Plant(Tables.Int(Tables.Row("MysteryTreeStage", 1), "Time")));
             }
-            s.Reply(Friend, (ushort)CmdMainType.ROOTFRIEND_SC_OPEN_MYSTREE, MysteryTree(state));
+            s.Reply(Friend, (ushort)CmdMainType.ROOTFRIEND_SC_OPEN_MYSTREE, MysteryTree(s));
+        }
+
+        /// <summary>
+        /// The tree's next slot (the fourth or fifth, fruit_id 4 or 5) opened at the VIP level of its
+        /// MysteryTreeConfig BuyVipLevel column for price 208's (fourth) or 209's (fifth) diamonds, and
+        /// a fruit planted in it. Refused, the tree comes back as it was.
+        /// </summary>
+        static void UnlockFruit(Session s, UnlockFruitMsg req)
+        {
+            var state = State(s);
+            var heroes = s.Player.State<HeroesState>();
+            var price = Tables.PairRow("Price", req.fruit_id == 4 ? 208 : 209, 0);
+            lock (state)
+            {
+                if (state.Fruits.Count >= 3 && req.fruit_id == state.Fruits.Count + 1 && req.fruit_id <= 5 && price != null
+                    && heroes.VipLevel >= Tables.Int(Tables.Row("MysteryTreeConfig", 1), "BuyVipLevel" + req.fruit_id) && heroes.Diamond >= Tables.Int(price, "Price"))
+                {
+                    heroes.Diamond -= Tables.Int(price, "Price");
+                    HeroesHandlers.SendCurrencies(s, heroes);
+                    state.Fruits.Add(Plant());
+                }
+            }
+            var ret = new UnlockFruitRetMsg();
+            lock (state) ret.myfruit_list.AddRange(state.Fruits);
+            s.Reply(Friend, (ushort)CmdMainType.ROOTFRIEND_SC_OPEN_MYSFRUIT, ret);
+        }
+
+        /// <summary>
+        /// A tree's fruits: the player's own, a friend player's, or a stand-in role's (three fruits
+        /// made on the first visit: a sprout of 10 minutes, a ripe one of 60 and one of 800 to
+        /// harvest); null for a role who is not the player's friend.
+        /// </summary>
+        static List<MysteryFruitMsg> TreeOf(Session s, int id)
+        {
+            var state = State(s);
+            if (id == s.Player.Id) return state.Fruits;
+            lock (state)
+            {
+                if (!state.Friends.Contains(id)) return null;
+            }
+            var player = s.World.Find(id);
+            if (player != null) return player.State<HomeState>().Fruits;
+            lock (state)
+            {
+                List<MysteryFruitMsg> tree;
+                if (!state.FriendTrees.TryGetValue(id, out tree))
+                {
+                    tree = new List<MysteryFruitMsg> { Plant(10), Plant(60), Plant(800) };
+                    state.FriendTrees[id] = tree;
+                }
+                return tree;
+            }
+        }
+
+        /// <summary>A friend's tree visited: its fruits (none for one who is not a friend).</summary>
+        static void VisitTree(Session s, GetOtherMysteryFruitMsg req)
+        {
+            var tree = req.league_id == s.Player.Id ? null : TreeOf(s, req.league_id);
+            var ret = new OtherMysteryFruitMsg();
+            if (tree != null) lock (State(s)) ret.fruit_list.AddRange(tree);
+            s.Reply(Friend, (ushort)CmdMainType.ROOTFRIEND_SC_GET_OTHERMYSTREE, ret);
+        }
+
+        /// <summary>Quality experience one improvement adds; a quality's MysteryTreeConfig exp (Green, Blue, Purple) raises it one.</summary>
+        const int ImproveExp = 5;
+
+        /// <summary>
+        /// A use of the tree on a fruit (fruit_id from 1) of the player's own tree (its quality improved)
+        /// or of a friend's (set or clear a worm, ripen it by CatalysisAddTime, feed it, improve its
+        /// quality, or steal from one ready to harvest (MysteryTreeStage 2's minutes grown) not stolen
+        /// from, its MysteryTree row's StealReward given), while the day's uses (MysteryTreeConfig's
+        /// Initial and those bought) last. Refused, nothing is answered.
+        /// </summary>
+        static void TreeAction(Session s, FriendActionTreeMsg req)
+        {
+            var state = State(s);
+            var config = Tables.Row("MysteryTreeConfig", 1);
+            bool own = req.league_id == s.Player.Id;
+            var tree = TreeOf(s, req.league_id);
+            string[] initial = { "", "PutBugInitial", "DestroyBugInitial", "CatalysisInitial", "FeedInitial", "PromoteOthersInitial", "PromoteOneselfInitial", "PickInitial", "StealInitial" };
+            int type = (int)req.action_id;
+            if (tree == null || config == null || type < 1 || type > 8 || type == (int)MysTreeType.TREE_PICKFRUIT || own != (req.action_id == MysTreeType.TREE_UPMYQUALITY)) return;
+            var ret = new FriendActionTreeRetMsg { action_id = req.action_id, league_id = req.league_id, fruit_id = req.fruit_id };
+            int stolen = 0, currency = 0;
+            lock (state)
+            {
+                MysteryFruitMsg fruit = req.fruit_id >= 1 && req.fruit_id <= tree.Count ? tree[req.fruit_id - 1] : null;
+                if (fruit == null || Used(state, req.action_id) >= Tables.Int(config, initial[type]) + Bought(state, req.action_id)) return;
+                switch (req.action_id)
+                {
+                    case MysTreeType.TREE_PUT_WORM: fruit.nworm_id = true; break;
+                    case MysTreeType.TREE_DRIVE_WORM: fruit.nworm_id = false; break;
+                    case MysTreeType.TREE_CATALYTIC: fruit.catalytic_num++; break;
+                    case MysTreeType.TREE_FERTILIZATION: fruit.fertilization_num++; break;
+                    case MysTreeType.TREE_PICKOTHERFRUIT:
+                        var row = Tables.PairRow("MysteryTree", fruit.fruit_type_league != 0 ? fruit.fruit_type_league : fruit.fruit_type, fruit.fruit_quality);
+                        if (row == null || fruit.pick_num > 0 || Grown(fruit) < Tables.Int(Tables.Row("MysteryTreeStage", 2), "Time")) return;
+                        fruit.pick_num = s.Player.Id;
+                        stolen = Tables.Int(row, "StealReward");
+                        currency = Tables.Int(row, "CostType");
+                        break;
+                    default:
+                        string[] exp = { "", "GreenExp", "BlueExp", "PurpleExp", "PurpleExp" };
+                        if (fruit.fruit_quality >= 4) return;
+                        fruit.fruit_quality_exp += ImproveExp;
+                        while (fruit.fruit_quality < 4 && fruit.fruit_quality_exp >= Tables.Int(config, exp[fruit.fruit_quality]))
+                        {
+                            fruit.fruit_quality_exp -= Tables.Int(config, exp[fruit.fruit_quality]);
+                            fruit.fruit_quality++;
+                        }
+                        break;
+                }
+                state.TreeUsed[type] = Used(state, req.action_id) + 1;
+                if (req.action_id == MysTreeType.TREE_UPQUALITY || req.action_id == MysTreeType.TREE_UPMYQUALITY)
+                {
+                    ret.quality_exp = fruit.fruit_quality_exp;
+                    ret.quality_id = fruit.fruit_quality;
+                }
+            }
+            if (stolen > 0) HeroesHandlers.Give(s, s.Player.State<HeroesState>(), currency, stolen);
+            s.Reply(Friend, (ushort)CmdMainType.ROOTFRIEND_SC_ACTIVE_FRUIT, ret);
+        }
+
+        /// <summary>
+        /// One more use of a kind bought for diamonds by its price id's rule (own quality 210, others'
+        /// 211, pick 212, ripen 213, feed 214, set worm 215, clear worm 216, steal 218) at the count
+        /// bought, up to its MysteryTreeConfig Limit a day. Refused, nothing is answered.
+        /// </summary>
+        static void BuyTreeUses(Session s, BuyMysteryTreeActionMsg req)
+        {
+            var state = State(s);
+            var heroes = s.Player.State<HeroesState>();
+            string[] limit = { "", "PutBugLimit", "DestroyBugLimit", "CatalysisLimit", "FeedLimit", "PromoteOthersLimit", "PromoteOneselfLimit", "PickLimit", "StealLimit" };
+            int[] priceIds = { 0, 215, 216, 213, 214, 211, 210, 212, 218 };
+            if (req.action_id < 1 || req.action_id > 8) return;
+            var type = (MysTreeType)req.action_id;
+            int bought;
+            lock (state)
+            {
+                bought = Bought(state, type);
+                int price = HeroesHandlers.PriceRule(priceIds[req.action_id], bought);
+                if (bought >= Tables.Int(Tables.Row("MysteryTreeConfig", 1), limit[req.action_id]) || heroes.Diamond < price) return;
+                heroes.Diamond -= price;
+                state.TreeBought[req.action_id] = ++bought;
+            }
+            HeroesHandlers.SendCurrencies(s, heroes);
+            s.Reply(Friend, (ushort)CmdMainType.ROOTFRIEND_SC_BUY_ACTIONNUM, new BuyMysteryTreeActionRetMsg { action_id = req.action_id, action_buynum = bought });
+        }
+
+        /// <summary>
+        /// A sprouting fruit of the player's (grown less than MysteryTreeStage 1's minutes) changed to
+        /// another FruitList kind, for the price of the kind's PriceID (its Price and the currency of
+        /// its Type; free with no price row). Refused, nothing is answered.
+        /// </summary>
+        static void ChangeFruit(Session s, ChangeFruitTypeMsg req)
+        {
+            var state = State(s);
+            var heroes = s.Player.State<HeroesState>();
+            var kind = Tables.Row("FruitList", req.fruit_type);
+            var price = kind == null ? null : Tables.PairRow("Price", Tables.Int(kind, "PriceID"), 0);
+            lock (state)
+            {
+                MysteryFruitMsg fruit = req.fruit_id >= 1 && req.fruit_id <= state.Fruits.Count ? state.Fruits[req.fruit_id - 1] : null;
+                if (fruit == null || Tables.PairRow("MysteryTree", req.fruit_type, fruit.fruit_quality) == null
+                    || Grown(fruit) >= Tables.Int(Tables.Row("MysteryTreeStage", 1), "Time")) return;
+                if (price != null && !HeroesHandlers.Pay(s, heroes, new Dictionary<string, string> { ["Price"] = price["Price"], ["CostType"] = price["Type"] }, 1)) return;
+                fruit.fruit_type_league = req.fruit_type;
+            }
+            s.Reply(Friend, (ushort)CmdMainType.ROOTFRIEND_SC_CHANGE_FRUIT, new ChangeFruitTypeRetMsg { fruit_id = req.fruit_id, fruit_type = req.fruit_type });
         }
 
         /// <summary>
@@ -725,8 +950,8 @@ namespace GameServer
             var config = Tables.Row("MysteryTreeConfig", 1);
             MysteryFruitMsg fruit = req.fruit_id >= 1 && req.fruit_id <= state.Fruits.Count ? state.Fruits[req.fruit_id - 1] : null;
             int minutes = fruit == null || config == null ? 0 : (Now() - fruit.nstart_time) / 60 + fruit.catalytic_num * Tables.Int(config, "CatalysisAddTime");
-            var row = fruit == null ? null : Tables.PairRow("MysteryTree", fruit.fruit_type, fruit.fruit_quality);
-            if (row != null && state.Picks < Tables.Int(config, "PickInitial") && minutes >= Tables.Int(Tables.Row("MysteryTreeStage", 1), "Time"))
+            var row = fruit == null ? null : Tables.PairRow("MysteryTree", fruit.fruit_type_league != 0 ? fruit.fruit_type_league : fruit.fruit_type, fruit.fruit_quality);
+            if (row != null && state.Picks < Tables.Int(config, "PickInitial") + Bought(state, MysTreeType.TREE_PICKFRUIT) && minutes >= Tables.Int(Tables.Row("MysteryTreeStage", 1), "Time"))
             {
                 int grown = Math.Min(minutes, Tables.Int(Tables.Row("MysteryTreeStage", 2), "Time"));
                 int reward = Tables.Int(row, "BaseReward") + fruit.fertilization_num * Tables.Int(row, "FeedAdd")

@@ -119,13 +119,13 @@ namespace Tests.Heroes
             var home = Lord.Player.State<GameServer.HomeHandlers.HomeState>();
             Device.Click("JL_MainScene/Map/Build_7");
             Assert.True(Game.RunUntil(() => Game.Window("MysteryTreePanel") != null));
-            Assert.True(Lord.Click(tree + "OpenSystem/OpenBtn", () => Shown(tree + "MainContainer/FruitList", "fruit2"), 60f));
+            Assert.True(Lord.Click(tree + "OpenSystem/OpenBtn", () => !MonoSingleton<MysteryTreeDataManage>.instance.IsShowOpanPanal && Shown(tree + "MainContainer/FruitList", "fruit2"), 60f));
             Assert.Equal(3, home.Fruits.Count);
-            // a fruit picked: its MysteryTree row's 1000 gold, a new one planted, the pick recorded
+            // a fruit picked (ripe: grown MysteryTreeStage 1's 30 minutes): its MysteryTree row's 1000 gold and 10 a minute grown, a new one planted, the pick recorded
             int gold = Gold;
             Assert.True(Lord.Click(tree + "MainContainer/FruitList/fruit0", () => Shown("MysteryTreePanel", "FruitInfo2")));
             Assert.True(Lord.Click(tree + "FruitInfo2/PickButton", () => home.Picks == 1, 60f));
-            Assert.True(Game.RunUntil(() => Gold == gold + 1000));
+            Assert.True(Game.RunUntil(() => Gold == gold + 1300));
             Assert.True(Lord.Click(tree + "MainContainer/BoxRight/FunctionButton", () => Game.Window("RecordPanel") != null));
             Assert.True(Game.RunUntil(() => Device.Find("RecordPanel/MainContainer/ScrollView/Warp/0") != null && Text("RecordPanel/MainContainer/ScrollView/Warp/0").Contains("Gold Fruit"), 60f));
         }

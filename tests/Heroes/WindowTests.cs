@@ -119,6 +119,10 @@ namespace Tests.Heroes
             var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             const string grid = "JL_UISignIn/BG/ScrollView/Grid";
             SetVip(1);
+            // the make-ups' 60 diamonds, whatever earlier tests spent
+            st.Diamond += 60;
+            GameServer.HeroesHandlers.SendCurrencies(Lord.Player.Session, st);
+            Assert.True(Game.RunUntil(() => lord.Diamond == st.Diamond));
             try
             {
                 Assert.True(Lord.Click("MainPanel/TopFunctionModel/SiginBtn", () => Game.Window("JL_UISignIn") != null));

@@ -250,6 +250,70 @@ namespace Tests.Home
             }
         }
 
+        /// <summary>
+        /// The mystery tree opened: its fourth slot bought (price 208), the sprout in it changed to a
+        /// Soul Fruit (FruitList 2's price 217) and improved, a pick bought (price 212); then, Bob a
+        /// friend, his tree visited, a ripe fruit of it fed and one ready to harvest stolen from.
+        /// </summary>
+        [Fact]
+        public void The_mystery_trees_slot_sprout_and_uses_are_bought_and_a_friends_tree_fed_and_stolen_from()
+        {
+            Home.LogIn();
+            Home.BackToMain();
+            const string tree = "MysteryTreePanel/MainContainer/";
+            var home = Home.Player.State<GameServer.HomeHandlers.HomeState>();
+            var role = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            Assert.True(Home.Click("JL_MainScene/Map/Build_7", () => Game.Window("MysteryTreePanel") != null));
+            if (home.Fruits.Count == 0)
+            {
+                Assert.True(Home.Click("MysteryTreePanel/OpenSystem/OpenBtn", () => Device.Find(tree + "FruitList/fruit3/Lock/UnlockBtn") != null, 60f));
+            }
+            int diamonds = role.Diamond;
+            Assert.Equal("100", Text(tree + "FruitList/fruit3/Lock/UnlockBtn/Label"));
+            Assert.True(Home.Click(tree + "FruitList/fruit3/Lock/UnlockBtn", () => Text(tree + "FruitList/fruit3/Name") != null && role.Diamond == diamonds - 100, 60f));
+            Assert.True(Home.Click(tree + "FruitList/fruit3", () => Device.Find("MysteryTreePanel/FruitInfo1") != null));
+            Assert.True(Home.Click("MysteryTreePanel/FruitInfo1/ChoiceBtn", () => Text("MysteryTreePanel/ChoiceFruit/ScrollView/Grid/1/Name") == "Soul Fruit"));
+            Assert.Equal("50", Text("MysteryTreePanel/ChoiceFruit/ScrollView/Grid/1/BuyBtn/Num"));
+            Assert.True(Home.Click("MysteryTreePanel/ChoiceFruit/ScrollView/Grid/1/BuyBtn", () => Text(tree + "FruitList/fruit3/Name").Contains("Soul Fruit"), 60f));
+            Assert.Equal(diamonds - 150, role.Diamond);
+            Assert.True(Home.Click(tree + "FruitList/fruit3", () => Device.Find("MysteryTreePanel/FruitInfo1") != null));
+            Assert.True(Home.Click("MysteryTreePanel/FruitInfo1/PromoteBtn", () => Text("MysteryTreePanel/FruitInfo1/BG/Function/Quality/EXP_Slide/EXP") == "5/10", 60f));
+            Assert.True(Home.Click("MysteryTreePanel/FruitInfo1/ColseButton", () => Device.Find("MysteryTreePanel/FruitInfo1") == null));
+            Assert.True(Home.Click(tree + "Num/Pick/PlusBtn", () => Text(tree + "Num/Pick") == "4", 60f));
+            Assert.Equal(diamonds - 170, role.Diamond);
+            Home.BackToMain();
+
+            var before = home.Friends.ToList();
+            lock (home)
+            {
+                home.Friends.Clear();
+                home.Friends.Add(20002);
+            }
+            var trees = MonoSingleton<MysteryTreeDataManage>.instance;
+            Home.SecondPage();
+            Game.Frames(60);   // the tree's own request of it (at its opening) is 1.5 s behind: the friend list's comes past its cooldown
+            Assert.True(Home.Click("MainPanel/BottomFunctionModel/SecondPage/FriendBtn", () => trees.FriendDataList.Count == 1, 60f));
+            Home.BackToMain();
+            Assert.True(Home.Click("JL_MainScene/Map/Build_7", () => Text(tree + "BoxRight/Control/ScrollView/warp/0/FriendName") == "Bob"));
+            Assert.True(Home.Click(tree + "BoxRight/Control/ScrollView/warp/0", () => Text(tree + "RoleName") == "Bob's Tree", 60f));
+            Assert.True(Home.Click(tree + "FruitList/fruit1", () => Device.Find(tree + "FruitList/fruit1/BtnInteract/Feed") != null));
+            Assert.True(Home.Click(tree + "FruitList/fruit1/BtnInteract/Feed", () => Text(tree + "Num/Feed") == "2", 60f));
+            int gold = role.Gold;
+            Assert.True(Home.Click(tree + "FruitList/fruit2", () => Device.Find(tree + "FruitList/fruit2/BtnInteract/Catalysis") != null));
+            Assert.True(Home.Click(tree + "FruitList/fruit2/BtnInteract/Catalysis", () => Text(tree + "Num/Steal") == "2" && role.Gold == gold + 100, 60f));
+            // stolen from once: a second steal is refused by the window
+            Assert.True(Home.Click(tree + "FruitList/fruit2", () => Device.Find(tree + "FruitList/fruit2/BtnInteract/Catalysis") != null));
+            Device.Click(tree + "FruitList/fruit2/BtnInteract/Catalysis");
+            Game.Frames(30);
+            Assert.Equal("2", Text(tree + "Num/Steal"));
+            Home.BackToMain();
+            lock (home)
+            {
+                home.Friends.Clear();
+                home.Friends.AddRange(before);
+            }
+        }
+
         [Fact]
         public void The_notice_shows_the_announcement_and_closes_and_the_guide_leads_a_new_role_to_the_mail_and_back_and_its_next_step_waits_for_level_five()
         {
