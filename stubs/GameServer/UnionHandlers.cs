@@ -248,6 +248,10 @@ namespace GameServer
 
             r.EnterGame.Add(Visitors);
             r.On<ChangeVisitHeroProp>((ushort)CmdRootType.CMD_ROOT_HERO_MODEUL, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_DRIVE_HERO, Drive);
+            r.On<ChangeVisitHeroProp>((ushort)CmdRootType.CMD_ROOT_HERO_MODEUL, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_CHANGE_HERO, RecruitVisitor);
+            r.On<ChangeVisitHeroProp>((ushort)CmdRootType.CMD_ROOT_HERO_MODEUL, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_UP_HERO_QUALITY, PromoteVisitor);
+            r.On<ChangeVisitHeroProp>((ushort)CmdRootType.CMD_ROOT_HERO_MODEUL, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_COMP_HERO_TASK, (s, req) => FinishVisitorTask(s, req.hero_id, true));
+            r.On<SubmitVisitHeroTask>((ushort)CmdRootType.CMD_ROOT_HERO_MODEUL, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_SUBMIT_HERO_TASK, (s, req) => FinishVisitorTask(s, req.hero_id, false));
             r.On<OnHeroWalkStatue>((ushort)CmdRootType.CMD_ROOT_HERO_MODEUL, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_ONWALK, Patrol);
 
             r.On(Cross, 4, CrossInfo);
@@ -1589,6 +1593,36 @@ namespace GameServer
             public readonly Dictionary<int, DateTime> Visitors = new Dictionary<int, DateTime>();
             public int Driven;
             public bool Opened;
+            /// <summary>Each general's favour (gained by its visits' tasks) and the tasks its visits finished, by hero id.</summary>
+            public readonly Dictionary<int, int> Love = new Dictionary<int, int>();
+            public readonly Dictionary<int, int> TasksDone = new Dictionary<int, int>();
+        }
+
+        static int Of(Dictionary<int, int> counts, int id)
+        {
+            int n;
+            return counts.TryGetValue(id, out n) ? n : 0;
+        }
+
+        /// <summary>
+        /// A visitor as the client shows it: its favour, its stay, and its task: Hotel_Task row n+1
+        /// after n finished, while fewer than its Hotel_General Task_Num (5 without) were; each gives
+        /// Favor_Max / Task_Num favour.
+        /// </summary>
+        static OneVisitHeroData Visit(Hotel hotel, int heroId)
+        {
+            var row = Tables.Row("Hotel_General", heroId);
+            int tasks = row == null || Tables.Int(row, "Task_Num") == 0 ? 5 : Tables.Int(row, "Task_Num");
+            int done = Of(hotel.TasksDone, heroId);
+            var visit = new OneVisitHeroData { hero_id = heroId, love_value = Of(hotel.Love, heroId), task_index = done };
+            DateTime end;
+            if (hotel.Visitors.TryGetValue(heroId, out end)) visit.end_time = Epoch(end);
+            if (row != null && done < tasks && Tables.Row("Hotel_Task", done + 1) != null)
+            {
+                visit.task_id = done + 1;
+                visit.task_love = Tables.Int(row, "Favor_Max") / tasks;
+            }
+            return visit;
         }
 
         /// <summary>On entering the game: the hotel's visitors, a general of the shipped table staying an hour on the first day.</summary>
@@ -1603,7 +1637,7 @@ namespace GameServer
             var ret = new SendAllVisitHeroData { drive_hero_num = hotel.Driven };
             foreach (var visitor in hotel.Visitors)
             {
-                ret.hero_data.Add(new OneVisitHeroData { hero_id = visitor.Key, end_time = Epoch(visitor.Value) });
+                ret.hero_data.Add(Visit(hotel, visitor.Key));
             }
             s.Reply((ushort)CmdRootType.CMD_ROOT_HERO_MODEUL, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_RET_ALL_VISITHERO, ret);
         }
@@ -1627,6 +1661,98 @@ namespace GameServer
                 s.Reply((ushort)CmdRootType.CMD_ROOT_HERO_MODEUL, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_ADD_HERO_TASK, new UpdateOneVisitHeroData { hero_data = new OneVisitHeroData { hero_id = req.hero_id } });
             }
             s.Reply((ushort)CmdRootType.CMD_ROOT_HERO_MODEUL, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_DRIVE_HERO, new DriveHeroRet { drive_hero_num = hotel.Driven });
+        }
+
+        /// <summary>
+        /// A visitor's task finished: handed in (its Hotel_Task GoodsID, Times plus Quality_Coefficient a
+        /// quality and Level_Coefficient a role level of them, taken from the bag) or at once for price
+        /// 183 to 186's diamonds by the visitor's quality. Its favour grows, its Reward goods (each plus
+        /// its Reward_Coefficient a role level) are given and its next task follows. Refused (short of
+        /// the goods or the diamonds, or no such task), nothing is answered.
+        /// </summary>
+        static void FinishVisitorTask(Session s, int heroId, bool atOnce)
+        {
+            Hotel hotel = s.Player.State<Hotel>();
+            HeroesState st = s.Player.State<HeroesState>();
+            OneVisitHeroData visit = hotel.Visitors.ContainsKey(heroId) ? Visit(hotel, heroId) : null;
+            var task = visit == null ? null : Tables.Row("Hotel_Task", visit.task_id);
+            if (task == null) return;
+            int quality = Tables.Int(Tables.Row("general", heroId), "Quality");
+            if (atOnce)
+            {
+                int price = Tables.Int(Tables.PairRow("Price", 182 + Math.Max(1, Math.Min(4, quality)), 0) ?? new Dictionary<string, string>(), "Price");
+                if (st.Diamond < price) return;
+                st.Diamond -= price;
+                HeroesHandlers.SendCurrencies(s, st);
+            }
+            else
+            {
+                int needed = Tables.Int(task, "Times") + (int)(quality * Number(task, "Quality_Coefficient")) + (int)(s.Player.Level * Number(task, "Level_Coefficient"));
+                if (!HeroesHandlers.PayGoods(s, st, new List<int[]> { new[] { Tables.Int(task, "GoodsID"), needed } }, 0)) return;
+            }
+            hotel.Love[heroId] = visit.love_value + visit.task_love;
+            hotel.TasksDone[heroId] = visit.task_index + 1;
+            var ret = new CompVisitHeroTaskRet { hero_id = heroId, add_love = visit.task_love };
+            List<int[]> rewards = HeroesHandlers.Goods(task["Reward"]);
+            string[] coefficients = task.ContainsKey("Reward_Coefficient") ? task["Reward_Coefficient"].Split(',') : new string[0];
+            for (int i = 0; i < rewards.Count; i++)
+            {
+                int count = rewards[i][1] + (int)(s.Player.Level * (i < coefficients.Length ? double.Parse(coefficients[i], System.Globalization.CultureInfo.InvariantCulture) : 0));
+                HeroesHandlers.Give(s, st, rewards[i][0], count);
+                ret.item_list.Add(new ShowItem { item_id = rewards[i][0], item_num = count });
+            }
+            s.Reply((ushort)CmdRootType.CMD_ROOT_HERO_MODEUL, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_ADD_HERO_TASK, new UpdateOneVisitHeroData { hero_data = Visit(hotel, heroId) });
+            if (atOnce) s.Reply((ushort)CmdRootType.CMD_ROOT_HERO_MODEUL, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_COMP_HERO_TASK, ret);
+        }
+
+        static double Number(Dictionary<string, string> row, string column)
+        {
+            string text;
+            double value;
+            return row.TryGetValue(column, out text) && double.TryParse(text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value) ? value : 0;
+        }
+
+        /// <summary>
+        /// A visitor promoted for price 187, 188 or 189's diamonds (quality 1 to 3; 217 for 4): in its
+        /// room, for the rest of its stay, comes the first Hotel_General general of the next quality
+        /// (of quality 4 another) whose Wildmap the role has passed and who is not visiting. Refused,
+        /// nothing is answered.
+        /// </summary>
+        static void PromoteVisitor(Session s, ChangeVisitHeroProp req)
+        {
+            Hotel hotel = s.Player.State<Hotel>();
+            HeroesState st = s.Player.State<HeroesState>();
+            DateTime end;
+            if (!hotel.Visitors.TryGetValue(req.hero_id, out end)) return;
+            int quality = Tables.Int(Tables.Row("general", req.hero_id), "Quality");
+            int next = 0;
+            foreach (int id in Tables.Ids("Hotel_General"))
+            {
+                if (next == 0 && !hotel.Visitors.ContainsKey(id) && Tables.Int(Tables.Row("general", id), "Quality") == Math.Min(4, quality + 1)
+                    && s.Player.MapId > Tables.Int(Tables.Row("Hotel_General", id), "Wildmap")) next = id;
+            }
+            var price = quality >= 1 && quality <= 4 ? Tables.PairRow("Price", quality < 4 ? 186 + quality : 217, 0) : null;
+            if (next == 0 || price == null || st.Diamond < Tables.Int(price, "Price")) return;
+            st.Diamond -= Tables.Int(price, "Price");
+            HeroesHandlers.SendCurrencies(s, st);
+            hotel.Visitors.Remove(req.hero_id);
+            hotel.Visitors[next] = end;
+            s.Reply((ushort)CmdRootType.CMD_ROOT_HERO_MODEUL, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_UP_HERO_QUALITY, new UpVisitHeroQualityRet { old_hero_id = req.hero_id, hero_data = Visit(hotel, next) });
+        }
+
+        /// <summary>
+        /// A Hotel_General general whose favour reached its Favor_Max, and whose Wildmap the role has
+        /// passed, recruited for its CostType's Price: it joins the role's heroes. Refused (a general
+        /// already held, short of favour or of the price), nothing is answered.
+        /// </summary>
+        static void RecruitVisitor(Session s, ChangeVisitHeroProp req)
+        {
+            Hotel hotel = s.Player.State<Hotel>();
+            HeroesState st = s.Player.State<HeroesState>();
+            var row = Tables.Row("Hotel_General", req.hero_id);
+            foreach (ScSingleHero hero in st.Heroes.Values) if (hero.hero_id == req.hero_id) return;
+            if (row == null || Of(hotel.Love, req.hero_id) < Tables.Int(row, "Favor_Max") || s.Player.MapId <= Tables.Int(row, "Wildmap") || !HeroesHandlers.Pay(s, st, row, 1)) return;
+            HeroesHandlers.Give(s, st, req.hero_id, 1);
         }
         #endregion
         #region 巡逻

@@ -161,6 +161,51 @@ namespace Tests.Heroes
             }
         }
 
+        /// <summary>
+        /// The hotel's visitor (Marshal Ardan) promoted (price 188) to the next quality's Hotel_General
+        /// general (Rider Cato), its first task handed in (two forge stones) and its second finished at
+        /// once (price 185): its favour full (50 a task of its two), it is recruited for its Price.
+        /// </summary>
+        [Fact]
+        public void A_hotel_visitor_is_promoted_its_tasks_handed_in_and_finished_and_it_is_recruited()
+        {
+            Lord.LogIn();
+            var st = Lord.State;
+            var heroes = MonoSingleton<HeroDataManager>.instance;
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            // what earlier tests spent: diamonds and gold for the prices, two forge stones for the task
+            st.Diamond += 200;
+            st.Gold += 2000;
+            GameServer.HeroesHandlers.Give(Lord.Player.Session, st, 520001, 2);
+            GameServer.HeroesHandlers.SendCurrencies(Lord.Player.Session, st);
+            Assert.True(Game.RunUntil(() => lord.Diamond == st.Diamond && lord.Gold == st.Gold));
+            const string room = "HotelPanel/RoomContainer/ScrollView/WrapUnion/Room", task = "HotelPanel/TaskPanal/";
+            Device.Click("JL_MainScene/Map/Build_4");
+            Assert.True(Game.RunUntil(() => Game.Window("HotelPanel") != null && Text(room + "/Visitor/Name") == "Marshal Ardan"));
+
+            int diamonds = lord.Diamond, gold = lord.Gold, stones = MonoSingleton<BagDataManager>.instance.GetPropNum(520001);
+            Assert.True(Lord.Click(room + "/PromoteBtn", () => Game.Window("PopupsPanel") != null));
+            Assert.True(Lord.Click("PopupsPanel/RightBtn", () => Text(room + "/Visitor/Name") == "Rider Cato", 30f));
+            Assert.Equal(diamonds - 100, lord.Diamond);
+
+            Assert.True(Lord.Click(room, () => Shown("HotelPanel", "TaskPanal")));
+            Assert.Equal("Bring me two forge stones", Text(task + "TaskDESC/DESC"));
+            Assert.Equal("0/100", Text(task + "HeroInfo/Favor"));
+            Assert.True(Lord.Click(task + "TaskContent/BtnSubmit", () => Text(task + "HeroInfo/Favor") == "50/100", 30f));
+            Assert.Equal("1/2", Text(task + "TaskProgress/Progress"));
+            Assert.True(Game.RunUntil(() => lord.Gold == gold + 500 && MonoSingleton<BagDataManager>.instance.GetPropNum(520001) == stones - 2));
+
+            Assert.True(Lord.Click(task + "TaskProgress/BtnComplete", () => Game.Window("PopupsPanel") != null));
+            Assert.True(Lord.Click("PopupsPanel/RightBtn", () => !Shown("HotelPanel", "TaskPanal") && Shown(room + "/Visitor", "Completed"), 30f));
+            Assert.True(Game.RunUntil(() => lord.Diamond == diamonds - 100 - 60 + 10));
+
+            const string cato = "HotelPanel/HotelGeneralPanal/ScrollView/WrapContent/1/TopItem";
+            Assert.True(Lord.Click("HotelPanel/RoomContainer/RecruitBtn", () => Text(cato + "/Condition") == "Favour: 100/100"));
+            Assert.True(Lord.Click(cato + "/BtnRecruit", () => heroes.MyHeroDataList.Any(h => h.ID == 100003), 30f));
+            Assert.True(Game.RunUntil(() => lord.Gold == gold + 500 - 2000));
+            UIManager.Instance().CloseAll();
+        }
+
         [Fact]
         public void A_done_tasks_reward_is_taken_from_the_quest_window()
         {
