@@ -322,7 +322,8 @@ public partial class Config : MonoBehaviour
 
     public Property GetTabelRowValueInID(int id)
     {
-        return GetTabelInID(id);
+        // an item of any kind, or an attribute (a food's Attr_Id names its attribute by id)
+        return GetTabelInID(id) ?? GetRow(Table.fighting_capacity, id);
     }
 
     /// <summary>A text of the Language table formatted with args.</summary>

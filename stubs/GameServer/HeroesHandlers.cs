@@ -113,6 +113,10 @@ namespace GameServer
             Items[4] = new CommonItemPropp { iterm_uid = 4, item_id = 520003, num = 3 };
             Items[5] = new CommonItemPropp { iterm_uid = 5, item_id = 519001, num = 3 };
             Items[6] = new CommonItemPropp { iterm_uid = 6, item_id = 520004, num = 3 };
+            // food (item ids 6xxxxx), kept in the bag as the food list
+            Items[7] = new CommonItemPropp { iterm_uid = 7, item_id = 600001, num = 10 };
+            Items[8] = new CommonItemPropp { iterm_uid = 8, item_id = 600002, num = 10 };
+            Items[9] = new CommonItemPropp { iterm_uid = 9, item_id = 600003, num = 10 };
             for (int type = 1; type <= 6; type++)
             {
                 Research[type] = new Research_Camp_OneData { ntype = type, nlev = 0, ntime = 0 };
@@ -165,6 +169,8 @@ namespace GameServer
             r.On<RequestEvolveSoldier>(Soldier, 5, EvolveSoldier);
             r.On<CsHeroUid>(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_GRADEDATA, HeroLvUp);
             r.On<CsHeroUid>(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_STRONGDATA, HeroStrengthen);
+            r.On<UseFoodHeroCs>(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_FEETDATA, FeedHero);
+            r.On<UseFoodHeroCs>(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_HERO_MODEUL, RefreshFood);
             r.On<ResolveHeroMsg>(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_HERO_RESOLVEMY, RecycleHero);
             r.On<SaveFormationData>(Hero, 13, SaveFormation);
             r.On<RequestStartTrain>(Train, 2, StartTrain);
@@ -239,8 +245,14 @@ namespace GameServer
             s.Reply(Train, 1, train);
             s.Reply(Train, 4, new OneTrainData { immediately_num = st.ImmediatelyNum });
             var items = new Send_CommonItem_ToCC();
-            items.common_item_arr.AddRange(st.Items.Values);
+            var foods = new Send_Food_ToCC();
+            foreach (CommonItemPropp item in st.Items.Values)
+            {
+                if (IsFood(item.item_id)) foods.food_arr.Add(new FoodPropss { item_id = item.item_id, item_uid = item.iterm_uid, num = item.num });
+                else items.common_item_arr.Add(item);
+            }
             s.Reply(Bag, (ushort)CmdMainType.ROOTPACKETITEMDD_SC_COMMONITEM, items);
+            s.Reply(Bag, (ushort)CmdMainType.ROOTPACKETITEMDD_SC_FOOD, foods);
             var research = new Research_Camp_AllData();
             research.research_data.AddRange(st.Research.Values);
             s.Reply(MainSystem, 25, research);
@@ -409,7 +421,14 @@ namespace GameServer
             foreach (long key in st.Items.Keys) uid = Math.Max(uid, key + 1);
             var item = new CommonItemPropp { iterm_uid = uid, item_id = itemId, num = count };
             st.Items[uid] = item;
-            s.Reply(Bag, (ushort)CmdMainType.ROOTPACKETITEM_SC_COMMONITEM, item);
+            if (IsFood(itemId)) s.Reply(Bag, (ushort)CmdMainType.ROOTPACKETITEM_SC_FOOD, new FoodPropss { item_id = itemId, item_uid = uid, num = count });
+            else s.Reply(Bag, (ushort)CmdMainType.ROOTPACKETITEM_SC_COMMONITEM, item);
+        }
+
+        /// <summary>Food goes to the bag's food list: item ids 6xxxxx (the client's JL_Food kind).</summary>
+        static bool IsFood(int itemId)
+        {
+            return itemId / 100000 == 6;
         }
 
         /// <summary>Gives goods as pairs of item id and count.</summary>
@@ -1081,6 +1100,58 @@ namespace GameServer
             }
             SendCurrencies(s, st);
             s.Reply(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_GRADEDATA, new UpGradeHeroSc { uid = req.uid, up_grade = hero.grade });
+        }
+
+        /// <summary>
+        /// A hero eats foodnum of a food from the bag: the food's item row Type (1 to 3) counts toward
+        /// the hero's limit of that kind (its general row's Food_Limit), and its Attr_Id (attribute,
+        /// value) adds value a food to the hero's HP (101), attack (102), defence (103), strength (104)
+        /// or stamina (105). Refused (not held, or past the limit), nothing is answered.
+        /// </summary>
+        static void FeedHero(Session s, UseFoodHeroCs req)
+        {
+            HeroesState st = State(s);
+            ScSingleHero hero;
+            var food = Tables.Row("item", req.foodid);
+            var general = st.Heroes.TryGetValue(req.uid, out hero) ? Tables.Row("general", hero.hero_id) : null;
+            int kind = food == null ? 0 : Tables.Int(food, "Type"), num = Math.Max(1, req.foodnum);
+            if (general == null || !IsFood(req.foodid) || kind < 1 || kind > 3 || Held(st, req.foodid) < num) return;
+            int[] limits = { hero.limit1, hero.limit2, hero.limit3 };
+            string[] limit = general["Food_Limit"].Split(',');
+            if (limits[kind - 1] + num > int.Parse(limit[kind - 1])) return;
+            Take(s, st, req.foodid, num);
+            if (kind == 1) hero.limit1 += num; else if (kind == 2) hero.limit2 += num; else hero.limit3 += num;
+            string[] attr = food["Attr_Id"].Split(',');
+            int value = int.Parse(attr[1]) * num;
+            switch (int.Parse(attr[0]))
+            {
+                case 101: hero.life += value; break;
+                case 102: hero.Hit += value; break;
+                case 103: hero.Def += value; break;
+                case 104: hero.pow += value; break;
+                case 105: hero.sta += value; break;
+            }
+            s.Reply(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_FEETDATA, Fed(hero));
+        }
+
+        static UseFoodHeroSc Fed(ScSingleHero hero)
+        {
+            return new UseFoodHeroSc { uid = (int)hero.hero_uid, Hit = hero.Hit, Def = hero.Def, pow = hero.pow, sta = hero.sta, life = hero.life, limit1 = hero.limit1, limit2 = hero.limit2, limit3 = hero.limit3 };
+        }
+
+        /// <summary>A hero's food refreshed for price 169's diamonds: what it ate and gained is cleared, so it may eat anew. Refused (none eaten, or short of the diamonds), nothing is answered.</summary>
+        static void RefreshFood(Session s, UseFoodHeroCs req)
+        {
+            HeroesState st = State(s);
+            ScSingleHero hero;
+            int price = Price(169, 0);
+            if (!st.Heroes.TryGetValue(req.uid, out hero) || hero.limit1 + hero.limit2 + hero.limit3 == 0 || st.Diamond < price) return;
+            st.Diamond -= price;
+            SendCurrencies(s, st);
+            hero.limit1 = hero.limit2 = hero.limit3 = 0;
+            hero.Hit = hero.Def = hero.pow = hero.sta = hero.life = 0;
+            s.Reply(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_FEETDATA, Fed(hero));
+            s.Reply(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_HERO_MODEUL, new ShowItemSc());
         }
 
         static readonly string[] StrengthenTables = { "general_str_infantry", "general_str_Archers", "general_str_cavalry" };

@@ -72,6 +72,46 @@ namespace Tests.Heroes
             Assert.Equal(Lord.Level, Lord.State.Heroes[1].grade);
         }
 
+        /// <summary>
+        /// From the hero window's feed tab: Marshal Ardan fed a vegetable (HP +20, its item row's
+        /// Attr_Id) by a tap on the selected food, then the rest of his limit (10) by the feed button;
+        /// his food then refreshed for price 169's diamonds, his vegetables' count and HP back to none.
+        /// </summary>
+        [Fact]
+        public void A_hero_is_fed_to_his_limit_and_his_food_refreshed()
+        {
+            Lord.LogIn();
+            var st = Lord.State;
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            st.Diamond += 50;
+            GameServer.HeroesHandlers.SendCurrencies(Lord.Player.Session, st);
+            Assert.True(Game.RunUntil(() => lord.Diamond == st.Diamond));
+            const string list = "JL_HeroControl/MainContainer/BoxLeft/RolesScrollView/HeroList", feed = "JL_HeroControl/MainContainer/BoxRight/RolePanel/Control/Feed/";
+            const string food = feed + "FoodList/Scroll View/FoodGrid/0/0";
+            Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
+            Device.Click("JL_Formation/MainContainer/BoxLeft/TabLeft/TabHero");
+            Assert.True(Lord.Click("JL_Formation/MainContainer/BoxLeft/Hero/BtnGoToHero", () => Game.Window("JL_HeroControl") != null));
+            Assert.True(Lord.Click(Row(list, "Info/Name", "Marshal Ardan"), () => Text("JL_HeroControl/MainContainer/BoxRight/RolePanel/RoleInfo/BaseInfo/Name").Contains("Marshal Ardan")));
+            JL_Hero hero = MonoSingleton<HeroDataManager>.instance.GetGeneralDataIn_uID(1);
+            int hp = hero.Hero_HP;
+            Assert.True(Lord.Click("JL_HeroControl/MainContainer/BoxRight/TabTop/TabFeed", () => Device.Find(food + "/FoodName") != null && Text(food + "/FoodName").Contains("Vegetables")));
+            Assert.Equal("0/10", Text(feed + "Limit/Limit1"));
+            Assert.Equal("HP+20", Text(feed + "DESC"));
+
+            Assert.True(Lord.Click(food, () => Text(feed + "Limit/Limit1") == "1/10", 30f));
+            Assert.Equal(hp + 20, hero.Hero_HP);
+            Assert.True(Lord.Click(feed + "Btn", () => Text(feed + "Limit/Limit1") == "10/10", 30f));
+            Assert.Equal(hp + 200, hero.Hero_HP);
+            Assert.True(Game.RunUntil(() => MonoSingleton<BagDataManager>.instance.GetPropNum(600001) == 0));
+
+            int diamonds = lord.Diamond;
+            Assert.True(Lord.Click("JL_HeroControl/MainContainer/BoxRight/RolePanel/ResetButton", () => Game.Window("PopupsPanel") != null));
+            Assert.True(Lord.Click("PopupsPanel/RightBtn", () => Text(feed + "Limit/Limit1") == "0/10", 30f));
+            Assert.Equal(hp, hero.Hero_HP);
+            Assert.Equal(diamonds - 50, lord.Diamond);
+            UIManager.Instance().CloseAll();
+        }
+
         [Fact]
         public void Todays_sign_in_is_taken_from_the_sign_in_window_once()
         {
