@@ -503,7 +503,7 @@ public class JL_BuildDataManage : MonoSingleton<JL_BuildDataManage>
         if (BuildID == 17)
         {
             if (T.gameObject.activeSelf) { return; }
-            MonoSingleton<NetworkManager>.Instance().SendMessageWithCD(CmdRootType.CMD_ROOT_WILD_MONSTER, CmdMainType.ROOTFRIEND_CS_DEL, 0.2f);
+            MonoSingleton<NetworkManager>.Instance().SendMessageWithCD(CmdRootType.CMD_ROOT_WILD_MONSTER, CmdMainType.ROOTFRIEND_CS_DEL, 0.2f, null, CmdMainType.ROOTLOGIN_CS_MAIN_CLIENTVER);
             MonoSingleton<JL_MainSceneDataManage>.instance.NowProgress_GVG = 0;
             return;
         }

@@ -127,9 +127,9 @@ public class JL_MainBulletinInFo : UIWin
         UIEventListener.Get(NextScene_Button.gameObject).onClick = delegate (UnityEngine.GameObject obj)
         {
             Logger.LogError("换场景");
-            // The request goes through the cooldown sender with a 0.2 second interval, and the
-            // local GVG progress is reset to 0 straight away.
-            MonoSingleton<NetworkManager>.Instance().SendMessageWithCD(CmdRootType.CMD_ROOT_WILD_MONSTER, CmdMainType.ROOTFRIEND_CS_DEL, 0.2f);
+            // The request goes through the cooldown sender with a 0.2 second interval and waits for
+            // the next map's monsters (33/1); the local GVG progress is reset to 0 straight away.
+            MonoSingleton<NetworkManager>.Instance().SendMessageWithCD(CmdRootType.CMD_ROOT_WILD_MONSTER, CmdMainType.ROOTFRIEND_CS_DEL, 0.2f, null, CmdMainType.ROOTLOGIN_CS_MAIN_CLIENTVER);
             MonoSingleton<JL_MainSceneDataManage>.instance.NowProgress_GVG = 0;
 
         };

@@ -29,7 +29,9 @@ public class JL_SceneManager : MonoSingleton<JL_SceneManager>
             {
                 Main.instance.CameraCtrl.Reset();
             }
-            Destroy(m_SceneRoot);
+            // the scene goes before the next one wakes, as a scene load unloads it (its objects'
+            // OnDestroy, clearing their instances, run before the new scene's Awake sets them)
+            DestroyImmediate(m_SceneRoot);
         }
         SceneManager.LoadScene(sceneName);
         GameObject prefab = Resources.Load("Scenes/" + sceneName) as GameObject;

@@ -27,6 +27,8 @@ namespace GameServer
             /// <summary>The monsters beaten, counted by their wildevent row's Event_Type.</summary>
             public readonly Dictionary<int, int> Beaten = new Dictionary<int, int>();
             public int NextUid = 1;
+            /// <summary>Whether the map's monsters (its Event list) are all beaten: the way to the next map is open.</summary>
+            public bool Cleared;
         }
 
         /// <summary>A player's levels: the ones passed and the fights left on each.</summary>
@@ -55,6 +57,7 @@ namespace GameServer
             r.On<AttackMonster_ToS>(Wild, (ushort)CmdMainType.ROOTLOGIN_SC_MAIN_LISTNUM, AttackMonster);
             r.On<KillMonster_ToS>(Wild, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_USERCREATE, KillMonster);
             r.On(Wild, (ushort)CmdMainType.ROOTFRIEND_CS_FETCH, SendProgress);
+            r.On(Wild, (ushort)CmdMainType.ROOTFRIEND_CS_DEL, NextMap);
             r.On<FBBattleRequest>(Fb, (ushort)CmdMainType.ROOTFB_CS_FB_BATTLE, StartFight);
             r.On<QuitFBBattleRequest>(Fb, (ushort)CmdMainType.ROOTFB_CS_QUIT_FB_BATTLE_REQUEST, QuitFight);
             r.On<UseCDFBBattleRequest>(Fb, (ushort)CmdMainType.ROOTFB_CS_USE_CD_FB_BATTLE_REQUEST, Sweep);
@@ -218,18 +221,19 @@ namespace GameServer
 
         /// <summary>
         /// The role's wild monsters on its map; when none is left, the map's events (its wildmap
-        /// row's Event list) come anew, each a monster of its own uid.
+        /// row's Event list) come anew, each a monster of its own uid, unless the map was cleared:
+        /// then none comes and the map is told ready to leave (is_change_map).
         /// </summary>
         static void SendWild(Session s)
         {
             var wild = s.Player.State<WildState>();
             var map = Tables.Row("wildmap", s.Player.MapId);
             string events;
-            if (wild.Monsters.Count == 0 && map != null && map.TryGetValue("Event", out events))
+            if (wild.Monsters.Count == 0 && !wild.Cleared && map != null && map.TryGetValue("Event", out events))
             {
                 foreach (string id in events.Split(',')) wild.Monsters[wild.NextUid++] = int.Parse(id);
             }
-            var data = new SendAllWildData { map_id = s.Player.MapId };
+            var data = new SendAllWildData { map_id = s.Player.MapId, is_change_map = wild.Cleared ? 1 : 0 };
             foreach (var monster in wild.Monsters) data.all_monster_data.Add(new WildMonsterProp { WildMonster_uid = monster.Key, WildMonster_id = monster.Value });
             s.Reply(Wild, 1, data);
         }
@@ -267,6 +271,31 @@ namespace GameServer
             s.Reply(Wild, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_USERCREATE, ret);
             s.Reply(Wild, 14, ret);
             s.Reply(Wild, 3, new DelMonster { WildMonster_uid = req.WildMonster_uid });
+            if (wild.Monsters.Count == 0)
+            {
+                wild.Cleared = true;
+                s.Reply(Wild, 1, new SendAllWildData { map_id = s.Player.MapId, is_change_map = 1 });
+            }
+        }
+
+        /// <summary>
+        /// The way to the next map taken, once the map is cleared and the wildmap table has the next
+        /// map's row: the role's map id goes one up (told as its league data), the map's progress
+        /// starts anew and its monsters are sent. Refused, nothing is answered.
+        /// </summary>
+        static void NextMap(Session s)
+        {
+            var wild = s.Player.State<WildState>();
+            if (!wild.Cleared || Tables.Row("wildmap", s.Player.MapId + 1) == null) return;
+            s.Player.MapId++;
+            wild.Cleared = false;
+            wild.Monsters.Clear();
+            wild.Attacked.Clear();
+            wild.Beaten.Clear();
+            var data = new UpdateLeagueData();
+            data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_MapID, value = s.Player.MapId });
+            s.Reply(League, (ushort)CmdMainType.ROOTLEAGUE_SC_MAIN_CHANGE_INFO, data);
+            SendWild(s);
         }
 
         /// <summary>The map's progress: the small legions (Event_Type 2) and great legions (3) beaten.</summary>
