@@ -50,6 +50,9 @@ namespace GameServer
         public bool SevenDayFetchedToday;
         /// <summary>Days of this month signed in.</summary>
         public readonly HashSet<int> SignedDays = new HashSet<int>();
+        /// <summary>The accrued sign-in rewards taken (their Accrued_sign days: 3, 7, 15, 28) and the missed days made up.</summary>
+        public readonly HashSet<int> SignRewards = new HashSet<int>();
+        public int SignMadeUp;
         /// <summary>How many of each diamond shop good (shop table) were bought, for its limit.</summary>
         public readonly Dictionary<int, int> DiamondShopBought = new Dictionary<int, int>();
         /// <summary>Online (money tree) rewards taken, and when the next is ready (unix seconds).</summary>
@@ -112,6 +115,10 @@ namespace GameServer
             Items[6] = new CommonItemPropp { iterm_uid = 6, item_id = 520004, num = 3 };
             Items[7] = new CommonItemPropp { iterm_uid = 7, item_id = 530001, num = 4 };
             Items[8] = new CommonItemPropp { iterm_uid = 8, item_id = 530002, num = 2 };
+            // food (item ids 6xxxxx), kept in the bag as the food list
+            Items[9] = new CommonItemPropp { iterm_uid = 9, item_id = 600001, num = 10 };
+            Items[10] = new CommonItemPropp { iterm_uid = 10, item_id = 600002, num = 10 };
+            Items[11] = new CommonItemPropp { iterm_uid = 11, item_id = 600003, num = 10 };
             for (int type = 1; type <= 6; type++)
             {
                 Research[type] = new Research_Camp_OneData { ntype = type, nlev = 0, ntime = 0 };
@@ -164,12 +171,16 @@ namespace GameServer
             r.On<RequestEvolveSoldier>(Soldier, 5, EvolveSoldier);
             r.On<CsHeroUid>(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_GRADEDATA, HeroLvUp);
             r.On<CsHeroUid>(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_STRONGDATA, HeroStrengthen);
+            r.On<UseFoodHeroCs>(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_FEETDATA, FeedHero);
+            r.On<UseFoodHeroCs>(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_HERO_MODEUL, RefreshFood);
             r.On<ResolveHeroMsg>(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_CS_HERO_RESOLVEMY, RecycleHero);
             r.On<SaveFormationData>(Hero, 13, SaveFormation);
             r.On<RequestStartTrain>(Train, 2, StartTrain);
             r.On<RequestEndTrain>(Train, 3, EndTrain);
             r.On(Activity, 1, SignInfo);
             r.On(Activity, 2, SignToday);
+            r.On<EveryDayFetchRewardRequest>(Activity, 3, SignReward);
+            r.On<EveryDayAddSignRequest>(Activity, 4, MakeUpSign);
             r.On<Send_UseItem_ToSS>(Bag, (ushort)CmdMainType.ROOTPACKETITEM_CS_USE, UseItem);
             r.On<Send_SellItem_ToSS>(Bag, (ushort)CmdMainType.ROOTPACKETITEM_CS_SMELL, SellItems);
             r.On<StartResearch_Camp>(MainSystem, 24, StartResearch);
@@ -1098,6 +1109,58 @@ namespace GameServer
             s.Reply(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_GRADEDATA, new UpGradeHeroSc { uid = req.uid, up_grade = hero.grade });
         }
 
+        /// <summary>
+        /// A hero eats foodnum of a food from the bag: the food's item row Type (1 to 3) counts toward
+        /// the hero's limit of that kind (its general row's Food_Limit), and its Attr_Id (attribute,
+        /// value) adds value a food to the hero's HP (101), attack (102), defence (103), strength (104)
+        /// or stamina (105). Refused (not held, or past the limit), nothing is answered.
+        /// </summary>
+        static void FeedHero(Session s, UseFoodHeroCs req)
+        {
+            HeroesState st = State(s);
+            ScSingleHero hero;
+            var food = Tables.Row("item", req.foodid);
+            var general = st.Heroes.TryGetValue(req.uid, out hero) ? Tables.Row("general", hero.hero_id) : null;
+            int kind = food == null ? 0 : Tables.Int(food, "Type"), num = Math.Max(1, req.foodnum);
+            if (general == null || !IsFood(req.foodid) || kind < 1 || kind > 3 || Held(st, req.foodid) < num) return;
+            int[] limits = { hero.limit1, hero.limit2, hero.limit3 };
+            string[] limit = general["Food_Limit"].Split(',');
+            if (limits[kind - 1] + num > int.Parse(limit[kind - 1])) return;
+            Take(s, st, req.foodid, num);
+            if (kind == 1) hero.limit1 += num; else if (kind == 2) hero.limit2 += num; else hero.limit3 += num;
+            string[] attr = food["Attr_Id"].Split(',');
+            int value = int.Parse(attr[1]) * num;
+            switch (int.Parse(attr[0]))
+            {
+                case 101: hero.life += value; break;
+                case 102: hero.Hit += value; break;
+                case 103: hero.Def += value; break;
+                case 104: hero.pow += value; break;
+                case 105: hero.sta += value; break;
+            }
+            s.Reply(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_FEETDATA, Fed(hero));
+        }
+
+        static UseFoodHeroSc Fed(ScSingleHero hero)
+        {
+            return new UseFoodHeroSc { uid = (int)hero.hero_uid, Hit = hero.Hit, Def = hero.Def, pow = hero.pow, sta = hero.sta, life = hero.life, limit1 = hero.limit1, limit2 = hero.limit2, limit3 = hero.limit3 };
+        }
+
+        /// <summary>A hero's food refreshed for price 169's diamonds: what it ate and gained is cleared, so it may eat anew. Refused (none eaten, or short of the diamonds), nothing is answered.</summary>
+        static void RefreshFood(Session s, UseFoodHeroCs req)
+        {
+            HeroesState st = State(s);
+            ScSingleHero hero;
+            int price = Price(169, 0);
+            if (!st.Heroes.TryGetValue(req.uid, out hero) || hero.limit1 + hero.limit2 + hero.limit3 == 0 || st.Diamond < price) return;
+            st.Diamond -= price;
+            SendCurrencies(s, st);
+            hero.limit1 = hero.limit2 = hero.limit3 = 0;
+            hero.Hit = hero.Def = hero.pow = hero.sta = hero.life = 0;
+            s.Reply(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_FEETDATA, Fed(hero));
+            s.Reply(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_HERO_MODEUL, new ShowItemSc());
+        }
+
         static readonly string[] StrengthenTables = { "general_str_infantry", "general_str_Archers", "general_str_cavalry" };
 
         /// <summary>
@@ -1319,7 +1382,11 @@ namespace GameServer
         static void SignInfo(Session s)
         {
             HeroesState st = State(s);
-            var ret = new EveryDaySignInfoReturn { total_sign_day = st.SignedDays.Count };
+            var ret = new EveryDaySignInfoReturn { total_sign_day = st.SignedDays.Count, total_buysign_day = st.SignMadeUp };
+            ret.reward_3 = st.SignRewards.Contains(3);
+            ret.reward_7 = st.SignRewards.Contains(7);
+            ret.reward_15 = st.SignRewards.Contains(15);
+            ret.reward_28 = st.SignRewards.Contains(28);
             for (int day = 1; day <= DateTime.Now.Day; day++)
             {
                 ret.if_sign.Add(st.SignedDays.Contains(day) ? 1 : 0);
@@ -1347,6 +1414,52 @@ namespace GameServer
                 }
             }
             s.Reply(Activity, 2, ret);
+        }
+
+        /// <summary>
+        /// An accrued sign-in reward (fetch_type 1 to 4: 3, 7, 15 or 28 days signed this month), its
+        /// Accrued_sign row's goods given once; refused (tip 37156) short of its days or taken before.
+        /// </summary>
+        static void SignReward(Session s, EveryDayFetchRewardRequest req)
+        {
+            HeroesState st = State(s);
+            int[] days = { 0, 3, 7, 15, 28 };
+            int day = req.fetch_type >= 1 && req.fetch_type <= 4 ? days[req.fetch_type] : 0;
+            var row = Tables.Row("Accrued_sign", day);
+            var ret = new EveryDayFetchRewardReturn { fetch_type = req.fetch_type, retcode = 37156 };
+            if (row != null && st.SignedDays.Count >= day && st.SignRewards.Add(day))
+            {
+                ret.retcode = 0;
+                ret.fetch_state = 2;
+                GiveAll(s, st, Pairs(row["GoodsID"], row["Number"]));
+            }
+            s.Reply(Activity, 3, ret);
+        }
+
+        /// <summary>
+        /// A missed day of this month (before today, not signed) made up at VIP 1 and up, for price
+        /// 127's diamonds by the make-ups made (its rule), giving the day's sign row goods; refused
+        /// below VIP 1 (tip 37152), short of the diamonds (9) or for a day that is not missed (37156).
+        /// </summary>
+        static void MakeUpSign(Session s, EveryDayAddSignRequest req)
+        {
+            HeroesState st = State(s);
+            int price = PriceRule(127, st.SignMadeUp);
+            var row = Tables.Row("sign", req.sign_day);
+            var ret = new EveryDayAddSignReturn { sign_day = req.sign_day, total_buysign_day = st.SignMadeUp };
+            if (st.VipLevel < 1) ret.retcode = 37152;
+            else if (row == null || req.sign_day < 1 || req.sign_day >= DateTime.Now.Day || st.SignedDays.Contains(req.sign_day)) ret.retcode = 37156;
+            else if (st.Diamond < price) ret.retcode = 9;
+            else
+            {
+                st.Diamond -= price;
+                SendCurrencies(s, st);
+                st.SignedDays.Add(req.sign_day);
+                ret.total_buysign_day = ++st.SignMadeUp;
+                ret.sign_reward.Add(new SignRewardItem { item_id = Tables.Int(row, "GoodsID"), item_num = Tables.Int(row, "Number") });
+                Give(s, st, Tables.Int(row, "GoodsID"), Tables.Int(row, "Number"));
+            }
+            s.Reply(Activity, 4, ret);
         }
 
         /// <summary>

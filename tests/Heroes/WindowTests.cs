@@ -72,6 +72,46 @@ namespace Tests.Heroes
             Assert.Equal(Lord.Level, Lord.State.Heroes[1].grade);
         }
 
+        /// <summary>
+        /// From the hero window's feed tab: Marshal Ardan fed a vegetable (HP +20, its item row's
+        /// Attr_Id) by a tap on the selected food, then the rest of his limit (10) by the feed button;
+        /// his food then refreshed for price 169's diamonds, his vegetables' count and HP back to none.
+        /// </summary>
+        [Fact]
+        public void A_hero_is_fed_to_his_limit_and_his_food_refreshed()
+        {
+            Lord.LogIn();
+            var st = Lord.State;
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            st.Diamond += 50;
+            GameServer.HeroesHandlers.SendCurrencies(Lord.Player.Session, st);
+            Assert.True(Game.RunUntil(() => lord.Diamond == st.Diamond));
+            const string list = "JL_HeroControl/MainContainer/BoxLeft/RolesScrollView/HeroList", feed = "JL_HeroControl/MainContainer/BoxRight/RolePanel/Control/Feed/";
+            const string food = feed + "FoodList/Scroll View/FoodGrid/0/0";
+            Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
+            Device.Click("JL_Formation/MainContainer/BoxLeft/TabLeft/TabHero");
+            Assert.True(Lord.Click("JL_Formation/MainContainer/BoxLeft/Hero/BtnGoToHero", () => Game.Window("JL_HeroControl") != null));
+            Assert.True(Lord.Click(Row(list, "Info/Name", "Marshal Ardan"), () => Text("JL_HeroControl/MainContainer/BoxRight/RolePanel/RoleInfo/BaseInfo/Name").Contains("Marshal Ardan")));
+            JL_Hero hero = MonoSingleton<HeroDataManager>.instance.GetGeneralDataIn_uID(1);
+            int hp = hero.Hero_HP;
+            Assert.True(Lord.Click("JL_HeroControl/MainContainer/BoxRight/TabTop/TabFeed", () => Device.Find(food + "/FoodName") != null && Text(food + "/FoodName").Contains("Vegetables")));
+            Assert.Equal("0/10", Text(feed + "Limit/Limit1"));
+            Assert.Equal("HP+20", Text(feed + "DESC"));
+
+            Assert.True(Lord.Click(food, () => Text(feed + "Limit/Limit1") == "1/10", 30f));
+            Assert.Equal(hp + 20, hero.Hero_HP);
+            Assert.True(Lord.Click(feed + "Btn", () => Text(feed + "Limit/Limit1") == "10/10", 30f));
+            Assert.Equal(hp + 200, hero.Hero_HP);
+            Assert.True(Game.RunUntil(() => MonoSingleton<BagDataManager>.instance.GetPropNum(600001) == 0));
+
+            int diamonds = lord.Diamond;
+            Assert.True(Lord.Click("JL_HeroControl/MainContainer/BoxRight/RolePanel/ResetButton", () => Game.Window("PopupsPanel") != null));
+            Assert.True(Lord.Click("PopupsPanel/RightBtn", () => Text(feed + "Limit/Limit1") == "0/10", 30f));
+            Assert.Equal(hp, hero.Hero_HP);
+            Assert.Equal(diamonds - 50, lord.Diamond);
+            UIManager.Instance().CloseAll();
+        }
+
         [Fact]
         public void Todays_sign_in_is_taken_from_the_sign_in_window_once()
         {
@@ -96,6 +136,114 @@ namespace Tests.Heroes
             Game.Frames(60);
             Assert.Equal(signed, signIn.EveryDaySign.SignDay);
             Assert.Single(Lord.State.SignedDays);
+        }
+
+        /// <summary>The role's VIP level, as the server's league update tells it (a test's own call: nothing is paid here).</summary>
+        static void SetVip(int level)
+        {
+            Lord.State.VipLevel = level;
+            var update = new HeroEraProto.UpdateLeagueData();
+            update.update_info.Add(new HeroEraProto.UpdateLeagueInfo { type_id = HeroEraProto.LeagueInfoType.league_basic_info_type_VIPLevel, value = level });
+            Lord.Player.Session.Reply((ushort)cmd.CmdRootType.CMD_ROOT_LEAGUE, (ushort)cmd.CmdMainType.ROOTLEAGUE_SC_MAIN_CHANGE_INFO, update);
+            Game.RunUntil(() => MonoSingleton<CPlayerDataManger>.instance.AttributeData.VipLevel == level);
+        }
+
+        [Fact]
+        public void Missed_days_are_made_up_for_diamonds_and_the_three_days_reward_taken()
+        {
+            Lord.LogIn();
+            int today = MonoSingleton<CGameTimer>.instance.ServerCurDate.Day;
+            if (today < 4) return; // days 1 to 3 are not missed yet
+            var st = Lord.State;
+            var signIn = MonoSingleton<JL_SignInDataManage>.instance;
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            const string grid = "JL_UISignIn/BG/ScrollView/Grid";
+            SetVip(1);
+            // the make-ups' 60 diamonds, whatever earlier tests spent
+            st.Diamond += 60;
+            GameServer.HeroesHandlers.SendCurrencies(Lord.Player.Session, st);
+            Assert.True(Game.RunUntil(() => lord.Diamond == st.Diamond));
+            try
+            {
+                Assert.True(Lord.Click("MainPanel/TopFunctionModel/SiginBtn", () => Game.Window("JL_UISignIn") != null));
+                int signed = signIn.EveryDaySign.SignDay;
+                // short of three days: the reward is refused
+                Device.Click("JL_UISignIn/BG/BG/SignButton");
+                Game.Frames(30);
+                Assert.Empty(st.SignRewards);
+
+                // days 1 to 3 made up (their rows), for price 127's rising price (10, 20, 30 diamonds); day 1's row gives 1000 gold
+                int gold = lord.Gold, diamonds = lord.Diamond;
+                for (int day = 1; day <= 3; day++)
+                {
+                    Device.Find(grid).transform.GetChild(day - 1).gameObject.SendMessage("OnClick");
+                    Assert.True(Game.RunUntil(() => Device.Find("JL_UISignIn/GoodsTips/BuQianTips") != null));
+                    Assert.Equal("Make up a missed sign-in for " + day * 10 + " diamonds? Make-ups used: " + (day - 1), Text("JL_UISignIn/GoodsTips/BuQianTips/TipsInfo"));
+                    int d = day;
+                    Assert.True(Lord.Click("JL_UISignIn/GoodsTips/BuQianTips/YesButton", () => signIn.SignInDataList[d - 1].DignChange == DignInChange.SignIn, 60f));
+                    Lord.Click("JL_UISignIn/GoodsTips/GetGoodsTips/YesButton", () => Device.Find("JL_UISignIn/GoodsTips") == null);
+                }
+                Assert.Equal(diamonds - 60, lord.Diamond);
+                Assert.True(Game.RunUntil(() => lord.Gold == gold + 2000));
+                Assert.Equal(signed + 3, signIn.EveryDaySign.SignDay);
+
+                // three days: Accrued_sign row 3's 1000 gold, once
+                Assert.True(Lord.Click("JL_UISignIn/BG/BG/SignButton", () => signIn.EveryDaySign.reward_3, 60f));
+                Assert.True(Game.RunUntil(() => lord.Gold == gold + 3000));
+                Assert.Contains(3, st.SignRewards);
+            }
+            finally
+            {
+                SetVip(0);
+                st.SignedDays.ExceptWith(new[] { 1, 2, 3 });
+                st.SignRewards.Clear();
+                st.SignMadeUp = 0;
+            }
+        }
+
+        /// <summary>
+        /// The hotel's visitor (Marshal Ardan) promoted (price 188) to the next quality's Hotel_General
+        /// general (Rider Cato), its first task handed in (two forge stones) and its second finished at
+        /// once (price 185): its favour full (50 a task of its two), it is recruited for its Price.
+        /// </summary>
+        [Fact]
+        public void A_hotel_visitor_is_promoted_its_tasks_handed_in_and_finished_and_it_is_recruited()
+        {
+            Lord.LogIn();
+            var st = Lord.State;
+            var heroes = MonoSingleton<HeroDataManager>.instance;
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            // what earlier tests spent: diamonds and gold for the prices, two forge stones for the task
+            st.Diamond += 200;
+            st.Gold += 2000;
+            GameServer.HeroesHandlers.Give(Lord.Player.Session, st, 520001, 2);
+            GameServer.HeroesHandlers.SendCurrencies(Lord.Player.Session, st);
+            Assert.True(Game.RunUntil(() => lord.Diamond == st.Diamond && lord.Gold == st.Gold));
+            const string room = "HotelPanel/RoomContainer/ScrollView/WrapUnion/Room", task = "HotelPanel/TaskPanal/";
+            Device.Click("JL_MainScene/Map/Build_4");
+            Assert.True(Game.RunUntil(() => Game.Window("HotelPanel") != null && Text(room + "/Visitor/Name") == "Marshal Ardan"));
+
+            int diamonds = lord.Diamond, gold = lord.Gold, stones = MonoSingleton<BagDataManager>.instance.GetPropNum(520001);
+            Assert.True(Lord.Click(room + "/PromoteBtn", () => Game.Window("PopupsPanel") != null));
+            Assert.True(Lord.Click("PopupsPanel/RightBtn", () => Text(room + "/Visitor/Name") == "Rider Cato", 30f));
+            Assert.Equal(diamonds - 100, lord.Diamond);
+
+            Assert.True(Lord.Click(room, () => Shown("HotelPanel", "TaskPanal")));
+            Assert.Equal("Bring me two forge stones", Text(task + "TaskDESC/DESC"));
+            Assert.Equal("0/100", Text(task + "HeroInfo/Favor"));
+            Assert.True(Lord.Click(task + "TaskContent/BtnSubmit", () => Text(task + "HeroInfo/Favor") == "50/100", 30f));
+            Assert.Equal("1/2", Text(task + "TaskProgress/Progress"));
+            Assert.True(Game.RunUntil(() => lord.Gold == gold + 500 && MonoSingleton<BagDataManager>.instance.GetPropNum(520001) == stones - 2));
+
+            Assert.True(Lord.Click(task + "TaskProgress/BtnComplete", () => Game.Window("PopupsPanel") != null));
+            Assert.True(Lord.Click("PopupsPanel/RightBtn", () => !Shown("HotelPanel", "TaskPanal") && Shown(room + "/Visitor", "Completed"), 30f));
+            Assert.True(Game.RunUntil(() => lord.Diamond == diamonds - 100 - 60 + 10));
+
+            const string cato = "HotelPanel/HotelGeneralPanal/ScrollView/WrapContent/1/TopItem";
+            Assert.True(Lord.Click("HotelPanel/RoomContainer/RecruitBtn", () => Text(cato + "/Condition") == "Favour: 100/100"));
+            Assert.True(Lord.Click(cato + "/BtnRecruit", () => heroes.MyHeroDataList.Any(h => h.ID == 100003), 30f));
+            Assert.True(Game.RunUntil(() => lord.Gold == gold + 500 - 2000));
+            UIManager.Instance().CloseAll();
         }
 
         [Fact]

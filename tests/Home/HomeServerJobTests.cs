@@ -96,8 +96,8 @@ namespace Tests.Home
             Assert.True(Home.Click("JL_MainScene/Map/Build_9", () => Game.Window("CreatFoodPanal") != null));
             var bag = MonoSingleton<BagDataManager>.instance;
             var role = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
-            JL_CreatFood recipe = MonoSingleton<FoodPanalDataManage>.instance.CookbookDataDictionary[600001];
-            int gold = role.Gold, food = bag.GetPropNum(600001);
+            JL_CreatFood recipe = MonoSingleton<FoodPanalDataManage>.instance.CookbookDataDictionary[600004];
+            int gold = role.Gold, food = bag.GetPropNum(600004);
             int[] held = recipe.FoodCreatMaterial.Select(m => bag.GetPropNum(m[0])).ToArray();
             Assert.Equal("Meat Bun", Text(slot + "Name"));
             Assert.Equal("Flour " + held[0] + "/2  Pork " + held[1] + "/1", Text(slot + "Material"));
@@ -108,7 +108,7 @@ namespace Tests.Home
             {
                 Assert.True(Home.Click(slot + "BtnCook", () => Text(slot + "BtnCook/Label") == label));
             }
-            Assert.True(Game.RunUntil(() => bag.GetPropNum(600001) == food + 1 && Text(slot + "Num") == "Held: " + (food + 1)));
+            Assert.True(Game.RunUntil(() => bag.GetPropNum(600004) == food + 1 && Text(slot + "Num") == "Held: " + (food + 1)));
             Assert.True(Home.Click("CreatFoodPanal/CloseBtn", () => Game.Window("CreatFoodPanal") == null));
         }
 
@@ -219,6 +219,129 @@ namespace Tests.Home
             Assert.True(Home.Click("LineFriendsPanel/MainLayer/BtnList/BtnBlack", () => Text(black + "/Info/Name") == "Cid", 60f));
             Assert.True(Home.Click(black + "/BtnRemove", () => !friends.BlackFriendsListDictionary.ContainsKey(20003), 60f));
             Home.BackToMain();
+        }
+
+        /// <summary>
+        /// With Ann and Bob for friends and Cid asking: a friend's gift collected from its card (an
+        /// energy), the other's by collect all (then nothing is left to collect), Cid's request refused
+        /// by refuse all, and a friend fought from its card (its army, named after it).
+        /// </summary>
+        [Fact]
+        public void Friends_gifts_are_collected_requests_refused_and_a_friend_fought()
+        {
+            Home.LogIn();
+            Home.BackToMain();
+            var friends = MonoSingleton<JL_FriendDatamanage>.instance;
+            var home = Home.Player.State<GameServer.HomeHandlers.HomeState>();
+            var before = new[] { home.Friends.ToList(), home.AskedBy.ToList(), home.Black.ToList() };
+            lock (home)
+            {
+                home.Friends.Clear();
+                home.Friends.AddRange(new[] { 20001, 20002 });
+                home.Fetched.Clear();
+                home.AskedBy.Clear();
+                home.AskedBy.Add(20003);
+                home.Black.Clear();
+            }
+            var role = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            int energy = role.Energy;
+            Home.SecondPage();
+            Assert.True(Home.Click("MainPanel/BottomFunctionModel/SecondPage/FriendBtn", () => friends.MyAllFriendsList.Count == 2 && friends.MyAllFriendsList.All(f => f.RoleGetFetch == 1), 60f));
+            Assert.True(Game.RunUntil(() => Text("LineFriendsPanel/MainLayer/CountGet") == "5"));
+            Assert.True(Home.Click(Home.FriendCard + "/BtnIconGet/BtnIcon", () => role.Energy == energy + 1 && Text("LineFriendsPanel/MainLayer/CountGet") == "4", 60f));
+            Assert.True(Home.Click("LineFriendsPanel/MainLayer/BtnList/BtnGetAll", () => role.Energy == energy + 2 && friends.MyAllFriendsList.All(f => f.RoleGetFetch == 2), 60f));
+            int collected = Home.Tips("Nothing to collect");
+            Assert.True(Home.Click("LineFriendsPanel/MainLayer/BtnList/BtnGetAll", () => Home.Tips("Nothing to collect") > collected, 60f));
+            Assert.Equal(energy + 2, role.Energy);
+
+            const string applicant = "FriendsApplyPanel/Layer/ApplyList/ScrollView/WrapContent/0";
+            Assert.True(Home.Click("LineFriendsPanel/MainLayer/BtnList/BtnApply", () => Text(applicant + "/Info/Name") == "Cid", 60f));
+            Assert.True(Home.Click("FriendsApplyPanel/Layer/BtnRejectAll", () => friends.FriendsApplyList.Count == 0, 60f));
+            Assert.Empty(home.AskedBy);
+            Assert.True(Home.Click("FriendsApplyPanel/Mask", () => Game.Window("FriendsApplyPanel") == null));
+
+            string name = Text(Home.FriendCard + "/Info/Name");
+            Assert.True(Home.Click(Home.FriendCard, () => Device.Find("LineFriendsPanel/FriendsInfoPanel") != null));
+            Assert.True(Home.Click("LineFriendsPanel/FriendsInfoPanel/Layer/BtnFight", () => Text("FightPanel/Container/TopLayer/RivalInfo/Name") == name, 60f));
+            Assert.True(Game.RunUntil(() => Game.Window("FightResultPanel") != null, 120f));
+            const string won = "FightResultPanel/UIPanel/VictoryLayer/Layer/BtnConfirm", lost = "FightResultPanel/UIPanel/FailureLayer";
+            Assert.True(Game.RunUntil(() => Device.Find(won) != null || Device.Find(lost) != null));
+            Assert.True(Home.Click(Device.Find(won) != null ? won : lost, () => Game.Window("MainPanel") != null && Game.Window("FightPanel") == null, 30f));
+            Home.BackToMain();
+            lock (home)
+            {
+                home.Friends.Clear();
+                home.Friends.AddRange(before[0]);
+                home.AskedBy.Clear();
+                home.AskedBy.AddRange(before[1]);
+                home.Black.Clear();
+                home.Black.AddRange(before[2]);
+                home.Fetched.Clear();
+            }
+        }
+
+        /// <summary>
+        /// The mystery tree opened: its fourth slot bought (price 208), the sprout in it changed to a
+        /// Soul Fruit (FruitList 2's price 217) and improved, a pick bought (price 212); then, Bob a
+        /// friend, his tree visited, a ripe fruit of it fed and one ready to harvest stolen from.
+        /// </summary>
+        [Fact]
+        public void The_mystery_trees_slot_sprout_and_uses_are_bought_and_a_friends_tree_fed_and_stolen_from()
+        {
+            Home.LogIn();
+            Home.BackToMain();
+            const string tree = "MysteryTreePanel/MainContainer/";
+            var home = Home.Player.State<GameServer.HomeHandlers.HomeState>();
+            var role = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            Assert.True(Home.Click("JL_MainScene/Map/Build_7", () => Game.Window("MysteryTreePanel") != null));
+            if (home.Fruits.Count == 0)
+            {
+                Assert.True(Home.Click("MysteryTreePanel/OpenSystem/OpenBtn", () => Device.Find(tree + "FruitList/fruit3/Lock/UnlockBtn") != null, 60f));
+            }
+            int diamonds = role.Diamond;
+            Assert.Equal("100", Text(tree + "FruitList/fruit3/Lock/UnlockBtn/Label"));
+            Assert.True(Home.Click(tree + "FruitList/fruit3/Lock/UnlockBtn", () => Text(tree + "FruitList/fruit3/Name") != null && role.Diamond == diamonds - 100, 60f));
+            Assert.True(Home.Click(tree + "FruitList/fruit3", () => Device.Find("MysteryTreePanel/FruitInfo1") != null));
+            Assert.True(Home.Click("MysteryTreePanel/FruitInfo1/ChoiceBtn", () => Text("MysteryTreePanel/ChoiceFruit/ScrollView/Grid/1/Name") == "Soul Fruit"));
+            Assert.Equal("50", Text("MysteryTreePanel/ChoiceFruit/ScrollView/Grid/1/BuyBtn/Num"));
+            Assert.True(Home.Click("MysteryTreePanel/ChoiceFruit/ScrollView/Grid/1/BuyBtn", () => Text(tree + "FruitList/fruit3/Name").Contains("Soul Fruit"), 60f));
+            Assert.Equal(diamonds - 150, role.Diamond);
+            Assert.True(Home.Click(tree + "FruitList/fruit3", () => Device.Find("MysteryTreePanel/FruitInfo1") != null));
+            Assert.True(Home.Click("MysteryTreePanel/FruitInfo1/PromoteBtn", () => Text("MysteryTreePanel/FruitInfo1/BG/Function/Quality/EXP_Slide/EXP") == "5/10", 60f));
+            Assert.True(Home.Click("MysteryTreePanel/FruitInfo1/ColseButton", () => Device.Find("MysteryTreePanel/FruitInfo1") == null));
+            Assert.True(Home.Click(tree + "Num/Pick/PlusBtn", () => Text(tree + "Num/Pick") == "4", 60f));
+            Assert.Equal(diamonds - 170, role.Diamond);
+            Home.BackToMain();
+
+            var before = home.Friends.ToList();
+            lock (home)
+            {
+                home.Friends.Clear();
+                home.Friends.Add(20002);
+            }
+            var trees = MonoSingleton<MysteryTreeDataManage>.instance;
+            Home.SecondPage();
+            Game.Frames(60);   // the tree's own request of it (at its opening) is 1.5 s behind: the friend list's comes past its cooldown
+            Assert.True(Home.Click("MainPanel/BottomFunctionModel/SecondPage/FriendBtn", () => trees.FriendDataList.Count == 1, 60f));
+            Home.BackToMain();
+            Assert.True(Home.Click("JL_MainScene/Map/Build_7", () => Text(tree + "BoxRight/Control/ScrollView/warp/0/FriendName") == "Bob"));
+            Assert.True(Home.Click(tree + "BoxRight/Control/ScrollView/warp/0", () => Text(tree + "RoleName") == "Bob's Tree", 60f));
+            Assert.True(Home.Click(tree + "FruitList/fruit1", () => Device.Find(tree + "FruitList/fruit1/BtnInteract/Feed") != null));
+            Assert.True(Home.Click(tree + "FruitList/fruit1/BtnInteract/Feed", () => Text(tree + "Num/Feed") == "2", 60f));
+            int gold = role.Gold;
+            Assert.True(Home.Click(tree + "FruitList/fruit2", () => Device.Find(tree + "FruitList/fruit2/BtnInteract/Catalysis") != null));
+            Assert.True(Home.Click(tree + "FruitList/fruit2/BtnInteract/Catalysis", () => Text(tree + "Num/Steal") == "2" && role.Gold == gold + 100, 60f));
+            // stolen from once: a second steal is refused by the window
+            Assert.True(Home.Click(tree + "FruitList/fruit2", () => Device.Find(tree + "FruitList/fruit2/BtnInteract/Catalysis") != null));
+            Device.Click(tree + "FruitList/fruit2/BtnInteract/Catalysis");
+            Game.Frames(30);
+            Assert.Equal("2", Text(tree + "Num/Steal"));
+            Home.BackToMain();
+            lock (home)
+            {
+                home.Friends.Clear();
+                home.Friends.AddRange(before);
+            }
         }
 
         [Fact]
