@@ -1,6 +1,6 @@
 // The game server's stand-in: the ui-union part's requests: alliances (list, find, create, apply,
-// details, notice, members' updates, shop, kits, lanterns), the alliance war (enter, battle info,
-// strongholds, score rank, reports, offices, uses, rank rewards), the arena (rivals, challenges and
+// details, notice, members' updates, the members' and leader's actions, shop, kits, lanterns), the alliance war (enter, battle info,
+// strongholds and their actions, score rank, reports, offices, uses, rank rewards), the arena (rivals, challenges and
 // their count, buying challenges) and robbing granaries (targets, raids and their count, results,
 // raid records, buying raids), the alliance's skills, offering seats and dungeon, the stairs (ladder
 // list, challenges, results, reports), the country battle (its phase, sign-up, chat, city fights, rank), the world
@@ -36,6 +36,9 @@ namespace GameServer
         public static int WarOpensIn = 60;
         /// <summary>Seconds the alliance war runs once open.</summary>
         public static int WarLasts = 1800;
+        /// <summary>Seconds from the start of an alliance's dissolving until its leader may confirm it (the alliance window counts a day).</summary>
+        public static int DissolveIn = DAY;
+        const int DAY = 86400;
 
         const int CODE_NAME_TAKEN = 37196;      //联盟名已存在
         const int CODE_NO_FACTION = 37198;      //联盟不存在
@@ -44,8 +47,28 @@ namespace GameServer
         const int CODE_NO_RIGHT = 40238;        //没有权限
         const int CODE_TAKEN = 38022;           //据点已被占领
         const int CODE_CLAIMED = 38030;         //奖励已领取
+        const int CODE_ADMIRED = 37192;         //今日已膜拜
+        const int CODE_NO_GOLD = 37226;         //金币不足
+        const int CODE_SHORT_DIAMONDS = 37227;  //钻石不足
+        const int CODE_LEADER_STAYS = 37229;    //盟主须先转让
+        const int CODE_NO_VIGOUR = 37237;       //联盟活跃不足
+        const int CODE_TOP_LEVEL = 40237;       //无下一等级
+        const int CODE_NONE_TO_TAKE = 40053;    //今日无可领取
+        const int CODE_OWN_FIRE = 38023;        //不能火攻本盟
+        const int CODE_NOT_ALLY = 38024;        //只能支援本盟
+        const int CODE_OWN_DRIVE = 38025;       //不能驱逐本盟
+        const int CODE_OWN_CITY = 38026;        //本盟已占
+        const int CODE_NO_SUPPORT = 38027;      //据点支援已满
+        const int CODE_NO_FIRE = 38028;         //据点火攻已满
+        const int CODE_NOT_HERE = 38029;        //此处不可用
 
         const int STRONGHOLDS = 8;              //每城据点数
+        /// <summary>Supports and fires a stronghold takes while one holder keeps it.</summary>
+        const int STRONGHOLD_SKILLS = 3;
+        /// <summary>Days a leader is away before a member may take over the lead (as the roster's take-over button shows).</summary>
+        const int ABSENT_DAYS = 3;
+        /// <summary>The reward row the admire reward gives.</summary>
+        const int ADMIRE_REWARD = 10002;
 
         public class Union
         {
@@ -81,8 +104,27 @@ namespace GameServer
             public string Notice = "";
             /// <summary>Wishes made at each of the four lanterns (LaternReward rows 1 to 4).</summary>
             public readonly int[] Wishes = new int[4];
-            /// <summary>Its log: members let in (39241) and totems researched (39245).</summary>
+            /// <summary>Its log: members let in (39241) and leaving (39242), admires (39243) and totems researched (39245).</summary>
             public readonly List<FactionRecordUnit> Records = new List<FactionRecordUnit>();
+            /// <summary>Its vigour: to spend (on levels), gathered in all, gathered today; and the admires made today.</summary>
+            public int Vigour, AllVigour, TodayVigour, Admires;
+            /// <summary>When its dissolving may be confirmed (seconds since 1970); 0 while none is started.</summary>
+            public int DissolveAt;
+            /// <summary>Its dungeon's reset rule: 0 from the highest level reached, 1 from the one below.</summary>
+            public int ResetRule;
+        }
+
+        /// <summary>
+        /// A member's admiring: the Union_Donate tier it admired with today (0 none) and the admire
+        /// reward taken; its contribution today and in all, the coin of it left to learn skills
+        /// with, and the skills it learned (level by skill).
+        /// </summary>
+        public class Admirer
+        {
+            public int Tier;
+            public bool Taken;
+            public int Today, All, Coin;
+            public readonly Dictionary<int, int> Learned = new Dictionary<int, int>();
         }
 
         /// <summary>A member's alliance activities of the day: the kits opened, the lantern wished at (1 to 4; 0 none), the lantern rewards taken.</summary>
@@ -112,6 +154,8 @@ namespace GameServer
             }
             /// <summary>Stronghold holders by city and 1-based position; 0 is empty.</summary>
             public readonly Dictionary<int, int[]> Holders = new Dictionary<int, int[]>();
+            /// <summary>Supports and fires each stronghold took from its holder's allies and enemies, by city as Holders.</summary>
+            public readonly Dictionary<int, int[]> Supported = new Dictionary<int, int[]>(), Fired = new Dictionary<int, int[]>();
             public readonly List<BattleRecordMsg> Records = new List<BattleRecordMsg>();
 
             public bool IsOpen
@@ -128,6 +172,18 @@ namespace GameServer
                     Holders[type] = holders;
                 }
                 return holders;
+            }
+
+            /// <summary>A count kept for each stronghold of a city (Supported, Fired).</summary>
+            public int[] Count(Dictionary<int, int[]> counts, int type)
+            {
+                int[] city;
+                if (!counts.TryGetValue(type, out city))
+                {
+                    city = new int[City(type).Length];
+                    counts[type] = city;
+                }
+                return city;
             }
         }
 
@@ -149,15 +205,18 @@ namespace GameServer
             return wars.GetValue(s.World, NewWar);
         }
 
+        /// <summary>The stand-in's own roles, in the order of their strongholds (see Garrison).</summary>
+        static readonly string[] StandIns = { "Dara", "Emil", "Faye", "Gus" };
+
         /// <summary>
         /// The alliances of a new world: the stand-in's own roles act in them, Dara leading Northwind
-        /// from the start and Emil asking to join each alliance a player founds while he is in none.
+        /// from the start and the others asking to join each alliance a player founds while they are in none.
         /// </summary>
         static War NewWar(World world)
         {
             var war = new War();
             Player dara = StandIn(world, "Dara");
-            StandIn(world, "Emil");
+            for (int i = 1; i < StandIns.Length; i++) StandIn(world, StandIns[i]);
             var u = new Union { Id = war.NextUnionId++, Name = "Northwind", Icon = 1, LeaderId = dara.Id };
             u.Members.Add(dara.Id);
             war.Unions.Add(u.Id, u);
@@ -185,6 +244,20 @@ namespace GameServer
             r.On<ReqAgreeFaction>(Faction, (ushort)CmdFactionType.SC_FACTION_AGREE_REQ, Agree);
             r.On<ReqSetViceLeader>(Faction, (ushort)CmdFactionType.SC_SET_VICE_LEADER, SetViceLeader);
             r.On<ReqKickFaction>(Faction, (ushort)CmdFactionType.SC_KICK_FACTION, Kick);
+            r.On<ReqAgreeFaction>(Faction, (ushort)CmdFactionType.SC_FACTION_REFUSE_REQ, Refuse);
+            r.On(Faction, (ushort)CmdFactionType.SC_FACTION_REFUSE_ALLREQ, RefuseAll);
+            r.On<ReqJoinFaction>(Faction, (ushort)CmdFactionType.SC_FACTION_REMOVE_REQ, CancelJoin);
+            r.On<ReqLookFactionInfo>(Faction, (ushort)CmdFactionType.SC_LOOK_FACTION_INFO, Look);
+            r.On<ReqLeaveFaction>(Faction, (ushort)CmdFactionType.SC_LEAVE_FACTION, Leave);
+            r.On<ReqTransLeader>(Faction, (ushort)CmdFactionType.SC_TRANS_LEADER, TransLeader);
+            r.On(Faction, (ushort)CmdFactionType.SC_REQ_CHANGE_FACTION_LEADER, TakeOver);
+            r.On<ReqSetElders>(Faction, (ushort)CmdFactionType.SC_SET_ELDERS, SetElders);
+            r.On<ReqSetMember>(Faction, (ushort)CmdFactionType.SC_SET_MEMBER, SetMember);
+            r.On<ReqFactionAdmire>(Faction, (ushort)CmdFactionType.SC_FACTION_ADMIRE, Admire);
+            r.On(Faction, (ushort)CmdFactionType.SC_FETCH_BE_ADMIRE_REWARD, AdmireReward);
+            r.On(Faction, (ushort)CmdFactionType.SC_UPLEVEL_FACTION, LevelUp);
+            r.On<ReqDissolveFaction>(Faction, (ushort)CmdFactionType.SC_RET_DISSOLVE_FACTION, Dissolve);
+            r.On(Faction, (ushort)CmdFactionType.SC_SURE_DISSOLVE_FACTION, SureDissolve);
             r.On<ReqSetFactionNotice>(Faction, (ushort)CmdFactionType.SC_SET_FACTION_NOTICE, SetNotice);
             r.On(Faction, (ushort)CmdFactionType.SC_QEQ_FACIONT_RECORD, Records);
             // What the alliance window asks for when it opens: its shops (the goods bought) and its dungeon.
@@ -201,12 +274,19 @@ namespace GameServer
             r.On<SubAttFactionFBRezultMsg>(Faction, (ushort)SYSTEMCmd.SC_QEQ_SUB_FACIONT_FB_REZULT, DungeonResult);
             r.On<ReqFactionBossAeardInfoMsg>(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_FBAWARD_INFO, DungeonChest);
             r.On<ReqFactionBossAeardMsg>(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_FB_GETAWARD, DungeonBox);
+            r.On(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_FB_DIMAGERANK, DamageRank);
+            r.On<ReqResetFBRuleMsg>(Faction, (ushort)SYSTEMCmd.SC_UPDATE_FACIONT_FB_RESETRULE, ResetRule);
 
             r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_ENTER_FACTION_MAP, EnterMap);
             r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_LEAVE_FACTION_MAP, s => s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_LEAVE_FACTION_MAP, new leaveMapRet()));
             r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_REQUEST_BATTLE_INFO, BattleInfo);
             r.On<ReqFactionCityUnitInfo>(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_BATTLECITY_INFO, CityUnits);
             r.On<ReqGrabEmptyCity>(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_GRAB_EMPTYCITY, GrabEmptyCity);
+            r.On<ReqLeaveCity>(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_LEAVE_CITY, LeaveCity);
+            r.On<ReqGrabOtherCity>(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_GRAB_OTHERCITY, GrabOtherCity);
+            r.On<ReqDriveOtherCity>(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_DRIVE_OTHERCITY, DriveOtherCity);
+            r.On<SupportFactionElem>(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_SUPPORT_FACTION_ELEM, Support);
+            r.On<FireOtherFactionElem>(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_FIRE_OTHERFACTION_ELEM, Fire);
             r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_BATTLE_SCORERANK, ScoreRank);
             r.On<ReqBattleRecord>(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_BATTLE_RECORD, BattleRecord);
             r.On<ReqAppointOffice>(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_BEFORE_WAR_APPOINT, Appoint);
@@ -233,6 +313,7 @@ namespace GameServer
 
             r.On(Faction, (ushort)CmdFactionType.SC_QEQ_FACIONT_SKILL, Skills);
             r.On<LearnFactionSkillMsg>(Faction, (ushort)CmdFactionType.SC_LEARN_FACIONT_SKILL, Research);
+            r.On<LearnMyFactionSkillMsg>(Faction, (ushort)CmdFactionType.SC_LEARN_MYFACIONT_SKILL, Learn);
             r.On<ReqFactionWineMsg>(Faction, (ushort)CmdFactionType.SC_QEQ_FACIONT_WINE, Wine);
 
             r.On(Pvp, (ushort)CmdMainType.ROOTPVP_CS_GETWEEKARENA_REQ, StairsList);
@@ -278,7 +359,11 @@ namespace GameServer
                 faction_level = u.Level,
                 icon_id = u.Icon,
                 leader_name = leader != null ? leader.Name : "",
-                faction_notice = u.Notice
+                faction_notice = u.Notice,
+                all_active = u.AllVigour,
+                cur_all_active = u.Vigour,
+                today_active = u.TodayVigour,
+                give_up_time = GiveUpTime(u)
             };
             for (int i = 0; i < u.Wishes.Length; i++)
             {
@@ -292,8 +377,11 @@ namespace GameServer
             Player p = s.World.Find(id);
             int office;
             u.Offices.TryGetValue(id, out office);
+            Admirer admirer = p != null ? p.State<Admirer>() : new Admirer();
             return new FactionMemberProp
             {
+                today_active = admirer.Today,
+                all_active = admirer.All,
                 league_id = id,
                 league_name = p != null ? p.Name : "",
                 league_level = p != null ? p.Level : 1,
@@ -342,6 +430,23 @@ namespace GameServer
             s.Reply(Faction, (ushort)CmdFactionType.SC_FIND_FACTION, ret);
         }
 
+        /// <summary>Another alliance's details, as a row of the search window is clicked.</summary>
+        static void Look(Session s, ReqLookFactionInfo req)
+        {
+            War war = WarOf(s);
+            var ret = new RetLookFactionInfo { ret_code = CODE_NO_FACTION };
+            lock (war)
+            {
+                Union u;
+                if (war.Unions.TryGetValue(req.faction_id, out u))
+                {
+                    ret.info = Detail(s, u);
+                    ret.ret_code = 0;
+                }
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_LOOK_FACTION_INFO, ret);
+        }
+
         static void CreateFaction(Session s, ReqCreateFaction req)
         {
             War war = WarOf(s);
@@ -368,8 +473,11 @@ namespace GameServer
                     u.Members.Add(s.Player.Id);
                     war.Unions.Add(u.Id, u);
                     me.UnionId = u.Id;
-                    Player emil = s.World.Login("stand-in Emil");
-                    if (emil.State<Fighter>().UnionId == 0) u.Applicants.Add(emil.Id);
+                    foreach (string name in StandIns)
+                    {
+                        Player asker = s.World.Login("stand-in " + name);
+                        if (asker.State<Fighter>().UnionId == 0) u.Applicants.Add(asker.Id);
+                    }
                     ret.info = Detail(s, u);
                     ret.member = Member(s, u, s.Player.Id);
                 }
@@ -407,6 +515,19 @@ namespace GameServer
             s.Reply(Faction, (ushort)CmdFactionType.SC_JOIN_FACTION, ret);
         }
 
+        /// <summary>An application withdrawn; refused when the alliance holds none from the role.</summary>
+        static void CancelJoin(Session s, ReqJoinFaction req)
+        {
+            War war = WarOf(s);
+            var ret = new RetJoinFaction { faction_id = req.faction_id };
+            lock (war)
+            {
+                Union u;
+                if (!war.Unions.TryGetValue(req.faction_id, out u) || !u.Applicants.Remove(s.Player.Id)) ret.ret_code = CODE_NO_FACTION;
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_FACTION_REMOVE_REQ, ret);
+        }
+
         static void FactionInfo(Session s)
         {
             War war = WarOf(s);
@@ -428,6 +549,8 @@ namespace GameServer
                     }
                     ret.my_reward = me.MyReward;
                     ret.team_reward = me.TeamReward;
+                    ret.is_donate = s.Player.State<Admirer>().Tier;
+                    ret.info.league_active = s.Player.State<Admirer>().Coin;
                     Activities day = s.Player.State<Activities>();
                     ret.kits = day.Kits ? 1 : 0;
                     ret.bless = day.Wished;
@@ -502,6 +625,44 @@ namespace GameServer
             ApplyList(s, (ushort)CmdFactionType.SC_FACTION_AGREE_REQ, code, code == 0 ? req.league_id : 0);
         }
 
+        static void Refuse(Session s, ReqAgreeFaction req)
+        {
+            TurnAway(s, (ushort)CmdFactionType.SC_FACTION_REFUSE_REQ, req.league_id);
+        }
+
+        static void RefuseAll(Session s)
+        {
+            TurnAway(s, (ushort)CmdFactionType.SC_FACTION_REFUSE_ALLREQ, 0);
+        }
+
+        /// <summary>An applicant (0: every applicant) turned away by a member with the right to approve; the applicants left are sent back.</summary>
+        static void TurnAway(Session s, ushort command, int id)
+        {
+            War war = WarOf(s);
+            int code = 0;
+            lock (war)
+            {
+                Union u;
+                if (!war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u) || (id != 0 && !u.Applicants.Contains(id)))
+                {
+                    code = CODE_NO_FACTION;
+                }
+                else if (!u.Right(s.Player.Id, "Approve"))
+                {
+                    code = CODE_NO_RIGHT;
+                }
+                else if (id != 0)
+                {
+                    u.Applicants.Remove(id);
+                }
+                else
+                {
+                    u.Applicants.Clear();
+                }
+            }
+            ApplyList(s, command, code, 0);
+        }
+
         /// <summary>A member with the right names another member vice leader; the members' update carries the new ranks.</summary>
         static void SetViceLeader(Session s, ReqSetViceLeader req)
         {
@@ -531,6 +692,128 @@ namespace GameServer
             }
             s.Reply(Faction, (ushort)CmdFactionType.SC_SET_VICE_LEADER, ret);
             if (update.update_info.Count > 0) s.Reply(Faction, (ushort)CmdFactionType.SC_UPDATE_FACTION_MEMBER_INFO, update);
+        }
+
+        /// <summary>The members' update carrying the ranks of those members.</summary>
+        static void SendPositions(Session s, Union u, params int[] ids)
+        {
+            var update = new UpdateFactionMemberInfo { update_type = FactionUpdateType.faction_update_type_update };
+            foreach (int id in ids)
+            {
+                if (u.Members.Contains(id)) update.update_info.Add(new FactionMemInfoItem { league_id = id, type_id = FactionMemberInfoType.faction_member_info_type_position, int_val = u.Position(id) });
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_UPDATE_FACTION_MEMBER_INFO, update);
+        }
+
+        /// <summary>The leader (the Leader right) hands the lead to another member and is a member then; the ranks are sent first.</summary>
+        static void TransLeader(Session s, ReqTransLeader req)
+        {
+            War war = WarOf(s);
+            var ret = new RetTransLeader();
+            lock (war)
+            {
+                Union u;
+                if (!war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u) || !u.Members.Contains(req.league_id) || req.league_id == s.Player.Id)
+                {
+                    ret.ret_code = CODE_NO_FACTION;
+                }
+                else if (!u.Right(s.Player.Id, "Leader"))
+                {
+                    ret.ret_code = CODE_NO_RIGHT;
+                }
+                else
+                {
+                    u.Positions.Remove(req.league_id);
+                    u.LeaderId = req.league_id;
+                    SendPositions(s, u, req.league_id, s.Player.Id);
+                }
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_TRANS_LEADER, ret);
+        }
+
+        /// <summary>
+        /// A member takes the lead of a leader away ABSENT_DAYS days or more (not in the game since
+        /// its last entry); refused (recode) while the leader is not. The ranks are sent first.
+        /// </summary>
+        static void TakeOver(Session s)
+        {
+            War war = WarOf(s);
+            var ret = new RetChangeFactionLeaderMsg { recode = CODE_NO_RIGHT };
+            lock (war)
+            {
+                Union u;
+                if (war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u) && u.LeaderId != s.Player.Id)
+                {
+                    Player leader = s.World.Find(u.LeaderId);
+                    if (leader == null || (leader.Session == null && Epoch(DateTime.UtcNow) - leader.LastLogin >= ABSENT_DAYS * DAY))
+                    {
+                        int old = u.LeaderId;
+                        u.Positions.Remove(s.Player.Id);
+                        u.LeaderId = s.Player.Id;
+                        ret.recode = 0;
+                        SendPositions(s, u, s.Player.Id, old);
+                    }
+                }
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_REQ_CHANGE_FACTION_LEADER, ret);
+        }
+
+        /// <summary>
+        /// A member with the Elder right names a member below its own rank elder, the elder of that
+        /// seat (old_league_id) going back to member; the ranks are sent first.
+        /// </summary>
+        static void SetElders(Session s, ReqSetElders req)
+        {
+            War war = WarOf(s);
+            var ret = new RetSetElders();
+            lock (war)
+            {
+                Union u;
+                if (!war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u) || !u.Members.Contains(req.league_id))
+                {
+                    ret.ret_code = CODE_NO_FACTION;
+                }
+                else if (!u.Right(s.Player.Id, "Elder") || u.Position(req.league_id) <= u.Position(s.Player.Id))
+                {
+                    ret.ret_code = CODE_NO_RIGHT;
+                }
+                else
+                {
+                    if (req.old_league_id != req.league_id && u.Position(req.old_league_id) == 3) u.Positions.Remove(req.old_league_id);
+                    u.Positions[req.league_id] = 3;
+                    SendPositions(s, u, req.league_id, req.old_league_id);
+                }
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_SET_ELDERS, ret);
+        }
+
+        /// <summary>
+        /// An officer below the asker's rank put back to member, by the right over its post
+        /// (Vice_Leader for a vice leader, Elder for an elder); the ranks are sent first.
+        /// </summary>
+        static void SetMember(Session s, ReqSetMember req)
+        {
+            War war = WarOf(s);
+            var ret = new RetSetMember();
+            lock (war)
+            {
+                Union u;
+                int pos = 4;
+                if (!war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u) || !u.Members.Contains(req.league_id))
+                {
+                    ret.ret_code = CODE_NO_FACTION;
+                }
+                else if ((pos = u.Position(req.league_id)) == 4 || !u.Right(s.Player.Id, pos == 2 ? "Vice_Leader" : "Elder") || pos <= u.Position(s.Player.Id))
+                {
+                    ret.ret_code = CODE_NO_RIGHT;
+                }
+                else
+                {
+                    u.Positions.Remove(req.league_id);
+                    SendPositions(s, u, req.league_id);
+                }
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_SET_MEMBER, ret);
         }
 
         /// <summary>The alliance's log.</summary>
@@ -706,6 +989,236 @@ namespace GameServer
             s.Reply(Faction, (ushort)CmdFactionType.SC_KICK_FACTION, ret);
         }
 
+        /// <summary>The role's alliance, as the role's data updates carry it.</summary>
+        static void SendFactionId(Session s, int id)
+        {
+            var update = new UpdateLeagueData();
+            update.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_FactionID, value = id });
+            s.Reply((ushort)CmdRootType.CMD_ROOT_LEAGUE, (ushort)CmdMainType.ROOTLEAGUE_SC_MAIN_CHANGE_INFO, update);
+        }
+
+        /// <summary>A member leaves its alliance (its leader hands over the lead first); the role's alliance, none, is sent first.</summary>
+        static void Leave(Session s, ReqLeaveFaction req)
+        {
+            War war = WarOf(s);
+            Fighter me = s.Player.State<Fighter>();
+            var ret = new RetLeaveFaction();
+            lock (war)
+            {
+                Union u;
+                if (!war.Unions.TryGetValue(me.UnionId, out u))
+                {
+                    ret.ret_code = CODE_NO_FACTION;
+                }
+                else if (u.LeaderId == s.Player.Id)
+                {
+                    ret.ret_code = CODE_LEADER_STAYS;
+                }
+                else
+                {
+                    u.Members.Remove(s.Player.Id);
+                    u.Positions.Remove(s.Player.Id);
+                    u.Offices.Remove(s.Player.Id);
+                    me.UnionId = 0;
+                    u.Records.Add(new FactionRecordUnit { record_id = 39242, ntime = Epoch(DateTime.UtcNow), sname = s.Player.Name });
+                }
+            }
+            if (ret.ret_code == 0) SendFactionId(s, 0);
+            s.Reply(Faction, (ushort)CmdFactionType.SC_LEAVE_FACTION, ret);
+        }
+
+        /// <summary>The alliance's update: its vigour (today's, in all, to spend), level and dissolving start.</summary>
+        static void SendInfo(Session s, Union u)
+        {
+            var update = new UpdateFactionInfo { update_type = FactionUpdateType.faction_update_type_update };
+            update.update_info.Add(new FactionInfoItem { type_id = FactionInfoType.faction_info_type_contribution, int_val = u.TodayVigour });
+            update.update_info.Add(new FactionInfoItem { type_id = FactionInfoType.faction_info_type_allcontribution, int_val = u.AllVigour });
+            update.update_info.Add(new FactionInfoItem { type_id = FactionInfoType.faction_info_type_curcontribution, int_val = u.Vigour });
+            update.update_info.Add(new FactionInfoItem { type_id = FactionInfoType.faction_info_type_level, int_val = u.Level });
+            update.update_info.Add(new FactionInfoItem { type_id = FactionInfoType.faction_info_type_time, int_val = GiveUpTime(u) });
+            s.Reply(Faction, (ushort)CmdFactionType.SC_UPDATE_FACTION_INFO, update);
+        }
+
+        /// <summary>
+        /// A member admires once a day at a Union_Donate tier: its Price paid in its CostType (refused
+        /// when short), its Liveness added to the alliance's vigour and its Contribution to the
+        /// member's and to its coin. The alliance's and the member's updates and the coin are sent first.
+        /// </summary>
+        static void Admire(Session s, ReqFactionAdmire req)
+        {
+            War war = WarOf(s);
+            Admirer me = s.Player.State<Admirer>();
+            var row = Tables.Row("Union_Donate", req.type_id);
+            var ret = new RetFactionAdmire { type_id = req.type_id };
+            lock (war)
+            {
+                Union u;
+                if (!war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u) || row == null)
+                {
+                    ret.ret_code = CODE_NO_FACTION;
+                }
+                else if (me.Tier != 0)
+                {
+                    ret.ret_code = CODE_ADMIRED;
+                }
+                else if (!HeroesHandlers.Pay(s, s.Player.State<HeroesState>(), row, 1))
+                {
+                    ret.ret_code = Tables.Int(row, "CostType") == 700005 ? CODE_NO_GOLD : CODE_SHORT_DIAMONDS;
+                }
+                else
+                {
+                    int vigour = Tables.Int(row, "Liveness"), contribution = Tables.Int(row, "Contribution");
+                    me.Tier = req.type_id;
+                    u.Vigour += vigour;
+                    u.AllVigour += vigour;
+                    u.TodayVigour += vigour;
+                    u.Admires++;
+                    me.Today += contribution;
+                    me.All += contribution;
+                    me.Coin += contribution;
+                    ret.active_num = me.Coin;
+                    u.Records.Add(new FactionRecordUnit { record_id = 39243, ntime = Epoch(DateTime.UtcNow), sname = s.Player.Name, nparam1 = req.type_id });
+                    SendInfo(s, u);
+                    var member = new UpdateFactionMemberInfo { update_type = FactionUpdateType.faction_update_type_update };
+                    member.update_info.Add(new FactionMemInfoItem { league_id = s.Player.Id, type_id = FactionMemberInfoType.faction_member_info_type_contribution, int_val = me.Today });
+                    member.update_info.Add(new FactionMemInfoItem { league_id = s.Player.Id, type_id = FactionMemberInfoType.faction_member_info_type_allcontribution, int_val = me.All });
+                    s.Reply(Faction, (ushort)CmdFactionType.SC_UPDATE_FACTION_MEMBER_INFO, member);
+                    s.Reply(Faction, (ushort)CmdFactionType.SC_UPDATE_FACTION_COIN, new UpdateFactionCoin { coin = me.Coin });
+                }
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_FACTION_ADMIRE, ret);
+        }
+
+        /// <summary>
+        /// The admire reward (the reward row ADMIRE_REWARD's goods), taken once by a member of an
+        /// alliance who admired today; be_admire_num tells the alliance's admires today.
+        /// </summary>
+        static void AdmireReward(Session s)
+        {
+            War war = WarOf(s);
+            Admirer me = s.Player.State<Admirer>();
+            var ret = new RetFetchBeAdmire { ret_code = CODE_NONE_TO_TAKE };
+            lock (war)
+            {
+                Union u;
+                if (war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u) && me.Tier != 0 && !me.Taken)
+                {
+                    me.Taken = true;
+                    ret.ret_code = 0;
+                    ret.be_admire_num = u.Admires;
+                }
+            }
+            var row = Tables.Row("reward", ADMIRE_REWARD);
+            if (ret.ret_code == 0) HeroesHandlers.GiveAll(s, s.Player.State<HeroesState>(), HeroesHandlers.Pairs(row["Goods_List"], row["Number"]));
+            s.Reply(Faction, (ushort)CmdFactionType.SC_FETCH_BE_ADMIRE_REWARD, ret);
+        }
+
+        /// <summary>
+        /// A member with the Upgrade right raises the alliance a level while Union_Level has a row for
+        /// the next one, paying its level's Liveness_Cost from the alliance's vigour (refused when
+        /// short); the alliance's update is sent first.
+        /// </summary>
+        static void LevelUp(Session s)
+        {
+            War war = WarOf(s);
+            var ret = new RetUpLevelFaction();
+            lock (war)
+            {
+                Union u;
+                Dictionary<string, string> row = null;
+                if (!war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u))
+                {
+                    ret.ret_code = CODE_NO_FACTION;
+                }
+                else if (!u.Right(s.Player.Id, "Upgrade"))
+                {
+                    ret.ret_code = CODE_NO_RIGHT;
+                }
+                else if ((row = Tables.Row("Union_Level", u.Level)) == null || Tables.Row("Union_Level", u.Level + 1) == null)
+                {
+                    ret.ret_code = CODE_TOP_LEVEL;
+                }
+                else if (u.Vigour < Tables.Int(row, "Liveness_Cost"))
+                {
+                    ret.ret_code = CODE_NO_VIGOUR;
+                }
+                else
+                {
+                    u.Vigour -= Tables.Int(row, "Liveness_Cost");
+                    u.Level++;
+                    SendInfo(s, u);
+                }
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_UPLEVEL_FACTION, ret);
+        }
+
+        /// <summary>The dissolving's start as the alliance window reads it (a day before it may be confirmed); 0 while none is started.</summary>
+        static int GiveUpTime(Union u)
+        {
+            return u.DissolveAt == 0 ? 0 : u.DissolveAt - DAY;
+        }
+
+        /// <summary>
+        /// A member with the Dismiss right starts the alliance's dissolving (ntype 1), to be confirmed
+        /// DissolveIn seconds later, or stops it (2); the alliance's update carries its start.
+        /// </summary>
+        static void Dissolve(Session s, ReqDissolveFaction req)
+        {
+            War war = WarOf(s);
+            var ret = new DissolveFactionRet { ntype = req.ntype };
+            lock (war)
+            {
+                Union u;
+                if (!war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u))
+                {
+                    ret.ret_code = CODE_NO_FACTION;
+                }
+                else if (!u.Right(s.Player.Id, "Dismiss"))
+                {
+                    ret.ret_code = CODE_NO_RIGHT;
+                }
+                else
+                {
+                    u.DissolveAt = req.ntype == 1 ? Epoch(DateTime.UtcNow) + DissolveIn : 0;
+                    SendInfo(s, u);
+                }
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_RET_DISSOLVE_FACTION, ret);
+        }
+
+        /// <summary>
+        /// A member with the Dismiss right confirms the dissolving once due: the alliance ends and its
+        /// members are in none (those in the game sent their alliance, none).
+        /// </summary>
+        static void SureDissolve(Session s)
+        {
+            War war = WarOf(s);
+            var ret = new SureDissolveFactionRet { ret_code = CODE_NO_RIGHT };
+            var members = new List<Player>();
+            lock (war)
+            {
+                Union u;
+                if (war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u) && u.Right(s.Player.Id, "Dismiss") && u.DissolveAt != 0 && Epoch(DateTime.UtcNow) >= u.DissolveAt)
+                {
+                    war.Unions.Remove(u.Id);
+                    foreach (int id in u.Members)
+                    {
+                        Player p = s.World.Find(id);
+                        if (p == null) continue;
+                        p.State<Fighter>().UnionId = 0;
+                        members.Add(p);
+                    }
+                    ret.ret_code = 0;
+                }
+            }
+            foreach (Player p in members)
+            {
+                Session session = p.Session;
+                if (session != null) SendFactionId(session, 0);
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_SURE_DISSOLVE_FACTION, ret);
+        }
+
         /// <summary>Attacks on the alliance dungeon's bosses a day.</summary>
         const int DUNGEON_ATTACKS = 3;
 
@@ -732,6 +1245,12 @@ namespace GameServer
             var now = DateTime.UtcNow;
             Dungeon me = s.Player.State<Dungeon>();
             var ret = new RetFactionFBInfoMsg { fb_lev = 1, fb_start_lev = 1, fb_maxlev = 1, att_num = DUNGEON_ATTACKS - me.Used, start_time = Epoch(now.Date), end_time = Epoch(now.Date.AddDays(1)) };
+            War war = WarOf(s);
+            lock (war)
+            {
+                Union u;
+                if (war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u)) ret.reset_rule = u.ResetRule;
+            }
             foreach (int id in Tables.Ids("UnionInstance"))
             {
                 var row = Tables.Row("UnionInstance", id);
@@ -817,6 +1336,48 @@ namespace GameServer
             s.Reply(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_FB_GETAWARD, ret);
         }
 
+        /// <summary>The damage rank: the alliance's members by their damage to the dungeon's bosses, most first, with their attacks used.</summary>
+        static void DamageRank(Session s)
+        {
+            War war = WarOf(s);
+            var ret = new RetFactionBossDamageRankMsg();
+            lock (war)
+            {
+                Union u;
+                if (war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u))
+                {
+                    foreach (int id in u.Members)
+                    {
+                        Player p = s.World.Find(id);
+                        if (p == null) continue;
+                        Dungeon d = p.State<Dungeon>();
+                        int damage = 0;
+                        foreach (int done in d.Damage.Values) damage += done;
+                        ret.damage_list.Add(new FactionBossDamageUnit { league_id = id, att_num = d.Used, ndamage = damage });
+                    }
+                }
+            }
+            ret.damage_list.Sort((a, b) => b.ndamage.CompareTo(a.ndamage));
+            s.Reply(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_FB_DIMAGERANK, ret);
+        }
+
+        /// <summary>The leader or vice leader sets the dungeon's reset rule (0 or 1); the alliance's rule is sent back, unchanged when refused.</summary>
+        static void ResetRule(Session s, ReqResetFBRuleMsg req)
+        {
+            War war = WarOf(s);
+            var ret = new RetResetFBRuleMsg();
+            lock (war)
+            {
+                Union u;
+                if (war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u))
+                {
+                    if (u.Position(s.Player.Id) <= 2 && (req.reset_rule == 0 || req.reset_rule == 1)) u.ResetRule = req.reset_rule;
+                    ret.reset_rule = u.ResetRule;
+                }
+            }
+            s.Reply(Faction, (ushort)SYSTEMCmd.SC_UPDATE_FACIONT_FB_RESETRULE, ret);
+        }
+
         /// <summary>The alliance's researched skills.</summary>
         static void Skills(Session s)
         {
@@ -870,6 +1431,32 @@ namespace GameServer
                 }
             }
             s.Reply(Faction, (ushort)CmdFactionType.SC_LEARN_FACIONT_SKILL, ret);
+        }
+
+        /// <summary>
+        /// A member learns a skill one level up, no higher than its alliance researched it: the next
+        /// UnionSkill level's LearnCost taken from the member's coin and its Price paid (refused, the
+        /// level unchanged, when either is short); the coin left is sent first.
+        /// </summary>
+        static void Learn(Session s, LearnMyFactionSkillMsg req)
+        {
+            War war = WarOf(s);
+            Admirer me = s.Player.State<Admirer>();
+            int level, researched = 0;
+            me.Learned.TryGetValue(req.faction_skill_id, out level);
+            lock (war)
+            {
+                Union u;
+                if (war.Unions.TryGetValue(s.Player.State<Fighter>().UnionId, out u)) u.Skills.TryGetValue(req.faction_skill_id, out researched);
+                var next = Tables.PairRow("UnionSkill", req.faction_skill_id, level + 1);
+                if (next != null && level < researched && me.Coin >= Tables.Int(next, "LearnCost") && HeroesHandlers.Pay(s, s.Player.State<HeroesState>(), next, 1))
+                {
+                    me.Coin -= Tables.Int(next, "LearnCost");
+                    me.Learned[req.faction_skill_id] = ++level;
+                    s.Reply(Faction, (ushort)CmdFactionType.SC_UPDATE_FACTION_COIN, new UpdateFactionCoin { coin = me.Coin });
+                }
+            }
+            s.Reply(Faction, (ushort)CmdFactionType.SC_LEARN_MYFACIONT_SKILL, new LearnMyFactionSkillRetMsg { faction_skill_id = req.faction_skill_id, faction_skill_lev = level });
         }
 
         /// <summary>
@@ -979,8 +1566,8 @@ namespace GameServer
                 unit.occupant_icon_id = p != null ? p.Icon : 0;
                 unit.faction_id = u != null ? u.Id : 0;
                 unit.faction_name = u != null ? u.Name : "";
-                unit.occupant_support = 1;
-                unit.occupant_fire = 1;
+                unit.occupant_support = STRONGHOLD_SKILLS - war.Count(war.Supported, type)[index - 1];
+                unit.occupant_fire = STRONGHOLD_SKILLS - war.Count(war.Fired, type)[index - 1];
             }
             return unit;
         }
@@ -991,6 +1578,7 @@ namespace GameServer
             var ret = new RetFactionCityUnitInfo { city_type = req.city_type, page_index = req.page_index };
             lock (war)
             {
+                Garrison(s, war, req.city_type);
                 int[] city = war.City(req.city_type);
                 int count = req.show_count > 0 ? req.show_count : city.Length;
                 int first = (Math.Max(req.page_index, 1) - 1) * count;
@@ -1053,6 +1641,152 @@ namespace GameServer
             cities.mycity.AddRange(me.Cities);
             s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_UPDATE_CITY_CHANGE, cities);
             ScoreRank(s);
+        }
+
+        /// <summary>
+        /// The stand-in's own roles hold their strongholds while in an alliance: Dara and Emil the
+        /// first and second of the second and fourth cities, Faye and Gus those of the third and
+        /// fifth; each takes its own again when its city's strongholds are asked and it is empty.
+        /// </summary>
+        static void Garrison(Session s, War war, int type)
+        {
+            for (int i = 0; i < StandIns.Length; i++)
+            {
+                if (type < 2 || type > 5 || (type - i / 2) % 2 != 0) continue;
+                Player p = s.World.Login("stand-in " + StandIns[i]);
+                if (p.State<Fighter>().UnionId != 0 && war.City(type)[i % 2] == 0) Hand(s, war, type, i % 2 + 1, p.Id);
+            }
+        }
+
+        /// <summary>
+        /// A stronghold's holder changes (0: it is left empty): its supports and fires start over, the
+        /// new holder's cities hold its city, and the old holder's no more once it holds nothing there.
+        /// </summary>
+        static void Hand(Session s, War war, int type, int index, int holder)
+        {
+            int[] city = war.City(type);
+            Player old = s.World.Find(city[index - 1]);
+            city[index - 1] = holder;
+            war.Count(war.Supported, type)[index - 1] = 0;
+            war.Count(war.Fired, type)[index - 1] = 0;
+            if (old != null && Array.IndexOf(city, old.Id) < 0) old.State<Fighter>().Cities.Remove(type);
+            Player p = s.World.Find(holder);
+            if (p != null && !p.State<Fighter>().Cities.Contains(type)) p.State<Fighter>().Cities.Add(type);
+        }
+
+        /// <summary>The alliance an occupant is in; 0 for none.</summary>
+        static int UnionOf(Session s, int id)
+        {
+            Player p = s.World.Find(id);
+            return p != null ? p.State<Fighter>().UnionId : 0;
+        }
+
+        /// <summary>
+        /// An action on a stronghold (1-based index of a city) by the asker: refused with the code it
+        /// returns (given the war, the asker's uses and the stronghold's holder), else done; the reply
+        /// carries the code, and then the stronghold, the asker's uses and cities are sent. The code.
+        /// </summary>
+        static int CityAction<T>(Session s, ushort command, int type, int index, Func<War, Fighter, int, int> act, Func<int, T> reply)
+        {
+            War war = WarOf(s);
+            Fighter me = s.Player.State<Fighter>();
+            int code;
+            lock (war)
+            {
+                int[] city = type >= 1 && type <= 5 ? war.City(type) : new int[0];
+                code = index < 1 || index > city.Length ? CODE_NOT_HERE : act(war, me, city[index - 1]);
+            }
+            s.Reply(Faction, command, reply(code));
+            if (code != 0) return code;
+            lock (war)
+            {
+                s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_UPDATE_UNITCITY_INFO, Unit(s, war, type, index));
+            }
+            s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_UPDATE_NUM_LIMIT, new UpdateMyNumLimitInfo
+            {
+                occupant_num = me.Occupant, drive_num = me.Drive, support_num = me.Support, fire_num = me.Fire,
+                buy_occupant_num = me.BuyOccupant, buy_drive_num = me.BuyDrive, buy_support_num = me.BuySupport, buy_fire_num = me.BuyFire,
+                have_num = me.Cities.Count
+            });
+            var cities = new UpdateMyCityMsg();
+            cities.mycity.AddRange(me.Cities);
+            s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_UPDATE_CITY_CHANGE, cities);
+            return code;
+        }
+
+        /// <summary>The holder leaves its stronghold, empty again.</summary>
+        static void LeaveCity(Session s, ReqLeaveCity req)
+        {
+            CityAction(s, (ushort)CmdMainType.ROOTSYSTEM_SC_LEAVE_CITY, req.city_type, req.nindex, (war, me, holder) =>
+            {
+                if (holder != s.Player.Id) return CODE_NOT_HERE;
+                Hand(s, war, req.city_type, req.nindex, 0);
+                return 0;
+            }, code => new RetLeaveCity { ret_code = code });
+        }
+
+        /// <summary>
+        /// A stronghold held by another alliance taken (refused on one's own alliance's): one
+        /// occupation used, ten points for the player and its alliance; then the rank is sent.
+        /// </summary>
+        static void GrabOtherCity(Session s, ReqGrabOtherCity req)
+        {
+            int code = CityAction(s, (ushort)CmdMainType.ROOTSYSTEM_SC_GRAB_OTHERCITY, req.city_type, req.nindex, (war, me, holder) =>
+            {
+                if (holder == 0) return CODE_NOT_HERE;
+                if (UnionOf(s, holder) == me.UnionId) return CODE_OWN_CITY;
+                if (me.Occupant <= 0) return CODE_NO_USES;
+                me.Occupant--;
+                me.Score += 10;
+                Union u;
+                if (war.Unions.TryGetValue(me.UnionId, out u)) u.Score += 10;
+                Hand(s, war, req.city_type, req.nindex, s.Player.Id);
+                return 0;
+            }, c => new RetGrabOtherCity { ret_code = c });
+            if (code == 0) ScoreRank(s);
+        }
+
+        /// <summary>Another alliance's holder driven out of its stronghold (one drive used), empty then.</summary>
+        static void DriveOtherCity(Session s, ReqDriveOtherCity req)
+        {
+            CityAction(s, (ushort)CmdMainType.ROOTSYSTEM_SC_DRIVE_OTHERCITY, req.city_type, req.nindex, (war, me, holder) =>
+            {
+                if (holder == 0) return CODE_NOT_HERE;
+                if (UnionOf(s, holder) == me.UnionId) return CODE_OWN_DRIVE;
+                if (me.Drive <= 0) return CODE_NO_USES;
+                me.Drive--;
+                Hand(s, war, req.city_type, req.nindex, 0);
+                return 0;
+            }, code => new RetDriveOtherCity { ret_code = code });
+        }
+
+        /// <summary>An ally's stronghold supported: one support used, and one of the STRONGHOLD_SKILLS it takes.</summary>
+        static void Support(Session s, SupportFactionElem req)
+        {
+            CityAction(s, (ushort)CmdMainType.ROOTSYSTEM_SC_SUPPORT_FACTION_ELEM, req.ntype, req.nindex, (war, me, holder) =>
+            {
+                if (holder == 0 || holder == s.Player.Id || UnionOf(s, holder) != me.UnionId) return CODE_NOT_ALLY;
+                if (me.Support <= 0) return CODE_NO_USES;
+                if (war.Count(war.Supported, req.ntype)[req.nindex - 1] >= STRONGHOLD_SKILLS) return CODE_NO_SUPPORT;
+                me.Support--;
+                war.Count(war.Supported, req.ntype)[req.nindex - 1]++;
+                return 0;
+            }, code => new SupportFactionElemRet { ret_code = code });
+        }
+
+        /// <summary>Another alliance's stronghold set on fire: one fire used, and one of the STRONGHOLD_SKILLS it takes.</summary>
+        static void Fire(Session s, FireOtherFactionElem req)
+        {
+            CityAction(s, (ushort)CmdMainType.ROOTSYSTEM_SC_FIRE_OTHERFACTION_ELEM, req.ntype, req.nindex, (war, me, holder) =>
+            {
+                if (holder == 0) return CODE_NOT_HERE;
+                if (UnionOf(s, holder) == me.UnionId) return CODE_OWN_FIRE;
+                if (me.Fire <= 0) return CODE_NO_USES;
+                if (war.Count(war.Fired, req.ntype)[req.nindex - 1] >= STRONGHOLD_SKILLS) return CODE_NO_FIRE;
+                me.Fire--;
+                war.Count(war.Fired, req.ntype)[req.nindex - 1]++;
+                return 0;
+            }, code => new FireOtherFactionElemRet { ret_code = code });
         }
 
         /// <summary>
