@@ -8,7 +8,7 @@ namespace Tests.Union
     /// The alliance war, from the alliance window's battle button: before the war opens the
     /// preparation window shows the time left, and the rank reward of the role's place is taken
     /// once; once it opens its enter button opens the battle window, an empty stronghold taken
-    /// uses an occupation, scores for the alliance and shows in its own cell.
+    /// uses an occupation, scores for the alliance and shows in its own cell, and is left again.
     /// </summary>
     public class UnionBattleTests
     {
@@ -55,14 +55,85 @@ namespace Tests.Union
                 Assert.Equal("Luoyang", Device.Find("UnionBattlePanel/MainContainer/MainPanel/MainMap/City1/Name").GetComponent<UILabel>().text);
                 Assert.True(Device.Click("UnionBattlePanel/MainContainer/MainPanel/MainMap/City" + (int)LeagueFightCity.LuoYang));
                 Assert.True(Game.RunUntil(() => Game.Window("UBCityPanel") != null && War.GetStrongholdData(LeagueFightCity.LuoYang).Count > 0, 30f));
-                Assert.True(Device.Click("UBCityPanel/MainContainer/ScrollView/Warp/Stronghold(Clone)/Stronghold_1"));
+                Assert.True(Device.Click(Cell + "Stronghold_1"));
                 Assert.True(Game.RunUntil(() => War.MyFightData.OccupantNum == uses - 1 && War.LeagueRankData_All.RankScore == 10, 30f));
                 LeagueFightData taken = War.GetStrongholdData(LeagueFightCity.LuoYang).Find(d => d.StrongholdID == 1);
                 Assert.Equal(MonoSingleton<CPlayerDataManger>.instance.AttributeData.Id, taken.OccupyRoleID);
                 Assert.True(Game.RunUntil(() => Device.Find("UBCityPanel/MainContainer/ScrollView/Warp/Stronghold(Clone)/Stronghold_1/Occupy/RoleName") != null));
                 Assert.Equal(MonoSingleton<CPlayerDataManger>.instance.AttributeData.Name, Device.Find("UBCityPanel/MainContainer/ScrollView/Warp/Stronghold(Clone)/Stronghold_1/Occupy/RoleName").GetComponent<UILabel>().text);
                 Assert.Equal(1, War.MyFightData.HaveCityNum);
+
+                // left: empty again, and no city held
+                Assert.True(Device.Click(Cell + "Stronghold_1"));
+                Assert.True(Device.Click(Cell + "Stronghold_1/Occupy/BtnSkill/My/Skill_Retreat"));
+                Assert.True(Game.RunUntil(() => taken.StrongholdState == 0 && War.MyFightData.HaveCityNum == 0, 30f));
                 Player.LogIn();
+            }
+            finally
+            {
+                UnionHandlers.WarOpensIn = opensIn;
+            }
+        }
+
+        const string Cell = "UBCityPanel/MainContainer/ScrollView/Warp/Stronghold(Clone)/";
+
+        /// <summary>A city's window from the battle map, its strongholds listed; the stronghold at that position.</summary>
+        static LeagueFightData City(int city, int position)
+        {
+            if (Game.Window("UBCityPanel") != null) Assert.True(Device.Click("UBCityPanel/MainContainer/UnionCityPanel/CurrencyLayer(Clone)/CloseBtn"));
+            Assert.True(Game.RunUntil(() => Device.Click("UnionBattlePanel/MainContainer/MainPanel/MainMap/City" + city)));
+            Assert.True(Game.RunUntil(() => Game.Window("UBCityPanel") != null && War.GetStrongholdData((LeagueFightCity)city).Count > 0, 30f));
+            return War.GetStrongholdData((LeagueFightCity)city).Find(d => d.StrongholdID == position);
+        }
+
+        /// <summary>
+        /// In the open war, the stand-in's roles hold their strongholds: Dara of Northwind's (the first
+        /// of the second and fourth cities) is set on fire, taken and left, and driven from; Gus's (the
+        /// second of the third), let into the role's alliance, is supported. Each uses one of the role's uses.
+        /// </summary>
+        [Fact]
+        public void Another_alliances_stronghold_is_fired_at_taken_and_driven_from_and_an_allys_supported()
+        {
+            int opensIn = UnionHandlers.WarOpensIn;
+            try
+            {
+                UnionHandlers.WarOpensIn = 0;
+                AllianceTests.Founded();
+                AllianceTests.OpenManage();
+                AllianceTests.LetIn("Gus");
+                Assert.True(Device.Click("UnionPanel/BG/MyUnionPanel/UnionManagePanel/BtnClose"));
+                Assert.True(Game.RunUntil(() => Game.Window("UnionBattlePanel") != null || !Device.Click("UnionPanel/BG/MyUnionPanel/MainContainer/BtnMain/BtnUnionBattle"), 30f));
+                Assert.True(Game.RunUntil(() => Game.Window("UnionBattlePanel") != null && War.MyFightData.FiretNum > 0, 30f));
+                int me = MonoSingleton<CPlayerDataManger>.instance.AttributeData.Id;
+
+                LeagueFightData dara = City(2, 1);
+                Assert.Equal("Dara", dara.OccupyRoleName);
+                int fires = War.MyFightData.FiretNum, uses = War.MyFightData.OccupantNum;
+                Assert.True(Device.Click(Cell + "Stronghold_1"));
+                Assert.True(Device.Click(Cell + "Stronghold_1/Occupy/BtnSkill/Enemy/Skill_Fire"));
+                Assert.True(Game.RunUntil(() => War.MyFightData.FiretNum == fires - 1 && dara.StrongholSkill_FireNum == 2, 30f));
+                Assert.True(Device.Click(Cell + "Stronghold_1/Occupy/BtnSkill/Enemy/Skill_Occupy"));
+                Assert.True(Game.RunUntil(() => dara.OccupyRoleID == me && War.MyFightData.OccupantNum == uses - 1 && War.MyFightData.HaveCityNum == 1, 30f));
+                // left (the first click drops the selection the taking left)
+                Assert.True(Device.Click(Cell + "Stronghold_1"));
+                Assert.True(Device.Click(Cell + "Stronghold_1"));
+                Assert.True(Device.Click(Cell + "Stronghold_1/Occupy/BtnSkill/My/Skill_Retreat"));
+                Assert.True(Game.RunUntil(() => dara.StrongholdState == 0 && War.MyFightData.HaveCityNum == 0, 30f));
+
+                dara = City(4, 1);
+                int drives = War.MyFightData.DriveNum;
+                Assert.True(Device.Click(Cell + "Stronghold_1"));
+                Assert.True(Device.Click(Cell + "Stronghold_1/Occupy/BtnSkill/Enemy/Skill_Expel"));
+                Assert.True(Game.RunUntil(() => dara.StrongholdState == 0 && War.MyFightData.DriveNum == drives - 1, 30f));
+
+                LeagueFightData gus = City(3, 2);
+                Assert.Equal("Gus", gus.OccupyRoleName);
+                int supports = War.MyFightData.SupportNum;
+                Assert.True(Device.Click(Cell + "Stronghold_2"));
+                Assert.True(Device.Click(Cell + "Stronghold_2/Occupy/BtnSkill/Enemy/Skill_Support"));
+                Assert.True(Game.RunUntil(() => War.MyFightData.SupportNum == supports - 1 && gus.StrongholSkill_HelpNum == 2, 30f));
+                Player.LogIn();
+                AllianceTests.Refounded();
             }
             finally
             {

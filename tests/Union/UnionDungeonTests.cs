@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 using Device = Start.Device;
 
@@ -80,6 +81,42 @@ namespace Tests.Union
             Game.Frames(30);
             Assert.Equal(gold + box, me.State<GameServer.HeroesState>().Gold);
             Assert.NotNull(Device.Find(Page + "Box2/Num/RewardBox"));
+            Player.LogIn();
+        }
+
+        /// <summary>
+        /// The damage button lists the alliance's members by their damage to the bosses (the role's
+        /// as the server holds it, and its own row); a reset rule the leader picks on the reset panel
+        /// is the one the dungeon shows when it opens again.
+        /// </summary>
+        [Fact]
+        public void The_damage_rank_lists_the_members_and_the_leaders_reset_rule_holds()
+        {
+            AllianceTests.Founded();
+            var union = MonoSingleton<UnionDataManager>.instance;
+            Assert.True(Device.Click("MainPanel/TopFunctionModel/ActivityHallBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("ActivityHallPanel") != null && union.IsOpenActive()));
+            UIManager.Instance().CloseWindow(WinID.ActivityHallPanel);
+            Assert.True(Device.Click("MainPanel/BottomFunctionModel/SecondPage/UnionBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("UnionPanel") != null));
+            Assert.True(Device.Click("UnionPanel/BG/MyUnionPanel/MainContainer/BtnMain/BtnUnionEctype"));
+            Assert.True(Game.RunUntil(() => Game.Window("UnionEctype") != null && union.NowUnionLevelData.AttNum > 0, 30f));
+
+            int damage = global::Tests.Home.Home.Player.State<GameServer.UnionHandlers.Dungeon>().Damage.Values.Sum();
+            Assert.True(Device.Click("UnionEctype/BG/CombatGain/CombatGainBtn"));
+            Assert.True(Game.RunUntil(() => union.RankList.Count == AllianceTests.League.LeagueMemberList.Count && union.RankList.Any(r => r.Name == global::Tests.Home.Home.RoleName && r.Damage == damage), 30f));
+            Assert.Equal(damage.ToString(), Device.Find("UnionEctype/Damage_ranking/rank_Me/Damage").GetComponent<UILabel>().text);
+
+            int rule = 1 - union.NowUnionLevelData.Reset_Nums;
+            Assert.True(Device.Click("UnionEctype/BG/Reset/ResetBtn"));
+            Assert.True(Device.Click("UnionEctype/LevelRecharge/Layer/" + (rule == 1 ? "Right" : "Left") + "/Btn"));
+            Assert.True(Device.Click("UnionEctype/LevelRecharge/CloseBtn"));
+            Assert.True(Game.RunUntil(() => union.NowUnionLevelData.Reset_Rule == rule, 30f));
+            Assert.True(Device.Click("UnionEctype/Layer/CloseBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("UnionEctype") == null));
+            Game.Frames(60);    // (the dungeon's request waits out its cooldown)
+            Assert.True(Device.Click("UnionPanel/BG/MyUnionPanel/MainContainer/BtnMain/BtnUnionEctype"));
+            Assert.True(Game.RunUntil(() => Game.Window("UnionEctype") != null && union.NowUnionLevelData.Reset_Nums == rule, 30f));
             Player.LogIn();
         }
     }

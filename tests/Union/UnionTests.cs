@@ -112,5 +112,235 @@ namespace Tests.Union
             UIManager.Instance().CloseWindow(WinID.RecordPanel);
             UIManager.Instance().CloseWindow(WinID.UnionPanel);
         }
+
+        const string Tabs = "UnionPanel/BG/MyUnionPanel/UnionManagePanel/MainContainer/TabLeft/TabButton";
+        const string Applicants = Manage + "Function0/ScrollView/WrapMember/", Picker = Manage + "Function1/MemberList/ScrollView/WrapMember/";
+        const string Main = "UnionPanel/BG/MyUnionPanel/MainContainer/", Contribute = "UnionPanel/BG/MyUnionPanel/UnionContributePanel/";
+        static int foundings;
+
+        /// <summary>The row of a member list (Member, Member1, Member2) showing that name; null if none does.</summary>
+        static string Row(string list, string name)
+        {
+            return new[] { "Member", "Member1", "Member2" }.Select(row => list + row)
+                .FirstOrDefault(row => Device.Find(row + "/MemberInfo/Name")?.GetComponent<UILabel>().text == name);
+        }
+
+        /// <summary>Runs until no tip text shows (only six show at once; one more is not shown).</summary>
+        static void TipsGone()
+        {
+            Assert.True(Game.RunUntil(() => !UITipManager.Instance().transform.Cast<UnityEngine.Transform>().Any(t => t.gameObject.activeSelf && t.name == "UITipText")));
+        }
+
+        /// <summary>The alliance window opened by the alliance button, and its manage panel.</summary>
+        public static void OpenManage()
+        {
+            if (Game.Window("UnionPanel") == null) Assert.True(Device.Click(UnionButton));
+            Assert.True(Game.RunUntil(() => Game.Window("UnionPanel") != null && League.MyPos == 1, 30f));
+            Assert.True(Game.RunUntil(() => Device.Click(Main + "BtnLeft/BtnManage")));
+        }
+
+        /// <summary>The applicant of that name let in from the manage panel.</summary>
+        public static RoleMemberInfo LetIn(string name)
+        {
+            Assert.True(Game.RunUntil(() => Row(Applicants, name) != null, 30f));
+            Assert.True(Device.Click(Row(Applicants, name) + "/BtnAgree"));
+            Assert.True(Game.RunUntil(() => League.LeagueMemberList.Any(m => m.RoleName == name), 30f));
+            return League.LeagueMemberList.First(m => m.RoleName == name);
+        }
+
+        /// <summary>The lead handed to that member from the officers' tab, the leader's seat.</summary>
+        static void HandOver(string name)
+        {
+            Assert.True(Game.RunUntil(() => Device.Click(Tabs + "1")));
+            Assert.True(Device.Click(Manage + "Function1/JobList/Job1/BtnChange"));
+            Assert.True(Device.Click(Row(Picker, name)));
+            Assert.True(Device.Click(Manage + "Function1/MemberList/BtnConfirm"));
+            Assert.True(Game.RunUntil(() => League.MyPos == 4 && League.LeagueMemberList.First(m => m.RoleName == name).RolePosType == 1, 30f));
+        }
+
+        /// <summary>Out of any alliance, one founded from the search window (opened by the alliance button).</summary>
+        static void Found()
+        {
+            string name = "Pack" + System.Environment.ProcessId + "-" + ++foundings;
+            if (Game.Window("SearchUnionPanel") == null) Assert.True(Device.Click(UnionButton));
+            Assert.True(Game.RunUntil(() => Game.Window("SearchUnionPanel") != null));
+            Assert.True(Device.Click(Search + "UnionSearchPanel/MainContainer/BtnList/BtnCreat"));
+            Assert.True(Device.Type(Search + "UnionCreatePanel/MainContainer/InputContent", name));
+            Assert.True(Device.Click(Search + "UnionCreatePanel/MainContainer/BtnCreate"));
+            Assert.True(Game.RunUntil(() => League.MySelfLeagueData.LeagueName == name && League.MyPos == 1, 30f));
+            Player.LogIn();
+        }
+
+        /// <summary>
+        /// The role's alliance dissolved from the manage panel's disband tab (its day already gone)
+        /// and a new one founded: the stand-in's roles in no alliance ask to join it.
+        /// </summary>
+        public static void Refounded()
+        {
+            Founded();
+            OpenManage();
+            Dissolved();
+            Found();
+        }
+
+        /// <summary>From the open manage panel: the dissolving started, due at once, and confirmed.</summary>
+        static void Dissolved()
+        {
+            int lasts = GameServer.UnionHandlers.DissolveIn;
+            try
+            {
+                GameServer.UnionHandlers.DissolveIn = -60;
+                Assert.True(Game.RunUntil(() => Device.Click(Tabs + "4")));
+                Assert.True(Device.Click(Manage + "Function4/Btn"));
+                Assert.True(Game.RunUntil(() => Device.Find(Manage + "Function4/Btn/BtnName").GetComponent<UILabel>().text == Config.instance.GetTextById(48815), 30f));
+                // (clicked again until the request's cooldown lets it go)
+                Assert.True(Game.RunUntil(() => Game.Window("UnionPanel") == null || !Device.Click(Manage + "Function4/Btn"), 30f));
+                Assert.True(Game.RunUntil(() => MonoSingleton<CPlayerDataManger>.instance.AttributeData.Faction_id == 0 && Game.Window("UnionPanel") == null, 30f));
+            }
+            finally
+            {
+                GameServer.UnionHandlers.DissolveIn = lasts;
+            }
+        }
+
+        /// <summary>
+        /// The leader's manage panel: an applicant turned away, another let in, named elder and put
+        /// back to member; the level refused while the alliance has no activity to pay; dissolving
+        /// started (a day to wait) and stopped, then confirmed once due.
+        /// </summary>
+        [Fact]
+        public void Its_leader_turns_an_applicant_away_names_and_puts_back_an_elder_and_dissolves_it()
+        {
+            Refounded();
+            OpenManage();
+            Assert.True(Game.RunUntil(() => Row(Applicants, "Gus") != null, 30f));
+            Assert.True(Device.Click(Row(Applicants, "Gus") + "/BtnReject"));
+            Assert.True(Game.RunUntil(() => League.ApplyMyLeagueMemberList.All(m => m.RoleName != "Gus") && League.ApplyMyLeagueMemberList.Count > 0, 30f));
+            RoleMemberInfo emil = LetIn("Emil");
+
+            // named elder in the first elder seat, then put back to member
+            Assert.True(Game.RunUntil(() => Device.Click(Tabs + "1")));
+            Assert.True(Device.Click(Manage + "Function1/JobList/Job3/BtnChange"));
+            Assert.True(Device.Click(Row(Picker, "Emil")));
+            Assert.True(Device.Click(Manage + "Function1/MemberList/BtnConfirm"));
+            Assert.True(Game.RunUntil(() => emil.RolePosType == 3, 30f));
+            Assert.Equal("Emil", Device.Find(Manage + "Function1/JobList/Job3/Name").GetComponent<UILabel>().text);
+            Assert.True(Device.Click(Manage + "Function1/JobList/Job3/BtnDel"));
+            Assert.True(Game.RunUntil(() => emil.RolePosType == 4, 30f));
+
+            // the level: refused while the alliance has no activity for Union_Level's cost
+            TipsGone();
+            Assert.True(Game.RunUntil(() => Device.Click(Tabs + "3")));
+            Assert.True(Device.Click(Manage + "Function3/BtnConfirm"));
+            Assert.True(Game.RunUntil(() => Player.TipShown(37237), 30f));
+            Assert.Equal(1, League.MySelfLeagueData.LeagueLv);
+
+            // dissolving started, a day before it may be confirmed, and stopped
+            Assert.True(Game.RunUntil(() => Device.Click(Tabs + "4")));
+            Assert.True(Device.Click(Manage + "Function4/Btn"));
+            Assert.True(Game.RunUntil(() => Device.Find(Manage + "Function4/Btn/BtnName").GetComponent<UILabel>().text == Config.instance.GetTextById(48814), 30f));
+            Assert.InRange(League.MySelfLeagueData.DestoryLeagueTime, 86000, 86400);
+            Assert.True(Device.Click(Manage + "Function4/Btn"));
+            Assert.True(Game.RunUntil(() => League.MySelfLeagueData.DestoryLeagueTime == 0 && Device.Find(Manage + "Function4/Btn/BtnName").GetComponent<UILabel>().text == Config.instance.GetTextById(48809), 30f));
+            Dissolved();
+            Found();
+        }
+
+        /// <summary>
+        /// The leader admires at the first Union_Donate tier, which gives the alliance the activity to
+        /// raise its level; hands the lead over, and as a member has no manage panel and is refused
+        /// research, takes the admire reward once, and takes the lead back from the absent leader.
+        /// </summary>
+        [Fact]
+        public void The_leader_admires_raises_the_level_and_hands_over_the_lead_and_as_a_member_takes_its_reward_and_the_lead_back()
+        {
+            Refounded();
+            OpenManage();
+            LetIn("Emil");
+            Assert.True(Device.Click("UnionPanel/BG/MyUnionPanel/UnionManagePanel/BtnClose"));
+            PlayerAttributeEntity role = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            int gold = role.Gold;
+            Assert.True(Device.Click(Main + "BtnMain/BtnUnionContribute"));
+            Assert.True(Device.Click(Contribute + "MainContainer/Contribute1/BtnContribute"));
+            Assert.True(Game.RunUntil(() => League.TodayIsDonate == 1 && role.Gold == gold - 2000 && League.MySelfLeagueData.NowLeagueActive == 1000, 30f));
+            Assert.True(Device.Click(Contribute + "BtnClose"));
+            OpenManage();
+            Assert.True(Game.RunUntil(() => Device.Click(Tabs + "3")));
+            Assert.True(Device.Click(Manage + "Function3/BtnConfirm"));
+            Assert.True(Game.RunUntil(() => League.MySelfLeagueData.LeagueLv == 2 && League.MySelfLeagueData.NowLeagueActive == 0, 30f));
+
+            // the lead handed to Emil: no manage panel, research refused
+            TipsGone();
+            HandOver("Emil");
+            Assert.True(Device.Click("UnionPanel/BG/MyUnionPanel/UnionManagePanel/BtnClose"));
+            Assert.False(Device.Find(Main + "BtnLeft/BtnManage")?.activeSelf ?? false);
+            Assert.True(Device.Click(Main + "BtnMain/BtnUnionSkill"));
+            Assert.True(Game.RunUntil(() => Game.Window("UnionTotems") != null));
+            Assert.True(Device.Click("UnionTotems/BoxBottom/Right/Box2/BtnResearch"));
+            Assert.True(Game.RunUntil(() => Player.TipShown(37238)));
+            Assert.True(Device.Click("UnionTotems/ColseButton"));
+
+            // the admire reward (reward row 10002: 500 gold), once
+            TipsGone();
+            gold = role.Gold;
+            Assert.True(Game.RunUntil(() => Device.Click(Main + "BtnMain/BtnUnionContribute")));
+            Assert.True(Device.Click(Contribute + "DailyBonus/BtnAcquire"));
+            Assert.True(Game.RunUntil(() => role.Gold == gold + 500 && Player.TipShown(40139), 30f));
+            Assert.True(Device.Click(Contribute + "DailyBonus/BtnAcquire"));
+            Assert.True(Game.RunUntil(() => Player.TipShown(40053), 30f));
+            Assert.Equal(gold + 500, role.Gold);
+            Assert.True(Device.Click(Contribute + "BtnClose"));
+
+            // the lead taken back from Emil, who has not played for days
+            Assert.True(Device.Click(Main + "BtnMain/BtnUnionMember"));
+            Assert.True(Device.Click("UnionPanel/BG/MyUnionPanel/UnionMemberPanel/MainContainer/BoxLeft/BtnAccuse"));
+            Assert.True(Device.Click("PopupsPanel/RightBtn"));
+            Assert.True(Game.RunUntil(() => League.MyPos == 1, 30f));
+            Player.LogIn();
+            Refounded();
+        }
+
+        /// <summary>
+        /// The leader may not leave; once it hands the lead to Faye it leaves, and the alliance button
+        /// opens the search window, where its application to Northwind is withdrawn and Northwind viewed.
+        /// </summary>
+        [Fact]
+        public void A_member_leaves_and_out_of_it_withdraws_an_application_and_views_another_alliance()
+        {
+            Founded();
+            const string Roster = "UnionPanel/BG/MyUnionPanel/UnionMemberPanel/MainContainer/BoxLeft/";
+            OpenManage();
+            Assert.True(Device.Click("UnionPanel/BG/MyUnionPanel/UnionManagePanel/BtnClose"));
+            Assert.True(Device.Click(Main + "BtnMain/BtnUnionMember"));
+            TipsGone();
+            Assert.True(Device.Click(Roster + "BtnQuit"));
+            Assert.True(Device.Click("PopupsPanel/RightBtn"));
+            Assert.True(Game.RunUntil(() => Player.TipShown(37229), 30f));
+            Assert.True(Device.Click("UnionPanel/BG/MyUnionPanel/UnionMemberPanel/BtnClose"));
+            OpenManage();
+            LetIn("Faye");
+            HandOver("Faye");
+            Assert.True(Device.Click("UnionPanel/BG/MyUnionPanel/UnionManagePanel/BtnClose"));
+            Assert.True(Device.Click(Main + "BtnMain/BtnUnionMember"));
+            Assert.True(Device.Click(Roster + "BtnQuit"));
+            Assert.True(Device.Click("PopupsPanel/RightBtn"));
+            Assert.True(Game.RunUntil(() => MonoSingleton<CPlayerDataManger>.instance.AttributeData.Faction_id == 0 && Game.Window("UnionPanel") == null, 30f));
+
+            // the search window: Northwind, applied to when the role founded its first alliance
+            Assert.True(Device.Click(UnionButton));
+            Assert.True(Game.RunUntil(() => Game.Window("SearchUnionPanel") != null && League.AllLeagueList.Count > 0 && League.AllLeagueList[0].IsApply, 30f));
+            const string Union = Search + "UnionSearchPanel/MainContainer/UnionList/ScrollView/WrapUnion/Union";
+            Assert.Equal("Northwind", Device.Find(Union + "/UnionInfo/Name").GetComponent<UILabel>().text);
+            Assert.True(Device.Click(Union + "/BtnApply"));
+            // (the reply marks the search's result when there is one, so the list is asked again)
+            Assert.True(Game.RunUntil(() => !League.AllLeagueList[0].IsApply || League.FindLeagueDataList.All(l => !l.IsApply), 30f));
+            UIManager.Instance().CloseWindow(WinID.SearchUnionPanel);
+            Assert.True(Device.Click(UnionButton));
+            Assert.True(Game.RunUntil(() => Game.Window("SearchUnionPanel") != null && League.AllLeagueList.Count > 0, 30f));
+            Assert.False(League.AllLeagueList[0].IsApply);
+            Assert.True(Device.Click(Union));
+            Assert.True(Game.RunUntil(() => Device.Find(Search + "UnionSearchPanel/MainContainer/UnionInfoLayer/MainLayer/InfoBox/Leader")?.GetComponent<UILabel>().text == "Dara", 30f));
+            Found();
+        }
     }
 }
