@@ -493,7 +493,7 @@ public class UnionDataManager:MonoSingleton<UnionDataManager> {
     void ROOTSYSTEM_SC_UPDATE_FACIONT_FB_RESETRULE(Sellelio.Unity.Net.Client.ProtobufCommand comm)
     {
         HeroEraProto.RetResetFBRuleMsg data = (HeroEraProto.RetResetFBRuleMsg)comm.Object;
-        NowUnionLevelData.Reset_Rule = data.reset_rule;
+        NowUnionLevelData.Reset_Nums = data.reset_rule;
     }
     #endregion
 
@@ -509,8 +509,7 @@ public class UnionDataManager:MonoSingleton<UnionDataManager> {
     void ROOTSYSTEM_SC_QEQ_FACIONT_FB_INFO(Sellelio.Unity.Net.Client.ProtobufCommand comm)
     {
         HeroEraProto.RetFactionFBInfoMsg data = (HeroEraProto.RetFactionFBInfoMsg)comm.Object;
-        // The reset rule from this reply goes into Reset_Nums. Pushes from the reset-rule handler
-        // go into Reset_Rule.
+        // The reset rule, as the reset-rule push also sets it, is the one the dungeon window shows.
         NowUnionLevelData.Reset_Nums = data.reset_rule;
         NowUnionLevelData.TodayStartlev = data.fb_start_lev;
         NowUnionLevelData.Max_Level = data.fb_maxlev;
