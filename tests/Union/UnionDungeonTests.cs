@@ -111,7 +111,7 @@ namespace Tests.Union
             Assert.True(Device.Click("UnionEctype/BG/Reset/ResetBtn"));
             Assert.True(Device.Click("UnionEctype/LevelRecharge/Layer/" + (rule == 1 ? "Right" : "Left") + "/Btn"));
             Assert.True(Device.Click("UnionEctype/LevelRecharge/CloseBtn"));
-            Assert.True(Game.RunUntil(() => union.NowUnionLevelData.Reset_Rule == rule, 30f));
+            Assert.True(Game.RunUntil(() => union.NowUnionLevelData.Reset_Nums == rule, 30f));
             Assert.True(Device.Click("UnionEctype/Layer/CloseBtn"));
             Assert.True(Game.RunUntil(() => Game.Window("UnionEctype") == null));
             Game.Frames(60);    // (the dungeon's request waits out its cooldown)
