@@ -10,6 +10,7 @@ public class VipManager : MonoSingleton<VipManager>
     protected override void Init()
     {
         base.Init();
+        InitData();
     }
     #endregion
     /// <summary>

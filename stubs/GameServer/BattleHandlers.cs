@@ -46,6 +46,12 @@ namespace GameServer
                 int times;
                 return Remain.TryGetValue(level, out times) ? times : TimesADay;
             }
+
+            public int BoughtOf(int level)
+            {
+                int times;
+                return Bought.TryGetValue(level, out times) ? times : 0;
+            }
         }
 
         public static void Register(Registry r)
@@ -95,7 +101,7 @@ namespace GameServer
             var state = s.Player.State<LevelState>();
             if (state.Fighting != req.fb_id)
             {
-                s.Reply(Fb, (ushort)CmdMainType.ROOTFB_SC_QUIT_FB_BATTLE_RETURN, new QuitFBBattleReturn { retcode = state.LastResult, area_fb_id = req.area_fb_id, fb_id = req.fb_id, fb_times = state.RemainOf(req.fb_id) });
+                s.Reply(Fb, (ushort)CmdMainType.ROOTFB_SC_QUIT_FB_BATTLE_RETURN, new QuitFBBattleReturn { retcode = state.LastResult, area_fb_id = req.area_fb_id, fb_id = req.fb_id, fb_times = state.RemainOf(req.fb_id), fb_buytimes = state.BoughtOf(req.fb_id) });
                 return;
             }
             state.Fighting = 0;
@@ -107,12 +113,13 @@ namespace GameServer
                 retcode = state.LastResult,
                 area_fb_id = req.area_fb_id,
                 fb_id = req.fb_id,
-                fb_times = remain
+                fb_times = remain,
+                fb_buytimes = state.BoughtOf(req.fb_id)
             };
             if (req.battle_rezult == 1)
             {
                 state.Passed.Add(req.fb_id);
-                s.Reply(Fb, (ushort)CmdMainType.ROOTFB_SC_PASS_ONE_FB_SEND, new FBProp { fb_id = req.fb_id, fb_star = 3, remain_times = remain });
+                s.Reply(Fb, (ushort)CmdMainType.ROOTFB_SC_PASS_ONE_FB_SEND, new FBProp { fb_id = req.fb_id, fb_star = 3, remain_times = remain, buy_times = state.BoughtOf(req.fb_id) });
                 ret.fb_reward.AddRange(Rewards(req.fb_id));
                 Give(s, ret.fb_reward);
             }
@@ -204,16 +211,32 @@ namespace GameServer
             s.Reply(Fb, (ushort)CmdMainType.ROOTFB_SC_USE_CD_FB_BATTLE_RETURN, ret);
         }
 
-        /// <summary>More fights bought for a level: its fights left and bought count grow by num.</summary>
+        /// <summary>
+        /// More fights bought for a level, each for the diamonds of price rule 171 at the count
+        /// bought before it, up to the role's VIP row's GuanQiaLimit: its fights left and bought
+        /// count grow by num; refused (retcode 1), taking nothing, past the limit or short of diamonds.
+        /// </summary>
         static void BuyFights(Session s, UserFBNumBuyRequest req)
         {
             var state = s.Player.State<LevelState>();
+            HeroesState st = s.Player.State<HeroesState>();
             int num = req.num > 0 ? req.num : 1;
-            int bought;
-            state.Bought.TryGetValue(req.fb_id, out bought);
-            state.Bought[req.fb_id] = bought + num;
-            state.Remain[req.fb_id] = state.RemainOf(req.fb_id) + num;
-            s.Reply(Fb, (ushort)CmdMainType.ROOTFB_SC_FB_BUYNUMRET, new UserFBNumBuyReturn { area_fb_id = req.area_fb_id, fb_id = req.fb_id, remain_times = state.Remain[req.fb_id], buy_times = bought + num });
+            int bought = state.BoughtOf(req.fb_id), price = 0;
+            for (int i = 0; i < num; i++) price += HeroesHandlers.PriceRule(171, bought + i);
+            var vip = Tables.Row("VIP", st.VipLevel);
+            var ret = new UserFBNumBuyReturn { area_fb_id = req.area_fb_id, fb_id = req.fb_id, remain_times = state.RemainOf(req.fb_id), buy_times = bought };
+            if (vip == null || bought + num > Tables.Int(vip, "GuanQiaLimit") || st.Diamond < price)
+            {
+                ret.retcode = 1;
+            }
+            else
+            {
+                st.Diamond -= price;
+                HeroesHandlers.SendCurrencies(s, st);
+                state.Bought[req.fb_id] = ret.buy_times = bought + num;
+                state.Remain[req.fb_id] = ret.remain_times = ret.remain_times + num;
+            }
+            s.Reply(Fb, (ushort)CmdMainType.ROOTFB_SC_FB_BUYNUMRET, ret);
         }
 
         /// <summary>

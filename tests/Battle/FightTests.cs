@@ -199,6 +199,69 @@ namespace Tests.Battle
         }
 
         /// <summary>
+        /// A VIP 0 role with a passed level's fights used up: sweeping it offers more, bought for the
+        /// diamonds of price rule 171 up to the VIP row's limit; past it the tip points to the VIP
+        /// window and the server refuses a buy. Several sweeps at once name the VIP level that allows them.
+        /// </summary>
+        [Fact]
+        public void A_levels_fights_are_bought_for_their_price_up_to_the_vip_limit()
+        {
+            global::Tests.Home.Home.LogIn();
+            LevelDataManager levels = MonoSingleton<LevelDataManager>.instance;
+            if (!levels.CheckPassLevel(101))
+            {
+                Assert.True(FightLevel(0).IsWin);
+                LeaveTheFight();
+            }
+            LevelEntity level = levels.ChapterDataList[0].LevelDataList[0];
+            PlayerAttributeEntity role = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            GameServer.Player player = global::Tests.Home.Home.Player;
+            player.State<GameServer.BattleHandlers.LevelState>().Remain[101] = level.RemainChanllengeTimes = 0;   // the day's fights used
+            int limit = role.VipPower.ChapterTimes;
+            Assert.True(limit > level.BuyTimes);
+            global::Tests.Union.Player.FirstPage();
+            Assert.True(Device.Click("MainPanel/BottomFunctionModel/FirstPage/LevelBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("JL_LevelChoose") != null));
+            Game.Frames(1);
+            Assert.True(Device.Click(Map + 0));
+            Assert.True(Game.RunUntil(() => Game.Window("JL_FightPrepare") != null));
+
+            string button = "JL_FightPrepare/Panel/CleanOneBtn";
+            while (level.BuyTimes < limit)
+            {
+                int bought = level.BuyTimes, diamonds = role.Diamond, remain = level.RemainChanllengeTimes;
+                int price = MonoSingleton<ShopUIManage>.instance.GetBuyPrice(171, bought);
+                Assert.True(Device.Click(button));
+                Assert.True(Game.RunUntil(() => Game.Window("BuyPanal2") != null));
+                Assert.Equal(price.ToString(), Device.Find("BuyPanal2/BG/SellPrice").GetComponent<UILabel>().text);
+                Assert.Equal((limit - bought).ToString(), Device.Find("BuyPanal2/BG/MaxNum").GetComponent<UILabel>().text);
+                Assert.True(Device.Click("BuyPanal2/BG/ConfirmButton"));
+                Assert.True(Game.RunUntil(() => level.BuyTimes == bought + 1 && role.Diamond == diamonds - price, 30f));
+                Assert.Equal(remain + 1, level.RemainChanllengeTimes);
+                Assert.Equal(diamonds - price, player.State<GameServer.HeroesState>().Diamond);
+                button = "JL_FightPrepare/Panel/ShopBtn";
+            }
+            Assert.True(Device.Click(button));
+            Assert.True(Game.RunUntil(() => Game.Window("PopupsPanel") != null));
+            Assert.Null(Game.Window("BuyPanal2"));
+            Assert.Equal(Config.instance.GetTipsTextById(37169), Device.Find("PopupsPanel/Content").GetComponent<UILabel>().text);
+            Assert.True(Device.Click("PopupsPanel/LeftBtn"));
+            int held = role.Diamond, remainNow = level.RemainChanllengeTimes;
+            levels.ROOTFB_CS_FB_BUYNUM(level.ChapterId, level.LevelId, 1);   // a buy past the limit sent all the same
+            Game.Frames(30);
+            Assert.Equal(held, player.State<GameServer.HeroesState>().Diamond);
+            Assert.Equal(remainNow, player.State<GameServer.BattleHandlers.LevelState>().RemainOf(101));
+
+            Assert.True(Device.Click("JL_FightPrepare/Panel/CleanMoreBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("PopupsPanel") != null));
+            Assert.Equal(string.Format(Config.instance.GetTipsTextById(37170), 1), Device.Find("PopupsPanel/Content").GetComponent<UILabel>().text);
+            Assert.True(Device.Click("PopupsPanel/LeftBtn"));
+            Assert.True(Device.Click("JL_FightPrepare/Panel/CloseBtn"));
+            Assert.True(Device.Click("JL_LevelChoose/Layer/CloseBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("JL_LevelChoose") == null && Game.Window("JL_FightPrepare") == null));
+        }
+
+        /// <summary>
         /// Levels won in the map's order (the guide level once the others are passed) give their
         /// chapter_map rewards, shown in the result window, until the role goes a level up, to 5 at
         /// least (three won levels take a new role there): the level-up window opens, the player
