@@ -31,6 +31,7 @@ namespace GameServer
         /// <summary>The arena prestige's item id.</summary>
         const int ARENA_PRESTIGE = 700007;
         const int CODE_NO_DIAMONDS = 40167;     //钻石不足
+        const int CODE_NO_BUYS = 1113;          //今日购买次数已用完
 
         /// <summary>Seconds from a player's first entry until the alliance war opens.</summary>
         public static int WarOpensIn = 60;
@@ -238,6 +239,7 @@ namespace GameServer
             r.On(Pvp, (ushort)CmdMainType.ROOTPVP_CS_GETWEEKARENA_REQ, StairsList);
             r.On<ArenaChallengeRequest>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_WEEKARENACHALLENGE_REQ, StairsChallenge);
             r.On<SendChangeResult>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_WEEKARENACHALLENGE_RESULT, StairsResult);
+            r.On(Pvp, (ushort)CmdMainType.ROOTFRIEND_CS_OPEN_MYSTREE, StairsBuy);
 
             // The world boss (its activity is answered by the home part): entry, exit and attacks.
             r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_ENTER_MAP, BossMap);
@@ -255,6 +257,7 @@ namespace GameServer
             r.On<ReqCrossRankListMsg>(Cross, 14, CountryRank);
             r.On<ReqCrossCityInfo>(Cross, 5, (s, req) => s.Reply(Cross, 5, new RetCrossCityInfo { city_id = req.city_id, npc_hp = 100 }));     // a city at peace, its npc whole
             r.On<ReqCrossCityBattle>(Cross, 6, CityBattle);
+            r.On<ReqBuyCrossActionNum>(Cross, 10, BuyCrossAction);
             r.On<SubCrossBattleRezult>(Cross, 7, CityBattleResult);
             r.On(Cross, 23, s => s.Reply(Cross, 23, new Req_CrossTaskList_Msg_Ret()));      // no country tasks
             r.On(Cross, 19, s => s.Reply(Cross, 19, new GetNoticeRetMsg { state = CountryWarOf(s).Phase(DateTime.UtcNow) }));
@@ -1421,7 +1424,7 @@ namespace GameServer
         {
             Stairs me = s.Player.State<Stairs>();
             var ret = new ArenaChallengeReturn();
-            if (me.Used >= STAIRS_TIMES + me.Bought)
+            if (me.Used >= STAIRS_TIMES)
             {
                 ret.retcode = 1;
             }
@@ -1432,6 +1435,38 @@ namespace GameServer
                 s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_WEEKARENACHALLENGE_NUM, new UpdateChangeNum { num = me.Used });
             }
             s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_WEEKARENACHALLENGE_RETURN, ret);
+        }
+
+        /// <summary>
+        /// A bought challenge gives one more for the day (past the day's eight when none is used),
+        /// for the diamonds of price rule 166 at the count bought, up to the role's VIP row's
+        /// TianTiLimit; refused when past it or short of diamonds.
+        /// </summary>
+        static void StairsBuy(Session s)
+        {
+            Stairs me = s.Player.State<Stairs>();
+            HeroesState st = s.Player.State<HeroesState>();
+            int price = HeroesHandlers.PriceRule(166, me.Bought);
+            var vip = Tables.Row("VIP", st.VipLevel);
+            var ret = new BuyArenaCountReturn();
+            if (vip == null || me.Bought >= Tables.Int(vip, "TianTiLimit"))
+            {
+                ret.retcode = CODE_NO_BUYS;
+            }
+            else if (st.Diamond < price)
+            {
+                ret.retcode = CODE_NO_DIAMONDS;
+            }
+            else
+            {
+                st.Diamond -= price;
+                HeroesHandlers.SendCurrencies(s, st);
+                me.Bought++;
+                me.Used--;
+            }
+            ret.remain_count = me.Used;
+            ret.had_buy_count = me.Bought;
+            s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_BUYWEEKARENACOUNT_RETURN, ret);
         }
 
         /// <summary>The fight's end: retcode 1 a win (points gained, rival beaten), else a loss (points lost, not below 0); its report is kept and sent.</summary>
@@ -1657,6 +1692,8 @@ namespace GameServer
         const int CODE_SIGNED = 48616;             //已报名
         /// <summary>Small attacks on a city a player has.</summary>
         const int COUNTRY_ATTACKS = 3;
+        /// <summary>Defences of its own cities a player has.</summary>
+        const int COUNTRY_DEFENCES = 3;
 
         /// <summary>The country battle's schedule, set by the first player to ask.</summary>
         public class CountryWar
@@ -1678,6 +1715,8 @@ namespace GameServer
         {
             public bool Signed;
             public int Exploit, Attacks;
+            /// <summary>Attacks and defences bought, and defences used.</summary>
+            public int AttacksBought, DefencesBought, Defences;
         }
 
         static readonly ConditionalWeakTable<World, CountryWar> countryWars = new ConditionalWeakTable<World, CountryWar>();
@@ -1711,7 +1750,7 @@ namespace GameServer
         static void CityBattleResult(Session s, SubCrossBattleRezult req)
         {
             Citizen me = s.Player.State<Citizen>();
-            if (me.Attacks >= COUNTRY_ATTACKS)
+            if (me.Attacks >= COUNTRY_ATTACKS + me.AttacksBought)
             {
                 s.Reply(Cross, 7, new RetCrossBattleRezult { ret_code = CODE_NO_USES });
                 return;
@@ -1750,7 +1789,10 @@ namespace GameServer
                 country = 1,        // this server's players are of the first country
                 server_time = Epoch(clock),
                 average_lev = s.Player.Level,
-                n_small_num = COUNTRY_ATTACKS - s.Player.State<Citizen>().Attacks
+                n_small_num = COUNTRY_ATTACKS + s.Player.State<Citizen>().AttacksBought - s.Player.State<Citizen>().Attacks,
+                buy_small_num = s.Player.State<Citizen>().AttacksBought,
+                n_def_num = COUNTRY_DEFENCES + s.Player.State<Citizen>().DefencesBought - s.Player.State<Citizen>().Defences,
+                buy_def_num = s.Player.State<Citizen>().DefencesBought
             };
             foreach (int id in Tables.Ids("CountryBattleCity"))
             {
@@ -1758,6 +1800,35 @@ namespace GameServer
                 ret.city_time.Add(0);
             }
             s.Reply(Cross, 4, ret);
+        }
+
+        /// <summary>
+        /// One more small attack (type 1) or defence (type 4) bought (ret_code 1), for the diamonds
+        /// of price rule 233 or 234 at the count bought, up to the role's VIP row's AttackLimit or
+        /// DefenseLimit; refused with the tip of the reason. No other buy is sold here (ret_code 0).
+        /// </summary>
+        static void BuyCrossAction(Session s, ReqBuyCrossActionNum req)
+        {
+            Citizen me = s.Player.State<Citizen>();
+            HeroesState st = s.Player.State<HeroesState>();
+            var ret = new RetBuyCrossActionNum { a_type = req.a_type, city_id = req.city_id };
+            bool attack = req.a_type == CrossActionType.CROSS_ACTION_ATTSMALL;
+            if (attack || req.a_type == CrossActionType.CROSS_ACTION_DEFSMALL)
+            {
+                int bought = attack ? me.AttacksBought : me.DefencesBought;
+                int price = HeroesHandlers.PriceRule(attack ? 233 : 234, bought);
+                var vip = Tables.Row("VIP", st.VipLevel);
+                if (vip == null || bought >= Tables.Int(vip, attack ? "AttackLimit" : "DefenseLimit")) ret.ret_code = CODE_NO_BUYS;
+                else if (st.Diamond < price) ret.ret_code = CODE_NO_DIAMONDS;
+                else
+                {
+                    st.Diamond -= price;
+                    HeroesHandlers.SendCurrencies(s, st);
+                    if (attack) me.AttacksBought++; else me.DefencesBought++;
+                    ret.ret_code = 1;
+                }
+            }
+            s.Reply(Cross, 10, ret);
         }
 
         /// <summary>Sign-up is taken once, in the sign-up phase only.</summary>

@@ -136,5 +136,71 @@ namespace Tests.Union
                 UnionHandlers.PrepareLasts = prepareLasts;
             }
         }
+
+        /// <summary>
+        /// A city's count button buys one more attack (an enemy city, price rule 233) or defence
+        /// (the own city, 234) for the diamonds its tip names, taken on the server, up to the VIP
+        /// row's limits; past them no purchase is offered. The own city shows the server's defences
+        /// left, and its Defend, while they last, defends without offering a buy.
+        /// </summary>
+        [Fact]
+        public void Attacks_and_defences_are_bought_for_their_price_up_to_the_vip_limits()
+        {
+            int signUpLasts = UnionHandlers.SignUpLasts, prepareLasts = UnionHandlers.PrepareLasts;
+            try
+            {
+                UnionHandlers.SignUpLasts = 0;
+                UnionHandlers.PrepareLasts = 0;
+                Player.LogIn();
+                var role = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+                var held = global::Tests.Home.Home.Player.State<GameServer.HeroesState>();
+                Assert.True(Game.RunUntil(() => { Country.CROSS_SERVER_CS_REQCROSSINFO(); return Country.MyData.State == 0; }, 30f));
+                OpenTheCountryBattle("CountryBattlePanel");
+                foreach (int city in new[] { 2, 1 })     // Xuchang, the enemy's, then Luoyang, the own
+                {
+                    bool own = city == 1;
+                    Assert.True(Device.Click("CountryBattleMap(Clone)/" + city));
+                    Assert.True(Game.RunUntil(() => Game.Window("HarryPanel") != null, 30f));
+                    System.Func<int> count = () => own ? Country.MyData.DefNum : Country.MyData.SmallAttackNum;
+                    System.Func<int> bought = () => own ? Country.MyData.DefBuyNum : Country.MyData.SmallAttBuyNum;
+                    Assert.Equal(Config.instance.GetTextById(own ? 4378 : 4379), Label("HarryPanel/ATT/Times/Tips"));
+                    Assert.Equal(count().ToString(), Label("HarryPanel/ATT/Times"));
+                    if (own)
+                    {
+                        Assert.True(count() > 0);
+                        Assert.True(Device.Click("HarryPanel/ATT/ATTButton"));   // Defend
+                        Game.Frames(10);
+                        Assert.Null(Game.Window("PopupsPanel"));
+                    }
+                    int limit = own ? role.VipPower.DefenseLimit : role.VipPower.AttackLimit;
+                    Assert.True(limit > bought());
+                    while (bought() < limit)
+                    {
+                        int before = count(), was = bought(), diamonds = role.Diamond;
+                        int price = MonoSingleton<ShopUIManage>.instance.GetBuyPrice(own ? 234 : 233, was);
+                        Assert.True(Device.Click("HarryPanel/ATT/Times/ATTTimes"));
+                        Assert.True(Game.RunUntil(() => Game.Window("PopupsPanel") != null));
+                        Assert.Equal(string.Format(Config.instance.GetTipsTextById(own ? 3177 : 3176), price, limit - was), Label("PopupsPanel/Content"));
+                        Assert.True(Device.Click("PopupsPanel/RightBtn"));
+                        Assert.True(Game.RunUntil(() => bought() == was + 1 && count() == before + 1 && role.Diamond == diamonds - price, 30f));
+                        Assert.Equal(diamonds - price, held.Diamond);
+                        Assert.True(Game.RunUntil(() => Label("HarryPanel/ATT/Times") == (before + 1).ToString()));
+                    }
+                    int left = held.Diamond;
+                    Assert.True(Device.Click("HarryPanel/ATT/Times/ATTTimes"));
+                    Assert.True(Game.RunUntil(() => Player.TipShown(1113)));
+                    Assert.Null(Game.Window("PopupsPanel"));
+                    Assert.Equal(left, held.Diamond);
+                    Assert.True(Device.Click("HarryPanel/CurrencyLayer(Clone)/CloseBtn"));
+                    Assert.True(Game.RunUntil(() => Game.Window("CountryBattlePanel") != null && Game.Window("HarryPanel") == null, 30f));
+                }
+                UIManager.Instance().CloseAll();
+            }
+            finally
+            {
+                UnionHandlers.SignUpLasts = signUpLasts;
+                UnionHandlers.PrepareLasts = prepareLasts;
+            }
+        }
     }
 }

@@ -29,10 +29,10 @@ namespace Tests.Union
             int times = Pvp.StairsChallengeTimes;
             Assert.Equal(times.ToString(), Device.Find("JL_Stairs/BG/LeftLayer/RemainTimes").GetComponent<UILabel>().text);
             // No season played: score 0 is the lowest grade (by its points, not its row id); the
-            // first bought challenge costs the price table's start price.
+            // first bought challenge costs the price table's start price (the next, once some are bought, 20 more each).
             Assert.Equal("Bronze", Device.Find("JL_Stairs/BG/LeftLayer/LastSeason").GetComponent<UILabel>().text);
             Assert.Equal("Bronze", Device.Find("JL_Stairs/BG/LeftLayer/NowGrand").GetComponent<UILabel>().text);
-            Assert.Equal("20", Device.Find("JL_Stairs/BG/BottomLayer/PurchaseCost").GetComponent<UILabel>().text);
+            Assert.Equal((20 + 20 * Pvp.StairsBuyTimes).ToString(), Device.Find("JL_Stairs/BG/BottomLayer/PurchaseCost").GetComponent<UILabel>().text);
 
             string rival = Pvp.StairsChallengeList[0].name;
             Assert.True(Device.Click("JL_Stairs/BG/Hero_1/WidgetBtn"));
@@ -52,6 +52,43 @@ namespace Tests.Union
             Assert.True(Game.RunUntil(() => Game.Window("StairsRecordPanel") != null));
             Assert.Equal(rival, Device.Find("StairsRecordPanel/Layer/ScrollView/WrapContent/0/Name/Label").GetComponent<UILabel>().text);
             Assert.True(Device.Click("StairsRecordPanel/Layer/CloseBtn"));
+        }
+
+        /// <summary>
+        /// The purchase button buys a fight for the diamonds its label shows (price rule 166 at the
+        /// count bought), taken on the server, up to the VIP row's limit; past it the tip points to
+        /// the VIP window and nothing is sent.
+        /// </summary>
+        [Fact]
+        public void Fights_are_bought_for_their_price_up_to_the_vip_limit()
+        {
+            Player.LogIn();
+            Assert.True(Device.Click(StairsButton));
+            Assert.True(Game.RunUntil(() => Game.Window("JL_Stairs") != null && Pvp.StairsChallengeList.Count == 4, 30f));
+            var role = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            var held = global::Tests.Home.Home.Player.State<GameServer.HeroesState>();
+            int limit = role.VipPower.StairsTimes;
+            Assert.True(limit > Pvp.StairsBuyTimes);
+            while (Pvp.StairsBuyTimes < limit)
+            {
+                int bought = Pvp.StairsBuyTimes, times = Pvp.StairsChallengeTimes, diamonds = role.Diamond;
+                int price = int.Parse(Device.Find("JL_Stairs/BG/BottomLayer/PurchaseCost").GetComponent<UILabel>().text);
+                Assert.Equal(MonoSingleton<ShopUIManage>.instance.GetBuyPrice(166, bought), price);
+                Assert.True(Device.Click("JL_Stairs/BG/BottomLayer/PurchaseBtn"));
+                Assert.True(Game.RunUntil(() => Pvp.StairsBuyTimes == bought + 1 && role.Diamond == diamonds - price, 30f));
+                Assert.Equal(diamonds - price, held.Diamond);
+                Assert.Equal(times + 1, Pvp.StairsChallengeTimes);
+                Assert.Equal((times + 1).ToString(), Device.Find("JL_Stairs/BG/LeftLayer/RemainTimes").GetComponent<UILabel>().text);
+                Game.Frames(60);    // the button greyed a moment after each buy
+            }
+            int left = held.Diamond;
+            Assert.True(Device.Click("JL_Stairs/BG/BottomLayer/PurchaseBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("PopupsPanel") != null));
+            Assert.Equal(Config.instance.GetTipsTextById(37169), Device.Find("PopupsPanel/Content").GetComponent<UILabel>().text);
+            Game.Frames(30);
+            Assert.Equal(left, held.Diamond);
+            Assert.Equal(limit, Pvp.StairsBuyTimes);
+            UIManager.Instance().CloseAll();
         }
     }
 }
