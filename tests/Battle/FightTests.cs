@@ -216,6 +216,7 @@ namespace Tests.Battle
             LevelEntity level = levels.ChapterDataList[0].LevelDataList[0];
             PlayerAttributeEntity role = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             GameServer.Player player = global::Tests.Home.Home.Player;
+            int fights = level.RemainChanllengeTimes;
             player.State<GameServer.BattleHandlers.LevelState>().Remain[101] = level.RemainChanllengeTimes = 0;   // the day's fights used
             int limit = role.VipPower.ChapterTimes;
             Assert.True(limit > level.BuyTimes);
@@ -259,6 +260,7 @@ namespace Tests.Battle
             Assert.True(Device.Click("JL_FightPrepare/Panel/CloseBtn"));
             Assert.True(Device.Click("JL_LevelChoose/Layer/CloseBtn"));
             Assert.True(Game.RunUntil(() => Game.Window("JL_LevelChoose") == null && Game.Window("JL_FightPrepare") == null));
+            player.State<GameServer.BattleHandlers.LevelState>().Remain[101] = level.RemainChanllengeTimes = fights;   // as they were, for the tests after this one
         }
 
         /// <summary>
