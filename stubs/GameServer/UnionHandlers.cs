@@ -202,6 +202,7 @@ namespace GameServer
             r.On<SubAttFactionFBRezultMsg>(Faction, (ushort)SYSTEMCmd.SC_QEQ_SUB_FACIONT_FB_REZULT, DungeonResult);
             r.On<ReqFactionBossAeardInfoMsg>(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_FBAWARD_INFO, DungeonChest);
             r.On<ReqFactionBossAeardMsg>(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_FB_GETAWARD, DungeonBox);
+            r.On(Faction, (ushort)SYSTEMCmd.SC_REQ_BUY_FACIONT_FB_ATTNUM, DungeonBuy);
 
             r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_ENTER_FACTION_MAP, EnterMap);
             r.On(Faction, (ushort)CmdMainType.ROOTSYSTEM_CS_LEAVE_FACTION_MAP, s => s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_LEAVE_FACTION_MAP, new leaveMapRet()));
@@ -712,10 +713,11 @@ namespace GameServer
         /// <summary>Attacks on the alliance dungeon's bosses a day.</summary>
         const int DUNGEON_ATTACKS = 3;
 
-        /// <summary>A player's alliance dungeon: attacks used today, the damage done to each boss (by level * 10 + boss type), its killer and the box taken from its chest.</summary>
+        /// <summary>A player's alliance dungeon: attacks used and bought on its day, the progress rewards taken, the damage done to each boss (by level * 10 + boss type), its killer and the box taken from its chest.</summary>
         public class Dungeon
         {
-            public int Used;
+            public int Used, Bought, Taken;
+            public DateTime Day;
             public readonly Dictionary<int, int> Damage = new Dictionary<int, int>();
             public readonly Dictionary<int, int> Killers = new Dictionary<int, int>();
             public readonly Dictionary<int, BossBoxInfoUnit> Boxes = new Dictionary<int, BossBoxInfoUnit>();
@@ -727,18 +729,42 @@ namespace GameServer
                 var row = Tables.PairRow("UnionInstance", lev, type);
                 return row == null ? 0 : Math.Max(0, Tables.Int(row, "BossHp") - done);
             }
+
+            /// <summary>The attacks left today: a new day gives the day's attacks back and its buys anew.</summary>
+            public int Left()
+            {
+                if (Day != DateTime.UtcNow.Date)
+                {
+                    Day = DateTime.UtcNow.Date;
+                    Used = Bought = 0;
+                }
+                return DUNGEON_ATTACKS + Bought - Used;
+            }
+
+            /// <summary>The levels passed, from the first on: each one's four UnionInstance bosses killed.</summary>
+            public int Passed()
+            {
+                int lev = 0;
+                while (Tables.PairRow("UnionInstance", lev + 1, 1) != null && Hp(lev + 1, 1) + Hp(lev + 1, 2) + Hp(lev + 1, 3) + Hp(lev + 1, 4) == 0) lev++;
+                return lev;
+            }
         }
 
-        /// <summary>The alliance dungeon: its first level, open today, the day's attacks left, its bosses' health and killers, and the chests not yet taken from.</summary>
+        /// <summary>
+        /// The alliance dungeon, open today: the level reached (fb_maxlev, one past the levels passed)
+        /// and shown (the last shipped one when all are passed), the day's attacks left and bought, the
+        /// progress rewards taken (acheve_index), its bosses' health and killers, and the chests not yet taken from.
+        /// </summary>
         static void DungeonInfo(Session s)
         {
             var now = DateTime.UtcNow;
             Dungeon me = s.Player.State<Dungeon>();
-            var ret = new RetFactionFBInfoMsg { fb_lev = 1, fb_start_lev = 1, fb_maxlev = 1, att_num = DUNGEON_ATTACKS - me.Used, start_time = Epoch(now.Date), end_time = Epoch(now.Date.AddDays(1)) };
+            int reached = me.Passed() + 1, lev = Tables.PairRow("UnionInstance", reached, 1) != null ? reached : Math.Max(1, reached - 1);
+            var ret = new RetFactionFBInfoMsg { fb_lev = lev, fb_start_lev = 1, fb_maxlev = reached, att_num = me.Left(), buy_att_num = me.Bought, acheve_index = me.Taken, start_time = Epoch(now.Date), end_time = Epoch(now.Date.AddDays(1)) };
             foreach (int id in Tables.Ids("UnionInstance"))
             {
                 var row = Tables.Row("UnionInstance", id);
-                if (Tables.Int(row, "Id1") == 1) ret.boss_hp.Add(me.Hp(1, Tables.Int(row, "Id2")));
+                if (Tables.Int(row, "Id1") == lev) ret.boss_hp.Add(me.Hp(lev, Tables.Int(row, "Id2")));
             }
             foreach (var kill in me.Killers)
             {
@@ -754,7 +780,7 @@ namespace GameServer
         {
             Dungeon me = s.Player.State<Dungeon>();
             int hp = me.Hp(req.fb_lev, req.boss_type);
-            var ret = new RetAttFactionFBMsg { ret_code = me.Used >= DUNGEON_ATTACKS ? CODE_NO_USES : 0, fb_lev = req.fb_lev, boss_type = req.boss_type, boss_hp = hp };
+            var ret = new RetAttFactionFBMsg { ret_code = me.Left() <= 0 ? CODE_NO_USES : 0, fb_lev = req.fb_lev, boss_type = req.boss_type, boss_hp = hp };
             if (ret.ret_code == 0) me.Used++;
             s.Reply(Faction, (ushort)SYSTEMCmd.SC_QEQ_ATT_FACIONT_FB, ret);
         }
@@ -798,16 +824,26 @@ namespace GameServer
         /// <summary>
         /// A box opened at a killed boss's chest (award type 2), once a boss: one of its UnionInstance
         /// BoxType boxes (InstanceBox rows, each as many times as its count) drawn, its Reward and Num
-        /// given; refused (38030) when taken, or the boss is alive. The progress rewards (type 1) are not answered.
+        /// given; refused (38030) when taken, or the boss is alive. A level's progress reward (type 1),
+        /// in the levels' order once the level is passed: its InstanceAchieve Reward given, once.
         /// </summary>
         static void DungeonBox(Session s, ReqFactionBossAeardMsg req)
         {
-            if (req.award_type != 2) return;
             Dungeon me = s.Player.State<Dungeon>();
             int key = req.fb_lev * 10 + req.boss_type;
             var ret = new RetFactionBossAeardMsg { recode = CODE_CLAIMED, award_type = req.award_type, fb_lev = req.fb_lev, boss_type = req.boss_type, box_index = req.box_index };
             var boss = Tables.PairRow("UnionInstance", req.fb_lev, req.boss_type);
-            if (boss != null && me.Killers.ContainsKey(key) && !me.Boxes.ContainsKey(key))
+            var achieve = Tables.Row("InstanceAchieve", req.fb_lev);
+            if (req.award_type == 1)
+            {
+                if (achieve != null && req.fb_lev == me.Taken + 1 && req.fb_lev <= me.Passed())
+                {
+                    me.Taken++;
+                    ret.recode = 0;
+                    HeroesHandlers.GiveAll(s, s.Player.State<HeroesState>(), HeroesHandlers.Goods(achieve["Reward"]));
+                }
+            }
+            else if (req.award_type == 2 && boss != null && me.Killers.ContainsKey(key) && !me.Boxes.ContainsKey(key))
             {
                 var boxes = new List<int>();
                 foreach (int[] box in HeroesHandlers.Goods(boss["BoxType"])) for (int i = 0; i < box[1]; i++) boxes.Add(box[0]);
@@ -818,6 +854,31 @@ namespace GameServer
                 HeroesHandlers.Give(s, s.Player.State<HeroesState>(), Tables.Int(row, "Reward"), Tables.Int(row, "Num"));
             }
             s.Reply(Faction, (ushort)SYSTEMCmd.SC_QEQ_FACIONT_FB_GETAWARD, ret);
+        }
+
+        /// <summary>
+        /// One more attack today, for the diamonds of price rule 230 at the count bought, up to the
+        /// role's VIP row's InstanceLimit; refused (recode) past it or short of diamonds.
+        /// </summary>
+        static void DungeonBuy(Session s)
+        {
+            Dungeon me = s.Player.State<Dungeon>();
+            HeroesState st = s.Player.State<HeroesState>();
+            me.Left();
+            int price = HeroesHandlers.PriceRule(230, me.Bought);
+            var vip = Tables.Row("VIP", st.VipLevel);
+            var ret = new RetBuyFactionFBAttNumMsg();
+            if (vip == null || me.Bought >= Tables.Int(vip, "InstanceLimit")) ret.recode = CODE_NO_BUYS;
+            else if (st.Diamond < price) ret.recode = CODE_NO_DIAMONDS;
+            else
+            {
+                st.Diamond -= price;
+                HeroesHandlers.SendCurrencies(s, st);
+                me.Bought++;
+            }
+            ret.att_num = me.Left();
+            ret.buy_att_num = me.Bought;
+            s.Reply(Faction, (ushort)SYSTEMCmd.SC_REQ_BUY_FACIONT_FB_ATTNUM, ret);
         }
 
         /// <summary>The alliance's researched skills.</summary>

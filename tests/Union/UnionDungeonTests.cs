@@ -82,5 +82,116 @@ namespace Tests.Union
             Assert.NotNull(Device.Find(Page + "Box2/Num/RewardBox"));
             Player.LogIn();
         }
+    
+
+        const string Level = "UnionEctype/Layer/ScrollView/UIWrapContent/Level/";
+
+        /// <summary>
+        /// A VIP 0 role's level, from a fresh dungeon: three bosses fall to the day's three attacks,
+        /// one more is bought for price rule 230's diamonds (a second past the VIP row's
+        /// InstanceLimit refused with its tip, nothing taken), the fourth falls to it; the level
+        /// shows passed, and the reward window's row takes its InstanceAchieve Reward once (marked
+        /// taken then, and when the window opens again; a second take sent is refused).
+        /// </summary>
+        [Fact]
+        public void A_bought_attack_fells_the_fourth_boss_and_the_passed_level_gives_its_reward_once()
+        {
+            AllianceTests.Founded();
+            var dungeon = NewDungeon();
+            var union = MonoSingleton<UnionDataManager>.instance;
+            var role = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            var held = global::Tests.Home.Home.Player.State<GameServer.HeroesState>();
+            Open();
+            Assert.Equal(3, union.NowUnionLevelData.AttNum);
+            Assert.Equal(0, role.VipLevel);
+            for (int boss = 1; boss <= 3; boss++) Attack(boss);
+            Assert.True(Game.RunUntil(() => union.NowUnionLevelData.AttNum == 0, 30f));
+
+            int diamonds = held.Diamond = role.Diamond = 300, price = MonoSingleton<ShopUIManage>.instance.GetBuyPrice(230, 0);
+            Assert.True(Device.Click("UnionEctype/BG/OccupyTimes/PlusBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("PopupsPanel") != null));
+            Assert.Contains(price.ToString(), Device.Find("PopupsPanel/Content").GetComponent<UILabel>().text);
+            Assert.True(Device.Click("PopupsPanel/RightBtn"));
+            Assert.True(Game.RunUntil(() => union.NowUnionLevelData.AttNum == 1 && union.NowUnionLevelData.BuyAttNum == 1 && role.Diamond == diamonds - price, 30f));
+            Assert.Equal(diamonds - price, held.Diamond);
+            Assert.True(Device.Click("UnionEctype/BG/OccupyTimes/PlusBtn"));
+            Assert.True(Game.RunUntil(() => Player.TipShown(1113)));
+            Game.Frames(30);
+            Assert.Equal(1, dungeon.Bought);
+            Assert.Equal(diamonds - price, held.Diamond);
+
+            Attack(4);
+            Assert.True(Game.RunUntil(() => Device.Find(Level + "Finished") != null && union.NowUnionLevelData.Max_Level == 2, 30f));
+            const string Row = "UnionEctypeReward/MainContainer/Control/ScrollView/warp/0/";
+            int gold = held.Gold, shown = role.Gold;
+            Assert.True(Device.Click("UnionEctype/BG/Reward/RewardBtn"));
+            Assert.True(Game.RunUntil(() => Device.Find(Row + "PassCustom") != null, 30f));
+            Assert.True(Device.Click(Row + "QuestStatus/BtnGet"));
+            Assert.True(Game.RunUntil(() => Device.Find(Row + "QuestStatus/Finish") != null && role.Gold == shown + 100, 30f));
+            Assert.Null(Device.Find(Row + "QuestStatus/BtnGet"));
+            union.ROOTSYSTEM_CS_QEQ_FACIONT_FB_GETAWARD(1, 1, 0, 0);
+            Game.Frames(30);
+            Assert.Equal(gold + 100, held.Gold);
+            UIManager.Instance().CloseAll();
+            Player.LogIn();
+            Open();
+            Assert.True(Device.Click("UnionEctype/BG/Reward/RewardBtn"));
+            Assert.True(Game.RunUntil(() => Device.Find(Row + "QuestStatus/Finish") != null, 30f));
+            Assert.Null(Device.Find(Row + "QuestStatus/BtnGet"));
+            NewDungeon();
+            Player.LogIn();
+            Game.Frames(60);    // a next test's dungeon info not within the cooldown of this one's
+        }
+
+        /// <summary>On a new day the day's attacks come back, and the buys start anew.</summary>
+        [Fact]
+        public void A_new_day_gives_the_attacks_back()
+        {
+            AllianceTests.Founded();
+            var dungeon = NewDungeon();
+            dungeon.Used = 4;
+            dungeon.Bought = 1;
+            dungeon.Day = System.DateTime.UtcNow.Date.AddDays(-1);
+            Open();
+            Assert.Equal(3, MonoSingleton<UnionDataManager>.instance.NowUnionLevelData.AttNum);
+            Assert.Equal(0, MonoSingleton<UnionDataManager>.instance.NowUnionLevelData.BuyAttNum);
+            Player.LogIn();
+        }
+
+        /// <summary>The role's dungeon on the server as a new one (each test's attacks and kills its own).</summary>
+        static GameServer.UnionHandlers.Dungeon NewDungeon()
+        {
+            var dungeon = global::Tests.Home.Home.Player.State<GameServer.UnionHandlers.Dungeon>();
+            dungeon.Damage.Clear();
+            dungeon.Killers.Clear();
+            dungeon.Boxes.Clear();
+            dungeon.Used = dungeon.Bought = dungeon.Taken = 0;
+            return dungeon;
+        }
+
+        /// <summary>The dungeon window, from the alliance window while the activity hall shows it running, its info answered.</summary>
+        static void Open()
+        {
+            var union = MonoSingleton<UnionDataManager>.instance;
+            Assert.True(Device.Click("MainPanel/TopFunctionModel/ActivityHallBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("ActivityHallPanel") != null && union.IsOpenActive()));
+            UIManager.Instance().CloseWindow(WinID.ActivityHallPanel);
+            Assert.True(Device.Click("MainPanel/BottomFunctionModel/SecondPage/UnionBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("UnionPanel") != null));
+            union.NowUnionLevelData.AttNum = -1;
+            Game.Frames(60);    // the dungeon's info is asked at most once in a second and a half
+            Assert.True(Device.Click("UnionPanel/BG/MyUnionPanel/MainContainer/BtnMain/BtnUnionEctype"));
+            Assert.True(Game.RunUntil(() => Game.Window("UnionEctype") != null && union.NowUnionLevelData.AttNum >= 0, 30f));
+        }
+
+        /// <summary>A boss attacked from its icon and the level panel's start button, its fight run and left: the boss killed.</summary>
+        static void Attack(int boss)
+        {
+            Assert.True(Device.Click(Level + "Boss" + boss));
+            Assert.True(Device.Click("UnionEctype/LevelInfoPanel/Layer/StartBtn"));
+            Fight.RunToTheResult();
+            Fight.Leave();
+            Assert.True(Game.RunUntil(() => Device.Find(Level + "Boss" + boss + "/Kill") != null, 30f));
+        }
     }
 }
