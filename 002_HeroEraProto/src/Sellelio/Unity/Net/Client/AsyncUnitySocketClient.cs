@@ -188,10 +188,20 @@ namespace Sellelio.Unity.Net.Client
                         if (e.BytesTransferred <= 0)
                             return;
 
-                        List<ICommand> res = packageManager.Put(e.Buffer, 0, e.BytesTransferred);
-                        foreach (ICommand command in res)
+                        // An exception on this socket thread (a reply decoded as the connection is
+                        // disposed) is logged and ends the listening, as Unity's runtime does with it.
+                        try
                         {
-                            Message.Enqueue(command);
+                            List<ICommand> res = packageManager.Put(e.Buffer, 0, e.BytesTransferred);
+                            foreach (ICommand command in res)
+                            {
+                                Message.Enqueue(command);
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            Logger.LogException(ex);
+                            return;
                         }
 
                         // A receive that completes at once raises no Completed event: handle it here.
