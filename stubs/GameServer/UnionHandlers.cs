@@ -1,10 +1,10 @@
 // The game server's stand-in: the ui-union part's requests: alliances (list, find, create, apply,
 // details, notice, members' updates, shop, kits, lanterns), the alliance war (enter, battle info,
 // strongholds, score rank, reports, offices, uses, rank rewards), the arena (rivals, challenges and
-// their count, buying challenges, reports, the rank reward) and robbing granaries (targets, raids and their count, results,
-// raid records, buying raids), the alliance's skills, offering seats and dungeon, the stairs (ladder
-// list, challenges, results, reports), the country battle (its phase, sign-up, chat, city fights, rank), the world
-// boss, the hotel's visitors, heroes on patrol and the level, arena and ladder ranks, and a ranked role's army asked
+// their count, buying challenges and rivals, reports, the rank reward, the wins chest) and robbing granaries (targets, raids and their count, results,
+// raid records, buying raids, refreshing targets, the achievement and rank rewards), the alliance's skills, offering seats and dungeon, the stairs (ladder
+// list, challenges, results, reports, buying climbers, the daily and season awards), the country battle (its phase, sign-up, chat, city fights, rank), the world
+// boss, the hotel's visitors, heroes on patrol and the level, arena, ladder and last week's ladder ranks, and a ranked role's army asked
 // by its name (the King statue, a rank row's spar).
 using System;
 using System.Collections.Generic;
@@ -217,6 +217,8 @@ namespace GameServer
             r.On<ArenaChallengeRequest>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_ARENACHALLENGE_REQ, ArenaChallenge);
             r.On<SendChangeResult>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_ARENACHALLENGE_RESULT, ArenaResult);
             r.On<GetArenaAwardRequest>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_GETARENAAWARD_REQ, ArenaAward);
+            r.On(Pvp, (ushort)CmdMainType.ROOTPVP_CS_ARENACHALLENGE_REQ_DIAMOND, ArenaRefresh);
+            r.On<RquestAwardRezult>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_ARENA_GET_REWARD, ArenaChest);
             r.On(Pvp, (ushort)CmdMainType.ROOTLOGIN_SC_MAIN_LISTNUM, ArenaBuy);
             r.EnterGame.Add(SendPrestige);
             r.On<ReqRankChange>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_RANKPVPCHALLENGE_REQ, RankChallenge);
@@ -226,11 +228,14 @@ namespace GameServer
             r.On<Sub_GrainRezultMsg>(Activity, 45, RobResult);
             r.On(Activity, 47, s => s.Reply(Activity, 47, new RetAllGrainRecordMsg()));
             r.On<ReqBuyRobGrainNumMsg>(Activity, 51, BuyRobs);
+            r.On(Activity, 48, RefreshGrains);
             r.On(Activity, 49, GrainRank);
-            r.On(Activity, 52, s => s.Reply(Activity, 52, new RetGrainAwardInfoMsg { max_num = s.Player.State<Granary>().Grain }));
+            r.On<ReqRobGrainAwardMsg>(Activity, 50, GrainAward);
+            r.On(Activity, 52, GrainAwardInfo);
 
             r.On((ushort)CmdRootType.CMD_ROOT_RANK, (ushort)CmdMainType.ROOTRANK_CS_LEAGUEARENA_REQ, LevelRank);
             r.On((ushort)CmdRootType.CMD_ROOT_RANK, (ushort)CmdMainType.ROOTRANK_CS_LEAGUEWEEKARENA_REQ, LadderRank);
+            r.On((ushort)CmdRootType.CMD_ROOT_RANK, (ushort)CmdMainType.ROOTRANK_CS_LEAGUEWEEKARENA_OLDREQ, LastLadderRank);
 
             r.On(Faction, (ushort)CmdFactionType.SC_QEQ_FACIONT_SKILL, Skills);
             r.On<LearnFactionSkillMsg>(Faction, (ushort)CmdFactionType.SC_LEARN_FACIONT_SKILL, Research);
@@ -239,6 +244,9 @@ namespace GameServer
             r.On(Pvp, (ushort)CmdMainType.ROOTPVP_CS_GETWEEKARENA_REQ, StairsList);
             r.On<ArenaChallengeRequest>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_WEEKARENACHALLENGE_REQ, StairsChallenge);
             r.On<SendChangeResult>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_WEEKARENACHALLENGE_RESULT, StairsResult);
+            r.On(Pvp, (ushort)CmdMainType.ROOTPVP_CS_ARENAWEEKCHALLENGE_REQ_DIAMOND, StairsRefresh);
+            r.On<GetArenaAwardRequest>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_GETWEEKARENAAWARD_REQ, (s, req) => StairsAward(s, false));
+            r.On<GetArenaAwardRequest>(Pvp, (ushort)CmdMainType.ROOTPVP_CS_GETWEEKARENAWEEKAWARD_REQ, (s, req) => StairsAward(s, true));
 
             // The world boss (its activity is answered by the home part): entry, exit and attacks.
             r.On((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_CS_ENTER_MAP, BossMap);
@@ -1228,10 +1236,10 @@ namespace GameServer
         }
 
         #region 演武场
-        /// <summary>A player's arena day: challenges used and bought, rivals beaten, the fights' reports, the rank reward taken; and the arena prestige.</summary>
+        /// <summary>A player's arena day: challenges used and bought, rival lists bought, wins chests taken, rivals beaten, the fights' reports, the rank reward taken; and the arena prestige.</summary>
         public class Arena
         {
-            public int Used, Bought, Wins, Prestige;
+            public int Used, Bought, Wins, Prestige, Refreshes, Chests;
             public bool Awarded;
             public readonly List<int> Beaten = new List<int>();
             public readonly List<WarReport> Reports = new List<WarReport>();
@@ -1257,28 +1265,77 @@ namespace GameServer
             return null;
         }
 
-        /// <summary>Four rivals, one rank apart above the player's.</summary>
+        /// <summary>Four rivals, one rank apart above the player's; each list bought brings the next four.</summary>
         static List<AraneRankProp> Rivals(Session s)
         {
             Arena me = s.Player.State<Arena>();
             var rivals = new List<AraneRankProp>();
             for (int i = 1; i <= 4; i++)
             {
-                int id = 900000 + i;
-                rivals.Add(new AraneRankProp { league_id = id, league_name = "Rival " + i, lev = s.Player.Level + i, icon = 1, power = 1000 * i, rank = 100 - i, state = me.Beaten.Contains(id) ? 1 : 0 });
+                int id = 900000 + 4 * me.Refreshes + i;
+                rivals.Add(new AraneRankProp { league_id = id, league_name = "Rival " + (id - 900000), lev = s.Player.Level + i, icon = 1, power = 1000 * i, rank = 100 - i, state = me.Beaten.Contains(id) ? 1 : 0 });
             }
             return rivals;
         }
 
         static void ArenaList(Session s)
         {
+            SendArenaList(s, 0);
+        }
+
+        /// <summary>The rivals and the day's counts (retcode 0; another shows the client's refresh refused).</summary>
+        static void SendArenaList(Session s, int retcode)
+        {
             Arena me = s.Player.State<Arena>();
-            var ret = new ArenaChallengeListReturn { remain_count = me.Used, buy_count = me.Bought, win_num = me.Wins, create_time = Epoch(DateTime.UtcNow) };
+            var ret = new ArenaChallengeListReturn { retcode = retcode, remain_count = me.Used, buy_count = me.Bought, buy_listount = me.Refreshes, award1_index = me.Chests, win_num = me.Wins, create_time = Epoch(DateTime.UtcNow) };
             ret.award_rank = ArenaPlace(s);
             ret.award_flag = me.Awarded || ArenaRankRow(s) == null ? 1 : 0;      // 0: a rank reward to take
             ret.data_1.AddRange(me.Reports);
             ret.data_2.AddRange(Rivals(s));
             s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENACHALLENGELIST_RETURN, ret);
+        }
+
+        /// <summary>
+        /// Other rivals bought for the diamonds of price rule 132 at the count of lists bought (the
+        /// list sent); refused when they are short (the list sent as it was, retcode 40167).
+        /// </summary>
+        static void ArenaRefresh(Session s)
+        {
+            Arena me = s.Player.State<Arena>();
+            HeroesState st = s.Player.State<HeroesState>();
+            int price = HeroesHandlers.PriceRule(132, me.Refreshes);
+            if (st.Diamond < price)
+            {
+                SendArenaList(s, CODE_NO_DIAMONDS);
+                return;
+            }
+            st.Diamond -= price;
+            HeroesHandlers.SendCurrencies(s, st);
+            me.Refreshes++;
+            SendArenaList(s, 0);
+        }
+
+        /// <summary>
+        /// The wins chest: its n-th take (n from 1) needs 2n²-2n more than Pvp_victory row 1's
+        /// Daily_victory wins and gives its Reward good, (n-1) times its count past the first
+        /// (retcode 1, the chests taken as the next index); refused (retcode 0) short of the wins.
+        /// </summary>
+        static void ArenaChest(Session s, RquestAwardRezult req)
+        {
+            Arena me = s.Player.State<Arena>();
+            var row = Tables.Row("Pvp_victory", 1);
+            int n = me.Chests + 1;
+            var ret = new AwardRezultReturn { award_index = me.Chests };
+            if (row != null && me.Wins >= 2 * n * n - 2 * n + Tables.Int(row, "Daily_victory"))
+            {
+                int[] good = HeroesHandlers.Goods(row["Reward"])[0];
+                ret.reward_id = good[0];
+                ret.reward_num = Math.Max(1, n - 1) * good[1];
+                HeroesHandlers.Give(s, s.Player.State<HeroesState>(), ret.reward_id, ret.reward_num);
+                ret.award_index = ++me.Chests;
+                ret.retcode = 1;
+            }
+            s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENA_GET_REWARD_RET, ret);
         }
 
         /// <summary>Refused (retcode 1) with no challenge left; else one is used and the fight's opponent sent.</summary>
@@ -1435,20 +1492,41 @@ namespace GameServer
         /// <summary>Points a ladder win gains and a loss costs.</summary>
         const int STAIRS_POINTS = 20;
 
-        /// <summary>A player's ladder: points, challenges used and bought, wins, losses, rivals beaten, the fights' reports.</summary>
+        /// <summary>A player's ladder: points, last week's points (none played: 0), challenges used and bought, climbers bought, wins, losses, rivals beaten, the fights' reports; the daily and the season award taken.</summary>
         public class Stairs
         {
             public int Score = 1000;
-            public int Used, Bought, Wins, Losses;
+            public int LastScore;
+            public int Used, Bought, Refreshes, Wins, Losses;
+            public bool DailyTaken, SeasonTaken;
             public readonly List<int> Beaten = new List<int>();
             public readonly List<WeekWarReport> Reports = new List<WeekWarReport>();
         }
 
-        /// <summary>The ladder's climber i (1 to 4), ten points a place above the player.</summary>
-        static AraneWeekRankProp Climber(Session s, Stairs me, int i)
+        /// <summary>The ladder's climber n (from 1; each four bought bring the next), ten points a place above the player.</summary>
+        static AraneWeekRankProp Climber(Session s, Stairs me, int n)
         {
-            int id = 700000 + i;
-            return new AraneWeekRankProp { league_id = id, league_name = "Climber " + i, lev = s.Player.Level + i, icon = 1, power = 900 * i, score = me.Score + 10 * i, rank = 10 - i, model_id = 100001, state = me.Beaten.Contains(id) ? 1 : 0 };
+            int id = 700000 + n, i = (n - 1) % 4 + 1;
+            return new AraneWeekRankProp { league_id = id, league_name = "Climber " + n, lev = s.Player.Level + i, icon = 1, power = 900 * i, score = me.Score + 10 * i, rank = 10 - i, model_id = 100001, state = me.Beaten.Contains(id) ? 1 : 0 };
+        }
+
+        /// <summary>The Stair row of a grade reached by those points (the most points not above them), or null.</summary>
+        static Dictionary<string, string> StairRow(int score)
+        {
+            Dictionary<string, string> grade = null;
+            foreach (int id in Tables.Ids("Stair"))
+            {
+                var row = Tables.Row("Stair", id);
+                if (Tables.Int(row, "Stair_point") <= score && (grade == null || Tables.Int(row, "Stair_point") > Tables.Int(grade, "Stair_point"))) grade = row;
+            }
+            return grade;
+        }
+
+        /// <summary>The Stair row id whose award (daily by the points, the season's by last week's) is still to take; 0 none.</summary>
+        static int AwardRow(Stairs me, bool season)
+        {
+            var row = StairRow(season ? me.LastScore : me.Score);
+            return row == null || (season ? me.SeasonTaken : me.DailyTaken) ? 0 : Tables.Int(row, "Id");
         }
 
         static void StairsList(Session s)
@@ -1457,11 +1535,12 @@ namespace GameServer
             var ret = new WeekArenaListReturn
             {
                 create_time = Epoch(DateTime.UtcNow), remain_count = me.Used, buy_count = me.Bought, nscore = me.Score,
-                nwin_num = me.Wins, nlose_num = me.Losses, npower = s.Player.Level * 100, nrank = LadderPlace(s)
+                nwin_num = me.Wins, nlose_num = me.Losses, npower = s.Player.Level * 100, nrank = LadderPlace(s),
+                old_score = me.LastScore, award_flag = AwardRow(me, false), weekaward_flag = AwardRow(me, true)
             };
             for (int i = 1; i <= 4; i++)
             {
-                ret.data_2.Add(Climber(s, me, i));
+                ret.data_2.Add(Climber(s, me, 4 * me.Refreshes + i));
             }
             ret.data_1.AddRange(me.Reports);
             s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_GETWEEKARENA_RETURN, ret);
@@ -1505,6 +1584,44 @@ namespace GameServer
                 me.Score = Math.Max(0, me.Score - STAIRS_POINTS);
             }
             s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_WEEKARENACHALLENGE_RESULT_RET, new RezultReturn { retcode = req.retcode, objectid = req.objectid });
+        }
+
+        /// <summary>Other climbers bought for price 249's diamonds (the list sent); with the diamonds short the list is sent as it was.</summary>
+        static void StairsRefresh(Session s)
+        {
+            Stairs me = s.Player.State<Stairs>();
+            HeroesState st = s.Player.State<HeroesState>();
+            var price = Tables.PairRow("Price", 249, 0);
+            int diamonds = price == null ? 0 : Tables.Int(price, "Price");
+            if (st.Diamond >= diamonds)
+            {
+                st.Diamond -= diamonds;
+                HeroesHandlers.SendCurrencies(s, st);
+                me.Refreshes++;
+            }
+            StairsList(s);
+        }
+
+        /// <summary>
+        /// The daily award (the Daily_reward of the Stair row of the role's points) or the season's
+        /// (the Season_reward of last week's points' row), each given once; refused (retcode 38030) after.
+        /// </summary>
+        static void StairsAward(Session s, bool season)
+        {
+            Stairs me = s.Player.State<Stairs>();
+            int id = AwardRow(me, season);
+            var ret = new GetArenaAwardReturn();
+            if (id == 0)
+            {
+                ret.retcode = CODE_CLAIMED;
+            }
+            else
+            {
+                if (season) me.SeasonTaken = true; else me.DailyTaken = true;
+                // its goods as a level's rewards are given: the prestige (700001) as the role's experience
+                BattleHandlers.Give(s, HeroesHandlers.Goods(Tables.Row("Stair", id)[season ? "Season_reward" : "Daily_reward"]).ConvertAll(g => new PokerItem { item_id = g[0], num = g[1] }));
+            }
+            s.Reply(Pvp, season ? (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_GETWEEKARENAWEEKAWARD_RETURN : (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_GETWEEKARENAAWARD_RETURN, ret);
         }
         #endregion
         #region 世界Boss
@@ -1849,11 +1966,12 @@ namespace GameServer
         }
         #endregion
         #region 抢粮
-        /// <summary>A player's granary: its grain, raids used and bought.</summary>
+        /// <summary>A player's granary: its grain, raids used and bought, target lists refreshed, achievements (RobAchieve rows from 1) taken, the rank reward taken.</summary>
         public class Granary
         {
             public int Grain = 1000;
-            public int Used, Bought, Revenges, BoughtRevenges;
+            public int Used, Bought, Revenges, BoughtRevenges, Refreshes, Achieved;
+            public bool RankTaken;
         }
 
         static void GrainList(Session s)
@@ -1863,12 +1981,13 @@ namespace GameServer
             var ret = new RetRobGrainListMsg
             {
                 my_grain_num = me.Grain, att_num = me.Used, buy_num = me.Bought,
-                revenge_num = me.Revenges, buy_revenge_num = me.BoughtRevenges,
+                revenge_num = me.Revenges, buy_revenge_num = me.BoughtRevenges, refresh_num = me.Refreshes,
                 start_time = Epoch(now.AddMinutes(-1)), end_time = Epoch(now.AddHours(1))
             };
             for (int i = 1; i <= 3; i++)
             {
-                ret.grain_list.Add(new RobGrainUnitMsg { object_id = 800000 + i, object_name = "Granary " + i, object_lev = s.Player.Level + i, object_icon = 1, model_id = 100001, object_power = 800 * i, num = 200 * i });
+                int n = 3 * me.Refreshes + i;
+                ret.grain_list.Add(new RobGrainUnitMsg { object_id = 800000 + n, object_name = "Granary " + n, object_lev = s.Player.Level + i, object_icon = 1, model_id = 100001, object_power = 800 * i, num = 200 * i });
             }
             s.Reply(Activity, 43, ret);
         }
@@ -1915,6 +2034,77 @@ namespace GameServer
                 ret.rank_list.Add(new RobGrainRankUnitMsg { rank = i + 1, league_id = players[i].Id, league_name = players[i].Name, league_lev = players[i].Level, league_icon = Math.Max(1, players[i].Icon), grain_count = players[i].State<Granary>().Grain });
             }
             s.Reply(Activity, 49, ret);
+        }
+
+        /// <summary>
+        /// Other targets (the list sent): free for WorldBossConfig row 3's Refresh a day, then for
+        /// the diamonds of price rule 22 at the count past those; refused (recode 1) when they are short.
+        /// </summary>
+        static void RefreshGrains(Session s)
+        {
+            Granary me = s.Player.State<Granary>();
+            HeroesState st = s.Player.State<HeroesState>();
+            int free = Tables.Int(Tables.Row("WorldBossConfig", 3), "Refresh");
+            int price = me.Refreshes < free ? 0 : HeroesHandlers.PriceRule(22, me.Refreshes - free);
+            if (st.Diamond < price)
+            {
+                s.Reply(Activity, 48, new ReqRefreshRobGrainListMsg { recode = 1, refresh_num = me.Refreshes });
+                return;
+            }
+            if (price > 0)
+            {
+                st.Diamond -= price;
+                HeroesHandlers.SendCurrencies(s, st);
+            }
+            me.Refreshes++;
+            s.Reply(Activity, 48, new ReqRefreshRobGrainListMsg { refresh_num = me.Refreshes });
+            GrainList(s);
+        }
+
+        /// <summary>The role's place by grain (as GrainRank sorts), from 1.</summary>
+        static int GrainPlace(Session s)
+        {
+            List<Player> players = Roles(s);
+            players.Sort((a, b) => a.State<Granary>().Grain != b.State<Granary>().Grain ? b.State<Granary>().Grain.CompareTo(a.State<Granary>().Grain) : a.Id.CompareTo(b.Id));
+            return players.IndexOf(s.Player) + 1;
+        }
+
+        /// <summary>The RobReward row whose places (Rewardleft to RewardRight) hold the role's grain place, or null.</summary>
+        static Dictionary<string, string> GrainRankRow(Session s)
+        {
+            int place = GrainPlace(s);
+            foreach (int id in Tables.Ids("RobReward"))
+            {
+                var row = Tables.Row("RobReward", id);
+                if (place >= Tables.Int(row, "Rewardleft") && place <= Tables.Int(row, "RewardRight")) return row;
+            }
+            return null;
+        }
+
+        /// <summary>The grain held, the achievements taken and whether a rank reward waits (is_get 1).</summary>
+        static void GrainAwardInfo(Session s)
+        {
+            Granary me = s.Player.State<Granary>();
+            s.Reply(Activity, 52, new RetGrainAwardInfoMsg { max_num = me.Grain, nindex = me.Achieved, is_get = !me.RankTaken && GrainRankRow(s) != null ? 1 : 0 });
+        }
+
+        /// <summary>
+        /// Type 1 the next achievement (RobAchieve row after those taken), given once the grain
+        /// reaches its Num; type 2 the rank reward of the RobReward row holding the role's place,
+        /// given once. Refused (recode 1) otherwise.
+        /// </summary>
+        static void GrainAward(Session s, ReqRobGrainAwardMsg req)
+        {
+            Granary me = s.Player.State<Granary>();
+            var ret = new RetRobGrainAwardMsg { ntype = req.ntype, index_id = me.Achieved, recode = 1 };
+            var row = req.ntype == 1 ? Tables.Row("RobAchieve", me.Achieved + 1) : GrainRankRow(s);
+            if (row != null && (req.ntype == 1 ? me.Grain >= Tables.Int(row, "Num") : req.ntype == 2 && !me.RankTaken))
+            {
+                if (req.ntype == 1) ret.index_id = ++me.Achieved; else me.RankTaken = true;
+                HeroesHandlers.GiveAll(s, s.Player.State<HeroesState>(), HeroesHandlers.Goods(row["Reward"]));
+                ret.recode = 0;
+            }
+            s.Reply(Activity, 50, ret);
         }
 
         /// <summary>Type 1 buys a raid, 2 a revenge.</summary>
@@ -2010,6 +2200,20 @@ namespace GameServer
                 if (players[i] == s.Player) ret.rank = i + 1;
             }
             s.Reply((ushort)CmdRootType.CMD_ROOT_RANK, (ushort)CmdMainType.GAMESERVER_SC_ROOTRANK_LEAGUEARENA_RET, ret);
+        }
+
+        /// <summary>Last week's ladder: the players with a role by last week's points, highest first (the earlier role on a tie).</summary>
+        static void LastLadderRank(Session s)
+        {
+            var ret = new Send_WeekArena_List_ToC();
+            List<Player> players = Roles(s);
+            players.Sort((a, b) => a.State<Stairs>().LastScore != b.State<Stairs>().LastScore ? b.State<Stairs>().LastScore.CompareTo(a.State<Stairs>().LastScore) : a.Id.CompareTo(b.Id));
+            for (int i = 0; i < players.Count; i++)
+            {
+                ret.elem.Add(new WeekRankErena { league_id = players[i].Id, lev = players[i].Level, icon_id = Math.Max(1, players[i].Icon), league_name = players[i].Name, league_yihui = AllianceName(s, players[i]), npower = players[i].State<Stairs>().LastScore });
+                if (players[i] == s.Player) ret.rank = i + 1;
+            }
+            s.Reply((ushort)CmdRootType.CMD_ROOT_RANK, (ushort)CmdMainType.GAMESERVER_SC_ROOTRANK_LEAGUEWEEKARENA_OLDRET, ret);
         }
         #endregion
     }

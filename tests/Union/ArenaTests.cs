@@ -125,6 +125,72 @@ namespace Tests.Union
             UIManager.Instance().CloseAll();
         }
 
+        /// <summary>
+        /// The refresh button, confirmed, buys four other rivals for the diamonds its label shows
+        /// (price 132 at the lists bought), taken on the server; the label then shows the next price.
+        /// </summary>
+        [Fact]
+        public void Other_rivals_are_bought_for_the_refresh_price()
+        {
+            Player.LogIn();
+            Assert.True(Device.Click(ArenaButton));
+            Assert.True(Game.RunUntil(() => Game.Window("ArenaPanel") != null && Pvp.ArenaChallengeList.Count == 4, 30f));
+            var role = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            var server = global::Tests.Home.Home.Player;
+            int diamonds = role.Diamond;
+            int price = int.Parse(Device.Find("ArenaPanel/BottomLayer/BtnExchange/CostExchange").GetComponent<UILabel>().text);
+            string rival = Pvp.ArenaChallengeList[0].name;
+
+            Assert.True(Device.Click("ArenaPanel/BottomLayer/BtnExchange/BtnExchange"));
+            Assert.True(Game.RunUntil(() => Game.Window("PopupsPanel") != null));
+            Assert.True(Device.Click("PopupsPanel/RightBtn"));
+            Assert.True(Game.RunUntil(() => Pvp.ArenaChallengeList.Count == 4 && Pvp.ArenaChallengeList[0].name != rival && role.Diamond == diamonds - price, 30f));
+            Assert.Equal(diamonds - price, server.State<GameServer.HeroesState>().Diamond);
+            Assert.Equal(Pvp.ArenaChallengeList[0].name, Device.Find("ArenaPanel/MiddleRightLayer/Challenge/Rival_1/Info/Name").GetComponent<UILabel>().text);
+            Assert.Equal(MonoSingleton<ShopUIManage>.instance.GetBuyPrice(132, 1).ToString(), Device.Find("ArenaPanel/BottomLayer/BtnExchange/CostExchange").GetComponent<UILabel>().text);
+            // the day's first rivals again, for the tests after this one
+            server.State<GameServer.UnionHandlers.Arena>().Refreshes = 0;
+            Assert.True(Game.RunUntil(() => { Pvp.ROOTPVP_CS_ARENACHALLENGELIST_REQ(); return Pvp.ArenaChallengeList[0].name == rival; }, 30f));
+            UIManager.Instance().CloseAll();
+        }
+
+        /// <summary>
+        /// The wins chest is taken once the day's wins reach its first count (Pvp_victory's
+        /// Daily_victory): its gold given and the next count shown; a take short of that is refused.
+        /// </summary>
+        [Fact]
+        public void The_wins_chest_is_taken_at_its_wins_and_refused_short_of_them()
+        {
+            Player.LogIn();
+            Assert.True(Device.Click(ArenaButton));
+            Assert.True(Game.RunUntil(() => Game.Window("ArenaPanel") != null && Pvp.ArenaChallengeList.Count == 4, 30f));
+            var arena = global::Tests.Home.Home.Player.State<GameServer.UnionHandlers.Arena>();
+            var held = global::Tests.Home.Home.Player.State<GameServer.HeroesState>();
+            Property victory = Config.instance.GetRow(Config.Table.Pvp_victory, 1);
+            int first = victory.GetProperty<int>(PID.Daily_victory);
+            int[] reward = victory.GetProperty<int[]>(PID.Reward);
+            // the day's wins, as the server counts them from the fights
+            int wins = arena.Wins;
+            arena.Wins = first;
+            Assert.True(Game.RunUntil(() => { Pvp.ROOTPVP_CS_ARENACHALLENGELIST_REQ(); return Pvp.ArenaWinTimes == first; }, 30f));
+
+            int gold = held.Gold;
+            Assert.True(Device.Click("ArenaPanel/MiddleLeftLayer/FourReward"));
+            Assert.True(Game.RunUntil(() => Pvp.ArenaEasyReward == 2 && MonoSingleton<CPlayerDataManger>.instance.AttributeData.Gold == gold + reward[1], 30f));
+            Assert.Equal(gold + reward[1], held.Gold);
+            Assert.Equal((4 + first).ToString(), Device.Find("ArenaPanel/MiddleLeftLayer/Num").GetComponent<UILabel>().text);
+            // the next chest, short of its wins
+            Pvp.ROOTPVP_CS_ARENA_GET_REWARD(1);
+            Game.Frames(30);
+            Assert.Equal(gold + reward[1], held.Gold);
+            Assert.Equal(2, Pvp.ArenaEasyReward);
+
+            arena.Wins = wins;
+            arena.Chests = 0;
+            Assert.True(Game.RunUntil(() => { Pvp.ROOTPVP_CS_ARENACHALLENGELIST_REQ(); return Pvp.ArenaEasyReward == 1 && Pvp.ArenaWinTimes == wins; }, 30f));
+            UIManager.Instance().CloseAll();
+        }
+
         [Fact]
         public void With_no_challenge_left_a_rival_is_not_fought()
         {

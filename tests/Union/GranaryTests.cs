@@ -1,3 +1,4 @@
+using com.zalvevex.conquer.model.helper;
 using Sellelio.Unity.Net.Client;
 using Xunit;
 using Device = Start.Device;
@@ -67,6 +68,71 @@ namespace Tests.Union
             Assert.True(Device.Click("RobGranary/MainContainer/BoxBtn/BtnRank"));
             Assert.True(Game.RunUntil(() => Game.Window("CommonRankPanel") != null && Loot.FightFactionData.NowRank > 0));
             Assert.EndsWith(":" + Loot.FightFactionData.NowRank, Device.Find("CommonRankPanel/MyRankData").GetComponent<UILabel>().text);
+            UIManager.Instance().CloseAll();
+        }
+
+        /// <summary>
+        /// With the day's free refreshes used, the refresh button, confirmed, brings other targets
+        /// for the diamonds its label shows (price 22 past the free ones), taken on the server.
+        /// </summary>
+        [Fact]
+        public void Other_targets_are_bought_for_the_refresh_price_once_the_free_ones_are_used()
+        {
+            const string refresh = "RobGranary/MainContainer/MainMap/RightButton/";
+            Player.LogIn();
+            GameServer.UnionHandlers.Granary granary = global::Tests.Home.Home.Player.State<GameServer.UnionHandlers.Granary>();
+            var held = global::Tests.Home.Home.Player.State<GameServer.HeroesState>();
+            granary.Refreshes = Loot.FightFactionData.FreeNum;
+            OpenTheGranaries();
+            Assert.True(Game.RunUntil(() => { Loot.ROOTSYSTEM_CS_REQ_ROBGRAINLIST(); return Loot.FightFactionData.NowRefreshNum == 0; }, 30f));
+            int price = int.Parse(Device.Find(refresh + "Diamond").GetComponent<UILabel>().text);
+            int diamonds = held.Diamond;
+            string target = Loot.FightData[0].Name;
+
+            Assert.True(Device.Click(refresh + "ExchangeBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("PopupsPanel") != null));
+            Assert.True(Device.Click("PopupsPanel/RightBtn"));
+            Assert.True(Game.RunUntil(() => Loot.FightData.Count == 3 && Loot.FightData[0].Name != target, 30f));
+            Assert.Equal(diamonds - price, held.Diamond);
+            Assert.Contains(Loot.FightData[0].Name, Device.Find("RobGranary/MainContainer/MainMap/Icon0/Name").GetComponent<UILabel>().text);
+            Assert.Equal(MonoSingleton<ShopUIManage>.instance.GetBuyPrice(ShopID.refreshrRobbery, 1).ToString(), Device.Find(refresh + "Diamond").GetComponent<UILabel>().text);
+            granary.Refreshes = 0;
+            UIManager.Instance().CloseAll();
+        }
+
+        /// <summary>
+        /// The first achievement, its grain held, is taken from its window once: its goods given, its
+        /// row marked done; a second take (the next one's grain not held) is refused.
+        /// </summary>
+        [Fact]
+        public void An_achievement_is_taken_once_its_grain_is_held()
+        {
+            const string first = "RobAchivePanel/MainContainer/Control/ScrollView/warp/0/";
+            Player.LogIn();
+            GameServer.UnionHandlers.Granary granary = global::Tests.Home.Home.Player.State<GameServer.UnionHandlers.Granary>();
+            var held = global::Tests.Home.Home.Player.State<GameServer.HeroesState>();
+            var row = Config.instance.GetRow(Config.Table.RobAchieve, 1);
+            int grain = granary.Grain;
+            granary.Grain = row.GetProperty<int>(PID.Num);
+            granary.Achieved = 0;
+            OpenTheGranaries();
+            Assert.True(Device.Click("RobGranary/MainContainer/BoxBtn/BtnReward"));
+            // its state asked again until the request's cooldown lets it go (a test before may have asked)
+            Assert.True(Game.RunUntil(() => { Loot.ROOTSYSTEM_CS_REQ_ROBGRAINAWARDINFO(); return Game.Window("RobAchivePanel") != null && Device.Find(first + "QuestStatus/BtnGet") != null; }, 30f));
+            Assert.Equal(row.GetProperty<string>(PID.Description), Device.Find(first + "QuestName").GetComponent<UILabel>().text);
+
+            int[] gold = row.GetProperty<System.Collections.Generic.List<int[]>>(PID.Reward)[0];
+            int gold0 = held.Gold;
+            Assert.True(Device.Click(first + "QuestStatus/BtnGet"));
+            Assert.True(Game.RunUntil(() => Loot.AchieveData.Find(a => a.Id == 1).IsGet && MonoSingleton<CPlayerDataManger>.instance.AttributeData.Gold == gold0 + gold[1], 30f));
+            Assert.Equal(gold0 + gold[1], held.Gold);
+            Loot.ROOTSYSTEM_CS_REQ_ROBGRAINAWARD(1);
+            Game.Frames(30);
+            Assert.Equal(gold0 + gold[1], held.Gold);
+            Assert.Equal(1, granary.Achieved);
+
+            granary.Grain = grain;
+            granary.Achieved = 0;
             UIManager.Instance().CloseAll();
         }
 

@@ -1,3 +1,4 @@
+using com.zalvevex.conquer.model.helper;
 using Xunit;
 using Device = Start.Device;
 
@@ -87,6 +88,64 @@ namespace Tests.Union
             stairs.Used = 0;
             stairs.Beaten.Clear();
             me.Level = level;
+        }
+
+        /// <summary>The window asks for the ladder anew on opening, once the ask's cool-down (a second and a half) since an earlier test's ask is over.</summary>
+        static void OpenTheStairs()
+        {
+            float since = UnityEngine.Time.time;
+            Assert.True(Game.RunUntil(() => UnityEngine.Time.time > since + 1.5f));
+            Assert.True(Device.Click(StairsButton));
+            Assert.True(Game.RunUntil(() => Game.Window("JL_Stairs") != null && Pvp.StairsChallengeList.Count == 4, 30f));
+        }
+
+        /// <summary>
+        /// The rewards window's daily award is the Stair grade of the role's points: its take gives
+        /// its goods, once (the button goes); a second take is refused.
+        /// </summary>
+        [Fact]
+        public void The_daily_award_of_the_roles_grade_is_taken_once()
+        {
+            const string day = "StairsRewardPanel/Layer/PerReward/DayReward/";
+            Player.LogIn();
+            GameServer.UnionHandlers.Stairs stairs = global::Tests.Home.Home.Player.State<GameServer.UnionHandlers.Stairs>();
+            var held = global::Tests.Home.Home.Player.State<GameServer.HeroesState>();
+            stairs.DailyTaken = false;
+            OpenTheStairs();
+            Assert.True(Game.RunUntil(() => Pvp.DayRankId > 0, 30f));
+            Property grade, next;
+            Utils.GetStairByScore(stairs.Score, out grade, out next);
+            Assert.True(Device.Click("JL_Stairs/BG/BottomLayer/RewardBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("StairsRewardPanel") != null));
+            Assert.Equal(grade.GetProperty<string>(PID.Stair_grading), Device.Find(day + "Grand").GetComponent<UILabel>().text);
+
+            int[] gold = grade.GetProperty<System.Collections.Generic.List<int[]>>(PID.Daily_reward)[0];     // the gold, its first good
+            int held0 = held.Gold;
+            Assert.True(Device.Click(day + "DailyBtn"));
+            Assert.True(Game.RunUntil(() => MonoSingleton<CPlayerDataManger>.instance.AttributeData.Gold == held0 + gold[1], 30f));
+            Assert.Null(Device.Find(day + "DailyBtn"));
+            Pvp.ROOTPVP_CS_GETWEEKARENAAWARD_REQ(HeroEraProto.YesterdayType.yesterday_type_1);
+            Game.Frames(30);
+            Assert.Equal(held0 + gold[1], held.Gold);
+            UIManager.Instance().CloseAll();
+        }
+
+        /// <summary>The last season button's board lists the roles by last week's points, most first, the role's place under it.</summary>
+        [Fact]
+        public void Last_weeks_ladder_lists_the_roles_by_last_weeks_points()
+        {
+            Player.LogIn();
+            GameServer.UnionHandlers.Stairs stairs = global::Tests.Home.Home.Player.State<GameServer.UnionHandlers.Stairs>();
+            stairs.LastScore = 30;      // the role's points as last week ended; the others' 0
+            OpenTheStairs();
+            Assert.True(Device.Click("JL_Stairs/BG/LeftLayer/LastSeasonBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("CommonRankPanel") != null && Pvp.PlayerRank_LastTianTi == 1 && Pvp.RankList_LastTianTi.Count > 1, 30f));
+            Assert.Equal(MonoSingleton<CPlayerDataManger>.instance.AttributeData.Name, Pvp.RankList_LastTianTi[0].RoleName);
+            Assert.Equal(0, Pvp.RankList_LastTianTi[1].Ranking_Value);
+            Assert.Equal("30", Device.Find("CommonRankPanel/RankingList/ScrollView/Wrap/0/PrestigeValue").GetComponent<UILabel>().text);
+            Assert.EndsWith(":1", Device.Find("CommonRankPanel/MyRankData").GetComponent<UILabel>().text);
+            stairs.LastScore = 0;
+            UIManager.Instance().CloseAll();
         }
     }
 }
