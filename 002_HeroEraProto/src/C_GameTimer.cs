@@ -34,7 +34,7 @@ public class C_GameTimer : MonoSingleton<C_GameTimer>
         IsClearData = false;
         m_TimeCounter = 0.0f;
         // The normal clock starts on CGameTimer's time (the client's until the server's is synced).
-        InitDateTime((int)MonoSingleton<CGameTimer>.instance.ServerUtcTime);
+        InitDateTime(MonoSingleton<CGameTimer>.instance.ServerUtcTime);
         CancelInvoke();
         // Fires every 0.02s, but UpdateTime throttles itself to roughly once per second of real
         // time.
@@ -42,7 +42,7 @@ public class C_GameTimer : MonoSingleton<C_GameTimer>
     }
 
     //初始化时间
-    public void InitDateTime(int serverTime, GameTimeType timeType = GameTimeType.GameTime_Normal)
+    public void InitDateTime(double serverTime, GameTimeType timeType = GameTimeType.GameTime_Normal)
     {
         DateTime _time = MonoSingleton<CGameTimer>.instance.ConvertUtcToLocalTime(serverTime);
         // Seconds since DateTime.MinValue of the server's epoch time in local time, e.g.
