@@ -154,9 +154,11 @@ namespace Tests.Heroes
         public void The_idle_reward_is_taken_from_the_bulletin_for_the_minutes_idle()
         {
             Lord.LogIn();
-            // ten minutes more idle, on the server's clock and the client's
-            Lord.State.StandbySince -= 600;
-            MonoSingleton<CGameTimer>.instance.SyncServerTime(MonoSingleton<CGameTimer>.instance.ServerUtcTime + 600);
+            // ten minutes more idle, on the server's clock and the client's, to the half minute: whole
+            // minutes count, reckoned by the window on opening and by the server on taking
+            int idle = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds() - Lord.State.StandbySince, more = 600 + (90 - idle % 60) % 60;
+            Lord.State.StandbySince -= more;
+            MonoSingleton<CGameTimer>.instance.SyncServerTime(MonoSingleton<CGameTimer>.instance.ServerUtcTime + more);
             Assert.True(Lord.Click("JL_MainScene/Map/Build_18", () => Game.Window("JL_MainBulletinInFo") != null));
             Assert.True(Lord.Click("JL_MainBulletinInFo/BG/ShowRewardsButton", () => Game.Window("JL_UIStandbyReward") != null));
             // wildmap's 120 and wild_reward_add's 100 gold a minute, 10% more
