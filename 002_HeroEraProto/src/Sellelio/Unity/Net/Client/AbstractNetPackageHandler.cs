@@ -26,6 +26,15 @@ namespace Sellelio.Unity.Net.Client
             }
         }
 
+        /// <summary>Drops what an earlier connection left in the buffer (a packet cut off as it closed).</summary>
+        public void Clear()
+        {
+            lock (bufferLock)
+            {
+                buffer = new NetBuffer();
+            }
+        }
+
         public List<ICommand> Decode()
         {
             List<ICommand> commands = new List<ICommand>();

@@ -45,6 +45,9 @@ namespace Sellelio.Unity.Net.Client
         {
             m_bEncryption = encryption;
             packageManager = GoogleProtobufNetPackageHandler.GetInstance();
+            // The handler is shared: this connection's replies start on an empty buffer, decrypted as it sends.
+            GoogleProtobufNetPackageHandler.GetInstance().Clear();
+            GoogleProtobufNetPackageHandler.Encryption = encryption;
 
             Init(ip);
         }
@@ -188,8 +191,9 @@ namespace Sellelio.Unity.Net.Client
                         if (e.BytesTransferred <= 0)
                             return;
 
-                        // An exception on this socket thread (a reply decoded as the connection is
-                        // disposed) is logged and ends the listening, as Unity's runtime does with it.
+                        // An exception on this socket thread (a reply decoded, or the next receive
+                        // asked, as the connection is disposed) is logged and ends the listening, as
+                        // Unity's runtime does with it.
                         try
                         {
                             List<ICommand> res = packageManager.Put(e.Buffer, 0, e.BytesTransferred);
@@ -197,17 +201,16 @@ namespace Sellelio.Unity.Net.Client
                             {
                                 Message.Enqueue(command);
                             }
+
+                            // A receive that completes at once raises no Completed event: handle it here.
+                            if (clientSocket.Connected && !clientSocket.ReceiveAsync(receiveArgs))
+                            {
+                                onReceived(sender, e);
+                            }
                         }
                         catch (Exception ex)
                         {
                             Logger.LogException(ex);
-                            return;
-                        }
-
-                        // A receive that completes at once raises no Completed event: handle it here.
-                        if (clientSocket.Connected && !clientSocket.ReceiveAsync(receiveArgs))
-                        {
-                            onReceived(sender, e);
                         }
                     }
                     else

@@ -25,6 +25,11 @@ namespace Sellelio.Unity.Net.Client
                 _byS2CFlag = value;
             }
         }
+        /// <summary>
+        /// Whether the replies are encrypted, as the connection that receives them (its client sets it):
+        /// read on the socket's thread, where the network manager may be a new one without a socket.
+        /// </summary>
+        public static bool Encryption = true;
         public static byte C2SFlag
         {
             get
@@ -46,7 +51,7 @@ namespace Sellelio.Unity.Net.Client
         }
         protected override ICommand DoDecode(int contentLength)
         {
-                if(MonoSingleton<NetworkManager>.instance.ClientSocket.bEncryption)//解密
+                if(Encryption)//解密
                 {
                     uint[] xxTeaKeyArray = buffer.ReadXXTeaKeyArray();
                     byte bySafeCode = buffer.ReadByte();
