@@ -368,7 +368,6 @@ namespace Tests.Battle
 
             int[] levels = { 101, 102, 103 };
             int[] passed = levels.Where(MonoSingleton<LevelDataManager>.instance.CheckPassLevel).ToArray();
-            Game.Frames(60);   // the main screen's requests answered: a reply landing as the account switch closes the connection stops the client
             Assert.True(Device.Click("MainPanel/RoleInfo/Icon"));
             Assert.True(Game.RunUntil(() => Game.Window("JL_PlayerInfo") != null));
             Assert.True(Device.Click("JL_PlayerInfo/BG/BackButton"));
