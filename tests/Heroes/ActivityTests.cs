@@ -172,9 +172,17 @@ namespace Tests.Heroes
         {
             Lord.LogIn();
             const string dig = "GiftPanel/MainContainer/BoxRight/WaBao/main/";
+            // (the dig's info, asked at the opening behind the window's other requests, is asked again
+            // after a dig at most once in 1.5 s of its last asking: the opening's answer is waited for,
+            // then those 1.5 s; an asking before the opening is as long past)
+            bool answered = false;
+            CSystemEventManager.EventCallBack answer = () => answered = true;
+            Game.Frames(45);
+            CSystemEventManager.AddEventListener(ESystemEventType.UpdateWaBaoRankData, answer);
             Assert.True(Lord.Click("MainPanel/TopFunctionModel/ActiveBtn", () => Game.Window("GiftPanel") != null));
             Assert.True(Lord.Click(Row("GiftPanel/MainContainer/BoxLeft/ScrollView/TabList", "TabName", "Treasure Dig"), () => Shown("GiftPanel/MainContainer/BoxRight", "WaBao")));
-            // (the dig's info, asked at the opening, is asked again after a dig at most once in 1.5 s)
+            Assert.True(Game.RunUntil(() => answered, 60f));
+            CSystemEventManager.RemoveEventListener(ESystemEventType.UpdateWaBaoRankData, answer);
             Game.Frames(45);
             // an Iron Shovel: its row's 300 gold found, its quality (1) scored, the dig recorded
             int gold = Gold, score = Lord.State.DigScore + 1;
