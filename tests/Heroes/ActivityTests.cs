@@ -154,9 +154,11 @@ namespace Tests.Heroes
         public void The_idle_reward_is_taken_from_the_bulletin_for_the_minutes_idle()
         {
             Lord.LogIn();
-            // ten minutes more idle, on the server's clock and the client's
-            Lord.State.StandbySince -= 600;
-            MonoSingleton<CGameTimer>.instance.SyncServerTime(MonoSingleton<CGameTimer>.instance.ServerUtcTime + 600);
+            // ten minutes more idle, on the server's clock and the client's, to the half minute: whole
+            // minutes count, reckoned by the window on opening and by the server on taking
+            int idle = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds() - Lord.State.StandbySince, more = 600 + (90 - idle % 60) % 60;
+            Lord.State.StandbySince -= more;
+            MonoSingleton<CGameTimer>.instance.SyncServerTime(MonoSingleton<CGameTimer>.instance.ServerUtcTime + more);
             Assert.True(Lord.Click("JL_MainScene/Map/Build_18", () => Game.Window("JL_MainBulletinInFo") != null));
             Assert.True(Lord.Click("JL_MainBulletinInFo/BG/ShowRewardsButton", () => Game.Window("JL_UIStandbyReward") != null));
             // wildmap's 120 and wild_reward_add's 100 gold a minute, 10% more
@@ -170,9 +172,17 @@ namespace Tests.Heroes
         {
             Lord.LogIn();
             const string dig = "GiftPanel/MainContainer/BoxRight/WaBao/main/";
+            // (the dig's info, asked at the opening behind the window's other requests, is asked again
+            // after a dig at most once in 1.5 s of its last asking: the opening's answer is waited for,
+            // then those 1.5 s; an asking before the opening is as long past)
+            bool answered = false;
+            CSystemEventManager.EventCallBack answer = () => answered = true;
+            Game.Frames(45);
+            CSystemEventManager.AddEventListener(ESystemEventType.UpdateWaBaoRankData, answer);
             Assert.True(Lord.Click("MainPanel/TopFunctionModel/ActiveBtn", () => Game.Window("GiftPanel") != null));
             Assert.True(Lord.Click(Row("GiftPanel/MainContainer/BoxLeft/ScrollView/TabList", "TabName", "Treasure Dig"), () => Shown("GiftPanel/MainContainer/BoxRight", "WaBao")));
-            // (the dig's info, asked at the opening, is asked again after a dig at most once in 1.5 s)
+            Assert.True(Game.RunUntil(() => answered, 60f));
+            CSystemEventManager.RemoveEventListener(ESystemEventType.UpdateWaBaoRankData, answer);
             Game.Frames(45);
             // an Iron Shovel: its row's 300 gold found, its quality (1) scored, the dig recorded
             int gold = Gold, score = Lord.State.DigScore + 1;
