@@ -172,8 +172,8 @@ public class UnionBattlePanel : UIWin
         EndTimeLabel = MainPanel.Find("BoxPlayerInfo/CountDown").GetComponent<UILabel>();
         EndTimeLabel_NowTime = MonoSingleton<LeagueFightDatamanage>.instance.MyFightData.NowFightEndTime;
         // The countdown id lives on the data manager, so it survives this panel closing; a new
-        // countdown starts only when none is running.
-        if (MonoSingleton<LeagueFightDatamanage>.instance.EndTimeId <= 0)
+        // countdown starts only when none is running, once the battle info has brought the war's end.
+        if (MonoSingleton<LeagueFightDatamanage>.instance.EndTimeId <= 0 && MonoSingleton<LeagueFightDatamanage>.instance.MyFightData.FightEndTime > 0)
         {
             var info = new CountdownData(0, EndTimeLabel_NowTime, EndTimeLabel, delegate
             {
