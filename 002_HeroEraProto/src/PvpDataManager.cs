@@ -1358,7 +1358,8 @@ public class PvpDataManager : MonoSingleton<PvpDataManager>
     {
         MonoSingleton<NetworkManager>.Instance().SendMessage(
             (ushort) cmd.CmdRootType.CMD_ROOT_PVP,
-            (ushort) cmd.CmdMainType.ROOTPVP_CS_ARENACHALLENGE_REQ_DIAMOND);
+            (ushort) cmd.CmdMainType.ROOTPVP_CS_ARENACHALLENGE_REQ_DIAMOND, null,
+            cmd.CmdMainType.GAMESERVER_SC_ROOTPVP_ARENACHALLENGELIST_RETURN);
     }
 
     public void ROOTPVP_CS_ARENACHALLENGE_RESULT(int result, int objectid)
@@ -1442,7 +1443,8 @@ public class PvpDataManager : MonoSingleton<PvpDataManager>
     {
         MonoSingleton<NetworkManager>.instance.SendMessage(
             (ushort)cmd.CmdRootType.CMD_ROOT_PVP,
-            (ushort)cmd.CmdMainType.ROOTPVP_CS_ARENAWEEKCHALLENGE_REQ_DIAMOND);
+            (ushort)cmd.CmdMainType.ROOTPVP_CS_ARENAWEEKCHALLENGE_REQ_DIAMOND, null,
+            cmd.CmdMainType.GAMESERVER_SC_ROOTPVP_GETWEEKARENA_RETURN);
     }
 
     public void ROOTPVP_CS_BUYWEEKARENACOUNT_REQ()
