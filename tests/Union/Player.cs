@@ -52,6 +52,12 @@ namespace Tests.Union
                 && t.Find("Label").GetComponent<UILabel>().text == Config.instance.GetTipsTextById(id));
         }
 
+        /// <summary>Runs until no tip text shows: only six show at once, and one more is not shown.</summary>
+        public static void TipsGone()
+        {
+            Assert.True(Game.RunUntil(() => !UITipManager.Instance().transform.Cast<UnityEngine.Transform>().Any(t => t.gameObject.activeSelf && t.name == "UITipText")));
+        }
+
         static void SetLevel(int level)
         {
             var update = new HeroEraProto.UpdateLeagueData();

@@ -49,6 +49,7 @@ namespace Tests.Union
             Assert.True(Game.RunUntil(() => drums.SkillResearchLv == level + 1, 30f));
             // its next level needs a higher alliance level: refused with a tip before anything is sent
             Assert.True(drums.SkillResearchData.GetProperty<int>(com.zalvevex.conquer.model.helper.PID.UnionLevel) >= League.MySelfLeagueData.LeagueLv);
+            Player.TipsGone();
             Assert.True(Device.Click("UnionTotems/BoxBottom/Right/Box2/BtnResearch"));
             Assert.True(Game.RunUntil(() => Player.TipShown(37239)));
             Game.Frames(30);
@@ -92,6 +93,7 @@ namespace Tests.Union
             Assert.True(Game.RunUntil(() => role.Gold == gold + 300, 30f));
             Assert.True(Device.Click("UnionActivityLatern/CloseBtn"));
             // the brocade hunt is not open: its tip
+            Player.TipsGone();
             Assert.True(Device.Click(Hall + "Generals4"));
             Assert.True(Game.RunUntil(() => Player.TipShown(40231)));
             UIManager.Instance().CloseWindow(WinID.UnionActivityHall);

@@ -46,8 +46,8 @@ namespace Tests.Union
 
                 // the war's time comes: the enter button opens the battle
                 UnionHandlers.WarOpensIn = 0;
-                // (clicked again until the request's cooldown lets it go)
-                Assert.True(Game.RunUntil(() => Game.Window("UnionBattlePanel") != null || !Device.Click("UnionPreparPanel/MainContainer/BoxLock/BtnEnter"), 30f));
+                Game.Frames(46);    // (the entry's request waits out its cooldown, a second and a half since the last entry's)
+                Assert.True(Device.Click("UnionPreparPanel/MainContainer/BoxLock/BtnEnter"));
                 Assert.True(Game.RunUntil(() => Game.Window("UnionBattlePanel") != null && War.MyFightData.OccupantNum > 0, 30f));
                 Assert.Equal(1, War.IsOpenLeagueFight);
 
@@ -122,7 +122,8 @@ namespace Tests.Union
                 AllianceTests.OpenManage();
                 AllianceTests.LetIn("Gus");
                 Assert.True(Device.Click("UnionPanel/BG/MyUnionPanel/UnionManagePanel/BtnClose"));
-                Assert.True(Game.RunUntil(() => Game.Window("UnionBattlePanel") != null || !Device.Click("UnionPanel/BG/MyUnionPanel/MainContainer/BtnMain/BtnUnionBattle"), 30f));
+                Game.Frames(46);    // (the entry's request waits out its cooldown since an earlier test's entry)
+                Assert.True(Device.Click("UnionPanel/BG/MyUnionPanel/MainContainer/BtnMain/BtnUnionBattle"));
                 Assert.True(Game.RunUntil(() => Game.Window("UnionBattlePanel") != null && War.MyFightData.FiretNum > 0, 30f));
                 int me = MonoSingleton<CPlayerDataManger>.instance.AttributeData.Id;
 

@@ -150,6 +150,7 @@ namespace Tests.Union
             Assert.True(Device.Click("PopupsPanel/RightBtn"));
             Assert.True(Game.RunUntil(() => union.NowUnionLevelData.AttNum == 1 && union.NowUnionLevelData.BuyAttNum == 1 && role.Diamond == diamonds - price, 30f));
             Assert.Equal(diamonds - price, held.Diamond);
+            Player.TipsGone();
             Assert.True(Device.Click("UnionEctype/BG/OccupyTimes/PlusBtn"));
             Assert.True(Game.RunUntil(() => Player.TipShown(1113)));
             Game.Frames(30);

@@ -39,6 +39,7 @@ namespace Tests.Union
             // The founding window: an empty name is refused with its tip before anything is sent.
             Assert.True(Device.Click(Search + "UnionSearchPanel/MainContainer/BtnList/BtnCreat"));
             Assert.True(Device.Type(Search + "UnionCreatePanel/MainContainer/InputContent", ""));
+            Player.TipsGone();
             Assert.True(Device.Click(Search + "UnionCreatePanel/MainContainer/BtnCreate"));
             Assert.True(Game.RunUntil(() => Player.TipShown(37195)));
             Assert.Null(Game.Window("UnionPanel"));
@@ -125,12 +126,6 @@ namespace Tests.Union
                 .FirstOrDefault(row => Device.Find(row + "/MemberInfo/Name")?.GetComponent<UILabel>().text == name);
         }
 
-        /// <summary>Runs until no tip text shows (only six show at once; one more is not shown).</summary>
-        static void TipsGone()
-        {
-            Assert.True(Game.RunUntil(() => !UITipManager.Instance().transform.Cast<UnityEngine.Transform>().Any(t => t.gameObject.activeSelf && t.name == "UITipText")));
-        }
-
         /// <summary>The alliance window opened by the alliance button, and its manage panel.</summary>
         public static void OpenManage()
         {
@@ -193,8 +188,8 @@ namespace Tests.Union
                 Assert.True(Game.RunUntil(() => Device.Click(Tabs + "4")));
                 Assert.True(Device.Click(Manage + "Function4/Btn"));
                 Assert.True(Game.RunUntil(() => Device.Find(Manage + "Function4/Btn/BtnName").GetComponent<UILabel>().text == Config.instance.GetTextById(48815), 30f));
-                // (clicked again until the request's cooldown lets it go)
-                Assert.True(Game.RunUntil(() => Game.Window("UnionPanel") == null || !Device.Click(Manage + "Function4/Btn"), 30f));
+                Game.Frames(46);    // (the confirmation's request waits out its cooldown since an earlier dissolving's)
+                Assert.True(Device.Click(Manage + "Function4/Btn"));
                 Assert.True(Game.RunUntil(() => MonoSingleton<CPlayerDataManger>.instance.AttributeData.Faction_id == 0 && Game.Window("UnionPanel") == null, 30f));
             }
             finally
@@ -229,7 +224,7 @@ namespace Tests.Union
             Assert.True(Game.RunUntil(() => emil.RolePosType == 4, 30f));
 
             // the level: refused while the alliance has no activity for Union_Level's cost
-            TipsGone();
+            Player.TipsGone();
             Assert.True(Game.RunUntil(() => Device.Click(Tabs + "3")));
             Assert.True(Device.Click(Manage + "Function3/BtnConfirm"));
             Assert.True(Game.RunUntil(() => Player.TipShown(37237), 30f));
@@ -270,7 +265,7 @@ namespace Tests.Union
             Assert.True(Game.RunUntil(() => League.MySelfLeagueData.LeagueLv == 2 && League.MySelfLeagueData.NowLeagueActive == 0, 30f));
 
             // the lead handed to Emil: no manage panel, research refused
-            TipsGone();
+            Player.TipsGone();
             HandOver("Emil");
             Assert.True(Device.Click("UnionPanel/BG/MyUnionPanel/UnionManagePanel/BtnClose"));
             Assert.False(Device.Find(Main + "BtnLeft/BtnManage")?.activeSelf ?? false);
@@ -281,7 +276,7 @@ namespace Tests.Union
             Assert.True(Device.Click("UnionTotems/ColseButton"));
 
             // the admire reward (reward row 10002: 500 gold), once
-            TipsGone();
+            Player.TipsGone();
             gold = role.Gold;
             Assert.True(Game.RunUntil(() => Device.Click(Main + "BtnMain/BtnUnionContribute")));
             Assert.True(Device.Click(Contribute + "DailyBonus/BtnAcquire"));
@@ -312,7 +307,7 @@ namespace Tests.Union
             OpenManage();
             Assert.True(Device.Click("UnionPanel/BG/MyUnionPanel/UnionManagePanel/BtnClose"));
             Assert.True(Device.Click(Main + "BtnMain/BtnUnionMember"));
-            TipsGone();
+            Player.TipsGone();
             Assert.True(Device.Click(Roster + "BtnQuit"));
             Assert.True(Device.Click("PopupsPanel/RightBtn"));
             Assert.True(Game.RunUntil(() => Player.TipShown(37229), 30f));

@@ -95,6 +95,7 @@ namespace Tests.Union
             Assert.True(Device.Click("WorldBossRewardPanel/BG/ReceiveButton"));
             Assert.True(Game.RunUntil(() => Boss.Award_Index == 1, 30f));
             Assert.Equal(gold + 500, me.Gold);
+            Player.TipsGone();
             Assert.True(Device.Click("WorldBossRewardPanel/BG/ReceiveButton"));
             Assert.True(Game.RunUntil(() => Player.TipShown(3136)));
             Game.Frames(30);
