@@ -35,15 +35,26 @@ namespace Tests.Union
             return System.TimeSpan.TryParse(Label("CountryPrepar/ColdDownTime"), out left) && System.Math.Abs(left.TotalSeconds - Country.MyData.RemainingTime) <= 3;
         }
 
-        /// <summary>The activity hall's country battle card: it asks for the phase and opens by the one held, so it is clicked until the window opens.</summary>
+        /// <summary>
+        /// The activity hall's country battle card, clicked once: it asks for the phase and opens the
+        /// window of the one held (the caller has it answered), once the country's cities are known
+        /// (until then it tries again each second, each click its own tries, so it is not clicked again).
+        /// </summary>
         static void OpenTheCountryBattle(string window)
         {
             const string cells = "ActivityHallPanel/RoomContainer/ScrollView/WrapUnion/Generals";
             Assert.True(Device.Click("MainPanel/TopFunctionModel/ActivityHallBtn"));
             Assert.True(Game.RunUntil(() => Game.Window("ActivityHallPanel") != null));
             int card = System.Linq.Enumerable.First(new[] { 1, 2, 3, 4 }, i => Device.Find(cells + i + "/Name").GetComponent<UISprite>().spriteName == "ActivityName_Country");
-            Assert.True(Game.RunUntil(() => Game.Window(window) != null || !Device.Click(cells + card + "/BtnBG"), 30f));
-            Assert.NotNull(Game.Window(window));
+            Assert.True(Device.Click(cells + card + "/BtnBG"));
+            Assert.True(Game.RunUntil(() => Game.Window(window) != null, 30f));
+        }
+
+        /// <summary>The phase held as the stand-in answers the ask for it now, not one held from before: the battle's.</summary>
+        static void TheBattlePhaseHeld()
+        {
+            Country.MyData.State = -1;
+            Assert.True(Game.RunUntil(() => { Country.CROSS_SERVER_CS_REQCROSSINFO(); return Country.MyData.State == 0; }, 30f));
         }
 
         /// <summary>The tasks window's row showing a task, by its description.</summary>
@@ -116,7 +127,7 @@ namespace Tests.Union
                 UnionHandlers.SignUpLasts = 0;
                 UnionHandlers.PrepareLasts = 0;
                 Player.LogIn();
-                Assert.True(Game.RunUntil(() => { Country.CROSS_SERVER_CS_REQCROSSINFO(); return Country.MyData.State == 0; }, 30f));
+                TheBattlePhaseHeld();
                 OpenTheCountryBattle("CountryBattlePanel");
                 Assert.True(Device.Click("CountryBattleMap(Clone)/2"));
                 Assert.True(Game.RunUntil(() => Game.Window("HarryPanel") != null, 30f));
@@ -170,7 +181,7 @@ namespace Tests.Union
                 UnionHandlers.SignUpLasts = 0;
                 UnionHandlers.PrepareLasts = 0;
                 Player.LogIn();
-                Assert.True(Game.RunUntil(() => { Country.CROSS_SERVER_CS_REQCROSSINFO(); return Country.MyData.State == 0; }, 30f));
+                TheBattlePhaseHeld();
                 OpenTheCountryBattle("CountryBattlePanel");
 
                 Assert.True(Device.Click("CountryBattlePanel/BtnChat"));
@@ -244,7 +255,7 @@ namespace Tests.Union
                 UnionHandlers.SignUpLasts = 0;
                 UnionHandlers.PrepareLasts = 0;
                 Player.LogIn();
-                Assert.True(Game.RunUntil(() => { Country.CROSS_SERVER_CS_REQCROSSINFO(); return Country.MyData.State == 0; }, 30f));
+                TheBattlePhaseHeld();
                 OpenTheCountryBattle("CountryBattlePanel");
                 var counts = global::Tests.Home.Home.Player.State<UnionHandlers.CountryTasks>().Counts;
                 int once, thrice;
@@ -307,7 +318,7 @@ namespace Tests.Union
                 Player.LogIn();
                 var role = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
                 var held = global::Tests.Home.Home.Player.State<GameServer.HeroesState>();
-                Assert.True(Game.RunUntil(() => { Country.CROSS_SERVER_CS_REQCROSSINFO(); return Country.MyData.State == 0; }, 30f));
+                TheBattlePhaseHeld();
                 OpenTheCountryBattle("CountryBattlePanel");
                 foreach (int city in new[] { 2, 1 })     // Xuchang, the enemy's, then Luoyang, the own
                 {
@@ -340,6 +351,7 @@ namespace Tests.Union
                         Assert.True(Game.RunUntil(() => Label("HarryPanel/ATT/Times") == (before + 1).ToString()));
                     }
                     int left = held.Diamond;
+                    Player.TipsGone();
                     Assert.True(Device.Click("HarryPanel/ATT/Times/ATTTimes"));
                     Assert.True(Game.RunUntil(() => Player.TipShown(1113)));
                     Assert.Null(Game.Window("PopupsPanel"));
