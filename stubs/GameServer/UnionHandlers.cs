@@ -3016,9 +3016,12 @@ namespace GameServer
             }
             DateTime next = war.SignUpFrom.AddSeconds(phase == 1 ? SignUpLasts : phase == 2 ? SignUpLasts + PrepareLasts : SignUpLasts + PrepareLasts + BattleLasts);
             // the row's end is a minute of today, local as the client reads it; the clock a second behind, as the
-            // client's count ticks whole seconds and may end one early: its ask at the end then finds the next phase
+            // client's count ticks whole seconds and may end one early: its ask at the end then finds the next phase;
+            // but not before the row's start, where the client would find a phase just begun not begun yet
             int time = Tables.Int(Tables.Row("CountryBattleConfig", 1), phase == 1 ? "Apply" : phase == 2 ? "Prepare" : "Battle");
             DateTime clock = DateTime.Today.AddMinutes(Tables.Int(Tables.Row("Time", time), "EndTime")).ToUniversalTime() - (next - now) - TimeSpan.FromSeconds(1);
+            DateTime start = DateTime.Today.AddMinutes(Tables.Int(Tables.Row("Time", time), "BeginTime")).ToUniversalTime();
+            if (clock < start) clock = start;
             var ret = new RetCrossInfo
             {
                 state = phase,
