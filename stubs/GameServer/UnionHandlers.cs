@@ -3124,14 +3124,16 @@ namespace GameServer
 
         /// <summary>
         /// The player (type 2) or its clone (3) moves to defend a city of its country, in the
-        /// fighting phase; refused (ret_code 0) for another country's city or the one it defends.
+        /// fighting phase, the player's move using one of its defences; refused (ret_code 0) for another
+        /// country's city, the one it defends, or the player's move with no defence left.
         /// </summary>
         static void ChangeDefCity(Session s, ReqChangeDefCity req)
         {
             Citizen me = s.Player.State<Citizen>();
             var ret = new RetChangeDefCity { city_id = req.city_id, object_type = req.object_type };
             int now = req.object_type == 2 ? me.DefCity : req.object_type == 3 ? me.ImageCity : -1;
-            if (CountryWarOf(s).Phase(DateTime.UtcNow) == 0 && Ours(req.city_id) && now >= 0 && now != req.city_id)
+            bool left = req.object_type != 2 || COUNTRY_DEFENCES + me.DefencesBought - me.Defences > 0;
+            if (CountryWarOf(s).Phase(DateTime.UtcNow) == 0 && Ours(req.city_id) && now >= 0 && now != req.city_id && left)
             {
                 if (req.object_type == 2) { me.DefCity = req.city_id; me.Defences++; } else me.ImageCity = req.city_id;
                 ret.ret_code = 1;
