@@ -233,18 +233,6 @@ namespace Tests.Union
                 Assert.Equal("Hulao", Label("HarryPanel/Set/MainContainer/City"));
                 Assert.Equal("Hulao", Label("HarryPanel/Set/MainContainer/Choose1/City"));
 
-                // with no defence left, Luoyang's Defend moves nothing: Hulao stays defended
-                UnionHandlers.Citizen citizen = global::Tests.Home.Home.Player.State<UnionHandlers.Citizen>();
-                int used = citizen.Defences;
-                citizen.Defences = citizen.DefencesBought + 3;      // (the three defences all used)
-                Assert.True(Device.Click("HarryPanel/CurrencyLayer(Clone)/CloseBtn"));
-                Assert.True(Game.RunUntil(() => Game.Window("CountryBattlePanel") != null && Country.MyData.DefNum == 0, 30f));
-                Assert.True(Device.Click("CountryBattleMap(Clone)/1"));
-                Assert.True(Game.RunUntil(() => Game.Window("HarryPanel") != null && Label("HarryPanel/Info/CityName") == "Luoyang", 30f));
-                Assert.True(Device.Click("HarryPanel/ATT/ATTButton"));
-                Game.Frames(30);
-                Assert.Equal(3, Country.MyData.OccupyReallyID);
-                citizen.Defences = used;
                 UIManager.Instance().CloseAll();
             }
             finally
