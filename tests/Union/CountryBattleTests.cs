@@ -232,7 +232,6 @@ namespace Tests.Union
                 Assert.True(Device.Click("HarryPanel/BoxBtn/BtnShop"));
                 Assert.Equal("Hulao", Label("HarryPanel/Set/MainContainer/City"));
                 Assert.Equal("Hulao", Label("HarryPanel/Set/MainContainer/Choose1/City"));
-
                 UIManager.Instance().CloseAll();
             }
             finally
