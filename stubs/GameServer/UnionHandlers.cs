@@ -2048,10 +2048,10 @@ namespace GameServer
         }
 
         #region 演武场
-        /// <summary>A player's arena day: challenges used and bought, rival lists bought, wins chests taken, rivals beaten, the fights' reports, the rank reward taken; and the arena prestige.</summary>
+        /// <summary>A player's arena day: challenges used and bought, rival lists bought, wins chests taken, rivals beaten, the fights' reports, the rank reward taken; and the arena prestige; the role's level its rivals were last listed at.</summary>
         public class Arena
         {
-            public int Used, Bought, Wins, Prestige, Refreshes, Chests;
+            public int Used, Bought, Wins, Prestige, Refreshes, Chests, Level;
             public bool Awarded;
             public readonly List<int> Beaten = new List<int>();
             public readonly List<WarReport> Reports = new List<WarReport>();
@@ -2085,7 +2085,7 @@ namespace GameServer
             for (int i = 1; i <= 4; i++)
             {
                 int id = 900000 + 4 * me.Refreshes + i;
-                rivals.Add(new AraneRankProp { league_id = id, league_name = "Rival " + (id - 900000), lev = s.Player.Level + i, icon = 1, power = 1000 * i, rank = 100 - i, state = me.Beaten.Contains(id) ? 1 : 0 });
+                rivals.Add(new AraneRankProp { league_id = id, league_name = "Rival " + (id - 900000), lev = me.Level + i, icon = 1, power = 1000 * i, rank = 100 - i, state = me.Beaten.Contains(id) ? 1 : 0 });
             }
             return rivals;
         }
@@ -2103,6 +2103,7 @@ namespace GameServer
             ret.award_rank = ArenaPlace(s);
             ret.award_flag = me.Awarded || ArenaRankRow(s) == null ? 1 : 0;      // 0: a rank reward to take
             ret.data_1.AddRange(me.Reports);
+            me.Level = s.Player.Level;      // the rivals' levels as listed, kept for their reports
             ret.data_2.AddRange(Rivals(s));
             s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENACHALLENGELIST_RETURN, ret);
         }
