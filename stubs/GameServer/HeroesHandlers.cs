@@ -397,6 +397,7 @@ namespace GameServer
         /// <summary>The goods given (bought or rewarded) go to the bag, stacked on a stack of the same item; a general (general table) joins the role's heroes.</summary>
         public static void Give(Session s, HeroesState st, int itemId, int count)
         {
+            if (itemId == 700001) { BattleHandlers.Give(s, new List<PokerItem> { new PokerItem { item_id = itemId, num = count } }); return; }   // the role's experience
             if (itemId == 700003) { st.ArmyExp += count; SendCurrencies(s, st); return; }
             if (itemId == 700005) { st.Gold += count; SendCurrencies(s, st); return; }
             if (itemId == 700006) { st.Diamond += count; SendCurrencies(s, st); return; }

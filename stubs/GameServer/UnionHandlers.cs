@@ -2509,7 +2509,7 @@ namespace GameServer
         public static void BossActive(Session s)
         {
             Boss boss = bosses.GetValue(s.World, w => new Boss());
-            s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_REQ_BOSSACTIVE_INFO, new ReqBossActiveInfo { is_active = boss.Hp > 0, boss_uid = 1, boss_model_id = BOSS_MONSTER, boss_name = "Bandit king", boss_icon = "icon_1", boss_lev = boss.Level, boss_hp = boss.Hp, boss_max_hp = BOSS_HP });
+            s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_REQ_BOSSACTIVE_INFO, new ReqBossActiveInfo { is_active = boss.Hp > 0, boss_uid = 1, boss_model_id = BOSS_MONSTER, boss_name = Tables.Row("monster", BOSS_MONSTER)["Name"], boss_icon = "icon_1", boss_lev = boss.Level, boss_hp = boss.Hp, boss_max_hp = BOSS_HP });
         }
 
         static void BossMap(Session s)
@@ -3358,12 +3358,12 @@ namespace GameServer
             s.Reply(Activity, 44, ret);
         }
 
-        /// <summary>A won raid (ret_code 1) adds its grain.</summary>
+        /// <summary>A won raid (ret_code 1) adds its grain; the system adds none.</summary>
         static void RobResult(Session s, Sub_GrainRezultMsg req)
         {
             Granary me = s.Player.State<Granary>();
             if (req.ret_code == 1) me.Grain += ROB_GRAIN;
-            s.Reply(Activity, 45, new RezultRetMsg { ret_code = req.ret_code, ntype = req.ntype, my_count = me.Grain, rob_num = req.ret_code == 1 ? ROB_GRAIN.ToString() : "0" });
+            s.Reply(Activity, 45, new RezultRetMsg { ret_code = req.ret_code, ntype = req.ntype, my_count = me.Grain, rob_num = req.ret_code == 1 ? ROB_GRAIN.ToString() : "0", sys_num = "0" });
         }
 
         /// <summary>The players with a role by grain, most first (the earlier role on a tie).</summary>

@@ -69,7 +69,8 @@ namespace Tests.Union
             Fight.Leave();
             Assert.True(Game.RunUntil(() => Game.Window("WorldBossPanel") != null));
             Game.Frames(30);
-            Assert.Equal("Bandit king", Device.Find("WorldBossPanel/BoxRight/BossInformation/Name").GetComponent<UILabel>().text);
+            // named as its WorldBoss row's monster, as the rewards window names it
+            Assert.Equal("Bandit camp", Device.Find("WorldBossPanel/BoxRight/BossInformation/Name").GetComponent<UILabel>().text);
             Assert.Equal(Boss.Boss_Hp + "/" + Boss.Boss_MaxHp, Device.Find("WorldBossPanel/BoxRight/BossInformation/Hp/EXP").GetComponent<UILabel>().text);
             // the damage rank: the player first, with the fight's damage
             Assert.Equal(global::Tests.Home.Home.RoleName, Device.Find("WorldBossPanel/BoxLeft/Damage_ranking/ScrollView/Warp/0/Name").GetComponent<UILabel>().text);
