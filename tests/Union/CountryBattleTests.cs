@@ -237,6 +237,7 @@ namespace Tests.Union
                 UnionHandlers.Citizen citizen = global::Tests.Home.Home.Player.State<UnionHandlers.Citizen>();
                 int used = citizen.Defences;
                 citizen.Defences = citizen.DefencesBought + 3;      // (the three defences all used)
+                Game.Frames(46);    // (the country info asked on closing waits out its cooldown since the last close's)
                 Assert.True(Device.Click("HarryPanel/CurrencyLayer(Clone)/CloseBtn"));
                 Assert.True(Game.RunUntil(() => Game.Window("CountryBattlePanel") != null && Country.MyData.DefNum == 0, 30f));
                 Assert.True(Device.Click("CountryBattleMap(Clone)/1"));
