@@ -2048,10 +2048,10 @@ namespace GameServer
         }
 
         #region 演武场
-        /// <summary>A player's arena day: challenges used and bought, rival lists bought, wins chests taken, rivals beaten, the fights' reports, the rank reward taken; and the arena prestige.</summary>
+        /// <summary>A player's arena day: challenges used and bought, rival lists bought, wins chests taken, rivals beaten, the fights' reports, the rank reward taken; and the arena prestige; the role's level its rivals were last listed at.</summary>
         public class Arena
         {
-            public int Used, Bought, Wins, Prestige, Refreshes, Chests;
+            public int Used, Bought, Wins, Prestige, Refreshes, Chests, Level;
             public bool Awarded;
             public readonly List<int> Beaten = new List<int>();
             public readonly List<WarReport> Reports = new List<WarReport>();
@@ -2085,7 +2085,7 @@ namespace GameServer
             for (int i = 1; i <= 4; i++)
             {
                 int id = 900000 + 4 * me.Refreshes + i;
-                rivals.Add(new AraneRankProp { league_id = id, league_name = "Rival " + (id - 900000), lev = s.Player.Level + i, icon = 1, power = 1000 * i, rank = 100 - i, state = me.Beaten.Contains(id) ? 1 : 0 });
+                rivals.Add(new AraneRankProp { league_id = id, league_name = "Rival " + (id - 900000), lev = me.Level + i, icon = 1, power = 1000 * i, rank = 100 - i, state = me.Beaten.Contains(id) ? 1 : 0 });
             }
             return rivals;
         }
@@ -2103,6 +2103,7 @@ namespace GameServer
             ret.award_rank = ArenaPlace(s);
             ret.award_flag = me.Awarded || ArenaRankRow(s) == null ? 1 : 0;      // 0: a rank reward to take
             ret.data_1.AddRange(me.Reports);
+            me.Level = s.Player.Level;      // the rivals' levels as listed, kept for their reports
             ret.data_2.AddRange(Rivals(s));
             s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENACHALLENGELIST_RETURN, ret);
         }
@@ -2508,7 +2509,7 @@ namespace GameServer
         public static void BossActive(Session s)
         {
             Boss boss = bosses.GetValue(s.World, w => new Boss());
-            s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_REQ_BOSSACTIVE_INFO, new ReqBossActiveInfo { is_active = boss.Hp > 0, boss_uid = 1, boss_model_id = BOSS_MONSTER, boss_name = "Bandit king", boss_icon = "icon_1", boss_lev = boss.Level, boss_hp = boss.Hp, boss_max_hp = BOSS_HP });
+            s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_REQ_BOSSACTIVE_INFO, new ReqBossActiveInfo { is_active = boss.Hp > 0, boss_uid = 1, boss_model_id = BOSS_MONSTER, boss_name = Tables.Row("monster", BOSS_MONSTER)["Name"], boss_icon = "icon_1", boss_lev = boss.Level, boss_hp = boss.Hp, boss_max_hp = BOSS_HP });
         }
 
         static void BossMap(Session s)
@@ -3357,12 +3358,12 @@ namespace GameServer
             s.Reply(Activity, 44, ret);
         }
 
-        /// <summary>A won raid (ret_code 1) adds its grain.</summary>
+        /// <summary>A won raid (ret_code 1) adds its grain; the system adds none.</summary>
         static void RobResult(Session s, Sub_GrainRezultMsg req)
         {
             Granary me = s.Player.State<Granary>();
             if (req.ret_code == 1) me.Grain += ROB_GRAIN;
-            s.Reply(Activity, 45, new RezultRetMsg { ret_code = req.ret_code, ntype = req.ntype, my_count = me.Grain, rob_num = req.ret_code == 1 ? ROB_GRAIN.ToString() : "0" });
+            s.Reply(Activity, 45, new RezultRetMsg { ret_code = req.ret_code, ntype = req.ntype, my_count = me.Grain, rob_num = req.ret_code == 1 ? ROB_GRAIN.ToString() : "0", sys_num = "0" });
         }
 
         /// <summary>The players with a role by grain, most first (the earlier role on a tie).</summary>
