@@ -374,7 +374,7 @@ namespace Tests.Battle
             Assert.True(Device.Click("PopupsPanel/RightBtn"));
             Assert.True(Game.RunUntil(() => Game.Window("UILogin") != null));
             global::Tests.Home.Home.LogIn();
-            Assert.Equal(passed, levels.Where(MonoSingleton<LevelDataManager>.instance.CheckPassLevel));   // the levels passed before stay passed
+            Assert.True(Game.RunUntil(() => passed.SequenceEqual(levels.Where(MonoSingleton<LevelDataManager>.instance.CheckPassLevel)), 30f));   // the levels passed before stay passed (once the login's level list is in)
             main = FightTheDrums();
             Assert.Equal("battle_JiNeng_BZJ_ZhuZ", Device.Find(DrumsButton + "/Button").GetComponent<UISprite>().spriteName);
             EndTheDrums(main);
