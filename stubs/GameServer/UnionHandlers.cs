@@ -2060,21 +2060,13 @@ namespace GameServer
         /// <summary>The role's place on the arena board (by arena prestige, as ArenaRank sorts it), from 1.</summary>
         static int ArenaPlace(Session s)
         {
-            List<Player> players = Roles(s);
-            players.Sort((a, b) => a.State<Arena>().Prestige != b.State<Arena>().Prestige ? b.State<Arena>().Prestige.CompareTo(a.State<Arena>().Prestige) : a.Id.CompareTo(b.Id));
-            return players.IndexOf(s.Player) + 1;
+            return Ranked(s, p => p.State<Arena>().Prestige).IndexOf(s.Player) + 1;
         }
 
         /// <summary>The Pvp_rank row whose places (Rewardleft to RewardRight) hold the role's place, or null.</summary>
         static Dictionary<string, string> ArenaRankRow(Session s)
         {
-            int place = ArenaPlace(s);
-            foreach (int id in Tables.Ids("Pvp_rank"))
-            {
-                var row = Tables.Row("Pvp_rank", id);
-                if (place >= Tables.Int(row, "Rewardleft") && place <= Tables.Int(row, "RewardRight")) return row;
-            }
-            return null;
+            return PlaceRow("Pvp_rank", ArenaPlace(s));
         }
 
         /// <summary>Four rivals, one rank apart above the player's; each list bought brings the next four.</summary>
@@ -3117,8 +3109,7 @@ namespace GameServer
         static void CountryRank(Session s, ReqCrossRankListMsg req)
         {
             var ret = new RetCrossRankListMsg { ntype = req.ntype };
-            List<Player> players = req.ntype == 1 ? Roles(s) : new List<Player>();
-            players.Sort((a, b) => b.State<Citizen>().Exploit != a.State<Citizen>().Exploit ? b.State<Citizen>().Exploit.CompareTo(a.State<Citizen>().Exploit) : a.Id.CompareTo(b.Id));
+            List<Player> players = req.ntype == 1 ? Ranked(s, p => p.State<Citizen>().Exploit) : new List<Player>();
             foreach (Player p in players)
             {
                 ret.rank_list.Add(new CrossRankUnit { country = 1, server_id = 1, s_name = p.Name, n_lev = p.Level, n_value = p.State<Citizen>().Exploit });
@@ -3369,14 +3360,7 @@ namespace GameServer
         /// <summary>The players with a role by grain, most first (the earlier role on a tie).</summary>
         static void GrainRank(Session s)
         {
-            var players = new List<Player>();
-            for (int id = 10001; ; id++)
-            {
-                Player p = s.World.Find(id);
-                if (p == null) break;
-                if (p.HasRole) players.Add(p);
-            }
-            players.Sort((a, b) => a.State<Granary>().Grain != b.State<Granary>().Grain ? b.State<Granary>().Grain.CompareTo(a.State<Granary>().Grain) : a.Id.CompareTo(b.Id));
+            List<Player> players = Ranked(s, p => p.State<Granary>().Grain);
             var ret = new RetRobGrainRankListMsg();
             for (int i = 0; i < players.Count; i++)
             {
@@ -3413,21 +3397,13 @@ namespace GameServer
         /// <summary>The role's place by grain (as GrainRank sorts), from 1.</summary>
         static int GrainPlace(Session s)
         {
-            List<Player> players = Roles(s);
-            players.Sort((a, b) => a.State<Granary>().Grain != b.State<Granary>().Grain ? b.State<Granary>().Grain.CompareTo(a.State<Granary>().Grain) : a.Id.CompareTo(b.Id));
-            return players.IndexOf(s.Player) + 1;
+            return Ranked(s, p => p.State<Granary>().Grain).IndexOf(s.Player) + 1;
         }
 
         /// <summary>The RobReward row whose places (Rewardleft to RewardRight) hold the role's grain place, or null.</summary>
         static Dictionary<string, string> GrainRankRow(Session s)
         {
-            int place = GrainPlace(s);
-            foreach (int id in Tables.Ids("RobReward"))
-            {
-                var row = Tables.Row("RobReward", id);
-                if (place >= Tables.Int(row, "Rewardleft") && place <= Tables.Int(row, "RewardRight")) return row;
-            }
-            return null;
+            return PlaceRow("RobReward", GrainPlace(s));
         }
 
         /// <summary>The grain held, the achievements taken and whether a rank reward waits (is_get 1).</summary>
@@ -3478,6 +3454,25 @@ namespace GameServer
             return players;
         }
 
+        /// <summary>The players with a role by a score, highest first (the earlier role on a tie).</summary>
+        static List<Player> Ranked(Session s, Func<Player, int> score)
+        {
+            List<Player> players = Roles(s);
+            players.Sort((a, b) => score(a) != score(b) ? score(b).CompareTo(score(a)) : a.Id.CompareTo(b.Id));
+            return players;
+        }
+
+        /// <summary>The row of a rank reward table whose places (Rewardleft to RewardRight) hold the place, or null.</summary>
+        static Dictionary<string, string> PlaceRow(string table, int place)
+        {
+            foreach (int id in Tables.Ids(table))
+            {
+                var row = Tables.Row(table, id);
+                if (place >= Tables.Int(row, "Rewardleft") && place <= Tables.Int(row, "RewardRight")) return row;
+            }
+            return null;
+        }
+
         /// <summary>The name of the player's alliance; empty when it has none.</summary>
         static string AllianceName(Session s, Player p)
         {
@@ -3493,24 +3488,23 @@ namespace GameServer
         static void LevelRank(Session s)
         {
             var ret = new Send_RankLev_List_ToC();
-            List<Player> players = Roles(s);
-            players.Sort((a, b) => b.Level != a.Level ? b.Level.CompareTo(a.Level) : a.Id.CompareTo(b.Id));
+            List<Player> players = Ranked(s, p => p.Level);
             for (int i = 0; i < players.Count; i++)
             {
                 ret.elem.Add(new RankLev { lev = players[i].Level, icon_id = Math.Max(1, players[i].Icon), league_name = players[i].Name, league_yihui = AllianceName(s, players[i]) });
                 if (players[i] == s.Player) ret.rank = i + 1;
             }
             s.Reply((ushort)CmdRootType.CMD_ROOT_RANK, (ushort)CmdMainType.GAMESERVER_SC_ROOTRANK_LEV_ARENAAWARD_RET, ret);
-            ArenaRank(s, players);
+            ArenaRank(s);
         }
 
         /// <summary>
         /// The arena board, by arena prestige, most first: the answer under the request's own id (the
         /// arena board's request has the level board's id, so one request gets both boards).
         /// </summary>
-        static void ArenaRank(Session s, List<Player> players)
+        static void ArenaRank(Session s)
         {
-            players.Sort((a, b) => a.State<Arena>().Prestige != b.State<Arena>().Prestige ? b.State<Arena>().Prestige.CompareTo(a.State<Arena>().Prestige) : a.Id.CompareTo(b.Id));
+            List<Player> players = Ranked(s, p => p.State<Arena>().Prestige);
             var ret = new Send_Arena_List_ToC { prestige = s.Player.State<Arena>().Prestige };
             for (int i = 0; i < players.Count; i++)
             {
@@ -3520,49 +3514,35 @@ namespace GameServer
             s.Reply((ushort)CmdRootType.CMD_ROOT_RANK, (ushort)CmdMainType.GAMESERVER_SC_ROOTRANK_ROOTRANK_WEAPONRANK_RET, ret);
         }
 
-        /// <summary>The players with a role by ladder points, highest first (the earlier role on a tie).</summary>
-        static List<Player> Ladder(Session s)
-        {
-            var players = new List<Player>();
-            for (int id = 10001; ; id++)
-            {
-                Player p = s.World.Find(id);
-                if (p == null) break;
-                if (p.HasRole) players.Add(p);
-            }
-            players.Sort((a, b) => a.State<Stairs>().Score != b.State<Stairs>().Score ? b.State<Stairs>().Score.CompareTo(a.State<Stairs>().Score) : a.Id.CompareTo(b.Id));
-            return players;
-        }
-
+        /// <summary>The role's place by ladder points, from 1.</summary>
         static int LadderPlace(Session s)
         {
-            return Ladder(s).IndexOf(s.Player) + 1;
+            return Ranked(s, p => p.State<Stairs>().Score).IndexOf(s.Player) + 1;
         }
 
+        /// <summary>The ladder board by this week's points.</summary>
         static void LadderRank(Session s)
         {
-            var ret = new Send_WeekArena_List_ToC();
-            List<Player> players = Ladder(s);
-            for (int i = 0; i < players.Count; i++)
-            {
-                ret.elem.Add(new WeekRankErena { league_id = players[i].Id, lev = players[i].Level, icon_id = Math.Max(1, players[i].Icon), league_name = players[i].Name, league_yihui = AllianceName(s, players[i]), npower = players[i].State<Stairs>().Score });
-                if (players[i] == s.Player) ret.rank = i + 1;
-            }
-            s.Reply((ushort)CmdRootType.CMD_ROOT_RANK, (ushort)CmdMainType.GAMESERVER_SC_ROOTRANK_LEAGUEARENA_RET, ret);
+            LadderBoard(s, p => p.State<Stairs>().Score, (ushort)CmdMainType.GAMESERVER_SC_ROOTRANK_LEAGUEARENA_RET);
         }
 
         /// <summary>Last week's ladder: the players with a role by last week's points, highest first (the earlier role on a tie).</summary>
         static void LastLadderRank(Session s)
         {
+            LadderBoard(s, p => p.State<Stairs>().LastScore, (ushort)CmdMainType.GAMESERVER_SC_ROOTRANK_LEAGUEWEEKARENA_OLDRET);
+        }
+
+        /// <summary>A ladder board by the given points, answered under the given command; rank is the asker's place from 1.</summary>
+        static void LadderBoard(Session s, Func<Player, int> points, ushort command)
+        {
             var ret = new Send_WeekArena_List_ToC();
-            List<Player> players = Roles(s);
-            players.Sort((a, b) => a.State<Stairs>().LastScore != b.State<Stairs>().LastScore ? b.State<Stairs>().LastScore.CompareTo(a.State<Stairs>().LastScore) : a.Id.CompareTo(b.Id));
+            List<Player> players = Ranked(s, points);
             for (int i = 0; i < players.Count; i++)
             {
-                ret.elem.Add(new WeekRankErena { league_id = players[i].Id, lev = players[i].Level, icon_id = Math.Max(1, players[i].Icon), league_name = players[i].Name, league_yihui = AllianceName(s, players[i]), npower = players[i].State<Stairs>().LastScore });
+                ret.elem.Add(new WeekRankErena { league_id = players[i].Id, lev = players[i].Level, icon_id = Math.Max(1, players[i].Icon), league_name = players[i].Name, league_yihui = AllianceName(s, players[i]), npower = points(players[i]) });
                 if (players[i] == s.Player) ret.rank = i + 1;
             }
-            s.Reply((ushort)CmdRootType.CMD_ROOT_RANK, (ushort)CmdMainType.GAMESERVER_SC_ROOTRANK_LEAGUEWEEKARENA_OLDRET, ret);
+            s.Reply((ushort)CmdRootType.CMD_ROOT_RANK, command, ret);
         }
         #endregion
     }
