@@ -104,9 +104,7 @@ namespace GameServer
                 int area = Tables.Int(Tables.Row("chapter_map", id), "Map_Id");
                 var chapter = data.all_area_fb_data.Find(a => a.area_fb_id == area);
                 if (chapter == null) data.all_area_fb_data.Add(chapter = new AreaFBDetailProp { area_fb_id = area });
-                int bought;
-                state.Bought.TryGetValue(id, out bought);
-                chapter.fb.Add(new FBProp { fb_id = id, fb_star = 3, remain_times = state.RemainOf(id), buy_times = bought });
+                chapter.fb.Add(new FBProp { fb_id = id, fb_star = 3, remain_times = state.RemainOf(id), buy_times = state.BoughtOf(id) });
             }
             s.Reply(Fb, (ushort)CmdMainType.ROOTFB_SC_AREA_FB_DATA_SEND, data);
         }
