@@ -335,7 +335,7 @@ namespace GameServer
             if (wild.Monsters.Count == 0)
             {
                 wild.Cleared = true;
-                s.Reply(Wild, 1, new SendAllWildData { map_id = s.Player.MapId, is_change_map = 1 });
+                SendWild(s);
             }
         }
 
