@@ -958,7 +958,7 @@ namespace GameServer
             var state = State(s);
             var config = Tables.Row("MysteryTreeConfig", 1);
             MysteryFruitMsg fruit = req.fruit_id >= 1 && req.fruit_id <= state.Fruits.Count ? state.Fruits[req.fruit_id - 1] : null;
-            int minutes = fruit == null || config == null ? 0 : (Now() - fruit.nstart_time) / 60 + fruit.catalytic_num * Tables.Int(config, "CatalysisAddTime");
+            int minutes = fruit == null || config == null ? 0 : Grown(fruit);
             var row = fruit == null ? null : Tables.PairRow("MysteryTree", fruit.fruit_type_league != 0 ? fruit.fruit_type_league : fruit.fruit_type, fruit.fruit_quality);
             if (row != null && state.Picks < Tables.Int(config, "PickInitial") + Bought(state, MysTreeType.TREE_PICKFRUIT) && minutes >= Tables.Int(Tables.Row("MysteryTreeStage", 1), "Time"))
             {
