@@ -766,6 +766,12 @@ namespace GameServer
             return (Now() - fruit.nstart_time) / 60 + fruit.catalytic_num * Tables.Int(Tables.Row("MysteryTreeConfig", 1), "CatalysisAddTime");
         }
 
+        /// <summary>A fruit's MysteryTree row: of the kind it was changed to (fruit_type_league), else of the kind planted, at its quality.</summary>
+        static Dictionary<string, string> FruitRow(MysteryFruitMsg fruit)
+        {
+            return Tables.PairRow("MysteryTree", fruit.fruit_type_league != 0 ? fruit.fruit_type_league : fruit.fruit_type, fruit.fruit_quality);
+        }
+
         /// <summary>Opens the mystery tree once: its three first slots planted with fruits past their first stage (MysteryTreeStage 1's minutes), ripe to pick.</summary>
         static void OpenMysteryTree(Session s)
         {
@@ -870,7 +876,7 @@ namespace GameServer
                     case MysTreeType.TREE_CATALYTIC: fruit.catalytic_num++; break;
                     case MysTreeType.TREE_FERTILIZATION: fruit.fertilization_num++; break;
                     case MysTreeType.TREE_PICKOTHERFRUIT:
-                        var row = Tables.PairRow("MysteryTree", fruit.fruit_type_league != 0 ? fruit.fruit_type_league : fruit.fruit_type, fruit.fruit_quality);
+                        var row = FruitRow(fruit);
                         if (row == null || fruit.pick_num > 0 || Grown(fruit) < Tables.Int(Tables.Row("MysteryTreeStage", 2), "Time")) return;
                         fruit.pick_num = s.Player.Id;
                         stolen = Tables.Int(row, "StealReward");
@@ -959,7 +965,7 @@ namespace GameServer
             var config = Tables.Row("MysteryTreeConfig", 1);
             MysteryFruitMsg fruit = req.fruit_id >= 1 && req.fruit_id <= state.Fruits.Count ? state.Fruits[req.fruit_id - 1] : null;
             int minutes = fruit == null || config == null ? 0 : Grown(fruit);
-            var row = fruit == null ? null : Tables.PairRow("MysteryTree", fruit.fruit_type_league != 0 ? fruit.fruit_type_league : fruit.fruit_type, fruit.fruit_quality);
+            var row = fruit == null ? null : FruitRow(fruit);
             if (row != null && state.Picks < Tables.Int(config, "PickInitial") + Bought(state, MysTreeType.TREE_PICKFRUIT) && minutes >= Tables.Int(Tables.Row("MysteryTreeStage", 1), "Time"))
             {
                 int grown = Math.Min(minutes, Tables.Int(Tables.Row("MysteryTreeStage", 2), "Time"));
