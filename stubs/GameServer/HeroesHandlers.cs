@@ -1408,11 +1408,7 @@ namespace GameServer
             else
             {
                 ret.sign_state = 1;
-                if (row != null)
-                {
-                    ret.sign_reward.Add(new SignRewardItem { item_id = Tables.Int(row, "GoodsID"), item_num = Tables.Int(row, "Number") });
-                    Give(s, st, Tables.Int(row, "GoodsID"), Tables.Int(row, "Number"));
-                }
+                if (row != null) GiveSignGoods(s, st, row, ret.sign_reward);
             }
             s.Reply(Activity, 2, ret);
         }
@@ -1457,10 +1453,16 @@ namespace GameServer
                 SendCurrencies(s, st);
                 st.SignedDays.Add(req.sign_day);
                 ret.total_buysign_day = ++st.SignMadeUp;
-                ret.sign_reward.Add(new SignRewardItem { item_id = Tables.Int(row, "GoodsID"), item_num = Tables.Int(row, "Number") });
-                Give(s, st, Tables.Int(row, "GoodsID"), Tables.Int(row, "Number"));
+                GiveSignGoods(s, st, row, ret.sign_reward);
             }
             s.Reply(Activity, 4, ret);
+        }
+
+        /// <summary>A sign row's goods (Number of GoodsID) given and listed among the sign-in's rewards.</summary>
+        static void GiveSignGoods(Session s, HeroesState st, Dictionary<string, string> row, List<SignRewardItem> rewards)
+        {
+            rewards.Add(new SignRewardItem { item_id = Tables.Int(row, "GoodsID"), item_num = Tables.Int(row, "Number") });
+            Give(s, st, Tables.Int(row, "GoodsID"), Tables.Int(row, "Number"));
         }
 
         /// <summary>
