@@ -350,8 +350,6 @@ namespace GameServer
             if (!wild.Cleared || Tables.Row("wildmap", s.Player.MapId + 1) == null) return;
             s.Player.MapId++;
             wild.Cleared = false;
-            wild.Monsters.Clear();
-            wild.Attacked.Clear();
             wild.Beaten.Clear();
             var data = new UpdateLeagueData();
             data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_MapID, value = s.Player.MapId });
