@@ -104,9 +104,7 @@ namespace GameServer
                 int area = Tables.Int(Tables.Row("chapter_map", id), "Map_Id");
                 var chapter = data.all_area_fb_data.Find(a => a.area_fb_id == area);
                 if (chapter == null) data.all_area_fb_data.Add(chapter = new AreaFBDetailProp { area_fb_id = area });
-                int bought;
-                state.Bought.TryGetValue(id, out bought);
-                chapter.fb.Add(new FBProp { fb_id = id, fb_star = 3, remain_times = state.RemainOf(id), buy_times = bought });
+                chapter.fb.Add(new FBProp { fb_id = id, fb_star = 3, remain_times = state.RemainOf(id), buy_times = state.BoughtOf(id) });
             }
             s.Reply(Fb, (ushort)CmdMainType.ROOTFB_SC_AREA_FB_DATA_SEND, data);
         }
@@ -337,7 +335,7 @@ namespace GameServer
             if (wild.Monsters.Count == 0)
             {
                 wild.Cleared = true;
-                s.Reply(Wild, 1, new SendAllWildData { map_id = s.Player.MapId, is_change_map = 1 });
+                SendWild(s);
             }
         }
 
@@ -352,8 +350,6 @@ namespace GameServer
             if (!wild.Cleared || Tables.Row("wildmap", s.Player.MapId + 1) == null) return;
             s.Player.MapId++;
             wild.Cleared = false;
-            wild.Monsters.Clear();
-            wild.Attacked.Clear();
             wild.Beaten.Clear();
             var data = new UpdateLeagueData();
             data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_MapID, value = s.Player.MapId });
