@@ -59,7 +59,7 @@ public class ArenaRulePanel : UIWin
         int rank = MonoSingleton<PvpDataManager>.instance.AwardRank;
         WaBaoRankReward reward = m_rewardList.Find(x => { return rank >= x.Rewardleft && rank <= x.Rewardright; });
         m_layer.Find("MyReward/Rank").GetComponent<UILabel>().text = rank > 0 ? string.Format(Config.instance.GetTextById(5164), rank) : Config.instance.GetTextById(4023);
-        ShowGoods(m_layer.Find("MyReward/RewardList"), reward == null ? new List<int[]>() : reward.RewardList);
+        Utils.ShowGoods(m_layer.Find("MyReward/RewardList"), m_rewardItem, reward == null ? new List<int[]>() : reward.RewardList);
         bool canTake = reward != null && MonoSingleton<PvpDataManager>.instance.AwardFlag == 0;
         m_layer.Find("MyReward/BtnGet").gameObject.SetActive(canTake);
         m_layer.Find("MyReward/Finish").gameObject.SetActive(reward != null && !canTake);
@@ -71,32 +71,7 @@ public class ArenaRulePanel : UIWin
         {
             WaBaoRankReward data = m_rewardList[realIndex];
             go.transform.Find("Rank").GetComponent<UILabel>().text = data.Rewardleft == data.Rewardright ? data.Rewardleft.ToString() : data.Rewardleft + "-" + data.Rewardright;
-            ShowGoods(go.transform.Find("RewardList"), data.RewardList);
+            Utils.ShowGoods(go.transform.Find("RewardList"), m_rewardItem, data.RewardList);
         }
-    }
-
-    /// <summary>One copy of the RewardItem template a good under the parent (copies reused, the spare ones hidden), its detail on a click.</summary>
-    private void ShowGoods(Transform parent, List<int[]> goods)
-    {
-        for (int i = 0; i < Mathf.Max(goods.Count, parent.childCount); i++)
-        {
-            if (i >= goods.Count)
-            {
-                parent.GetChild(i).gameObject.SetActive(false);
-                continue;
-            }
-            Transform item = i < parent.childCount ? parent.GetChild(i) : (GameObject.Instantiate(m_rewardItem.gameObject) as GameObject).transform;
-            item.SetParent(parent, false);
-            item.gameObject.SetActive(true);
-            ItemEntity itemData = new ItemEntity(goods[i][0], goods[i][1]);
-            item.GetComponent<UISprite>().spriteName = itemData.Icon;
-            item.Find("Border").GetComponent<UISprite>().spriteName = itemData.Border + itemData.Quality;
-            item.Find("Num").GetComponent<UILabel>().text = "x" + itemData.Count;
-            UIEventListener.Get(item.gameObject).onClick = (go) =>
-            {
-                UIManager.Instance().OpenWindow(WinID.Detail, null, new object[] { itemData.Id, itemData.Count });
-            };
-        }
-        parent.GetComponent<UIGrid>().Reposition();
     }
 }

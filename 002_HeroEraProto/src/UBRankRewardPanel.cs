@@ -46,27 +46,6 @@ public class UBRankRewardPanel : UIWin
         if (realIndex < 0 || realIndex >= m_rewardList.Count) return;
         LeagueRewardData data = m_rewardList[realIndex];
         go.transform.Find("Rank").GetComponent<UILabel>().text = data.Rewardleft == data.RewardRight ? data.Rewardleft.ToString() : data.Rewardleft + "-" + data.RewardRight;
-        // The row's goods: one copy of the RewardItem template a good, copies reused and the spare ones hidden.
-        Transform parent = go.transform.Find("RewardList");
-        for (int i = 0; i < Mathf.Max(data.RewardsData.Count, parent.childCount); i++)
-        {
-            if (i >= data.RewardsData.Count)
-            {
-                parent.GetChild(i).gameObject.SetActive(false);
-                continue;
-            }
-            Transform item = i < parent.childCount ? parent.GetChild(i) : (GameObject.Instantiate(m_rewardItem.gameObject) as GameObject).transform;
-            item.SetParent(parent, false);
-            item.gameObject.SetActive(true);
-            ItemEntity itemData = new ItemEntity(data.RewardsData[i][0], data.RewardsData[i][1]);
-            item.GetComponent<UISprite>().spriteName = itemData.Icon;
-            item.Find("Border").GetComponent<UISprite>().spriteName = itemData.Border + itemData.Quality;
-            item.Find("Num").GetComponent<UILabel>().text = "x" + itemData.Count;
-            UIEventListener.Get(item.gameObject).onClick = (GameObject obj) =>
-            {
-                UIManager.Instance().OpenWindow(WinID.Detail, null, itemData.Id, itemData.Count);
-            };
-        }
-        parent.GetComponent<UIGrid>().Reposition();
+        Utils.ShowGoods(go.transform.Find("RewardList"), m_rewardItem, data.RewardsData);
     }
 }

@@ -408,6 +408,34 @@ public partial class Utils : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// One copy of template a good ({id, count}) under parent, copies reused and the spare ones
+    /// hidden: its icon, border and count, its detail on a click.
+    /// </summary>
+    public static void ShowGoods(Transform parent, Transform template, List<int[]> goods)
+    {
+        for (int i = 0; i < Mathf.Max(goods.Count, parent.childCount); i++)
+        {
+            if (i >= goods.Count)
+            {
+                parent.GetChild(i).gameObject.SetActive(false);
+                continue;
+            }
+            Transform item = i < parent.childCount ? parent.GetChild(i) : (GameObject.Instantiate(template.gameObject) as GameObject).transform;
+            item.SetParent(parent, false);
+            item.gameObject.SetActive(true);
+            ItemEntity itemData = new ItemEntity(goods[i][0], goods[i][1]);
+            item.GetComponent<UISprite>().spriteName = itemData.Icon;
+            item.Find("Border").GetComponent<UISprite>().spriteName = itemData.Border + itemData.Quality;
+            item.Find("Num").GetComponent<UILabel>().text = "x" + itemData.Count;
+            UIEventListener.Get(item.gameObject).onClick = (go) =>
+            {
+                UIManager.Instance().OpenWindow(WinID.Detail, null, new object[] { itemData.Id, itemData.Count });
+            };
+        }
+        parent.GetComponent<UIGrid>().Reposition();
+    }
+
     /// <summary>Shakes the main camera for the seconds given (a hard hit's effect).</summary>
     public static void ShakeCamera(float time)
     {
