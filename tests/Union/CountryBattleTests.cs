@@ -42,12 +42,7 @@ namespace Tests.Union
         /// </summary>
         static void OpenTheCountryBattle(string window)
         {
-            const string cells = "ActivityHallPanel/RoomContainer/ScrollView/WrapUnion/Generals";
-            Assert.True(Device.Click("MainPanel/TopFunctionModel/ActivityHallBtn"));
-            Assert.True(Game.RunUntil(() => Game.Window("ActivityHallPanel") != null));
-            int card = System.Linq.Enumerable.First(new[] { 1, 2, 3, 4 }, i => Device.Find(cells + i + "/Name").GetComponent<UISprite>().spriteName == "ActivityName_Country");
-            Assert.True(Device.Click(cells + card + "/BtnBG"));
-            Assert.True(Game.RunUntil(() => Game.Window(window) != null, 30f));
+            Player.OpenActivity("ActivityName_Country", window);
         }
 
         /// <summary>The phase held as the stand-in answers the ask for it now, not one held from before: the battle's.</summary>
@@ -55,6 +50,44 @@ namespace Tests.Union
         {
             Country.MyData.State = -1;
             Assert.True(Game.RunUntil(() => { Country.CROSS_SERVER_CS_REQCROSSINFO(); return Country.MyData.State == 0; }, 30f));
+        }
+
+        /// <summary>
+        /// With the phases set short (as they were again after), logged in, the battle's phase held and
+        /// its map opened from the activity hall: the steps run there, and all is closed after them.
+        /// </summary>
+        static void OnTheBattleMap(System.Action steps)
+        {
+            int signUpLasts = UnionHandlers.SignUpLasts, prepareLasts = UnionHandlers.PrepareLasts;
+            try
+            {
+                UnionHandlers.SignUpLasts = 0;
+                UnionHandlers.PrepareLasts = 0;
+                Player.LogIn();
+                TheBattlePhaseHeld();
+                OpenTheCountryBattle("CountryBattlePanel");
+                steps();
+                UIManager.Instance().CloseAll();
+            }
+            finally
+            {
+                UnionHandlers.SignUpLasts = signUpLasts;
+                UnionHandlers.PrepareLasts = prepareLasts;
+            }
+        }
+
+        /// <summary>The window of the city tapped on the map, opened.</summary>
+        static void OpenTheCity(int city)
+        {
+            Assert.True(Device.Click("CountryBattleMap(Clone)/" + city));
+            Assert.True(Game.RunUntil(() => Game.Window("HarryPanel") != null, 30f));
+        }
+
+        /// <summary>Back on the map from the city's window, by its close button.</summary>
+        static void BackToTheMap()
+        {
+            Assert.True(Device.Click("HarryPanel/CurrencyLayer(Clone)/CloseBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("CountryBattlePanel") != null && Game.Window("HarryPanel") == null, 30f));
         }
 
         /// <summary>The tasks window's row showing a task, by its description.</summary>
@@ -121,16 +154,9 @@ namespace Tests.Union
         [Fact]
         public void A_city_tapped_on_the_map_is_fought_and_its_exploit_ranks_the_role()
         {
-            int signUpLasts = UnionHandlers.SignUpLasts, prepareLasts = UnionHandlers.PrepareLasts;
-            try
+            OnTheBattleMap(() =>
             {
-                UnionHandlers.SignUpLasts = 0;
-                UnionHandlers.PrepareLasts = 0;
-                Player.LogIn();
-                TheBattlePhaseHeld();
-                OpenTheCountryBattle("CountryBattlePanel");
-                Assert.True(Device.Click("CountryBattleMap(Clone)/2"));
-                Assert.True(Game.RunUntil(() => Game.Window("HarryPanel") != null, 30f));
+                OpenTheCity(2);
                 int attacks = Country.MyData.SmallAttackNum;
                 Assert.True(attacks > 0);
                 Assert.True(Device.Click("HarryPanel/ATT/ATTButton"));
@@ -150,21 +176,14 @@ namespace Tests.Union
                 Assert.True(Device.Click("RecordPanel/CloseBtn"));
 
                 // back on the map from the city's window
-                Assert.True(Device.Click("HarryPanel/CurrencyLayer(Clone)/CloseBtn"));
-                Assert.True(Game.RunUntil(() => Game.Window("CountryBattlePanel") != null, 30f));
+                BackToTheMap();
                 Assert.True(Device.Click("CountryBattlePanel/BoxBtn/BtnRank"));
                 string row = "CountryRankPanel/MainContainer/ScoreRank/ScrollView/Warp/0/";
                 Assert.True(Game.RunUntil(() => Game.Window("CountryRankPanel") != null && Country.ExploitRankList.Count > 0, 30f));
                 Assert.Equal(exploit.ToString(), Label(row + "Score"));
                 Assert.Equal(MonoSingleton<CPlayerDataManger>.instance.AttributeData.Name + "[S1]", Label(row + "Name"));
                 Assert.True(Device.Click("CountryRankPanel/CloseBtn"));
-                UIManager.Instance().CloseAll();
-            }
-            finally
-            {
-                UnionHandlers.SignUpLasts = signUpLasts;
-                UnionHandlers.PrepareLasts = prepareLasts;
-            }
+            });
         }
 
         /// <summary>
@@ -175,15 +194,8 @@ namespace Tests.Union
         [Fact]
         public void The_chat_award_notice_hold_up_and_defended_city_are_answered()
         {
-            int signUpLasts = UnionHandlers.SignUpLasts, prepareLasts = UnionHandlers.PrepareLasts;
-            try
+            OnTheBattleMap(() =>
             {
-                UnionHandlers.SignUpLasts = 0;
-                UnionHandlers.PrepareLasts = 0;
-                Player.LogIn();
-                TheBattlePhaseHeld();
-                OpenTheCountryBattle("CountryBattlePanel");
-
                 Assert.True(Device.Click("CountryBattlePanel/BtnChat"));
                 Assert.True(Game.RunUntil(() => Game.Window("Talk_Button") != null));
                 Device.Type("Talk_Button/BG/Content", "For the country!");
@@ -212,8 +224,7 @@ namespace Tests.Union
                 Assert.True(Device.Click("CountryBattlePanel/Office/CloseBtn"));
 
                 // Luoyang's defence setup: the pass Hulao held up
-                Assert.True(Device.Click("CountryBattleMap(Clone)/1"));
-                Assert.True(Game.RunUntil(() => Game.Window("HarryPanel") != null, 30f));
+                OpenTheCity(1);
                 Assert.True(Device.Click("HarryPanel/BoxBtn/BtnShop"));
                 Assert.Equal("Luoyang", Label("HarryPanel/Set/MainContainer/City"));
                 Assert.True(Device.Click("HarryPanel/Set/MainContainer/Choose1/BtnChange"));
@@ -223,22 +234,15 @@ namespace Tests.Union
                 Assert.True(Game.RunUntil(() => Country.MyData.FirHoledCity == 3, 30f));
 
                 // Hulao defended
-                Assert.True(Device.Click("HarryPanel/CurrencyLayer(Clone)/CloseBtn"));
-                Assert.True(Game.RunUntil(() => Game.Window("CountryBattlePanel") != null, 30f));
-                Assert.True(Device.Click("CountryBattleMap(Clone)/3"));
-                Assert.True(Game.RunUntil(() => Game.Window("HarryPanel") != null && Label("HarryPanel/Info/CityName") == "Hulao", 30f));
+                BackToTheMap();
+                OpenTheCity(3);
+                Assert.True(Game.RunUntil(() => Label("HarryPanel/Info/CityName") == "Hulao", 30f));
                 Assert.True(Device.Click("HarryPanel/ATT/ATTButton"));
                 Assert.True(Game.RunUntil(() => Country.MyData.OccupyReallyID == 3, 30f));
                 Assert.True(Device.Click("HarryPanel/BoxBtn/BtnShop"));
                 Assert.Equal("Hulao", Label("HarryPanel/Set/MainContainer/City"));
                 Assert.Equal("Hulao", Label("HarryPanel/Set/MainContainer/Choose1/City"));
-                UIManager.Instance().CloseAll();
-            }
-            finally
-            {
-                UnionHandlers.SignUpLasts = signUpLasts;
-                UnionHandlers.PrepareLasts = prepareLasts;
-            }
+            });
         }
 
         /// <summary>
@@ -249,14 +253,8 @@ namespace Tests.Union
         [Fact]
         public void The_country_tasks_are_listed_counted_by_a_city_fight_and_their_reward_taken_once()
         {
-            int signUpLasts = UnionHandlers.SignUpLasts, prepareLasts = UnionHandlers.PrepareLasts;
-            try
+            OnTheBattleMap(() =>
             {
-                UnionHandlers.SignUpLasts = 0;
-                UnionHandlers.PrepareLasts = 0;
-                Player.LogIn();
-                TheBattlePhaseHeld();
-                OpenTheCountryBattle("CountryBattlePanel");
                 var counts = global::Tests.Home.Home.Player.State<UnionHandlers.CountryTasks>().Counts;
                 int once, thrice;
                 counts.TryGetValue(1, out once);
@@ -268,16 +266,14 @@ namespace Tests.Union
                 Assert.True(Device.Click("TaskPanel/MainContainer/CloseBtn"));
 
                 // a fight on Xuchang: the tasks' new counts come with its result
-                Assert.True(Device.Click("CountryBattleMap(Clone)/2"));
-                Assert.True(Game.RunUntil(() => Game.Window("HarryPanel") != null, 30f));
+                OpenTheCity(2);
                 Assert.True(Device.Click("HarryPanel/ATT/ATTButton"));
                 Fight.RunToTheResult();
                 Assert.True(Game.RunUntil(() => Country.CountryTask.Exists(t => t.task_id == 2 && t.task_num == thrice + 1), 30f));
                 Assert.Equal(2, Country.CountryTask.Find(t => t.task_id == 1).task_state);
                 Fight.Leave();
                 Assert.True(Game.RunUntil(() => Game.Window("FightPanel") == null && Game.Window("HarryPanel") != null, 30f));
-                Assert.True(Device.Click("HarryPanel/CurrencyLayer(Clone)/CloseBtn"));
-                Assert.True(Game.RunUntil(() => Game.Window("CountryBattlePanel") != null, 30f));
+                BackToTheMap();
 
                 // the done task's 20 gold taken once
                 GameServer.HeroesState me = global::Tests.Home.Home.Player.State<GameServer.HeroesState>();
@@ -292,13 +288,7 @@ namespace Tests.Union
                 Country.CROSS_SERVER_CS_REQ_TASK_AWARD(1);      // (the take asked again, as a second tap before the answer would)
                 Game.Frames(30);
                 Assert.Equal(gold + 20, me.Gold);
-                UIManager.Instance().CloseAll();
-            }
-            finally
-            {
-                UnionHandlers.SignUpLasts = signUpLasts;
-                UnionHandlers.PrepareLasts = prepareLasts;
-            }
+            });
         }
 
         /// <summary>
@@ -310,21 +300,14 @@ namespace Tests.Union
         [Fact]
         public void Attacks_and_defences_are_bought_for_their_price_up_to_the_vip_limits()
         {
-            int signUpLasts = UnionHandlers.SignUpLasts, prepareLasts = UnionHandlers.PrepareLasts;
-            try
+            OnTheBattleMap(() =>
             {
-                UnionHandlers.SignUpLasts = 0;
-                UnionHandlers.PrepareLasts = 0;
-                Player.LogIn();
                 var role = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
                 var held = global::Tests.Home.Home.Player.State<GameServer.HeroesState>();
-                TheBattlePhaseHeld();
-                OpenTheCountryBattle("CountryBattlePanel");
                 foreach (int city in new[] { 2, 1 })     // Xuchang, the enemy's, then Luoyang, the own
                 {
                     bool own = city == 1;
-                    Assert.True(Device.Click("CountryBattleMap(Clone)/" + city));
-                    Assert.True(Game.RunUntil(() => Game.Window("HarryPanel") != null, 30f));
+                    OpenTheCity(city);
                     System.Func<int> count = () => own ? Country.MyData.DefNum : Country.MyData.SmallAttackNum;
                     System.Func<int> bought = () => own ? Country.MyData.DefBuyNum : Country.MyData.SmallAttBuyNum;
                     Assert.Equal(Config.instance.GetTextById(own ? 4378 : 4379), Label("HarryPanel/ATT/Times/Tips"));
@@ -356,16 +339,9 @@ namespace Tests.Union
                     Assert.True(Game.RunUntil(() => Player.TipShown(1113)));
                     Assert.Null(Game.Window("PopupsPanel"));
                     Assert.Equal(left, held.Diamond);
-                    Assert.True(Device.Click("HarryPanel/CurrencyLayer(Clone)/CloseBtn"));
-                    Assert.True(Game.RunUntil(() => Game.Window("CountryBattlePanel") != null && Game.Window("HarryPanel") == null, 30f));
+                    BackToTheMap();
                 }
-                UIManager.Instance().CloseAll();
-            }
-            finally
-            {
-                UnionHandlers.SignUpLasts = signUpLasts;
-                UnionHandlers.PrepareLasts = prepareLasts;
-            }
+            });
         }
     }
 }
