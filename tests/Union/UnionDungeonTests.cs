@@ -94,13 +94,8 @@ namespace Tests.Union
         {
             AllianceTests.Founded();
             var union = MonoSingleton<UnionDataManager>.instance;
-            Assert.True(Device.Click("MainPanel/TopFunctionModel/ActivityHallBtn"));
-            Assert.True(Game.RunUntil(() => Game.Window("ActivityHallPanel") != null && union.IsOpenActive()));
-            UIManager.Instance().CloseWindow(WinID.ActivityHallPanel);
-            Assert.True(Device.Click("MainPanel/BottomFunctionModel/SecondPage/UnionBtn"));
-            Assert.True(Game.RunUntil(() => Game.Window("UnionPanel") != null));
-            Assert.True(Device.Click("UnionPanel/BG/MyUnionPanel/MainContainer/BtnMain/BtnUnionEctype"));
-            Assert.True(Game.RunUntil(() => Game.Window("UnionEctype") != null && union.NowUnionLevelData.AttNum > 0, 30f));
+            Open();
+            Assert.True(union.NowUnionLevelData.AttNum > 0);
 
             int damage = global::Tests.Home.Home.Player.State<GameServer.UnionHandlers.Dungeon>().Damage.Values.Sum();
             Assert.True(Device.Click("UnionEctype/BG/CombatGain/CombatGainBtn"));
