@@ -169,22 +169,11 @@ namespace Tests.Battle
         public void APassedLevelIsSweptOnceFromItsPrepareWindow()
         {
             global::Tests.Home.Home.LogIn();
-            LevelDataManager levels = MonoSingleton<LevelDataManager>.instance;
-            if (!levels.CheckPassLevel(101))
-            {
-                Assert.True(FightLevel(0).IsWin);
-                LeaveTheFight();
-            }
-            LevelEntity level = levels.ChapterDataList[0].LevelDataList[0];
+            LevelEntity level = TheFirstLevelPassed();
             int remain = level.RemainChanllengeTimes;
             int energy = MonoSingleton<CPlayerDataManger>.instance.AttributeData.Energy;
             int gold = MonoSingleton<CPlayerDataManger>.instance.AttributeData.Gold;
-            global::Tests.Union.Player.FirstPage();
-            Assert.True(Device.Click("MainPanel/BottomFunctionModel/FirstPage/LevelBtn"));
-            Assert.True(Game.RunUntil(() => Game.Window("JL_LevelChoose") != null));
-            Game.Frames(1);
-            Assert.True(Device.Click(Map + 0));
-            Assert.True(Game.RunUntil(() => Game.Window("JL_FightPrepare") != null));
+            OpenTheFirstLevel();
 
             Assert.True(Device.Click("JL_FightPrepare/Panel/CleanOneBtn"));
             Assert.True(Game.RunUntil(() => Game.Window("JL_Sweep") != null));
@@ -198,6 +187,29 @@ namespace Tests.Battle
             Assert.True(Game.RunUntil(() => Game.Window("JL_LevelChoose") == null && Game.Window("JL_FightPrepare") == null));
         }
 
+        /// <summary>The first level, passed (fought and won if it was not).</summary>
+        static LevelEntity TheFirstLevelPassed()
+        {
+            LevelDataManager levels = MonoSingleton<LevelDataManager>.instance;
+            if (!levels.CheckPassLevel(101))
+            {
+                Assert.True(FightLevel(0).IsWin);
+                LeaveTheFight();
+            }
+            return levels.ChapterDataList[0].LevelDataList[0];
+        }
+
+        /// <summary>The first level's prepare window, from the main screen's level button and the level map.</summary>
+        static void OpenTheFirstLevel()
+        {
+            global::Tests.Union.Player.FirstPage();
+            Assert.True(Device.Click("MainPanel/BottomFunctionModel/FirstPage/LevelBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("JL_LevelChoose") != null));
+            Game.Frames(1);
+            Assert.True(Device.Click(Map + 0));
+            Assert.True(Game.RunUntil(() => Game.Window("JL_FightPrepare") != null));
+        }
+
         /// <summary>
         /// A VIP 0 role with a passed level's fights used up: sweeping it offers more, bought for the
         /// diamonds of price rule 171 up to the VIP row's limit; past it the tip points to the VIP
@@ -207,25 +219,14 @@ namespace Tests.Battle
         public void A_levels_fights_are_bought_for_their_price_up_to_the_vip_limit()
         {
             global::Tests.Home.Home.LogIn();
-            LevelDataManager levels = MonoSingleton<LevelDataManager>.instance;
-            if (!levels.CheckPassLevel(101))
-            {
-                Assert.True(FightLevel(0).IsWin);
-                LeaveTheFight();
-            }
-            LevelEntity level = levels.ChapterDataList[0].LevelDataList[0];
+            LevelEntity level = TheFirstLevelPassed();
             PlayerAttributeEntity role = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             GameServer.Player player = global::Tests.Home.Home.Player;
             int fights = level.RemainChanllengeTimes;
             player.State<GameServer.BattleHandlers.LevelState>().Remain[101] = level.RemainChanllengeTimes = 0;   // the day's fights used
             int limit = role.VipPower.ChapterTimes;
             Assert.True(limit > level.BuyTimes);
-            global::Tests.Union.Player.FirstPage();
-            Assert.True(Device.Click("MainPanel/BottomFunctionModel/FirstPage/LevelBtn"));
-            Assert.True(Game.RunUntil(() => Game.Window("JL_LevelChoose") != null));
-            Game.Frames(1);
-            Assert.True(Device.Click(Map + 0));
-            Assert.True(Game.RunUntil(() => Game.Window("JL_FightPrepare") != null));
+            OpenTheFirstLevel();
 
             string button = "JL_FightPrepare/Panel/CleanOneBtn";
             while (level.BuyTimes < limit)
@@ -248,7 +249,7 @@ namespace Tests.Battle
             Assert.Equal(Config.instance.GetTipsTextById(37169), Device.Find("PopupsPanel/Content").GetComponent<UILabel>().text);
             Assert.True(Device.Click("PopupsPanel/LeftBtn"));
             int held = role.Diamond, remainNow = level.RemainChanllengeTimes;
-            levels.ROOTFB_CS_FB_BUYNUM(level.ChapterId, level.LevelId, 1);   // a buy past the limit sent all the same
+            MonoSingleton<LevelDataManager>.instance.ROOTFB_CS_FB_BUYNUM(level.ChapterId, level.LevelId, 1);   // a buy past the limit sent all the same
             Game.Frames(30);
             Assert.Equal(held, player.State<GameServer.HeroesState>().Diamond);
             Assert.Equal(remainNow, player.State<GameServer.BattleHandlers.LevelState>().RemainOf(101));
