@@ -19,6 +19,13 @@ namespace Tests.Union
             get { return MonoSingleton<PvpDataManager>.instance; }
         }
 
+        /// <summary>The arena window, from the main window's arena button, its rivals listed.</summary>
+        static void OpenTheArena()
+        {
+            Assert.True(Device.Click(ArenaButton));
+            Assert.True(Game.RunUntil(() => Game.Window("ArenaPanel") != null && Pvp.ArenaChallengeList.Count == 4, 30f));
+        }
+
         [Fact]
         public void A_challenge_fights_a_rival_and_a_win_marks_it_beaten()
         {
@@ -72,8 +79,7 @@ namespace Tests.Union
         {
             const string mine = "ArenaRulePanel/Layer/MyReward/";
             Player.LogIn();
-            Assert.True(Device.Click(ArenaButton));
-            Assert.True(Game.RunUntil(() => Game.Window("ArenaPanel") != null && Pvp.ArenaChallengeList.Count == 4, 30f));
+            OpenTheArena();
             Assert.NotNull(Device.Find("ArenaPanel/BottomLayer/BtnRule/Prompt"));
             Assert.True(Device.Click("ArenaPanel/BottomLayer/BtnRule"));
             Assert.True(Game.RunUntil(() => Game.Window("ArenaRulePanel") != null));
@@ -103,8 +109,7 @@ namespace Tests.Union
         {
             const string buy = "ArenaPanel/BottomLayer/BtnPurchase/BtnPurchase";
             Player.LogIn();
-            Assert.True(Device.Click(ArenaButton));
-            Assert.True(Game.RunUntil(() => Game.Window("ArenaPanel") != null && Pvp.ArenaChallengeList.Count == 4, 30f));
+            OpenTheArena();
             var role = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             var held = global::Tests.Home.Home.Player.State<GameServer.HeroesState>();
             int bought = Pvp.ArenaBuyTimes, diamonds = role.Diamond;
@@ -173,8 +178,7 @@ namespace Tests.Union
         public void Other_rivals_are_bought_for_the_refresh_price()
         {
             Player.LogIn();
-            Assert.True(Device.Click(ArenaButton));
-            Assert.True(Game.RunUntil(() => Game.Window("ArenaPanel") != null && Pvp.ArenaChallengeList.Count == 4, 30f));
+            OpenTheArena();
             var role = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             var server = global::Tests.Home.Home.Player;
             int diamonds = role.Diamond;
@@ -202,8 +206,7 @@ namespace Tests.Union
         public void The_wins_chest_is_taken_at_its_wins_and_refused_short_of_them()
         {
             Player.LogIn();
-            Assert.True(Device.Click(ArenaButton));
-            Assert.True(Game.RunUntil(() => Game.Window("ArenaPanel") != null && Pvp.ArenaChallengeList.Count == 4, 30f));
+            OpenTheArena();
             var arena = global::Tests.Home.Home.Player.State<GameServer.UnionHandlers.Arena>();
             var held = global::Tests.Home.Home.Player.State<GameServer.HeroesState>();
             Property victory = Config.instance.GetRow(Config.Table.Pvp_victory, 1);
@@ -235,8 +238,7 @@ namespace Tests.Union
         public void With_no_challenge_left_a_rival_is_not_fought()
         {
             Player.LogIn();
-            Assert.True(Device.Click(ArenaButton));
-            Assert.True(Game.RunUntil(() => Game.Window("ArenaPanel") != null && Pvp.ArenaChallengeList.Count == 4, 30f));
+            OpenTheArena();
             // the server's list with the day's challenges used
             var list = new HeroEraProto.ArenaChallengeListReturn { remain_count = 8 };     // the day's eight challenges
             list.data_2.Add(new HeroEraProto.AraneRankProp { league_id = 900001, league_name = "Rival 1", lev = 2, icon = 1, power = 1000, rank = 99 });
