@@ -68,11 +68,7 @@ namespace Tests.Union
             GameServer.UnionHandlers.Stairs stairs = me.State<GameServer.UnionHandlers.Stairs>();
             stairs.Used = 0;
             stairs.Beaten.Clear();
-            // the window asks for the list anew on opening, once the ask's cool-down (a second and
-            // a half) since an earlier test's ask is over
-            float since = UnityEngine.Time.time;
-            Assert.True(Game.RunUntil(() => UnityEngine.Time.time > since + 1.5f));
-            Assert.True(Device.Click(StairsButton));
+            OpenTheStairs();
             int times = Pvp.STAIRSCHANLLENGETIMES;
             for (int i = 1; i <= 4; i++)
             {
