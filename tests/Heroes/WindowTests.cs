@@ -84,8 +84,7 @@ namespace Tests.Heroes
             var st = Lord.State;
             var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             st.Diamond += 50;
-            GameServer.HeroesHandlers.SendCurrencies(Lord.Player.Session, st);
-            Assert.True(Game.RunUntil(() => lord.Diamond == st.Diamond));
+            CurrenciesSent();
             const string list = "JL_HeroControl/MainContainer/BoxLeft/RolesScrollView/HeroList", feed = "JL_HeroControl/MainContainer/BoxRight/RolePanel/Control/Feed/";
             const string food = feed + "FoodList/Scroll View/FoodGrid/0/0";
             Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
@@ -138,6 +137,15 @@ namespace Tests.Heroes
             Assert.Single(Lord.State.SignedDays);
         }
 
+        /// <summary>The currencies the server holds (a test's own grant) sent, and shown by the client.</summary>
+        static void CurrenciesSent()
+        {
+            var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+            var st = Lord.State;
+            GameServer.HeroesHandlers.SendCurrencies(Lord.Player.Session, st);
+            Assert.True(Game.RunUntil(() => lord.Diamond == st.Diamond && lord.Gold == st.Gold));
+        }
+
         /// <summary>The role's VIP level, as the server's league update tells it (a test's own call: nothing is paid here).</summary>
         static void SetVip(int level)
         {
@@ -161,8 +169,7 @@ namespace Tests.Heroes
             SetVip(1);
             // the make-ups' 60 diamonds, whatever earlier tests spent
             st.Diamond += 60;
-            GameServer.HeroesHandlers.SendCurrencies(Lord.Player.Session, st);
-            Assert.True(Game.RunUntil(() => lord.Diamond == st.Diamond));
+            CurrenciesSent();
             try
             {
                 Assert.True(Lord.Click("MainPanel/TopFunctionModel/SiginBtn", () => Game.Window("JL_UISignIn") != null));
@@ -217,8 +224,7 @@ namespace Tests.Heroes
             st.Diamond += 200;
             st.Gold += 2000;
             GameServer.HeroesHandlers.Give(Lord.Player.Session, st, 520001, 2);
-            GameServer.HeroesHandlers.SendCurrencies(Lord.Player.Session, st);
-            Assert.True(Game.RunUntil(() => lord.Diamond == st.Diamond && lord.Gold == st.Gold));
+            CurrenciesSent();
             const string room = "HotelPanel/RoomContainer/ScrollView/WrapUnion/Room", task = "HotelPanel/TaskPanal/";
             Device.Click("JL_MainScene/Map/Build_4");
             Assert.True(Game.RunUntil(() => Game.Window("HotelPanel") != null && Text(room + "/Visitor/Name") == "Marshal Ardan"));
