@@ -143,13 +143,19 @@ namespace Tests.Union
             return League.LeagueMemberList.First(m => m.RoleName == name);
         }
 
+        /// <summary>That member picked for that seat (Job1 the leader's, Job3 the first elder's) on the officers' tab.</summary>
+        static void Seat(int job, string name)
+        {
+            Assert.True(Game.RunUntil(() => Device.Click(Tabs + "1")));
+            Assert.True(Device.Click(Manage + "Function1/JobList/Job" + job + "/BtnChange"));
+            Assert.True(Device.Click(Row(Picker, name)));
+            Assert.True(Device.Click(Manage + "Function1/MemberList/BtnConfirm"));
+        }
+
         /// <summary>The lead handed to that member from the officers' tab, the leader's seat.</summary>
         static void HandOver(string name)
         {
-            Assert.True(Game.RunUntil(() => Device.Click(Tabs + "1")));
-            Assert.True(Device.Click(Manage + "Function1/JobList/Job1/BtnChange"));
-            Assert.True(Device.Click(Row(Picker, name)));
-            Assert.True(Device.Click(Manage + "Function1/MemberList/BtnConfirm"));
+            Seat(1, name);
             Assert.True(Game.RunUntil(() => League.MyPos == 4 && League.LeagueMemberList.First(m => m.RoleName == name).RolePosType == 1, 30f));
         }
 
@@ -214,10 +220,7 @@ namespace Tests.Union
             RoleMemberInfo emil = LetIn("Emil");
 
             // named elder in the first elder seat, then put back to member
-            Assert.True(Game.RunUntil(() => Device.Click(Tabs + "1")));
-            Assert.True(Device.Click(Manage + "Function1/JobList/Job3/BtnChange"));
-            Assert.True(Device.Click(Row(Picker, "Emil")));
-            Assert.True(Device.Click(Manage + "Function1/MemberList/BtnConfirm"));
+            Seat(3, "Emil");
             Assert.True(Game.RunUntil(() => emil.RolePosType == 3, 30f));
             Assert.Equal("Emil", Device.Find(Manage + "Function1/JobList/Job3/Name").GetComponent<UILabel>().text);
             Assert.True(Device.Click(Manage + "Function1/JobList/Job3/BtnDel"));
