@@ -1440,6 +1440,15 @@ namespace GameServer
             s.Reply(Faction, (ushort)SYSTEMCmd.SC_UPDATE_FACIONT_FB_RESETRULE, ret);
         }
 
+        /// <summary>Takes the diamonds from the role and sends its currencies; false, taking nothing, when it has too few.</summary>
+        static bool PayDiamonds(Session s, HeroesState st, int price)
+        {
+            if (st.Diamond < price) return false;
+            st.Diamond -= price;
+            HeroesHandlers.SendCurrencies(s, st);
+            return true;
+        }
+
         /// <summary>
         /// One more attack today, for the diamonds of price rule 230 at the count bought, up to the
         /// role's VIP row's InstanceLimit; refused (recode) past it or short of diamonds.
@@ -1453,13 +1462,8 @@ namespace GameServer
             var vip = Tables.Row("VIP", st.VipLevel);
             var ret = new RetBuyFactionFBAttNumMsg();
             if (vip == null || me.Bought >= Tables.Int(vip, "InstanceLimit")) ret.recode = CODE_NO_BUYS;
-            else if (st.Diamond < price) ret.recode = CODE_NO_DIAMONDS;
-            else
-            {
-                st.Diamond -= price;
-                HeroesHandlers.SendCurrencies(s, st);
-                me.Bought++;
-            }
+            else if (!PayDiamonds(s, st, price)) ret.recode = CODE_NO_DIAMONDS;
+            else me.Bought++;
             ret.att_num = me.Left();
             ret.buy_att_num = me.Bought;
             s.Reply(Faction, (ushort)SYSTEMCmd.SC_REQ_BUY_FACIONT_FB_ATTNUM, ret);
@@ -2109,13 +2113,11 @@ namespace GameServer
             Arena me = s.Player.State<Arena>();
             HeroesState st = s.Player.State<HeroesState>();
             int price = HeroesHandlers.PriceRule(132, me.Refreshes);
-            if (st.Diamond < price)
+            if (!PayDiamonds(s, st, price))
             {
                 SendArenaList(s, CODE_NO_DIAMONDS);
                 return;
             }
-            st.Diamond -= price;
-            HeroesHandlers.SendCurrencies(s, st);
             me.Refreshes++;
             SendArenaList(s, 0);
         }
@@ -2229,14 +2231,12 @@ namespace GameServer
             HeroesState st = s.Player.State<HeroesState>();
             int price = HeroesHandlers.PriceRule(172, me.Bought);
             var ret = new BuyArenaCountReturn();
-            if (st.Diamond < price)
+            if (!PayDiamonds(s, st, price))
             {
                 ret.retcode = CODE_NO_DIAMONDS;
             }
             else
             {
-                st.Diamond -= price;
-                HeroesHandlers.SendCurrencies(s, st);
                 me.Bought++;
                 me.Used--;
             }
@@ -2385,14 +2385,12 @@ namespace GameServer
             {
                 ret.retcode = CODE_NO_BUYS;
             }
-            else if (st.Diamond < price)
+            else if (!PayDiamonds(s, st, price))
             {
                 ret.retcode = CODE_NO_DIAMONDS;
             }
             else
             {
-                st.Diamond -= price;
-                HeroesHandlers.SendCurrencies(s, st);
                 me.Bought++;
                 me.Used--;
             }
@@ -2430,12 +2428,7 @@ namespace GameServer
             HeroesState st = s.Player.State<HeroesState>();
             var price = Tables.PairRow("Price", 249, 0);
             int diamonds = price == null ? 0 : Tables.Int(price, "Price");
-            if (st.Diamond >= diamonds)
-            {
-                st.Diamond -= diamonds;
-                HeroesHandlers.SendCurrencies(s, st);
-                me.Refreshes++;
-            }
+            if (PayDiamonds(s, st, diamonds)) me.Refreshes++;
             StairsList(s);
         }
 
@@ -2591,12 +2584,7 @@ namespace GameServer
             BossAttacks me = s.Player.State<BossAttacks>();
             HeroesState st = s.Player.State<HeroesState>();
             var price = Tables.Row("Price", 226);
-            if (me.Cooldown > 0 && price != null && st.Diamond >= Tables.Int(price, "Price"))
-            {
-                st.Diamond -= Tables.Int(price, "Price");
-                HeroesHandlers.SendCurrencies(s, st);
-                me.Last = DateTime.MinValue;
-            }
+            if (me.Cooldown > 0 && price != null && PayDiamonds(s, st, Tables.Int(price, "Price"))) me.Last = DateTime.MinValue;
             s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_REQ_CLEAR_CD, new ClearBossCDRet { cd_time = me.Cooldown });
         }
 
@@ -2621,12 +2609,7 @@ namespace GameServer
             BossAttacks me = s.Player.State<BossAttacks>();
             HeroesState st = s.Player.State<HeroesState>();
             int price = HeroesHandlers.PriceRule(192, me.Bought);
-            if (me.Bought < BOSS_BUYS && st.Diamond >= price)
-            {
-                st.Diamond -= price;
-                HeroesHandlers.SendCurrencies(s, st);
-                me.Bought++;
-            }
+            if (me.Bought < BOSS_BUYS && PayDiamonds(s, st, price)) me.Bought++;
             s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_BUY_BOSS_ATTNUM, new BuyAttBossNumRet { att_num = BOSS_ATTACKS + me.Bought - me.Used, buy_att_num = me.Bought });
         }
 
@@ -2640,10 +2623,8 @@ namespace GameServer
             BossAttacks me = s.Player.State<BossAttacks>();
             HeroesState st = s.Player.State<HeroesState>();
             int price = HeroesHandlers.PriceRule(191, me.Inspires);
-            if (me.Inspires < BOSS_INSPIRES && st.Diamond >= price)
+            if (me.Inspires < BOSS_INSPIRES && PayDiamonds(s, st, price))
             {
-                st.Diamond -= price;
-                HeroesHandlers.SendCurrencies(s, st);
                 me.Inspires++;
                 s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_ADD_BOSS_DAMAGE);
             }
@@ -2732,11 +2713,9 @@ namespace GameServer
             Hotel hotel = s.Player.State<Hotel>();
             HeroesState st = s.Player.State<HeroesState>();
             int price = HeroesHandlers.PriceRule(190, hotel.Driven);
-            if (hotel.Visitors.ContainsKey(req.hero_id) && st.Diamond >= price)
+            if (hotel.Visitors.ContainsKey(req.hero_id) && PayDiamonds(s, st, price))
             {
                 hotel.Visitors.Remove(req.hero_id);
-                st.Diamond -= price;
-                HeroesHandlers.SendCurrencies(s, st);
                 hotel.Driven++;
                 s.Reply((ushort)CmdRootType.CMD_ROOT_HERO_MODEUL, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_ADD_HERO_TASK, new UpdateOneVisitHeroData { hero_data = new OneVisitHeroData { hero_id = req.hero_id } });
             }
@@ -2761,9 +2740,7 @@ namespace GameServer
             if (atOnce)
             {
                 int price = Tables.Int(Tables.PairRow("Price", 182 + Math.Max(1, Math.Min(4, quality)), 0) ?? new Dictionary<string, string>(), "Price");
-                if (st.Diamond < price) return;
-                st.Diamond -= price;
-                HeroesHandlers.SendCurrencies(s, st);
+                if (!PayDiamonds(s, st, price)) return;
             }
             else
             {
@@ -2812,9 +2789,7 @@ namespace GameServer
                     && s.Player.MapId > Tables.Int(Tables.Row("Hotel_General", id), "Wildmap")) next = id;
             }
             var price = quality >= 1 && quality <= 4 ? Tables.PairRow("Price", quality < 4 ? 186 + quality : 217, 0) : null;
-            if (next == 0 || price == null || st.Diamond < Tables.Int(price, "Price")) return;
-            st.Diamond -= Tables.Int(price, "Price");
-            HeroesHandlers.SendCurrencies(s, st);
+            if (next == 0 || price == null || !PayDiamonds(s, st, Tables.Int(price, "Price"))) return;
             hotel.Visitors.Remove(req.hero_id);
             hotel.Visitors[next] = end;
             s.Reply((ushort)CmdRootType.CMD_ROOT_HERO_MODEUL, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_UP_HERO_QUALITY, new UpVisitHeroQualityRet { old_hero_id = req.hero_id, hero_data = Visit(hotel, next) });
@@ -3069,11 +3044,9 @@ namespace GameServer
                 int price = HeroesHandlers.PriceRule(attack ? 233 : 234, bought);
                 var vip = Tables.Row("VIP", st.VipLevel);
                 if (vip == null || bought >= Tables.Int(vip, attack ? "AttackLimit" : "DefenseLimit")) ret.ret_code = CODE_NO_BUYS;
-                else if (st.Diamond < price) ret.ret_code = CODE_NO_DIAMONDS;
+                else if (!PayDiamonds(s, st, price)) ret.ret_code = CODE_NO_DIAMONDS;
                 else
                 {
-                    st.Diamond -= price;
-                    HeroesHandlers.SendCurrencies(s, st);
                     if (attack) me.AttacksBought++; else me.DefencesBought++;
                     ret.ret_code = 1;
                 }
@@ -3379,15 +3352,10 @@ namespace GameServer
             HeroesState st = s.Player.State<HeroesState>();
             int free = Tables.Int(Tables.Row("WorldBossConfig", 3), "Refresh");
             int price = me.Refreshes < free ? 0 : HeroesHandlers.PriceRule(22, me.Refreshes - free);
-            if (st.Diamond < price)
+            if (price > 0 && !PayDiamonds(s, st, price))
             {
                 s.Reply(Activity, 48, new ReqRefreshRobGrainListMsg { recode = 1, refresh_num = me.Refreshes });
                 return;
-            }
-            if (price > 0)
-            {
-                st.Diamond -= price;
-                HeroesHandlers.SendCurrencies(s, st);
             }
             me.Refreshes++;
             s.Reply(Activity, 48, new ReqRefreshRobGrainListMsg { refresh_num = me.Refreshes });
