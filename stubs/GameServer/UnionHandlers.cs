@@ -1450,6 +1450,18 @@ namespace GameServer
         }
 
         /// <summary>
+        /// The day's next buy (bought: the count bought before) paid with the diamonds of the price
+        /// rule at that count, up to the role's VIP row's limit column: 0 when paid, else the refusal's
+        /// code (past the limit, short of diamonds), taking nothing.
+        /// </summary>
+        static int BuyOne(Session s, HeroesState st, int bought, string limit, int rule)
+        {
+            var vip = Tables.Row("VIP", st.VipLevel);
+            if (vip == null || bought >= Tables.Int(vip, limit)) return CODE_NO_BUYS;
+            return PayDiamonds(s, st, HeroesHandlers.PriceRule(rule, bought)) ? 0 : CODE_NO_DIAMONDS;
+        }
+
+        /// <summary>
         /// One more attack today, for the diamonds of price rule 230 at the count bought, up to the
         /// role's VIP row's InstanceLimit; refused (recode) past it or short of diamonds.
         /// </summary>
@@ -1458,12 +1470,8 @@ namespace GameServer
             Dungeon me = s.Player.State<Dungeon>();
             HeroesState st = s.Player.State<HeroesState>();
             me.Left();
-            int price = HeroesHandlers.PriceRule(230, me.Bought);
-            var vip = Tables.Row("VIP", st.VipLevel);
-            var ret = new RetBuyFactionFBAttNumMsg();
-            if (vip == null || me.Bought >= Tables.Int(vip, "InstanceLimit")) ret.recode = CODE_NO_BUYS;
-            else if (!PayDiamonds(s, st, price)) ret.recode = CODE_NO_DIAMONDS;
-            else me.Bought++;
+            var ret = new RetBuyFactionFBAttNumMsg { recode = BuyOne(s, st, me.Bought, "InstanceLimit", 230) };
+            if (ret.recode == 0) me.Bought++;
             ret.att_num = me.Left();
             ret.buy_att_num = me.Bought;
             s.Reply(Faction, (ushort)SYSTEMCmd.SC_REQ_BUY_FACIONT_FB_ATTNUM, ret);
@@ -2378,18 +2386,8 @@ namespace GameServer
         {
             Stairs me = s.Player.State<Stairs>();
             HeroesState st = s.Player.State<HeroesState>();
-            int price = HeroesHandlers.PriceRule(166, me.Bought);
-            var vip = Tables.Row("VIP", st.VipLevel);
-            var ret = new BuyArenaCountReturn();
-            if (vip == null || me.Bought >= Tables.Int(vip, "TianTiLimit"))
-            {
-                ret.retcode = CODE_NO_BUYS;
-            }
-            else if (!PayDiamonds(s, st, price))
-            {
-                ret.retcode = CODE_NO_DIAMONDS;
-            }
-            else
+            var ret = new BuyArenaCountReturn { retcode = BuyOne(s, st, me.Bought, "TianTiLimit", 166) };
+            if (ret.retcode == 0)
             {
                 me.Bought++;
                 me.Used--;
@@ -3040,12 +3038,8 @@ namespace GameServer
             bool attack = req.a_type == CrossActionType.CROSS_ACTION_ATTSMALL;
             if (attack || req.a_type == CrossActionType.CROSS_ACTION_DEFSMALL)
             {
-                int bought = attack ? me.AttacksBought : me.DefencesBought;
-                int price = HeroesHandlers.PriceRule(attack ? 233 : 234, bought);
-                var vip = Tables.Row("VIP", st.VipLevel);
-                if (vip == null || bought >= Tables.Int(vip, attack ? "AttackLimit" : "DefenseLimit")) ret.ret_code = CODE_NO_BUYS;
-                else if (!PayDiamonds(s, st, price)) ret.ret_code = CODE_NO_DIAMONDS;
-                else
+                ret.ret_code = BuyOne(s, st, attack ? me.AttacksBought : me.DefencesBought, attack ? "AttackLimit" : "DefenseLimit", attack ? 233 : 234);
+                if (ret.ret_code == 0)
                 {
                     if (attack) me.AttacksBought++; else me.DefencesBought++;
                     ret.ret_code = 1;
