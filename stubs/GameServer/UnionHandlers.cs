@@ -2028,7 +2028,7 @@ namespace GameServer
             {
                 var row = Tables.Row("UnionBattleReward", id);
                 if (ret.ret_code != 0 || Tables.Int(row, "Type") != 3 - req.ntype || place < Tables.Int(row, "Rewardleft") || place > Tables.Int(row, "RewardRight")) continue;
-                foreach (int[] good in HeroesHandlers.Goods(row["Reward"])) HeroesHandlers.Give(s, s.Player.State<HeroesState>(), good[0], good[1]);
+                HeroesHandlers.GiveAll(s, s.Player.State<HeroesState>(), HeroesHandlers.Goods(row["Reward"]));
             }
             s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_RET_GET_RANKAWARD, ret);
         }
