@@ -2153,22 +2153,29 @@ namespace GameServer
             s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENA_GET_REWARD_RET, ret);
         }
 
-        /// <summary>Refused (retcode 1) with no challenge left; else one is used and the fight's opponent sent.</summary>
         static void ArenaChallenge(Session s, ArenaChallengeRequest req)
         {
-            Arena me = s.Player.State<Arena>();
+            Challenge(s, req, ref s.Player.State<Arena>().Used, ARENA_TIMES, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENACHALLENGE_NUM, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENACHALLENGE_RETURN);
+        }
+
+        /// <summary>
+        /// An arena or ladder challenge: refused (retcode 1) with the day's times used; else one is
+        /// used (the count used sent) and the fight's opponent sent.
+        /// </summary>
+        static void Challenge(Session s, ArenaChallengeRequest req, ref int used, int times, ushort numCommand, ushort command)
+        {
             var ret = new ArenaChallengeReturn();
-            if (me.Used >= ARENA_TIMES)
+            if (used >= times)
             {
                 ret.retcode = 1;
             }
             else
             {
-                me.Used++;
+                used++;
                 ret.unit_data.Add(Opponent(req.league_id, s.Player.Level));
-                s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENACHALLENGE_NUM, new UpdateChangeNum { num = me.Used });
+                s.Reply(Pvp, numCommand, new UpdateChangeNum { num = used });
             }
-            s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENACHALLENGE_RETURN, ret);
+            s.Reply(Pvp, command, ret);
         }
 
         /// <summary>
@@ -2359,22 +2366,9 @@ namespace GameServer
             s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_GETWEEKARENA_RETURN, ret);
         }
 
-        /// <summary>Refused (retcode 1) with no challenge left; else one is used and the fight's opponent sent.</summary>
         static void StairsChallenge(Session s, ArenaChallengeRequest req)
         {
-            Stairs me = s.Player.State<Stairs>();
-            var ret = new ArenaChallengeReturn();
-            if (me.Used >= STAIRS_TIMES)
-            {
-                ret.retcode = 1;
-            }
-            else
-            {
-                me.Used++;
-                ret.unit_data.Add(Opponent(req.league_id, s.Player.Level));
-                s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_WEEKARENACHALLENGE_NUM, new UpdateChangeNum { num = me.Used });
-            }
-            s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_WEEKARENACHALLENGE_RETURN, ret);
+            Challenge(s, req, ref s.Player.State<Stairs>().Used, STAIRS_TIMES, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_WEEKARENACHALLENGE_NUM, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_WEEKARENACHALLENGE_RETURN);
         }
 
         /// <summary>
