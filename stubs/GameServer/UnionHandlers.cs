@@ -510,13 +510,7 @@ namespace GameServer
                 }
             }
             s.Reply(Faction, (ushort)CmdFactionType.SC_CREATE_FACTION, ret);
-            if (ret.ret_code == 0)
-            {
-                // the role's alliance, as the role's data updates carry it
-                var update = new UpdateLeagueData();
-                update.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_FactionID, value = me.UnionId });
-                s.Reply((ushort)CmdRootType.CMD_ROOT_LEAGUE, (ushort)CmdMainType.ROOTLEAGUE_SC_MAIN_CHANGE_INFO, update);
-            }
+            if (ret.ret_code == 0) SendFactionId(s, me.UnionId);
         }
 
         static void JoinFaction(Session s, ReqJoinFaction req)
