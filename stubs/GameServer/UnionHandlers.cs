@@ -1720,9 +1720,16 @@ namespace GameServer
             {
                 return;
             }
+            SendStronghold(s, war, me, req.city_type, req.nindex);
+            ScoreRank(s);
+        }
+
+        /// <summary>After an action on a stronghold: the stronghold, the player's uses and its cities are sent.</summary>
+        static void SendStronghold(Session s, War war, Fighter me, int type, int index)
+        {
             lock (war)
             {
-                s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_UPDATE_UNITCITY_INFO, Unit(s, war, req.city_type, req.nindex));
+                s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_UPDATE_UNITCITY_INFO, Unit(s, war, type, index));
             }
             s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_UPDATE_NUM_LIMIT, new UpdateMyNumLimitInfo
             {
@@ -1733,7 +1740,6 @@ namespace GameServer
             var cities = new UpdateMyCityMsg();
             cities.mycity.AddRange(me.Cities);
             s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_UPDATE_CITY_CHANGE, cities);
-            ScoreRank(s);
         }
 
         /// <summary>
@@ -1791,19 +1797,7 @@ namespace GameServer
             }
             s.Reply(Faction, command, reply(code));
             if (code != 0) return code;
-            lock (war)
-            {
-                s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_UPDATE_UNITCITY_INFO, Unit(s, war, type, index));
-            }
-            s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_UPDATE_NUM_LIMIT, new UpdateMyNumLimitInfo
-            {
-                occupant_num = me.Occupant, drive_num = me.Drive, support_num = me.Support, fire_num = me.Fire,
-                buy_occupant_num = me.BuyOccupant, buy_drive_num = me.BuyDrive, buy_support_num = me.BuySupport, buy_fire_num = me.BuyFire,
-                have_num = me.Cities.Count
-            });
-            var cities = new UpdateMyCityMsg();
-            cities.mycity.AddRange(me.Cities);
-            s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_UPDATE_CITY_CHANGE, cities);
+            SendStronghold(s, war, me, type, index);
             return code;
         }
 
