@@ -2866,12 +2866,8 @@ namespace GameServer
         /// <summary>The commander: first in the country's exploit rank (the earlier role on a tie).</summary>
         static Player Leader(Session s)
         {
-            Player leader = null;
-            foreach (Player p in Roles(s))
-            {
-                if (leader == null || p.State<Citizen>().Exploit > leader.State<Citizen>().Exploit) leader = p;
-            }
-            return leader;
+            List<Player> ranked = Ranked(s, p => p.State<Citizen>().Exploit);
+            return ranked.Count > 0 ? ranked[0] : null;
         }
 
         /// <summary>
@@ -2881,12 +2877,7 @@ namespace GameServer
         static int Office(Session s, Player p)
         {
             Citizen me = p.State<Citizen>();
-            int place = 1;
-            foreach (Player q in Roles(s))
-            {
-                Citizen other = q.State<Citizen>();
-                if (other.Exploit > me.Exploit || (other.Exploit == me.Exploit && q.Id < p.Id)) place++;
-            }
+            int place = Ranked(s, q => q.State<Citizen>().Exploit).IndexOf(p) + 1;
             foreach (int id in Tables.Ids("CountryBattleOffice"))
             {
                 var row = Tables.Row("CountryBattleOffice", id);
