@@ -2186,12 +2186,7 @@ namespace GameServer
                 me.Beaten.Add(req.objectid);
                 me.Wins++;
             }
-            Dictionary<string, string> post = null;
-            foreach (int id in Tables.Ids("Officer"))
-            {
-                var row = Tables.Row("Officer", id);
-                if (Tables.Int(row, "Fame") <= me.Prestige && (post == null || Tables.Int(row, "Fame") > Tables.Int(post, "Fame"))) post = row;
-            }
+            var post = Reached("Officer", "Fame", me.Prestige);
             int prestige = post == null ? 0 : Tables.Int(post, req.retcode == 1 ? "Win_active" : "Fail_active");
             me.Prestige += prestige;
             SendPrestige(s);
@@ -2321,13 +2316,19 @@ namespace GameServer
         /// <summary>The Stair row of a grade reached by those points (the most points not above them), or null.</summary>
         static Dictionary<string, string> StairRow(int score)
         {
-            Dictionary<string, string> grade = null;
-            foreach (int id in Tables.Ids("Stair"))
+            return Reached("Stair", "Stair_point", score);
+        }
+
+        /// <summary>The row of a table reached by a value: the one whose column is the highest not above it (the first of a tie), or null.</summary>
+        static Dictionary<string, string> Reached(string table, string column, int value)
+        {
+            Dictionary<string, string> reached = null;
+            foreach (int id in Tables.Ids(table))
             {
-                var row = Tables.Row("Stair", id);
-                if (Tables.Int(row, "Stair_point") <= score && (grade == null || Tables.Int(row, "Stair_point") > Tables.Int(grade, "Stair_point"))) grade = row;
+                var row = Tables.Row(table, id);
+                if (Tables.Int(row, column) <= value && (reached == null || Tables.Int(row, column) > Tables.Int(reached, column))) reached = row;
             }
-            return grade;
+            return reached;
         }
 
         /// <summary>The Stair row id whose award (daily by the points, the season's by last week's) is still to take; 0 none.</summary>
