@@ -510,13 +510,7 @@ namespace GameServer
                 }
             }
             s.Reply(Faction, (ushort)CmdFactionType.SC_CREATE_FACTION, ret);
-            if (ret.ret_code == 0)
-            {
-                // the role's alliance, as the role's data updates carry it
-                var update = new UpdateLeagueData();
-                update.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_FactionID, value = me.UnionId });
-                s.Reply((ushort)CmdRootType.CMD_ROOT_LEAGUE, (ushort)CmdMainType.ROOTLEAGUE_SC_MAIN_CHANGE_INFO, update);
-            }
+            if (ret.ret_code == 0) SendFactionId(s, me.UnionId);
         }
 
         static void JoinFaction(Session s, ReqJoinFaction req)
@@ -1440,6 +1434,27 @@ namespace GameServer
             s.Reply(Faction, (ushort)SYSTEMCmd.SC_UPDATE_FACIONT_FB_RESETRULE, ret);
         }
 
+        /// <summary>Takes the diamonds from the role and sends its currencies; false, taking nothing, when it has too few.</summary>
+        static bool PayDiamonds(Session s, HeroesState st, int price)
+        {
+            if (st.Diamond < price) return false;
+            st.Diamond -= price;
+            HeroesHandlers.SendCurrencies(s, st);
+            return true;
+        }
+
+        /// <summary>
+        /// The day's next buy (bought: the count bought before) paid with the diamonds of the price
+        /// rule at that count, up to the role's VIP row's limit column: 0 when paid, else the refusal's
+        /// code (past the limit, short of diamonds), taking nothing.
+        /// </summary>
+        static int BuyOne(Session s, HeroesState st, int bought, string limit, int rule)
+        {
+            var vip = Tables.Row("VIP", st.VipLevel);
+            if (vip == null || bought >= Tables.Int(vip, limit)) return CODE_NO_BUYS;
+            return PayDiamonds(s, st, HeroesHandlers.PriceRule(rule, bought)) ? 0 : CODE_NO_DIAMONDS;
+        }
+
         /// <summary>
         /// One more attack today, for the diamonds of price rule 230 at the count bought, up to the
         /// role's VIP row's InstanceLimit; refused (recode) past it or short of diamonds.
@@ -1449,17 +1464,8 @@ namespace GameServer
             Dungeon me = s.Player.State<Dungeon>();
             HeroesState st = s.Player.State<HeroesState>();
             me.Left();
-            int price = HeroesHandlers.PriceRule(230, me.Bought);
-            var vip = Tables.Row("VIP", st.VipLevel);
-            var ret = new RetBuyFactionFBAttNumMsg();
-            if (vip == null || me.Bought >= Tables.Int(vip, "InstanceLimit")) ret.recode = CODE_NO_BUYS;
-            else if (st.Diamond < price) ret.recode = CODE_NO_DIAMONDS;
-            else
-            {
-                st.Diamond -= price;
-                HeroesHandlers.SendCurrencies(s, st);
-                me.Bought++;
-            }
+            var ret = new RetBuyFactionFBAttNumMsg { recode = BuyOne(s, st, me.Bought, "InstanceLimit", 230) };
+            if (ret.recode == 0) me.Bought++;
             ret.att_num = me.Left();
             ret.buy_att_num = me.Bought;
             s.Reply(Faction, (ushort)SYSTEMCmd.SC_REQ_BUY_FACIONT_FB_ATTNUM, ret);
@@ -1714,9 +1720,16 @@ namespace GameServer
             {
                 return;
             }
+            SendStronghold(s, war, me, req.city_type, req.nindex);
+            ScoreRank(s);
+        }
+
+        /// <summary>After an action on a stronghold: the stronghold, the player's uses and its cities are sent.</summary>
+        static void SendStronghold(Session s, War war, Fighter me, int type, int index)
+        {
             lock (war)
             {
-                s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_UPDATE_UNITCITY_INFO, Unit(s, war, req.city_type, req.nindex));
+                s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_UPDATE_UNITCITY_INFO, Unit(s, war, type, index));
             }
             s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_UPDATE_NUM_LIMIT, new UpdateMyNumLimitInfo
             {
@@ -1727,7 +1740,6 @@ namespace GameServer
             var cities = new UpdateMyCityMsg();
             cities.mycity.AddRange(me.Cities);
             s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_UPDATE_CITY_CHANGE, cities);
-            ScoreRank(s);
         }
 
         /// <summary>
@@ -1785,19 +1797,7 @@ namespace GameServer
             }
             s.Reply(Faction, command, reply(code));
             if (code != 0) return code;
-            lock (war)
-            {
-                s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_UPDATE_UNITCITY_INFO, Unit(s, war, type, index));
-            }
-            s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_UPDATE_NUM_LIMIT, new UpdateMyNumLimitInfo
-            {
-                occupant_num = me.Occupant, drive_num = me.Drive, support_num = me.Support, fire_num = me.Fire,
-                buy_occupant_num = me.BuyOccupant, buy_drive_num = me.BuyDrive, buy_support_num = me.BuySupport, buy_fire_num = me.BuyFire,
-                have_num = me.Cities.Count
-            });
-            var cities = new UpdateMyCityMsg();
-            cities.mycity.AddRange(me.Cities);
-            s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_UPDATE_CITY_CHANGE, cities);
+            SendStronghold(s, war, me, type, index);
             return code;
         }
 
@@ -2016,7 +2016,7 @@ namespace GameServer
             {
                 var row = Tables.Row("UnionBattleReward", id);
                 if (ret.ret_code != 0 || Tables.Int(row, "Type") != 3 - req.ntype || place < Tables.Int(row, "Rewardleft") || place > Tables.Int(row, "RewardRight")) continue;
-                foreach (int[] good in HeroesHandlers.Goods(row["Reward"])) HeroesHandlers.Give(s, s.Player.State<HeroesState>(), good[0], good[1]);
+                HeroesHandlers.GiveAll(s, s.Player.State<HeroesState>(), HeroesHandlers.Goods(row["Reward"]));
             }
             s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_RET_GET_RANKAWARD, ret);
         }
@@ -2109,13 +2109,11 @@ namespace GameServer
             Arena me = s.Player.State<Arena>();
             HeroesState st = s.Player.State<HeroesState>();
             int price = HeroesHandlers.PriceRule(132, me.Refreshes);
-            if (st.Diamond < price)
+            if (!PayDiamonds(s, st, price))
             {
                 SendArenaList(s, CODE_NO_DIAMONDS);
                 return;
             }
-            st.Diamond -= price;
-            HeroesHandlers.SendCurrencies(s, st);
             me.Refreshes++;
             SendArenaList(s, 0);
         }
@@ -2143,22 +2141,29 @@ namespace GameServer
             s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENA_GET_REWARD_RET, ret);
         }
 
-        /// <summary>Refused (retcode 1) with no challenge left; else one is used and the fight's opponent sent.</summary>
         static void ArenaChallenge(Session s, ArenaChallengeRequest req)
         {
-            Arena me = s.Player.State<Arena>();
+            Challenge(s, req, ref s.Player.State<Arena>().Used, ARENA_TIMES, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENACHALLENGE_NUM, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENACHALLENGE_RETURN);
+        }
+
+        /// <summary>
+        /// An arena or ladder challenge: refused (retcode 1) with the day's times used; else one is
+        /// used (the count used sent) and the fight's opponent sent.
+        /// </summary>
+        static void Challenge(Session s, ArenaChallengeRequest req, ref int used, int times, ushort numCommand, ushort command)
+        {
             var ret = new ArenaChallengeReturn();
-            if (me.Used >= ARENA_TIMES)
+            if (used >= times)
             {
                 ret.retcode = 1;
             }
             else
             {
-                me.Used++;
+                used++;
                 ret.unit_data.Add(Opponent(req.league_id, s.Player.Level));
-                s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENACHALLENGE_NUM, new UpdateChangeNum { num = me.Used });
+                s.Reply(Pvp, numCommand, new UpdateChangeNum { num = used });
             }
-            s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENACHALLENGE_RETURN, ret);
+            s.Reply(Pvp, command, ret);
         }
 
         /// <summary>
@@ -2181,12 +2186,7 @@ namespace GameServer
                 me.Beaten.Add(req.objectid);
                 me.Wins++;
             }
-            Dictionary<string, string> post = null;
-            foreach (int id in Tables.Ids("Officer"))
-            {
-                var row = Tables.Row("Officer", id);
-                if (Tables.Int(row, "Fame") <= me.Prestige && (post == null || Tables.Int(row, "Fame") > Tables.Int(post, "Fame"))) post = row;
-            }
+            var post = Reached("Officer", "Fame", me.Prestige);
             int prestige = post == null ? 0 : Tables.Int(post, req.retcode == 1 ? "Win_active" : "Fail_active");
             me.Prestige += prestige;
             SendPrestige(s);
@@ -2229,14 +2229,12 @@ namespace GameServer
             HeroesState st = s.Player.State<HeroesState>();
             int price = HeroesHandlers.PriceRule(172, me.Bought);
             var ret = new BuyArenaCountReturn();
-            if (st.Diamond < price)
+            if (!PayDiamonds(s, st, price))
             {
                 ret.retcode = CODE_NO_DIAMONDS;
             }
             else
             {
-                st.Diamond -= price;
-                HeroesHandlers.SendCurrencies(s, st);
                 me.Bought++;
                 me.Used--;
             }
@@ -2318,13 +2316,19 @@ namespace GameServer
         /// <summary>The Stair row of a grade reached by those points (the most points not above them), or null.</summary>
         static Dictionary<string, string> StairRow(int score)
         {
-            Dictionary<string, string> grade = null;
-            foreach (int id in Tables.Ids("Stair"))
+            return Reached("Stair", "Stair_point", score);
+        }
+
+        /// <summary>The row of a table reached by a value: the one whose column is the highest not above it (the first of a tie), or null.</summary>
+        static Dictionary<string, string> Reached(string table, string column, int value)
+        {
+            Dictionary<string, string> reached = null;
+            foreach (int id in Tables.Ids(table))
             {
-                var row = Tables.Row("Stair", id);
-                if (Tables.Int(row, "Stair_point") <= score && (grade == null || Tables.Int(row, "Stair_point") > Tables.Int(grade, "Stair_point"))) grade = row;
+                var row = Tables.Row(table, id);
+                if (Tables.Int(row, column) <= value && (reached == null || Tables.Int(row, column) > Tables.Int(reached, column))) reached = row;
             }
-            return grade;
+            return reached;
         }
 
         /// <summary>The Stair row id whose award (daily by the points, the season's by last week's) is still to take; 0 none.</summary>
@@ -2351,22 +2355,9 @@ namespace GameServer
             s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_GETWEEKARENA_RETURN, ret);
         }
 
-        /// <summary>Refused (retcode 1) with no challenge left; else one is used and the fight's opponent sent.</summary>
         static void StairsChallenge(Session s, ArenaChallengeRequest req)
         {
-            Stairs me = s.Player.State<Stairs>();
-            var ret = new ArenaChallengeReturn();
-            if (me.Used >= STAIRS_TIMES)
-            {
-                ret.retcode = 1;
-            }
-            else
-            {
-                me.Used++;
-                ret.unit_data.Add(Opponent(req.league_id, s.Player.Level));
-                s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_WEEKARENACHALLENGE_NUM, new UpdateChangeNum { num = me.Used });
-            }
-            s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_WEEKARENACHALLENGE_RETURN, ret);
+            Challenge(s, req, ref s.Player.State<Stairs>().Used, STAIRS_TIMES, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_WEEKARENACHALLENGE_NUM, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_WEEKARENACHALLENGE_RETURN);
         }
 
         /// <summary>
@@ -2378,21 +2369,9 @@ namespace GameServer
         {
             Stairs me = s.Player.State<Stairs>();
             HeroesState st = s.Player.State<HeroesState>();
-            int price = HeroesHandlers.PriceRule(166, me.Bought);
-            var vip = Tables.Row("VIP", st.VipLevel);
-            var ret = new BuyArenaCountReturn();
-            if (vip == null || me.Bought >= Tables.Int(vip, "TianTiLimit"))
+            var ret = new BuyArenaCountReturn { retcode = BuyOne(s, st, me.Bought, "TianTiLimit", 166) };
+            if (ret.retcode == 0)
             {
-                ret.retcode = CODE_NO_BUYS;
-            }
-            else if (st.Diamond < price)
-            {
-                ret.retcode = CODE_NO_DIAMONDS;
-            }
-            else
-            {
-                st.Diamond -= price;
-                HeroesHandlers.SendCurrencies(s, st);
                 me.Bought++;
                 me.Used--;
             }
@@ -2430,12 +2409,7 @@ namespace GameServer
             HeroesState st = s.Player.State<HeroesState>();
             var price = Tables.PairRow("Price", 249, 0);
             int diamonds = price == null ? 0 : Tables.Int(price, "Price");
-            if (st.Diamond >= diamonds)
-            {
-                st.Diamond -= diamonds;
-                HeroesHandlers.SendCurrencies(s, st);
-                me.Refreshes++;
-            }
+            if (PayDiamonds(s, st, diamonds)) me.Refreshes++;
             StairsList(s);
         }
 
@@ -2591,12 +2565,7 @@ namespace GameServer
             BossAttacks me = s.Player.State<BossAttacks>();
             HeroesState st = s.Player.State<HeroesState>();
             var price = Tables.Row("Price", 226);
-            if (me.Cooldown > 0 && price != null && st.Diamond >= Tables.Int(price, "Price"))
-            {
-                st.Diamond -= Tables.Int(price, "Price");
-                HeroesHandlers.SendCurrencies(s, st);
-                me.Last = DateTime.MinValue;
-            }
+            if (me.Cooldown > 0 && price != null && PayDiamonds(s, st, Tables.Int(price, "Price"))) me.Last = DateTime.MinValue;
             s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_REQ_CLEAR_CD, new ClearBossCDRet { cd_time = me.Cooldown });
         }
 
@@ -2621,12 +2590,7 @@ namespace GameServer
             BossAttacks me = s.Player.State<BossAttacks>();
             HeroesState st = s.Player.State<HeroesState>();
             int price = HeroesHandlers.PriceRule(192, me.Bought);
-            if (me.Bought < BOSS_BUYS && st.Diamond >= price)
-            {
-                st.Diamond -= price;
-                HeroesHandlers.SendCurrencies(s, st);
-                me.Bought++;
-            }
+            if (me.Bought < BOSS_BUYS && PayDiamonds(s, st, price)) me.Bought++;
             s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_BUY_BOSS_ATTNUM, new BuyAttBossNumRet { att_num = BOSS_ATTACKS + me.Bought - me.Used, buy_att_num = me.Bought });
         }
 
@@ -2640,10 +2604,8 @@ namespace GameServer
             BossAttacks me = s.Player.State<BossAttacks>();
             HeroesState st = s.Player.State<HeroesState>();
             int price = HeroesHandlers.PriceRule(191, me.Inspires);
-            if (me.Inspires < BOSS_INSPIRES && st.Diamond >= price)
+            if (me.Inspires < BOSS_INSPIRES && PayDiamonds(s, st, price))
             {
-                st.Diamond -= price;
-                HeroesHandlers.SendCurrencies(s, st);
                 me.Inspires++;
                 s.Reply((ushort)CmdRootType.CMD_ROOT_WORLD_BOSS, (ushort)CmdMainType.WORLD_BOSS_SC_ADD_BOSS_DAMAGE);
             }
@@ -2732,11 +2694,9 @@ namespace GameServer
             Hotel hotel = s.Player.State<Hotel>();
             HeroesState st = s.Player.State<HeroesState>();
             int price = HeroesHandlers.PriceRule(190, hotel.Driven);
-            if (hotel.Visitors.ContainsKey(req.hero_id) && st.Diamond >= price)
+            if (hotel.Visitors.ContainsKey(req.hero_id) && PayDiamonds(s, st, price))
             {
                 hotel.Visitors.Remove(req.hero_id);
-                st.Diamond -= price;
-                HeroesHandlers.SendCurrencies(s, st);
                 hotel.Driven++;
                 s.Reply((ushort)CmdRootType.CMD_ROOT_HERO_MODEUL, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_ADD_HERO_TASK, new UpdateOneVisitHeroData { hero_data = new OneVisitHeroData { hero_id = req.hero_id } });
             }
@@ -2761,9 +2721,7 @@ namespace GameServer
             if (atOnce)
             {
                 int price = Tables.Int(Tables.PairRow("Price", 182 + Math.Max(1, Math.Min(4, quality)), 0) ?? new Dictionary<string, string>(), "Price");
-                if (st.Diamond < price) return;
-                st.Diamond -= price;
-                HeroesHandlers.SendCurrencies(s, st);
+                if (!PayDiamonds(s, st, price)) return;
             }
             else
             {
@@ -2812,9 +2770,7 @@ namespace GameServer
                     && s.Player.MapId > Tables.Int(Tables.Row("Hotel_General", id), "Wildmap")) next = id;
             }
             var price = quality >= 1 && quality <= 4 ? Tables.PairRow("Price", quality < 4 ? 186 + quality : 217, 0) : null;
-            if (next == 0 || price == null || st.Diamond < Tables.Int(price, "Price")) return;
-            st.Diamond -= Tables.Int(price, "Price");
-            HeroesHandlers.SendCurrencies(s, st);
+            if (next == 0 || price == null || !PayDiamonds(s, st, Tables.Int(price, "Price"))) return;
             hotel.Visitors.Remove(req.hero_id);
             hotel.Visitors[next] = end;
             s.Reply((ushort)CmdRootType.CMD_ROOT_HERO_MODEUL, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_UP_HERO_QUALITY, new UpVisitHeroQualityRet { old_hero_id = req.hero_id, hero_data = Visit(hotel, next) });
@@ -2911,12 +2867,8 @@ namespace GameServer
         /// <summary>The commander: first in the country's exploit rank (the earlier role on a tie).</summary>
         static Player Leader(Session s)
         {
-            Player leader = null;
-            foreach (Player p in Roles(s))
-            {
-                if (leader == null || p.State<Citizen>().Exploit > leader.State<Citizen>().Exploit) leader = p;
-            }
-            return leader;
+            List<Player> ranked = Ranked(s, p => p.State<Citizen>().Exploit);
+            return ranked.Count > 0 ? ranked[0] : null;
         }
 
         /// <summary>
@@ -2926,12 +2878,7 @@ namespace GameServer
         static int Office(Session s, Player p)
         {
             Citizen me = p.State<Citizen>();
-            int place = 1;
-            foreach (Player q in Roles(s))
-            {
-                Citizen other = q.State<Citizen>();
-                if (other.Exploit > me.Exploit || (other.Exploit == me.Exploit && q.Id < p.Id)) place++;
-            }
+            int place = Ranked(s, q => q.State<Citizen>().Exploit).IndexOf(p) + 1;
             foreach (int id in Tables.Ids("CountryBattleOffice"))
             {
                 var row = Tables.Row("CountryBattleOffice", id);
@@ -3065,15 +3012,9 @@ namespace GameServer
             bool attack = req.a_type == CrossActionType.CROSS_ACTION_ATTSMALL;
             if (attack || req.a_type == CrossActionType.CROSS_ACTION_DEFSMALL)
             {
-                int bought = attack ? me.AttacksBought : me.DefencesBought;
-                int price = HeroesHandlers.PriceRule(attack ? 233 : 234, bought);
-                var vip = Tables.Row("VIP", st.VipLevel);
-                if (vip == null || bought >= Tables.Int(vip, attack ? "AttackLimit" : "DefenseLimit")) ret.ret_code = CODE_NO_BUYS;
-                else if (st.Diamond < price) ret.ret_code = CODE_NO_DIAMONDS;
-                else
+                ret.ret_code = BuyOne(s, st, attack ? me.AttacksBought : me.DefencesBought, attack ? "AttackLimit" : "DefenseLimit", attack ? 233 : 234);
+                if (ret.ret_code == 0)
                 {
-                    st.Diamond -= price;
-                    HeroesHandlers.SendCurrencies(s, st);
                     if (attack) me.AttacksBought++; else me.DefencesBought++;
                     ret.ret_code = 1;
                 }
@@ -3379,15 +3320,10 @@ namespace GameServer
             HeroesState st = s.Player.State<HeroesState>();
             int free = Tables.Int(Tables.Row("WorldBossConfig", 3), "Refresh");
             int price = me.Refreshes < free ? 0 : HeroesHandlers.PriceRule(22, me.Refreshes - free);
-            if (st.Diamond < price)
+            if (price > 0 && !PayDiamonds(s, st, price))
             {
                 s.Reply(Activity, 48, new ReqRefreshRobGrainListMsg { recode = 1, refresh_num = me.Refreshes });
                 return;
-            }
-            if (price > 0)
-            {
-                st.Diamond -= price;
-                HeroesHandlers.SendCurrencies(s, st);
             }
             me.Refreshes++;
             s.Reply(Activity, 48, new ReqRefreshRobGrainListMsg { refresh_num = me.Refreshes });
