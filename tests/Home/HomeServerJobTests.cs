@@ -224,7 +224,8 @@ namespace Tests.Home
         /// <summary>
         /// With Ann and Bob for friends and Cid asking: a friend's gift collected from its card (an
         /// energy), the other's by collect all (then nothing is left to collect), Cid's request refused
-        /// by refuse all, and a friend fought from its card (its army, named after it).
+        /// by refuse all, and a friend fought from its card (its army, named after it), the friends
+        /// window it returns to listing the friends and the roles to ask.
         /// </summary>
         [Fact]
         public void Friends_gifts_are_collected_requests_refused_and_a_friend_fought()
@@ -267,6 +268,9 @@ namespace Tests.Home
             const string won = "FightResultPanel/UIPanel/VictoryLayer/Layer/BtnConfirm", lost = "FightResultPanel/UIPanel/FailureLayer";
             Assert.True(Game.RunUntil(() => Device.Find(won) != null || Device.Find(lost) != null));
             Assert.True(Home.Click(Device.Find(won) != null ? won : lost, () => Game.Window("MainPanel") != null && Game.Window("FightPanel") == null, 30f));
+            // the friends window it returns to lists the friends, and its add list the others
+            Assert.True(Game.RunUntil(() => Text("FriendsPanel/MainLayer/FriendsList/ScrollView/WrapContent/Card/Info/Name") == friends.MyAllFriendsList[0].RoleName, 30f));
+            Assert.True(Home.Click("FriendsPanel/MainLayer/BtnList/BtnAdd", () => Text("FriendsPanel/FriendsAddPanel/Layer/AddList/ScrollView/WrapContent/0/Info/Name") == "Cid", 60f));
             Home.BackToMain();
             lock (home)
             {

@@ -148,6 +148,10 @@ namespace Tests.Union
             ShopItemEntity good = shops.ArenaShopData[0], dear = shops.ArenaShopData[2];
             Assert.Equal(good.Price.ToString(), Device.Find(goods + "0/ConfirmBtn/Label").GetComponent<UILabel>().text);
             Assert.Equal("x" + good.ItemEntity.Count, Device.Find(goods + "0/Item/Label").GetComponent<UILabel>().text);
+            // the Forge Stone drawn with its item row's icon and border
+            int stone = shops.ArenaShopData.FindIndex(g => g.ItemEntity.Id == 520001);
+            Assert.Equal("Item_520001", Device.Find(goods + stone + "/Item").GetComponent<UISprite>().spriteName);
+            Assert.Equal("DK_WuPin_2", Device.Find(goods + stone + "/Item/BG").GetComponent<UISprite>().spriteName);
 
             var role = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             var held = global::Tests.Home.Home.Player.State<GameServer.HeroesState>();
