@@ -71,7 +71,8 @@ public class ActivityTabBtn
 
     /// <summary>
     /// Open when the first time id is 0 or less, else when any of its time windows is open; the
-    /// open window's end sets the countdown.
+    /// open window's end sets the countdown. Free energy's windows are the hours its energy is
+    /// taken in (GiftPanel.SetPrepareEnemy), and its tab stays open outside them.
     /// </summary>
     public bool ActiveIsOpen()
     {
@@ -88,7 +89,7 @@ public class ActivityTabBtn
                 return true;
             }
         }
-        return false;
+        return m_Type == ActiveType.Active10;
     }
 
     public UILabel TimeLabel

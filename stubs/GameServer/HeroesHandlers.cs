@@ -11,7 +11,10 @@ namespace GameServer
     public class HeroesState
     {
         public int Gold = 20000;
-        public int Diamond = 300;
+        /// <summary>The role's diamonds; each take of them counts in DiamondsUsed (the gift window's diamond use).</summary>
+        public int Diamond { get { return diamond; } set { DiamondsUsed += Math.Max(0, diamond - value); diamond = value; } }
+        private int diamond = 300;
+        public int DiamondsUsed;
         /// <summary>Hero experience, spent on hero levels.</summary>
         public int WujiangExp = 2000;
         /// <summary>Army experience, spent on soldier levels.</summary>
@@ -197,8 +200,6 @@ namespace GameServer
             r.On<Operation_Challeng_Count_req>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_OPERATION_CHALLENG_COUNT, (s, req) => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_OPERATION_CHALLENG_COUNT, ChallengeCount(State(s), (int)req.ntype)));
             r.On<Operation_Challeng_Award_Req>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_OPERATION_CHALLENG_AWARD, ChallengeReward);
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_LUCKYPA_INFO_GET, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKYPA_INFO_RETURN, new Luckpa_info_Return()));
-            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_PREPARE_ENEMY_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_PREPARE_ENEMY_INFO_RETURN, new Prerpare_enmy_return()));
-            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_WISHPOOL_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_WISHPOOL_INFO_RETURN, new Wishpool_info_return()));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_LUCKY_GETNUM, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKY_UPDATE_NUM, WheelNum(State(s))));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_WABAO_GETINFO, DigInfo);
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_GET_EVERYCHANGEINFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_GET_EVERYCHANGEINFO, new GetEveryChangeInfoRetMsg()));
@@ -209,8 +210,7 @@ namespace GameServer
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_FIRST_DOUBLE, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_FIRST_DOUBLE, new RetReqFirstDouble()));
             r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_PVPSHOPDATA, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_PVPSHOPDATA, new PvpShopItemList()));
             r.On(Shop, (ushort)CmdMainType.ROOTSHOP_CS_REQUEST_PVPARENASHOP, s => s.Reply(Shop, (ushort)CmdMainType.ROOTSHOP_SC_REQUEST_PVPARENASHOP, ShopList<PvpArenaShopItemList>(s, ShopType.PVPARENA_SHOP)));
-            // the recruit hall's hero (the Recruit table is not shipped: none) and the daily recharges' days (none paid here)
-            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_CRERUIT_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_CRERUIT_INFO, new Creruit_Info { record = 1 }));
+            // the daily recharges' days (none paid here)
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_DAYS_RECHARGE_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_DAYS_RECHARGE_INFO, new Days_Award_RetData()));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_FESTIVAL_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_FESTIVAL_INFO, FestivalInfo(State(s))));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_FESTIVAL_SIGN, FestivalSign);
@@ -261,7 +261,7 @@ namespace GameServer
             SendCurrencies(s, st);
         }
 
-        /// <summary>The role's gold and diamonds, as the league data update carries them.</summary>
+        /// <summary>The role's gold and diamonds, as the league data update carries them (and, once diamonds were used, the diamond use).</summary>
         public static void SendCurrencies(Session s, HeroesState st)
         {
             var data = new UpdateLeagueData();
@@ -271,6 +271,7 @@ namespace GameServer
             data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_ArmyExp, value = st.ArmyExp });
             data.update_info.Add(new UpdateLeagueInfo { type_id = LeagueInfoType.league_basic_info_type_GeneralSoul, value = st.GeneralSoul });
             s.Reply(League, (ushort)CmdMainType.ROOTLEAGUE_SC_MAIN_CHANGE_INFO, data);
+            if (st.DiamondsUsed > 0) GiftHandlers.SendDiamondUse(s);
         }
 
         /// <summary>
@@ -399,6 +400,7 @@ namespace GameServer
         {
             if (itemId == 700001) { BattleHandlers.Give(s, new List<PokerItem> { new PokerItem { item_id = itemId, num = count } }); return; }   // the role's experience
             if (itemId == 700003) { st.ArmyExp += count; SendCurrencies(s, st); return; }
+            if (itemId == 700004) { s.Player.State<BattleHandlers.LevelState>().Energy += count; BattleHandlers.SendEnergy(s); return; }
             if (itemId == 700005) { st.Gold += count; SendCurrencies(s, st); return; }
             if (itemId == 700006) { st.Diamond += count; SendCurrencies(s, st); return; }
             if (itemId == 700002) { st.WujiangExp += count; SendCurrencies(s, st); return; }
@@ -810,7 +812,7 @@ namespace GameServer
         static readonly Random wheel = new Random();
 
         /// <summary>A price row's value: the Price table's row of price id Id1 at index Id2.</summary>
-        static int Price(int id, int index)
+        public static int Price(int id, int index)
         {
             var row = Tables.PairRow("Price", id, index);
             return row == null ? 0 : Tables.Int(row, "Price");

@@ -1435,7 +1435,7 @@ namespace GameServer
         }
 
         /// <summary>Takes the diamonds from the role and sends its currencies; false, taking nothing, when it has too few.</summary>
-        static bool PayDiamonds(Session s, HeroesState st, int price)
+        public static bool PayDiamonds(Session s, HeroesState st, int price)
         {
             if (st.Diamond < price) return false;
             st.Diamond -= price;

@@ -138,7 +138,7 @@ namespace Tests.Heroes
         }
 
         /// <summary>The currencies the server holds (a test's own grant) sent, and shown by the client.</summary>
-        static void CurrenciesSent()
+        internal static void CurrenciesSent()
         {
             var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             var st = Lord.State;
