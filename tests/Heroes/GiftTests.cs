@@ -23,13 +23,12 @@ namespace Tests.Heroes
             Lord.Start();
         }
 
-        /// <summary>The clock zone and the client's clock back as they were, the windows closed.</summary>
+        /// <summary>The clock zone and the client's clock back as they were.</summary>
         public void Dispose()
         {
             Environment.SetEnvironmentVariable("TZ", zone);
             TimeZoneInfo.ClearCachedData();
             MonoSingleton<C_GameTimer>.instance.InitDateTime((DateTime.UtcNow - CGameTimer.ORIGINTIME).TotalSeconds);
-            UIManager.Instance().CloseAll();
         }
 
         static PlayerAttributeEntity Role
@@ -168,15 +167,16 @@ namespace Tests.Heroes
             // taken in this window: the button takes no click
             Assert.False(Device.Click(power + "/GetBtn"));
 
-            // at ten the window shows it closed; a device's clock two hours ahead asks, and the server refuses
+            // at ten the window shows it closed; a device's clock two and a half hours ahead asks, and the server refuses
             Device.Click(gift + "BtnClose");
             LocalHour(10);
             OpenTab("Free Energy", "GetPower");
             Assert.False(Shown(power, "Open"));
             Device.Click(gift + "BtnClose");
-            LocalHour(10, 7200);
+            LocalHour(10, 9000);
             OpenTab("Free Energy", "GetPower");
             Game.Frames(45);   // the taking is asked at most once in 1.5 s
+            Assert.True(Shown(power, "Open"));
             Assert.True(Lord.Click(power + "/GetBtn", () => global::Tests.Home.Home.Tips("There is no reward to take") > 0, 30f));
             Game.Frames(30);
             Assert.Equal(energy + 30, Role.Energy);
