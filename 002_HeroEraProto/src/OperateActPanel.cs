@@ -171,9 +171,7 @@ public class OperateActPanel : UIWin
             }
             else
             {
-                // This indexes ActivityDataManage's list, not NewActBtnList, so other tab buttons
-                // are not deselected here.
-                MonoSingleton<ActivityDataManage>.instance.ActivityList[i].IsSelect = false;
+                MonoSingleton<OpearteActManager>.instance.NewActBtnList[i].IsSelect = false;
             }
         }
 

@@ -153,6 +153,7 @@ namespace GameServer
             if (req.battle_rezult == 1)
             {
                 state.Passed.Add(req.fb_id);
+                HeroesHandlers.CountChallenge(s, CountActivityType.Count_Activity_PassFB);
                 s.Reply(Fb, (ushort)CmdMainType.ROOTFB_SC_PASS_ONE_FB_SEND, new FBProp { fb_id = req.fb_id, fb_star = 3, remain_times = remain, buy_times = state.BoughtOf(req.fb_id) });
                 ret.fb_reward.AddRange(Rewards(req.fb_id));
                 Give(s, ret.fb_reward);

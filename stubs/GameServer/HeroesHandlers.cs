@@ -77,6 +77,12 @@ namespace GameServer
         public readonly Dictionary<int, int> HolidayExchanged = new Dictionary<int, int>();
         /// <summary>The operate activities' challenge rewards (Enbu rows) taken, by challenge type.</summary>
         public readonly Dictionary<int, int> ChallengesTaken = new Dictionary<int, int>();
+        /// <summary>The role's play that the operate activities' challenges count, by challenge type: arena fights (1), ladder fights (2), levels passed (3).</summary>
+        public readonly Dictionary<int, int> ChallengeCounts = new Dictionary<int, int>();
+        /// <summary>The lucky slots' spins made: the LuckyLaBa rows used, in order.</summary>
+        public int SlotSpins;
+        /// <summary>The role's topped-up total: 0, as no recharge is ever paid here.</summary>
+        public int ToppedUp;
         /// <summary>The reward questions' team (QuestionOpen row) the role is on.</summary>
         public int QuestionTeam = 1;
         /// <summary>Lucky wheel spins made, free spins left, and spins bought with diamonds.</summary>
@@ -196,7 +202,9 @@ namespace GameServer
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_SHOOT_GETINFO, ShootRank);
             r.On<Operation_Challeng_Count_req>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_OPERATION_CHALLENG_COUNT, (s, req) => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_OPERATION_CHALLENG_COUNT, ChallengeCount(State(s), (int)req.ntype)));
             r.On<Operation_Challeng_Award_Req>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_OPERATION_CHALLENG_AWARD, ChallengeReward);
-            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_LUCKYPA_INFO_GET, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKYPA_INFO_RETURN, new Luckpa_info_Return()));
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_LUCKYPA_INFO_GET, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKYPA_INFO_RETURN, SlotsInfo(State(s))));
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_LUCKYPA_PULL_INFO_GET, SlotWins);
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_LUCKYPA_START, SpinSlots);
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_PREPARE_ENEMY_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_PREPARE_ENEMY_INFO_RETURN, new Prerpare_enmy_return()));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_WISHPOOL_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_WISHPOOL_INFO_RETURN, new Wishpool_info_return()));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_LUCKY_GETNUM, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKY_UPDATE_NUM, WheelNum(State(s))));
@@ -989,14 +997,16 @@ namespace GameServer
         }
 
         /// <summary>
-        /// An operate activity's challenge: its count (the lottery challenge's, the wheel's spins; no
-        /// NewActivity row ships for the others, whose counts are not kept) and its rewards taken.
+        /// An operate activity's challenge: its count (the lottery challenge's, the wheel's spins; the
+        /// others' as CountChallenge counts them) and its rewards taken.
         /// </summary>
         static Operation_Challeng_Count_ret ChallengeCount(HeroesState st, int type)
         {
             int taken;
             st.ChallengesTaken.TryGetValue(type, out taken);
-            int count = type == (int)CountActivityType.Count_Activity_Lottery ? st.WheelSpins : 0;
+            int count;
+            if (type == (int)CountActivityType.Count_Activity_Lottery) count = st.WheelSpins;
+            else st.ChallengeCounts.TryGetValue(type, out count);
             return new Operation_Challeng_Count_ret { ntype = type, challeng_count = count, award_index = taken };
         }
 
@@ -1017,6 +1027,63 @@ namespace GameServer
                 ret.ret_code = 1;
             }
             s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_OPERATION_CHALLENG_AWARD, ret);
+        }
+
+        /// <summary>One more of the role's play that a challenge counts (an arena fight, a ladder fight, a level passed), its new count sent.</summary>
+        public static void CountChallenge(Session s, CountActivityType type)
+        {
+            HeroesState st = State(s);
+            int count;
+            st.ChallengeCounts.TryGetValue((int)type, out count);
+            st.ChallengeCounts[(int)type] = ++count;
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_UPDATE_ACTIVEFOUR_NUM, new Update_ActiveFourToOne_Count { ntype = type, challeng_count = count });
+        }
+
+        /// <summary>The lucky slots' counters: the spins made and the topped-up total.</summary>
+        static Luckpa_info_Return SlotsInfo(HeroesState st)
+        {
+            return new Luckpa_info_Return { award_num = st.SlotSpins, change_count = st.ToppedUp };
+        }
+
+        /// <summary>How many of every role's recent slot wins the lucky slots list.</summary>
+        const int SlotWinsKept = 20;
+        /// <summary>Every role's recent slot wins, the latest first.</summary>
+        static readonly List<Luckpa_Getinfo> slotWins = new List<Luckpa_Getinfo>();
+
+        static void SlotWins(Session s)
+        {
+            var ret = new Luckpa_GetinfoRet();
+            lock (slotWins) ret.info.AddRange(slotWins);
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKYPA_PULL_INFO_RETURN, ret);
+        }
+
+        /// <summary>
+        /// The lucky slots: each spin uses the next LuckyLaBa row, open while the role's topped-up
+        /// total reaches its Limit; it takes the row's MeNum diamonds and wins from its LeastNum to
+        /// twice its MeNum, listed among the recent wins. Refused past the rows, the Limit or the
+        /// diamonds held: the slots' counters are sent back.
+        /// </summary>
+        static void SpinSlots(Session s)
+        {
+            HeroesState st = State(s);
+            var rows = new List<int>(Tables.Ids("LuckyLaBa"));
+            rows.Sort();
+            var row = st.SlotSpins < rows.Count ? Tables.Row("LuckyLaBa", rows[st.SlotSpins]) : null;
+            if (row == null || Tables.Int(row, "Limit") > st.ToppedUp || st.Diamond < Tables.Int(row, "MeNum"))
+            {
+                s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKYPA_INFO_RETURN, SlotsInfo(st));
+                return;
+            }
+            int win = Random.Shared.Next(Tables.Int(row, "LeastNum"), 2 * Tables.Int(row, "MeNum") + 1);
+            st.Diamond += win - Tables.Int(row, "MeNum");
+            st.SlotSpins++;
+            SendCurrencies(s, st);
+            lock (slotWins)
+            {
+                slotWins.Insert(0, new Luckpa_Getinfo { username = s.Player.Name, diamond = win });
+                if (slotWins.Count > SlotWinsKept) slotWins.RemoveAt(SlotWinsKept);
+            }
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKYPA_START_RETURN, new Luckpa_Start_Return { diamond_count = win });
         }
 
         /// <summary>Whether the role's questions team (QuestionOpen row) is there and open at the role's level.</summary>

@@ -2190,6 +2190,7 @@ namespace GameServer
             int prestige = post == null ? 0 : Tables.Int(post, req.retcode == 1 ? "Win_active" : "Fail_active");
             me.Prestige += prestige;
             SendPrestige(s);
+            HeroesHandlers.CountChallenge(s, CountActivityType.Count_Activity_Operation);
             s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_ARENACHALLENGE_RESULT_RET, new RezultReturn { retcode = req.retcode, objectid = req.objectid, reward_id = ARENA_PRESTIGE, reward_num = prestige });
         }
 
@@ -2399,6 +2400,7 @@ namespace GameServer
                 me.Losses++;
                 me.Score = Math.Max(0, me.Score - STAIRS_POINTS);
             }
+            HeroesHandlers.CountChallenge(s, CountActivityType.Count_Activity_Tianti);
             s.Reply(Pvp, (ushort)CmdMainType.GAMESERVER_SC_ROOTPVP_WEEKARENACHALLENGE_RESULT_RET, new RezultReturn { retcode = req.retcode, objectid = req.objectid });
         }
 
