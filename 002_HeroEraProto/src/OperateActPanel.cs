@@ -58,8 +58,7 @@ public class OperateActPanel : UIWin
     protected override void OnOpen(params object[] args)
     {
         base.OnOpen(args);
-        // The first tab is assumed to exist; an empty NewActBtnList throws here.
-        ActiveChange(MonoSingleton<OpearteActManager>.instance.NewActBtnList[0]);
+        UpdateData();
         CSystemEventManager.AddEventListener(ESystemEventType.ActiveIsOpen, UpdateData);
         CSystemEventManager.AddEventListener(ESystemEventType.SetLuckySlot, SetLuckySlot);
         CSystemEventManager.AddEventListener(ESystemEventType.SetOperateAct, SetData);

@@ -1061,7 +1061,7 @@ namespace GameServer
         /// The lucky slots: each spin uses the next LuckyLaBa row, open while the role's topped-up
         /// total reaches its Limit; it takes the row's MeNum diamonds and wins from its LeastNum to
         /// twice its MeNum, listed among the recent wins. Refused past the rows, the Limit or the
-        /// diamonds held: the slots' counters are sent back.
+        /// diamonds held: the reels stop on nothing won and the slots' counters are sent back.
         /// </summary>
         static void SpinSlots(Session s)
         {
@@ -1071,6 +1071,7 @@ namespace GameServer
             var row = st.SlotSpins < rows.Count ? Tables.Row("LuckyLaBa", rows[st.SlotSpins]) : null;
             if (row == null || Tables.Int(row, "Limit") > st.ToppedUp || st.Diamond < Tables.Int(row, "MeNum"))
             {
+                s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKYPA_START_RETURN, new Luckpa_Start_Return());
                 s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_LUCKYPA_INFO_RETURN, SlotsInfo(st));
                 return;
             }
