@@ -28,7 +28,7 @@ namespace Tests.Core
             Assert.Null(config.GetRow(Config.Table.Language, 12017, 1));
             Assert.Equal(5, config.GetColumn<int>(Config.Table.Language, 12017, PID.Level, 5));
             Assert.Equal(7, config.GetColumn<int>(Config.Table.Language, 1, PID.Level, 7));
-            Assert.Empty(config.GetTable(Config.Table.LuckyLaBa));
+            Assert.Empty(config.GetTable(Config.Table.Conditions));
             Assert.Empty(config.GetRow(Config.Table.Language, 12017).GetProperty<List<int[]>>(PID.Reward));
         }
 
