@@ -58,8 +58,7 @@ public class OperateActPanel : UIWin
     protected override void OnOpen(params object[] args)
     {
         base.OnOpen(args);
-        // The first tab is assumed to exist; an empty NewActBtnList throws here.
-        ActiveChange(MonoSingleton<OpearteActManager>.instance.NewActBtnList[0]);
+        UpdateData();
         CSystemEventManager.AddEventListener(ESystemEventType.ActiveIsOpen, UpdateData);
         CSystemEventManager.AddEventListener(ESystemEventType.SetLuckySlot, SetLuckySlot);
         CSystemEventManager.AddEventListener(ESystemEventType.SetOperateAct, SetData);
@@ -171,9 +170,7 @@ public class OperateActPanel : UIWin
             }
             else
             {
-                // This indexes ActivityDataManage's list, not NewActBtnList, so other tab buttons
-                // are not deselected here.
-                MonoSingleton<ActivityDataManage>.instance.ActivityList[i].IsSelect = false;
+                MonoSingleton<OpearteActManager>.instance.NewActBtnList[i].IsSelect = false;
             }
         }
 
