@@ -276,6 +276,7 @@ public class LoginDataManager : MonoSingleton<LoginDataManager>
 	private void ShareCountBack(ProtobufCommand com)
 	{
 		MonoSingleton<LineManage>.instance.NowAskNum = ((HeroEraProto.NoticeShareCountMsg)com.Object).share_count;
+		CSystemEventManager.Trigger(ESystemEventType.UpdateLineShareNum);
 	}
 
 	/// <summary>

@@ -1,6 +1,7 @@
 // The game server's stand-in: the ui-home part's requests: chat, mail, friends, the mystery tree,
 // the VIP gifts taken, the world boss asked about by the main scene, the buildings and their
-// rewards, the kitchen's cooking, the King statue, the new-player guide's and the story's progress.
+// rewards, the kitchen's cooking, the King statue, the new-player guide's and the story's progress,
+// the LINE invitations' share count.
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -69,6 +70,8 @@ namespace GameServer
             public readonly List<int> KingLiked = new List<int>();
             /// <summary>The story lines whose reward was given.</summary>
             public readonly List<int> StoryRewarded = new List<int>();
+            /// <summary>The LINE invitations the player shared (each share's notice counts one).</summary>
+            public int Shares;
 
             public HomeState()
             {
@@ -130,6 +133,9 @@ namespace GameServer
             r.On(Rank, (ushort)CmdMainType.ROOTRANK_CS_LEAGUEWEEKAREAN_LIKEGET, KingStatue);
             r.On<WeekArena_Like_ToS>(Rank, (ushort)CmdMainType.ROOTRANK_CS_LEAGUEWEEKAREAN_LIKE, LikeKing);
             r.On<SendDanMuMsg>(Rank, (ushort)CmdMainType.ROOTRANK_CS_LEAGUEDANMU_SEND, SendBullet);
+            // the LINE invitations shared: a share's notice counts one; the count is answered (23/35) to both
+            r.On(MainSystem, (ushort)CmdMainType.ROOTSYSTEM_CS_MAIN_NOTICESHARESUCCSE, s => { State(s).Shares++; ShareCount(s); });
+            r.On(MainSystem, (ushort)CmdMainType.ROOTSYSTEM_CS_MAIN_GETSHARECOUNT, ShareCount);
             r.On<NewGuidePropDB>(MainSystem, 10, SaveGuide);
             r.On<Fb_TalkInfo>(MainSystem, (ushort)CmdMainType.ROOTFB_CS_MAIN_TALK, ReadStory);
             r.On(MainSystem, (ushort)CmdMainType.ROOTFB_CS_MAIN_TALK_REQUEST, s =>
@@ -143,6 +149,12 @@ namespace GameServer
         static HomeState State(Session s)
         {
             return s.Player.State<HomeState>();
+        }
+
+        /// <summary>The LINE invitations the player shared, sent as the share count.</summary>
+        static void ShareCount(Session s)
+        {
+            s.Reply(MainSystem, (ushort)CmdMainType.ROOTSYSTEM_SC_MAIN_NOTICESHARESUCCSE, new NoticeShareCountMsg { share_count = State(s).Shares });
         }
 
         static int Now()

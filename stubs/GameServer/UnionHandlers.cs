@@ -1969,23 +1969,51 @@ namespace GameServer
             s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_BEFORE_WAR_APPOINT, ret);
         }
 
+        /// <summary>
+        /// One more use of a type; a drive (2) is paid with the diamonds of price rule 32 at the count
+        /// bought, scaled by the Expel percent of the role's alliance rank's Appoint row, up to the
+        /// DRIVE_BUYS the window offers; refused (ret_code) past them or short of diamonds.
+        /// </summary>
         static void BuyUses(Session s, BuyLimitNum req)
         {
             Fighter me = s.Player.State<Fighter>();
+            var ret = new BuyLimitNumRet();
             switch (req.ntype)
             {
                 case 1: me.Occupant++; me.BuyOccupant++; break;
-                case 2: me.Drive++; me.BuyDrive++; break;
+                case 2: ret.ret_code = BuyDrive(s, me); break;
                 case 3: me.Support++; me.BuySupport++; break;
                 case 4: me.Fire++; me.BuyFire++; break;
             }
-            s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_RET_BUY_LIMITNUM, new BuyLimitNumRet());
+            s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_RET_BUY_LIMITNUM, ret);
             s.Reply(Faction, (ushort)CmdMainType.ROOTSYSTEM_SC_UPDATE_NUM_LIMIT, new UpdateMyNumLimitInfo
             {
                 occupant_num = me.Occupant, drive_num = me.Drive, support_num = me.Support, fire_num = me.Fire,
                 buy_occupant_num = me.BuyOccupant, buy_drive_num = me.BuyDrive, buy_support_num = me.BuySupport, buy_fire_num = me.BuyFire,
                 have_num = me.Cities.Count
             });
+        }
+
+        /// <summary>The drives the war window offers to buy (its buys left are this less those bought).</summary>
+        const int DRIVE_BUYS = 999;
+
+        static int BuyDrive(Session s, Fighter me)
+        {
+            if (me.BuyDrive >= DRIVE_BUYS) return CODE_NO_BUYS;
+            War war = WarOf(s);
+            int rank;
+            lock (war)
+            {
+                Union u;
+                rank = war.Unions.TryGetValue(me.UnionId, out u) ? u.Position(s.Player.Id) : 4;
+            }
+            int price = HeroesHandlers.PriceRule(32, me.BuyDrive);
+            var appoint = Tables.Row("Appoint", rank);
+            if (appoint != null) price = (int)(Tables.Int(appoint, "Expel") / 100f * price);
+            if (!PayDiamonds(s, s.Player.State<HeroesState>(), price)) return CODE_SHORT_DIAMONDS;
+            me.Drive++;
+            me.BuyDrive++;
+            return 0;
         }
 
         /// <summary>

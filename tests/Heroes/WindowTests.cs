@@ -490,6 +490,34 @@ namespace Tests.Heroes
             Assert.Equal(crates - 2, Lord.State.Items[1].num);
         }
 
+        /// <summary>
+        /// The bag's way button shows for an item with a Skip row (the fletching), not for one
+        /// without (the crate); the item's detail lists its Skip row's levels and shops, a level's
+        /// way opens that level's fight window and a shop's way the shop on its tab.
+        /// </summary>
+        [Fact]
+        public void An_items_ways_list_its_levels_and_shops_and_each_opens_its_window()
+        {
+            Lord.LogIn();
+            const string grid = "BeiBao_Button/BG/ScrollView/Warp/0/", ways = "Detail/JumpLayer/ScrollView/WrapContent/";
+            Assert.True(Game.RunUntil(() => MonoSingleton<BagDataManager>.instance.GetItemByOnlyID(4) != null, 60f));
+            Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/BagBtn", () => Game.Window("BeiBao_Button") != null));
+            Assert.True(Lord.Click(grid + "1", () => Text("BeiBao_Button/BG/GoodsInfo_BG/GoodsName").Contains("Supply Crate")));
+            Assert.False(Shown("BeiBao_Button/BG", "WayBtn"));
+            Assert.True(Lord.Click(grid + "4", () => Text("BeiBao_Button/BG/GoodsInfo_BG/GoodsName").Contains("Fletching")));
+            Assert.True(Lord.Click("BeiBao_Button/BG/WayBtn", () => Game.Window("Detail") != null));
+
+            // Skip row 1: the levels 101 and 102 by name, then the diamond and the material shop
+            Assert.Equal(new[] { "Bandit camp", "Bandit hold", "Diamonds", "Materials" }, new[] { "0/0", "0/1", "0/2", "1/0" }.Select(way => Text(ways + way + "/DESC")).ToArray());
+            Assert.Equal(Config.instance.GetTextById(48758), Text(ways + "1/0/Num"));
+            Assert.True(Lord.Click(ways + "0/0", () => Game.Window("JL_FightPrepare") != null));
+            Assert.Equal("Bandit camp", Text("JL_FightPrepare/Panel/LevelName"));
+            Assert.True(Lord.Click("JL_FightPrepare/Panel/CloseBtn", () => Game.Window("Detail") != null));
+            Assert.True(Lord.Click(ways + "1/0", () => Game.Window("JL_Shop") != null));
+            Assert.True(Device.Find("JL_Shop/Layer/MaterialBtn").GetComponent<UIToggle>().value);
+            Assert.True(Lord.Click("JL_Shop/Layer/CloseBtn", () => Game.Window("JL_Shop") == null));
+        }
+
         [Fact]
         public void An_equipment_is_strengthened_in_the_equipment_window_up_to_the_lords_level()
         {

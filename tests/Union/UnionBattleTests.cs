@@ -97,6 +97,111 @@ namespace Tests.Union
 
         const string Cell = "UBCityPanel/MainContainer/ScrollView/Warp/Stronghold(Clone)/";
 
+        const string Drive = "UnionBattlePanel/MainContainer/UBBoxButtom(Clone)/BattleSkill/SkillList/Skill2";
+
+        /// <summary>The open war's battle window, from the alliance window of the role's alliance (its leader).</summary>
+        static void OpenWar()
+        {
+            AllianceTests.Founded();
+            Assert.True(Device.Click("MainPanel/BottomFunctionModel/SecondPage/UnionBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("UnionPanel") != null && AllianceTests.League.MyPos == 1, 30f));
+            Game.Frames(46);    // (the entry's request waits out its cooldown since an earlier test's entry)
+            Assert.True(Device.Click("UnionPanel/BG/MyUnionPanel/MainContainer/BtnMain/BtnUnionBattle"));
+            Assert.True(Game.RunUntil(() => Game.Window("UnionBattlePanel") != null && War.MyFightData.DriveNum > 0, 30f));
+        }
+
+        /// <summary>The drive's buy asked and confirmed: the price its question shows.</summary>
+        static int BuyDrive()
+        {
+            int bought = War.MyFightData.BuyDriveNum;
+            int price = (int)(Config.instance.GetRow(Config.Table.Appoint, 1).GetProperty<int>(com.zalvevex.conquer.model.helper.PID.Expel) / 100f
+                * MonoSingleton<ShopUIManage>.instance.GetBuyPrice((int)EShopID.League_Drive, bought));
+            Assert.True(Device.Click(Drive + "/BtnAdd"));
+            Assert.True(Game.RunUntil(() => Game.Window("PopupsPanel") != null));
+            Assert.Equal(string.Format(Config.instance.GetTipsTextById(39101), price, 999 - bought), Device.Find("PopupsPanel/Content").GetComponent<UILabel>().text);
+            Assert.True(Device.Click("PopupsPanel/RightBtn"));
+            return price;
+        }
+
+        /// <summary>
+        /// The leader buys a drive in the war window for price rule 32's diamonds at its rank's
+        /// Appoint Expel percent, the next one dearer by the rule's step.
+        /// </summary>
+        [Fact]
+        public void A_drive_is_bought_for_the_price_rules_diamonds_at_the_leaders_percent()
+        {
+            int opensIn = UnionHandlers.WarOpensIn;
+            try
+            {
+                UnionHandlers.WarOpensIn = 0;
+                OpenWar();
+                var role = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+                for (int step = 0; step < 2; step++)
+                {
+                    int drives = War.MyFightData.DriveNum, diamonds = role.Diamond;
+                    // price rule 32: 20, 10 more a drive bought, 100 at most; the leader's Expel 50%
+                    int price = System.Math.Min(20 + 10 * War.MyFightData.BuyDriveNum, 100) / 2;
+                    Assert.Equal(price, BuyDrive());
+                    Assert.True(Game.RunUntil(() => War.MyFightData.DriveNum == drives + 1 && role.Diamond == diamonds - price, 30f));
+                    Assert.Equal(role.Diamond, global::Tests.Home.Home.Player.State<HeroesState>().Diamond);
+                    Assert.Equal((drives + 1).ToString(), Device.Find(Drive).GetComponent<UILabel>().text);
+                }
+                Player.LogIn();
+            }
+            finally
+            {
+                UnionHandlers.WarOpensIn = opensIn;
+            }
+        }
+
+        /// <summary>
+        /// A drive's buy is refused past the buys the window offers, and by the server when the role
+        /// holds fewer diamonds than its price: neither takes diamonds nor gives a drive.
+        /// </summary>
+        [Fact]
+        public void A_drive_buy_is_refused_past_its_limit_or_the_diamonds_held()
+        {
+            int opensIn = UnionHandlers.WarOpensIn;
+            UnionHandlers.Fighter fighter = null;
+            HeroesState held = null;
+            int bought = 0, diamonds = 0;
+            try
+            {
+                UnionHandlers.WarOpensIn = 0;
+                OpenWar();
+                fighter = global::Tests.Home.Home.Player.State<UnionHandlers.Fighter>();
+                held = global::Tests.Home.Home.Player.State<HeroesState>();
+                bought = fighter.BuyDrive;
+                diamonds = held.Diamond;
+                int drives = War.MyFightData.DriveNum;
+                Player.TipsGone();
+                fighter.BuyDrive = 999;
+                BuyDrive();
+                Assert.True(Game.RunUntil(() => Player.TipShown(1113), 30f));
+                Assert.Equal(diamonds, held.Diamond);
+                Assert.Equal(999, fighter.BuyDrive);
+
+                fighter.BuyDrive = bought;
+                held.Diamond = 5;
+                BuyDrive();
+                Assert.True(Game.RunUntil(() => Player.TipShown(37227), 30f));
+                Assert.Equal(5, held.Diamond);
+                Assert.Equal(bought, fighter.BuyDrive);
+                Assert.Equal(drives, War.MyFightData.DriveNum);
+                Player.LogIn();
+            }
+            finally
+            {
+                UnionHandlers.WarOpensIn = opensIn;
+                if (fighter != null)
+                {
+                    fighter.BuyDrive = bought;
+                    held.Diamond = diamonds;
+                }
+            }
+        }
+
+
         /// <summary>A city's window from the battle map, its strongholds listed; the stronghold at that position.</summary>
         static LeagueFightData City(int city, int position)
         {

@@ -299,6 +299,48 @@ namespace Tests.Union
         }
 
         /// <summary>
+        /// The founding window lists a flag for each Union_Icon row, the search list shows
+        /// Northwind's; the flag picked flies over the founded alliance in its roster and the
+        /// alliance rank.
+        /// </summary>
+        [Fact]
+        public void The_flag_picked_in_the_founding_window_flies_over_the_alliance()
+        {
+            Founded();
+            OpenManage();
+            Dissolved();
+            Assert.True(Device.Click(UnionButton));
+            Assert.True(Game.RunUntil(() => Game.Window("SearchUnionPanel") != null && League.AllLeagueList.Count > 0, 30f));
+            const string Union = Search + "UnionSearchPanel/MainContainer/UnionList/ScrollView/WrapUnion/Union";
+            Assert.Equal("Northwind", Device.Find(Union + "/UnionInfo/Name").GetComponent<UILabel>().text);
+            Assert.Equal("UnionFlag_Wolf", Device.Find(Union + "/UnionInfo/UnionFlag").GetComponent<UISprite>().spriteName);
+
+            const string Flags = Search + "UnionCreatePanel/MainContainer/FlagList/ScrollView/WrapUnion/Flag";
+            Assert.True(Device.Click(Search + "UnionSearchPanel/MainContainer/BtnList/BtnCreat"));
+            Assert.Equal(new[] { "UnionFlag_Wolf", "UnionFlag_Eagle", "UnionFlag_Lion", "UnionFlag_Dragon" }, new[] { 1, 2, 3, 4 }.Select(i => Device.Find(Flags + i).GetComponent<UISprite>().spriteName).ToArray());
+            Assert.True(Device.Click(Flags + "3"));
+            System.Func<int, bool> picked = i => Device.Find(Flags + i).transform.Find("selected").gameObject.activeSelf;
+            Assert.True(picked(3));
+            Assert.False(picked(1));
+            string name = "Lions" + System.Environment.ProcessId;
+            Assert.True(Device.Type(Search + "UnionCreatePanel/MainContainer/InputContent", name));
+            Assert.True(Device.Click(Search + "UnionCreatePanel/MainContainer/BtnCreate"));
+            Assert.True(Game.RunUntil(() => Game.Window("UnionPanel") != null && League.MySelfLeagueData.LeagueName == name, 30f));
+
+            Assert.True(Device.Click(Main + "BtnMain/BtnUnionMember"));
+            Assert.Equal("UnionFlag_Lion", Device.Find("UnionPanel/BG/MyUnionPanel/UnionMemberPanel/MainContainer/BoxLeft/UnionFlag").GetComponent<UISprite>().spriteName);
+            Assert.True(Device.Click("UnionPanel/BG/MyUnionPanel/UnionMemberPanel/BtnClose"));
+            Assert.True(Device.Click(Main + "BtnLeft/BtnRank"));
+            const string Ranks = "CommonRankPanel/RankingList/ScrollView/Wrap/";
+            Assert.True(Game.RunUntil(() => Game.Window("CommonRankPanel") != null
+                && Enumerable.Range(0, 6).Any(i => Device.Find(Ranks + i + "/Name")?.GetComponent<UILabel>().text == name), 30f));
+            string row = Ranks + Enumerable.Range(0, 6).First(i => Device.Find(Ranks + i + "/Name")?.GetComponent<UILabel>().text == name);
+            Assert.Equal("UnionFlag_Lion", Device.Find(row + "/Icon").GetComponent<UISprite>().spriteName);
+            Assert.True(Device.Click("CommonRankPanel/Close_Button"));
+            Player.LogIn();
+        }
+
+        /// <summary>
         /// The leader may not leave; once it hands the lead to Faye it leaves, and the alliance button
         /// opens the search window, where its application to Northwind is withdrawn and Northwind viewed.
         /// </summary>
