@@ -65,6 +65,8 @@ namespace Tests.Home
             Assert.Equal(3 / 20f, Device.Find(ask + "BossInformation/Hp").GetComponent<UISlider>().value);
             Assert.Equal(Config.instance.GetTextById(48879), Text(ask + "BossInformation/Name"));
             Assert.True(Device.Click("LineAskFriend/BG/ColseButton"));
+            Assert.True(Device.Click("LineFriendsManage/Layer/BtnBack"));
+            Assert.True(Home.Click("LineFriendsPanel/BtnClose", () => Game.Window("LineFriendsPanel") == null));
         }
 
         static string Text(string path)
