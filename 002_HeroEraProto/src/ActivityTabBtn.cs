@@ -15,7 +15,8 @@ public class ActivityTabBtn
     private string m_Name = string.Empty;
     private string m_Icon = string.Empty;
     private string m_TextColor = string.Empty;
-    private int m_TimeValue;
+    /// <summary>The seconds left of the open time window; -1 while none was found open, so nothing counts down.</summary>
+    private int m_TimeValue = -1;
     private UILabel m_TimeLabel;
     public bool IsSelect = false;
 

@@ -1,6 +1,9 @@
 // The game server's stand-in: the gift window's free activities (GiftPanel): diamond use, the level
 // reward, the recruit hall, free energy and the wish well. (Its flash sale is the ShopGoods shop 111,
-// bought as the shops' goods are; its level resources only show the LevelAdd table.)
+// bought as the shops' goods are; its level resources only show the LevelAdd table.) And its paid
+// ones: the accumulated pay, the growth fund, the daily recharge and the daily gifts, reckoned from
+// the recharge orders paid (none in play: the payment stand-in pays none). (Its VIP cards are the
+// Recharge rows of Type 1 and 2, ordered from the VIP window as the other recharges are.)
 using System;
 using System.Collections.Generic;
 using HeroEraProto;
@@ -23,6 +26,15 @@ namespace GameServer
         public readonly List<int> Wishes = new List<int>();
         public int WishMade;
         public int WishTaken;
+        /// <summary>The recharge orders (HeroesState.Orders) paid, by when (seconds since 1970): the payment stand-in pays none, only a test's own call sets one.</summary>
+        public readonly Dictionary<string, int> Paid = new Dictionary<string, int>();
+        /// <summary>The accumulated pay and growth fund rows taken, by their Condition; whether the growth fund was bought.</summary>
+        public readonly HashSet<int> AccuPayTaken = new HashSet<int>();
+        public readonly HashSet<int> FundTaken = new HashSet<int>();
+        public bool FundBought;
+        /// <summary>The daily recharge tiers taken (DailyCharge ids) and when a daily gift was last taken (seconds since 1970; 0 never).</summary>
+        public readonly HashSet<int> DailyChargeTaken = new HashSet<int>();
+        public int DailyGiftTaken;
     }
 
     public static class GiftHandlers
@@ -32,6 +44,8 @@ namespace GameServer
         const int FreeEnergy = 10;
         /// <summary>The refusals' tips: not reached yet, taken before; no energy due, a wish made today, no wish to take.</summary>
         const int NotYet = 3115, Taken = 38030, NoEnergy = 40172, Wished = 40174, NoWish = 40175;
+        /// <summary>The growth fund's refusals: the VIP level too low, the diamonds short.</summary>
+        const int VipShort = 3148, NoDiamonds = 1003;
 
         public static void Register(Registry r)
         {
@@ -45,6 +59,13 @@ namespace GameServer
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_WISHPOOL_INFO, WishInfo);
             r.On<Wishpool_Award>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_SURE_WISHPOOL, Wish);
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_WISHPOOL_GET, TakeWish);
+            r.On<ReqFetchTotalRecharge>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_FETCH_TOTAL_RECHARGE, (s, req) => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_FETCH_TOTAL_RECHARGE, new RetFetchTotalRecharge { fetch_num = req.reward_id, ret_code = Reward(s, "Activity_AccuPay", req.reward_id, Sum(RechargeDays(s).Values), State(s).AccuPayTaken) }));
+            r.On<ReqFetchDiamondInvestActive>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_FECTH_DIAMONDAWARD, (s, req) => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_FECTH_DIAMONDAWARD, new RetFetchDiamondInvestActive { fetch_num = req.reward_id, ret_code = Reward(s, "Activity_GrowthFund", req.reward_id, State(s).FundBought ? s.Player.Level : 0, State(s).FundTaken) }));
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_BUY_DIAMONDAWARD, BuyFund);
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_DAYS_RECHARGE_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_DAYS_RECHARGE_INFO, DailyCharge(s)));
+            r.On<Days_Award_Req>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_REQ_DAYS, TakeDailyCharge);
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_GET_EVERYCHANGEINFO, PaidInfo);
+            r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_GET_EVERYCHANGEAWARD, TakeDailyGift);
         }
 
         static GiftState State(Session s)
@@ -251,6 +272,138 @@ namespace GameServer
             g.Wishes.Clear();
             g.WishTaken = Now();
             s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_WISHPOOL_GET_RETURN, new Wishpool_Get_return { sure_time = g.WishMade, award_time = g.WishTaken });
+        }
+
+        static int Sum(IEnumerable<int> values)
+        {
+            int sum = 0;
+            foreach (int value in values) sum += value;
+            return sum;
+        }
+
+        /// <summary>The diamonds the role recharged (each paid order's Recharge row Quantity), by the local day they were paid on, the earliest first.</summary>
+        static SortedDictionary<DateTime, int> RechargeDays(Session s)
+        {
+            var days = new SortedDictionary<DateTime, int>();
+            foreach (KeyValuePair<string, int> paid in State(s).Paid)
+            {
+                int recharge, sum;
+                if (!Heroes(s).Orders.TryGetValue(paid.Key, out recharge)) continue;
+                DateTime day = Local(paid.Value).Date;
+                days.TryGetValue(day, out sum);
+                days[day] = sum + Tables.Int(Tables.Row("Recharge", recharge), "Quantity");
+            }
+            return days;
+        }
+
+        static int RechargedToday(Session s)
+        {
+            int today;
+            RechargeDays(s).TryGetValue(DateTime.Now.Date, out today);
+            return today;
+        }
+
+        /// <summary>Whether the growth fund was bought, and its rows taken.</summary>
+        static RetDiamondInvestActiveInfo Fund(Session s)
+        {
+            var ret = new RetDiamondInvestActiveInfo { is_invest = State(s).FundBought ? 1 : 0 };
+            ret.fetch_num.AddRange(State(s).FundTaken);
+            return ret;
+        }
+
+        /// <summary>
+        /// The growth fund bought for price 225's diamonds, once the role's VIP level reaches Union row
+        /// 1's GrowthFund; refused (its tip) below it or short of the diamonds. Its state sent back.
+        /// </summary>
+        static void BuyFund(Session s)
+        {
+            GiftState g = State(s);
+            if (Heroes(s).VipLevel < Tables.Int(Tables.Row("Union", 1), "GrowthFund")) Refuse(s, VipShort);
+            else if (!g.FundBought && !UnionHandlers.PayDiamonds(s, Heroes(s), HeroesHandlers.Price(225, 0))) Refuse(s, NoDiamonds);
+            else g.FundBought = true;
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_BUY_DIAMONDAWARD, Fund(s));
+        }
+
+        /// <summary>
+        /// The daily recharge: the days the role recharged on (up to the DailyCharge tiers, day n
+        /// the tier of id n), each day's state (2 taken, 1 its recharge reached its tier's Charge,
+        /// else 0) and today's recharge.
+        /// </summary>
+        static Days_Award_RetData DailyCharge(Session s)
+        {
+            var ret = new Days_Award_RetData { nday_money = RechargedToday(s) };
+            foreach (int money in RechargeDays(s).Values)
+            {
+                var tier = Tables.Row("DailyCharge", ret.nstate.Count + 1);
+                if (tier == null) break;
+                ret.nstate.Add(State(s).DailyChargeTaken.Contains(ret.nstate.Count + 1) ? 2 : money >= Tables.Int(tier, "Charge") ? 1 : 0);
+            }
+            ret.total_day = ret.nstate.Count;
+            return ret;
+        }
+
+        /// <summary>
+        /// A daily recharge tier whose day is ready taken: its Reward goods given and its HeroFavor
+        /// favour added to that general's in the hotel; else refused (NotYet, or Taken).
+        /// </summary>
+        static void TakeDailyCharge(Session s, Days_Award_Req req)
+        {
+            List<int> days = DailyCharge(s).nstate;
+            var ret = new Days_Award_Ret { days_get = req.days_get, ret_code = NotYet };
+            if (req.days_get >= 1 && req.days_get <= days.Count && days[req.days_get - 1] == 2) ret.ret_code = Taken;
+            else if (req.days_get >= 1 && req.days_get <= days.Count && days[req.days_get - 1] == 1)
+            {
+                var tier = Tables.Row("DailyCharge", req.days_get);
+                State(s).DailyChargeTaken.Add(req.days_get);
+                HeroesHandlers.GiveAll(s, Heroes(s), HeroesHandlers.Goods(tier["Reward"]));
+                string[] favor = tier["HeroFavor"].Split(',');
+                var hotel = s.Player.State<UnionHandlers.Hotel>();
+                int love;
+                hotel.Love.TryGetValue(int.Parse(favor[0]), out love);
+                hotel.Love[int.Parse(favor[0])] = love + int.Parse(favor[1]);
+                ret.ret_code = 0;
+            }
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_DAYS, ret);
+        }
+
+        /// <summary>Today's recharge and whether today's daily gift was taken.</summary>
+        static GetEveryChangeInfoRetMsg DailyGift(Session s)
+        {
+            return new GetEveryChangeInfoRetMsg { change_count = RechargedToday(s), is_get = Local(State(s).DailyGiftTaken).Date == DateTime.Now.Date ? 1 : 0 };
+        }
+
+        /// <summary>
+        /// The daily gifts' state. Before it go the states the server pushes and no request asks
+        /// (the accumulated recharge and its rows taken, the growth fund's), as the main panel and
+        /// the gift window ask it on opening.
+        /// </summary>
+        static void PaidInfo(Session s)
+        {
+            var pay = new RetTotalRechargeInfo { total_charge_num = Sum(RechargeDays(s).Values) };
+            pay.fetch_num.AddRange(State(s).AccuPayTaken);
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_TOTAL_RECHARGE_INFO, pay);
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_DIAMONDAWARD_INFO, Fund(s));
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_GET_EVERYCHANGEINFO, DailyGift(s));
+        }
+
+        /// <summary>
+        /// Today's daily gift (the DailyGift row of the weekday, Monday 1 to Sunday 7) taken once
+        /// today's recharge reaches its Charge: its Reward goods given; else refused (NotYet, or
+        /// Taken). The state sent back either way.
+        /// </summary>
+        static void TakeDailyGift(Session s)
+        {
+            GiftState g = State(s);
+            int weekday = (int)DateTime.Now.DayOfWeek;
+            var row = Tables.Row("DailyGift", weekday == 0 ? 7 : weekday);
+            if (row == null || RechargedToday(s) < Tables.Int(row, "Charge")) Refuse(s, NotYet);
+            else if (DailyGift(s).is_get == 1) Refuse(s, Taken);
+            else
+            {
+                g.DailyGiftTaken = Now();
+                HeroesHandlers.GiveAll(s, Heroes(s), HeroesHandlers.Goods(row["Reward"]));
+            }
+            s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_GET_EVERYCHANGEAWARD, DailyGift(s));
         }
     }
 }

@@ -11,7 +11,9 @@ namespace Tests.Heroes
     /// <summary>
     /// The gift window's free activities, each from its tab (GiftPanel's activities, one an
     /// Activity_Gift row): diamond use, the level reward, the recruit hall, the flash sale, free
-    /// energy, the wish well and the level resources, as a player takes them.
+    /// energy, the wish well and the level resources, as a player takes them. And its paid ones,
+    /// shown and refused to a VIP 0 lord who paid nothing: the accumulated pay, the growth fund, the
+    /// daily recharge, the VIP cards and the daily gifts.
     /// </summary>
     public class GiftTests : IDisposable
     {
@@ -223,6 +225,135 @@ namespace Tests.Heroes
             {
                 Assert.Equal(day == today, Shown(week + (day - 1), "selectbg"));
             }
+        }
+
+        [Fact]
+        public void The_accumulated_pay_shows_its_rows_with_nothing_recharged()
+        {
+            OpenTab("Accumulated Pay", "ScrollView");
+            string row = Row(rows, "QuestName", "Recharge 500 diamonds");
+            Assert.Equal("0/500", Text(row + "/Progress"));
+            Assert.Equal("100", Text(row + "/AwardList/0/Num"));
+            Assert.Equal("3", Text(row + "/AwardList/0(Clone)/Num"));
+            Assert.Equal("0/60", Text(Row(rows, "QuestName", "Recharge 60 diamonds") + "/Progress"));
+        }
+
+        [Fact]
+        public void Only_a_paid_order_counts_toward_the_accumulated_pay()
+        {
+            // two orders of the 60 diamonds, one of them paid by the test
+            Lord.LogIn();
+            Lord.State.Orders["unpaid"] = 1;
+            Lord.State.Orders["paid"] = 1;
+            Gifts.Paid["paid"] = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            try
+            {
+                Game.Frames(45);   // the gift window's state is asked at most once in 1.5 s
+                OpenTab("Accumulated Pay", "ScrollView");
+                Assert.True(Game.RunUntil(() => Text(Row(rows, "QuestName", "Recharge 500 diamonds") + "/Progress") == "60/500"));
+                int gold = Role.Gold;
+                Assert.True(Lord.Click(Row(rows, "QuestName", "Recharge 60 diamonds") + "/Btn", () => Role.Gold == gold + 5000, 30f));
+                Assert.True(Game.RunUntil(() => Shown(Row(rows, "QuestName", "Recharge 60 diamonds"), "Finish")));
+            }
+            finally
+            {
+                Lord.State.Orders.Remove("unpaid");
+                Lord.State.Orders.Remove("paid");
+                Gifts.Paid.Clear();
+            }
+        }
+
+        [Fact]
+        public void The_growth_fund_shows_its_price_its_VIP_level_and_its_rows()
+        {
+            OpenTab("Growth Fund", "ScrollView");
+            Assert.Equal("Buy", Text(right + "Bg/BtnBuy/BtnName"));
+            Assert.Equal("500", Text(right + "Bg/Tips1/Cost"));
+            Assert.Equal("VIP 3 needed", Text(right + "Bg/Tips1/Cost/VipTips"));
+            string row = Row(rows, "QuestName", "Reach level 10");
+            Assert.Equal(Lord.Level + "/10", Text(row + "/Progress"));
+            Assert.Equal("500", Text(row + "/AwardList/0/Num"));
+        }
+
+        [Fact]
+        public void The_daily_recharge_shows_each_days_tier_and_rewards_with_nothing_recharged()
+        {
+            OpenTab("Daily Recharge", "RechargePanel");
+            const string panel = right + "RechargePanel/";
+            Assert.Equal("Day 1", Text(panel + "BoxTop/ScrollView/Grid/0/label"));
+            Assert.Equal("Recharge 60 diamonds to take this reward", Text(panel + "Description"));
+            Assert.Equal("1000", Text(panel + "RewardList/0/Num"));
+            Assert.Equal("Recharged: 0", Text(panel + "Tips"));
+            // day 2's tier: 300 diamonds for 5000 gold and a Supply Crate
+            Device.Click(panel + "BoxTop/ScrollView/Grid/1");
+            Assert.Equal("Recharge 300 diamonds to take this reward", Text(panel + "Description"));
+            Assert.Equal("5000", Text(panel + "RewardList/0/Num"));
+            Assert.Equal("1", Text(panel + "RewardList/0(Clone)/Num"));
+        }
+
+        [Fact]
+        public void A_VIP_cards_buy_opens_the_recharges_with_the_card_and_its_order_stays_unpaid()
+        {
+            OpenTab("VIP Cards", "VIPCardPanel");
+            int diamonds = Role.Diamond, orders = Lord.State.Orders.Count;
+            Assert.True(Lord.Click(right + "VIPCardPanel/MonthCard/BuyBtn", () => Game.Window("JL_VIPPanal") != null));
+            const string card = "JL_VIPPanal/BG/ScrollView/Warp/1/VIPChongZhi_2";
+            Assert.Equal("Month Card", Text(card + "/GemNum"));
+            Assert.Equal("$4.99", Text(card + "/RMBNum"));
+            // ordered (Recharge row 4), and the payment stand-in pays nothing
+            Assert.True(Lord.Click(card, () => Lord.State.Orders.Count == orders + 1, 60f));
+            Assert.Equal(4, Lord.State.Orders.Values.Last());
+            Assert.True(Game.RunUntil(() => Game.Window("PopupsPanel") != null && Text("PopupsPanel/Content").Contains("nothing was charged")));
+            Assert.True(Lord.Click("PopupsPanel/MiddleBtn", () => Game.Window("PopupsPanel") == null));
+            Game.Frames(30);
+            Assert.Empty(Gifts.Paid);
+            Assert.Equal(diamonds, Role.Diamond);
+            Assert.Equal(0, Role.VipLevel);
+        }
+
+        [Fact]
+        public void Todays_daily_gift_shows_its_rewards_with_nothing_recharged()
+        {
+            OpenTab("Daily Gifts", "DailyGiftsPanel");
+            const string panel = right + "DailyGiftsPanel";
+            Property today = Config.Instance.GetRow(Config.Table.DailyGift, MonoSingleton<C_GameTimer>.instance.GetTimeWeek());
+            // the state asked on opening: not taken today, the take's button shown
+            Assert.True(Game.RunUntil(() => Shown(panel, "GetBtn") && !Shown(panel, "Finish")));
+            Assert.Equal("Recharged: 0", Text(panel + "/Tips"));
+            Assert.Equal("Recharge " + today.GetProperty<int>(PID.Charge) + " diamonds today to take today's gift", Text(panel + "/Description"));
+            Assert.Equal(today.GetProperty<System.Collections.Generic.List<int[]>>(PID.Reward)[0][1].ToString(), Text(panel + "/RewardList/0/Num"));
+        }
+
+        [Fact]
+        public void Each_paid_reward_is_refused_to_a_VIP_0_lord_who_paid_nothing()
+        {
+            const string notYet = "This reward cannot be taken yet", tabs = gift + "BoxLeft/ScrollView/TabList";
+            OpenTab("Accumulated Pay", "ScrollView");
+            int gold = Role.Gold, diamonds = Role.Diamond;
+            // the accumulated pay's take: the stand-in refuses it
+            Assert.True(Lord.Click(Row(rows, "QuestName", "Recharge 500 diamonds") + "/Btn", () => global::Tests.Home.Home.Tips(notYet) > 0, 30f));
+
+            // the growth fund's buy, refused for the VIP level before its confirmation; its level 5
+            // row asked, the stand-in refuses it unbought
+            Assert.True(Lord.Click(Row(tabs, "TabName", "Growth Fund"), () => Row(rows, "QuestName", "Reach level 5") != null));
+            Assert.True(Lord.Click(right + "Bg/BtnBuy", () => global::Tests.Home.Home.Tips("Your VIP level is too low to buy this") > 0));
+            Assert.Null(Game.Window("PopupsPanel"));
+            Assert.True(Game.RunUntil(() => global::Tests.Home.Home.Tips(notYet) == 0));
+            Assert.True(Lord.Click(Row(rows, "QuestName", "Reach level 5") + "/Btn", () => global::Tests.Home.Home.Tips(notYet) > 0, 30f));
+
+            // the daily recharge offers no take; the daily gift's take is not asked
+            Assert.True(Lord.Click(Row(tabs, "TabName", "Daily Recharge"), () => Shown(right, "RechargePanel")));
+            Assert.False(Shown(right + "RechargePanel", "GetBtn"));
+            Assert.True(Lord.Click(Row(tabs, "TabName", "Daily Gifts"), () => Shown(right + "DailyGiftsPanel", "GetBtn")));
+            Device.Click(right + "DailyGiftsPanel/GetBtn");
+            Game.Frames(30);
+            Assert.True(Shown(right + "DailyGiftsPanel", "GetBtn"));
+            Assert.Equal(gold, Role.Gold);
+            Assert.Equal(diamonds, Role.Diamond);
+            Assert.Empty(Gifts.AccuPayTaken);
+            Assert.False(Gifts.FundBought);
+            Assert.Empty(Gifts.FundTaken);
+            Assert.Equal(0, Gifts.DailyGiftTaken);
         }
     }
 }

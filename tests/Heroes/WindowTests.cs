@@ -400,18 +400,18 @@ namespace Tests.Heroes
             const string list = "BG/ScrollView/Warp";
             var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             int diamonds = lord.Diamond;
-            int vipExp = lord.VipLevelEXP;
+            int vipExp = lord.VipLevelEXP, orders = Lord.State.Orders.Count;
             Assert.True(Lord.Click("MainPanel/TopFunctionModel/VipBtn", () => Game.Window("JL_VIPPanal") != null));
 
             string pack = "JL_VIPPanal/" + list + "/0/VIPChongZhi_1";
             Assert.Equal("60 Diamonds", Text(pack + "/GemNum"));
             Assert.Equal("$0.99", Text(pack + "/RMBNum"));
-            Assert.True(Lord.Click(pack, () => Lord.State.Orders.Count == 1, 60f));
+            Assert.True(Lord.Click(pack, () => Lord.State.Orders.Count == orders + 1, 60f));
             // no payment service here: the order ends in a popup saying so
             Assert.True(Game.RunUntil(() => Game.Window("PopupsPanel") != null && Text("PopupsPanel/Content").Contains("nothing was charged")));
             Assert.True(Lord.Click("PopupsPanel/MiddleBtn", () => Game.Window("PopupsPanel") == null));
             Game.Frames(100);
-            Assert.Equal(1, Lord.State.Orders.Values.Single());
+            Assert.Equal(1, Lord.State.Orders.Values.Last());
             Assert.Equal(diamonds, lord.Diamond);
             Assert.Equal(vipExp, lord.VipLevelEXP);
             Assert.Equal(0, lord.VipLevel);
