@@ -23,6 +23,7 @@ namespace Tests.Battle
             Assert.True(NoSingleton<BeRaceData>.Instance().InitDataFromNewGuide(fight));
             BeMain main = new BeMain();
             main.Initialize(seed);
+            BeMain.GuideFightID = 0;   // no story window here: no guide line stays pending for a fight after it
             return main;
         }
 

@@ -37,12 +37,15 @@ namespace Tests.Battle
             GeMain main = JL_FightScene.instance.GetGeMain;
             if (guideName != null)
             {
+                // its story line, shown as the fight starts, tapped before the first lane can begin
+                Assert.True(Game.RunUntil(() => TheLine() != null));
+                Assert.True(Device.Click(Line));
                 // the drummers' battle skill: its target button gives the battle a command
                 Assert.True(Game.RunUntil(() => Device.Find("FightPanel/Container/BottomLayer/InfantryTargetBtn") != null));
                 Assert.True(Device.Click("FightPanel/Container/BottomLayer/InfantryTargetBtn"));
                 Assert.Contains(main.CommandList, command => command.cmdType == BeCommandType.BattileSkill && command.BattleIndex == 0);
             }
-            Assert.True(Game.RunUntil(() => main.GameIsOver, 60f));
+            Assert.True(RunTheFight(main));
             Assert.True(Game.RunUntil(() => Game.Window("FightResultPanel") != null, 30f));
             return main;
         }
@@ -79,6 +82,29 @@ namespace Tests.Battle
             Assert.Equal(RaceType.TeacherFight, NoSingleton<BeRaceData>.Instance().Race_Type);
             Assert.Contains(main.m_akCampMy[0].UnitList.Cast<BeUnit>(), unit => unit != null && unit.IsWuJiang && unit.TypeID == 11);
             return main;
+        }
+
+        const string Line = "JL_StroyPanel/Stroy/Mask";
+
+        /// <summary>The guide fight's story line if one shows (its speaker and text under it), else null.</summary>
+        static Transform TheLine()
+        {
+            GameObject panel = Game.Window("JL_StroyPanel");
+            Transform line = panel == null ? null : panel.transform.Find("Stroy");
+            return line != null && line.gameObject.activeSelf ? line : null;
+        }
+
+        /// <summary>The fight run to its end, each story line tapped as it shows; whether it ended.</summary>
+        static bool RunTheFight(GeMain main)
+        {
+            return Game.RunUntil(() =>
+            {
+                if (TheLine() != null)
+                {
+                    Assert.True(Device.Click(Line));
+                }
+                return main.GameIsOver;
+            }, 60f);
         }
 
         /// <summary>Back to the main scene by the result window's confirm button after a win.</summary>
@@ -306,9 +332,14 @@ namespace Tests.Battle
             global::Tests.Home.Home.BackToMain();
         }
 
-        /// <summary>The guide list (TeacherFightGuide): the result shows without a server reply, then the list opens again.</summary>
+        /// <summary>
+        /// The guide list's first fight (TeacherFightGuide, its Fight_Guide rows numbered apart from a guide
+        /// level's): each story line shows at its round and lane with its speaker, the fight goes on
+        /// without a blow until the line is tapped; the result shows without a server reply, then the
+        /// list opens again.
+        /// </summary>
         [Fact]
-        public void ATutorialFightChosenFromTheFormationsGuideListEndsInItsResultAndTheListAgain()
+        public void ATutorialFightFromTheFormationsGuideListWaitsOnEachStoryLineUntilTappedAndEndsInItsResult()
         {
             global::Tests.Home.Home.LogIn();
             global::Tests.Union.Player.FirstPage();
@@ -317,12 +348,107 @@ namespace Tests.Battle
             Assert.True(Device.Click("GuideFightPanel/ScrollView/warp/Item"));
             Assert.True(Game.RunUntil(() => Game.Window("FightPanel") != null, 30f));
             GeMain main = JL_FightScene.instance.GetGeMain;
-            Assert.Equal(100001, BeMain.GuideFightID);   // the guide list's prompts are numbered apart from a guide level's
-            Assert.True(Game.RunUntil(() => main.GameIsOver, 60f));
+            Assert.True(Game.RunUntil(() => TheLine() != null));
+            Assert.Equal(1, main.RoundGameNum);   // the infantry's line, before the first blow
+            Assert.Equal("Captain", TheLine().Find("Name").GetComponent<UILabel>().text);
+            Assert.Equal(Config.Instance.GetTextById(56002), TheLine().Find("Label").GetComponent<UILabel>().text);
+            TheLaneWaits(main);
+            TapTheLine(main, 0);
+            Assert.True(Game.RunUntil(() => TheLine() != null, 60f));
+            Assert.Equal(2, main.RoundGameNum);   // the bowmen's, at its round: their lane of round 1 went on
+            Assert.Equal(Config.Instance.GetTextById(56004), TheLine().Find("Label").GetComponent<UILabel>().text);
+            TheLaneWaits(main);
+            TapTheLine(main, 1);
+            Assert.True(RunTheFight(main));
             Assert.True(Game.RunUntil(() => Game.Window("FightResultPanel") != null, 30f));
             LeaveTheFight();
             Assert.True(Game.RunUntil(() => Game.Window("GuideFightPanel") != null));
             Assert.True(Device.Click("GuideFightPanel/CloseBtn"));
+        }
+
+        /// <summary>Frames go on while a line shows, and no lane begins nor any team loses hp.</summary>
+        static void TheLaneWaits(GeMain main)
+        {
+            float[] hp = TeamsHp(main);
+            int[] lanes = LanesBegun(main);
+            int frame = main.FrameCount;
+            Assert.True(Game.RunUntil(() => main.FrameCount > frame + 60));
+            Assert.Equal(hp, TeamsHp(main));
+            Assert.Equal(lanes, LanesBegun(main));
+            Assert.NotNull(TheLine());
+        }
+
+        /// <summary>The line tapped away: the lane that waited on it (0 infantry, 1 bowmen, 2 cavalry) begins, and no other.</summary>
+        static void TapTheLine(GeMain main, int lane)
+        {
+            int[] lanes = LanesBegun(main);
+            Assert.True(Device.Click(Line));
+            Assert.Null(TheLine());
+            lanes[lane]++;
+            Assert.True(Game.RunUntil(() => LanesBegun(main)[lane] == lanes[lane]));
+            Assert.Equal(lanes, LanesBegun(main));
+        }
+
+        static int[] LanesBegun(GeMain main)
+        {
+            return new[] { main.BuBingRoundNum, main.BowManRoundNum, main.CavalryRoundNum };
+        }
+
+        static float[] TeamsHp(GeMain main)
+        {
+            return Enumerable.Range(0, 3).SelectMany(i => new[] { main.m_akCampMy[i].GetTeamCurHp(), main.m_akCampEnemy[i].GetTeamCurHp() }).ToArray();
+        }
+
+        /// <summary>
+        /// The bowmen's line marked End lets the cavalry of its round begin at once, though the row
+        /// it leads to is that cavalry's line; unmarked, the cavalry waits on it. (The guide list's
+        /// first fight with these rows in place of its own.)
+        /// </summary>
+        [Fact]
+        public void ABowmensLineMarkedEndLetsTheCavalryOfItsRoundBeginWithoutItsLine()
+        {
+            global::Tests.Home.Home.LogIn();
+            Dictionary<int, Property> rows = Config.Instance.GetTable(Config.Table.Fight_Guide);
+            var shipped = new Dictionary<int, Property>(rows);
+            rows[100001] = GuideRow(1, 2, 100002, 0, 56004);
+            rows[100002] = GuideRow(1, 3, 100003, 0, 56003);
+            rows[100003] = GuideRow(2, 2, 100004, 1, 56004);
+            rows[100004] = GuideRow(2, 3, 0, 0, 56002);
+            try
+            {
+                OpenTheGuideList();
+                Assert.True(Device.Click("GuideFightPanel/ScrollView/warp/Item"));
+                Assert.True(Game.RunUntil(() => Game.Window("FightPanel") != null, 30f));
+                GeMain main = JL_FightScene.instance.GetGeMain;
+                var seen = new List<string>();
+                Assert.True(Game.RunUntil(() =>
+                {
+                    if (TheLine() != null)
+                    {
+                        seen.Add(main.RoundGameNum + " " + TheLine().Find("Label").GetComponent<UILabel>().text);
+                        Assert.True(Device.Click(Line));
+                    }
+                    return main.GameIsOver;
+                }, 60f));
+                Assert.True(main.RoundGameNum > 2);
+                Assert.Equal(new[] { 56004, 56003, 56004 }.Select((id, i) => (i < 2 ? 1 : 2) + " " + Config.Instance.GetTextById(id)), seen);
+                LeaveTheFight();
+                Assert.True(Game.RunUntil(() => Game.Window("GuideFightPanel") != null));
+                Assert.True(Device.Click("GuideFightPanel/CloseBtn"));
+            }
+            finally
+            {
+                rows.Clear();
+                foreach (var row in shipped)
+                {
+                    rows.Add(row.Key, row.Value);
+                }
+            }
+        }
+
+        static Property GuideRow(int round, int lane, int next, int end, int word)
+        {
+            return new Property(new Dictionary<PID, string> { { PID.Rounds, round.ToString() }, { PID.Array, lane.ToString() }, { PID.Next, next.ToString() }, { PID.End, end.ToString() }, { PID.NPCName, "56001" }, { PID.Word, word.ToString() } });
         }
 
         const string DrumsButton = "FightPanel/Container/BottomLayer/InfantryTargetBtn";
@@ -339,7 +465,7 @@ namespace Tests.Battle
 
         static void EndTheDrums(GeMain main)
         {
-            Assert.True(Game.RunUntil(() => main.GameIsOver, 60f));
+            Assert.True(RunTheFight(main));
             LeaveTheFight();
             Assert.True(Game.RunUntil(() => Game.Window("GuideFightPanel") != null));
             Assert.True(Device.Click("GuideFightPanel/CloseBtn"));
