@@ -56,6 +56,7 @@ namespace Start
             go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
             go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
             go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+            if (UICamera.onClick != null) UICamera.onClick(go);
             return true;
         }
 

@@ -18,34 +18,46 @@ public class JL_StroyPanel : UIWin
         Stroy = transform.Find("Stroy").gameObject;
         NameLabel = transform.Find("Stroy/Name").GetComponent<UILabel>();
         StroyLabel = transform.Find("Stroy/Label").GetComponent<UILabel>();
-        UIEventListener.Get(transform.Find("Stroy/Mask").gameObject).onClick = (go) =>
+        UIEventListener.Get(transform.Find("Stroy/Mask").gameObject).onClick = Tap;
+    }
+
+    /// <summary>
+    /// A tap while the line shows (its mask covers the screen, so a tap anywhere lands on it) hides
+    /// the line and lets the waiting lane begin.
+    /// </summary>
+    void Tap(GameObject go)
+    {
+        if (!Stroy.activeSelf)
         {
-            Stroy.SetActive(false);
-            if (Array == 3)
-            {
-                CSystemEventManager.Trigger(ESystemEventType.FightCavalryBegin);
-            }
-            else if (Array == 2)
-            {
-                CSystemEventManager.Trigger(ESystemEventType.FightBowmanFightBegin);
-            }
-            else
-            {
-                CSystemEventManager.Trigger(ESystemEventType.FightInfantryBegin);
-            }
-        };
+            return;
+        }
+        Stroy.SetActive(false);
+        if (Array == 3)
+        {
+            CSystemEventManager.Trigger(ESystemEventType.FightCavalryBegin);
+        }
+        else if (Array == 2)
+        {
+            CSystemEventManager.Trigger(ESystemEventType.FightBowmanFightBegin);
+        }
+        else
+        {
+            CSystemEventManager.Trigger(ESystemEventType.FightInfantryBegin);
+        }
     }
 
     protected override void OnOpen(params object[] args)
     {
         base.OnOpen(args);
         Stroy.SetActive(false);
+        UICamera.onClick += Tap;
         CSystemEventManager.AddEventListener<Property, int>(ESystemEventType.AddFightStroyPrefab, AddFightStroyPrefab);
     }
 
     protected override void OnClose()
     {
         base.OnClose();
+        UICamera.onClick -= Tap;
         CSystemEventManager.RemoveEventListener<Property, int>(ESystemEventType.AddFightStroyPrefab, AddFightStroyPrefab);
         // the lines the fight did not reach end with it: no later fight waits on one
         Race.BeMain.GuideFightID = 0;

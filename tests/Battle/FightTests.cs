@@ -37,12 +37,12 @@ namespace Tests.Battle
             GeMain main = JL_FightScene.instance.GetGeMain;
             if (guideName != null)
             {
-                // its story line, shown as the fight starts, tapped before the first lane can begin
+                // its story line, shown as the fight starts; its mask covers the screen, so the tap on the
+                // drummers' battle skill button (which gives the battle a command) lands on it too
                 Assert.True(Game.RunUntil(() => TheLine() != null));
-                Assert.True(Device.Click(Line));
-                // the drummers' battle skill: its target button gives the battle a command
                 Assert.True(Game.RunUntil(() => Device.Find("FightPanel/Container/BottomLayer/InfantryTargetBtn") != null));
                 Assert.True(Device.Click("FightPanel/Container/BottomLayer/InfantryTargetBtn"));
+                Assert.Null(TheLine());
                 Assert.Contains(main.CommandList, command => command.cmdType == BeCommandType.BattileSkill && command.BattleIndex == 0);
             }
             Assert.True(RunTheFight(main));

@@ -11,6 +11,11 @@ public class UICamera : MonoBehaviour
     /// <summary>The object under the touch when an event is sent (set by whoever delivers it).</summary>
     public static GameObject hoveredObject;
 
+    public delegate void VoidDelegate(GameObject go);
+
+    /// <summary>Called for every click, whatever object it lands on (set by whoever delivers it).</summary>
+    public static VoidDelegate onClick;
+
     public bool useMouse = true;
     public bool useTouch = true;
 
