@@ -6,6 +6,7 @@
 // Recharge rows of Type 1 and 2, ordered from the VIP window as the other recharges are.)
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using HeroEraProto;
 using cmd;
 
@@ -59,7 +60,7 @@ namespace GameServer
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_WISHPOOL_INFO, WishInfo);
             r.On<Wishpool_Award>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_SURE_WISHPOOL, Wish);
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_WISHPOOL_GET, TakeWish);
-            r.On<ReqFetchTotalRecharge>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_FETCH_TOTAL_RECHARGE, (s, req) => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_FETCH_TOTAL_RECHARGE, new RetFetchTotalRecharge { fetch_num = req.reward_id, ret_code = Reward(s, "Activity_AccuPay", req.reward_id, Sum(RechargeDays(s).Values), State(s).AccuPayTaken) }));
+            r.On<ReqFetchTotalRecharge>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_FETCH_TOTAL_RECHARGE, (s, req) => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_FETCH_TOTAL_RECHARGE, new RetFetchTotalRecharge { fetch_num = req.reward_id, ret_code = Reward(s, "Activity_AccuPay", req.reward_id, RechargeDays(s).Values.Sum(), State(s).AccuPayTaken) }));
             r.On<ReqFetchDiamondInvestActive>(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_FECTH_DIAMONDAWARD, (s, req) => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_FECTH_DIAMONDAWARD, new RetFetchDiamondInvestActive { fetch_num = req.reward_id, ret_code = Reward(s, "Activity_GrowthFund", req.reward_id, State(s).FundBought ? s.Player.Level : 0, State(s).FundTaken) }));
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_BUY_DIAMONDAWARD, BuyFund);
             r.On(Activity, (ushort)CmdMainType.ROOTSYSTEM_CS_DAYS_RECHARGE_INFO, s => s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_DAYS_RECHARGE_INFO, DailyCharge(s)));
@@ -76,11 +77,6 @@ namespace GameServer
         static HeroesState Heroes(Session s)
         {
             return s.Player.State<HeroesState>();
-        }
-
-        static int Now()
-        {
-            return (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         }
 
         static DateTime Local(int seconds)
@@ -120,15 +116,6 @@ namespace GameServer
             return 0;
         }
 
-        static bool Holds(Session s, int heroId)
-        {
-            foreach (ScSingleHero hero in Heroes(s).Heroes.Values)
-            {
-                if (hero.hero_id == heroId) return true;
-            }
-            return false;
-        }
-
         /// <summary>The Recruit row after the given one (0: before the first), going round the table, whose general the role does not hold; the given one (else the first) when none.</summary>
         static int NextRecruit(Session s, int after)
         {
@@ -137,7 +124,7 @@ namespace GameServer
             for (int i = 1; i <= ids.Count; i++)
             {
                 int id = ids[(start + i + ids.Count) % ids.Count];
-                if (!Holds(s, Tables.Int(Tables.Row("Recruit", id), "HeroId"))) return id;
+                if (!Heroes(s).Holds(Tables.Int(Tables.Row("Recruit", id), "HeroId"))) return id;
             }
             return after == 0 && ids.Count > 0 ? ids[0] : after;
         }
@@ -175,7 +162,7 @@ namespace GameServer
             GiftState g = State(s);
             Creruit_Info ret = RecruitInfo(s);
             var row = Tables.Row("Recruit", g.RecruitRow);
-            if (ret.record != 0 || Holds(s, ret.hero_id) || !UnionHandlers.PayDiamonds(s, Heroes(s), HeroesHandlers.Price(240, 0)))
+            if (ret.record != 0 || Heroes(s).Holds(ret.hero_id) || !UnionHandlers.PayDiamonds(s, Heroes(s), HeroesHandlers.Price(240, 0)))
             {
                 ret = new Creruit_Info { record = 1 };
             }
@@ -215,7 +202,7 @@ namespace GameServer
             var row = Tables.Row("Activity_Gift", FreeEnergy);
             if (row != null && EnergyDue(row, g.EnergyTaken))
             {
-                g.EnergyTaken = Now();
+                g.EnergyTaken = HeroesHandlers.Now();
                 HeroesHandlers.GiveAll(s, Heroes(s), HeroesHandlers.Goods(row["Reward"]));
             }
             else Refuse(s, NoEnergy);
@@ -251,7 +238,7 @@ namespace GameServer
             }
             g.Wishes.Clear();
             g.Wishes.AddRange(req.award_list);
-            g.WishMade = Now();
+            g.WishMade = HeroesHandlers.Now();
             s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_SURE_WISHPOOL_RETURN, new Wishpool_Sure_return { sure_time = g.WishMade, award_time = g.WishTaken });
         }
 
@@ -270,15 +257,8 @@ namespace GameServer
                 HeroesHandlers.Give(s, Heroes(s), Tables.Int(row, "ItemId"), Tables.Int(row, "Num"));
             }
             g.Wishes.Clear();
-            g.WishTaken = Now();
+            g.WishTaken = HeroesHandlers.Now();
             s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_WISHPOOL_GET_RETURN, new Wishpool_Get_return { sure_time = g.WishMade, award_time = g.WishTaken });
-        }
-
-        static int Sum(IEnumerable<int> values)
-        {
-            int sum = 0;
-            foreach (int value in values) sum += value;
-            return sum;
         }
 
         /// <summary>The diamonds the role recharged (each paid order's Recharge row Quantity), by the local day they were paid on, the earliest first.</summary>
@@ -349,18 +329,17 @@ namespace GameServer
         static void TakeDailyCharge(Session s, Days_Award_Req req)
         {
             List<int> days = DailyCharge(s).nstate;
+            int state = req.days_get >= 1 && req.days_get <= days.Count ? days[req.days_get - 1] : 0;
             var ret = new Days_Award_Ret { days_get = req.days_get, ret_code = NotYet };
-            if (req.days_get >= 1 && req.days_get <= days.Count && days[req.days_get - 1] == 2) ret.ret_code = Taken;
-            else if (req.days_get >= 1 && req.days_get <= days.Count && days[req.days_get - 1] == 1)
+            if (state == 2) ret.ret_code = Taken;
+            else if (state == 1)
             {
                 var tier = Tables.Row("DailyCharge", req.days_get);
                 State(s).DailyChargeTaken.Add(req.days_get);
                 HeroesHandlers.GiveAll(s, Heroes(s), HeroesHandlers.Goods(tier["Reward"]));
                 string[] favor = tier["HeroFavor"].Split(',');
                 var hotel = s.Player.State<UnionHandlers.Hotel>();
-                int love;
-                hotel.Love.TryGetValue(int.Parse(favor[0]), out love);
-                hotel.Love[int.Parse(favor[0])] = love + int.Parse(favor[1]);
+                hotel.Love[int.Parse(favor[0])] = UnionHandlers.Of(hotel.Love, int.Parse(favor[0])) + int.Parse(favor[1]);
                 ret.ret_code = 0;
             }
             s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_REQ_DAYS, ret);
@@ -379,7 +358,7 @@ namespace GameServer
         /// </summary>
         static void PaidInfo(Session s)
         {
-            var pay = new RetTotalRechargeInfo { total_charge_num = Sum(RechargeDays(s).Values) };
+            var pay = new RetTotalRechargeInfo { total_charge_num = RechargeDays(s).Values.Sum() };
             pay.fetch_num.AddRange(State(s).AccuPayTaken);
             s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_TOTAL_RECHARGE_INFO, pay);
             s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_DIAMONDAWARD_INFO, Fund(s));
@@ -400,7 +379,7 @@ namespace GameServer
             else if (DailyGift(s).is_get == 1) Refuse(s, Taken);
             else
             {
-                g.DailyGiftTaken = Now();
+                g.DailyGiftTaken = HeroesHandlers.Now();
                 HeroesHandlers.GiveAll(s, Heroes(s), HeroesHandlers.Goods(row["Reward"]));
             }
             s.Reply(Activity, (ushort)CmdMainType.ROOTSYSTEM_SC_GET_EVERYCHANGEAWARD, DailyGift(s));

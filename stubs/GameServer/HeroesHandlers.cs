@@ -133,6 +133,16 @@ namespace GameServer
                 Research[type] = new Research_Camp_OneData { ntype = type, nlev = 0, ntime = 0 };
             }
         }
+
+        /// <summary>Whether the role holds a general of that id.</summary>
+        public bool Holds(int heroId)
+        {
+            foreach (ScSingleHero hero in Heroes.Values)
+            {
+                if (hero.hero_id == heroId) return true;
+            }
+            return false;
+        }
     }
 
     public static class HeroesHandlers
@@ -229,7 +239,7 @@ namespace GameServer
             return s.Player.State<HeroesState>();
         }
 
-        static int Now()
+        public static int Now()
         {
             return (int)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
         }

@@ -81,7 +81,7 @@ namespace GameServer
         }
 
         /// <summary>The lines sent to the King statue's bullet screen, the last twenty kept.</summary>
-        static readonly List<SendDanMuRetMsg> bullets = new List<SendDanMuRetMsg> { new SendDanMuRetMsg { league_name = "Ann", msg_content = "Long live the king!", ntime = Now() } };
+        static readonly List<SendDanMuRetMsg> bullets = new List<SendDanMuRetMsg> { new SendDanMuRetMsg { league_name = "Ann", msg_content = "Long live the king!", ntime = HeroesHandlers.Now() } };
 
         /// <summary>Sessions that have had what the server sends on entering the game.</summary>
         static readonly ConditionalWeakTable<Session, object> welcomed = new ConditionalWeakTable<Session, object>();
@@ -157,14 +157,9 @@ namespace GameServer
             s.Reply(MainSystem, (ushort)CmdMainType.ROOTSYSTEM_SC_MAIN_NOTICESHARESUCCSE, new NoticeShareCountMsg { share_count = State(s).Shares });
         }
 
-        static int Now()
-        {
-            return (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-        }
-
         static MailSystem NewMail(int id, string title, string content, int goods, int num)
         {
-            var mail = new MailSystem { mail_id = id, title = title, content = content, create_time = Now() };
+            var mail = new MailSystem { mail_id = id, title = title, content = content, create_time = HeroesHandlers.Now() };
             if (goods != 0)
             {
                 mail.mail_attach.Add(new MailAttach { goods_id = goods, goods_num = num });
@@ -291,7 +286,7 @@ namespace GameServer
 
         static ChatMsgStoC ChatLine(Role role, string text)
         {
-            return new ChatMsgStoC { nChannel = (int)ChatChannel.CHAT_CHANNEL_WORLD, uidSender = role.Id, szSender = role.Name, szContent = text, sender_lev = role.Level, sender_icon = role.Icon, ntime = Now() };
+            return new ChatMsgStoC { nChannel = (int)ChatChannel.CHAT_CHANNEL_WORLD, uidSender = role.Id, szSender = role.Name, szContent = text, sender_lev = role.Level, sender_icon = role.Icon, ntime = HeroesHandlers.Now() };
         }
 
         /// <summary>
@@ -305,7 +300,7 @@ namespace GameServer
                 return;
             }
             Welcome(s);
-            var line = new ChatMsgStoC { nChannel = req.nChannel, uidSender = s.Player.Id, szSender = s.Player.Name, szContent = req.szContent, sender_lev = s.Player.Level, sender_icon = s.Player.Icon, ntime = Now() };
+            var line = new ChatMsgStoC { nChannel = req.nChannel, uidSender = s.Player.Id, szSender = s.Player.Name, szContent = req.szContent, sender_lev = s.Player.Level, sender_icon = s.Player.Icon, ntime = HeroesHandlers.Now() };
             if (req.nChannel != (int)ChatChannel.CHAT_CHANNEL_PRIVATE)
             {
                 s.Reply(Chat, (ushort)CmdMainType.ROOTLOGIN_CS_MAIN_USERLOGIN, line);
@@ -769,13 +764,13 @@ namespace GameServer
         static MysteryFruitMsg Plant(int minutesAgo = 0)
         {
             var kinds = new List<int>(Tables.Ids("FruitList"));
-            return new MysteryFruitMsg { fruit_type = kinds.Count > 0 ? kinds[0] : 1, fruit_quality = 1, nstart_time = Now() - minutesAgo * 60 };
+            return new MysteryFruitMsg { fruit_type = kinds.Count > 0 ? kinds[0] : 1, fruit_quality = 1, nstart_time = HeroesHandlers.Now() - minutesAgo * 60 };
         }
 
         /// <summary>Minutes a fruit has grown: since its planting, and CatalysisAddTime more for each catalysis.</summary>
         static int Grown(MysteryFruitMsg fruit)
         {
-            return (Now() - fruit.nstart_time) / 60 + fruit.catalytic_num * Tables.Int(Tables.Row("MysteryTreeConfig", 1), "CatalysisAddTime");
+            return (HeroesHandlers.Now() - fruit.nstart_time) / 60 + fruit.catalytic_num * Tables.Int(Tables.Row("MysteryTreeConfig", 1), "CatalysisAddTime");
         }
 
         /// <summary>A fruit's MysteryTree row: of the kind it was changed to (fruit_type_league), else of the kind planted, at its quality.</summary>
@@ -989,7 +984,7 @@ namespace GameServer
                 {
                     state.Fruits[req.fruit_id - 1] = Plant();
                     state.Picks++;
-                    state.TreeRecord.Add(new GrowRecord { action_id = (int)MysTreeType.TREE_PICKFRUIT, ntime = Now(), ntype = fruit.fruit_type, l_value = reward });
+                    state.TreeRecord.Add(new GrowRecord { action_id = (int)MysTreeType.TREE_PICKFRUIT, ntime = HeroesHandlers.Now(), ntype = fruit.fruit_type, l_value = reward });
                 }
             }
             var ret = new PickMysteryTreeFruitRetMsg { pick_num = state.Picks };
@@ -1155,7 +1150,7 @@ namespace GameServer
         static void SendBullet(Session s, SendDanMuMsg req)
         {
             if (s.Player == null) return;
-            var line = new SendDanMuRetMsg { league_name = s.Player.Name, msg_content = req.msg_content, ntime = Now() };
+            var line = new SendDanMuRetMsg { league_name = s.Player.Name, msg_content = req.msg_content, ntime = HeroesHandlers.Now() };
             lock (bullets)
             {
                 bullets.Add(line);

@@ -99,8 +99,7 @@ namespace GameServer
             {
                 int heroId;
                 lock (random) heroId = pool[random.Next(pool.Count)];
-                bool held = false;
-                foreach (ScSingleHero hero in st.Heroes.Values) held |= hero.hero_id == heroId;
+                bool held = st.Holds(heroId);
                 ret.items.Add(new LotteryItemProp { item_id = heroId, num = 1, is_fenjie = held });
                 if (held)
                 {
@@ -128,8 +127,7 @@ namespace GameServer
         {
             HeroesState st = s.Player.State<HeroesState>();
             var row = Tables.Row("exchange", req.item_id);
-            bool held = false;
-            foreach (ScSingleHero hero in st.Heroes.Values) held |= hero.hero_id == req.item_id;
+            bool held = st.Holds(req.item_id);
             bool done = row != null && !held && s.Player.Level >= Tables.Int(row, "Level_Limit") && HeroesHandlers.Pay(s, st, row, 1);
             if (done) HeroesHandlers.Give(s, st, req.item_id, 1);
             s.Reply(MainSystem, (ushort)SCPackMSG_SYSTEM_SUB.ROOTSYSTEM_SC_QUEST_CHANGE_HERO_RET, new RequstChangeHeroRet { is_succuss = done ? 1 : 3012 });

@@ -2670,7 +2670,7 @@ namespace GameServer
             public readonly Dictionary<int, int> TasksDone = new Dictionary<int, int>();
         }
 
-        static int Of(Dictionary<int, int> counts, int id)
+        public static int Of(Dictionary<int, int> counts, int id)
         {
             int n;
             return counts.TryGetValue(id, out n) ? n : 0;
@@ -2816,8 +2816,7 @@ namespace GameServer
             Hotel hotel = s.Player.State<Hotel>();
             HeroesState st = s.Player.State<HeroesState>();
             var row = Tables.Row("Hotel_General", req.hero_id);
-            foreach (ScSingleHero hero in st.Heroes.Values) if (hero.hero_id == req.hero_id) return;
-            if (row == null || Of(hotel.Love, req.hero_id) < Tables.Int(row, "Favor_Max") || s.Player.MapId <= Tables.Int(row, "Wildmap") || !HeroesHandlers.Pay(s, st, row, 1)) return;
+            if (row == null || st.Holds(req.hero_id) || Of(hotel.Love, req.hero_id) < Tables.Int(row, "Favor_Max") || s.Player.MapId <= Tables.Int(row, "Wildmap") || !HeroesHandlers.Pay(s, st, row, 1)) return;
             HeroesHandlers.Give(s, st, req.hero_id, 1);
         }
         #endregion
