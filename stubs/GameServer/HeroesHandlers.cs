@@ -1085,7 +1085,8 @@ namespace GameServer
                 return;
             }
             int win = Random.Shared.Next(Tables.Int(row, "LeastNum"), 2 * Tables.Int(row, "MeNum") + 1);
-            st.Diamond += win - Tables.Int(row, "MeNum");
+            st.Diamond -= Tables.Int(row, "MeNum");   // the price taken (diamonds used), then the win given
+            st.Diamond += win;
             st.SlotSpins++;
             SendCurrencies(s, st);
             lock (slotWins)

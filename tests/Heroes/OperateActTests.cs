@@ -94,12 +94,13 @@ namespace Tests.Heroes
             Assert.Equal("20", Text(Slots + "label_1"));
             Assert.Equal("Topped up: 0", Text(Slots + "Num"));
             Game.Frames(300);   // (the recent wins, asked as the tab opened, come back before the spin)
-            int diamonds = lord.Diamond;
+            int diamonds = lord.Diamond, used = Lord.State.DiamondsUsed;
             Assert.True(Lord.Click(Slots + "StartBtn", () => Lord.State.SlotSpins == 1 && Row(Slots + "WarpScrollView/Warp", "Name", "Ardan") != null, 60f));
             int won = slots.LuckySlotNum;
             Assert.InRange(won, 20, 100);
             Assert.Equal(won.ToString(), Text(Row(Slots + "WarpScrollView/Warp", "Name", "Ardan") + "/label"));
             Assert.True(Game.RunUntil(() => lord.Diamond == diamonds - 50 + won, 30f));
+            Assert.Equal(used + 50, Lord.State.DiamondsUsed);   // the price counts as diamonds used, whatever the win
 
             // row 2 needs 100 topped up: refused with its tip, nothing spun nor paid
             Assert.True(Game.RunUntil(() => Text(Slots + "label_0") == "100"));
