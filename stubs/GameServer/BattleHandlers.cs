@@ -34,7 +34,7 @@ namespace GameServer
         }
 
         /// <summary>A player's levels: the ones passed and the fights left on each.</summary>
-        public class LevelState
+        public class LevelState : Daily
         {
             public readonly HashSet<int> Passed = new HashSet<int>();
             public readonly Dictionary<int, int> Remain = new Dictionary<int, int>();
@@ -55,6 +55,13 @@ namespace GameServer
             {
                 int times;
                 return Bought.TryGetValue(level, out times) ? times : 0;
+            }
+
+            /// <summary>A new day: each level's day of fights, and its buys, anew.</summary>
+            protected override void Renew()
+            {
+                Remain.Clear();
+                Bought.Clear();
             }
         }
 

@@ -8,7 +8,7 @@ using cmd;
 namespace GameServer
 {
     /// <summary>A player's soldiers, training, bag, research, sign-in days and currencies.</summary>
-    public class HeroesState
+    public class HeroesState : Daily
     {
         public int Gold = 20000;
         /// <summary>The role's diamonds; each take of them counts in DiamondsUsed (the gift window's diamond use).</summary>
@@ -142,6 +142,18 @@ namespace GameServer
                 if (hero.hero_id == heroId) return true;
             }
             return false;
+        }
+
+        /// <summary>A new day: today's seven-day login reward, tasks, their points and boxes, and instant finishes anew.</summary>
+        protected override void Renew()
+        {
+            SevenDayFetchedToday = false;
+            foreach (TaskInfoProp task in TodayTasks.Values)
+            {
+                task.cur_num = 0;
+                task.task_state = 1;
+            }
+            TaskPoints = BoxesOpened = ImmediatelyNum = 0;
         }
     }
 

@@ -42,7 +42,7 @@ namespace GameServer
         }
 
         /// <summary>One player's mail, friends and guide progress.</summary>
-        public class HomeState
+        public class HomeState : Daily
         {
             public readonly List<MailSystem> Mails = new List<MailSystem>();
             public readonly List<int> Friends = new List<int>();
@@ -77,6 +77,16 @@ namespace GameServer
             {
                 Mails.Add(NewMail(1, "Welcome", "Welcome, my lord. A gift for your first steps.", 700005, 1000));
                 Mails.Add(NewMail(2, "Notice", "The city gates open at dawn.", 0, 0));
+            }
+
+            /// <summary>A new day: the friends' gifts given and collected, and the tree's uses, picks and buys, anew.</summary>
+            protected override void Renew()
+            {
+                Presented.Clear();
+                Fetched.Clear();
+                Picks = 0;
+                TreeUsed.Clear();
+                TreeBought.Clear();
             }
         }
 

@@ -17,10 +17,16 @@ namespace GameServer
         /// <summary>How many recent recruits the window lists.</summary>
         const int RecordsKept = 20;
 
-        /// <summary>A player's day of its last free diamond draw.</summary>
-        public class RecruitState
+        /// <summary>Whether a player's free diamond draw of the day was drawn.</summary>
+        public class RecruitState : Daily
         {
-            public int FreeDrawDay = -1;
+            public bool FreeDrawn;
+
+            /// <summary>A new day: its free draw anew.</summary>
+            protected override void Renew()
+            {
+                FreeDrawn = false;
+            }
         }
 
         /// <summary>Every role's recent recruits, newest last.</summary>
@@ -35,11 +41,6 @@ namespace GameServer
             r.On<RequstChangeHero>(MainSystem, (ushort)SCPackMSG_SYSTEM_SUB.ROOTSYSTEM_CS_QUEST_CHANGE_HERO, Exchange);
         }
 
-        static int Today()
-        {
-            return (int)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalDays;
-        }
-
         /// <summary>The heroes the role holds (their templates got) and when its free diamond draw comes.</summary>
         static void EnterGame(Session s)
         {
@@ -52,7 +53,7 @@ namespace GameServer
         /// <summary>Seconds until the free diamond draw (0: ready now), till the next day once today's is used.</summary>
         static void SendFreeDraw(Session s)
         {
-            int left = s.Player.State<RecruitState>().FreeDrawDay == Today() ? (int)(DateTime.UtcNow.Date.AddDays(1) - DateTime.UtcNow).TotalSeconds + 1 : 0;
+            int left = s.Player.State<RecruitState>().FreeDrawn ? (int)(DateTime.Today.AddDays(1) - DateTime.Now).TotalSeconds + 1 : 0;
             s.Reply(MainSystem, (ushort)SCPackMSG_SYSTEM_SUB.ROOTSYSTEM_SC_UPDATE_FREE_TIMER, new UpdateFreeTimerToC { ntime = left });
         }
 
@@ -84,9 +85,9 @@ namespace GameServer
                 var cost = new List<int[]> { new[] { Token, Tables.Int(Tables.Row("Price", ten ? 154 : 137), "Price") } };
                 paid = HeroesHandlers.PayGoods(s, st, cost, 0);
             }
-            else if (type == LotteryType.Lottery_Diamond_1 && recruit.FreeDrawDay != Today())
+            else if (type == LotteryType.Lottery_Diamond_1 && !recruit.FreeDrawn)
             {
-                recruit.FreeDrawDay = Today();
+                recruit.FreeDrawn = true;
                 SendFreeDraw(s);
                 paid = true;
             }

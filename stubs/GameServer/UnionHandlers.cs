@@ -71,7 +71,7 @@ namespace GameServer
         /// <summary>The reward row the admire reward gives.</summary>
         const int ADMIRE_REWARD = 10002;
 
-        public class Union
+        public class Union : Daily
         {
             public int Id;
             public string Name = "";
@@ -113,6 +113,12 @@ namespace GameServer
             public int DissolveAt;
             /// <summary>Its dungeon's reset rule: 0 from the highest level reached, 1 from the one below.</summary>
             public int ResetRule;
+
+            /// <summary>A new day: its vigour gathered today and its admires anew.</summary>
+            protected override void Renew()
+            {
+                TodayVigour = Admires = 0;
+            }
         }
 
         /// <summary>
@@ -120,20 +126,35 @@ namespace GameServer
         /// reward taken; its contribution today and in all, the coin of it left to learn skills
         /// with, and the skills it learned (level by skill).
         /// </summary>
-        public class Admirer
+        public class Admirer : Daily
         {
             public int Tier;
             public bool Taken;
             public int Today, All, Coin;
             public readonly Dictionary<int, int> Learned = new Dictionary<int, int>();
+
+            /// <summary>A new day: its admire, the admire reward and today's contribution anew.</summary>
+            protected override void Renew()
+            {
+                Tier = Today = 0;
+                Taken = false;
+            }
         }
 
         /// <summary>A member's alliance activities of the day: the kits opened, the lantern wished at (1 to 4; 0 none), the lantern rewards taken.</summary>
-        public class Activities
+        public class Activities : Daily
         {
             public bool Kits;
             public int Wished;
             public readonly int[] Taken = new int[4];
+
+            /// <summary>A new day: the kits, the wish and the lantern rewards anew.</summary>
+            protected override void Renew()
+            {
+                Kits = false;
+                Wished = 0;
+                Array.Clear(Taken, 0, Taken.Length);
+            }
         }
 
         /// <summary>A member's alliance shop goods bought, by Union_shop id.</summary>
@@ -377,6 +398,7 @@ namespace GameServer
 
         static FactionDetailProp Detail(Session s, Union u)
         {
+            u.Check();
             Player leader = s.World.Find(u.LeaderId);
             var info = new FactionDetailProp
             {
@@ -1051,6 +1073,7 @@ namespace GameServer
         /// <summary>The alliance's update: its vigour (today's, in all, to spend), level and dissolving start.</summary>
         static void SendInfo(Session s, Union u)
         {
+            u.Check();
             var update = new UpdateFactionInfo { update_type = FactionUpdateType.faction_update_type_update };
             update.update_info.Add(new FactionInfoItem { type_id = FactionInfoType.faction_info_type_contribution, int_val = u.TodayVigour });
             update.update_info.Add(new FactionInfoItem { type_id = FactionInfoType.faction_info_type_allcontribution, int_val = u.AllVigour });
@@ -1089,6 +1112,7 @@ namespace GameServer
                 else
                 {
                     int vigour = Tables.Int(row, "Liveness"), contribution = Tables.Int(row, "Contribution");
+                    u.Check();
                     me.Tier = req.type_id;
                     u.Vigour += vigour;
                     u.AllVigour += vigour;
@@ -1126,6 +1150,7 @@ namespace GameServer
                 {
                     me.Taken = true;
                     ret.ret_code = 0;
+                    u.Check();
                     ret.be_admire_num = u.Admires;
                 }
             }
@@ -1244,10 +1269,9 @@ namespace GameServer
         const int DUNGEON_ATTACKS = 3;
 
         /// <summary>A player's alliance dungeon: attacks used and bought on its day, the progress rewards taken, the damage done to each boss (by level * 10 + boss type), its killer and the box taken from its chest.</summary>
-        public class Dungeon
+        public class Dungeon : Daily
         {
             public int Used, Bought, Taken;
-            public DateTime Day;
             public readonly Dictionary<int, int> Damage = new Dictionary<int, int>();
             public readonly Dictionary<int, int> Killers = new Dictionary<int, int>();
             public readonly Dictionary<int, BossBoxInfoUnit> Boxes = new Dictionary<int, BossBoxInfoUnit>();
@@ -1260,15 +1284,16 @@ namespace GameServer
                 return row == null ? 0 : Math.Max(0, Tables.Int(row, "BossHp") - done);
             }
 
-            /// <summary>The attacks left today: a new day gives the day's attacks back and its buys anew.</summary>
+            /// <summary>The attacks left today.</summary>
             public int Left()
             {
-                if (Day != DateTime.UtcNow.Date)
-                {
-                    Day = DateTime.UtcNow.Date;
-                    Used = Bought = 0;
-                }
                 return DUNGEON_ATTACKS + Bought - Used;
+            }
+
+            /// <summary>A new day: the day's attacks back and its buys anew.</summary>
+            protected override void Renew()
+            {
+                Used = Bought = 0;
             }
 
             /// <summary>The levels passed, from the first on: each one's four UnionInstance bosses killed.</summary>
@@ -2077,12 +2102,19 @@ namespace GameServer
 
         #region 演武场
         /// <summary>A player's arena day: challenges used and bought, rival lists bought, wins chests taken, rivals beaten, the fights' reports, the rank reward taken; and the arena prestige; the role's level its rivals were last listed at.</summary>
-        public class Arena
+        public class Arena : Daily
         {
             public int Used, Bought, Wins, Prestige, Refreshes, Chests, Level;
             public bool Awarded;
             public readonly List<int> Beaten = new List<int>();
             public readonly List<WarReport> Reports = new List<WarReport>();
+
+            /// <summary>A new day: its challenges and buys, rival lists, wins, rivals beaten and wins chests anew.</summary>
+            protected override void Renew()
+            {
+                Used = Bought = Refreshes = Wins = Chests = 0;
+                Beaten.Clear();
+            }
         }
 
         /// <summary>The role's place on the arena board (by arena prestige, as ArenaRank sorts it), from 1.</summary>
@@ -2325,7 +2357,7 @@ namespace GameServer
         const int STAIRS_POINTS = 20;
 
         /// <summary>A player's ladder: points, last week's points (none played: 0), challenges used and bought, climbers bought, wins, losses, rivals beaten, the fights' reports; the daily and the season award taken.</summary>
-        public class Stairs
+        public class Stairs : Daily
         {
             public int Score = 1000;
             public int LastScore;
@@ -2333,6 +2365,13 @@ namespace GameServer
             public bool DailyTaken, SeasonTaken;
             public readonly List<int> Beaten = new List<int>();
             public readonly List<WeekWarReport> Reports = new List<WeekWarReport>();
+
+            /// <summary>A new day: its challenges, their buys and the daily award anew.</summary>
+            protected override void Renew()
+            {
+                Used = Bought = 0;
+                DailyTaken = false;
+            }
         }
 
         /// <summary>The ladder's climber n (from 1; each four bought bring the next), ten points a place above the player.</summary>
@@ -2488,7 +2527,7 @@ namespace GameServer
         static readonly ConditionalWeakTable<World, Boss> bosses = new ConditionalWeakTable<World, Boss>();
 
         /// <summary>A player's attacks on the world boss: used, and when the last one was.</summary>
-        public class BossAttacks
+        public class BossAttacks : Daily
         {
             public int Used, Bought, Inspires;
             /// <summary>The boss levels whose Join_Reward the player has taken.</summary>
@@ -2498,6 +2537,12 @@ namespace GameServer
             public int Cooldown
             {
                 get { return Math.Max(0, BOSS_CD - (int)(DateTime.UtcNow - Last).TotalSeconds); }
+            }
+
+            /// <summary>A new day: its attacks, their buys and the inspires anew.</summary>
+            protected override void Renew()
+            {
+                Used = Bought = Inspires = 0;
             }
         }
 
@@ -2659,8 +2704,8 @@ namespace GameServer
         }
         #endregion
         #region 客栈
-        /// <summary>The role's hotel: the generals visiting it (by hero id, until when) and how many were sent away.</summary>
-        public class Hotel
+        /// <summary>The role's hotel: the generals visiting it (by hero id, until when) and how many were sent away today.</summary>
+        public class Hotel : Daily
         {
             public readonly Dictionary<int, DateTime> Visitors = new Dictionary<int, DateTime>();
             public int Driven;
@@ -2668,6 +2713,12 @@ namespace GameServer
             /// <summary>Each general's favour (gained by its visits' tasks) and the tasks its visits finished, by hero id.</summary>
             public readonly Dictionary<int, int> Love = new Dictionary<int, int>();
             public readonly Dictionary<int, int> TasksDone = new Dictionary<int, int>();
+
+            /// <summary>A new day: the visitors sent away today anew.</summary>
+            protected override void Renew()
+            {
+                Driven = 0;
+            }
         }
 
         public static int Of(Dictionary<int, int> counts, int id)
@@ -3277,11 +3328,17 @@ namespace GameServer
         #endregion
         #region 抢粮
         /// <summary>A player's granary: its grain, raids used and bought, target lists refreshed, achievements (RobAchieve rows from 1) taken, the rank reward taken.</summary>
-        public class Granary
+        public class Granary : Daily
         {
             public int Grain = 1000;
             public int Used, Bought, Revenges, BoughtRevenges, Refreshes, Achieved;
             public bool RankTaken;
+
+            /// <summary>A new day: its raids, revenges, their buys and the target lists anew.</summary>
+            protected override void Renew()
+            {
+                Used = Bought = Revenges = BoughtRevenges = Refreshes = 0;
+            }
         }
 
         static void GrainList(Session s)

@@ -86,8 +86,31 @@ namespace GameServer
                     state = new T();
                     parts[typeof(T)] = state;
                 }
+                if (state is Daily daily) daily.Check();
                 return (T)state;
             }
         }
+    }
+
+    /// <summary>
+    /// A state that keeps counts for a day (a level's fights, tasks, ...): on its first use on
+    /// another day than theirs they begin anew, the day local, as sign-in and the gift window reckon it.
+    /// </summary>
+    public abstract class Daily
+    {
+        /// <summary>The day the counts are of.</summary>
+        public DateTime Day = DateTime.Today;
+
+        /// <summary>The counts begun anew (Renew) when today is another day than theirs.</summary>
+        public void Check()
+        {
+            DateTime today = DateTime.Today;
+            if (Day == today) return;
+            Day = today;
+            Renew();
+        }
+
+        /// <summary>Sets the day's counts back as a day begins.</summary>
+        protected abstract void Renew();
     }
 }

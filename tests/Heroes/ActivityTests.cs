@@ -19,11 +19,22 @@ namespace Tests.Heroes
             Lord.Start();
         }
 
-        /// <summary>The server's clock put back to now for the tests after these, and the seven-day days asked again at the activity window's next opening.</summary>
+        /// <summary>The server's clock put back to now and the clock zone as it was for the tests after these, and the seven-day days asked again at the activity window's next opening.</summary>
         public void Dispose()
         {
             MonoSingleton<CGameTimer>.instance.SyncServerTime((DateTime.UtcNow - CGameTimer.ORIGINTIME).TotalSeconds);
+            Zone(zone);
             MonoSingleton<ActivityDataManage>.instance.IsAskSevenData = false;
+        }
+
+        static readonly string zone = Environment.GetEnvironmentVariable("TZ");
+
+        /// <summary>The local clock (of the device and of the server, one process here) put in that clock zone; the client's clock set again.</summary>
+        static void Zone(string name)
+        {
+            Environment.SetEnvironmentVariable("TZ", name);
+            TimeZoneInfo.ClearCachedData();
+            MonoSingleton<C_GameTimer>.instance.InitDateTime((DateTime.UtcNow - CGameTimer.ORIGINTIME).TotalSeconds);
         }
 
         static int Gold
@@ -32,7 +43,7 @@ namespace Tests.Heroes
         }
 
         [Fact]
-        public void The_seven_day_login_reward_and_the_first_days_task_are_taken()
+        public void The_seven_day_login_reward_and_the_first_days_task_are_taken_and_day_2s_on_another_day()
         {
             Lord.LogIn();
             const string gift = "GiftPanel/MainContainer/";
@@ -50,6 +61,28 @@ namespace Tests.Heroes
             Assert.True(Game.RunUntil(() => Text(task + "/DESC") == "Log in on day 1" && Shown(task, "Btn"), 60f));
             Assert.True(Lord.Click(task + "/Btn", () => Lord.State.TasksTaken.Contains(1001), 60f));
             Assert.True(Game.RunUntil(() => Gold == gold + 2000 && Shown(task, "Finish"), 60f));
+
+            // another day (the clock zone of UTC+14, or of UTC-12 while UTC+14's is still today), the
+            // account switched and logged in again: day 2's row (a Supply Crate) is taken
+            Zone(DateTime.UtcNow.AddHours(14).Date > DateTime.Today ? "Etc/GMT-14" : "Etc/GMT+12");
+            LogInAgain();
+            int crates = MonoSingleton<BagDataManager>.instance.GetPropNum(510001);
+            string day2 = null;
+            Assert.True(Lord.Click("MainPanel/TopFunctionModel/ActiveBtn", () => (day2 = Row(gift + "BoxRight/ScrollView/Warp", "QuestName", "Day 2")) != null && Device.Find(day2 + "/Btn").GetComponent<UISprite>().spriteName == "BUT_01", 60f));
+            Assert.True(Lord.Click(day2 + "/Btn", () => Lord.State.SevenDaysFetched == 2, 60f));
+            Assert.True(Game.RunUntil(() => MonoSingleton<BagDataManager>.instance.GetPropNum(510001) == crates + 1));
+            // today again, for the tests after
+            Zone(zone);
+            LogInAgain();
+        }
+
+        /// <summary>The account switched from the role's window, and the role logged in again.</summary>
+        static void LogInAgain()
+        {
+            Assert.True(Lord.Click("MainPanel/RoleInfo/Icon", () => Game.Window("JL_PlayerInfo") != null));
+            Assert.True(Lord.Click("JL_PlayerInfo/BG/BackButton", () => Game.Window("PopupsPanel") != null));
+            Assert.True(Lord.Click("PopupsPanel/RightBtn", () => Game.Window("UILogin") != null, 30f));
+            Lord.LogIn();
         }
 
         [Fact]

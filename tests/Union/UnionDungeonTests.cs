@@ -183,7 +183,7 @@ namespace Tests.Union
             var dungeon = NewDungeon();
             dungeon.Used = 4;
             dungeon.Bought = 1;
-            dungeon.Day = System.DateTime.UtcNow.Date.AddDays(-1);
+            dungeon.Day = System.DateTime.Today.AddDays(-1);
             Open();
             Assert.Equal(3, MonoSingleton<UnionDataManager>.instance.NowUnionLevelData.AttNum);
             Assert.Equal(0, MonoSingleton<UnionDataManager>.instance.NowUnionLevelData.BuyAttNum);
