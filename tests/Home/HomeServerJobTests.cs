@@ -51,11 +51,13 @@ namespace Tests.Home
             Assert.True(Home.Click("JL_MainScene/Map/Build_19", () => Device.Find("KingStatue/RankingList/ScrollView/Wrap/0/Name") != null));
             Assert.Equal(Home.RoleName + " Lv.1", Text("KingStatue/RankingList/ScrollView/Wrap/0/Name"));
             Assert.True(Game.RunUntil(() => Text("KingStatue/BulletScreen/0") == "Ann: Long live the king!"));
-            // a king picked (row 1, a stand-in role): the server's answer shows the army it holds, and the
+            // a king picked (Faye, the board's fourth of five roles): the server's answer shows the army it holds, and the
             // Like sent meanwhile lands at once (not held 3 s waiting for that answer)
+            Assert.Equal("Faye Lv.1", Text("KingStatue/RankingList/ScrollView/Wrap/3/Name"));
+            Assert.Equal("Gus Lv.1", Text("KingStatue/RankingList/ScrollView/Wrap/4/Name"));
             float asked = UnityEngine.Time.time;
-            Assert.True(Device.Click("KingStatue/RankingList/ScrollView/Wrap/1"));
-            Assert.True(Home.Click("KingStatue/RankingList/BtnList/Btn2", () => Text("KingStatue/RankingList/ScrollView/Wrap/1/Zan/Value") == "1"
+            Assert.True(Device.Click("KingStatue/RankingList/ScrollView/Wrap/3"));
+            Assert.True(Home.Click("KingStatue/RankingList/BtnList/Btn2", () => Text("KingStatue/RankingList/ScrollView/Wrap/3/Zan/Value") == "1"
                 && (Text("KingStatue/PanelModel/ModelPosition/NameList/KingName(Clone)/Label") ?? "").Contains("Marshal Ardan")));
             Assert.True(UnityEngine.Time.time - asked < 3f);
             Home.BackToMain();

@@ -1,13 +1,14 @@
 using GameServer;
 using Xunit;
 using Device = Start.Device;
+using RankType = com.zalvevex.conquer.model.RankType;
 
 namespace Tests.Union
 {
     /// <summary>
     /// The alliance war, from the alliance window's battle button: before the war opens the
-    /// preparation window shows the time left, and the rank reward of the role's place is taken
-    /// once; once it opens its enter button opens the battle window, whose bar's rewards list each
+    /// preparation window shows the time left, the rank reward of the role's place is taken
+    /// once, an office appointed and dismissed, and the score ranks list each alliance and member; once it opens its enter button opens the battle window, whose bar's rewards list each
     /// rank's goods, an empty stronghold taken
     /// uses an occupation, scores for the alliance and shows in its own cell, and is left again.
     /// </summary>
@@ -43,6 +44,33 @@ namespace Tests.Union
                 Assert.True(Device.Click(mine + "BtnGet"));
                 Assert.True(Game.RunUntil(() => MonoSingleton<BagDataManager>.instance.GetPropNum(reward[0]) == held + reward[1] && Device.Find(mine + "Finish") is UnityEngine.GameObject finish && finish.activeSelf, 30f));
                 Assert.True(Device.Click("UnionBattleRewardPanel/CloseBtn"));
+
+                // an office of the war: the offices list's first appointed to the member picked, then dismissed
+                const string offices = "UnionPreparPanel/MainContainer/UBAppointmentPanel/", first = offices + "MainContainer/ScrollView/Warp/0/";
+                Assert.True(Device.Click("UnionPreparPanel/MainContainer/BoxLock/BoxBtn/BtnRecord"));
+                Assert.True(Device.Click(first + "BtnChange"));
+                string picked = Label(offices + "Member/ScrollView/Warp/0/MemberInfo/Name");
+                Assert.True(Device.Click(offices + "Member/ScrollView/Warp/0"));
+                Assert.True(Device.Click(offices + "Member/BtnConfirm"));
+                Assert.True(Game.RunUntil(() => Device.Find(first + "BtnDismiss") != null && Label(first + "Player") == picked, 30f));
+                Assert.True(Device.Click(first + "BtnDismiss"));
+                Assert.True(Game.RunUntil(() => Device.Find(first + "BtnChange") != null && War.AppointmentDataList[0].RoleID < 1, 30f));
+                Assert.True(Device.Click(offices + "CloseBtn"));
+
+                // the score rank: the alliances, and by its tab the alliance's members, a row each
+                Assert.True(Device.Click("UnionPreparPanel/MainContainer/BoxLock/BoxBtn/BtnRank"));
+                Assert.True(Game.RunUntil(() => Game.Window("UBRankPanel") != null && War.LeagueRankDataDic.ContainsKey(RankType.MyLeagueRank), 30f));
+                foreach (var type in new[] { RankType.LeagueRank, RankType.MyLeagueRank })
+                {
+                    Assert.True(Device.Click("UBRankPanel/MainContainer/BtnList/" + (type == RankType.LeagueRank ? "BtnAll" : "BtnUnion")));
+                    var ranked = War.LeagueRankDataDic[type];
+                    Assert.Contains(ranked, r => r.RankName == (type == RankType.LeagueRank ? AllianceTests.League.MySelfLeagueData.LeagueName : MonoSingleton<CPlayerDataManger>.instance.AttributeData.Name));
+                    for (int i = 0; i < ranked.Count; i++)
+                    {
+                        Assert.Equal(ranked[i].RankName, Label("UBRankPanel/MainContainer/ScoreRank/ScrollView/Warp/" + i + "/Name"));
+                    }
+                }
+                Assert.True(Device.Click("UBRankPanel/CloseBtn"));
 
                 // the war's time comes: the enter button opens the battle
                 UnionHandlers.WarOpensIn = 0;
@@ -93,6 +121,11 @@ namespace Tests.Union
             {
                 UnionHandlers.WarOpensIn = opensIn;
             }
+        }
+
+        static string Label(string path)
+        {
+            return Device.Find(path).GetComponent<UILabel>().text;
         }
 
         const string Cell = "UBCityPanel/MainContainer/ScrollView/Warp/Stronghold(Clone)/";

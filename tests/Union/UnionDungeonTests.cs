@@ -85,21 +85,28 @@ namespace Tests.Union
         }
 
         /// <summary>
-        /// The damage button lists the alliance's members by their damage to the bosses (the role's
-        /// as the server holds it, and its own row); a reset rule the leader picks on the reset panel
-        /// is the one the dungeon shows when it opens again.
+        /// The damage button lists the alliance's members (Emil, Faye and Gus let in) by their damage
+        /// to the bosses, a row each (the role's as the server holds it, and its own row); a reset rule
+        /// the leader picks on the reset panel is the one the dungeon shows when it opens again.
         /// </summary>
         [Fact]
         public void The_damage_rank_lists_the_members_and_the_leaders_reset_rule_holds()
         {
-            AllianceTests.Founded();
+            AllianceTests.Refounded();
+            AllianceTests.OpenManage();
+            foreach (string name in new[] { "Emil", "Faye", "Gus" }) AllianceTests.LetIn(name);
+            Player.LogIn();
             var union = MonoSingleton<UnionDataManager>.instance;
             Open();
             Assert.True(union.NowUnionLevelData.AttNum > 0);
 
             int damage = global::Tests.Home.Home.Player.State<GameServer.UnionHandlers.Dungeon>().Damage.Values.Sum();
             Assert.True(Device.Click("UnionEctype/BG/CombatGain/CombatGainBtn"));
-            Assert.True(Game.RunUntil(() => union.RankList.Count == AllianceTests.League.LeagueMemberList.Count && union.RankList.Any(r => r.Name == global::Tests.Home.Home.RoleName && r.Damage == damage), 30f));
+            Assert.True(Game.RunUntil(() => union.RankList.Count == 4 && union.RankList.Any(r => r.Name == global::Tests.Home.Home.RoleName && r.Damage == damage), 30f));
+            for (int i = 0; i < union.RankList.Count; i++)
+            {
+                Assert.Equal(union.RankList[i].Name, Device.Find("UnionEctype/Damage_ranking/ScrollView/Warp/" + i + "/Name").GetComponent<UILabel>().text);
+            }
             Assert.Equal(damage.ToString(), Device.Find("UnionEctype/Damage_ranking/rank_Me/Damage").GetComponent<UILabel>().text);
 
             int rule = 1 - union.NowUnionLevelData.Reset_Nums;
@@ -113,6 +120,7 @@ namespace Tests.Union
             Assert.True(Device.Click("UnionPanel/BG/MyUnionPanel/MainContainer/BtnMain/BtnUnionEctype"));
             Assert.True(Game.RunUntil(() => Game.Window("UnionEctype") != null && union.NowUnionLevelData.Reset_Nums == rule, 30f));
             Player.LogIn();
+            AllianceTests.Refounded();
         }
 
         const string Level = "UnionEctype/Layer/ScrollView/UIWrapContent/Level/";

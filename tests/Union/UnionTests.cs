@@ -245,6 +245,31 @@ namespace Tests.Union
         }
 
         /// <summary>
+        /// With Emil, Faye and Gus let in, the roster lists the four members; the leader kicks the
+        /// fourth from his row, confirming the question that names him.
+        /// </summary>
+        [Fact]
+        public void Its_leader_kicks_the_fourth_member_from_the_roster()
+        {
+            Refounded();
+            OpenManage();
+            foreach (string name in new[] { "Emil", "Faye", "Gus" }) LetIn(name);
+            Assert.True(Device.Click("UnionPanel/BG/MyUnionPanel/UnionManagePanel/BtnClose"));
+            Assert.True(Device.Click(Main + "BtnMain/BtnUnionMember"));
+            const string Fourth = "UnionPanel/BG/MyUnionPanel/UnionMemberPanel/MainContainer/BoxRight/ScrollView/WrapMember/Member3";
+            Assert.Equal("Gus", Device.Find(Fourth + "/MemberInfo/Name").GetComponent<UILabel>().text);
+            Assert.True(Device.Click(Fourth));
+            Assert.True(Device.Click(Fourth + "/BtnBox/BtnKickOut"));
+            Assert.True(Game.RunUntil(() => Game.Window("PopupsPanel") != null));
+            Assert.Contains("Gus", Device.Find("PopupsPanel/Content").GetComponent<UILabel>().text);
+            Assert.True(Device.Click("PopupsPanel/RightBtn"));
+            Assert.True(Game.RunUntil(() => League.LeagueMemberList.Count == 3 && League.LeagueMemberList.All(m => m.RoleName != "Gus"), 30f));
+            Assert.Null(Device.Find(Fourth));
+            Player.LogIn();
+            Refounded();
+        }
+
+        /// <summary>
         /// The leader admires at the first Union_Donate tier, which gives the alliance the activity to
         /// raise its level; hands the lead over, and as a member has no manage panel and is refused
         /// research, takes the admire reward once, and takes the lead back from the absent leader.
@@ -380,6 +405,8 @@ namespace Tests.Union
             Assert.False(League.AllLeagueList[0].IsApply);
             Assert.True(Device.Click(Union));
             Assert.True(Game.RunUntil(() => Device.Find(Search + "UnionSearchPanel/MainContainer/UnionInfoLayer/MainLayer/InfoBox/Leader")?.GetComponent<UILabel>().text == "Dara", 30f));
+            // (Faye, left leading the alliance, asks to join the next one founded again, as the other tests need her)
+            global::Tests.Home.Home.Player.Session.World.Login("stand-in Faye").State<GameServer.UnionHandlers.Fighter>().UnionId = 0;
             Found();
         }
     }
