@@ -353,7 +353,7 @@ namespace GameServer
             r.On(Cross, 4, CrossInfo);
             r.On(Cross, 3, SignUp);
             r.On<ReqCrossRankListMsg>(Cross, 14, CountryRank);
-            r.On<ReqCrossCityInfo>(Cross, 5, (s, req) => s.Reply(Cross, 5, new RetCrossCityInfo { city_id = req.city_id, npc_hp = 100 }));     // a city at peace, its npc whole
+            r.On<ReqCrossCityInfo>(Cross, 5, CityInfo);
             r.On<ReqCrossCityBattle>(Cross, 6, CityBattle);
             r.On<ReqBuyCrossActionNum>(Cross, 10, BuyCrossAction);
             r.On<SubCrossBattleRezult>(Cross, 7, CityBattleResult);
@@ -2927,6 +2927,21 @@ namespace GameServer
                 if (war.SignUpFrom == DateTime.MaxValue) war.SignUpFrom = DateTime.UtcNow;
             }
             return war;
+        }
+
+        /// <summary>A city at peace, its npc whole; the players who defend it (their defences left) its defenders.</summary>
+        static void CityInfo(Session s, ReqCrossCityInfo req)
+        {
+            var ret = new RetCrossCityInfo { city_id = req.city_id, npc_hp = 100 };
+            foreach (Player p in Roles(s))
+            {
+                Citizen c = p.State<Citizen>();
+                if (c.DefCity == req.city_id)
+                {
+                    ret.actor_info.Add(new CrossActorInfo { server_id = 1, actor_id = p.Id, actor_name = p.Name, hp = 100, life_num = COUNTRY_DEFENCES + c.DefencesBought - c.Defences, country = 1 });
+                }
+            }
+            s.Reply(Cross, 5, ret);
         }
 
         /// <summary>A city's fight: a player holding it, its teams and the attacker's at full hp (in hundredths).</summary>

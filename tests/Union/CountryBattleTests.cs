@@ -189,7 +189,7 @@ namespace Tests.Union
         /// <summary>
         /// In the battle the country chat carries a line, the office's award is taken once, the
         /// commander (the role, first in the exploit rank) sets the notice; the player, defending its
-        /// country's first city Luoyang, holds up the pass Hulao there and moves to defend it.
+        /// country's first city Luoyang, holds up the pass Hulao there and moves to defend it, listed among its defenders.
         /// </summary>
         [Fact]
         public void The_chat_award_notice_hold_up_and_defended_city_are_answered()
@@ -242,6 +242,11 @@ namespace Tests.Union
                 Assert.True(Device.Click("HarryPanel/BoxBtn/BtnShop"));
                 Assert.Equal("Hulao", Label("HarryPanel/Set/MainContainer/City"));
                 Assert.Equal("Hulao", Label("HarryPanel/Set/MainContainer/Choose1/City"));
+                // its defenders, opened again, list the player
+                BackToTheMap();
+                OpenTheCity(3);
+                Assert.True(Game.RunUntil(() => Device.Find("HarryPanel/PlayerInfo/Scroll View/Wrap/0/Name") != null, 30f));
+                Assert.StartsWith(MonoSingleton<CPlayerDataManger>.instance.AttributeData.Name, Label("HarryPanel/PlayerInfo/Scroll View/Wrap/0/Name"));
             });
         }
 
