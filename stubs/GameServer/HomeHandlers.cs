@@ -738,10 +738,16 @@ namespace GameServer
                 tree.pickotherfruit_buynum = Bought(state, MysTreeType.TREE_PICKOTHERFRUIT);
                 if (state.Fruits.Count > 0)
                 {
+                    int uses = Tables.Int(Tables.Row("MysteryTreeConfig", 1), "PromoteOthersInitial") + Bought(state, MysTreeType.TREE_UPQUALITY) - Used(state, MysTreeType.TREE_UPQUALITY);
                     foreach (int id in state.Friends)
                     {
                         var role = FindRole(s, id);
-                        if (role != null) tree.friend_list.Add(new MysteryFriendMsg { league_id = id, league_name = role.Name, is_open = true });
+                        var fruits = role == null ? null : TreeOf(s, id);
+                        // its hints: a fruit past sprouting with a worm, one to improve (uses left), one to harvest not stolen from
+                        if (fruits != null) tree.friend_list.Add(new MysteryFriendMsg { league_id = id, league_name = role.Name, is_open = true,
+                            nworm_id = fruits.Exists(f => f.nworm_id && Grown(f) >= Tables.Int(Tables.Row("MysteryTreeStage", 1), "Time")),
+                            is_upquality = uses > 0 && fruits.Exists(f => f.fruit_quality < 4),
+                            is_pick = fruits.Exists(f => f.pick_num == 0 && Grown(f) >= Tables.Int(Tables.Row("MysteryTreeStage", 2), "Time")) });
                     }
                 }
             }
@@ -817,7 +823,7 @@ namespace GameServer
 
         /// <summary>
         /// A tree's fruits: the player's own, a friend player's, or a stand-in role's (three fruits
-        /// made on the first visit: a sprout of 10 minutes, a ripe one of 60 and one of 800 to
+        /// made when first listed or visited: a sprout of 10 minutes, a ripe one of 60 and one of 800 to
         /// harvest); null for a role who is not the player's friend.
         /// </summary>
         static List<MysteryFruitMsg> TreeOf(Session s, int id)

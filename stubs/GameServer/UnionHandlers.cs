@@ -2052,11 +2052,11 @@ namespace GameServer
         /// <summary>
         /// A rival's army for a fight (id as the client's list has it): three lanes (infantry, ranged,
         /// cavalry), each the first hero of the shipped general table standing in that lane's Array,
-        /// if one does, at the rival's level, and a stack of the lane's first soldier.
+        /// if one does, at the rival's level, and a stack of the lane's first soldier; its portrait the rival lists' (icon 1).
         /// </summary>
         internal static MatchUnitProp Opponent(int id, int level)
         {
-            var unit = new MatchUnitProp { id = id };
+            var unit = new MatchUnitProp { id = id, icon = 1 };
             for (int lane = 1; lane <= 3; lane++)
             {
                 var data = new WujiangData { pos = lane };
@@ -3082,7 +3082,7 @@ namespace GameServer
             List<Player> players = req.ntype == 1 ? Ranked(s, p => p.State<Citizen>().Exploit) : new List<Player>();
             foreach (Player p in players)
             {
-                ret.rank_list.Add(new CrossRankUnit { country = 1, server_id = 1, s_name = p.Name, n_lev = p.Level, n_value = p.State<Citizen>().Exploit });
+                ret.rank_list.Add(new CrossRankUnit { country = 1, server_id = 1, s_name = p.Name, n_lev = p.Level, n_value = p.State<Citizen>().Exploit, office = Office(s, p) });
             }
             s.Reply(Cross, 14, ret);
         }
@@ -3276,12 +3276,13 @@ namespace GameServer
         }
         #endregion
         #region 抢粮
-        /// <summary>A player's granary: its grain, raids used and bought, target lists refreshed, achievements (RobAchieve rows from 1) taken, the rank reward taken.</summary>
+        /// <summary>A player's granary: its grain, raids used and bought, target lists refreshed and won (four targets a list), achievements (RobAchieve rows from 1) taken, the rank reward taken; the target last raided and those won.</summary>
         public class Granary
         {
             public int Grain = 1000;
-            public int Used, Bought, Revenges, BoughtRevenges, Refreshes, Achieved;
+            public int Used, Bought, Revenges, BoughtRevenges, Refreshes, Cleared, Achieved, Target;
             public bool RankTaken;
+            public readonly List<int> Won = new List<int>();
         }
 
         static void GrainList(Session s)
@@ -3294,10 +3295,10 @@ namespace GameServer
                 revenge_num = me.Revenges, buy_revenge_num = me.BoughtRevenges, refresh_num = me.Refreshes,
                 start_time = Epoch(now.AddMinutes(-1)), end_time = Epoch(now.AddHours(1))
             };
-            for (int i = 1; i <= 3; i++)
+            for (int i = 1; i <= 4; i++)
             {
-                int n = 3 * me.Refreshes + i;
-                ret.grain_list.Add(new RobGrainUnitMsg { object_id = 800000 + n, object_name = "Granary " + n, object_lev = s.Player.Level + i, object_icon = 1, model_id = 100001, object_power = 800 * i, num = 200 * i });
+                int n = 4 * (me.Refreshes + me.Cleared) + i;
+                ret.grain_list.Add(new RobGrainUnitMsg { object_id = 800000 + n, object_name = "Granary " + n, object_lev = s.Player.Level + i, object_icon = 1, model_id = 100001, object_power = 800 * i, num = 200 * i, nwin = me.Won.Contains(800000 + n) ? 1 : 0 });
             }
             s.Reply(Activity, 43, ret);
         }
@@ -3314,17 +3315,24 @@ namespace GameServer
             else
             {
                 if (req.ntype == 0) me.Used++; else me.Revenges++;
+                me.Target = req.object_id;
                 ret.unit_data.Add(Opponent(req.object_id, s.Player.Level));
             }
             s.Reply(Activity, 44, ret);
         }
 
-        /// <summary>A won raid (ret_code 1) adds its grain; the system adds none.</summary>
+        /// <summary>A won raid (ret_code 1) adds its grain and marks its target won, the list's fourth bringing the next list; the system adds none.</summary>
         static void RobResult(Session s, Sub_GrainRezultMsg req)
         {
             Granary me = s.Player.State<Granary>();
             if (req.ret_code == 1) me.Grain += ROB_GRAIN;
-            s.Reply(Activity, 45, new RezultRetMsg { ret_code = req.ret_code, ntype = req.ntype, my_count = me.Grain, rob_num = req.ret_code == 1 ? ROB_GRAIN.ToString() : "0", sys_num = "0" });
+            if (req.ret_code == 1 && req.ntype == 0 && !me.Won.Contains(me.Target))
+            {
+                me.Won.Add(me.Target);
+                int first = 800000 + 4 * (me.Refreshes + me.Cleared);
+                if (me.Won.FindAll(id => id > first).Count == 4) me.Cleared++;
+            }
+            s.Reply(Activity, 45, new RezultRetMsg { ret_code = req.ret_code, ntype = req.ntype, my_count = me.Grain, rob_num = req.ret_code == 1 ? ROB_GRAIN.ToString() : "0", sys_num = "0", object_id = me.Target });
         }
 
         /// <summary>The players with a role by grain, most first (the earlier role on a tie).</summary>
@@ -3334,7 +3342,7 @@ namespace GameServer
             var ret = new RetRobGrainRankListMsg();
             for (int i = 0; i < players.Count; i++)
             {
-                ret.rank_list.Add(new RobGrainRankUnitMsg { rank = i + 1, league_id = players[i].Id, league_name = players[i].Name, league_lev = players[i].Level, league_icon = Math.Max(1, players[i].Icon), grain_count = players[i].State<Granary>().Grain });
+                ret.rank_list.Add(new RobGrainRankUnitMsg { rank = i + 1, league_id = players[i].Id, league_name = players[i].Name, league_lev = players[i].Level, league_icon = Math.Max(1, players[i].Icon), grain_count = players[i].State<Granary>().Grain, faction_name = AllianceName(s, players[i]) });
             }
             s.Reply(Activity, 49, ret);
         }

@@ -287,7 +287,8 @@ namespace Tests.Home
         /// <summary>
         /// The mystery tree opened: its fourth slot bought (price 208), the sprout in it changed to a
         /// Soul Fruit (FruitList 2's price 217) and improved, a pick bought (price 212); then, Bob a
-        /// friend, his tree visited, a ripe fruit of it fed and one ready to harvest stolen from.
+        /// friend, his tree's row hinting at a fruit to improve and one to pick, his tree visited, a
+        /// ripe fruit of it fed and one ready to harvest stolen from.
         /// </summary>
         [Fact]
         public void The_mystery_trees_slot_sprout_and_uses_are_bought_and_a_friends_tree_fed_and_stolen_from()
@@ -329,6 +330,9 @@ namespace Tests.Home
             Assert.True(Home.Click("MainPanel/BottomFunctionModel/SecondPage/FriendBtn", () => trees.FriendDataList.Count == 1, 60f));
             Home.BackToMain();
             Assert.True(Home.Click("JL_MainScene/Map/Build_7", () => Text(tree + "BoxRight/Control/ScrollView/warp/0/FriendName") == "Bob"));
+            // his row's hints: a fruit to improve (the uses left) and one to pick
+            Assert.Equal("ShenMiShu_Icom_GuoShiTS", Device.Find(tree + "BoxRight/Control/ScrollView/warp/0/Prompt0").GetComponent<UISprite>().spriteName);
+            Assert.Equal("ShenMiShu_Icom_GuoShiTZ", Device.Find(tree + "BoxRight/Control/ScrollView/warp/0/Prompt1").GetComponent<UISprite>().spriteName);
             Assert.True(Home.Click(tree + "BoxRight/Control/ScrollView/warp/0", () => Text(tree + "RoleName") == "Bob's Tree", 60f));
             Assert.True(Home.Click(tree + "FruitList/fruit1", () => Device.Find(tree + "FruitList/fruit1/BtnInteract/Feed") != null));
             Assert.True(Home.Click(tree + "FruitList/fruit1/BtnInteract/Feed", () => Text(tree + "Num/Feed") == "2", 60f));

@@ -148,7 +148,7 @@ namespace Tests.Union
         /// <summary>
         /// With the phases set short the battle is on: Xuchang, of the second country beside the
         /// first's Luoyang, tapped on the map opens its window, whose attack fights it in the
-        /// battle engine; the result uses an attack and gives exploit, which the rank list shows, and
+        /// battle engine; the result uses an attack and gives exploit, which the rank list shows (each row its role's office), and
         /// the city's records list the fight.
         /// </summary>
         [Fact]
@@ -177,11 +177,17 @@ namespace Tests.Union
 
                 // back on the map from the city's window
                 BackToTheMap();
+                // each row shows its role's office: the role's exploit raised to a Sergeant's (CountryBattleOffice row 5), the next role's a Soldier's
+                var citizen = global::Tests.Home.Home.Player.State<UnionHandlers.Citizen>();
+                citizen.Exploit += 200;
                 Assert.True(Device.Click("CountryBattlePanel/BoxBtn/BtnRank"));
                 string row = "CountryRankPanel/MainContainer/ScoreRank/ScrollView/Warp/0/";
                 Assert.True(Game.RunUntil(() => Game.Window("CountryRankPanel") != null && Country.ExploitRankList.Count > 0, 30f));
-                Assert.Equal(exploit.ToString(), Label(row + "Score"));
+                Assert.Equal((exploit + 200).ToString(), Label(row + "Score"));
                 Assert.Equal(MonoSingleton<CPlayerDataManger>.instance.AttributeData.Name + "[S1]", Label(row + "Name"));
+                Assert.Equal("Sergeant", Label(row + "Official"));
+                Assert.Equal("Soldier", Label("CountryRankPanel/MainContainer/ScoreRank/ScrollView/Warp/1/Official"));
+                citizen.Exploit -= 200;
                 Assert.True(Device.Click("CountryRankPanel/CloseBtn"));
             });
         }

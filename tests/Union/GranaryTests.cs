@@ -7,8 +7,8 @@ namespace Tests.Union
 {
     /// <summary>
     /// Robbing granaries, from the activity hall's entry: the targets come from the server, a raid
-    /// (of the day's limit) fights one in the battle engine and its end brings the grain; with no
-    /// raids left a target opens no raid.
+    /// (of the day's limit) fights one in the battle engine and its end brings the grain, a won one
+    /// raided no more and the list's four won bringing the next; with no raids left a target opens no raid.
     /// </summary>
     public class GranaryTests
     {
@@ -23,7 +23,7 @@ namespace Tests.Union
             Player.OpenActivity("ActivityName_Rob", "RobGranary");
             // the server's targets (asked again until the request's cooldown lets it go: a test
             // before may have handed the window another list)
-            Assert.True(Game.RunUntil(() => { Loot.ROOTSYSTEM_CS_REQ_ROBGRAINLIST(); return Loot.FightData.Count == 3 && Loot.IsOpenActive; }, 30f));
+            Assert.True(Game.RunUntil(() => { Loot.ROOTSYSTEM_CS_REQ_ROBGRAINLIST(); return Loot.FightData.Count == 4 && Loot.IsOpenActive; }, 30f));
         }
 
         [Fact]
@@ -44,14 +44,42 @@ namespace Tests.Union
             Assert.True(Game.RunUntil(() => Game.Window("PlayerInfoPanel") != null));
             Assert.True(Device.Click("PlayerInfoPanel/Layer/ConfirmBtn"));
             bool won = Fight.RunToTheResult();
+            // the rival's portrait, the target's icon
+            Assert.Equal(Config.instance.GetRoleIconInId(Loot.FightData[0].RoleIcon), Device.Find("FightPanel/Container/TopLayer/RivalInfo/Icon").GetComponent<UISprite>().spriteName);
             Assert.True(Game.RunUntil(() => Loot.FightFactionData.FoodNum != grain || !won, 30f));
             Assert.Equal(won, Loot.FightFactionData.FoodNum > grain);
             Fight.Leave();
             Assert.True(Game.RunUntil(() => Game.Window("RobGranary") != null));
             Assert.Equal(raids - 1, Loot.FightFactionData.NowAttNum);
+
+            // won, the granary is marked, its preview shows three times its grain and the window raids it no more (tip 40209)
+            Assert.True(won);
+            Assert.NotNull(Device.Find("RobGranary/MainContainer/MainMap/Icon0/IsWin"));
+            Assert.True(Device.Click("RobGranary/MainContainer/MainMap/Icon0"));
+            Assert.True(Game.RunUntil(() => Game.Window("PlayerInfoPanel") != null));
+            Assert.Equal("Grain: " + 3 * Loot.FightData[0].LootFoodNum, Device.Find("PlayerInfoPanel/Layer/RightInfoLayer/RobGrade").GetComponent<UILabel>().text);
+            Assert.True(Device.Click("PlayerInfoPanel/Layer/ConfirmBtn"));
+            Assert.True(Game.RunUntil(() => Player.TipShown(40209)));
+            Assert.Equal(raids - 1, Loot.FightFactionData.NowAttNum);
+            Assert.True(Device.Click("PlayerInfoPanel/Layer/CancelBtn"));
+
+            // the list's second and third won on the server too (the list sent again marks them), its fourth won brings the next list
+            var granary = global::Tests.Home.Home.Player.State<GameServer.UnionHandlers.Granary>();
+            granary.Won.AddRange(new[] { Loot.FightData[1].RoleID, Loot.FightData[2].RoleID });
+            Assert.True(Game.RunUntil(() => { Loot.ROOTSYSTEM_CS_REQ_ROBGRAINLIST(); return Loot.FightData.FindAll(t => t.IsWin).Count == 3; }, 30f));
+            int next = Loot.FightData[3].RoleID + 1;
+            Assert.True(Device.Click("RobGranary/MainContainer/MainMap/Icon3"));
+            Assert.True(Game.RunUntil(() => Game.Window("PlayerInfoPanel") != null));
+            Assert.True(Device.Click("PlayerInfoPanel/Layer/ConfirmBtn"));
+            Assert.True(Fight.RunToTheResult());
+            Fight.Leave();
+            Assert.True(Game.RunUntil(() => Game.Window("RobGranary") != null && Loot.FightData[0].RoleID == next, 30f));
+            Assert.Null(Device.Find("RobGranary/MainContainer/MainMap/Icon0/IsWin"));
+            Assert.EndsWith("Granary " + (next - 800000), Device.Find("RobGranary/MainContainer/MainMap/Icon0/Name").GetComponent<UILabel>().text);
+            UIManager.Instance().CloseAll();
         }
 
-        /// <summary>The achievement window lists the RobAchieve rows, the rank reward window the RobReward rows, and the grain rank the role's place.</summary>
+        /// <summary>The achievement window lists the RobAchieve rows, the rank reward window the RobReward rows, and the grain rank the role's place and each role's alliance.</summary>
         [Fact]
         public void The_achievement_and_rank_windows_list_their_rows()
         {
@@ -68,6 +96,9 @@ namespace Tests.Union
             Assert.True(Device.Click("RobGranary/MainContainer/BoxBtn/BtnRank"));
             Assert.True(Game.RunUntil(() => Game.Window("CommonRankPanel") != null && Loot.FightFactionData.NowRank > 0));
             Assert.EndsWith(":" + Loot.FightFactionData.NowRank, Device.Find("CommonRankPanel/MyRankData").GetComponent<UILabel>().text);
+            // each row names its role's alliance: Dara's Northwind
+            int dara = MonoSingleton<PvpDataManager>.instance.RankList_LootFood.FindIndex(r => r.RoleName == "Dara");
+            Assert.Equal("Northwind", Device.Find("CommonRankPanel/RankingList/ScrollView/Wrap/" + dara + "/LeagueName").GetComponent<UILabel>().text);
             UIManager.Instance().CloseAll();
         }
 
@@ -92,7 +123,7 @@ namespace Tests.Union
             Assert.True(Device.Click(refresh + "ExchangeBtn"));
             Assert.True(Game.RunUntil(() => Game.Window("PopupsPanel") != null));
             Assert.True(Device.Click("PopupsPanel/RightBtn"));
-            Assert.True(Game.RunUntil(() => Loot.FightData.Count == 3 && Loot.FightData[0].Name != target, 30f));
+            Assert.True(Game.RunUntil(() => Loot.FightData.Count == 4 && Loot.FightData[0].Name != target, 30f));
             Assert.Equal(diamonds - price, held.Diamond);
             Assert.Contains(Loot.FightData[0].Name, Device.Find("RobGranary/MainContainer/MainMap/Icon0/Name").GetComponent<UILabel>().text);
             Assert.Equal(MonoSingleton<ShopUIManage>.instance.GetBuyPrice(ShopID.refreshrRobbery, 1).ToString(), Device.Find(refresh + "Diamond").GetComponent<UILabel>().text);
