@@ -846,6 +846,19 @@ namespace Tests.Heroes
             Assert.NotNull(Game.Window("RoleInfoPanel"));
             Assert.False(Lord.State.Soldiers.ContainsKey(270051));
             Assert.Equal(crates - 1, Lord.State.Items[1].num);
+
+            // with the Halberdiers too (as the Pikemen's evolution gives them) the formation lists
+            // the infantry's four, and the Halberdiers' row puts them on the line
+            var halberdiers = new HeroEraProto.SoldierProp { soldier_id = 270021, soldier_level = 1 };
+            Lord.State.Soldiers[270021] = halberdiers;
+            Server.Sends(ShiBingDataManage.SOLDIER_MODULE, 2, halberdiers);
+            Device.Click("RoleInfoPanel/BtnBack");
+            Assert.True(Lord.Click("JL_SoldierControl/MainContainer/BtnClose", () => Game.Window("JL_SoldierControl") == null));
+            Device.Click("JL_Formation/MainContainer/BoxLeft/TabLeft/TabSoldier");
+            const string army = "JL_Formation/MainContainer/BoxLeft/Soldier/SoldierScroll/WrapContent";
+            Assert.Equal(4, Device.Find(army).transform.Cast<Transform>().Count(row => row.gameObject.activeSelf));
+            Assert.True(Lord.Click(Row(army, "Info/Name", "Halberdiers"), () => Device.Find("JL_Formation/MainContainer/BoxRight/RoleSelect/Soldier/Icon").GetComponent<UISprite>().spriteName == "Soldier_270021"));
+            Assert.True(Lord.Click("JL_Formation/MainContainer/BtnSave", () => Lord.State.Soldiers[270021].on_battle == 1, 60f));
         }
 
         [Fact]
