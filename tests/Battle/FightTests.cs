@@ -200,6 +200,9 @@ namespace Tests.Battle
             int energy = MonoSingleton<CPlayerDataManger>.instance.AttributeData.Energy;
             int gold = MonoSingleton<CPlayerDataManger>.instance.AttributeData.Gold;
             OpenTheFirstLevel();
+            // its reward preview: the reward row's good, the role's experience and the gold
+            Assert.Equal(new[] { "Item_510001", "HBIcon_Prestige", "HBIcon_Gold" }, Device.Find("JL_FightPrepare/Panel/BottomPanel/ScrollView/WrapContent").transform.Cast<Transform>()
+                .Where(row => row.gameObject.activeSelf).Select(row => row.GetComponent<UISprite>().spriteName));
 
             Assert.True(Device.Click("JL_FightPrepare/Panel/CleanOneBtn"));
             Assert.True(Game.RunUntil(() => Game.Window("JL_Sweep") != null));
@@ -315,6 +318,11 @@ namespace Tests.Battle
                 if (role.Level > level)
                 {
                     Assert.Equal(role.Level.ToString(), Device.Find("RoleUpgrade/BoxLeft/LevelLabel").GetComponent<UILabel>().text);
+                    // its notes: the systems the level opens and those coming (Upgrade_Prompt_Index), the Arena's at level 10 last
+                    Transform[] notes = Device.Find("RoleUpgrade/ScrollView/WrapContent").transform.Cast<Transform>().Where(row => row.gameObject.activeSelf).ToArray();
+                    Assert.Equal(role.Level == 2 ? 2 : 1, notes.Length);
+                    Assert.Equal("Arena", notes.Last().Find("Name").GetComponent<UILabel>().text);
+                    Assert.Equal("10", notes.Last().Find("Lock").GetComponent<UILabel>().text);
                 }
                 LeaveTheFight();
             }

@@ -57,14 +57,18 @@ namespace Tests.Heroes
         {
             Lord.LogIn();
             const string list = "QuestPanel/MainContainer/Control/Achievement/AchievementList/ScrollView/warp";
+            const string strip = "MainPanel/MainTask/ScrollView/Grid/0";
             var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
-            Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/QuestBtn", () => Game.Window("QuestPanel") != null));
+            // the main panel's task strip shows it done, and its row opens the quests
+            Assert.True(Game.RunUntil(() => Device.Find(strip) != null && Text(strip + "/TaskDESC") == "Reach lord level 1" && Shown(strip, "Sprite"), 60f));
+            Assert.True(Lord.Click(strip, () => Game.Window("QuestPanel") != null));
             Assert.True(Lord.Click("QuestPanel/MainContainer/TabTop/TabAchievement", () => Row(list, "QuestName", "level 1") != null && Shown(Row(list, "QuestName", "level 1"), "QuestStatus/BtnGet"), 60f));
             int diamonds = lord.Diamond;
             Assert.True(Lord.Click(Row(list, "QuestName", "level 1") + "/QuestStatus/BtnGet", () => Lord.State.TasksTaken.Contains(201001), 60f));
             // its 20 diamonds; then "level 10", under way at the lord's level
             Assert.True(Game.RunUntil(() => lord.Diamond == diamonds + 20 && Row(list, "QuestName", "level 10") != null, 60f));
             Assert.Equal("5/10", Text(Row(list, "QuestName", "level 10") + "/Progress"));
+            Assert.True(Game.RunUntil(() => Text(strip + "/TaskDESC") == "Reach lord level 10" && Text(strip + "/Progress") == "5/10"));
         }
 
         [Fact]
