@@ -38,6 +38,8 @@ namespace Tests.Heroes
             const string gift = "GiftPanel/MainContainer/";
             Assert.True(Lord.Click("MainPanel/TopFunctionModel/ActiveBtn", () => Game.Window("GiftPanel") != null));
             Assert.True(Lord.Click(Row(gift + "BoxLeft/ScrollView/TabList", "TabName", "Seven-Day"), () => Row(gift + "BoxRight/ScrollView/Warp", "QuestName", "Day 1") != null, 60f));
+            // a row for each of its seven days
+            Assert.All(Enumerable.Range(1, 7), day => Assert.NotNull(Row(gift + "BoxRight/ScrollView/Warp", "QuestName", "Day " + day)));
             // day 1's SevenDays_Login row: 1000 gold
             int gold = Gold;
             Assert.True(Lord.Click(Row(gift + "BoxRight/ScrollView/Warp", "QuestName", "Day 1") + "/Btn", () => Lord.State.SevenDaysFetched == 1, 60f));
