@@ -247,7 +247,9 @@ namespace GameServer
         static void EnterGame(Session s)
         {
             HeroesState st = State(s);
-            var heroes = new ScHeroAll();
+            var heroes = new ScHeroAll { hero_exp = s.Player.Exp };
+            var patrols = s.Player.State<UnionHandlers.Patrols>().Heroes;
+            foreach (ScSingleHero hero in st.Heroes.Values) hero.walk_statue = patrols.Contains(hero.hero_uid);
             heroes.hero_array.AddRange(st.Heroes.Values);
             heroes.hero_pos.AddRange(st.ArrayPos);
             s.Reply(Hero, (ushort)SCPackSCMSG_ROOT_HERO.ROOTDDHERO_SC_ALLDATA, heroes);

@@ -47,7 +47,7 @@ namespace GameServer
             var ret = new LeagueLoginReturn { retcode = 0, if_have_league = p.HasRole };
             if (p.HasRole)
             {
-                ret.league_basic_info = new LeagueBasicInfo { league_name = p.Name, league_id = p.Id, league_level = p.Level, prestige = p.Exp, map_id = p.MapId, league_icon = p.Icon };
+                ret.league_basic_info = new LeagueBasicInfo { league_name = p.Name, league_id = p.Id, league_level = p.Level, prestige = p.Exp, map_id = p.MapId, league_icon = p.Icon, faction_id = p.State<UnionHandlers.Fighter>().UnionId };
                 ret.league_basic_info.skill_list.AddRange(p.State<BattleHandlers.SkillState>().States);
             }
             return ret;

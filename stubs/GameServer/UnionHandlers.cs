@@ -372,7 +372,7 @@ namespace GameServer
         #region 联盟
         static FactionSimpleProp Simple(Union u)
         {
-            return new FactionSimpleProp { faction_id = u.Id, faction_name = u.Name, member_num = u.Members.Count, icon_id = u.Icon, faction_level = u.Level };
+            return new FactionSimpleProp { faction_id = u.Id, faction_name = u.Name, member_num = u.Members.Count, icon_id = u.Icon, faction_level = u.Level, all_active = u.AllVigour };
         }
 
         static FactionDetailProp Detail(Session s, Union u)
@@ -881,7 +881,7 @@ namespace GameServer
         /// <summary>The alliance shop's goods the member bought, by Union_shop id.</summary>
         static void ShopInfo(Session s)
         {
-            var ret = new RetFactionShopInfo();
+            var ret = new RetFactionShopInfo { coin = s.Player.State<Admirer>().Coin };
             foreach (var bought in s.Player.State<UnionShop>().Bought)
             {
                 ret.item.Add(new FactionShopItem { id = bought.Key, state = bought.Value });
@@ -1657,6 +1657,7 @@ namespace GameServer
                 unit.occupant_id = holder;
                 unit.occupant_name = p != null ? p.Name : "";
                 unit.occupant_icon_id = p != null ? p.Icon : 0;
+                unit.occupant_hp = 100;     // whole: the stand-in reckons no damage
                 unit.faction_id = u != null ? u.Id : 0;
                 unit.faction_name = u != null ? u.Name : "";
                 unit.occupant_support = STRONGHOLD_SKILLS - war.Count(war.Supported, type)[index - 1];

@@ -9,7 +9,7 @@ namespace Tests.Union
     /// preparation window shows the time left, and the rank reward of the role's place is taken
     /// once; once it opens its enter button opens the battle window, whose bar's rewards list each
     /// rank's goods, an empty stronghold taken
-    /// uses an occupation, scores for the alliance and shows in its own cell, and is left again.
+    /// uses an occupation, scores for the alliance and shows in its own cell, whole, and is left again.
     /// </summary>
     public class UnionBattleTests
     {
@@ -81,6 +81,7 @@ namespace Tests.Union
                 Assert.Equal(MonoSingleton<CPlayerDataManger>.instance.AttributeData.Id, taken.OccupyRoleID);
                 Assert.True(Game.RunUntil(() => Device.Find("UBCityPanel/MainContainer/ScrollView/Warp/Stronghold(Clone)/Stronghold_1/Occupy/RoleName") != null));
                 Assert.Equal(MonoSingleton<CPlayerDataManger>.instance.AttributeData.Name, Device.Find("UBCityPanel/MainContainer/ScrollView/Warp/Stronghold(Clone)/Stronghold_1/Occupy/RoleName").GetComponent<UILabel>().text);
+                Assert.Equal("100%", Device.Find("UBCityPanel/MainContainer/ScrollView/Warp/Stronghold(Clone)/Stronghold_1/Occupy/HP/Value").GetComponent<UILabel>().text);
                 Assert.Equal(1, War.MyFightData.HaveCityNum);
 
                 // left: empty again, and no city held

@@ -246,7 +246,8 @@ namespace Tests.Union
 
         /// <summary>
         /// The leader admires at the first Union_Donate tier, which gives the alliance the activity to
-        /// raise its level; hands the lead over, and as a member has no manage panel and is refused
+        /// raise its level and the leader the coin that, kept as the window opens again, learns a totem;
+        /// the alliance rank shows that activity; hands the lead over, and as a member has no manage panel and is refused
         /// research, takes the admire reward once, and takes the lead back from the absent leader.
         /// </summary>
         [Fact]
@@ -266,6 +267,34 @@ namespace Tests.Union
             Assert.True(Game.RunUntil(() => Device.Click(Tabs + "3")));
             Assert.True(Device.Click(Manage + "Function3/BtnConfirm"));
             Assert.True(Game.RunUntil(() => League.MySelfLeagueData.LeagueLv == 2 && League.MySelfLeagueData.NowLeagueActive == 0, 30f));
+
+            // reopened, the alliance window keeps the admire's coin (the tier's 20), which learns a researched totem
+            Assert.True(Device.Click("UnionPanel/BG/MyUnionPanel/UnionManagePanel/BtnClose"));
+            Assert.True(Device.Click("UnionPanel/CloseBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("UnionPanel") == null));
+            Game.Frames(46);    // (the shop's request waits out its cooldown since the window's first opening)
+            Assert.True(Device.Click(UnionButton));
+            Assert.True(Game.RunUntil(() => Game.Window("UnionPanel") != null));
+            Game.Frames(30);
+            Assert.Equal(20, League.MySelfLeagueData.NowMyActive);
+            Assert.True(Device.Click(Main + "BtnMain/BtnUnionSkill"));
+            Assert.True(Game.RunUntil(() => Game.Window("UnionTotems") != null));
+            LeagueSkill drums = League.LeagueSkillDataList[0];
+            Assert.True(Device.Click("UnionTotems/BoxTop/ScrollView/Grid/Skill"));
+            Assert.True(Device.Click("UnionTotems/BoxBottom/Right/Box2/BtnResearch"));
+            Game.Frames(30);
+            Assert.True(Device.Click("UnionTotems/BoxBottom/Right/Box1/BtnLearn"));
+            Assert.True(Game.RunUntil(() => drums.SkillLv == 1 && League.MySelfLeagueData.NowMyActive == 10, 30f));
+            Assert.True(Device.Click("UnionTotems/ColseButton"));
+            // the alliance rank's row shows the activity it gathered
+            const string Ranks = "CommonRankPanel/RankingList/ScrollView/Wrap/";
+            string name = League.MySelfLeagueData.LeagueName;
+            Assert.True(Device.Click(Main + "BtnLeft/BtnRank"));
+            Assert.True(Game.RunUntil(() => Enumerable.Range(0, 6).Any(i => Device.Find(Ranks + i + "/Name")?.GetComponent<UILabel>().text == name), 30f));
+            string row = Ranks + Enumerable.Range(0, 6).First(i => Device.Find(Ranks + i + "/Name")?.GetComponent<UILabel>().text == name);
+            Assert.Equal(string.Format(Config.instance.GetTextById(4022), 1000), Device.Find(row + "/PrestigeValue/PrestigeName").GetComponent<UILabel>().text);
+            Assert.True(Device.Click("CommonRankPanel/Close_Button"));
+            OpenManage();
 
             // the lead handed to Emil: no manage panel, research refused
             Player.TipsGone();
@@ -381,6 +410,52 @@ namespace Tests.Union
             Assert.True(Device.Click(Union));
             Assert.True(Game.RunUntil(() => Device.Find(Search + "UnionSearchPanel/MainContainer/UnionInfoLayer/MainLayer/InfoBox/Leader")?.GetComponent<UILabel>().text == "Dara", 30f));
             Found();
+        }
+
+        /// <summary>
+        /// Logged in again by the player info's account switch, the leader's alliance button opens its
+        /// alliance, the player info shows the role's experience and patrol, and the patrol its hero on patrol.
+        /// </summary>
+        [Fact]
+        public void Logged_in_again_the_leader_keeps_its_alliance_experience_and_hero_on_patrol()
+        {
+            Founded();
+            GameServer.Player me = global::Tests.Home.Home.Player;
+            me.Exp = System.Math.Max(me.Exp, 1);    // (some experience for the login to tell)
+            const string Row = "PatrolPanel/LeftLayer/ScrollView/WrapContent/General";
+            Player.FirstPage();
+            Assert.True(Device.Click("MainPanel/BottomFunctionModel/FirstPage/SoldierBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("PatrolPanel") != null));
+            Assert.True(Device.Click(Row));
+            Assert.True(Game.RunUntil(() => MonoSingleton<HeroDataManager>.instance.MyHeroDataList[0].Hero_IsPatrol == 1, 30f));
+            UIManager.Instance().CloseWindow(WinID.PatrolPanel);
+
+            Assert.True(Device.Click("MainPanel/RoleInfo/Icon"));
+            Assert.True(Game.RunUntil(() => Game.Window("JL_PlayerInfo") != null));
+            Assert.True(Device.Click("JL_PlayerInfo/BG/BackButton"));
+            Assert.True(Device.Click("PopupsPanel/RightBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("UILogin") != null && Game.Window("MainPanel") == null));
+            Player.LogIn();
+            Assert.True(Device.Click("MainPanel/RoleInfo/Icon"));
+            Assert.True(Game.RunUntil(() => Game.Window("JL_PlayerInfo") != null));
+            int max = Config.Instance.GetColumn<int>(Config.Table.LeaguePrestige, me.Level, com.zalvevex.conquer.model.helper.PID.LevelUpPrestige);
+            Assert.Equal(me.Exp + "/" + max, Device.Find("JL_PlayerInfo/BG/EXP_Slide/EXP").GetComponent<UILabel>().text);
+            Assert.Equal("1/5", Device.Find("JL_PlayerInfo/BG/Patrol").GetComponent<UILabel>().text);
+            Assert.True(Device.Click("JL_PlayerInfo/BG/CloseButton"));
+            Assert.True(Device.Click(UnionButton));
+            Assert.True(Game.RunUntil(() => Game.Window("UnionPanel") != null && League.MyPos == 1, 30f));
+            Assert.Null(Game.Window("SearchUnionPanel"));
+            UIManager.Instance().CloseWindow(WinID.UnionPanel);
+
+            // the hero shows on patrol, and its row brings it back
+            Player.FirstPage();
+            Assert.True(Device.Click("MainPanel/BottomFunctionModel/FirstPage/SoldierBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("PatrolPanel") != null));
+            Assert.True(Device.Find(Row + "/Patrol").activeSelf);
+            Assert.True(Device.Click(Row));
+            Assert.True(Game.RunUntil(() => MonoSingleton<HeroDataManager>.instance.MyHeroDataList.TrueForAll(hero => hero.Hero_IsPatrol == 0), 30f));
+            UIManager.Instance().CloseWindow(WinID.PatrolPanel);
+            Player.LogIn();
         }
     }
 }
