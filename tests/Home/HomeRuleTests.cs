@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using HeroEraProto;
 using Sellelio.Unity.Net.Client;
@@ -10,8 +11,34 @@ namespace Tests.Home
     /// The rules the home jobs rest on, with the server's messages handed to the managers as the
     /// network manager hands them on.
     /// </summary>
-    public class HomeRuleTests
+    public class HomeRuleTests : System.IDisposable
     {
+        /// <summary>The world and league chat lines the manager held before a test emptied its lists.</summary>
+        List<JL_ChatData> world, league;
+
+        /// <summary>
+        /// The chat manager with empty world and league lists. The lines they held (in a logged-in game,
+        /// the history the server sent on entering, which the chat jobs click) go back after the test.
+        /// </summary>
+        ChatDataManager EmptyChat()
+        {
+            var chat = MonoSingleton<ChatDataManager>.instance;
+            world = chat.ChatDataList_World;
+            league = chat.ChatDataList_League;
+            chat.ChatDataList_World = new List<JL_ChatData>();
+            chat.ChatDataList_League = new List<JL_ChatData>();
+            return chat;
+        }
+
+        public void Dispose()
+        {
+            if (world != null)
+            {
+                MonoSingleton<ChatDataManager>.instance.ChatDataList_World = world;
+                MonoSingleton<ChatDataManager>.instance.ChatDataList_League = league;
+            }
+        }
+
         /// <summary>The game, started if no test has started it (a logged-in game has no login window to wait for).</summary>
         static void Start()
         {
@@ -36,9 +63,7 @@ namespace Tests.Home
         public void Chat_lines_go_to_their_channel_the_world_keeps_twenty_and_shows_four()
         {
             Start();
-            var chat = MonoSingleton<ChatDataManager>.instance;
-            chat.ChatDataList_World.Clear();
-            chat.ChatDataList_League.Clear();
+            var chat = EmptyChat();
             long me = MonoSingleton<CPlayerDataManger>.instance.AttributeData.Id;
 
             chat.AddChatInfo(Line(2, 30001, "league"));
@@ -64,9 +89,8 @@ namespace Tests.Home
         public void A_blacklisted_role_leaves_the_chat_and_its_new_lines_are_dropped()
         {
             Start();
-            var chat = MonoSingleton<ChatDataManager>.instance;
+            var chat = EmptyChat();
             var friends = MonoSingleton<JL_FriendDatamanage>.instance;
-            chat.ChatDataList_World.Clear();
             chat.AddChatInfo(Line(1, 30002, "before"));
             chat.AddChatInfo(Line(1, 30003, "other"));
 
