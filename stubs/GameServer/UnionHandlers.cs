@@ -429,6 +429,7 @@ namespace GameServer
                 foreach (Union u in war.Unions.Values)
                 {
                     ret.info.Add(Simple(u));
+                    if (u.Id == s.Player.State<Fighter>().UnionId) ret.rank = ret.info.Count;
                     if (u.Applicants.Contains(s.Player.Id))
                     {
                         ret.req_faction_id.Add(u.Id);

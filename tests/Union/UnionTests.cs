@@ -334,8 +334,10 @@ namespace Tests.Union
             const string Ranks = "CommonRankPanel/RankingList/ScrollView/Wrap/";
             Assert.True(Game.RunUntil(() => Game.Window("CommonRankPanel") != null
                 && Enumerable.Range(0, 6).Any(i => Device.Find(Ranks + i + "/Name")?.GetComponent<UILabel>().text == name), 30f));
-            string row = Ranks + Enumerable.Range(0, 6).First(i => Device.Find(Ranks + i + "/Name")?.GetComponent<UILabel>().text == name);
-            Assert.Equal("UnionFlag_Lion", Device.Find(row + "/Icon").GetComponent<UISprite>().spriteName);
+            int place = Enumerable.Range(0, 6).First(i => Device.Find(Ranks + i + "/Name")?.GetComponent<UILabel>().text == name) + 1;
+            Assert.Equal("UnionFlag_Lion", Device.Find(Ranks + (place - 1) + "/Icon").GetComponent<UISprite>().spriteName);
+            // the rank line gives the alliance's own place in the list
+            Assert.EndsWith(":" + place, Device.Find("CommonRankPanel/MyRankData").GetComponent<UILabel>().text);
             Assert.True(Device.Click("CommonRankPanel/Close_Button"));
             Player.LogIn();
         }
@@ -361,16 +363,29 @@ namespace Tests.Union
             LetIn("Faye");
             HandOver("Faye");
             Assert.True(Device.Click("UnionPanel/BG/MyUnionPanel/UnionManagePanel/BtnClose"));
+            string left = League.MySelfLeagueData.LeagueName;
             Assert.True(Device.Click(Main + "BtnMain/BtnUnionMember"));
             Assert.True(Device.Click(Roster + "BtnQuit"));
             Assert.True(Device.Click("PopupsPanel/RightBtn"));
             Assert.True(Game.RunUntil(() => MonoSingleton<CPlayerDataManger>.instance.AttributeData.Faction_id == 0 && Game.Window("UnionPanel") == null, 30f));
+
+            // out of any alliance, the rank window's alliance tab gives no place
+            Assert.True(Device.Click("MainPanel/TopFunctionModel/RankBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("CommonRankPanel") != null));
+            Assert.True(Device.Click("CommonRankPanel/BG/BtnList/3"));
+            Assert.True(Game.RunUntil(() => Device.Find("CommonRankPanel/RankingList/ScrollView/Wrap/0/Name")?.GetComponent<UILabel>().text == "Northwind"
+                && Device.Find("CommonRankPanel/MyRankData").GetComponent<UILabel>().text.EndsWith(":" + Config.instance.GetTextById(4023)), 30f));
+            Assert.True(Device.Click("CommonRankPanel/Close_Button"));
 
             // the search window: Northwind, applied to when the role founded its first alliance
             Assert.True(Device.Click(UnionButton));
             Assert.True(Game.RunUntil(() => Game.Window("SearchUnionPanel") != null && League.AllLeagueList.Count > 0 && League.AllLeagueList[0].IsApply, 30f));
             const string Union = Search + "UnionSearchPanel/MainContainer/UnionList/ScrollView/WrapUnion/Union";
             Assert.Equal("Northwind", Device.Find(Union + "/UnionInfo/Name").GetComponent<UILabel>().text);
+            // each alliance in a row of its own, the one left among them (a search's result stays listed until its back button)
+            Device.Click(Search + "UnionSearchPanel/MainContainer/BtnList/BackBtn");
+            Assert.Contains(League.AllLeagueList, l => l.LeagueName == left);
+            Assert.Equal(League.AllLeagueList.Select(l => l.LeagueName), new[] { "", "1", "2", "3" }.Take(League.AllLeagueList.Count).Select(i => Device.Find(Union + i + "/UnionInfo/Name").GetComponent<UILabel>().text));
             Assert.True(Device.Click(Union + "/BtnApply"));
             // (the reply marks the search's result when there is one, so the list is asked again)
             Assert.True(Game.RunUntil(() => !League.AllLeagueList[0].IsApply || League.FindLeagueDataList.All(l => !l.IsApply), 30f));
