@@ -144,9 +144,15 @@ namespace GameServer
             return false;
         }
 
-        /// <summary>A new day: today's seven-day login reward, tasks, their points and boxes, and instant finishes anew.</summary>
+        /// <summary>A new day: today's seven-day login reward, tasks, their points and boxes, and instant finishes anew; in a new month its sign-ins too.</summary>
         protected override void Renew()
         {
+            if (Day.Month != DateTime.Today.Month || Day.Year != DateTime.Today.Year)
+            {
+                SignedDays.Clear();
+                SignRewards.Clear();
+                SignMadeUp = 0;
+            }
             SevenDayFetchedToday = false;
             foreach (TaskInfoProp task in TodayTasks.Values)
             {

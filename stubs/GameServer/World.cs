@@ -106,11 +106,11 @@ namespace GameServer
         {
             DateTime today = DateTime.Today;
             if (Day == today) return;
-            Day = today;
             Renew();
+            Day = today;
         }
 
-        /// <summary>Sets the day's counts back as a day begins.</summary>
+        /// <summary>Sets the day's counts back as a day begins (Day still the counts' day).</summary>
         protected abstract void Renew();
     }
 }
