@@ -48,12 +48,14 @@ namespace Tests.Heroes
             Lord.LogIn();
             const string gift = "GiftPanel/MainContainer/";
             Assert.True(Lord.Click("MainPanel/TopFunctionModel/ActiveBtn", () => Game.Window("GiftPanel") != null));
-            Assert.True(Lord.Click(Row(gift + "BoxLeft/ScrollView/TabList", "TabName", "Seven-Day"), () => Row(gift + "BoxRight/ScrollView/Warp", "QuestName", "Day 1") != null, 60f));
+            // (day 1's button is taken once the days' states came in, the reply to the login's asking)
+            string day1 = null;
+            Assert.True(Lord.Click(Row(gift + "BoxLeft/ScrollView/TabList", "TabName", "Seven-Day"), () => (day1 = Row(gift + "BoxRight/ScrollView/Warp", "QuestName", "Day 1")) != null && Device.Find(day1 + "/Btn").GetComponent<UISprite>().spriteName == "BUT_01", 60f));
             // a row for each of its seven days
             Assert.All(Enumerable.Range(1, 7), day => Assert.NotNull(Row(gift + "BoxRight/ScrollView/Warp", "QuestName", "Day " + day)));
             // day 1's SevenDays_Login row: 1000 gold
             int gold = Gold;
-            Assert.True(Lord.Click(Row(gift + "BoxRight/ScrollView/Warp", "QuestName", "Day 1") + "/Btn", () => Lord.State.SevenDaysFetched == 1, 60f));
+            Assert.True(Lord.Click(day1 + "/Btn", () => Lord.State.SevenDaysFetched == 1, 60f));
             Assert.True(Game.RunUntil(() => Gold == gold + 1000));
             Device.Click(gift + "BtnClose");
 
