@@ -215,8 +215,11 @@ namespace Tests.Union
                 Assert.Equal(diamonds, held.Diamond);
                 Assert.Equal(999, fighter.BuyDrive);
 
+                // short on the server only: the client holds the dearest price it may ask (the leader's 50% of
+                // 100), so its own check lets the buy go whatever the tests before spent
                 fighter.BuyDrive = bought;
                 held.Diamond = 5;
+                MonoSingleton<CPlayerDataManger>.instance.AttributeData.Diamond = 50;
                 BuyDrive();
                 Assert.True(Game.RunUntil(() => Player.TipShown(37227), 30f));
                 Assert.Equal(5, held.Diamond);
@@ -230,7 +233,7 @@ namespace Tests.Union
                 if (fighter != null)
                 {
                     fighter.BuyDrive = bought;
-                    held.Diamond = diamonds;
+                    held.Diamond = MonoSingleton<CPlayerDataManger>.instance.AttributeData.Diamond = diamonds;
                 }
             }
         }
