@@ -43,11 +43,14 @@ namespace Tests.Heroes
             get { return Lord.Player.State<GameServer.GiftState>(); }
         }
 
-        /// <summary>The gift window opened from the main panel, its tab of that name picked, its panel shown.</summary>
+        /// <summary>
+        /// The gift window opened from the main panel, its tab of that name picked, its panel shown; picked once
+        /// the recruit hall's general, asked on opening, came in (the hall is drawn from it when its tab is picked).
+        /// </summary>
         static void OpenTab(string tab, string panel)
         {
             Lord.LogIn();
-            Assert.True(Lord.Click("MainPanel/TopFunctionModel/ActiveBtn", () => Game.Window("GiftPanel") != null));
+            Assert.True(Lord.Click("MainPanel/TopFunctionModel/ActiveBtn", () => Game.Window("GiftPanel") != null && MonoSingleton<ActivityDataManage>.instance.HeroId != 0, 30f));
             Assert.True(Lord.Click(Row(gift + "BoxLeft/ScrollView/TabList", "TabName", tab), () => Shown(gift + "BoxRight", panel)));
         }
 

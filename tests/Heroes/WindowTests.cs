@@ -172,7 +172,7 @@ namespace Tests.Heroes
             CurrenciesSent();
             try
             {
-                Assert.True(Lord.Click("MainPanel/TopFunctionModel/SiginBtn", () => Game.Window("JL_UISignIn") != null));
+                Assert.True(Lord.Click("MainPanel/TopFunctionModel/SiginBtn", () => Game.Window("JL_UISignIn") != null && signIn.SignInDataList[0].DignChange == DignInChange.Recover_SignIn, 60f));
                 int signed = signIn.EveryDaySign.SignDay;
                 // short of three days: the reward is refused
                 Device.Click("JL_UISignIn/BG/BG/SignButton");

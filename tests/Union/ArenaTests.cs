@@ -139,8 +139,8 @@ namespace Tests.Union
         public void An_arena_good_is_bought_for_its_price_and_one_past_the_gold_held_is_refused()
         {
             const string goods = "ArenaShopPanel/Layer/ScrollView/WrapContent/";
-            var shops = MonoSingleton<ShopDataManager>.instance;
             Player.LogIn();
+            var shops = MonoSingleton<ShopDataManager>.instance;
             Assert.True(Device.Click(ArenaButton));
             Assert.True(Game.RunUntil(() => Game.Window("ArenaPanel") != null && shops.ArenaShopData.Count == 4, 30f));
             Assert.True(Device.Click("ArenaPanel/BottomLayer/BtnShop"));

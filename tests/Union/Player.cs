@@ -13,6 +13,8 @@ namespace Tests.Union
         public static void LogIn()
         {
             global::Tests.Home.Home.LogIn();
+            // the story the main panel asks for opens its window on coming: waited for, and closed with the rest
+            Game.RunUntil(() => MonoSingleton<UserDataManager>.instance.NowStoryId != 0);
             UIManager.Instance().CloseAll();
             Game.Frames(2);
             global::Tests.Home.Home.SecondPage();
