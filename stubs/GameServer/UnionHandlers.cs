@@ -2934,6 +2934,12 @@ namespace GameServer
             public bool OfficeAwardTaken;
             /// <summary>The player's fights, as the records list them.</summary>
             public readonly List<CrossBattleRecordProp> Records = new List<CrossBattleRecordProp>();
+
+            /// <summary>The defences left: the day's and those bought, less those used.</summary>
+            public int DefencesLeft
+            {
+                get { return COUNTRY_DEFENCES + DefencesBought - Defences; }
+            }
         }
 
         /// <summary>A record's text (Language): {0} the time, {1} the city fought, {2} the damage.</summary>
@@ -2991,7 +2997,7 @@ namespace GameServer
                 Citizen c = p.State<Citizen>();
                 if (c.DefCity == req.city_id)
                 {
-                    ret.actor_info.Add(new CrossActorInfo { server_id = 1, actor_id = p.Id, actor_name = p.Name, hp = 100, life_num = COUNTRY_DEFENCES + c.DefencesBought - c.Defences, country = 1 });
+                    ret.actor_info.Add(new CrossActorInfo { server_id = 1, actor_id = p.Id, actor_name = p.Name, hp = 100, life_num = c.DefencesLeft, country = 1 });
                 }
             }
             s.Reply(Cross, 5, ret);
@@ -3071,7 +3077,7 @@ namespace GameServer
                 average_lev = s.Player.Level,
                 n_small_num = COUNTRY_ATTACKS + me.AttacksBought - me.Attacks,
                 buy_small_num = me.AttacksBought,
-                n_def_num = COUNTRY_DEFENCES + me.DefencesBought - me.Defences,
+                n_def_num = me.DefencesLeft,
                 buy_def_num = me.DefencesBought,
                 office = Office(s, s.Player),
                 every_award = me.OfficeAwardTaken ? 1 : 0,
@@ -3165,7 +3171,7 @@ namespace GameServer
             Citizen me = s.Player.State<Citizen>();
             var ret = new RetChangeDefCity { city_id = req.city_id, object_type = req.object_type };
             int now = req.object_type == 2 ? me.DefCity : req.object_type == 3 ? me.ImageCity : -1;
-            bool left = req.object_type != 2 || COUNTRY_DEFENCES + me.DefencesBought - me.Defences > 0;
+            bool left = req.object_type != 2 || me.DefencesLeft > 0;
             if (CountryWarOf(s).Phase(DateTime.UtcNow) == 0 && Ours(req.city_id) && now >= 0 && now != req.city_id && left)
             {
                 if (req.object_type == 2) { me.DefCity = req.city_id; me.Defences++; } else me.ImageCity = req.city_id;
