@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Threading;
 using UnityEngine;
+using Xunit;
 
 namespace Tests
 {
@@ -41,6 +42,18 @@ namespace Tests
             var main = GameObject.Find("Main");
             var win = main == null ? null : main.transform.Find("UIRoot/UIManager/" + name);
             return win != null && win.gameObject.activeInHierarchy ? win.gameObject : null;
+        }
+
+        /// <summary>
+        /// The player info window's account switch, from the main panel to the login window, the
+        /// main panel closed and the server list in.
+        /// </summary>
+        public static void SwitchAccount()
+        {
+            Assert.True(global::Start.Device.Click("MainPanel/RoleInfo/Icon") && RunUntil(() => Window("JL_PlayerInfo") != null));
+            Assert.True(global::Start.Device.Click("JL_PlayerInfo/BG/BackButton") && RunUntil(() => Window("PopupsPanel") != null));
+            Assert.True(global::Start.Device.Click("PopupsPanel/RightBtn") && RunUntil(() => Window("UILogin") != null && Window("MainPanel") == null
+                && MonoSingleton<ServerManager>.instance.LastServer != null, 30f));
         }
 
         /// <summary>Runs frames until the condition holds or the seconds run out; whether it holds.</summary>

@@ -503,11 +503,7 @@ namespace Tests.Battle
 
             int[] levels = { 101, 102, 103 };
             int[] passed = levels.Where(MonoSingleton<LevelDataManager>.instance.CheckPassLevel).ToArray();
-            Assert.True(Device.Click("MainPanel/RoleInfo/Icon"));
-            Assert.True(Game.RunUntil(() => Game.Window("JL_PlayerInfo") != null));
-            Assert.True(Device.Click("JL_PlayerInfo/BG/BackButton"));
-            Assert.True(Device.Click("PopupsPanel/RightBtn"));
-            Assert.True(Game.RunUntil(() => Game.Window("UILogin") != null));
+            Game.SwitchAccount();
             global::Tests.Home.Home.LogIn();
             Assert.True(Game.RunUntil(() => passed.SequenceEqual(levels.Where(MonoSingleton<LevelDataManager>.instance.CheckPassLevel)), 30f));   // the levels passed before stay passed (once the login's level list is in)
             main = FightTheDrums();

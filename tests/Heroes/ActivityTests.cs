@@ -83,9 +83,7 @@ namespace Tests.Heroes
         /// <summary>The account switched from the role's window, and the role logged in again.</summary>
         static void LogInAgain()
         {
-            Assert.True(Lord.Click("MainPanel/RoleInfo/Icon", () => Game.Window("JL_PlayerInfo") != null));
-            Assert.True(Lord.Click("JL_PlayerInfo/BG/BackButton", () => Game.Window("PopupsPanel") != null));
-            Assert.True(Lord.Click("PopupsPanel/RightBtn", () => Game.Window("UILogin") != null, 30f));
+            Game.SwitchAccount();
             Lord.LogIn();
         }
 

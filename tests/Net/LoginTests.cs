@@ -38,14 +38,6 @@ namespace Tests.Net
             return go == null ? null : go.GetComponent<UILabel>().text;
         }
 
-        /// <summary>The player info window's account switch, from the main panel to the login window.</summary>
-        static void SwitchAccount()
-        {
-            Assert.True(Click("MainPanel/RoleInfo/Icon", () => Game.Window("JL_PlayerInfo") != null));
-            Device.Click("JL_PlayerInfo/BG/BackButton");
-            Assert.True(Click("PopupsPanel/RightBtn", () => Game.Window("UILogin") != null && MonoSingleton<ServerManager>.instance.LastServer != null));
-        }
-
         static void LogIn(string account)
         {
             Device.Type(Login + "Center/Input/User", account);
@@ -57,7 +49,7 @@ namespace Tests.Net
         public void A_new_player_reads_the_agreement_logs_in_after_an_empty_try_and_creates_the_chosen_lord()
         {
             Serve();
-            if (Game.Window("MainPanel") != null) SwitchAccount();
+            if (Game.Window("MainPanel") != null) Game.SwitchAccount();
             Device.Click("UILogin/Panel/UserAgreement/Label");
             Assert.Equal(Config.instance.GetColumn<string>(Config.Table.UserAgreement, 1, PID.Value, null), Text("UserAgreement/MainContainer/BoxContent/ScrollView/Content"));
             Device.Click("UserAgreement/MainContainer/BtnConfirm");
@@ -90,7 +82,7 @@ namespace Tests.Net
         {
             Serve();
             string account = "back" + Environment.ProcessId;
-            if (Game.Window("MainPanel") != null) SwitchAccount();
+            if (Game.Window("MainPanel") != null) Game.SwitchAccount();
             LogIn(account);
             if (Game.Window("CreatRolePanel") != null)
             {
@@ -104,7 +96,7 @@ namespace Tests.Net
             Assert.True(Game.RunUntil(() => Device.Tree().Contains(Config.instance.GetTipsTextById(37082))));
             Device.Click("JL_PlayerInfo/BG/CloseButton");
 
-            SwitchAccount();
+            Game.SwitchAccount();
             LogIn(account);
             Assert.NotNull(Game.Window("MainPanel"));
             Assert.Equal("Returner", Text("MainPanel/RoleInfo/NameLabel"));

@@ -472,11 +472,7 @@ namespace Tests.Union
             Assert.True(Game.RunUntil(() => MonoSingleton<HeroDataManager>.instance.MyHeroDataList[0].Hero_IsPatrol == 1, 30f));
             UIManager.Instance().CloseWindow(WinID.PatrolPanel);
 
-            Assert.True(Device.Click("MainPanel/RoleInfo/Icon"));
-            Assert.True(Game.RunUntil(() => Game.Window("JL_PlayerInfo") != null));
-            Assert.True(Device.Click("JL_PlayerInfo/BG/BackButton"));
-            Assert.True(Device.Click("PopupsPanel/RightBtn"));
-            Assert.True(Game.RunUntil(() => Game.Window("UILogin") != null && Game.Window("MainPanel") == null));
+            Game.SwitchAccount();
             Player.LogIn();
             Assert.True(Device.Click("MainPanel/RoleInfo/Icon"));
             Assert.True(Game.RunUntil(() => Game.Window("JL_PlayerInfo") != null));
