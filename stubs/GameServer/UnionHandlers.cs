@@ -2903,6 +2903,9 @@ namespace GameServer
         const int COUNTRY_ATTACKS = 3;
         /// <summary>Defences of its own cities a player has.</summary>
         const int COUNTRY_DEFENCES = 3;
+        /// <summary>Defences a player needs left to buy its clone (the client's check), of which the buy uses one.</summary>
+        const int IMAGE_DEFENCES = 2;
+        const int CODE_FEW_DEFENCES = 3190;     //至少需要2次防守
 
         /// <summary>The country battle's schedule, set by the first player to ask.</summary>
         public class CountryWar
@@ -2927,10 +2930,10 @@ namespace GameServer
         {
             public bool Signed;
             public int Exploit, Attacks;
-            /// <summary>Attacks and defences bought, and defences used.</summary>
-            public int AttacksBought, DefencesBought, Defences;
-            /// <summary>The cities defended (the player, from the first ask its country's first city, and a clone), held up (two) and last fought.</summary>
-            public int DefCity, ImageCity, Holed1, Holed2, FightCity;
+            /// <summary>Attacks, defences and clones bought, and defences used.</summary>
+            public int AttacksBought, DefencesBought, ImagesBought, Defences;
+            /// <summary>The cities defended (the player, from the first ask its country's first city, and a clone), held up (two), last fought and last opened.</summary>
+            public int DefCity, ImageCity, Holed1, Holed2, FightCity, OpenCity;
             public bool OfficeAwardTaken;
             /// <summary>The player's fights, as the records list them.</summary>
             public readonly List<CrossBattleRecordProp> Records = new List<CrossBattleRecordProp>();
@@ -2988,19 +2991,30 @@ namespace GameServer
             return war;
         }
 
-        /// <summary>A city at peace, its npc whole; the players who defend it (their defences left) its defenders.</summary>
+        /// <summary>
+        /// A city at peace, its npc whole; the players who defend it its defenders, the players whose
+        /// clone defends it its clones, and the players whose last opened city it is (the requester
+        /// among them, as it opens it) those in it.
+        /// </summary>
         static void CityInfo(Session s, ReqCrossCityInfo req)
         {
+            s.Player.State<Citizen>().OpenCity = req.city_id;
             var ret = new RetCrossCityInfo { city_id = req.city_id, npc_hp = 100 };
             foreach (Player p in Roles(s))
             {
                 Citizen c = p.State<Citizen>();
-                if (c.DefCity == req.city_id)
-                {
-                    ret.actor_info.Add(new CrossActorInfo { server_id = 1, actor_id = p.Id, actor_name = p.Name, hp = 100, life_num = c.DefencesLeft, country = 1 });
-                }
+                if (c.DefCity == req.city_id) ret.actor_info.Add(Actor(p));
+                if (c.ImageCity == req.city_id) ret.image_info.Add(Actor(p));
+                if (c.OpenCity == req.city_id) ret.other_info.Add(Actor(p));
             }
             s.Reply(Cross, 5, ret);
+        }
+
+        /// <summary>A player as a city's lists show it: whole, with its defences and attacks left.</summary>
+        static CrossActorInfo Actor(Player p)
+        {
+            Citizen c = p.State<Citizen>();
+            return new CrossActorInfo { server_id = 1, actor_id = p.Id, actor_name = p.Name, hp = 100, life_num = c.DefencesLeft, att_num = COUNTRY_ATTACKS + c.AttacksBought - c.Attacks, country = 1 };
         }
 
         /// <summary>A city's fight: a player holding it, its teams and the attacker's at full hp (in hundredths).</summary>
@@ -3105,7 +3119,9 @@ namespace GameServer
         /// <summary>
         /// One more small attack (type 1) or defence (type 4) bought (ret_code 1), for the diamonds
         /// of price rule 233 or 234 at the count bought, up to the role's VIP row's AttackLimit or
-        /// DefenseLimit; refused with the tip of the reason. No other buy is sold here (ret_code 0).
+        /// DefenseLimit; or the clone revived (type 3) in a city of the country while the player has
+        /// none, for price rule 231's at the clones bought, using one of at least two defences left.
+        /// Refused with the tip of the reason. No other buy is sold here (ret_code 0).
         /// </summary>
         static void BuyCrossAction(Session s, ReqBuyCrossActionNum req)
         {
@@ -3119,6 +3135,18 @@ namespace GameServer
                 if (ret.ret_code == 0)
                 {
                     if (attack) me.AttacksBought++; else me.DefencesBought++;
+                    ret.ret_code = 1;
+                }
+            }
+            else if (req.a_type == CrossActionType.CROSS_ACTION_BUYIMAGE && me.ImageCity == 0 && Ours(req.city_id))
+            {
+                if (me.DefencesLeft < IMAGE_DEFENCES) ret.ret_code = CODE_FEW_DEFENCES;
+                else if (!PayDiamonds(s, st, HeroesHandlers.PriceRule(231, me.ImagesBought))) ret.ret_code = CODE_NO_DIAMONDS;
+                else
+                {
+                    me.ImagesBought++;
+                    me.Defences++;
+                    me.ImageCity = req.city_id;
                     ret.ret_code = 1;
                 }
             }
