@@ -10,7 +10,8 @@ namespace Tests.Union
     /// (the server's phase moves on) it shows the preparing phase with no sign-up button, counting
     /// down to the battle's start. In the fighting phase a city tapped on
     /// the map is fought, its exploit ranks the role and the records list it; the player holds up a
-    /// pass and moves to defend it, and the country chat, the office's award and the commander's
+    /// pass and moves to defend it, a city lists the players in it and its clone, bought there with a
+    /// defence and moved, and the country chat, the office's award and the commander's
     /// notice are answered; the tasks window lists the country's tasks, a city fight counts them
     /// and a done task's reward is taken once.
     /// </summary>
@@ -74,6 +75,39 @@ namespace Tests.Union
                 UnionHandlers.SignUpLasts = signUpLasts;
                 UnionHandlers.PrepareLasts = prepareLasts;
             }
+        }
+
+        /// <summary>
+        /// On the battle map with the role's place as at the battle's start, whatever the tests before
+        /// left: defending Luoyang with that many defences left, no clone bought, 300 diamonds; the
+        /// client told so. All is put back after the steps.
+        /// </summary>
+        static void FromTheBattlesStart(int defences, System.Action steps)
+        {
+            OnTheBattleMap(() =>
+            {
+                var me = global::Tests.Home.Home.Player.State<UnionHandlers.Citizen>();
+                var held = global::Tests.Home.Home.Player.State<GameServer.HeroesState>();
+                var role = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
+                int city = me.DefCity, image = me.ImageCity, bought = me.ImagesBought, used = me.Defences, diamonds = held.Diamond;
+                try
+                {
+                    me.DefCity = 1;
+                    me.ImageCity = me.ImagesBought = 0;
+                    me.Defences += me.DefencesLeft - defences;
+                    held.Diamond = role.Diamond = 300;
+                    TheBattlePhaseHeld();
+                    steps();
+                }
+                finally
+                {
+                    me.DefCity = city;
+                    me.ImageCity = image;
+                    me.ImagesBought = bought;
+                    me.Defences = used;
+                    held.Diamond = role.Diamond = diamonds;
+                }
+            });
         }
 
         /// <summary>The window of the city tapped on the map, opened.</summary>
@@ -352,6 +386,75 @@ namespace Tests.Union
                     Assert.Equal(left, held.Diamond);
                     BackToTheMap();
                 }
+            });
+        }
+
+        /// <summary>
+        /// A city's window lists the players in it, the role that opened it; Defend there shows its tip
+        /// and the open window's defenders list the role, a second Defend is told it already does; the
+        /// clone, none yet, is bought there for price 231's diamonds with a defence, drawn among the
+        /// defenders, and moved by the Mirror button to Luoyang.
+        /// </summary>
+        [Fact]
+        public void A_city_lists_its_players_defends_and_the_clone_is_bought_there_and_moved()
+        {
+            FromTheBattlesStart(3, () =>
+            {
+                string name = MonoSingleton<CPlayerDataManger>.instance.AttributeData.Name + "[S1]";
+                OpenTheCity(3);
+                Assert.Equal("Online: 1 / 0 / 0", Label("HarryPanel/Info/CityInfo1/Country"));
+                Assert.True(Device.Click("HarryPanel/PlayerInfo/Btn2"));
+                Assert.Equal(name, Label("HarryPanel/PlayerInfo/Scroll View/Wrap/0/Name"));
+
+                Player.TipsGone();
+                Assert.True(Device.Click("HarryPanel/ATT/ATTButton"));
+                Assert.True(Game.RunUntil(() => Player.TipShown(3182), 30f));
+                Assert.Equal(name, Label("HarryPanel/DefenseList/Defense1/Name"));
+                Assert.True(Device.Click("HarryPanel/PlayerInfo/Btn1"));
+                Assert.Equal(name, Label("HarryPanel/PlayerInfo/Scroll View/Wrap/0/Name"));
+                Assert.True(Device.Click("HarryPanel/ATT/ATTButton"));
+                Assert.True(Game.RunUntil(() => Player.TipShown(3194), 30f));
+
+                var held = global::Tests.Home.Home.Player.State<GameServer.HeroesState>();
+                int defences = global::Tests.Home.Home.Player.State<UnionHandlers.Citizen>().DefencesLeft, shown = int.Parse(Label("HarryPanel/ATT/Times"));
+                Assert.True(Device.Click("HarryPanel/BoxBtn/Mirror"));
+                Assert.True(Game.RunUntil(() => Game.Window("PopupsPanel") != null));
+                Assert.Equal("Buy this for 20 diamonds?", Label("PopupsPanel/Content"));
+                Assert.True(Device.Click("PopupsPanel/RightBtn"));
+                Assert.True(Game.RunUntil(() => Device.Find("HarryPanel/DefenseList/Defense2/Name") != null, 30f));
+                Assert.Equal(name, Label("HarryPanel/DefenseList/Defense2/Name"));
+                Assert.Equal(280, held.Diamond);
+                Assert.Equal(defences - 1, global::Tests.Home.Home.Player.State<UnionHandlers.Citizen>().DefencesLeft);
+                Assert.Equal((shown - 1).ToString(), Label("HarryPanel/ATT/Times"));
+
+                BackToTheMap();
+                OpenTheCity(1);
+                Assert.True(Device.Click("HarryPanel/BoxBtn/Mirror"));
+                Assert.True(Game.RunUntil(() => Country.MyData.OccupyMirrorID == 1 && Device.Find("HarryPanel/DefenseList/Defense1/Name") != null, 30f));
+                Assert.Equal(name, Label("HarryPanel/DefenseList/Defense1/Name"));
+                Assert.Equal(1, global::Tests.Home.Home.Player.State<UnionHandlers.Citizen>().ImageCity);
+            });
+        }
+
+        /// <summary>
+        /// With two defences left, Defend on Hulao uses one (the window still counts two), and the
+        /// clone's buy is refused by the server with its tip, taking nothing.
+        /// </summary>
+        [Fact]
+        public void The_clone_is_refused_with_fewer_than_two_defences_left()
+        {
+            FromTheBattlesStart(2, () =>
+            {
+                OpenTheCity(3);
+                Assert.True(Device.Click("HarryPanel/ATT/ATTButton"));
+                Assert.True(Game.RunUntil(() => Country.MyData.OccupyReallyID == 3, 30f));
+                Player.TipsGone();
+                Assert.True(Device.Click("HarryPanel/BoxBtn/Mirror"));
+                Assert.True(Game.RunUntil(() => Game.Window("PopupsPanel") != null));
+                Assert.True(Device.Click("PopupsPanel/RightBtn"));
+                Assert.True(Game.RunUntil(() => Player.TipShown(3190), 30f));
+                Assert.Equal(300, global::Tests.Home.Home.Player.State<GameServer.HeroesState>().Diamond);
+                Assert.Equal(0, global::Tests.Home.Home.Player.State<UnionHandlers.Citizen>().ImageCity);
             });
         }
     }
