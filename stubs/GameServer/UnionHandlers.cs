@@ -2938,6 +2938,12 @@ namespace GameServer
             /// <summary>The player's fights, as the records list them.</summary>
             public readonly List<CrossBattleRecordProp> Records = new List<CrossBattleRecordProp>();
 
+            /// <summary>The attacks left: the day's and those bought, less those used.</summary>
+            public int AttacksLeft
+            {
+                get { return COUNTRY_ATTACKS + AttacksBought - Attacks; }
+            }
+
             /// <summary>The defences left: the day's and those bought, less those used.</summary>
             public int DefencesLeft
             {
@@ -3014,7 +3020,7 @@ namespace GameServer
         static CrossActorInfo Actor(Player p)
         {
             Citizen c = p.State<Citizen>();
-            return new CrossActorInfo { server_id = 1, actor_id = p.Id, actor_name = p.Name, hp = 100, life_num = c.DefencesLeft, att_num = COUNTRY_ATTACKS + c.AttacksBought - c.Attacks, country = 1 };
+            return new CrossActorInfo { server_id = 1, actor_id = p.Id, actor_name = p.Name, hp = 100, life_num = c.DefencesLeft, att_num = c.AttacksLeft, country = 1 };
         }
 
         /// <summary>A city's fight: a player holding it, its teams and the attacker's at full hp (in hundredths).</summary>
@@ -3037,7 +3043,7 @@ namespace GameServer
         static void CityBattleResult(Session s, SubCrossBattleRezult req)
         {
             Citizen me = s.Player.State<Citizen>();
-            if (me.Attacks >= COUNTRY_ATTACKS + me.AttacksBought)
+            if (me.AttacksLeft <= 0)
             {
                 s.Reply(Cross, 7, new RetCrossBattleRezult { ret_code = CODE_NO_USES });
                 return;
@@ -3089,7 +3095,7 @@ namespace GameServer
                 country = 1,        // this server's players are of the first country
                 server_time = Epoch(clock),
                 average_lev = s.Player.Level,
-                n_small_num = COUNTRY_ATTACKS + me.AttacksBought - me.Attacks,
+                n_small_num = me.AttacksLeft,
                 buy_small_num = me.AttacksBought,
                 n_def_num = me.DefencesLeft,
                 buy_def_num = me.DefencesBought,

@@ -416,7 +416,8 @@ namespace Tests.Union
                 Assert.True(Game.RunUntil(() => Player.TipShown(3194), 30f));
 
                 var held = global::Tests.Home.Home.Player.State<GameServer.HeroesState>();
-                int defences = global::Tests.Home.Home.Player.State<UnionHandlers.Citizen>().DefencesLeft, shown = int.Parse(Label("HarryPanel/ATT/Times"));
+                var me = global::Tests.Home.Home.Player.State<UnionHandlers.Citizen>();
+                int defences = me.DefencesLeft, shown = int.Parse(Label("HarryPanel/ATT/Times"));
                 Assert.True(Device.Click("HarryPanel/BoxBtn/Mirror"));
                 Assert.True(Game.RunUntil(() => Game.Window("PopupsPanel") != null));
                 Assert.Equal("Buy this for 20 diamonds?", Label("PopupsPanel/Content"));
@@ -424,7 +425,7 @@ namespace Tests.Union
                 Assert.True(Game.RunUntil(() => Device.Find("HarryPanel/DefenseList/Defense2/Name") != null, 30f));
                 Assert.Equal(name, Label("HarryPanel/DefenseList/Defense2/Name"));
                 Assert.Equal(280, held.Diamond);
-                Assert.Equal(defences - 1, global::Tests.Home.Home.Player.State<UnionHandlers.Citizen>().DefencesLeft);
+                Assert.Equal(defences - 1, me.DefencesLeft);
                 Assert.Equal((shown - 1).ToString(), Label("HarryPanel/ATT/Times"));
 
                 BackToTheMap();
@@ -432,7 +433,7 @@ namespace Tests.Union
                 Assert.True(Device.Click("HarryPanel/BoxBtn/Mirror"));
                 Assert.True(Game.RunUntil(() => Country.MyData.OccupyMirrorID == 1 && Device.Find("HarryPanel/DefenseList/Defense1/Name") != null, 30f));
                 Assert.Equal(name, Label("HarryPanel/DefenseList/Defense1/Name"));
-                Assert.Equal(1, global::Tests.Home.Home.Player.State<UnionHandlers.Citizen>().ImageCity);
+                Assert.Equal(1, me.ImageCity);
             });
         }
 
