@@ -3392,6 +3392,12 @@ namespace GameServer
             public bool RankTaken;
             public readonly List<int> Won = new List<int>();
 
+            /// <summary>The number of the target before the list's first: the list's four follow it.</summary>
+            public int ListStart
+            {
+                get { return 4 * (Refreshes + Cleared); }
+            }
+
             /// <summary>A new day: its raids, revenges, their buys and the target lists (the targets won among them) anew.</summary>
             protected override void Renew()
             {
@@ -3412,7 +3418,7 @@ namespace GameServer
             };
             for (int i = 1; i <= 4; i++)
             {
-                int n = 4 * (me.Refreshes + me.Cleared) + i;
+                int n = me.ListStart + i;
                 ret.grain_list.Add(new RobGrainUnitMsg { object_id = 800000 + n, object_name = "Granary " + n, object_lev = s.Player.Level + i, object_icon = 1, model_id = 100001, object_power = 800 * i, num = 200 * i, nwin = me.Won.Contains(800000 + n) ? 1 : 0 });
             }
             s.Reply(Activity, 43, ret);
@@ -3444,7 +3450,7 @@ namespace GameServer
             if (req.ret_code == 1 && req.ntype == 0 && !me.Won.Contains(me.Target))
             {
                 me.Won.Add(me.Target);
-                int first = 800000 + 4 * (me.Refreshes + me.Cleared);
+                int first = 800000 + me.ListStart;
                 if (me.Won.FindAll(id => id > first).Count == 4) me.Cleared++;
             }
             s.Reply(Activity, 45, new RezultRetMsg { ret_code = req.ret_code, ntype = req.ntype, my_count = me.Grain, rob_num = req.ret_code == 1 ? ROB_GRAIN.ToString() : "0", sys_num = "0", object_id = me.Target });
