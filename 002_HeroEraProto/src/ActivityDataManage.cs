@@ -792,9 +792,8 @@ public class ActivityDataManage : MonoSingleton<ActivityDataManage> {
     void ROOTSYSTEM_SC_TODAY_CHAGER_UPDATE(ProtobufCommand comm)
     {
         var data = (Update_todayChargeActivityData)comm.Object;
-        // The server's total_money is written into RechargeNum, the field described as the
-        // accumulated number of recharge days.
-        RechargeNum = data.total_money;
+        // The server's total_money is written into RechargeMoney, the accumulated recharge amount.
+        RechargeMoney = data.total_money;
         CSystemEventManager.Trigger(ESystemEventType.BoxData);
     }
 
