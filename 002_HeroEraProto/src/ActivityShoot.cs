@@ -357,10 +357,10 @@ public class ActivityShoot : UIWin
             {
                 BubbleDataList[i].ID = ID;
                 // If a reused bubble would repeat the previous slot's ID, it is moved up by one.
-                // This can give an ID equal to ShootList.Count.
+                // Past the last index it wraps to 0.
                 if (i != 0 && BubbleDataList[i - 1].ID == BubbleDataList[i].ID)
                 {
-                    BubbleDataList[i].ID = ID + 1;
+                    BubbleDataList[i].ID = (ID + 1) % Mathf.Max(1, MonoSingleton<ActivityDataManage>.instance.ShootList.Count);
                 }
 
                 BubbleDataList[i].Init();
