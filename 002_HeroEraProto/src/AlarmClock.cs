@@ -84,7 +84,11 @@ public class AlarmClock : MonoSingleton<AlarmClock>
         {
             foreach (long key in listRemoveKeys)
             {
-                ClockData clockData = dictRecall[key];
+                ClockData clockData;
+                if (!dictRecall.TryGetValue(key, out clockData))
+                {
+                    continue;
+                }
 
                 RemoveClock(key);
 
