@@ -177,7 +177,7 @@ public class BasePendant
                     this.SetPendantData();
                     // The object is hidden while IsGVG is set. It is activated first so that setup
                     // runs on an active object.
-                    pendantObj.SetActive(!MonoSingleton<JL_MainSceneDataManage>.instance.IsGVG);
+                    pendantObj.SetActive(pendantObj.activeSelf && !MonoSingleton<JL_MainSceneDataManage>.instance.IsGVG);
                 }
                 else
                 {
@@ -196,7 +196,7 @@ public class BasePendant
                         obj.SetActive(true);
                         PendantObj = obj.transform;
                         this.SetPendantData();
-                        obj.SetActive(!MonoSingleton<JL_MainSceneDataManage>.instance.IsGVG);
+                        obj.SetActive(obj.activeSelf && !MonoSingleton<JL_MainSceneDataManage>.instance.IsGVG);
                     }
                     else
                     {
