@@ -183,15 +183,15 @@ using HeroEraProto;
 		}
 
 		/// <summary>
-		/// Treats the stored time as minutes by multiplying by 60, then subtracts it from a tick
-		/// count since 1970 read as local time, and applies a modulo 60 before comparing with 24.
+		/// Subtracts the stored time, seconds since 1970 in UTC, from the seconds since 1970 in UTC
+		/// now, and converts the difference to hours before comparing with 24.
 		/// </summary>
 		public bool IsOnlineToday()
 		{
-            long time = this.iLeagueLoginTime_ * 60;
-			long ticks = DateTime.Now.Ticks - DateTime.Parse("1970-01-01 00:00:00").Ticks;
-			int oneMinutes   = (int)(ticks - time) / (60);
-			int oneHours = oneMinutes%60;
+            long time = this.iLeagueLoginTime_;
+			long ticks = (DateTime.UtcNow.Ticks - DateTime.Parse("1970-01-01 00:00:00").Ticks) / TimeSpan.TicksPerSecond;
+			int oneMinutes   = (int)((ticks - time) / (60));
+			int oneHours = oneMinutes/60;
 			return oneHours < 24;
 		}
 
@@ -447,12 +447,12 @@ using HeroEraProto;
         }
 
 		/// <summary>
-		/// Always returns 1, even when compared with itself, so sorting gives no stable or defined
-		/// order for request entries.
+		/// Always returns 0, so all request entries compare equal and sorting imposes no order
+		/// among them.
 		/// </summary>
 		public int CompareTo(object obj)
 		{
-			return 1;
+			return 0;
 		}
 
 		public QualityType GetQualityType()
