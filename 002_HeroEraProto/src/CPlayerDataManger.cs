@@ -153,13 +153,13 @@ public class CPlayerDataManger : MonoSingleton<CPlayerDataManger>
                             attributeData.Id = uInfo.value;
                             // The user info report is sent again whenever the id, level or VIP
                             // level changes, and each time carries all current values.
-                            Main.instance.UpdateUserInfo(name, "1", AttributeData.Level, attributeData.VipLevel.ToString(), attributeData.Id.ToString(), MonoSingleton<ServerManager>.instance.LastServer.name);
+                            Main.instance.UpdateUserInfo(attributeData.Name, "1", AttributeData.Level, attributeData.VipLevel.ToString(), attributeData.Id.ToString(), MonoSingleton<ServerManager>.instance.LastServer.name);
                             break;
                         }
                     case HeroEraProto.LeagueInfoType.league_basic_info_type_LeagueLevel:
                         {
                             attributeData.Level = uInfo.value;
-                            Main.instance.UpdateUserInfo(name, "1", AttributeData.Level, attributeData.VipLevel.ToString(), attributeData.Id.ToString(), MonoSingleton<ServerManager>.instance.LastServer.name);
+                            Main.instance.UpdateUserInfo(attributeData.Name, "1", AttributeData.Level, attributeData.VipLevel.ToString(), attributeData.Id.ToString(), MonoSingleton<ServerManager>.instance.LastServer.name);
                             // 属性变化指引事件
                             Main.instance.LansanoSetRoleInfo();
                             CSystemEventManager.Trigger(ESystemEventType.MainTaskLINE);
@@ -279,7 +279,7 @@ public class CPlayerDataManger : MonoSingleton<CPlayerDataManger>
                     case HeroEraProto.LeagueInfoType.league_basic_info_type_VIPLevel:
                         {
                             attributeData.VipLevel = uInfo.value;
-                            Main.instance.UpdateUserInfo(name, "1", AttributeData.Level, attributeData.VipLevel.ToString(), attributeData.Id.ToString(), MonoSingleton<ServerManager>.instance.LastServer.name);
+                            Main.instance.UpdateUserInfo(attributeData.Name, "1", AttributeData.Level, attributeData.VipLevel.ToString(), attributeData.Id.ToString(), MonoSingleton<ServerManager>.instance.LastServer.name);
                             break;
                         }
                     case HeroEraProto.LeagueInfoType.league_basic_info_type_VIPExp:
@@ -301,7 +301,7 @@ public class CPlayerDataManger : MonoSingleton<CPlayerDataManger>
                             }
                             else
                             {
-                                Main.instance.consumptionItem("钻石", uInfo.value - attributeData.Diamond, "钻石减少");
+                                Main.instance.consumptionItem("钻石", -(uInfo.value - attributeData.Diamond), "钻石减少");
                             }
                             attributeData.Diamond = uInfo.value;
                             break;
