@@ -51,7 +51,7 @@ public class C_GameTimer : MonoSingleton<C_GameTimer>
         // Stores the offset so that adding realtimeSinceStartup later yields the current server
         // time without another sync.
         m_ServerTimeArr[(int)timeType] = m_ServerOriginalTimeArr[(int)timeType] - UnityEngine.Time.realtimeSinceStartup;
-        m_ClientTimeArr[(int)timeType] = DateTimeToSeconds(DateTime.Now);
+        m_ClientTimeArr[(int)timeType] = DateTimeToSeconds(DateTime.Now) - UnityEngine.Time.realtimeSinceStartup;
         // The game's clock (CGameTimer) runs on the same server time.
         if (timeType == GameTimeType.GameTime_Normal)
         {
@@ -134,10 +134,11 @@ public class C_GameTimer : MonoSingleton<C_GameTimer>
         }
 
         // Clearing happens after both loops so a request made during the tick never empties a list
-        // mid-iteration. IsClearData is only reset in Init, so once set every later tick clears
-        // again.
+        // mid-iteration. IsClearData is reset once the lists have been emptied, so it clears only
+        // once per request.
         if (IsClearData)
         {
+            IsClearData = false;
             m_BackstageRunList.Clear();
             m_ShortRunList.Clear();
             m_BackstageRunDictionary.Clear();
