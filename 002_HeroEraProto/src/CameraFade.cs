@@ -17,9 +17,9 @@ class CameraFade : USEventBase
         // The fade overlay is added before either fade is started.
         iTween.CameraFadeAdd();
         if (FadeIn)
-            iTween.CameraFadeFrom(0, Duration);
+            iTween.CameraFadeFrom(1, Duration);
         else
-            iTween.CameraFadeTo(0, Duration);
+            iTween.CameraFadeTo(1, Duration);
     }
 
     public override void ProcessEvent(float deltaTime)
