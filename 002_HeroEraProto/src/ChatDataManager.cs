@@ -619,11 +619,16 @@ public class ChatDataManager : MonoSingleton<ChatDataManager>
 		streamWriter.WriteLine(RoleIcon);
 		streamWriter.WriteLine(RoleVipLv);
 		streamWriter.WriteLine(ChatTime);
-		streamWriter.WriteLine(ChatInfo);
-		streamWriter.WriteLine(RoleName);
-		streamWriter.WriteLine(showRoleName);
+		streamWriter.WriteLine(ChatDataManager.OneLine(ChatInfo));
+		streamWriter.WriteLine(ChatDataManager.OneLine(RoleName));
+		streamWriter.WriteLine(ChatDataManager.OneLine(showRoleName));
 		streamWriter.Close();
 		streamWriter.Dispose();
+	}
+
+	private static string OneLine(string value)
+	{
+		return (value == null) ? value : value.Replace('\r', ' ').Replace('\n', ' ');
 	}
 
 	/// <summary>
@@ -718,7 +723,7 @@ public class ChatDataManager : MonoSingleton<ChatDataManager>
 			}
 			else
 			{
-				stringBuilder.Append(_content.Substring(tagStart + 8, list[j + 1] - (tagStart + 8) - 1));
+				stringBuilder.Append(_content.Substring(tagStart + 8, list[j + 1] - (tagStart + 8)));
 			}
 		}
 		ChatData item = new ChatData
