@@ -24,6 +24,7 @@ public class CommonRankPanel : UIWin
     /// row is drawn.
     /// </summary>
     private int NowAskPag=1;
+    private int LastAskDataCount = 0;
     private AllRankType m_AllRankType = AllRankType.Ranking_Max;
    
 
@@ -46,6 +47,7 @@ public class CommonRankPanel : UIWin
     {
         base.OnOpen(args);
         NowAskPag = 1;
+        LastAskDataCount = 0;
         // args[0] is the rank UI type. An optional args[1] is a rank id to select in place of the
         // first tab.
         m_UIRankType = (UIRankType)((int)args[0]);
@@ -251,8 +253,9 @@ public class CommonRankPanel : UIWin
                     IsShowUserIcon = false;
                     // When the last loaded row is drawn and the server reports more rows than are
                     // loaded, the next page is requested.
-                    if ((RankIndex >= ShowDataList.Count) && (ShowDataList.Count > 0)&&(ShowDataList.Count< MonoSingleton<LeagueDataManage>.instance.RankingDataCount))
+                    if ((RankIndex >= ShowDataList.Count) && (ShowDataList.Count > 0)&&(ShowDataList.Count< MonoSingleton<LeagueDataManage>.instance.RankingDataCount)&&(ShowDataList.Count > LastAskDataCount))
                     { 
+                        LastAskDataCount = ShowDataList.Count;
                         NowAskPag++;
                         AskServerData(103);
                     }
