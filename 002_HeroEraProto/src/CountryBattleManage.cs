@@ -1185,6 +1185,19 @@ public class CountryBattleManage : MonoSingleton<CountryBattleManage>
                     return;
                 }
             }
+            else
+            {
+                if (ret.object_type == 2)
+                {
+                    MyData.OccupyReallyID = ret.city_id;
+                }
+                else if (ret.object_type == 3)
+                {
+                    MyData.OccupyMirrorID = ret.city_id;
+                }
+                CSystemEventManager.Trigger(ESystemEventType.addCreateCountryMap);
+                return;
+            }
 
             // Object type 2 moves the real body and type 3 the mirror; an entry for the player is
             // replaced if present, otherwise added.
