@@ -91,6 +91,7 @@ public class CountryRankPanel : UIWin {
         // Reset on every open because the window instance is reused between openings.
         IsFrist = true;
         IsAtt = true;
+        SelectTab = 1;
         // Shows whatever rank data is already cached before the fresh request arrives.
         UpdateData();
         //延迟0.5秒请求一次数据
@@ -368,7 +369,7 @@ public class CountryRankPanel : UIWin {
         T.Find("Rank_Label").GetComponent<UILabel>().text = Rank.ToString();
         T.Find("Name").GetComponent<UILabel>().text = data.RoleName;
         // Ranks 1 to 3 use medal sprites; rows are reused, so a sprite hidden for rank above 3 is
-        // never reactivated here when the row later shows a top-three rank.
+        // shown again here when the row later shows a top-three rank.
         if (Rank == 1)
         {
             T.Find("Rank_Sprite").GetComponent<UISprite>().spriteName = "LianMengZhan_JiFenBang_Icon1";
@@ -384,6 +385,10 @@ public class CountryRankPanel : UIWin {
         if (Rank > 3)
         {
             T.Find("Rank_Sprite").gameObject.SetActive(false);
+        }
+        else
+        {
+            T.Find("Rank_Sprite").gameObject.SetActive(true);
         }
     }
 }
