@@ -173,7 +173,10 @@ public class Detail : UIWin
                                     return;
                                 }
 
-                                gcdata.onClick();
+                                if (gcdata.onClick != null)
+                                {
+                                    gcdata.onClick();
+                                }
                             };
                     }
                     else
@@ -494,7 +497,7 @@ public class Detail : UIWin
                 if (fieldShopOpen == 1)
                 {
                     // These two entries have no action and isJump is false, so they only list the
-                    // source. Tapping one still reaches onClick in the list row and throws.
+                    // source. Tapping one in the list row does nothing.
                     DetailData detailData = new DetailData();
                     detailData.Taglabel = Config.instance.GetTextById(48813);//商店
                     detailData.Tims = -1;
