@@ -74,10 +74,11 @@ public class DownLoadDataManage : MonoSingleton<DownLoadDataManage>
 
 	private IEnumerator _DownloadPlayerImage(LineFriendData kData, FriendImage kFriendImage, Action<Texture2D> finishBack)
 	{
-		// An empty URL leaves IsDownImage set to true. Any later request for this friend then
-		// waits forever.
+		// An empty URL clears IsDownImage so any later request for this friend does not wait
+		// forever.
 		if (string.IsNullOrEmpty(kData.LinePlayerURL))
 		{
+			kData.IsDownImage = false;
 			yield break;
 		}
 		WWW www = new WWW(kData.LinePlayerURL);
