@@ -108,11 +108,8 @@ public class EquipDataManager : MonoSingleton<EquipDataManager>
         var msg = protobufCommand.Object as AllEquipData;
         IsReceiveEquipData = true;
         // Equip_Init fires only when the list is empty before this merge, meaning the first time
-        // data arrives without InitData having run.
-        if (EquipList == null || EquipList.Count == 0)
-        {
-            CSystemEventManager.Trigger(ESystemEventType.Equip_Init);
-        }
+        // data arrives without InitData having run; it is raised once the merge has finished.
+        bool isFirstData = EquipList == null || EquipList.Count == 0;
 
         // Entries are merged by equipId; equipment that is missing from the message stays in the
         // list with its old data.
@@ -124,6 +121,10 @@ public class EquipDataManager : MonoSingleton<EquipDataManager>
                 EquipList[index] = entity;
             else
                 EquipList.Add(entity);
+        }
+        if (isFirstData)
+        {
+            CSystemEventManager.Trigger(ESystemEventType.Equip_Init);
         }
         // Hero patrol stats are recomputed from equipment only after the merge has finished.
         HeroDataManager.instance.GetHeroPatrolFightAtt_Equip();
