@@ -40,6 +40,7 @@ public class FactionChat : WinItem
         mark.SetActive(MonoSingleton<ChatDataManager>.Instance().factionChats.Count > 0);
         limitLev = Config.instance.GetColumn<int>(Config.Table.SystemLev, 18, PID.Level);
 
+        input = transform.FindChild("Input").GetComponent<UIInput>();
         defText = transform.FindChild("Input/Default").gameObject;
 
         GameObject face = transform.FindChild("BtnFace").gameObject;
