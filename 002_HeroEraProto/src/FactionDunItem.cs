@@ -192,6 +192,7 @@ public class FactionDunItem : WinItem
         while (modelRoot.childCount > 0)
         {
             var child = modelRoot.GetChild(0);
+            child.parent = null;
             var model = child.GetComponent<Model>();
             if (model != null)
             {
