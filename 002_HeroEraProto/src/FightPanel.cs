@@ -584,6 +584,7 @@ public class FightPanel : UIWin
             // The whole container stays hidden until FightContainerShow is received.
             base.transform.Find("Container").gameObject.SetActive(false);
 
+            m_retreatBtn.gameObject.SetActive(true);
             // In level fights the retreat button only shows once the highest level reached meets
             // the level in system_open row 35.
             if (NoSingleton<BeRaceData>.instance.Race_Type == RaceType.LevelType)
