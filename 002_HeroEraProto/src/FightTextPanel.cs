@@ -45,11 +45,11 @@ public class FightTextPanel : UIWin
 		// Deactivating returns every bar and label to the pool for the next fight.
 		for (int i = 0; i < UnitShowHpList.Count; i++)
 		{
-			UnitShowHpList[i].gameObject.SetActive(false);
+			if (UnitShowHpList[i] != null) UnitShowHpList[i].gameObject.SetActive(false);
 		}
 		for (int j = 0; j < UnitShowNameList.Count; j++)
 		{
-			UnitShowNameList[j].gameObject.SetActive(false);
+			if (UnitShowNameList[j] != null) UnitShowNameList[j].gameObject.SetActive(false);
 		}
 		m_pkHUDManager.ResetData();
 		CSystemEventManager.RemoveEventListener<bool>(ESystemEventType.ChangFollowHp, ChangeFollowHp);
