@@ -683,7 +683,7 @@ public class FriendDataManager : MonoSingleton<FriendDataManager>
                         if (applyInfo_MO != null)
                             this.RemoveMOApplyInfo(applyInfo_MO.iLeagueId_);
                     }
-                    applyNum_ -= infoLst.Count;
+                    applyNum_ = omApplyList.Count;
                     CheckFriendTipCondition();
                     CSystemEventManager.Invoke(ESystemEventType.EN_APPLY_AGREE_OR_CONFUSE, null);
                 }
@@ -712,7 +712,7 @@ public class FriendDataManager : MonoSingleton<FriendDataManager>
                         if (applyInfo == null)
                             continue;
 
-                        this.UpdateOMApplyInfo(applyInfo);
+                        this.UpdateOMApplyInfo(new CPlayer(infoLst[i]));
                         Logger.Log("PassTime:" + infoLst[i].pass_time);
 
                         // A positive pass_time or -1 means the request is no longer pending, so it
@@ -736,7 +736,7 @@ public class FriendDataManager : MonoSingleton<FriendDataManager>
                         if (applyInfo_MO == null)
                             continue;
 
-                        this.UpdateMOApplyInfo(applyInfo_MO);
+                        this.UpdateMOApplyInfo(new CPlayer(infoLst[i]));
                     }
                 }
                 break;
@@ -1320,7 +1320,7 @@ public class FriendDataManager : MonoSingleton<FriendDataManager>
         {
             nLevel = 6;
         }
-        else if (cur > MonoSingleton<FriendConfig>.Instance().GetFriendAttribute(7).iFavourMinLimit_)
+        else if (cur >= MonoSingleton<FriendConfig>.Instance().GetFriendAttribute(7).iFavourMinLimit_)
         {
             nLevel = 7;
         }
@@ -1393,10 +1393,10 @@ public class FriendDataManager : MonoSingleton<FriendDataManager>
     // 计算登录时间
     public string JudgeLoginTime( int minutes)
     {
-        long timeSs = minutes * 60;
-        System.DateTime datetime = DateTime.Now;
-        long timeNow = datetime.Ticks - DateTime.Parse("1970-01-01 00:00:00").Ticks;
-        minutes = (int)(timeNow - timeSs) / 60;
+        long timeSs = (long)minutes * 60;
+        System.DateTime datetime = DateTime.UtcNow;
+        long timeNow = (datetime.Ticks - DateTime.Parse("1970-01-01 00:00:00").Ticks) / TimeSpan.TicksPerSecond;
+        minutes = (int)((timeNow - timeSs) / 60);
 
         string temp = Config.Instance.GetTextById(25010) + ":";
         int second = minutes % 60;
