@@ -120,8 +120,8 @@ public class FriendsPanel : UIWin
         // The list is requested, then drawn at once from cached data; the reply comes back through
         // EN_FRIEND_LIST_UPDATE and redraws it.
         MonoSingleton<JL_FriendDatamanage>.instance.AskGetFriendList();
-        MyFriendPanal();
         AddFriendPanal();
+        MyFriendPanal();
         CheckRequestPrompt();
 
         // Every listener added here is removed in OnClose with the same handler, so repeated open
@@ -206,6 +206,7 @@ public class FriendsPanel : UIWin
     /// </summary>
     private void ShowNoDateTips(Transform T, int DataCount)
     {
+        CancelInvoke("Resert");
         NoDataTips.gameObject.SetActive(false);
         if (DataCount <= 0)
         {
