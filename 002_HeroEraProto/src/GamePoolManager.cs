@@ -104,12 +104,15 @@ public class GamePoolManager
 	{
 		string key = string.Format("{0}.{1}", pkgID, resID);
 		GamePool orCreate = this.GetOrCreate(poolType, null);
-		// GetOrCreate never returns null, so this branch always runs and reports true whatever
-		// FindTransform finds.
+		// GetOrCreate never returns null, so this branch always runs; a miss falls through to the
+		// other pools.
 		if (orCreate != null)
 		{
 			Transform transform = orCreate.FindTransform(key);
-			return true;
+			if (transform != null)
+			{
+				return true;
+			}
 		}
 		if (findOtherPrefab)
 		{
