@@ -86,6 +86,7 @@ public class GeneralRecycle : UIWin
             AlreadPanal.Find("Behind/Name").GetComponent<UILabel>().text = "[b]" + Utils.ChangeColorByQuality(heroData.Hero_Quality, heroData.Hero_Name + " +" + 1) + "[/b]";
             AlreadPanal.Find("Behind/LV").GetComponent<UILabel>().text = Utils.ChangeColorByQuality(heroData.Hero_Quality, "Lv." + 1);
             AlreadPanal.Find("Behind/Tips").GetComponent<UILabel>().text = Config.instance.GetTextById(48756);
+            RecycleDataList.Clear();
             GetResource(heroData);
 
             // Row 220 gives the return percentage, e.g. 50 becomes 0.5, and 7 gold then returns 3
