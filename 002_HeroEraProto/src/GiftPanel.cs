@@ -853,7 +853,7 @@ public class GiftPanel : UIWin
                 case ActiveType.Active8:
                     // Jumps to the player's current recharge tier only after the server claim
                     // flags have arrived. Before that, NowType keeps its value.
-                    if (MonoSingleton<ActivityDataManage>.instance.IsGetReward.Count != 0) NowType = MonoSingleton<ActivityDataManage>.instance.RechargeNum;
+                    if (MonoSingleton<ActivityDataManage>.instance.IsGetReward.Count != 0) NowType = Mathf.Max(1, MonoSingleton<ActivityDataManage>.instance.RechargeNum);
                     SetReward();
                     HeroValue();
                     break;
