@@ -60,9 +60,9 @@ public class GuideOneWords : MonoBehaviour
 	IEnumerator TextShowText()
 	{
 		yield return new WaitForSeconds(WordTime);
-		// Substring(0, m_iSubIndex) shows one fewer character than the index, so the final
-		// character of a string is never typed before moving on; "abc" shows "", "a", "ab".
-		if(m_iSubIndex < StringArray[m_iIndexText].Length)
+		// The index runs up to the length, so the final character is typed too; "abc" shows "",
+		// "a", "ab", "abc".
+		if(m_iSubIndex <= StringArray[m_iIndexText].Length)
 		{
 			string str = StringArray[m_iIndexText];
 			int iLen = str.Length;
