@@ -867,6 +867,7 @@ public class HarryPanel : UIWin
                             }
                         };
                         UITipManager.Instance().ShowTipByID(3177, null, _1stVerifyCallback, Config.instance.GetTextById(48546), Config.instance.GetTextById(48545), DefPrice, mNum);
+                        return;
                     }
                     CountryBattleManage.instance.CROSS_SERVER_CS_REQCHAGEDEFCITY(m_CityData.CityId, 2);
                 }
