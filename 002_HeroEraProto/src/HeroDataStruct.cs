@@ -435,8 +435,8 @@ public class JL_BaseHero
         set
         {
             this.m_Relation = value;
-            // A new Relation array resets every bond to "not applied". Assigning null throws here.
-            this.IsAdd = new bool[this.m_Relation.Length];
+            // A new Relation array resets every bond to "not applied". Assigning null leaves no bonds.
+            this.IsAdd = new bool[this.m_Relation == null ? 0 : this.m_Relation.Length];
             for (int i = 0; i < this.IsAdd.Length; i++)
             {
                 this.IsAdd[i] = false;
