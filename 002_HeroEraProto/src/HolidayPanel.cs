@@ -122,7 +122,8 @@ public class HolidayPanel : UIWin
 
 		// The item handler is assigned before Init so that the first item pass already uses it.
 		HolidayWrapContent.onInitializeItem = InitializeItemTabBtn;
-        HolidayWrapContent.Init(0, MonoSingleton<ActivityDataManage>.instance.HolidayList.Count);
+        HolidayWrapContent.Init(0, NowSelectType == ConvertType.HolidayConvert ? MonoSingleton<ActivityDataManage>.instance.HolidayConvertList.Count : MonoSingleton<ActivityDataManage>.instance.HolidayList.Count);
+        transform.Find("MainContainer/Name").GetComponent<UILabel>().text = NowSelectType == ConvertType.HolidayConvert ? ConvertText : LoginText;
 	}
 
 	protected override void OnClose()
