@@ -140,6 +140,7 @@ public class JL_ATTMonsterUI : UIWin
         {
             UIManager.Instance().OpenWindow(WinID.PatrolPanel, null, new object[0]);
             this.DelData();
+            this.UpdatePanal(this.MonsterData);
         };
         for (int i = 0; i < this.PlayerButton.Length; i++)
         {
