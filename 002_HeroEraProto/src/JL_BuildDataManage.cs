@@ -297,6 +297,7 @@ public class JL_BuildDataManage : MonoSingleton<JL_BuildDataManage>
         if (BuildDataDictionary[BuildID].Build_RewardNum >= BuildDataDictionary[BuildID].Build_RewardLimit || UnityEngine.Random.Range(0, 10000) >= BuildDataDictionary[BuildID].Build_Reward)
         {
             //不满足奖励条件
+            return;
         }
         HeroEraProto.BuildIdLimitRequest GetGoodsRequest = new HeroEraProto.BuildIdLimitRequest();
         GetGoodsRequest.hero_id.Add((int)HeroID);
