@@ -46,7 +46,7 @@ public class JL_FightData : UIWin
         {
             // An MVP against a WuJiang is ordered by SumDamage alone, which can place it ahead of
             // a WuJiang regardless of the group rule.
-            if (x.IsMvp && y.IsWuJiang)
+            if ((x.IsMvp && y.IsWuJiang) || (y.IsMvp && x.IsWuJiang))
             {
                 if (x.SumDamage > y.SumDamage)
                 {
@@ -95,7 +95,7 @@ public class JL_FightData : UIWin
         // Same ordering as the own list, applied to the enemy side.
         this.m_akEnemyStatiticesDataList.Sort(delegate (Race.StatiticsData x, Race.StatiticsData y)
         {
-            if (x.IsMvp && y.IsWuJiang)
+            if ((x.IsMvp && y.IsWuJiang) || (y.IsMvp && x.IsWuJiang))
             {
                 if (x.SumDamage > y.SumDamage)
                 {
