@@ -330,11 +330,12 @@ public class JL_FightPrepare : UIWin
                     if (i < hereList.Count)
                     {
                         bossList[i].GetComponent<UISprite>().spriteName = hereList[i];
+                        bossList[i].gameObject.SetActive(true);
                     }
                     else
                     {
-                        // Slots are only ever hidden here, never shown again. A window reused for
-                        // a level with more heroes keeps the earlier slots hidden.
+                        // Slots beyond the list are hidden here and shown again when a later
+                        // level fills them.
                         bossList[i].gameObject.SetActive(false);
                     }
                 }
@@ -346,6 +347,7 @@ public class JL_FightPrepare : UIWin
                     if (i < soldierList.Count)
                     {
                         this.soldierList[i].GetComponent<UISprite>().spriteName = soldierList[i];
+                        this.soldierList[i].gameObject.SetActive(true);
                     }
                     else
                     {
@@ -358,6 +360,7 @@ public class JL_FightPrepare : UIWin
                     if (i < hereList.Count)
                     {
                         generalList[i].GetComponent<UISprite>().spriteName = hereList[i];
+                        generalList[i].gameObject.SetActive(true);
                     }
                     else
                     {
