@@ -637,6 +637,12 @@ public class JL_FriendDatamanage : MonoSingleton<JL_FriendDatamanage>
             case HeroEraProto.UpdateType.UPDATE_REQ_TYPE_CLEAR:
                 break;
             case HeroEraProto.UpdateType.UPDATE_REQ_TYPE_DELETE:
+                for (int i = 0; i < data.friend_info.Count; i++)
+                {
+                    int delId = data.friend_info[i].league_id;
+                    MyAllFriendsList.RemoveAll(f => f.RoleID == delId);
+                    MyAllFriendsDictionary.Remove(delId);
+                }
                 CSystemEventManager.Trigger<object>(ESystemEventType.EN_DELETE_LEAGUE, null);
                 break;
             case HeroEraProto.UpdateType.UPDATE_REQ_TYPE_UPDATE:
@@ -713,10 +719,11 @@ public class JL_FriendDatamanage : MonoSingleton<JL_FriendDatamanage>
                     CSystemEventManager.Trigger<object>(ESystemEventType.EN_QUERY_PLAYER_INFO, null);
                 }
                 break;
-            // CLEAR only raises the event, and the list itself is not emptied here.
+            // CLEAR empties the incoming request list and raises the event.
             case HeroEraProto.UpdateType.UPDATE_REQ_TYPE_CLEAR:
                 if (data.req_type == HeroEraProto.ReqType.REQ_TYPE_FROM)
                 {
+                    FriendsApplyList.Clear();
                     CSystemEventManager.Trigger<object>(ESystemEventType.EN_APPLY_LIST_UPDATE, null);
                 }
                 else if (data.req_type == HeroEraProto.ReqType.REQ_TYPE_TO)
