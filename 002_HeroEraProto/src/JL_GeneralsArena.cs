@@ -1122,7 +1122,7 @@ public class JL_GeneralsArena : UIWin {
 			// A tip line is added when the server marks this hero as broken down, or when the same
 			// hero appears again later in this draw; GetDetectionID consumes one recorded
 			// duplicate per match.
-			if (generalDataIn_ID != null && (GetLotteryGoods[GoodsIndex].is_fenjie || GetDetectionID(tempID)))
+			if (generalDataIn_ID != null && (GetLotteryGoods[GoodsIndex].is_fenjie || GetDetectionID(ModelID)))
 			{
 				// Index counts tip lines written in this reveal, so the tip container must hold at
 				// least as many children as there can be converted heroes in one draw.
