@@ -1093,6 +1093,8 @@ public class JL_MainSceneDataManage : MonoSingleton<JL_MainSceneDataManage>
         // so returning from a fight always reloads.
         if (isInMainScene && MainSceneId == _MapID)
         {
+            if (callback != null)
+                callback();
             return;
         }
 
@@ -1122,6 +1124,8 @@ public class JL_MainSceneDataManage : MonoSingleton<JL_MainSceneDataManage>
                 {
                     go.gameObject.SetActive(true);
                 }
+                if (callback != null)
+                    callback();
             };
             _sceneMgr.LoadSceneByName(_sName, _anim, _isAsync, _callback, LoadType.LoadScene);
 
@@ -1129,6 +1133,8 @@ public class JL_MainSceneDataManage : MonoSingleton<JL_MainSceneDataManage>
         else
         {
             Debug.LogError("配置表wildmap,没有发现MapID:" + _MapID);
+            if (callback != null)
+                callback();
         }
     }
 
@@ -1155,8 +1161,9 @@ public class JL_MainSceneDataManage : MonoSingleton<JL_MainSceneDataManage>
         isInFightScene = true;
 
         MonoSingleton<NewGuideManager>.instance.GuideEnable = false;
-        // This runs after the null check above, but it is not guarded itself.
-        JL_MainScene.instance.DelEvent();
+        // This runs after the null check above and is guarded the same way.
+        if (JL_MainScene.instance != null)
+            JL_MainScene.instance.DelEvent();
         MonoSingleton<JL_SceneManager>.instance.LoadSceneByName("FightScene", true, true, () =>
         {
             if (callback != null)
