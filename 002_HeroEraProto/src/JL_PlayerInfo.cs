@@ -337,15 +337,15 @@ public class JL_PlayerInfo : UIWin
     void UpdateLeagueInfo()
     {
         // The experience cap comes from the LeaguePrestige row for the current level; a zero cap
-        // makes the division below fail.
+        // shows the bar full.
         int MaxExp = Config.Instance.GetColumn<int>(Config.Table.LeaguePrestige,
         CPlayerDataManger.Instance().AttributeData.Level, PID.LevelUpPrestige, 0);
-        transform.Find("BG/EXP_Slide").GetComponent<UISlider>().value = CPlayerDataManger.Instance().AttributeData.PlayerExp / MaxExp;
+        transform.Find("BG/EXP_Slide").GetComponent<UISlider>().value = MaxExp != 0 ? CPlayerDataManger.Instance().AttributeData.PlayerExp / MaxExp : 1f;
         Name.text = CPlayerDataManger.Instance().AttributeData.Name;
         EXP.text = CPlayerDataManger.Instance().AttributeData.PlayerExp + "/" + MaxExp;
         // The float cast is what yields a fractional slider value; the earlier assignment to the
         // same slider is replaced by this one.
-        EXPSlider.value = (float)CPlayerDataManger.Instance().AttributeData.PlayerExp / (float)MaxExp;
+        EXPSlider.value = MaxExp != 0 ? (float)CPlayerDataManger.Instance().AttributeData.PlayerExp / (float)MaxExp : 1f;
         LV.text = CPlayerDataManger.Instance().AttributeData.Level.ToString();
         LvLabel.text = Config.instance.GetTextById(3014);
         TianTiLabel.text = Config.instance.GetTextById(3016);
