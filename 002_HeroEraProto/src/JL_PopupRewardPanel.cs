@@ -108,15 +108,19 @@ public class JL_PopupRewardPanel : UIWin
         BtnLeft.gameObject.SetActive(true);
         BtnRight.gameObject.SetActive(true);
         leftBtnCallBack = leftCallBack;
-        // A null right callback keeps the one from an earlier call, while the left callback is
-        // always replaced, even with null.
-        if (rightCallBack != null)
-        {
-            rightBtnCallBack = rightCallBack;
-        }
+        // Both callbacks are always replaced, even with null.
+        rightBtnCallBack = rightCallBack;
 
-        // New grid cells are added on every call and old ones are never removed, so repeated calls
-        // in one opening add more cells.
+        // Cells from an earlier call are removed before the new ones are added.
+        for (int c = GoodsParent.childCount - 1; c >= 0; c--)
+        {
+            Transform oldCell = GoodsParent.GetChild(c);
+            if (oldCell.name == "ItemGrid")
+            {
+                oldCell.gameObject.SetActive(false);
+                GameObject.Destroy(oldCell.gameObject);
+            }
+        }
         for (int i = 0; i < itemList.Count; i++)
         {
             BaseItem data = ShopDataManager.instance.GetItemData(itemList[i].RewardID);
@@ -127,8 +131,9 @@ public class JL_PopupRewardPanel : UIWin
             tempTran.Find("Bottom").GetComponent<UISprite>().spriteName = data.ItemBottom + data.ItemQuality;
             tempTran.Find("Num").GetComponent<UILabel>().text = tempData.RewardNum.ToString();
             UIEventListener.Get(tempTran.gameObject).onClick = delegate(GameObject obj) { UIManager.Instance().OpenWindow(WinID.Detail, null, data.ItemID, tempData.RewardNum); };
-            // An item tip is shown for each reward as the grid is filled.
-            UITipManager.Instance().ShowItemTips(tempData.RewardNum, data.ItemID);
+            // When isShowTips is set, an item tip is shown for each reward as the grid is filled.
+            if (isShowTips)
+                UITipManager.Instance().ShowItemTips(tempData.RewardNum, data.ItemID);
         }
     }
     #endregion
