@@ -222,8 +222,8 @@ public class JL_Shop : UIWin
         try
         {
             // args[0] is cast straight to int, so an empty args array or a non-int value throws;
-            // the catch selects the diamond tab first and then rethrows, so the window still shows
-            // a tab while the error reaches the caller.
+            // the catch then selects the diamond tab, so the window still shows a tab and the
+            // open completes normally.
             int openType = (int)args[0];
             if (openType == 1)
             {
@@ -241,9 +241,8 @@ public class JL_Shop : UIWin
         catch (System.Exception)
         {
             // Setting the toggle fires its onChange, which calls ShowTab, so the diamond grid is
-            // filled before the exception leaves OnOpen.
+            // filled.
             m_diamondBtn.GetComponent<UIToggle>().value = true;
-            throw;
         }
     }
 
