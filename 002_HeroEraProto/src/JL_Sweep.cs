@@ -22,6 +22,7 @@ public class JL_Sweep : UIWin
     private Transform tagetItem;
     private int Num;
     private UseCDFBBattleReturn msg;
+    private Coroutine sweepCoroutine;
 
     private Dictionary<int, int> rewardDic = new Dictionary<int, int>();
     private LevelEntity levelEntity = new LevelEntity();
@@ -146,10 +147,12 @@ public class JL_Sweep : UIWin
         }
 
         base.OnOpen(args);
-        // StopCoroutine with a freshly created enumerator matches no running instance, so a replay
-        // still in progress after a reopen keeps adding rows alongside the new one.
-        StopCoroutine(SweepIng());
-        StartCoroutine(SweepIng());
+        // A replay still in progress after a reopen is stopped before the new one starts.
+        if (sweepCoroutine != null)
+        {
+            StopCoroutine(sweepCoroutine);
+        }
+        sweepCoroutine = StartCoroutine(SweepIng());
         ShowAttNum();
     }
 
@@ -214,8 +217,8 @@ public class JL_Sweep : UIWin
                 Logger.LogError("配置表错误");
             }
 
-            // Each run's rewards are added into rewardDic for the totals. rewardDic is never
-            // cleared, so totals carry over across reopens of this window instance.
+            // Each run's rewards are added into rewardDic for the totals. rewardDic is cleared in
+            // RefreshState on each open, so totals cover only the current sweep.
             if (rewardDic.ContainsKey(pokerItem.item_id))
             {
                 rewardDic[pokerItem.item_id] += pokerItem.num;
@@ -306,6 +309,7 @@ public class JL_Sweep : UIWin
         }
         sweepEnd.gameObject.SetActive(false);
         sweepIng.gameObject.SetActive(false);
+        rewardDic.Clear();
     }
 
     private void SweepSate(bool state)
