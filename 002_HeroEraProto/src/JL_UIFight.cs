@@ -989,7 +989,7 @@ public class JL_UIFight : UIWin
                     go.transform.FindChild("IconEnemy").gameObject.SetActive(false);
 
                     go.transform.FindChild("Labelharmful").gameObject.SetActive(false);
-                    go.transform.FindChild("Labelharmful").GetComponent<UILabel>().text = buff.ShowNum;//增益数字
+                    go.transform.FindChild("LabelUseful").GetComponent<UILabel>().text = buff.ShowNum;//增益数字
                 }
                 else
                 {
@@ -997,7 +997,7 @@ public class JL_UIFight : UIWin
                     go.transform.FindChild("IconMy").gameObject.SetActive(false);
 
                     go.transform.FindChild("LabelUseful").gameObject.SetActive(false);
-                    go.transform.FindChild("LabelUseful").GetComponent<UILabel>().text = buff.ShowNum;//减益数字
+                    go.transform.FindChild("Labelharmful").GetComponent<UILabel>().text = buff.ShowNum;//减益数字
                 }
             }
 
@@ -1038,6 +1038,7 @@ public class JL_UIFight : UIWin
         Camera mainCamera = pkMain.MainCamera;
 
         obj.GetComponent<UILabel>().text = data.kShowWord;
+        obj.SetActive(true);
         Vector3 playerPosition = new Vector3(data.fX, data.fY, data.fZ);
         // The world position goes through the battle camera's viewport into the UI camera's world
         // space, so the label appears over the unit.
