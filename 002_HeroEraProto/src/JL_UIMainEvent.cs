@@ -131,7 +131,7 @@ public class JL_UIMainEvent : UIWin {
         CSystemEventManager.RemoveEventListener<int>(ESystemEventType.GetRewardPratical, PlayPratical);
         CSystemEventManager.RemoveEventListener(ESystemEventType.DrawKinName, DrawKinName);
         
-        CSystemEventManager.RemoveEventListener(ESystemEventType.JL_DrawBuildName, DelMainSceneBuildName);
+        CSystemEventManager.RemoveEventListener(ESystemEventType.JL_DrawBuildName, AddMainSceneBuildName);
         CSystemEventManager.RemoveEventListener<String>(ESystemEventType.JL_UpdateKingName, UpdateKingName);
         
         CSystemEventManager.RemoveEventListener<int, Transform>(ESystemEventType.JL_DrawCountryName, DrawCountryName);
@@ -192,17 +192,25 @@ public class JL_UIMainEvent : UIWin {
     }
 
     /// <summary>
-    /// Returns the first inactive pooled tag. A new one is created only when every tag in the pool
-    /// is active.
+    /// Returns the city's own tag if it has one, else the first inactive pooled tag. A new one is
+    /// created only when every tag in the pool is active.
     /// </summary>
     private Transform GetNamePool(int CityID)
     {
         Transform T = null;
+        if (CountryNameDic.TryGetValue(CityID, out T) && T != null)
+            return T;
         for (int i = 0; i < CountryNameList.Count; i++)
         {
             T = CountryNameList[i];
             if (T != null && !T.gameObject.activeSelf)
+            {
+                CountryNameDic.Remove(int.Parse(T.name));
+                T.name = CityID.ToString();
+                CountryNameDic[CityID] = T;
+                T.GetComponent<UIFollowTarget>().target = null;
                 return T;
+            }
         }
         GameObject TempGo = GameObject.Instantiate(CountryName.gameObject);
         T = TempGo.transform;
@@ -210,10 +218,8 @@ public class JL_UIMainEvent : UIWin {
         T.parent = transform;
         T.localScale = Vector3.one;
         CountryNameList.Add(T);
-        // Only new tags are registered under a city ID. A reused tag keeps its old dictionary key
-        // and its old name, so the first city to create a tag owns that entry. Dictionary.Add
-        // throws if the same CityID builds a second new tag.
-        CountryNameDic.Add(CityID, T);
+        // New and reused tags are both registered under the city ID they now show.
+        CountryNameDic[CityID] = T;
         return T;
     }
 
@@ -287,10 +293,12 @@ public class JL_UIMainEvent : UIWin {
                 // fighting when any bordering city belongs to another country.
                 if (CountryBattleManage.instance.MyData.State == 3 && CountryBattleManage.instance.MyData.CountryCityState[CityID - 1] != 0)
                 {
-                    // Returning early here skips the SetActive(true) at the end, so the tag keeps
-                    // whatever visibility it had before.
+                    // Returning early here skips the border check; the tag is shown first.
                     if (CountryBattleManage.instance.GetCity(CityID).CityType != 1 && CountryBattleManage.instance.GetCity(CityID).CityType != 2)
+                    {
+                        T.gameObject.SetActive(true);
                         return;
+                    }
                     for (int j = 0; j < Data.BorderCity.Length; j++)
                     {
                         if (CountryBattleManage.instance.GetCity(Data.BorderCity[j]).AffiliationCountry != Data.AffiliationCountry)
