@@ -216,6 +216,7 @@ public class JL_UIResearch : UIWin
         UILabel Content = Tsf.Find("Content2").GetComponent<UILabel>();
         string ConditionContent = string.Empty;
         bool IsOpen = false;
+        bool AnyUnmet = false;
         string MapName = string.Empty;
         // Each non-zero field in ConfigField adds one requirement to the text. A missing field
         // reads as 1, so it counts as a requirement.
@@ -252,8 +253,10 @@ public class JL_UIResearch : UIWin
                         IsOpen = ConfifValue > MonoSingleton<CPlayerDataManger>.Instance().AttributeData.Level ? false : true;
                         break;
                 }
+                if (!IsOpen) AnyUnmet = true;
             }
         }
+        IsOpen = IsOpen && !AnyUnmet;
         // The whole condition string is coloured green when IsOpen is true and red otherwise. NGUI
         // colour tags end with [-].
         Content.text = Config.instance.GetTextById(5038) + (IsOpen ? "[00ff00]" + ConditionContent + "[-]" : "[ff0000]" + ConditionContent + "[-]");

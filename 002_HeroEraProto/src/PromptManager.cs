@@ -1099,8 +1099,8 @@ public class PromptManager : MonoSingleton<PromptManager>
             PID.Level_Limit
         };
         bool TempBool = false;
-        // Each non-zero limit overwrites TempBool, so only the last non-zero limit in this order
-        // decides the result. If every limit is 0 the result is false.
+        bool AnyUnmet = false;
+        // Every non-zero limit must be met. If every limit is 0 the result is false.
         for (int i = 0; i < _pidArr.Length; i++)
         {
             // A missing column defaults to 1, which counts as a limit that is set.
@@ -1128,8 +1128,9 @@ public class PromptManager : MonoSingleton<PromptManager>
                     TempBool = tmp > MonoSingleton<CPlayerDataManger>.Instance().AttributeData.Level ? false : true;
                     break;
             }
+            if (!TempBool) AnyUnmet = true;
         }
-        return TempBool;
+        return TempBool && !AnyUnmet;
     }
 
     /// <summary>
