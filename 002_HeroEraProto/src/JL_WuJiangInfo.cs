@@ -149,6 +149,7 @@ public class JL_WuJiangInfo : UIWin {
             HeroRelationWarp.onInitializeItem = OnInitializeItem_HeroRelation;
             // One wrapped row per entry in Relation; each row is filled by
             // OnInitializeItem_HeroRelation.
+            transform.Find("BG/Relation/Scroll View").gameObject.SetActive(true);
             HeroRelationWarp.Init(0, _HeroData.Relation.Length);
 
             // The closure reads _HeroData when clicked, so it follows whichever general was opened
@@ -296,6 +297,7 @@ public class JL_WuJiangInfo : UIWin {
                 temp = temp != null ? temp : GameObject.Instantiate(Item.GetChild(0).gameObject);
                 temp.gameObject.SetActive(false);
                 temp.transform.SetParent(Item, false);
+                temp.name = "Icon_" + (Item.childCount - 1);
                 temp.transform.localScale = Vector3.one;
             }
         }
