@@ -334,6 +334,8 @@ public class KingStatue : UIWin
             if (NowDataNum > 0)
             {
                 NowSelectData = MonoSingleton<PvpDataManager>.instance.RankList_TianTi[0];
+                NowSelectData.IsSelect = true;
+                MonoSingleton<PvpDataManager>.instance.ROOTPVP_CS_RANKPVPCHALLENGE_REQ(NowSelectData.RoleName, 401);
             }
             WrapContent.Init(0, NowDataNum);
         }
@@ -418,6 +420,7 @@ public class KingStatue : UIWin
             NowSelectData.IsSelect = false;
             data.IsSelect = true;
             NowSelectData = data;
+            fightData = null;
             WrapContent.RefreshChildData();
             MonoSingleton<PvpDataManager>.instance.ROOTPVP_CS_RANKPVPCHALLENGE_REQ(data.RoleName, 401);
 
