@@ -119,12 +119,14 @@ public class KingTeam
     }
 
     /// <summary>
-    /// Spawns one model per unit of each entry's Num and splits commanders from soldiers; nothing
-    /// happens if no list exists for the team.
+    /// Spawns one model per unit of each entry's Num and splits commanders from soldiers; none is
+    /// spawned if no list exists for the team.
     /// </summary>
     private void InitTeamUnit()
     {
         //初始化内容
+        m_akUnitList.Clear();
+        m_akWujiangList.Clear();
         int arrayIndex = GetArryIndexByFlag( iTeamIndex );
 
         // Team index 0, 1, 2 maps to data index 0, 1, 2; any other index asks for -2.
