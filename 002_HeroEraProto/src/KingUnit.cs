@@ -89,6 +89,7 @@ public class KingUnit
 
 
     private bool m_bDestroy = false;
+    private int m_iLoadSeq = 0;
     public void DestroyUnit()
     {
         // Set first so a spawn callback still pending destroys what it creates.
@@ -124,14 +125,20 @@ public class KingUnit
         // Clears any previous model before spawning a new one.
         DestroyUnit();
 
-        // Reset after the destroy above, so only a later DestroyUnit cancels this load.
+        // Reset after the destroy above, so only a later DestroyUnit or LoadModel cancels this load.
         m_bDestroy = false;
+        int loadSeq = ++m_iLoadSeq;
 
         GamePoolType poolType = GamePoolType.JL_PlayerModel;
         Model.Spawn(modelId, null, poolType, delegate(Model model)
         {
             if (model)
             {
+                if (loadSeq != m_iLoadSeq)
+                {
+                    Object.Destroy(model.gameObject);
+                    return;
+                }
                 m_pkGameObj = new GameObject();
                 m_pkGameObj.name = model.gameObject.name;
 
