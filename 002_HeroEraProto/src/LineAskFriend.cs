@@ -171,8 +171,8 @@ public class LineAskFriend : UIWin
 				go.transform.Find("Reward/BtnName").GetComponent<UILabel>().text = this.AskReward;
 				go.transform.Find("BtnAdd/BtnName").GetComponent<UILabel>().text = Config.instance.GetTextById(48878);
 				// Replaces rather than adds the handler, so a recycled row never keeps a click for
-				// its previous friend. The share reads the list by realIndex when clicked, so it
-				// can target another friend if the list changed in the meantime.
+				// its previous friend. The share uses the friend captured for this row, so it
+				// targets the same friend even if the list changed in the meantime.
 				UIEventListener.Get(go.transform.Find("BtnAdd").gameObject).onClick = delegate(GameObject obj)
 				{
 					MonoSingleton<LineManage>.instance.Ispermission(delegate
@@ -191,7 +191,7 @@ public class LineAskFriend : UIWin
 						{
 						}, delegate
 						{
-							MonoSingleton<LineManage>.instance.ShareMessage(MonoSingleton<LineManage>.instance.NoGameFriendList[realIndex].LinePlayerID, MonoSingleton<LineManage>.instance.NoGameFriendList[realIndex].LinePlayerMD5);
+							MonoSingleton<LineManage>.instance.ShareMessage(kData.LinePlayerID, kData.LinePlayerMD5);
 						}, string.Empty, string.Empty, new object[]
 						{
 							name3
