@@ -254,12 +254,12 @@ public class LineFriendsPanel : UIWin
 
         // The tip is hidden before every check. A list that gains data never keeps a tip left over
         // from when it was empty.
+        CancelInvoke("Resert");
         NoDataTips.gameObject.SetActive(false);
         if (DataCount <= 0)
         {
             // The tip is switched on one short Invoke later, not here. A second call that finds
-            // data can still hide it first, because it cancels nothing but sets the tip inactive
-            // before the delayed Resert runs.
+            // data cancels the pending Resert, so the tip stays hidden.
             Invoke("Resert", 0.02f);
             // There is one tip object, shared by the friend list and the add list. It is moved
             // under whichever list was last checked, so its parent follows the most recent call.
