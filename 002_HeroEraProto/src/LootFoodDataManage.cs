@@ -189,7 +189,7 @@ public class LootFoodDataManage : MonoSingleton<LootFoodDataManage>
             // updated while a Times label is bound.
             FightTime--;
             TimeSpan a = new TimeSpan(0, 0, FightTime);
-            Times.text = string.Format("{0:00}:{1:00}:{2:00}", a.Hours, a.Minutes, a.Seconds);
+            Times.text = string.Format("{0:00}:{1:00}:{2:00}", (int)a.TotalHours, a.Minutes, a.Seconds);
             if (FightTime <= 0)
             {
                 int TempTime = (int)(MonoSingleton<C_GameTimer>.instance.GetServerRegisterNowTime(GameTimeType.GameTime_Normal) - m_NowTime);

@@ -3409,12 +3409,12 @@ namespace GameServer
         static void GrainList(Session s)
         {
             Granary me = s.Player.State<Granary>();
-            var now = DateTime.UtcNow;
             var ret = new RetRobGrainListMsg
             {
                 my_grain_num = me.Grain, att_num = me.Used, buy_num = me.Bought,
                 revenge_num = me.Revenges, buy_revenge_num = me.BoughtRevenges, refresh_num = me.Refreshes,
-                start_time = Epoch(now.AddMinutes(-1)), end_time = Epoch(now.AddHours(1))
+                // seconds from now, as the client counts them down: opened a minute ago, an hour left
+                start_time = -60, end_time = 3600
             };
             for (int i = 1; i <= 4; i++)
             {
