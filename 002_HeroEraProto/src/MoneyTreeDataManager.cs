@@ -82,7 +82,7 @@ public class MoneyTreeDataManager : MonoSingleton<MoneyTreeDataManager>
                 // Clamps the look-ahead index so the last band is compared with itself instead of
                 // reading past the list.
                 beginRange = beginRange > endRange ? endRange : beginRange;
-                if (curLv >= m_DataRangeList[i] && curLv < m_DataRangeList[beginRange])
+                if (curLv >= m_DataRangeList[i] && (curLv < m_DataRangeList[beginRange] || i == endRange))
                 {
                     curLv = m_DataRangeList[i];
                     break;
@@ -163,13 +163,12 @@ public class MoneyTreeDataManager : MonoSingleton<MoneyTreeDataManager>
             case 0:
                 List<MoneyTreeEntity> _list = new List<MoneyTreeEntity>();
                 int _Type = 0;
-                // Picks the first type greater than level / 10, or the last type if none is
-                // greater. With types [1, 3, 5] and level 35 (3), it picks 5.
+                // Picks the last type not greater than level / 10, or the first type if all are
+                // greater. With types [1, 3, 5] and level 35 (3), it picks 3.
                 for (int i = 0; i < typeList.Count; i++)
                 {
-                    if (CPlayerDataManger.instance.AttributeData.Level / 10 < typeList[i])
+                    if (i > 0 && CPlayerDataManger.instance.AttributeData.Level / 10 < typeList[i])
                     {
-                        _Type = typeList[i];
                         break;
                     }
                     _Type = typeList[i];
