@@ -224,12 +224,14 @@ public class MonsterUnit : RoleUnit
     /// </summary>
     protected override void ReadyFight()
     {
+            bool heroInRange = false;
             for (int i = 0; i < HeroDataList.Count; i++)
             {
                 float distance = Vector3.Distance(this.OriginalPos, HeroDataList[i].OriginalPos);
                 if (distance <= 10f)
                 {
                     MovpSpeed = 4;
+                    heroInRange = true;
                     if (distance <= 3f)
                     {
                         IsReceiveMsg = false;
@@ -268,7 +270,7 @@ public class MonsterUnit : RoleUnit
                         AnimatorType = PlayerAnimatorChange.Stand;
                     }
                 }
-                else if (MonsterType == MonterEventType.EventType_1)
+                else if (MonsterType == MonterEventType.EventType_1 && !heroInRange)
                 {
                     base.Patrol();
                     // A remainingDistance of exactly 0 plays Walk; any other value plays Run.
