@@ -494,7 +494,7 @@ public class NetworkManagerA : MonoSingleton<NetworkManagerA>
         {
             HeroEraProto.ReqHeartBeat data = new HeroEraProto.ReqHeartBeat();
             data.tick = i;
-            if (SendPackage(data, cmd.CmdRootType.CMD_ROOT_MAINSYSTEM, cmd.CmdMainType.ROOTFRIEND_SC_RET_CODE, 4f))
+            if (!SendPackage(data, cmd.CmdRootType.CMD_ROOT_MAINSYSTEM, cmd.CmdMainType.ROOTFRIEND_SC_RET_CODE, 4f))
             {
                 Logger.Log("Failure to send heart beat, Count : {0}", i);
                 isHeartBeatResponsed = true;
