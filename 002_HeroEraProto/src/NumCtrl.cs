@@ -11,7 +11,7 @@ public class NumCtrl : MonoBehaviour
 	}
 
 	private void _set( int value ){
-		if( count < 0 ) return;
+		if( value < 0 ) return;
 		var cs = IndexChilds;
 		// With no indexed children the call returns before storing value, so Count keeps its old
 		// value.
