@@ -248,11 +248,18 @@ public class PatrolPanel : UIWin
                     }
                     // Spawning is asynchronous; the model is stored in the slot only when the
                     // callback runs.
+                    PatrolData slot = patrolDatas[i];
+                    long slotServerID = slot.serverID;
                     Model.Spawn(patrolDatas[i].modelId, patrolDatas[i].position, GamePoolType.ShowModel,
                         delegate (Model model)
                         {
                             if (model)
                             {
+                                if (patrolDatas[index] != slot || slot.serverID != slotServerID || slot.model != null)
+                                {
+                                    ResourceMgr.Instance.DespawnByPool(model.gameObject, GamePoolType.ShowModel);
+                                    return;
+                                }
                                 // The navigation agent would move the model on its own, so it is
                                 // disabled and removed for this static display.
                                 NavMeshAgent na = model.transform.GetComponent<NavMeshAgent>();
@@ -464,6 +471,7 @@ public class PatrolPanel : UIWin
     {
         for (int i = 0; i < patrolDatas.Length; i++)
         {
+            patrolDatas[i].serverID = 0L;
             if (patrolDatas[i].model != null)
             {
                 ResourceMgr.Instance.DespawnByPool(patrolDatas[i].model, GamePoolType.ShowModel);
