@@ -138,6 +138,7 @@ public class Pendant
 public class PendantToolsManage : MonoSingleton<PendantToolsManage>
 {
 	private Dictionary<PendantType, List<Pendant>> PendantDictionary = new Dictionary<PendantType, List<Pendant>>();
+	private HashSet<Pendant> m_LoadingPendants = new HashSet<Pendant>();
 
 	public void InitData()
 	{
@@ -160,13 +161,16 @@ public class PendantToolsManage : MonoSingleton<PendantToolsManage>
 			for (int i = 0; i < pendList.Count; i++)
 			{
 				// A null object means its earlier load never completed, so the load is started
-				// again for this entry.
+				// again for this entry unless that load is still pending.
 				if (pendList[i].PendantObj == null)
 				{
 					Obj = pendList[i];
 					Obj.FollowObj = followObj;
 					Obj.Pos = pos;
-					AddPendObjByType(type, pendList[i]);
+					if (!m_LoadingPendants.Contains(pendList[i]))
+					{
+						AddPendObjByType(type, pendList[i]);
+					}
 					break;
 				}
 
@@ -184,10 +188,9 @@ public class PendantToolsManage : MonoSingleton<PendantToolsManage>
 					break;
 				}
 
-				// Obj is always null at this point, so any entry that is both loaded and active
-				// clones the first entry. The loop then continues, so a later free entry can still
-				// be returned in place of the clone.
-				if (Obj == null && pendList.Count > 0)
+				// Obj is always null at this point. Only when the last entry is also loaded and
+				// active, so no entry is free, the first entry is cloned and the loop ends.
+				if (Obj == null && i == pendList.Count - 1)
 				{
 					Pendant p = new Pendant(type);
 					p.FollowObj = followObj;
@@ -203,6 +206,7 @@ public class PendantToolsManage : MonoSingleton<PendantToolsManage>
 					}
 					Obj = p;
 					pendList.Add(p);
+					break;
 				}
 			}
 		}
@@ -236,8 +240,10 @@ public class PendantToolsManage : MonoSingleton<PendantToolsManage>
 				// Effects come from the resource pool and are placed at a world position instead
 				// of following a target.
 				data.IsUpdate = false;
+				m_LoadingPendants.Add(data);
 				PendantToolsManage.AddObj_Effict(data.PrefabPendName, delegate(GameObject Tsf)
 				{
+					m_LoadingPendants.Remove(data);
 					data.PendantObj = Tsf.transform;
 					data.PendantObj.position = data.Pos;
 					data.PendantObj.gameObject.SetActive(true);
