@@ -203,15 +203,16 @@ public class PrivateTalkPanel : UIWin
                 i++;
             }
         }
-        // The refresh path re-selects the first contact only when it has history; otherwise the
-        // old selection flags remain.
+        // The refresh path re-selects the first contact, or clears the selection when no
+        // contact remains.
         if (IsReash)
         {
             if (MonoSingleton<ChatDataManager>.instance.RoleSecretChatList.Count > 0)
             {
+                NowClickRoleData = MonoSingleton<ChatDataManager>.instance.RoleSecretChatList[0];
+                SetDefault(NowClickRoleData.RoleName);
                 if (MonoSingleton<ChatDataManager>.instance.SecretChatDic.ContainsKey(MonoSingleton<ChatDataManager>.instance.RoleSecretChatList[0].RoleName))
                 {
-                    SetDefault(MonoSingleton<ChatDataManager>.instance.RoleSecretChatList[0].RoleName);
                     TempDataList = MonoSingleton<ChatDataManager>.instance.SecretChatDic[MonoSingleton<ChatDataManager>.instance.RoleSecretChatList[0].RoleName];
                 }
                 else
@@ -221,6 +222,7 @@ public class PrivateTalkPanel : UIWin
             }
             else
             {
+                NowClickRoleData = new SecretChatData();
                 TempDataList = new List<SecretChatData>();
             }
             
@@ -228,6 +230,7 @@ public class PrivateTalkPanel : UIWin
 
             //赋值DynamicGrid  右边
             WrapActiveGrid.Init(0, TempDataList.Count);
+            Utils.GreyObject(transform.Find("BG/BoxRight/SendButton"), MonoSingleton<ChatDataManager>.instance.RoleSecretChatList.Count == 0, MonoSingleton<ChatDataManager>.instance.RoleSecretChatList.Count > 0, true, true);
 
             transform.Find("BG/BoxRight/ScrollView").GetComponent<UIScrollView>().ResetPosition();
 
