@@ -2052,12 +2052,11 @@ public class PromptManager : MonoSingleton<PromptManager>
             {
                 if (act.TimeArr[j] != 0)
                 {
-                    // TimeControl's result is indexed with the same j that walks TimeArr, so each
-                    // time id reads its own slot of the returned array; the cast needs a bool in
-                    // that slot.
+                    // TimeControl is called once per time id, and the first slot of its result
+                    // holds the in-window bool for that id.
                     object[] bs = MonoSingleton<ShopUIManage>.instance.TimeControl(act.TimeArr[j], 0);
                     //是否在活动时间内
-                    if ((bool)bs[j] && MonoSingleton<CPlayerDataManger>.instance.AttributeData.Level >= act.Level)
+                    if ((bool)bs[0] && MonoSingleton<CPlayerDataManger>.instance.AttributeData.Level >= act.Level)
                     {
                         return true;
                     }
