@@ -684,10 +684,10 @@ public class PvpDataManager : MonoSingleton<PvpDataManager>
         if (msg.retcode == 0)
         {
             
-            // CreateTime plus eight hours in seconds is tested against zero, so with any
-            // non-negative CreateTime this branch is taken and CanRefreshFree becomes false; the
-            // else branch only runs when CreateTime is below minus 28800.
-            if (CreateTime + REFRESHTIME > 0)
+            // CreateTime plus eight hours in seconds is tested against the server's current UTC
+            // time in seconds; while that moment is still ahead CanRefreshFree becomes false,
+            // otherwise the else branch grants the free refresh.
+            if (CreateTime + REFRESHTIME > CGameTimer.instance.ServerUtcTime)
             {
                 CanRefreshFree = false;
                 // The timer fires at CreateTime + 28800 seconds converted to local time, clears
