@@ -105,7 +105,7 @@ namespace Race
 			Transform CameraControl = _Obj.transform.Find("FightScene/CameraControl");
 			if (CameraControl != null)
 			{
-				GameObject.Destroy (CameraControl);
+				GameObject.Destroy (CameraControl.gameObject);
 			}
 			m_bHasClean = false;
 			NowFightCondition = DataManage.FightCondition.DataWaiter;
@@ -351,11 +351,13 @@ namespace Race
 			if (m_preLoadEffectList == null) {
                 m_preLoadEffectList = new List<string>();
             }
+            m_preLoadEffectList.Clear();
 			GetPreLoadEffectList(m_preLoadEffectList);            
             if (m_loadUnitList == null) 
             {
                 m_loadUnitList = new List<BeUnit>();
             }            
+            m_loadUnitList.Clear();
             for (int i = 0; i < 3; i++)
             {
                 m_akCampMy[i].UpdateLoadModeData(m_loadUnitList);
