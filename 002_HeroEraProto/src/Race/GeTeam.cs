@@ -56,9 +56,8 @@ namespace Race
             }
             
             float fPosX = ( maxPosx + minPosx ) * 0.5f;
-            // Z uses 0.3 of the sum, not half. For z from 10 to 20 this gives 9 instead of the
-            // midpoint 15.
-            float fPosZ = ( maxPosz + minPosz ) * 0.3f;
+            // Z uses half the sum. For z from 10 to 20 this gives the midpoint 15.
+            float fPosZ = ( maxPosz + minPosz ) * 0.5f;
             
             // With no occupied slots the min and max values stay at their float extremes, so both
             // centre values come from those sentinels.
