@@ -473,7 +473,11 @@ namespace Race
         private IEnumerator StartUnitDamage()
         {
             // Tints the first child renderer's material for 3 BeWaitForTime units and then sets it
-            // back to white. A unit with no model or no renderer throws here.
+            // back to white. A unit with no model is skipped; one with no renderer throws here.
+            if (this.m_pkGameObj == null)
+            {
+                yield break;
+            }
             UnityEngine.Material pmMat = this.m_pkGameObj.GetComponentInChildren<UnityEngine.Renderer>().material;
             pmMat.color = new UnityEngine.Color(1.0f,0.5f,0.5f, 1.0f);
             yield return new BeWaitForTime((int)3);
