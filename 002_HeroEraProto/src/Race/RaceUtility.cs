@@ -21,7 +21,15 @@ namespace Race
                 return 0;
             }
             float cosValue  = dotValue / (fromLen * toLen);
-            // Rounding can push cosValue slightly past ±1, and Acos then returns NaN.
+            // Rounding can push cosValue slightly past ±1, so it is clamped before Acos.
+            if (cosValue > 1)
+            {
+                cosValue = 1;
+            }
+            if (cosValue < -1)
+            {
+                cosValue = -1;
+            }
             float angle =  (float)System.Math.Acos(cosValue);
             // Uses 3.14159 instead of Math.PI, so the result is slightly high; (1,0) against (0,1)
             // gives about 90.0002.
