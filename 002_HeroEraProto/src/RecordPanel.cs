@@ -73,7 +73,7 @@ public class RecordPanel : UIWin
                 TitleLabel.text = Config.instance.GetTextById(48751);
                 // Clearing LogList after the planting, league or war case would also clear that
                 // manager's list, because LogList still points at it.
-                LogList.Clear();
+                LogList = new List<string>();
                 // Walks the list backwards so the newest entry, assumed to be last, is shown
                 // first; with three entries rows are 2, 1, 0.
                 for (int i = MonoSingleton<PvpDataManager>.instance.BulletScreenDataList.Count; i > 0; i--)
