@@ -107,9 +107,9 @@ public class RewardQuestions : UIWin
                 int count = 0;
                 for (int k = 0; k < m_Acontent.Length; k++)
                 {
-                    // Clicks are ignored while any wrong icon is showing, which blocks input
-                    // during the one-second penalty.
-                    if (!m_Acontent[k].Find("BoxContent/Wicon").gameObject.activeSelf)
+                    // Clicks are ignored while any wrong or right icon is showing, which blocks
+                    // input during the one-second penalty and the half-second pause.
+                    if (!m_Acontent[k].Find("BoxContent/Wicon").gameObject.activeSelf && !m_Acontent[k].Find("BoxContent/Ricon").gameObject.activeSelf)
                     {
                         count++;
                     }
@@ -128,7 +128,7 @@ public class RewardQuestions : UIWin
                         MonoSingleton<RewardQuestionManage>.instance.RewardPassData.Index += 1;
                         m_Acontent[Pos].Find("BoxContent/Ricon").gameObject.SetActive(true);
                         // Half-second pause keeps the right icon visible before the question
-                        // changes; clicks during it are not blocked.
+                        // changes; clicks during it are blocked.
                         Invoke("UpdateQuestion", 0.5f);
                     }
                     else
