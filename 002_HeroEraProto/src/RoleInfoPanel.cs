@@ -18,6 +18,15 @@ public class RoleInfoPanel : UIWin
     /// moment.
     /// </summary>
     string LEVE_MARK = Config.instance.GetTextById(4048);
+    List<Transform> ParkedEvolve = new List<Transform>();   //移出进化列表的子节点
+    List<Transform> ParkedCost = new List<Transform>();     //移出消耗列表的子节点
+
+    private void RestoreParked(List<Transform> parked, Transform grid)
+    {
+        for (int i = 0; i < parked.Count; i++)
+            parked[i].parent = grid;
+        parked.Clear();
+    }
 
     protected override void OnInit()
     {
@@ -253,6 +262,7 @@ public class RoleInfoPanel : UIWin
                 if (MonoSingleton<ShiBingDataManage>.instance.ShiBingData.TryGetValue(NowEvolutionID, out NextSoldierData))
                 {
                     UIGrid NextGrid = TempT.GetComponent<UIGrid>();
+                    RestoreParked(ParkedEvolve, TempT);
                     // Runs backwards because reparenting a child to the grid's parent removes it
                     // from TempT. A forward loop would shift later indices and skip children.
                     for (int i = TempT.childCount - 1; i >= 0; i--)
@@ -280,12 +290,14 @@ public class RoleInfoPanel : UIWin
                             else
                             {
                                 TempT.GetChild(i).gameObject.SetActive(false);
+                                ParkedEvolve.Add(TempT.GetChild(i));
                                 TempT.GetChild(i).parent = NextGrid.transform.parent;
                             }
                         }
                         else
                         {
                             TempT.GetChild(i).gameObject.SetActive(false);
+                            ParkedEvolve.Add(TempT.GetChild(i));
                             TempT.GetChild(i).parent = NextGrid.transform.parent;
                         }
                     }
@@ -337,6 +349,7 @@ public class RoleInfoPanel : UIWin
                     int Num = TempT.childCount - TempGoalsData.Count;
                     Num = TempT.childCount - Num;
                     UIGrid TempG = TempT.GetComponent<UIGrid>();
+                    RestoreParked(ParkedCost, TempT);
                     // Runs backwards for the same reason as the evolve list, since parked children
                     // leave TempT.
                     for (int i = TempT.childCount - 1; i >= 0; i--)
@@ -349,6 +362,7 @@ public class RoleInfoPanel : UIWin
                         else
                         {
                             TempT.GetChild(i).gameObject.SetActive(false);
+                            ParkedCost.Add(TempT.GetChild(i));
                             TempT.GetChild(i).parent = TempG.transform.parent;
                         }
                     }
