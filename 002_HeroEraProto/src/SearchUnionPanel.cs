@@ -104,13 +104,17 @@ public class SearchUnionPanel : UIWin
     /// </summary>
     private int NowAskPag = 1;
     private bool IsResha = true;
+    private int LastAskCount;
 
     protected override void OnOpen(params object[] _param)
     {
         base.OnOpen(_param);
+        IsOpenFind = false;
+        FindBackLeagueBtn.gameObject.SetActive(false);
         InitData();
         NowAskPag = 1;
         IsResha = true;
+        LastAskCount = 0;
         MonoSingleton<LeagueDataManage>.instance.ROOTSYSTEM_CS_FACTION_LIST(NowAskPag);
         CSystemEventManager.AddEventListener<object>(ESystemEventType.JL_UpdateFactionList, UpdateFactionListData);
         CSystemEventManager.AddEventListener<object>(ESystemEventType.JL_FindLeagueInfo, FindLeagueInfo);
@@ -299,8 +303,10 @@ public class SearchUnionPanel : UIWin
                         .AllLeagueList
                         .Count &&
                     MonoSingleton<LeagueDataManage>.instance.AllLeagueList.Count > 0 && 
-                    MonoSingleton<LeagueDataManage>.instance.AllLeagueList.Count < MonoSingleton<LeagueDataManage>.instance.AllLeagueNum)
+                    MonoSingleton<LeagueDataManage>.instance.AllLeagueList.Count < MonoSingleton<LeagueDataManage>.instance.AllLeagueNum &&
+                    MonoSingleton<LeagueDataManage>.instance.AllLeagueList.Count != LastAskCount)
                 {
+                    LastAskCount = MonoSingleton<LeagueDataManage>.instance.AllLeagueList.Count;
                     NowAskPag += 1;
                     MonoSingleton<LeagueDataManage>.instance.ROOTSYSTEM_CS_FACTION_LIST(NowAskPag);
                 }

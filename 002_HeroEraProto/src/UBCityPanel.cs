@@ -17,6 +17,7 @@ public class UBCityPanel : UIWin
     List<LeagueFightData> StrongholDataList = new List<LeagueFightData>();
     LeagueFightCity NowCityType = LeagueFightCity.LuoYang;
     int NowAskPag = 1;
+    int LastAskCount;
     int NowStrongholNum = 8;
     float Index = 1f;
     protected override void OnInit()
@@ -127,6 +128,7 @@ public class UBCityPanel : UIWin
             NowSelectID = 0;
         }
         NowAskPag = 1;
+        LastAskCount = 0;
         NowCityType = (LeagueFightCity)CityType;
         CityInfo _cityInfo = null;
         if (MonoSingleton<LeagueFightDatamanage>.instance.LeagueCityDataDic.TryGetValue(NowCityType, out _cityInfo))
@@ -234,10 +236,10 @@ public class UBCityPanel : UIWin
         // Paging trigger: when a cell is drawn whose 1-based position reaches the end of the
         // loaded list, and the city has more strongholds than are loaded, the next page of 8 is
         // requested. An empty list never triggers it; OpenWindow makes the first request.
-        // Redrawing that same cell again before the page arrives raises NowAskPag again and
-        // requests the page after it.
-        if (Pos >= StrongholDataList.Count && StrongholDataList.Count > 0 && StrongholDataList.Count < NowStrongholNum)
+        // Redrawing that same cell again before the page arrives asks nothing more.
+        if (Pos >= StrongholDataList.Count && StrongholDataList.Count > 0 && StrongholDataList.Count < NowStrongholNum && StrongholDataList.Count != LastAskCount)
         {
+            LastAskCount = StrongholDataList.Count;
             NowAskPag++;
             MonoSingleton<LeagueFightDatamanage>.instance.ROOTSYSTEM_CS_REQ_BATTLECITY_INFO((int)NowCityType, NowAskPag, 8);
         }
