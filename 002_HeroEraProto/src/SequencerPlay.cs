@@ -28,10 +28,13 @@ public class SequencerPlay {
 			Main.ReplaceDefFont(go);
 
 			USSequencer seq = go.GetComponent<USSequencer>();
-			// A spawned object without a USSequencer goes back to the pool and onGet is never
-			// called, so a caller waiting on it gets no answer.
+			// A spawned object without a USSequencer goes back to the pool and onGet receives
+			// null, as on a failed spawn.
 			if (!seq) {
 				ResourceMgr.Instance.DespawnByPool(go, poolType);
+				if (onGet != null) {
+					onGet(null);
+				}
 				return;
 			}
 
