@@ -230,6 +230,10 @@ public class SevenDaysPanel : UIWin
                 this.TitleDataList[j].IsSelect = true;
                 //-------------------------------Grid数据变换。
                 AddGriTaskData(this.TitleDataList[j].ID);
+                if (this.TitleDataList[j].ActiveData.GetProperty<int>(PID.UIType) != 1)
+                {
+                    SetDataValue();
+                }
             }
             else
             {
