@@ -52,8 +52,8 @@ public class ShopGoods : IComparable
 	}
 	
 	/// <summary>
-	/// Orders undiscounted items by type, then ID, both descending. A discounted item always
-	/// reports itself as later, whatever the other item is.
+	/// Orders items by type, then ID, both descending. Discounted items come after
+	/// undiscounted ones.
 	/// </summary>
 	public int CompareTo(object obj)
 	{
@@ -69,12 +69,12 @@ public class ShopGoods : IComparable
             // A non-ShopGoods argument leaves lObj null; the resulting exception is rethrown with
             // only its message.
             ShopGoods lObj = obj as ShopGoods;
-            if (0 == this.discount)
+            if ((0 == this.discount) == (0 == lObj.discount))
             {
                 if (this.type == lObj.type)
                 {
-                    // Equal IDs give -1, never 0, so each of two equal items claims to come first.
-                    ret = this.ID >= lObj.ID ? -1 : 1;
+                    // Equal IDs give 0.
+                    ret = this.ID > lObj.ID ? -1 : (this.ID == lObj.ID ? 0 : 1);
                 }
                 else
                 {
@@ -83,8 +83,8 @@ public class ShopGoods : IComparable
             }
             else
             {
-                // Only this item's discount is checked; the other item's is ignored.
-                ret = 1;
+                // Exactly one of the two items is discounted; that one comes later.
+                ret = 0 == this.discount ? -1 : 1;
             }
         }
         catch (Exception e)
