@@ -57,7 +57,7 @@ public class ShowStrongPanel : UIWin
             if(GeneralData.HeroOwnSkilllList[i] == 0)
                 continue;
             NowConfig = GetChangeSkill(GeneralData.HeroOwnSkilllList[i], GeneralData.Hreo_StrengLV);
-            LastConfig = GetChangeSkill(GeneralData.HeroOwnSkilllList[i], GeneralData.Hreo_StrengLV - 1);
+            LastConfig = GetChangeSkill(GeneralData.HeroOwnSkilllList[i], GeneralData.Hreo_StrengLV - 1) ?? NowConfig;
             if (NowConfig.GetProperty<string>(PID.Name, "Null") == LastConfig.GetProperty<string>(PID.Name, "Null"))
                 continue;
             ChangeSkillId = GeneralData.HeroOwnSkilllList[i];
