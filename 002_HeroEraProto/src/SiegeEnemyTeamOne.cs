@@ -99,9 +99,9 @@ public class SiegeEnemyTeamOne : SiegeRole
     {
         if (MyNavMeshAgent == null || PlayerModel == null) { return false; }
 
-        // This checks exact zero, so an agent still on its way or without a path counts as not
+        // This checks exact zero with no path pending, so an agent still on its way counts as not
         // ready.
-        if (MyNavMeshAgent.remainingDistance == 0) { return true; }
+        if (!MyNavMeshAgent.pathPending && MyNavMeshAgent.remainingDistance == 0) { return true; }
         else { return false; }
     }
 

@@ -115,9 +115,9 @@ public class SiegeMyTeamOne : SiegeRole
             return false;
         }
 
-        // An exact zero is reached only once the agent has arrived; the model is then turned to
-        // face the parent's forward direction.
-        if (MyNavMeshAgent.remainingDistance == 0)
+        // An exact zero with no path pending is reached only once the agent has arrived; the model
+        // is then turned to face the parent's forward direction.
+        if (!MyNavMeshAgent.pathPending && MyNavMeshAgent.remainingDistance == 0)
         {
             PlayerModel.localRotation = Quaternion.Euler(0, 0, 0);
             return true;

@@ -93,7 +93,7 @@ public class SiegeMyTeamTwo : SiegeRole
 
         // Arrival check; it turns the model to face the parent's forward direction before fighting
         // starts.
-        if (MyNavMeshAgent.remainingDistance == 0)
+        if (!MyNavMeshAgent.pathPending && MyNavMeshAgent.remainingDistance == 0)
         {
             PlayerModel.localRotation = Quaternion.Euler(0, 0, 0);
             return true;
