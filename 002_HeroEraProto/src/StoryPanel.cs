@@ -92,8 +92,7 @@ public class StoryPanel : UIWin
         //默认为空，为null时方便判断。
         property = Config.Instance.GetRow(Config.Table.MapStoryList, Index);
         
-        // When the row is missing the fields keep the previous row's values, and the property use
-        // further down throws on a null property.
+        // When the row is missing the error is logged and the story window closes.
         if (property != null)
         {
             StoryIconType = property.GetProperty<int>(PID.IconType);
@@ -108,6 +107,8 @@ public class StoryPanel : UIWin
         else
         {
             Debug.LogError("表MapStoryList没有发现字段：" + Index);
+            UIManager.Instance().CloseWindow(WinID.StoryPanel);
+            return;
         }
         // Texture1 is the player's portrait and Texture2 the NPC's; icon type 2 greys the player
         // and type 1 greys the NPC.
