@@ -30,6 +30,7 @@ public class StrongMagic : Magic
 
     public  void Attach(Transform[] targets, System.Action onDisable = null)
     {
+        Dettach();
         respons = targets;
 
         this.onDisable = onDisable;
