@@ -105,6 +105,10 @@ public class TaskPanel : UIWin
                 ItemT.gameObject.SetActive(false);
             }
         }
+        for (int k = Data.Reward.Count + 1; k <= T.Find("AwardList").childCount; k++)
+        {
+            T.Find("AwardList/AwardItem" + k).gameObject.SetActive(false);
+        }
         
     }
 }
