@@ -1317,7 +1317,7 @@ public class CacheBundle : MonoBehaviour
                     }
 
                     int _lastIndex = theEntry.Name.LastIndexOf('.');
-                    string _name = theEntry.Name.Substring(0, _lastIndex);
+                    string _name = _lastIndex >= 0 ? theEntry.Name.Substring(0, _lastIndex) : theEntry.Name;
                     string _md5 = string.Empty;
                     BundleInfo _info = null;
                     if (serverMd5.TryGetValue(_name, out _md5))

@@ -132,7 +132,7 @@ public class ThreadUnZip {
                     // The result keeps the entry path without its extension, e.g. "ui/a/b.ab"
                     // gives "ui/a/b".
                     int i = theEntry.Name.LastIndexOf('.');
-                    string s1 = theEntry.Name.Substring(0, i);
+                    string s1 = i >= 0 ? theEntry.Name.Substring(0, i) : theEntry.Name;
                     Result.Add(s1);
                     using (FileStream streamWriter = File.Create(fileNamePath))//完成文件解压
                     {
