@@ -28,16 +28,16 @@ class TimsScaleCurveEvent : USEventBase
         // The scale in force before the event is kept so EndEvent can restore it.
         timeScale = Time.timeScale;
         isPlaying = true;
-        beginTime = Time.time;
+        beginTime = Time.unscaledTime;
     }
 
     public override void ProcessEvent(float deltaTime)
     {
         if (isPlaying)
         {
-            // Time.time is scaled, so curve time slows with the scale it sets. At scale 0.5, one
-            // real second advances the curve by 0.5.
-            float time = Time.time - beginTime;
+            // Unscaled time is used, so curve time is not slowed by the scale it sets. At scale 0.5, one
+            // real second still advances the curve by 1.
+            float time = Time.unscaledTime - beginTime;
             Time.timeScale = GetScale(time);
         }
     }
