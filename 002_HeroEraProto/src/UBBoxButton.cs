@@ -15,6 +15,11 @@ public class UBBoxButton : UIWin
         CSystemEventManager.AddEventListener<object>(ESystemEventType.JL_UpdateMyLeagueReportData, new CSystemEventManager.EventCallBack<object>(UpdateMyLeagueReportData));
     }
 
+    private void OnDestroy()
+    {
+        Destory();
+    }
+
     private void Destory()
     {
         CSystemEventManager.RemoveEventListener<object>(ESystemEventType.JL_UpdateLeagueFightSkill, new CSystemEventManager.EventCallBack<object>(UpdateLeagueFightSkill));
