@@ -278,6 +278,7 @@ public class UILoadPackage : UIWin {
                 // from running at that level.
                 if (MonoSingleton<CPlayerDataManger>.instance.AttributeData.Level == 6)
                 {
+                    loadWithReward();
                     return true;
                 }
             }
