@@ -541,10 +541,12 @@ public class UIManager : MonoBehaviour
                     Destroy(nowWin.ID);
                     break;
                 case eCloseType.ClosePrev6:
-                    // Unlike the other cases there is no null check, so closing a ClosePrev6
-                    // window as the only open window throws.
-                    lastWin.gameObject.SetActive(true);
-                    lastWin.Refresh();
+                    // The previous window, if any, is shown and refreshed before this one is destroyed.
+                    if (lastWin != null)
+                    {
+                        lastWin.gameObject.SetActive(true);
+                        lastWin.Refresh();
+                    }
                     Destroy(nowWin.ID);
                     break;
                 case eCloseType.CloseOthers:
