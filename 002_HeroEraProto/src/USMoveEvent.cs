@@ -10,13 +10,17 @@ public class USMoveEvent : USEventBase
     /// Offset stays zero until SetTargetDir sets it.
     /// </summary>
     Vector3 Offset = Vector3.zero;
+    Vector3 EndPosition = Vector3.zero;
+    bool Fired = false;
     public override void FireEvent()
     {
         if (AffectedObject != null)
         {
             Vector3 target = Offset + AffectedObject.transform.position;
+            EndPosition = target;
+            Fired = true;
             // The tween runs over the event's Duration with the chosen easing.
-            iTween.MoveTo(AffectedObject, iTween.Hash("time", base.Duration, "position", target, "easetype", EaseType, "islocal", true));
+            iTween.MoveTo(AffectedObject, iTween.Hash("time", base.Duration, "position", target, "easetype", EaseType, "islocal", false));
         }
         else
         {
@@ -32,7 +36,8 @@ public class USMoveEvent : USEventBase
     {
         if (AffectedObject != null)
         {
-            AffectedObject.transform.position = Offset + AffectedObject.transform.position;
+            AffectedObject.transform.position = Fired ? EndPosition : Offset + AffectedObject.transform.position;
+            Fired = false;
         }
         base.EndEvent();
     }
