@@ -472,8 +472,9 @@ public class UnionDataManager:MonoSingleton<UnionDataManager> {
             // instead.
             UnionLevelDataArr[data.fb_lev - 1, data.boss_type - 1].KillBossName = killMember != null ? killMember.RoleName : "暂无数据";
         }
-        // Each boss-info push marks the boss's reward as ready, whether or not the boss died.
-        UnionLevelDataArr[data.fb_lev - 1, data.boss_type - 1].IsGetReward = true;
+        // A boss-info push marks the boss's reward as ready only when the boss died.
+        if (data.boss_hp <= 0)
+            UnionLevelDataArr[data.fb_lev - 1, data.boss_type - 1].IsGetReward = true;
         //主动推送需改变...
         CSystemEventManager.Invoke(ESystemEventType.UpdateFbLeveData, 1);
     }
