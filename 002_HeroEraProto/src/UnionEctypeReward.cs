@@ -151,7 +151,9 @@ public class UnionEctypeReward : UIWin
             {
                 itemObj.gameObject.SetActive(false);
 
-                TempGameObjectList.Add(itemObj.gameObject);
+                // The first child stays in the grid as the clone template.
+                if (i > 0)
+                    TempGameObjectList.Add(itemObj.gameObject);
             }
         }
 
