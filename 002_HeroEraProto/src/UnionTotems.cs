@@ -31,8 +31,7 @@ public class UnionTotems : UIWin
         SkillAttrChange.Find("Box2/BtnResearch/Label").GetComponent<UILabel>().text = Config.instance.GetTextById(48463);//"研究"
 
         // The first skill starts out selected, which makes the detail pane fill in on the first
-        // draw. With an empty list NowSelectSkillData stays null, and OnClose then dereferences
-        // it.
+        // draw. With an empty list NowSelectSkillData stays null.
         if (MonoSingleton<LeagueDataManage>.instance.LeagueSkillDataList.Count > 0)
         {
             NowSelectSkillData = MonoSingleton<LeagueDataManage>.instance.LeagueSkillDataList[0];
@@ -63,7 +62,10 @@ public class UnionTotems : UIWin
         base.OnClose();
         // The selection flag lives on the shared skill data, so it is cleared on close; otherwise
         // the next open would show two skills enlarged.
-        NowSelectSkillData.IsSelect = false;
+        if (NowSelectSkillData != null)
+        {
+            NowSelectSkillData.IsSelect = false;
+        }
         CSystemEventManager.Trigger(ESystemEventType.JL_UnionSkillPrompt);
         CSystemEventManager.RemoveEventListener<object>(ESystemEventType.JL_UpdateSkillInfo, UpdateSkillInfo);
     }
