@@ -95,5 +95,40 @@ namespace Tests.Battle
             Assert.True(Game.RunUntil(() => Device.Find("JL_MainBulletinInFo/BG/Slider_1/Label")?.GetComponent<UILabel>().text == "0/3"));
             Assert.True(Device.Click("JL_MainBulletinInFo/BG/Close_Button"));
         }
+
+        /// <summary>
+        /// A general picked in a monster's window, then its Patrol button pressed and the patrol
+        /// window closed: the pick is dropped, so Attack asks for a general and sends no one.
+        /// </summary>
+        [Fact]
+        public void A_pick_dropped_by_the_patrol_button_sends_no_attack()
+        {
+            global::Tests.Home.Home.LogIn();
+            global::Tests.Union.Player.FirstPage();
+            var units = MonoSingleton<RoleUnitDataManage>.instance;
+            Assert.True(Device.Click("MainPanel/BottomFunctionModel/FirstPage/SoldierBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("PatrolPanel") != null));
+            if (!units.RoleUnitListHero.Any(u => u.uID > 0))
+            {
+                Assert.True(Device.Click("PatrolPanel/LeftLayer/ScrollView/WrapContent/General"));
+                Assert.True(Game.RunUntil(() => units.RoleUnitListHero.Any(u => u.uID > 0), 30f));
+            }
+            Assert.True(Device.Click("PatrolPanel/RightLayer/CloseBtn"));
+            Assert.True(Game.RunUntil(() => units.RoleUnitListMonster.Any(u => !u.IsLock), 60f));
+            var monster = (MonsterUnit)units.RoleUnitListMonster.First(u => !u.IsLock);
+            Assert.True(Game.RunUntil(() =>
+            {
+                if (Game.Window("JL_ATTMonsterUI") != null) Device.Click("JL_ATTMonsterUI/BG/StaticObject/ColseButton");
+                Game.Frames(10);
+                return Device.Click("JL_MainScene/" + monster.uID) && Game.RunUntil(() => Game.Window("JL_ATTMonsterUI") != null, 1f) && Device.Click("JL_ATTMonsterUI/BG/ScrollView/Grid/0");
+            }, 60f));
+            Assert.True(Device.Click("JL_ATTMonsterUI/BG/OpenGeneralButton"));
+            Assert.True(Game.RunUntil(() => Game.Window("PatrolPanel") != null));
+            Assert.True(Device.Click("PatrolPanel/RightLayer/CloseBtn"));
+            Assert.True(Device.Click("JL_ATTMonsterUI/BG/StaticObject/ATTButton"));
+            Assert.False(monster.IsLock);
+            Assert.NotNull(Game.Window("JL_ATTMonsterUI"));
+            Assert.True(Device.Click("JL_ATTMonsterUI/BG/StaticObject/ColseButton"));
+        }
     }
 }
