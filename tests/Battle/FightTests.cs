@@ -216,6 +216,35 @@ namespace Tests.Battle
             Assert.True(Game.RunUntil(() => Game.Window("JL_LevelChoose") == null && Game.Window("JL_FightPrepare") == null));
         }
 
+        /// <summary>A sweep again from the sweep window lists that sweep's goods alone: the totals count one sweep, not the ones before.</summary>
+        [Fact]
+        public void ASweepAgainFromTheSweepWindowTotalsItsOwnGoods()
+        {
+            global::Tests.Home.Home.LogIn();
+            LevelEntity level = TheFirstLevelPassed();
+            GameServer.Player player = global::Tests.Home.Home.Player;
+            int fights = level.RemainChanllengeTimes;
+            player.State<GameServer.BattleHandlers.LevelState>().Remain[101] = level.RemainChanllengeTimes = 2;   // two fights left
+            OpenTheFirstLevel();
+            Assert.True(Device.Click("JL_FightPrepare/Panel/CleanOneBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("JL_Sweep") != null && level.RemainChanllengeTimes == 1 && SweepDone()));
+            Assert.True(Device.Click("JL_Sweep/Panel/SweepOne"));
+            Assert.True(Game.RunUntil(() => level.RemainChanllengeTimes == 0 && SweepDone()));
+            Assert.Equal(new[] { "1", "50", "100" }, Device.Find("JL_Sweep/Panel/BottomPanel/ScrollView/Grid").transform.Cast<Transform>()
+                .Select(cell => cell.Find("Label").GetComponent<UILabel>().text));
+            Assert.True(Device.Click("JL_Sweep/Panel/CloseBtn"));
+            Assert.True(Device.Click("JL_FightPrepare/Panel/CloseBtn"));
+            Assert.True(Device.Click("JL_LevelChoose/Layer/CloseBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("JL_LevelChoose") == null && Game.Window("JL_FightPrepare") == null));
+            player.State<GameServer.BattleHandlers.LevelState>().Remain[101] = level.RemainChanllengeTimes = fights;   // as they were, for the tests after this one
+        }
+
+        /// <summary>Whether the sweep window's replay is over: its sweep button takes clicks again.</summary>
+        static bool SweepDone()
+        {
+            return Device.Find("JL_Sweep/Panel/SweepOne/Label").GetComponent<UILabel>().text == "Sweep once";
+        }
+
         /// <summary>The first level, passed (fought and won if it was not).</summary>
         static LevelEntity TheFirstLevelPassed()
         {
