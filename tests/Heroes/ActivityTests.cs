@@ -141,7 +141,9 @@ namespace Tests.Heroes
             const string answer = "RewardQuestions/MainContainer/Acontent1/BoxContent";
             Assert.True(Game.RunUntil(() => Shown("MainPanel/TopFunctionModel", "RewardQuestionBtn"), 60f));
             Assert.True(Lord.Click("MainPanel/TopFunctionModel/RewardQuestionBtn", () => Game.Window("RewardQuestions") != null));
-            // both questions of team 1 answered (the first answer is right), then its reward taken
+            // both questions of team 1 answered (the first answer is right; a second tap in the
+            // right answer's pause skips no question), then its reward taken
+            Device.Click(answer);
             Assert.True(Lord.Click(answer, () => Text("RewardQuestions/MainContainer/BoxQuestions/Qcontent").Contains("heroes"), 30f));
             Device.Click(answer);
             Game.Frames(30);
