@@ -436,8 +436,7 @@ namespace Tests.Union
             Assert.True(Game.RunUntil(() => Game.Window("SearchUnionPanel") != null && League.AllLeagueList.Count > 0 && League.AllLeagueList[0].IsApply, 30f));
             const string Union = Search + "UnionSearchPanel/MainContainer/UnionList/ScrollView/WrapUnion/Union";
             Assert.Equal("Northwind", Device.Find(Union + "/UnionInfo/Name").GetComponent<UILabel>().text);
-            // each alliance in a row of its own, the one left among them (a search's result stays listed until its back button)
-            Device.Click(Search + "UnionSearchPanel/MainContainer/BtnList/BackBtn");
+            // each alliance in a row of its own, the one left among them
             Assert.Contains(League.AllLeagueList, l => l.LeagueName == left);
             Assert.Equal(League.AllLeagueList.Select(l => l.LeagueName), new[] { "", "1", "2", "3" }.Take(League.AllLeagueList.Count).Select(i => Device.Find(Union + i + "/UnionInfo/Name").GetComponent<UILabel>().text));
             Assert.True(Device.Click(Union + "/BtnApply"));
