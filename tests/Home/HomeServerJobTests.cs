@@ -63,6 +63,29 @@ namespace Tests.Home
             Home.BackToMain();
         }
 
+        /// <summary>The mystery tree's record, then the King statue's history, shown in the record window: the tree's record keeps its own lines.</summary>
+        [Fact]
+        public void The_King_statues_history_leaves_the_mystery_trees_record_its_own()
+        {
+            Home.LogIn();
+            Home.BackToMain();
+            var trees = MonoSingleton<MysteryTreeDataManage>.instance;
+            Assert.True(Home.Click("JL_MainScene/Map/Build_7", () => Game.Window("MysteryTreePanel") != null));
+            if (Home.Player.State<GameServer.HomeHandlers.HomeState>().Fruits.Count == 0)
+            {
+                Assert.True(Home.Click("MysteryTreePanel/OpenSystem/OpenBtn", () => Device.Find("MysteryTreePanel/MainContainer/BoxRight/FunctionButton") != null, 60f));
+            }
+            Assert.True(Home.Click("MysteryTreePanel/MainContainer/BoxRight/FunctionButton", () => Game.Window("RecordPanel") != null));
+            Game.Frames(30);   // the record's reply
+            var record = trees.GrowRecordList.ToList();
+            Home.BackToMain();
+            Assert.True(Home.Click("JL_MainScene/Map/Build_19", () => Text("KingStatue/BulletScreen/0") == "Ann: Long live the king!"));
+            Assert.True(Home.Click("KingStatue/RankingList/BtnList/Btn4", () => Device.Find("KingStatue/BarrageBox/Btn2") != null));
+            Assert.True(Home.Click("KingStatue/BarrageBox/Btn2", () => (Text("RecordPanel/MainContainer/ScrollView/Warp/0") ?? "").EndsWith("Ann: Long live the king!")));
+            Assert.Equal(record, trees.GrowRecordList);
+            Home.BackToMain();
+        }
+
         /// <summary>A hero sent on patrol finds the Town Hall's reward (its row: 100 gold a find); the bubble over it shows the gold waiting, and its click gives it.</summary>
         [Fact]
         public void A_patrolling_hero_finds_a_buildings_reward_and_its_bubble_claims_it()
