@@ -227,6 +227,32 @@ namespace Tests.Union
         }
 
         /// <summary>
+        /// A city's rank window closed on its defenders' tab opens again on its attackers' tab, the
+        /// one whose list it shows.
+        /// </summary>
+        [Fact]
+        public void A_city_rank_window_closed_on_its_defenders_tab_opens_again_on_its_attackers()
+        {
+            OnTheBattleMap(() =>
+            {
+                System.Func<int, bool> selected = tab => Game.Window("CountryRankPanel").transform.Find("MainContainer/BtnList/Btn" + tab + "/selected").gameObject.activeSelf;
+                OpenTheCity(2);
+                Game.Frames(30);    // (the city's later answers come while its window is open)
+                Assert.True(Device.Click("HarryPanel/BoxBtn/BtnRank"));
+                Assert.True(Game.RunUntil(() => Game.Window("CountryRankPanel") != null));
+                Assert.True(Device.Click("CountryRankPanel/MainContainer/BtnList/Btn2"));
+                Assert.True(selected(2));
+                Assert.True(Device.Click("CountryRankPanel/CloseBtn"));
+                Assert.True(Device.Click("HarryPanel/BoxBtn/BtnRank"));
+                Assert.True(Game.RunUntil(() => Game.Window("CountryRankPanel") != null));
+                Assert.True(selected(1));
+                Assert.False(selected(2));
+                Assert.True(Device.Click("CountryRankPanel/CloseBtn"));
+                BackToTheMap();
+            });
+        }
+
+        /// <summary>
         /// In the battle the country chat carries a line, the office's award is taken once, the
         /// commander (the role, first in the exploit rank) sets the notice; the player, defending its
         /// country's first city Luoyang, holds up the pass Hulao there and moves to defend it, listed among its defenders.
