@@ -74,6 +74,33 @@ namespace Tests.Kit
         }
 
         [Fact]
+        public void AFreezeFrameCurveStopsTheGameForItsTimeThenTheSequenceEnds()
+        {
+            // the game's time-scale event (its class is internal to the game), as a cut-scene holds it
+            var type = typeof(USMoveEvent).Assembly.GetType("TimsScaleCurveEvent");
+            var go = new GameObject("TimsScaleCurveEvent");
+            go.transform.SetParent(m_timeline.transform, false);
+            var freeze = (USEventBase)go.AddComponent(type);
+            freeze.Duration = 0.5f;
+            // scale 0 for 0.2 s, then back to 1
+            type.GetField("ScaleCurve").SetValue(freeze, new AnimationCurve(new Keyframe(0f, 0f), new Keyframe(0.2f, 0f), new Keyframe(0.3f, 1f)));
+            bool finished = false;
+            m_seq.PlaybackFinished = () => finished = true;
+            try
+            {
+                m_seq.Play();
+                Frames(40);
+
+                Assert.True(finished);
+                Assert.Equal(1f, Time.timeScale);
+            }
+            finally
+            {
+                Time.timeScale = 1f;
+            }
+        }
+
+        [Fact]
         public void PrintTextTypesItsTextOutOnTheLabelOverTheFrames()
         {
             var label = m_target.AddComponent<UILabel>();
