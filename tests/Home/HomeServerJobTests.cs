@@ -86,6 +86,29 @@ namespace Tests.Home
             Home.BackToMain();
         }
 
+        /// <summary>The King statue's challenge, pressed as another king is picked, waits for that king's army and fights him, not the king picked before.</summary>
+        [Fact]
+        public void The_King_statues_challenge_fights_the_king_picked_last()
+        {
+            Home.LogIn();
+            Home.BackToMain();
+            const string rows = "KingStatue/RankingList/ScrollView/Wrap/", challenge = "KingStatue/RankingList/BtnList/Btn1";
+            const string army = "KingStatue/PanelModel/ModelPosition/NameList/KingName(Clone)";
+            Assert.True(Home.Click("JL_MainScene/Map/Build_19", () => Text(rows + "3/Name") == "Faye Lv.1" && Device.Find(army) != null, 30f));
+            // Emil picked, his army shown; then Faye picked and challenged before hers comes
+            UnityEngine.GameObject shown = Device.Find(army);
+            Assert.True(Home.Click(rows + "2", () => Device.Find(army) != null && Device.Find(army) != shown, 30f));
+            shown = Device.Find(army);
+            Assert.True(Device.Click(rows + "3"));
+            Device.Click(challenge);
+            Assert.True(Game.RunUntil(() => Device.Find(army) != null && Device.Find(army) != shown, 30f));
+            Assert.True(Home.Click(challenge, () => Text("FightPanel/Container/TopLayer/RivalInfo/Name") != null, 60f));
+            Assert.Equal("Faye", Text("FightPanel/Container/TopLayer/RivalInfo/Name"));
+            global::Tests.Union.Fight.RunToTheResult();
+            global::Tests.Union.Fight.Leave();
+            Home.BackToMain();
+        }
+
         /// <summary>A hero sent on patrol finds the Town Hall's reward (its row: 100 gold a find); the bubble over it shows the gold waiting, and its click gives it.</summary>
         [Fact]
         public void A_patrolling_hero_finds_a_buildings_reward_and_its_bubble_claims_it()
