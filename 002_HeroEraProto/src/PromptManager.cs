@@ -1099,8 +1099,8 @@ public class PromptManager : MonoSingleton<PromptManager>
             PID.Level_Limit
         };
         bool TempBool = false;
-        // Each non-zero limit overwrites TempBool, so only the last non-zero limit in this order
-        // decides the result. If every limit is 0 the result is false.
+        bool AnyUnmet = false;
+        // Every non-zero limit must be met. If every limit is 0 the result is false.
         for (int i = 0; i < _pidArr.Length; i++)
         {
             // A missing column defaults to 1, which counts as a limit that is set.
@@ -1128,8 +1128,9 @@ public class PromptManager : MonoSingleton<PromptManager>
                     TempBool = tmp > MonoSingleton<CPlayerDataManger>.Instance().AttributeData.Level ? false : true;
                     break;
             }
+            if (!TempBool) AnyUnmet = true;
         }
-        return TempBool;
+        return TempBool && !AnyUnmet;
     }
 
     /// <summary>
@@ -2051,12 +2052,11 @@ public class PromptManager : MonoSingleton<PromptManager>
             {
                 if (act.TimeArr[j] != 0)
                 {
-                    // TimeControl's result is indexed with the same j that walks TimeArr, so each
-                    // time id reads its own slot of the returned array; the cast needs a bool in
-                    // that slot.
+                    // TimeControl is called once per time id, and the first slot of its result
+                    // holds the in-window bool for that id.
                     object[] bs = MonoSingleton<ShopUIManage>.instance.TimeControl(act.TimeArr[j], 0);
                     //是否在活动时间内
-                    if ((bool)bs[j] && MonoSingleton<CPlayerDataManger>.instance.AttributeData.Level >= act.Level)
+                    if ((bool)bs[0] && MonoSingleton<CPlayerDataManger>.instance.AttributeData.Level >= act.Level)
                     {
                         return true;
                     }
