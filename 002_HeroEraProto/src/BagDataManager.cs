@@ -320,7 +320,7 @@ public class BagDataManager : MonoSingleton<BagDataManager>
     public int GetPropNum(int PropID)
     {
         int num = PropID / 0x186a0;
-        int num2 = 0;
+        int propNum = 0;
         BagGoodsType unknown = BagGoodsType.Unknown;
         List<BagItem> list = new List<BagItem>();
         switch (num)
@@ -404,12 +404,12 @@ public class BagDataManager : MonoSingleton<BagDataManager>
             {
                 if (list[i].ItemID == PropID)
                 {
-                    num2 = list[i].ItemNowNum;
+                    propNum = list[i].ItemNowNum;
                     break;
                 }
             }
         }
-        return num2;
+        return propNum;
     }
 
     /// <summary>

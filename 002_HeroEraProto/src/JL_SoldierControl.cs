@@ -160,9 +160,9 @@ public class JL_SoldierControl : UIWin
         datas.Add(new CurrencyData(CurrencyType.Gold));
         datas.Add(new CurrencyData(CurrencyType.Diamond));
         datas.Add(new CurrencyData(CurrencyType.SoilderExp));
-        GameObject obj3 = UnityEngine.Object.Instantiate<GameObject>(original);
-        obj3.transform.SetParent(base.transform, false);
-        obj3.GetComponent<CurrencyLayer>().UpdateData(Config.instance.GetTextById(48414), datas, null);
+        GameObject currency = UnityEngine.Object.Instantiate<GameObject>(original);
+        currency.transform.SetParent(base.transform, false);
+        currency.GetComponent<CurrencyLayer>().UpdateData(Config.instance.GetTextById(48414), datas, null);
     }
 
     protected override void OnOpen(object[] args)

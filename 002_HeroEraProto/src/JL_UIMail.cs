@@ -443,9 +443,9 @@ public class JL_UIMail : UIWin
 			string text = data.Mail_Content.Remove(0, 1);
 			if (text.Length > 0)
 			{
-				string text2 = text[0].ToString();
-				string text3 = string.Empty;
-				switch (text2)
+				string mailKind = text[0].ToString();
+				string mailText = string.Empty;
+				switch (mailKind)
 				{
 				case "2":
 				{
@@ -453,7 +453,7 @@ public class JL_UIMail : UIWin
 					// the list index throws. Any other code leaves the body empty.
 					int goods_ID = data.Mail_AttachList[0].Goods_ID;
 					BaseItem itemData = MonoSingleton<ShopDataManager>.instance.GetItemData(goods_ID);
-					text3 = string.Format(text.Remove(0, 1), itemData.ItemName(false), data.Mail_AttachList[0].Goods_Num);
+					mailText = string.Format(text.Remove(0, 1), itemData.ItemName(false), data.Mail_AttachList[0].Goods_Num);
 					break;
 				}
 				case "4":
@@ -462,7 +462,7 @@ public class JL_UIMail : UIWin
 					int goods_ID3 = data.Mail_AttachList[1].Goods_ID;
 					BaseItem itemData2 = MonoSingleton<ShopDataManager>.instance.GetItemData(goods_ID2);
 					BaseItem itemData3 = MonoSingleton<ShopDataManager>.instance.GetItemData(goods_ID3);
-					text3 = string.Format(text.Remove(0, 1), new object[]
+					mailText = string.Format(text.Remove(0, 1), new object[]
 					{
 						itemData2.ItemName(false),
 						data.Mail_AttachList[0].Goods_Num,
@@ -474,7 +474,7 @@ public class JL_UIMail : UIWin
 				}
 				// Escaped "\n" sequences stored as two characters are turned into real line
 				// breaks.
-				this.Content.text = string.Format("{0}：\n    {1}", Config.instance.GetTextById(48737), text3.Replace("\\n", "\n"));
+				this.Content.text = string.Format("{0}：\n    {1}", Config.instance.GetTextById(48737), mailText.Replace("\\n", "\n"));
 			}
 		}
 		else

@@ -104,9 +104,9 @@ public class JL_UITrain : UIWin
         list.Add(new CurrencyData(CurrencyType.Diamond));
         list.Add(new CurrencyData(CurrencyType.EquipCurrency));
 
-        GameObject obj1 = GameObject.Instantiate(CurrencyTest);
-        obj1.transform.SetParent(transform, false);
-        obj1.GetComponent<CurrencyLayer>().UpdateData(Config.instance.GetTextById(48772), list);
+        GameObject currency = GameObject.Instantiate(CurrencyTest);
+        currency.transform.SetParent(transform, false);
+        currency.GetComponent<CurrencyLayer>().UpdateData(Config.instance.GetTextById(48772), list);
     }
 
     protected override void OnOpen(object[] args)
@@ -609,7 +609,7 @@ public class JL_UITrain : UIWin
             #endregion
             // The dialog shows the price capped at Completed_Price_Max and the points earned so
             // far as TrainTime times the per-minute Reward. For example, 20 * 5 = 100.
-            object[] obj2 = { SurplusTime, TrainTime, (Price > MaxPrice ? MaxPrice : Price), TrainTime * Efficiency, Times >= 0 ? Times : 0 };
+            object[] tipArgs = { SurplusTime, TrainTime, (Price > MaxPrice ? MaxPrice : Price), TrainTime * Efficiency, Times >= 0 ? Times : 0 };
             UITipManager.Instance().ShowTipByID(3129, null, delegate ()
             {
                 // The diamond check runs before the free-use check, and the request is sent only
@@ -627,7 +627,7 @@ public class JL_UITrain : UIWin
                     Data.EndType = false;
                     MonoSingleton<ShiBingDataManage>.instance.AskEndTrainingSoldierTrainingEnd(ClickSliderID, (int)EndTrainType.EndTrainType_2);
                 }
-            }, Config.instance.GetTextById(48546), Config.instance.GetTextById(48545), obj2);
+            }, Config.instance.GetTextById(48546), Config.instance.GetTextById(48545), tipArgs);
         }
     }
     #endregion

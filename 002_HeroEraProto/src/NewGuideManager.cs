@@ -611,11 +611,9 @@ internal class NewGuideManager : MonoSingleton<NewGuideManager>
 		{
 			if (!(this.m_GuideProperty == null))
 			{
-				bool flag2 = this.CheckWindowCondition(j);
-				if (flag2)
+				if (this.CheckWindowCondition(j))
 				{
-					bool flag3 = this.CheckCondition(j);
-					if (flag3)
+					if (this.CheckCondition(j))
 					{
 						this.LockCamera(j);
 						this.m_bIsDoingGuide = true;
@@ -686,8 +684,7 @@ internal class NewGuideManager : MonoSingleton<NewGuideManager>
 					{
 						return;
 					}
-					bool flag = MonoSingleton<HeroDataManager>.Instance().CheckHasFixedHero(property[1]);
-					if (!flag)
+					if (!MonoSingleton<HeroDataManager>.Instance().CheckHasFixedHero(property[1]))
 					{
 						return;
 					}
@@ -700,8 +697,7 @@ internal class NewGuideManager : MonoSingleton<NewGuideManager>
 					}
 					int lvel = property[1];
 					int num = property[2];
-					bool flag2 = MonoSingleton<HeroDataManager>.Instance().CheckHaveHeroLvelNum(lvel, num);
-					if (!flag2)
+					if (!MonoSingleton<HeroDataManager>.Instance().CheckHaveHeroLvelNum(lvel, num))
 					{
 						return;
 					}
@@ -714,8 +710,7 @@ internal class NewGuideManager : MonoSingleton<NewGuideManager>
 					}
 					int lvel2 = property[1];
 					int num2 = property[2];
-					bool flag3 = MonoSingleton<HeroDataManager>.Instance().CheckHeroStrongLvelNum(lvel2, num2);
-					if (!flag3)
+					if (!MonoSingleton<HeroDataManager>.Instance().CheckHeroStrongLvelNum(lvel2, num2))
 					{
 						return;
 					}
@@ -730,8 +725,7 @@ internal class NewGuideManager : MonoSingleton<NewGuideManager>
 						}
 						int targetID = property[1];
 						int targetLvel = property[2];
-						bool flag4 = MonoSingleton<ShiBingDataManage>.Instance().CheckSoliderHasLvel(targetID, targetLvel);
-						if (!flag4)
+						if (!MonoSingleton<ShiBingDataManage>.Instance().CheckSoliderHasLvel(targetID, targetLvel))
 						{
 							return;
 						}
@@ -742,8 +736,7 @@ internal class NewGuideManager : MonoSingleton<NewGuideManager>
 						{
 							return;
 						}
-						bool flag5 = MonoSingleton<LevelDataManager>.instance.CurrentMaxLevelId > property[1];
-						if (!flag5)
+						if (MonoSingleton<LevelDataManager>.instance.CurrentMaxLevelId <= property[1])
 						{
 							return;
 						}

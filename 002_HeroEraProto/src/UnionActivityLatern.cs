@@ -53,7 +53,7 @@ public class UnionActivityLatern : UIWin
     /// Redraws all four lantern slots from the shared guild data; runs on open and whenever either
     /// bless event fires.
     /// </summary>
-    private void UpdataLaternPanel(object obj1)
+    private void UpdataLaternPanel(object obj)
     {
         //打完显示已完成
         m_FinishTips.gameObject.SetActive(MonoSingleton<LeagueDataManage>.instance.MyUnionActivityData.Isbless > 0);

@@ -80,10 +80,10 @@ public class UnionPanel : UIWin
         button = child.Find("Job1/BtnChange");
         button.Find("BtnName").GetComponent<UILabel>().text = Config.instance.GetTextById(48467);
         // The leader slot's button transfers leadership, so it passes no old id.
-        bool flag1 = this.FindOfficialPermission(Permissions.Leader);
-        Utils.GreyObject(button, !flag1, true, false, true);
+        bool mayAppointLeader = this.FindOfficialPermission(Permissions.Leader);
+        Utils.GreyObject(button, !mayAppointLeader, true, false, true);
         UIEventListener.Get(button.gameObject).onClick = delegate (UnityEngine.GameObject obj) {
-            if (flag1)
+            if (mayAppointLeader)
             {
                 this.InitAddOfficiaData(1, 0);
             }
@@ -103,13 +103,13 @@ public class UnionPanel : UIWin
         }
         button = child.Find("Job2/BtnChange");
         button.Find("BtnName").GetComponent<UILabel>().text = Config.instance.GetTextById(48468);
-        bool flag2 = this.FindOfficialPermission(Permissions.Vice_Leader);
-        Utils.GreyObject(button, !flag2, true, false, true);
+        bool mayAppointViceLeader = this.FindOfficialPermission(Permissions.Vice_Leader);
+        Utils.GreyObject(button, !mayAppointViceLeader, true, false, true);
         // Captured now, while the vice slot is being drawn. If no vice leader exists, 0 is sent as
         // the old id.
         int iTempOldViceId = (MonoSingleton<LeagueDataManage>.instance.ViceLeaderData.Count <= 0) ? 0 : MonoSingleton<LeagueDataManage>.instance.ViceLeaderData[0];
         UIEventListener.Get(button.gameObject).onClick = delegate (UnityEngine.GameObject obj) {
-            if (flag2)
+            if (mayAppointViceLeader)
             {
                 this.InitAddOfficiaData(2, iTempOldViceId);
             }
@@ -124,12 +124,12 @@ public class UnionPanel : UIWin
         if (MonoSingleton<LeagueDataManage>.instance.ViceLeaderData.Count > 0)
         {
             button.gameObject.SetActive(true);
-            Utils.GreyObject(button, !flag2, true, false, true);
+            Utils.GreyObject(button, !mayAppointViceLeader, true, false, true);
             // A local copy, so the closure keeps this id even if ViceLeaderData changes before the
             // click.
             int iTempViceId = MonoSingleton<LeagueDataManage>.instance.ViceLeaderData[0];
             UIEventListener.Get(button.gameObject).onClick = delegate (UnityEngine.GameObject obj) {
-                if (flag2)
+                if (mayAppointViceLeader)
                 {
                     MonoSingleton<LeagueDataManage>.instance.ROOTSYSTEM_CS_SET_MEMBER(iTempViceId);
                 }
@@ -149,13 +149,13 @@ public class UnionPanel : UIWin
         {
             button = child.Find("Job" + (num + 3) + "/BtnChange");
             button.Find("BtnName").GetComponent<UILabel>().text = Config.instance.GetTextById(48468);
-            bool flag3 = this.FindOfficialPermission(Permissions.Elder);
-            Utils.GreyObject(button, !flag3, true, false, true);
+            bool mayAppointElder = this.FindOfficialPermission(Permissions.Elder);
+            Utils.GreyObject(button, !mayAppointElder, true, false, true);
             // A slot beyond the current elder count has no holder, so 0 is passed as the old id.
             // Declaring this inside the loop gives each closure its own value.
             int iTempOldId = (num >= MonoSingleton<LeagueDataManage>.instance.ElderData.Count) ? 0 : MonoSingleton<LeagueDataManage>.instance.ElderData[num];
             UIEventListener.Get(button.gameObject).onClick = delegate (UnityEngine.GameObject obj) {
-                if (flag3)
+                if (mayAppointElder)
                 {
                     this.InitAddOfficiaData(3, iTempOldId);
                 }
@@ -169,11 +169,11 @@ public class UnionPanel : UIWin
             if (num < MonoSingleton<LeagueDataManage>.instance.ElderData.Count)
             {
                 button.gameObject.SetActive(true);
-                Utils.GreyObject(button, !flag3, true, false, true);
+                Utils.GreyObject(button, !mayAppointElder, true, false, true);
                 // A per-iteration copy, so each dismiss button targets its own elder.
                 int iTempId = MonoSingleton<LeagueDataManage>.instance.ElderData[num];
                 UIEventListener.Get(button.gameObject).onClick = delegate (UnityEngine.GameObject obj) {
-                    if (flag3)
+                    if (mayAppointElder)
                     {
                         MonoSingleton<LeagueDataManage>.instance.ROOTSYSTEM_CS_SET_MEMBER(iTempId);
                     }
@@ -199,9 +199,9 @@ public class UnionPanel : UIWin
     /// </summary>
     private void AskEntLeagueFight(object obj)
     {
-        bool flag1 = (bool) obj;
+        bool inBattle = (bool) obj;
         base.gameObject.SetActive(false);
-        if (flag1)
+        if (inBattle)
         {
             UIManager.Instance().OpenWindow(WinID.UnionBattlePanel, null, new object[0]);
             MonoSingleton<LeagueFightDatamanage>.instance.ROOTSYSTEM_CS_REQUEST_BATTLE_INFO();
@@ -1037,16 +1037,16 @@ public class UnionPanel : UIWin
             this.ManageButton[num] = TabManageRoot.Find("TabButton" + num);
         }
         UnityEngine.Transform right = this.MyLeague.Find("UnionManagePanel/MainContainer/BoxRight");
-        for (int num2 = 0; num2 < this.ManagePanal.Length; num2++)
+        for (int num = 0; num < this.ManagePanal.Length; num++)
         {
-            this.ManagePanal[num2] = right.Find("Function" + num2);
+            this.ManagePanal[num] = right.Find("Function" + num);
         }
         // Skips the first child of JobList; only the remaining slots get the dismiss-button label.
-        for (int num3 = 0; num3 < this.ManagePanal[1].Find("JobList").childCount; num3++)
+        for (int num = 0; num < this.ManagePanal[1].Find("JobList").childCount; num++)
         {
-            if (num3 > 0)
+            if (num > 0)
             {
-                UnityEngine.Transform OfficiaLabel = this.ManagePanal[1].Find("JobList").GetChild(num3);
+                UnityEngine.Transform OfficiaLabel = this.ManagePanal[1].Find("JobList").GetChild(num);
                 OfficiaLabel.Find("BtnDel/BtnName").GetComponent<UILabel>().text = Config.instance.GetTextById(48469);
             }
         }

@@ -67,10 +67,10 @@ namespace Sellelio.Unity.Net.Client
         public static uint[] GetUintArray(byte[] cmd, int length, int indexer)
         {
             int size = 4;
-            int num2 = length / size;
-            uint[] buffer = new uint[num2];
+            int count = length / size;
+            uint[] buffer = new uint[count];
 
-            for (int i = 0; i < num2; i++)
+            for (int i = 0; i < count; i++)
             {
                 buffer[i] = BitConverter.ToUInt32(cmd, indexer);
                 indexer += size;

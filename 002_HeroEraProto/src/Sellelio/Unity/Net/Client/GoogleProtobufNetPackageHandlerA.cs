@@ -55,23 +55,20 @@ namespace Sellelio.Unity.Net.Client
 			byte[] encryptBuffer = this.buffer.ReadBytes(iEncryptionLen);
 			CXXTEAPacker.Encrypt(ref encryptBuffer, 0, iEncryptionLen, ref xxTeaKeyArray, false);
 			byte bCRC = GlobalFunc.CalculateCRC(ref encryptBuffer, 0, encryptBuffer.Length);
-			bool flag = (int)bCRC != (int)bySafeCode;
 			ICommand result;
-			if (flag)
+			if (bCRC != bySafeCode)
 			{
 				Logger.LogError("循环校验码错误！", new object[0]);
 				result = null;
 			}
 			else
 			{
-				bool flag2 = (int)tVersion == encryptBuffer.Length;
-				if (flag2)
+				if (tVersion == encryptBuffer.Length)
 				{
 					ushort moduleId = BitConverter.ToUInt16(encryptBuffer, 0);
 					ushort commandId = BitConverter.ToUInt16(encryptBuffer, 2);
 					object obj = this._transformTable[moduleId];
-					bool flag3 = obj == null;
-					if (flag3)
+					if (obj == null)
 					{
 						Logger.Log("找不到对应的，protobuf解码器！", new object[0]);
 						result = null;
