@@ -1,20 +1,12 @@
 namespace Race {
-	// Token: 0x02000484 RID: 1156
 	public enum CavalryMoveType
 	{
-		// Token: 0x04001446 RID: 5190
 		CMT_ALONG,
-		// Token: 0x04001447 RID: 5191
 		CMT_STTAIC_ALONG,
-		// Token: 0x04001448 RID: 5192
 		CMT_MIDDLEBCK,
-		// Token: 0x04001449 RID: 5193
 		CMT_SPEED_TO_ZERO,
-		// Token: 0x0400144A RID: 5194
 		CMT_ALONGTIME,
-		// Token: 0x0400144B RID: 5195
 		CMT_BACK,
-		// Token: 0x0400144C RID: 5196
 		CMT_STOP_WAIT,
 		CMT_DEFAULT
 	}
