@@ -447,8 +447,9 @@ public class PromptManager : MonoSingleton<PromptManager>
             for (int i = 0; i < count; i++)
             {
                 ShopItemEntity data = MonoSingleton<ShopDataManager>.instance.ArenaShopData[i];
-                // Items that still have stock remaining are skipped. Only items with nothing left
-                // are then priced against prestige and currency.
+                // For the arena shop RemainNum counts the item's buys so far, so an item bought
+                // already is skipped. Only items not yet bought are then priced against prestige
+                // and currency.
                 if (data.RemainNum > 0)
                 {
                     continue;

@@ -22,7 +22,7 @@ public class Vip
     {
         get
         {
-            // The row count of VipExp is used as the highest level, so rows must run from 0 to the
+            // The row count of VipExp is used as the highest level, so rows must run from 1 to the
             // top with no gaps.
             return Config.instance.GetTable(Config.Table.VipExp).Count;
         }
