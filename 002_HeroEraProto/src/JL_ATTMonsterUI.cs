@@ -471,34 +471,34 @@ public class JL_ATTMonsterUI : UIWin
                 float fightATT = this.GetFightATT();
                 // The bonus is 2·P/(P+90000)·base + base·research%, where P is the summed
                 // Hero_AllFightATT. For example, with P=90000, base=10 and 20%: 2·0.5·10 + 2 = 12.
-                int num = (int)(2f * fightATT / (fightATT + 90000f) * temp + temp * (column / 100f));
+                int bonus = (int)(2f * fightATT / (fightATT + 90000f) * temp + temp * (column / 100f));
                 // The penalty rises by 10% for every 20 monsters killed, using integer division.
                 // For example, 45 kills gives 0.2.
-                float num2 = (float)(MonoSingleton<CPlayerDataManger>.instance.AttributeData.KillMonsterNum / 20) * 0.1f;
-                if (num >= 1)
+                float penaltyRate = (float)(MonoSingleton<CPlayerDataManger>.instance.AttributeData.KillMonsterNum / 20) * 0.1f;
+                if (bonus >= 1)
                 {
-                    text = string.Format(text + "[30c812] (+{0})[-]", num);
+                    text = string.Format(text + "[30c812] (+{0})[-]", bonus);
                 }
-                if (num2 > 0f)
+                if (penaltyRate > 0f)
                 {
-                    int num3 = (int)((float)(this.TempDataArr[1] + num) * num2);
+                    int penalty = (int)((float)(this.TempDataArr[1] + bonus) * penaltyRate);
                     // The penalty shown is capped at base plus bonus, so it never exceeds the full
                     // reward.
-                    text = string.Format(text + "[ee0f09] (-{0})[-]", (num3 <= this.TempDataArr[1] + num) ? num3 : (this.TempDataArr[1] + num));
+                    text = string.Format(text + "[ee0f09] (-{0})[-]", (penalty <= this.TempDataArr[1] + bonus) ? penalty : (this.TempDataArr[1] + bonus));
                 }
                 this.EventLabel.text = text;
                 text = this.TimeLabelStr;
                 float property = this.MonsterData.MonsterEventData.GetProperty<float>(PID.Time, 30f);
                 // This simplifies to time·(n−1)·0.25. With n heroes it is 0 for 1 hero and half
                 // the time for 3. For example, with time 30 and 3 heroes: 15s.
-                float num4 = property - property * (1f - (float)(this.NowPlayerNum - 1) * 0.25f);
-                if (this.NowPlayerNum > 0 && num4 > 0f)
+                float timeCut = property - property * (1f - (float)(this.NowPlayerNum - 1) * 0.25f);
+                if (this.NowPlayerNum > 0 && timeCut > 0f)
                 {
-                    text = string.Format(text + "[30c812](-{0}s)[-]", num4);
+                    text = string.Format(text + "[30c812](-{0}s)[-]", timeCut);
                 }
                 // The add path stores the cut per hero in FightChangeTime. The remove path below
                 // sets FightTime instead.
-                this.MonsterData.FightChangeTime = num4 / (float)this.NowPlayerNum;
+                this.MonsterData.FightChangeTime = timeCut / (float)this.NowPlayerNum;
                 this.TimeLabel.text = text;
                 return;
             }
@@ -510,33 +510,33 @@ public class JL_ATTMonsterUI : UIWin
                 if (this.AtkMonsterPlayer[i].uID == uID)
                 {
                     this.AtkMonsterPlayer.RemoveAt(i);
-                    string text2 = this.EventLabelStr;
-                    float column2 = Config.instance.GetColumn<float>(Config.Table.research, 5, MonoSingleton<ResearchDataManage>.instance.WaitResearchDictionary[5].ResearchLv, PID.Addition, 0f);
-                    int temp2 = this.TempDataArr[1];
-                    float fightATT2 = this.GetFightATT();
-                    int num5 = (int)(2f * fightATT2 / (fightATT2 + 90000f) * temp2 + temp2 * (column2 / 100f));
-                    float num6 = (float)(MonoSingleton<CPlayerDataManger>.instance.AttributeData.KillMonsterNum / 20) * 0.1f;
-                    if (num5 >= 1)
+                    string text = this.EventLabelStr;
+                    float column = Config.instance.GetColumn<float>(Config.Table.research, 5, MonoSingleton<ResearchDataManage>.instance.WaitResearchDictionary[5].ResearchLv, PID.Addition, 0f);
+                    int temp = this.TempDataArr[1];
+                    float fightATT = this.GetFightATT();
+                    int bonus = (int)(2f * fightATT / (fightATT + 90000f) * temp + temp * (column / 100f));
+                    float penaltyRate = (float)(MonoSingleton<CPlayerDataManger>.instance.AttributeData.KillMonsterNum / 20) * 0.1f;
+                    if (bonus >= 1)
                     {
-                        text2 = string.Format(text2 + "[30c812] (+{0})[-]", num5);
+                        text = string.Format(text + "[30c812] (+{0})[-]", bonus);
                     }
-                    if (num6 > 0f)
+                    if (penaltyRate > 0f)
                     {
-                        int num7 = (int)((float)(this.TempDataArr[1] + num5) * num6);
-                        text2 = string.Format(text2 + "[ee0f09] (-{0})[-]", (num7 <= this.TempDataArr[1] + num5) ? num7 : (this.TempDataArr[1] + num5));
+                        int penalty = (int)((float)(this.TempDataArr[1] + bonus) * penaltyRate);
+                        text = string.Format(text + "[ee0f09] (-{0})[-]", (penalty <= this.TempDataArr[1] + bonus) ? penalty : (this.TempDataArr[1] + bonus));
                     }
                     // Once every pick is gone, the plain reward text comes back without a bonus or
                     // penalty tag.
-                    this.EventLabel.text = ((this.AtkMonsterPlayer.Count > 0) ? text2 : this.EventLabelStr);
-                    text2 = this.TimeLabelStr;
-                    float property2 = this.MonsterData.MonsterEventData.GetProperty<float>(PID.Time, 30f);
-                    float num8 = property2 - property2 * (1f - (float)(this.NowPlayerNum - 1) * 0.25f);
-                    if (this.NowPlayerNum > 0 && num8 > 0f)
+                    this.EventLabel.text = ((this.AtkMonsterPlayer.Count > 0) ? text : this.EventLabelStr);
+                    text = this.TimeLabelStr;
+                    float property = this.MonsterData.MonsterEventData.GetProperty<float>(PID.Time, 30f);
+                    float timeCut = property - property * (1f - (float)(this.NowPlayerNum - 1) * 0.25f);
+                    if (this.NowPlayerNum > 0 && timeCut > 0f)
                     {
-                        text2 = string.Format(text2 + "[30c812](-{0}s)[-]", num8);
+                        text = string.Format(text + "[30c812](-{0}s)[-]", timeCut);
                     }
-                    this.MonsterData.FightTime = property2 - num8;
-                    this.TimeLabel.text = text2;
+                    this.MonsterData.FightTime = property - timeCut;
+                    this.TimeLabel.text = text;
                     break;
                 }
             }

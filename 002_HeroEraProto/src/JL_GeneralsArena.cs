@@ -666,9 +666,8 @@ public class JL_GeneralsArena : UIWin {
 		int hour = dateTime.Hour;
 		int minute = dateTime.Minute;
 		int second = dateTime.Second;
-		int num = hour * 3600 + minute * 60 + second;
-		int num2 = 24 * 3600;
-		return num2 - num;
+		int secondsToday = hour * 3600 + minute * 60 + second;
+		return C_GameTimer.OneDaySeconds - secondsToday;
 	}
 
 	/// <summary>
@@ -1213,17 +1212,17 @@ public class JL_GeneralsArena : UIWin {
 					heroInfo.Find(path).gameObject.SetActive(false);
 				}
 				// At most four skills show, matching the four slots.
-				int num = Math.Min(4, heroOwnSkilllList.Length);
-				int num2 = 1;
-				for (int j = 0; j < num; j++)
+				int skillCount = Math.Min(4, heroOwnSkilllList.Length);
+				int slot = 1;
+				for (int j = 0; j < skillCount; j++)
 				{
-					int num3 = heroOwnSkilllList[j];
-					if (num3 != 0)
+					int skillId = heroOwnSkilllList[j];
+					if (skillId != 0)
 					{
-						string path2 = $"BoxSkill/SkillList/Skill_{num2}";
+						string path2 = $"BoxSkill/SkillList/Skill_{slot}";
 						GameObject go = heroInfo.Find(path2).gameObject;
-						ShowSkill(go, num3);
-						num2++;
+						ShowSkill(go, skillId);
+						slot++;
 					}
 				}
 			}

@@ -182,9 +182,9 @@ public class UnionTotems : UIWin
                     {
                         UITipManager.Instance().ShowPopupsById(3161);
                         MonoSingleton<LeagueDataManage>.instance.ROOTSYSTEM_CS_LEARN_MYFACIONT_SKILL(data.SkillID);
-                        PlayMagic("ui_3073", "@", base.transform, delegate (GameObject obj1)
+                        PlayMagic("ui_3073", "@", base.transform, delegate (GameObject effect)
                         {
-                            obj1.transform.localPosition = new Vector3(0, 0, 0);
+                            effect.transform.localPosition = new Vector3(0, 0, 0);
                         });
 
                         if (m_SoundMyAudio != null)
@@ -224,9 +224,9 @@ public class UnionTotems : UIWin
                 {
                     MonoSingleton<LeagueDataManage>.instance.ROOTSYSTEM_CS_LEARN_FACIONT_SKILL(data.SkillID);
                     UITipManager.Instance().ShowPopupsById(3162);//研究成功
-                    PlayMagic("ui_3074", "@", base.transform, delegate (GameObject obj1)
+                    PlayMagic("ui_3074", "@", base.transform, delegate (GameObject effect)
                     {
-                        obj1.transform.localPosition = new Vector3(0, 0, 0);
+                        effect.transform.localPosition = new Vector3(0, 0, 0);
                     });
                 }
                 else
