@@ -975,7 +975,7 @@ public class FriendDataManager : MonoSingleton<FriendDataManager>
             return temp + String.Format(Config.Instance.GetTextById(25012), hourCha >= 1 ? hourCha: 1);
         }
 
-        int dayCha = (int)timeCha.TotalSeconds / 86400;
+        int dayCha = (int)timeCha.TotalSeconds / C_GameTimer.OneDaySeconds;
         return temp + String.Format(dayCha <= 7 ? Config.Instance.GetTextById(25013) : Config.Instance.GetTextById(25050), dayCha);
     }
 
@@ -995,7 +995,7 @@ public class FriendDataManager : MonoSingleton<FriendDataManager>
 
 		TimeSpan timeCha = MonoSingleton<CGameTimer>.instance.ServerCurDate - 
 							MonoSingleton<CGameTimer>.instance.ConvertUtcToLocalTime(utc);
-		int dayCha = (int)timeCha.TotalSeconds / 86400;
+		int dayCha = (int)timeCha.TotalSeconds / C_GameTimer.OneDaySeconds;
 
 		if (dayCha > 7 )
 		{
@@ -1492,7 +1492,7 @@ public class FriendDataManager : MonoSingleton<FriendDataManager>
     /// </summary>
     private IEnumerator ClearPresentAndFetch()
     {
-        int offTime = 86400 - 
+        int offTime = C_GameTimer.OneDaySeconds - 
                       (int)(MonoSingleton<CGameTimer>.instance.ServerCurTime - 
                             MonoSingleton<CGameTimer>.instance.gameCurDayZeroTime);
         yield return new WaitForSeconds(offTime);
@@ -1511,7 +1511,7 @@ public class FriendDataManager : MonoSingleton<FriendDataManager>
     /// </summary>
     private IEnumerator ClearApplyData()
     {
-        int offTime = 86400 + 86400 - 
+        int offTime = C_GameTimer.OneDaySeconds * 2 - 
                       (int)(MonoSingleton<CGameTimer>.instance.ServerCurTime - 
                             MonoSingleton<CGameTimer>.instance.gameCurDayZeroTime);
         yield return new WaitForSeconds(offTime);

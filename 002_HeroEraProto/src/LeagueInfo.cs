@@ -161,7 +161,7 @@ public class LeagueInfo
             {
                 // Settlement is the stored start time plus 24 hours, e.g. a value of 1000 gives a
                 // deadline at 1000 + 86400 = 87400 seconds since the origin time.
-                double a = CGameTimer.instance.DateTimeToSeconds(CGameTimer.ORIGINTIME.AddSeconds(_DestoryLeagueTime + 24 * 60 * 60).ToLocalTime());  //结算时间
+                double a = CGameTimer.instance.DateTimeToSeconds(CGameTimer.ORIGINTIME.AddSeconds(_DestoryLeagueTime + C_GameTimer.OneDaySeconds).ToLocalTime());  //结算时间
                 double b = CGameTimer.instance.ServerCurTime;//当前服务器时间时间戳
                 DestoryLeague = true;
                 // Can go negative once the deadline has passed; only a stored value of zero or

@@ -28,7 +28,7 @@ public class SystemMail
 
         public void InitMailBaseInfo(bool hasAttach, int createTime)
         {
-            endTime = createTime + (hasAttach ? KeepDaysWithAttach : KeepDays) * 24 * 60 * 60;
+            endTime = createTime + (hasAttach ? KeepDaysWithAttach : KeepDays) * C_GameTimer.OneDaySeconds;
         }
     }
 }
