@@ -48,7 +48,8 @@ namespace Tests.Home
                 Device.Type("CreatRolePanel/MainContainer/InputName/InputName", RoleName);
                 Device.Click("CreatRolePanel/MainContainer/InputName/BeginGameBtn");
             }
-            Game.RunUntil(() => Game.Window("MainPanel") != null, 30f);
+            // the role's currencies come in the login's last reply, often after the main panel opens
+            Game.RunUntil(() => Game.Window("MainPanel") != null && MonoSingleton<CPlayerDataManger>.instance.AttributeData.Gold > 0, 30f);
         }
 
         public const string FriendCard = "LineFriendsPanel/MainLayer/FriendsList/ScrollView/WrapContent/Card";
