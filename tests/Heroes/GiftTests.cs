@@ -59,7 +59,8 @@ namespace Tests.Heroes
         {
             int diamonds = Role.Diamond;
             Assert.True(Lord.Click(right + "RecruitPanel/HeroNameBg/FreshenBtn", () => Game.Window("PopupsPanel") != null));
-            Assert.True(Lord.Click("PopupsPanel/RightBtn", () => Role.Diamond == diamonds - 20, 30f));
+            // the diamonds used come in a reply of their own, after the diamonds held
+            Assert.True(Lord.Click("PopupsPanel/RightBtn", () => Role.Diamond == diamonds - 20 && MonoSingleton<ActivityDataManage>.instance.GemUseNum == Lord.State.DiamondsUsed, 30f));
         }
 
         /// <summary>
