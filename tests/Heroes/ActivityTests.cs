@@ -181,6 +181,7 @@ namespace Tests.Heroes
             Assert.True(Lord.Click(shoot + "RecruitBtn", () => Game.Window("ActivityShoot") != null));
             // shots until one meets a bubble: the arrows taken, the hit and its score kept
             Assert.True(Game.RunUntil(() => { Device.Click("ActivityShoot/BoxTrigger"); Game.Frames(30); return Lord.State.ShootHits > 0; }, 60f));
+            Assert.True(Game.RunUntil(() => MonoSingleton<ActivityDataManage>.instance.ShootNum == Lord.State.ShootHits));   // the client's count of hits comes back too
             Assert.True(Lord.State.ShootScore > 0 && Lord.State.ShootFree < 10);
             Assert.True(Lord.Click("ActivityShoot/CloseBtn", () => Game.Window("GiftPanel") != null));
             int gold = Gold;
