@@ -11,6 +11,19 @@ namespace Tests.Battle
     /// </summary>
     public class MonsterFightJobTests
     {
+        /// <summary>A general on patrol, sent from the soldier button's window when none is yet.</summary>
+        static void OnPatrol(RoleUnitDataManage units)
+        {
+            Assert.True(Device.Click("MainPanel/BottomFunctionModel/FirstPage/SoldierBtn"));
+            Assert.True(Game.RunUntil(() => Game.Window("PatrolPanel") != null));
+            if (!units.RoleUnitListHero.Any(u => u.uID > 0))
+            {
+                Assert.True(Device.Click("PatrolPanel/LeftLayer/ScrollView/WrapContent/General"));
+                Assert.True(Game.RunUntil(() => units.RoleUnitListHero.Any(u => u.uID > 0), 30f));
+            }
+            Assert.True(Device.Click("PatrolPanel/RightLayer/CloseBtn"));
+        }
+
         [Fact]
         public void A_tapped_monster_is_fought_by_a_patrolling_general_and_gives_its_reward()
         {
@@ -61,14 +74,7 @@ namespace Tests.Battle
             Assert.False(Device.Click(next));
             Assert.True(Device.Click("JL_MainBulletinInFo/BG/Close_Button"));
 
-            Assert.True(Device.Click("MainPanel/BottomFunctionModel/FirstPage/SoldierBtn"));
-            Assert.True(Game.RunUntil(() => Game.Window("PatrolPanel") != null));
-            if (!units.RoleUnitListHero.Any(u => u.uID > 0))
-            {
-                Assert.True(Device.Click("PatrolPanel/LeftLayer/ScrollView/WrapContent/General"));
-                Assert.True(Game.RunUntil(() => units.RoleUnitListHero.Any(u => u.uID > 0), 30f));
-            }
-            Assert.True(Device.Click("PatrolPanel/RightLayer/CloseBtn"));
+            OnPatrol(units);
             Assert.True(Game.RunUntil(() => units.RoleUnitListMonster.Count > 0));
             while (units.RoleUnitListMonster.Count > 0)
             {
@@ -106,14 +112,7 @@ namespace Tests.Battle
             global::Tests.Home.Home.LogIn();
             global::Tests.Union.Player.FirstPage();
             var units = MonoSingleton<RoleUnitDataManage>.instance;
-            Assert.True(Device.Click("MainPanel/BottomFunctionModel/FirstPage/SoldierBtn"));
-            Assert.True(Game.RunUntil(() => Game.Window("PatrolPanel") != null));
-            if (!units.RoleUnitListHero.Any(u => u.uID > 0))
-            {
-                Assert.True(Device.Click("PatrolPanel/LeftLayer/ScrollView/WrapContent/General"));
-                Assert.True(Game.RunUntil(() => units.RoleUnitListHero.Any(u => u.uID > 0), 30f));
-            }
-            Assert.True(Device.Click("PatrolPanel/RightLayer/CloseBtn"));
+            OnPatrol(units);
             Assert.True(Game.RunUntil(() => units.RoleUnitListMonster.Any(u => !u.IsLock), 60f));
             var monster = (MonsterUnit)units.RoleUnitListMonster.First(u => !u.IsLock);
             Assert.True(Game.RunUntil(() =>
