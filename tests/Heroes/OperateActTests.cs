@@ -90,10 +90,16 @@ namespace Tests.Heroes
             var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
             var slots = MonoSingleton<OpearteActManager>.instance;
             // LuckyLaBa row 1: 50 diamonds, a win of 20 or more, open at 0 topped up
+            // (the recent wins, asked as the tab opened, come back before the spin: their answer
+            // redraws the slots, and one coming during a spin would spin them again)
+            bool listed = false;
+            CSystemEventManager.EventCallBack list = () => listed = true;
+            CSystemEventManager.AddEventListener(ESystemEventType.SetLuckySlot, list);
             Open("Lucky Slots", () => Text(Slots + "label_0") == "50");
             Assert.Equal("20", Text(Slots + "label_1"));
             Assert.Equal("Topped up: 0", Text(Slots + "Num"));
-            Game.Frames(300);   // (the recent wins, asked as the tab opened, come back before the spin)
+            Assert.True(Game.RunUntil(() => listed, 30f));
+            CSystemEventManager.RemoveEventListener(ESystemEventType.SetLuckySlot, list);
             int diamonds = lord.Diamond, used = Lord.State.DiamondsUsed;
             Assert.True(Lord.Click(Slots + "StartBtn", () => Lord.State.SlotSpins == 1 && Row(Slots + "WarpScrollView/Warp", "Name", "Ardan") != null, 60f));
             int won = slots.LuckySlotNum;
