@@ -61,7 +61,9 @@ namespace Tests.Heroes
                 Device.Type("CreatRolePanel/MainContainer/InputName/InputName", "Ardan");
                 Device.Click("CreatRolePanel/MainContainer/InputName/BeginGameBtn");
             }
-            Game.RunUntil(() => Game.Window("MainPanel") != null, 30f);
+            // the login's last replies, the role's currencies and its standby reward, often come after the main panel opens
+            Game.RunUntil(() => Game.Window("MainPanel") != null && MonoSingleton<CPlayerDataManger>.instance.AttributeData.Gold > 0
+                && MonoSingleton<JL_MainSceneDataManage>.instance.RewardData != null, 30f);
         }
 
         /// <summary>Clicks and runs frames until the condition holds.</summary>

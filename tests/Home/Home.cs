@@ -48,8 +48,9 @@ namespace Tests.Home
                 Device.Type("CreatRolePanel/MainContainer/InputName/InputName", RoleName);
                 Device.Click("CreatRolePanel/MainContainer/InputName/BeginGameBtn");
             }
-            // the role's currencies come in the login's last reply, often after the main panel opens
-            Game.RunUntil(() => Game.Window("MainPanel") != null && MonoSingleton<CPlayerDataManger>.instance.AttributeData.Gold > 0, 30f);
+            // the login's last replies, the role's currencies and its standby reward, often come after the main panel opens
+            Game.RunUntil(() => Game.Window("MainPanel") != null && MonoSingleton<CPlayerDataManger>.instance.AttributeData.Gold > 0
+                && MonoSingleton<JL_MainSceneDataManage>.instance.RewardData != null, 30f);
         }
 
         public const string FriendCard = "LineFriendsPanel/MainLayer/FriendsList/ScrollView/WrapContent/Card";
