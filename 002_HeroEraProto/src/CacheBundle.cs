@@ -1143,10 +1143,9 @@ public class CacheBundle : MonoBehaviour
                             else
                             {
                                 WWW request = null;
-                                if (bundleInfo.state == BundleInfo.State.NoCacthe)
+                                if (bundleInfo.state == BundleInfo.State.Older)
                                 {
-                                    if (bundleInfo.isInApk)
-                                        request = GetLocalBundle(bundleInfo.name);
+                                    request = new WWW(string.Format("file:///{0}{1}",CacheDir, bundleInfo.name + UnityFileExtension));
                                 }
                                 bundleInfo.state = BundleInfo.State.Loading;
                                 yield return request;
