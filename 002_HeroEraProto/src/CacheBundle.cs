@@ -945,6 +945,8 @@ public class CacheBundle : MonoBehaviour
                 });
             }
         }
+        else
+            finishBack(null);
     }
 
     public void GetBundle(string bundleName, Action<AssetBundle> onReady, bool isUseOld = false)
