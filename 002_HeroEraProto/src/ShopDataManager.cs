@@ -766,8 +766,8 @@ public class ShopDataManager : MonoSingleton<ShopDataManager>
                     if (index >= 0)
                     {
                         MysteryShopData[index].RemainNum = MYSTERYLIMIT - msg.shop_item_num;
+                        diamondConsumption(MysteryShopData[index].ItemEntity.Name, msg.shop_item_num);
                     }
-                    diamondConsumption(MysteryShopData[index].ItemEntity.Name, msg.shop_item_num);
                     CSystemEventManager.Trigger(ESystemEventType.Shop_Update, ShopItemType.Mystery);
                     break;
                 case ShopType.MATERIAL_SHOP:
@@ -775,8 +775,8 @@ public class ShopDataManager : MonoSingleton<ShopDataManager>
                     if (index >= 0)
                     {
                         MaterialShopData[index].RemainNum = MATERIALLIMIT - msg.shop_item_num;
+                        diamondConsumption(MaterialShopData[index].ItemEntity.Name, msg.shop_item_num);
                     }
-                    diamondConsumption(MaterialShopData[index].ItemEntity.Name, msg.shop_item_num);
                     CSystemEventManager.Trigger(ESystemEventType.Shop_Update, ShopItemType.Material);
                     break;
                 case ShopType.PVP_SHOP:
@@ -784,8 +784,8 @@ public class ShopDataManager : MonoSingleton<ShopDataManager>
                     if (index >= 0)
                     {
                         StairsShopData[index].RemainNum = 0;
+                        diamondConsumption(StairsShopData[index].ItemEntity.Name, 1);
                     }
-                    diamondConsumption(StairsShopData[index].ItemEntity.Name, 1);
                     CSystemEventManager.Trigger(ESystemEventType.Shop_Update, ShopItemType.Stairs);
                     break;
                 case ShopType.PVPARENA_SHOP:
@@ -793,8 +793,8 @@ public class ShopDataManager : MonoSingleton<ShopDataManager>
                     if (index >= 0)
                     {
                         ArenaShopData[index].RemainNum = msg.shop_item_num;
+                        diamondConsumption(ArenaShopData[index].ItemEntity.Name, 1);
                     }
-                    diamondConsumption(ArenaShopData[index].ItemEntity.Name, 1);
                     CSystemEventManager.Trigger(ESystemEventType.Shop_Update, ShopItemType.Arena);
                     break;
                 case ShopType.FACTION_SHOP:
@@ -802,8 +802,8 @@ public class ShopDataManager : MonoSingleton<ShopDataManager>
                     if (index >= 0)
                     {
                         LeagueRewardShopData[index].RemainNum = LeagueRewardShopData[index].MyselfGoodsMaxNum - msg.shop_item_num;
+                        diamondConsumption(LeagueRewardShopData[index].ItemEntity.Name, msg.shop_item_num);
                     }
-                    diamondConsumption(LeagueRewardShopData[index].ItemEntity.Name, msg.shop_item_num);
                     CSystemEventManager.Trigger(ESystemEventType.LeagueShop_Update);
                     break;
             }

@@ -45,5 +45,24 @@ namespace Tests.Heroes
             Assert.True(Game.RunUntil(() => crate().RemainNum == left - 2, 60f));
             Assert.True(Game.RunUntil(() => lord.Diamond == diamonds - 100));
         }
+
+        /// <summary>
+        /// A buy's answer for a mystery shop good no longer listed (the buy tapped as a refresh of
+        /// the shop went out, its new list come first) leaves the new list as it came.
+        /// </summary>
+        [Fact]
+        public void A_buys_answer_for_a_good_gone_from_the_list_leaves_the_list_as_it_is()
+        {
+            Lord.LogIn();
+            var shops = MonoSingleton<ShopDataManager>.instance;
+            Assert.True(Game.RunUntil(() => shops.MysteryShopData.Count == 4, 60f));
+            // four of the shop's eight goods (301 to 308) listed
+            int gone = Enumerable.Range(301, 8).First(id => shops.MysteryShopData.All(g => g.Id != id));
+            var left = shops.MysteryShopData.Select(g => g.RemainNum).ToList();
+
+            Server.Sends(MessageType.ROOT_SHOP, MessageID.ROOTSHOP_SC_REQUEST_BUY_ITEM,
+                new RequestBuyItemFromShopReturn { shop_type = ShopType.MYSTERY_SHOP, shop_item_id = gone, shop_item_num = 1 });
+            Assert.Equal(left, shops.MysteryShopData.Select(g => g.RemainNum));
+        }
     }
 }
