@@ -482,9 +482,9 @@ public class JL_HeroControl : UIWin
             // cleared before the first hero in the sorted list takes over.
             if (NowSelectGeneraluID > 0 && TempData != null) { TempData.IsSelect = IsLastUID; }
 
-            // Falls back to the first hero when not restoring the previous one or when nothing was
-            // selected yet.
-            if (!IsLastUID || NowSelectGeneraluID <= 0)
+            // Falls back to the first hero when not restoring the previous one, when nothing was
+            // selected yet or when the selected hero is no longer owned.
+            if (!IsLastUID || NowSelectGeneraluID <= 0 || TempData == null)
             {
                 ShowGeneralDataList[0].IsSelect = true;
                 NowSelectGeneraluID = ShowGeneralDataList[0].uID;
