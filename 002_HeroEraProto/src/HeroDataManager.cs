@@ -1356,7 +1356,7 @@ public class HeroDataManager : MonoSingleton<HeroDataManager>
             // Patrol power is recomputed after the state change so the totals match the new patrol
             // set.
             GetHeroPatrolFightAtt();
-            CSystemEventManager.Invoke(ESystemEventType.JL_UpdateWuJiangPatrolData, msg);
+            CSystemEventManager.Invoke(ESystemEventType.JL_UpdateWuJiangPatrolData, msg.uid);
             CSystemEventManager.Trigger(ESystemEventType.WuJiangPatrol);
         }
         else

@@ -1,10 +1,12 @@
+using Start;
 using Xunit;
+using static Tests.Heroes.WindowTests;
 
 namespace Tests.Heroes
 {
     /// <summary>
     /// A hero's stats as JL_Hero works them out from the general table's growth, its level and its
-    /// strengthen level.
+    /// strengthen level; and the hero window, open as a hero's patrol changes.
     /// </summary>
     public class HeroTests
     {
@@ -29,6 +31,26 @@ namespace Tests.Heroes
             Assert.Equal(80, hero.Hero_ATT);
             Assert.Equal(40 + 2 + 16, hero.Hero_DEF);
             Assert.Equal(640, hero.Hero_HP);
+        }
+
+        /// <summary>
+        /// A general sent on patrol from the patrol window, the hero window open under it: the
+        /// patrol window marks him on patrol; he is called back after.
+        /// </summary>
+        [Fact]
+        public void A_general_sent_on_patrol_with_the_hero_window_open_shows_on_patrol()
+        {
+            Lord.LogIn();
+            const string general = "PatrolPanel/LeftLayer/ScrollView/WrapContent/General";
+            Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
+            Device.Click("JL_Formation/MainContainer/BoxLeft/TabLeft/TabHero");
+            Assert.True(Lord.Click("JL_Formation/MainContainer/BoxLeft/Hero/BtnGoToHero", () => Game.Window("JL_HeroControl") != null));
+            Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/SoldierBtn", () => Game.Window("PatrolPanel") != null));
+            Assert.False(Shown(general, "Patrol"));
+
+            Assert.True(Lord.Click(general, () => Shown(general, "Patrol"), 30f));
+            Assert.NotEqual("0", Text("PatrolPanel/RightLayer/Power"));
+            Assert.True(Lord.Click(general, () => !Shown(general, "Patrol"), 30f));
         }
     }
 }
