@@ -1298,10 +1298,6 @@ public class LeagueDataManage : MonoSingleton<LeagueDataManage>
                         {
                             if (LeagueMemberList[j].RoleID == Ret_Info.update_info[i].league_id)
                             {
-                                // The rank lists are rebuilt before the member is removed, so the
-                                // departing member's old rank stays in them until the next
-                                // rebuild.
-                                UpdatOfficialLeagueData();
                                 // If the removed member is the local player, the UI is told the
                                 // player has left the guild.
                                 if (LeagueMemberList[j].RoleID == MonoSingleton<CPlayerDataManger>.instance.AttributeData.Id)
@@ -1310,6 +1306,9 @@ public class LeagueDataManage : MonoSingleton<LeagueDataManage>
                                 }
                                 LeagueMemberList.Remove(LeagueMemberList[j]);
                                 LeagueMemberDictionary.Remove(Ret_Info.update_info[i].league_id);
+                                // The rank lists are rebuilt after the member is removed, so the
+                                // departing member's rank leaves them at once.
+                                UpdatOfficialLeagueData();
                                 // The inner loop stops at the first match, which avoids indexing
                                 // past a shifted list after Remove.
                                 break;

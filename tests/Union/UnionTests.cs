@@ -270,6 +270,27 @@ namespace Tests.Union
         }
 
         /// <summary>
+        /// Emil, named elder, leaves: the server's member update takes him off the roster, and the
+        /// officers' tab shows the elder seat empty.
+        /// </summary>
+        [Fact]
+        public void An_elder_who_leaves_no_longer_holds_his_seat()
+        {
+            Refounded();
+            OpenManage();
+            RoleMemberInfo emil = LetIn("Emil");
+            Seat(3, "Emil");
+            Assert.True(Game.RunUntil(() => Device.Find(Manage + "Function1/JobList/Job3/Name").GetComponent<UILabel>().text == "Emil", 30f));
+            var gone = new HeroEraProto.UpdateFactionMemberInfo { update_type = HeroEraProto.FactionUpdateType.faction_update_type_del };
+            gone.update_info.Add(new HeroEraProto.FactionMemInfoItem { league_id = emil.RoleID });
+            PackageHandler.Do(cmd.CmdRootType.CMD_ROOT_FACTION, cmd.CmdMainType.ROOTSYSTEM_SC_UPDATE_FACTION_MEMBER_INFO, new Sellelio.Unity.Net.Client.ProtobufCommand(new Sellelio.Unity.Net.Client.MessageHead((ushort)cmd.CmdRootType.CMD_ROOT_FACTION, 11), gone));
+            Assert.DoesNotContain(emil.RoleID, League.ElderData);
+            Assert.Equal(Config.instance.GetTextById(48807), Device.Find(Manage + "Function1/JobList/Job3/Name").GetComponent<UILabel>().text);
+            Player.LogIn();
+            Refounded();
+        }
+
+        /// <summary>
         /// The leader admires at the first Union_Donate tier, which gives the alliance the activity to
         /// raise its level and the leader the coin that, kept as the window opens again, learns a totem;
         /// the alliance rank shows that activity; hands the lead over, and as a member has no manage panel and is refused
