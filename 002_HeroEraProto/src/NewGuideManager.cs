@@ -811,8 +811,5 @@ internal class NewGuideManager : MonoSingleton<NewGuideManager>
 		this.m_iFinshedId[index] = GuideID;
 		this.AskServerGuideData(this.m_iFinshedId[0], this.m_iFinshedId[1], this.m_iFinshedId[2]);
 		this.SetFinshedGuideId(GuideID, index, false);
-		// Runs after SetFinshedGuideId, so the slot's current id is set back to the finished id
-		// while its row remains the next step.
-		this.m_iGuideId[index] = GuideID;
 	}
 }
