@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using com.zalvevex.conquer.model.helper;
 using Race;
 using UnityEngine;
 using Xunit;
@@ -152,6 +153,18 @@ namespace Tests.Battle
             main.MyBattleState = new List<int> { (int)BeOpenState.Close, 0, 0 };
             main.UpdateMyBattleSkillInitState();
             Assert.Equal(40f, main.CalcDamage(raider, archer, Race.FightType.FT_Near_Normal_Attack, false), 3);
+        }
+
+        [Fact]
+        public void SkillsSortByPriorityTheirOwnWayAsByTheCompareFunction()
+        {
+            List<BeSkillData> skills = new List<BeSkillData>
+            {
+                new BeSkillData { Priority = 3 }, new BeSkillData { Priority = 1 }, new BeSkillData { Priority = 2 },
+            };
+            skills.Sort();
+            Assert.Equal(new[] { 1, 2, 3 }, skills.ConvertAll(x => x.Priority));
+            Assert.Equal(0, skills[0].CompareTo(new BeSkillData { Priority = 1 }));
         }
 
         [Fact]

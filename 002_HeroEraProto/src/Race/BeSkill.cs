@@ -111,9 +111,11 @@ namespace Race
         public int CompareTo(object obj)
         {
             BeSkillData point = obj as BeSkillData;
-            int diff = 1;
-            if (Priority < point.Priority)
+            int diff = 0;
+            if (Priority > point.Priority)
                 diff = 1;
+            if (Priority < point.Priority)
+                diff = -1;
             return diff;
         }
     }
