@@ -168,6 +168,30 @@ namespace Tests.Battle
         }
 
         [Fact]
+        public void ASkillCastAgainOnItsDeadTeamFindsALivingOne()
+        {
+            BeMain main = NewBattle(7);
+            BeTeam[] my = main.m_akCampMy;
+            BeUnit captain = FirstUnit(my[0], true);
+            BeUnit raider = FirstUnit(main.m_akCampEnemy[0], false);
+            BeSkillData cry = new BeSkillData();   // a war cry on my archers, or the next living team
+            cry.FillSkillData(new Property(new Dictionary<PID, string> { { PID.Action, "1" }, { PID.BufferList, "1,502" }, { PID.FindNext, "1" } }), captain);
+            BeSkill skill = new BeSkill { Data = cry };
+            System.Func<int, float> damage = i => main.CalcDamage(FirstUnit(my[i], false), raider, Race.FightType.FT_Near_Normal_Attack, false);
+            float[] before = { damage(0), 0f, damage(2) };
+
+            my[1].IsNoDeath = false;
+            skill.DoSkillAction(BeTeamCamp.TeamCamp_My, true, captain, main, 2);
+            int found = damage(0) > before[0] ? 0 : 2, other = 2 - found;
+            Assert.True(damage(found) > before[found]);
+            Assert.Equal(before[other], damage(other), 3);
+            // that one falls too: the next cast goes to the last living team
+            my[found].IsNoDeath = false;
+            skill.DoSkillAction(BeTeamCamp.TeamCamp_My, true, captain, main, 2);
+            Assert.True(damage(other) > before[other]);
+        }
+
+        [Fact]
         public void TheSameSeedGivesTheSameBattle()
         {
             BeMain first = NewBattle(7);

@@ -445,6 +445,7 @@ namespace Race
             }
             else
             {
+                m_iNextIndex = -1;
                 List<int> validIndex = new List<int>();
                 for (int i = 0; i < m_pkData.BufferList.Count; i++)
                 {
