@@ -58,10 +58,9 @@ public class SiegeEnemyTeamOne : SiegeRole
                     if (MyNavMeshAgent == null)
                     {
                         MyNavMeshAgent = PlayerModel.gameObject.AddComponent<NavMeshAgent>();
-                        // An initial destination is set only when the agent is newly added. A
-                        // pooled model that already has an agent keeps its old path.
-                        MyNavMeshAgent.SetDestination(A.position);
                     }
+                    // The first corner is set whether the agent is new or came with a pooled model.
+                    MyNavMeshAgent.SetDestination(A.position);
                     MyNavMeshAgent.angularSpeed = 360;
                     MyNavMeshAgent.speed = 2;
                     MyNavMeshAgent.obstacleAvoidanceType = ObstacleAvoidanceType.NoObstacleAvoidance;

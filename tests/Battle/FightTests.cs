@@ -483,6 +483,37 @@ namespace Tests.Battle
             }
         }
 
+        /// <summary>
+        /// A guard of the main map's wall on a model the pool gives back with its navigation agent (as
+        /// the patrol window gives its generals' back) walks to its first corner, where its patrol begins.
+        /// </summary>
+        [Fact]
+        public void AGuardOnAPooledModelWalksToItsFirstCorner()
+        {
+            global::Tests.Home.Home.LogIn();
+            Model.Spawn(270003, null, GamePoolType.ShowModel, model =>
+            {
+                model.gameObject.AddComponent<NavMeshAgent>();
+                ResourceMgr.Instance.DespawnByPool(model.gameObject, GamePoolType.ShowModel);
+            });
+            Transform wall = JL_MainScene.instance.transform.Find("MainScene_GVG");
+            SiegeRole guard = new SiegeEnemyTeamOne(270003, wall, new Vector3(10, 0, 0), Vector3.zero, wall.Find("EnemyBowTarge"));
+            guard.LoadModel();
+            Vector3 corner = JL_MainScene.instance.transform.Find("Map/Build_17/A").position;
+            try
+            {
+                Assert.True(Game.RunUntil(() =>
+                {
+                    guard.UpdateData(com.zalvevex.conquer.serverdata.PlayerState.StatePatrol);
+                    return Vector3.Distance(corner, guard.PlayerModel.position) <= 0.7f;
+                }));
+            }
+            finally
+            {
+                Object.Destroy(guard.PlayerModel.gameObject);
+            }
+        }
+
         static Property GuideRow(int round, int lane, int next, int end, int word)
         {
             return new Property(new Dictionary<PID, string> { { PID.Rounds, round.ToString() }, { PID.Array, lane.ToString() }, { PID.Next, next.ToString() }, { PID.End, end.ToString() }, { PID.NPCName, "56001" }, { PID.Word, word.ToString() } });
