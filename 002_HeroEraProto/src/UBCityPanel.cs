@@ -94,14 +94,14 @@ public class UBCityPanel : UIWin
     void UpdateLeagueStronghold(object obj)
     {
         StrongholDataList = MonoSingleton<LeagueFightDatamanage>.instance.GetStrongholdData(NowCityType);
-        // The wrap content is sized in rows of two, so 9 strongholds give 4 rows and the odd last
-        // entry gets no row of its own. Below 10 entries the wrap is re-initialised from the top;
-        // from 10 up only the count is changed, which keeps the scroll position while further
-        // pages arrive.
-        if (StrongholDataList.Count < 10) WrapUBCityPanel.Init(0, StrongholDataList.Count / 2);
+        // The wrap content is sized in rows of two, rounded up, so 9 strongholds give 5 rows and
+        // the odd last entry has a row of its own. Below 10 entries the wrap is re-initialised from
+        // the top; from 10 up only the count is changed, which keeps the scroll position while
+        // further pages arrive.
+        if (StrongholDataList.Count < 10) WrapUBCityPanel.Init(0, (StrongholDataList.Count + 1) / 2);
         else
         {
-            WrapUBCityPanel.m_dataCount = StrongholDataList.Count / 2;
+            WrapUBCityPanel.m_dataCount = (StrongholDataList.Count + 1) / 2;
             WrapUBCityPanel.RefreshChildData();
         }
         CityInfo _cityInfo = null;
@@ -147,7 +147,7 @@ public class UBCityPanel : UIWin
         // the city to be present in that dictionary.
         GetCityTimeLabel_NowTime = _cityInfo.CityOccupantTime;
         IsShow = _cityInfo.CityOccupantID > 0;
-        WrapUBCityPanel.Init(0, StrongholDataList.Count / 2);
+        WrapUBCityPanel.Init(0, (StrongholDataList.Count + 1) / 2);
         EndTimeLabel_NowTime = MonoSingleton<LeagueFightDatamanage>.instance.MyFightData.NowFightEndTime;
     }
 

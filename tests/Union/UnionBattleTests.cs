@@ -1,3 +1,4 @@
+using System.Linq;
 using GameServer;
 using Xunit;
 using Device = Start.Device;
@@ -246,6 +247,30 @@ namespace Tests.Union
             Assert.True(Game.RunUntil(() => Device.Click("UnionBattlePanel/MainContainer/MainPanel/MainMap/City" + city)));
             Assert.True(Game.RunUntil(() => Game.Window("UBCityPanel") != null && War.GetStrongholdData((LeagueFightCity)city).Count > 0, 30f));
             return War.GetStrongholdData((LeagueFightCity)city).Find(d => d.StrongholdID == position);
+        }
+
+        /// <summary>A city whose loaded strongholds are odd in number shows the last one too, alone in its row.</summary>
+        [Fact]
+        public void The_last_of_an_odd_number_of_strongholds_shows_in_a_row_of_its_own()
+        {
+            int opensIn = UnionHandlers.WarOpensIn;
+            try
+            {
+                UnionHandlers.WarOpensIn = 0;
+                OpenWar();
+                City(1, 1);
+                var loaded = War.GetStrongholdData(LeagueFightCity.LuoYang);
+                loaded.RemoveRange(7, loaded.Count - 7);   // seven loaded
+                City(1, 7);
+                var rows = Device.Find("UBCityPanel/MainContainer/ScrollView/Warp").transform.Cast<UnityEngine.Transform>().Where(t => t.gameObject.activeSelf).ToList();
+                Assert.Equal(4, rows.Count);
+                Assert.Single(rows, t => !t.Find("Stronghold_2").gameObject.activeSelf);
+                Player.LogIn();
+            }
+            finally
+            {
+                UnionHandlers.WarOpensIn = opensIn;
+            }
         }
 
         /// <summary>
