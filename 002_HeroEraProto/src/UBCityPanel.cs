@@ -130,11 +130,8 @@ public class UBCityPanel : UIWin
         NowAskPag = 1;
         LastAskCount = 0;
         NowCityType = (LeagueFightCity)CityType;
-        CityInfo _cityInfo = null;
-        if (MonoSingleton<LeagueFightDatamanage>.instance.LeagueCityDataDic.TryGetValue(NowCityType, out _cityInfo))
-        {
-            NowStrongholNum = _cityInfo.StrongholdNum;
-        }
+        CityInfo _cityInfo = MonoSingleton<LeagueFightDatamanage>.instance.GetCityData(NowCityType);
+        NowStrongholNum = _cityInfo.StrongholdNum;
         StrongholPanalRankData();
         MonoSingleton<LeagueFightDatamanage>.instance.NowSelectCityID = CityType;
         StrongholDataList = MonoSingleton<LeagueFightDatamanage>.instance.GetStrongholdData(NowCityType);
@@ -143,8 +140,6 @@ public class UBCityPanel : UIWin
         if (StrongholDataList.Count <= 0) MonoSingleton<LeagueFightDatamanage>.instance.ROOTSYSTEM_CS_REQ_BATTLECITY_INFO(CityType, NowAskPag, 8);
         EndTimeLabel = transform.Find("MainContainer/BoxInfo/BoxPlayerInfo/CountDown").GetComponent<UILabel>();
         GetCityTimeLabel = transform.Find("MainContainer/BoxInfo/BoxCityInfo/TimeOwner").GetComponent<UILabel>();
-        // _cityInfo stays null when the city is not in LeagueCityDataDic, so these two lines need
-        // the city to be present in that dictionary.
         GetCityTimeLabel_NowTime = _cityInfo.CityOccupantTime;
         IsShow = _cityInfo.CityOccupantID > 0;
         WrapUBCityPanel.Init(0, (StrongholDataList.Count + 1) / 2);
