@@ -30,6 +30,7 @@ namespace Tests.Union
                 AllianceTests.Founded();
                 Assert.True(Device.Click("MainPanel/BottomFunctionModel/SecondPage/UnionBtn"));
                 Assert.True(Game.RunUntil(() => Game.Window("UnionPanel") != null));
+                Game.Frames(46);    // (the entry's request waits out its cooldown since an earlier test's entry)
                 Assert.True(Device.Click("UnionPanel/BG/MyUnionPanel/MainContainer/BtnMain/BtnUnionBattle"));
                 Assert.True(Game.RunUntil(() => Game.Window("UnionPreparPanel") != null, 30f));
                 Assert.Equal(0, War.IsOpenLeagueFight);
