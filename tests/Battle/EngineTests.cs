@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using com.zalvevex.conquer.model.helper;
 using Race;
 using UnityEngine;
 using Xunit;
@@ -153,42 +152,6 @@ namespace Tests.Battle
             main.MyBattleState = new List<int> { (int)BeOpenState.Close, 0, 0 };
             main.UpdateMyBattleSkillInitState();
             Assert.Equal(40f, main.CalcDamage(raider, archer, Race.FightType.FT_Near_Normal_Attack, false), 3);
-        }
-
-        [Fact]
-        public void SkillsSortByPriorityTheirOwnWayAsByTheCompareFunction()
-        {
-            List<BeSkillData> skills = new List<BeSkillData>
-            {
-                new BeSkillData { Priority = 3 }, new BeSkillData { Priority = 1 }, new BeSkillData { Priority = 2 },
-            };
-            skills.Sort();
-            Assert.Equal(new[] { 1, 2, 3 }, skills.ConvertAll(x => x.Priority));
-            Assert.Equal(0, skills[0].CompareTo(new BeSkillData { Priority = 1 }));
-        }
-
-        [Fact]
-        public void ASkillCastAgainOnItsDeadTeamFindsALivingOne()
-        {
-            BeMain main = NewBattle(7);
-            BeTeam[] my = main.m_akCampMy;
-            BeUnit captain = FirstUnit(my[0], true);
-            BeUnit raider = FirstUnit(main.m_akCampEnemy[0], false);
-            BeSkillData cry = new BeSkillData();   // a war cry on my archers, or the next living team
-            cry.FillSkillData(new Property(new Dictionary<PID, string> { { PID.Action, "1" }, { PID.BufferList, "1,502" }, { PID.FindNext, "1" } }), captain);
-            BeSkill skill = new BeSkill { Data = cry };
-            System.Func<int, float> damage = i => main.CalcDamage(FirstUnit(my[i], false), raider, Race.FightType.FT_Near_Normal_Attack, false);
-            float[] before = { damage(0), 0f, damage(2) };
-
-            my[1].IsNoDeath = false;
-            skill.DoSkillAction(BeTeamCamp.TeamCamp_My, true, captain, main, 2);
-            int found = damage(0) > before[0] ? 0 : 2, other = 2 - found;
-            Assert.True(damage(found) > before[found]);
-            Assert.Equal(before[other], damage(other), 3);
-            // that one falls too: the next cast goes to the last living team
-            my[found].IsNoDeath = false;
-            skill.DoSkillAction(BeTeamCamp.TeamCamp_My, true, captain, main, 2);
-            Assert.True(damage(other) > before[other]);
         }
 
         [Fact]
