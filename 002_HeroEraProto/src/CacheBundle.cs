@@ -1144,11 +1144,7 @@ public class CacheBundle : MonoBehaviour
                             }
                             else
                             {
-                                WWW request = null;
-                                if (bundleInfo.state == BundleInfo.State.Older)
-                                {
-                                    request = new WWW(string.Format("file:///{0}{1}",CacheDir, bundleInfo.name + UnityFileExtension));
-                                }
+                                WWW request = new WWW(string.Format("file:///{0}{1}",CacheDir, bundleInfo.name + UnityFileExtension));
                                 bundleInfo.state = BundleInfo.State.Loading;
                                 yield return request;
                                 object[] param = new object[2] { request, null };
