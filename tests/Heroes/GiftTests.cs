@@ -136,9 +136,7 @@ namespace Tests.Heroes
             Assert.Equal(diamonds - 90, Role.Diamond);
             Device.Click(gift + "BtnClose");
             const string list = "JL_HeroControl/MainContainer/BoxLeft/RolesScrollView/HeroList";
-            Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
-            Device.Click("JL_Formation/MainContainer/BoxLeft/TabLeft/TabHero");
-            Assert.True(Lord.Click("JL_Formation/MainContainer/BoxLeft/Hero/BtnGoToHero", () => Game.Window("JL_HeroControl") != null));
+            OpenHeroWindow();
             Assert.NotNull(Row(list, "Info/Name", name));
         }
 

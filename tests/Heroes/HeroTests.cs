@@ -1,4 +1,3 @@
-using Start;
 using Xunit;
 using static Tests.Heroes.WindowTests;
 
@@ -42,9 +41,7 @@ namespace Tests.Heroes
         {
             Lord.LogIn();
             const string general = "PatrolPanel/LeftLayer/ScrollView/WrapContent/General";
-            Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
-            Device.Click("JL_Formation/MainContainer/BoxLeft/TabLeft/TabHero");
-            Assert.True(Lord.Click("JL_Formation/MainContainer/BoxLeft/Hero/BtnGoToHero", () => Game.Window("JL_HeroControl") != null));
+            OpenHeroWindow();
             Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/SoldierBtn", () => Game.Window("PatrolPanel") != null));
             Assert.False(Shown(general, "Patrol"));
 

@@ -17,6 +17,14 @@ namespace Tests.Heroes
             return Device.Find(path).GetComponent<UILabel>().text;
         }
 
+        /// <summary>The hero window, opened from the main panel's general button through the formation's hero tab.</summary>
+        internal static void OpenHeroWindow()
+        {
+            Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
+            Device.Click("JL_Formation/MainContainer/BoxLeft/TabLeft/TabHero");
+            Assert.True(Lord.Click("JL_Formation/MainContainer/BoxLeft/Hero/BtnGoToHero", () => Game.Window("JL_HeroControl") != null));
+        }
+
         /// <summary>Whether the object at the path under the (shown) parent is shown.</summary>
         internal static bool Shown(string parent, string path)
         {
@@ -42,9 +50,7 @@ namespace Tests.Heroes
         {
             Lord.LogIn();
             const string list = "JL_HeroControl/MainContainer/BoxLeft/RolesScrollView/HeroList";
-            Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
-            Device.Click("JL_Formation/MainContainer/BoxLeft/TabLeft/TabHero");
-            Assert.True(Lord.Click("JL_Formation/MainContainer/BoxLeft/Hero/BtnGoToHero", () => Game.Window("JL_HeroControl") != null));
+            OpenHeroWindow();
 
             string marshal = Row(list, "Info/Name", "Marshal Ardan");
             Assert.NotNull(marshal);
@@ -87,9 +93,7 @@ namespace Tests.Heroes
             CurrenciesSent();
             const string list = "JL_HeroControl/MainContainer/BoxLeft/RolesScrollView/HeroList", feed = "JL_HeroControl/MainContainer/BoxRight/RolePanel/Control/Feed/";
             const string food = feed + "FoodList/Scroll View/FoodGrid/0/0";
-            Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
-            Device.Click("JL_Formation/MainContainer/BoxLeft/TabLeft/TabHero");
-            Assert.True(Lord.Click("JL_Formation/MainContainer/BoxLeft/Hero/BtnGoToHero", () => Game.Window("JL_HeroControl") != null));
+            OpenHeroWindow();
             Assert.True(Lord.Click(Row(list, "Info/Name", "Marshal Ardan"), () => Text("JL_HeroControl/MainContainer/BoxRight/RolePanel/RoleInfo/BaseInfo/Name").Contains("Marshal Ardan")));
             JL_Hero hero = MonoSingleton<HeroDataManager>.instance.GetGeneralDataIn_uID(1);
             int hp = hero.Hero_HP;
@@ -643,9 +647,7 @@ namespace Tests.Heroes
             var cato = Lord.State.Heroes.Values.FirstOrDefault(h => h.hero_id == 100003) ?? new HeroEraProto.ScSingleHero { hero_uid = 9, hero_id = 100003, grade = 1, strong_grade = 1 };
             Lord.State.Heroes[cato.hero_uid] = cato;
             Server.Sends((ushort)MsgSpace.SCMSG_ROOT_HERO, (ushort)SCPackSCMSG_ROOT_HERO.ROOTHERO_SC_ADD_HEROMES, cato);
-            Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
-            Device.Click("JL_Formation/MainContainer/BoxLeft/TabLeft/TabHero");
-            Assert.True(Lord.Click("JL_Formation/MainContainer/BoxLeft/Hero/BtnGoToHero", () => Game.Window("JL_HeroControl") != null));
+            OpenHeroWindow();
             string marshal = Row(list, "Info/Name", "Marshal Ardan");
             Assert.True(Lord.Click(marshal, () => Text("JL_HeroControl/MainContainer/BoxRight/RolePanel/RoleInfo/BaseInfo/Name").Contains("Marshal Ardan")));
             Assert.True(Lord.Click("JL_HeroControl/MainContainer/BoxRight/TabTop/TabEvo", () => true));
@@ -687,9 +689,7 @@ namespace Tests.Heroes
             const string list = "JL_HeroControl/MainContainer/BoxLeft/RolesScrollView/HeroList";
             const string evolve = "JL_HeroControl/MainContainer/BoxRight/RolePanel/Control/Evoluation/";
             var lord = MonoSingleton<CPlayerDataManger>.instance.AttributeData;
-            Assert.True(Lord.Click("MainPanel/BottomFunctionModel/FirstPage/GeneralBtn", () => Game.Window("JL_Formation") != null));
-            Device.Click("JL_Formation/MainContainer/BoxLeft/TabLeft/TabHero");
-            Assert.True(Lord.Click("JL_Formation/MainContainer/BoxLeft/Hero/BtnGoToHero", () => Game.Window("JL_HeroControl") != null));
+            OpenHeroWindow();
             Assert.True(Lord.Click(Row(list, "Info/Name", "Archer Lise"), () => Text("JL_HeroControl/MainContainer/BoxRight/RolePanel/RoleInfo/BaseInfo/Name").Contains("Archer Lise")));
             Assert.True(Lord.Click("JL_HeroControl/MainContainer/BoxRight/TabTop/TabEvo", () => true));
 
