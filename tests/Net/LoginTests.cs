@@ -32,6 +32,16 @@ namespace Tests.Net
             return Device.Click(path) && Game.RunUntil(until, 30f);
         }
 
+        /// <summary>Frames as a device's take their time, for the seconds given or until the condition holds.</summary>
+        static void AtDevicePace(float seconds, Func<bool> until)
+        {
+            for (int i = 0; i < seconds / Program.FrameTime && !until(); i++)
+            {
+                Game.Frames(1);
+                System.Threading.Thread.Sleep((int)(Program.FrameTime * 1000));
+            }
+        }
+
         static string Text(string path)
         {
             var go = Device.Find(path);
@@ -100,6 +110,33 @@ namespace Tests.Net
             LogIn(account);
             Assert.NotNull(Game.Window("MainPanel"));
             Assert.Equal("Returner", Text("MainPanel/RoleInfo/NameLabel"));
+        }
+
+        [Fact]
+        public void A_connection_the_server_closes_is_told_at_the_next_request_and_its_tip_logs_in_again()
+        {
+            Serve();
+            if (Game.Window("MainPanel") == null)
+            {
+                LogIn("dropped" + Environment.ProcessId);
+                Device.Type(Role + "InputName/InputName", "Dropped");
+                Assert.True(Click(Role + "InputName/BeginGameBtn", () => Game.Window("MainPanel") != null));
+            }
+            Device.Click("MainPanel/RoleInfo/Icon");
+            Device.Click("JL_PlayerInfo/BG/GiftButton");
+            Device.Type("JL_PlayerInfo/BG/GiftWindow/GiftLabel", "CODE");
+            AtDevicePace(3.5f, () => false);    // a request left unanswered holds the next ones 3 seconds
+            server.Stop();
+            server = new GameServer.Server(Game.Port);
+            server.Start();
+
+            // The gift code's request finds the connection lost at once: its tip shows before a
+            // heartbeat could have failed.
+            Device.Click("JL_PlayerInfo/BG/GiftWindow/SureButton");
+            string lost = Config.instance.GetTipsTextById(40071);
+            AtDevicePace(2f, () => Device.Tree().Contains(lost));
+            Assert.Contains(lost, Device.Tree());
+            Assert.True(Click("PopupsPanel/MiddleBtn", () => Game.Window("UILogin") != null && Game.Window("MainPanel") == null));
         }
     }
 }

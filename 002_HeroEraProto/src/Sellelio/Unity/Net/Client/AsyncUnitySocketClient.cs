@@ -189,7 +189,10 @@ namespace Sellelio.Unity.Net.Client
                     {
                         //已关闭
                         if (e.BytesTransferred <= 0)
+                        {
+                            Disconnect();
                             return;
+                        }
 
                         // An exception on this socket thread (a reply decoded, or the next receive
                         // asked, as the connection is disposed) is logged and ends the listening, as
