@@ -232,6 +232,10 @@ public class CacheBundle : MonoBehaviour
                 }
                 catch
                 {
+                    if (onLoaded != null)
+                    {
+                        onLoaded(false);
+                    }
                     yield break;
                 }
                 if (!m_libraryDic.TryGetValue(_name, out bundleInfo) || !File.Exists(CacheDir + file_name))
