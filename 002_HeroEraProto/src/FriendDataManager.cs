@@ -386,16 +386,16 @@ public class FriendDataManager : MonoSingleton<FriendDataManager>
     }
     
     /// <summary>
-    /// A string of digits is sent as an ID with no name; anything else is sent as a name with ID 0.
-    /// An empty string also matches the pattern, and int.Parse then throws FormatException; a digit
-    /// string beyond the int range throws OverflowException.
+    /// A string of digits within the int range is sent as an ID with no name; anything else, an
+    /// empty string among it, is sent as a name with ID 0.
     /// </summary>
     public void RequstQueryList(string inputStr)
     {
         ReqFindFriend query = new ReqFindFriend();
-        if (Regex.IsMatch(inputStr, "^[0-9]*$"))
+        int id;
+        if (Regex.IsMatch(inputStr, "^[0-9]*$") && int.TryParse(inputStr, out id))
         {
-            query.league_id     = int.Parse(inputStr);
+            query.league_id     = id;
         }
         else
         {
